@@ -1,0 +1,12 @@
+using Microsoft.Practices.Prism.Events;
+
+namespace Braroren.Domovea.Infrastructure.Events.Camera
+{
+    /// <summary>
+    /// Prism event typed on object, so publishers may pass any payload.
+    /// </summary>
+    public class CameraArchiveClearedEvent : CompositePresentationEvent<object>
+    {
+        
+    }
+}

@@ -1,0 +1,12 @@
+using Microsoft.Practices.Prism.Events;
+
+namespace Braroren.Domovea.Infrastructure.Events.Connexion
+{
+    /// <summary>
+    /// Prism event carrying a bool payload, published through the event aggregator.
+    /// </summary>
+    public class UserConnexionInProgressChangedEvent : CompositePresentationEvent<bool>
+    {
+        
+    }
+}

@@ -1,0 +1,12 @@
+using Braroren.Domovea.Business.History.Model.History;
+using Microsoft.Practices.Prism.Events;
+
+namespace Braroren.Domovea.Infrastructure.Events.History
+{
+    /// <summary>
+    /// Prism event whose payload is the Measure that was initialized.
+    /// </summary>
+    public class MeasureInitializedEvent : CompositePresentationEvent<Measure>
+    {
+    }
+}

@@ -1,0 +1,13 @@
+using Braroren.Domovea.Business.Notification;
+using Microsoft.Practices.Prism.Events;
+
+namespace Braroren.Domovea.Infrastructure.Events.Notification
+{
+    /// <summary>
+    /// Prism event whose payload is the NotificationData that was added.
+    /// </summary>
+    public class NotificationAddedEvent : CompositePresentationEvent<NotificationData>
+    {
+        
+    }
+}

@@ -1,0 +1,11 @@
+using Microsoft.Practices.Prism.Events;
+
+namespace Braroren.Domovea.Infrastructure.Events.Security
+{
+    /// <summary>
+    /// Prism event typed on object, so publishers may pass any payload.
+    /// </summary>
+    public class SecurityStatusChangedEvent : CompositePresentationEvent<object>
+    {
+    }
+}

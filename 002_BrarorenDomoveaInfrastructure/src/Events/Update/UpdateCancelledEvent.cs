@@ -1,0 +1,11 @@
+using Microsoft.Practices.Prism.Events;
+
+namespace Braroren.Domovea.Infrastructure.Events.Update
+{
+    /// <summary>
+    /// Prism event; subscribers receive the publisher's UpdatePayload instance.
+    /// </summary>
+    public class UpdateCancelledEvent : CompositePresentationEvent<UpdatePayload>
+    {
+    }
+}

@@ -1,0 +1,25 @@
+using System.Windows;
+using System.Windows.Controls;
+using Braroren.Domovea.Helpers.WPF.Converters;
+using Braroren.Domovea.Helpers.Logger;
+using Braroren.Open.Common.Helpers.Logger;
+using Braroren.Open.Common.Helpers.Utilities;
+using Braroren.Open.Common.Localizations;
+
+namespace Braroren.Domovea.Infrastructure.UserControls
+{
+    /// <summary>
+    /// Control for handling Date
+    /// </summary>
+    public partial class DateControl
+    {
+        /// <summary>
+        /// InitializeComponent loads the XAML markup, so named child elements are null until it has
+        /// run.
+        /// </summary>
+        public DateControl()
+        {
+            InitializeComponent();
+        }
+    }
+}

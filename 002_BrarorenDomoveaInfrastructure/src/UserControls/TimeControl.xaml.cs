@@ -1,0 +1,20 @@
+using System.Windows;
+using System.Windows.Controls;
+using Braroren.Domovea.Helpers.WPF.Converters;
+
+namespace Braroren.Domovea.Infrastructure.UserControls
+{
+    /// <summary>
+    /// Time Control
+    /// </summary>
+    public partial class TimeControl
+    {
+        /// <summary>
+        /// InitializeComponent must run first; named XAML elements are null until then.
+        /// </summary>
+        public TimeControl()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+
+namespace Braroren.Open.Client.SystemManagement.Common.Interop
+{
+    /// <summary>
+    /// Field order and sizes must stay fixed because it is laid out inside Input.
+    /// </summary>
+    internal struct KeyboardInput
+    {
+        internal ushort Vk;
+        internal ushort Scan;
+        internal uint Flags;
+        internal uint Time;
+        internal uint ExtraInfo;
+    };
+}

@@ -1,0 +1,23 @@
+namespace Braroren.Open.Server.DAL.DALInterfaces
+{
+    /// <summary>
+    /// Represents the way profiles are selected.
+    /// </summary>
+    public enum ProfileSelectionMode
+    {
+        /// <summary>
+        /// Default.
+        /// </summary>
+        Default = 0,
+
+        /// <summary>
+        /// All.
+        /// </summary>
+        All = 1,
+
+        /// <summary>
+        /// Selection.
+        /// </summary>
+        Selection = 2
+    }
+}

@@ -1,0 +1,13 @@
+namespace Braroren.Open.Common.BusinessLayer.BusinessObjects
+{
+    /// <summary>
+    /// Reasons for deleting a certificate.
+    /// </summary>
+    public enum CertificateDeleteCause
+    {
+        Unavailable,
+        Expired,
+        Security,
+        TechnicalMaintenance
+    }
+}

@@ -1,0 +1,68 @@
+namespace Braroren.Open.Common.CommunicationLayer.Clients.Enumerations
+{
+    /// <summary>
+    /// Kinds of device known to the server. Members have implicit sequential values starting at
+    /// zero, so inserting or reordering a member shifts the numbers of every later one and breaks
+    /// any stored or transmitted value; new kinds go at the end.
+    /// </summary>
+    public enum DeviceType
+    {
+        BinaryLight,
+        BinaryOutput,
+        DimmableLight,
+        Shutter,
+        Scene,
+        TemperatureSensor,
+        IPCamera,
+        PTZCamera,
+        HomeServer,
+        ShutterBlind,
+        BinarySensor,
+        Thermostat,
+        LuminositySensor,
+        RainSensor,
+        WindSpeedSensor,
+        ExtendedShutter,
+        ExtendedShutterBlind,
+        AudioZone,
+        RelativeDimmableLight,
+        HeatingCoolingThermostat,
+        WeatherStation,
+        HumiditySensor,
+        CO2Sensor,
+        AlarmSensor,
+        AlarmControl,
+        ElectricalEnergy,
+        ElectricalPower,
+        ElectricalTariff,
+        Priority,
+        PushButton,
+        DeadManButton,
+        PulseButton,
+        ElectricMeter,
+        SubElectricMeter,
+        ProductionElectricMeter,
+        ECSModeSelector,
+        Group,
+        GlobalModeSelector,
+        PulseElectricMeter,
+        MixedCommandThermostat,
+        OtherOutput,
+        MixedShutter,
+        MixedShutterBlind,
+        OtherShutter,
+        AlarmZone,
+        GlobalAlarmControl,
+        Battery,
+        GenericDevice,
+        RGBLight,
+        MixedThermostat,
+        Ventilation,
+        MixedElectricMeter,
+        WaterMeter,
+        GasMeter,
+        WeatherComfort,
+        MixedAtcThermostat,
+        WeatherComfort531
+    }
+}

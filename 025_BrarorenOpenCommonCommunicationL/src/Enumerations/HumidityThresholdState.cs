@@ -1,0 +1,10 @@
+namespace Braroren.Open.Common.CommunicationLayer.Clients.Enumerations
+{
+    /// <summary>
+    /// Ordered humidity levels, from none up to very strong.
+    /// </summary>
+    public enum HumidityThresholdState
+    {
+        NoHumidity, FewHumidity, Humidity, StrongHumidity, VeryStrongHumidity
+    }
+}

@@ -1,0 +1,12 @@
+namespace Braroren.Open.Common.CommunicationLayer.Clients.Enumerations
+{
+    /// <summary>
+    /// Kind of change applied to an item.
+    /// </summary>
+    public enum Operation
+    {
+        Add,
+        Remove,
+        Update
+    }
+}

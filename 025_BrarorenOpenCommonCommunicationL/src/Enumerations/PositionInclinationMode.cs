@@ -1,0 +1,10 @@
+namespace Braroren.Open.Common.CommunicationLayer.Clients.Enumerations
+{
+    /// <summary>
+    /// Units used for position and inclination, or none.
+    /// </summary>
+    public enum PositionInclinationMode
+    {
+        None, PositionInclinationPerCent, PositionPerCentInclinationDegree
+    }
+}

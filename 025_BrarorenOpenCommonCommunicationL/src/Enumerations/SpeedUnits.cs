@@ -1,0 +1,10 @@
+namespace Braroren.Open.Common.CommunicationLayer.Clients.Enumerations
+{
+    /// <summary>
+    /// Wind speed units, kilometres per hour or metres per second.
+    /// </summary>
+    public enum SpeedUnits
+    {
+        Kmh, MS
+    }
+}

@@ -1,0 +1,42 @@
+using System;
+
+namespace Braroren.Domovea.Business.History.Model.History
+{
+  ///<summary>
+  ///Base class for history data
+  ///</summary>
+  public abstract class HistoryItemBase
+  {
+
+    #region Constants
+
+    /// <summary>
+    /// Attribute text used to mark an invalid value in XML.
+    /// </summary>
+    public const string InvalidXmlAttribute = "invalid";
+
+    #endregion
+
+    #region Properties
+
+    public DateTime BeginDate { get; protected set; }
+
+    #endregion
+
+    #region Methods
+
+    /// <summary>
+    /// Serialize and Deserialize work on XML text; Merge should only be called when CanMerged
+    /// returns true.
+    /// </summary>
+    public abstract string Serialize();
+
+    public abstract void Deserialize(string datas);
+
+    public abstract Boolean CanMerged(HistoryItemBase item);
+
+    public abstract void Merge(HistoryItemBase item);
+
+    #endregion
+  }
+}

@@ -1,0 +1,23 @@
+namespace Braroren.Domovea.Business.Profiles.Enums
+{
+    /// <summary>
+    /// The enumeration for the group view.
+    /// </summary>
+    public enum GroupView
+    {
+        /// <summary>
+        /// The mosaic view with grid-like disposal.
+        /// </summary>
+        Mosaic,
+
+        /// <summary>
+        /// The horizontal list of devices that can be scrolled.
+        /// </summary>
+        Ribbon,
+
+        /// <summary>
+        /// The list of states.
+        /// </summary>
+        List
+    }
+}

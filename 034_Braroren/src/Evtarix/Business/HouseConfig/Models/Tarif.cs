@@ -1,0 +1,77 @@
+using System;
+using System.Linq.Expressions;
+using Braroren.Evtarix.Business.HouseConfig.Common;
+using System.Xml.Linq;
+
+namespace Braroren.Evtarix.Business.HouseConfig.Models
+{
+	public class Tarif : HouseConfigurationObjectBase
+	{
+		#region Properties
+		private double m_Cost;
+		private int m_Id;
+
+		public int Id
+		{
+			get { return m_Id; }
+			set
+			{
+				if (m_Id == value)
+					return;
+				m_Id = value;
+				RaisePropertyChanged(() => Id);
+			}
+		}
+
+		private string m_Name = string.Empty;
+		public string Name
+		{
+			get { return m_Name; }
+			set
+			{
+				if (m_Name == value)
+					return;
+				m_Name = value;
+				RaisePropertyChanged(() => Name);
+			}
+		}
+
+		public double Cost
+		{
+			get { return m_Cost; }
+			set
+			{
+				if (m_Cost.Equals(value))
+					return;
+				m_Cost = value;
+				RaisePropertyChanged(() => Cost);
+			}
+		}
+
+		/// <summary>
+		/// Nom du noeud Xml de sauvegarde.
+		/// </summary>
+		public override XName NodeName
+		{
+			get { return "Tariff"; }
+		}
+		#endregion
+
+		#region Methods
+
+		public override void Load(XElement node)
+		{
+			if (node == null)
+				return;
+			base.Load(node);
+			// Id and Cost are parsed straight into their fields, bypassing the setters, so no
+			// change notification fires for them. Unparsable text gives 0. Double.TryParse uses
+			// the current culture, so the decimal separator must match it.
+			Int32.TryParse(GetElementAttribute(node, "Id"), out m_Id);
+			Name = GetElementAttribute(node, "Name");
+			Double.TryParse(GetElementAttribute(node, "Cost"), out m_Cost);
+
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,11 @@
+namespace Braroren.Open.Common.Enumerations
+{
+    /// <summary>
+    /// Numbered from 0 in declaration order.
+    /// </summary>
+    public enum CameraAction
+    {
+        TakeSnapshot,
+        CleanArchives
+    }
+}

@@ -1,0 +1,15 @@
+namespace Braroren.Open.Common.Enumerations
+{
+    /// <summary>
+    /// Numbered from 0. Count is an ordinary member here, with the value 5.
+    /// </summary>
+    public enum CameraArchiveFilterType
+    {
+        All,
+        CameraID,
+        ArchiveID,
+        Date,
+        Name,
+        Count
+    }
+}

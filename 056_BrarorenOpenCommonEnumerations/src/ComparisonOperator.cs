@@ -1,0 +1,19 @@
+namespace Braroren.Open.Common.Enumerations
+{
+    /// <summary>
+    /// Numbered from 0. The two edge members come last, as 8 and 9.
+    /// </summary>
+    public enum ComparisonOperator
+    {
+        Superior = 0,
+        Inferior,
+        Equal,
+        SuperiorOrEqual,
+        InferiorOrEqual,
+        NotEqual,
+        SuperiorAndInferior,
+        InferiorAndSuperior,
+        RisingEdge,
+        FallingEdge
+    }
+}

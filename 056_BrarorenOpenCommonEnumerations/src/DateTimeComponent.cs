@@ -1,0 +1,20 @@
+namespace Braroren.Open.Common.Enumerations
+{
+    /// <summary>
+    /// Full is 0. DayMonth is appended last as 10, apart from the other day parts.
+    /// </summary>
+    public enum DateTimeComponent
+    {
+        Full = 0,
+        Date,
+        Time,
+        Year,
+        Month,
+        DayYear,
+        DayWeek,
+        Hour,
+        Minute,
+        Second,
+        DayMonth
+    }
+}

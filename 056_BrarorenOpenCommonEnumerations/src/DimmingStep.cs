@@ -1,0 +1,16 @@
+namespace Braroren.Open.Common.Enumerations
+{
+    /// <summary>
+    /// Runs from 1 to 7. 0 is not a member.
+    /// </summary>
+    public enum DimmingStep
+    {
+        DimmingStep1 = 1,
+        DimmingStep2,
+        DimmingStep3,
+        DimmingStep4,
+        DimmingStep5,
+        DimmingStep6,
+        DimmingStep7
+    }
+}

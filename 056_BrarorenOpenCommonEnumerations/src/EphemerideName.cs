@@ -1,0 +1,13 @@
+namespace Braroren.Open.Common.Enumerations
+{
+    /// <summary>
+    /// Numbered from 0 in declaration order.
+    /// </summary>
+    public enum EphemerideName
+    {
+        Sunrise,
+        Sunset,
+        Midnight,
+        Noon
+    }
+}

@@ -1,0 +1,15 @@
+namespace Braroren.Open.Common.Enumerations
+{
+    /// <summary>
+    /// Numbered from 0 in declaration order.
+    /// </summary>
+    public enum HistoryItemType
+    {
+        Tariff,
+        Subscription,
+        DeviceProperty,
+        MeasureHistory,
+        Usage,
+        EnergyGathering
+    }
+}

@@ -1,0 +1,14 @@
+namespace Braroren.Open.Common.Enumerations
+{
+    /// <summary>
+    /// Success is 0. The other values are failure causes.
+    /// </summary>
+    public enum ImportState
+    {
+        Success,
+        InvalidFile,
+        FileSystemError,
+        AlreadyProcessing,
+        OutOfMemory
+    }
+}

@@ -1,0 +1,12 @@
+namespace Braroren.Open.Common.Enumerations
+{
+    /// <summary>
+    /// Automatic is 0.
+    /// </summary>
+    public enum ItemSize
+    {
+        Automatic,
+        Normal,
+        Large
+    }
+}

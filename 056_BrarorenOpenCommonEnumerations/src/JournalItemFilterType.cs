@@ -1,0 +1,17 @@
+namespace Braroren.Open.Common.Enumerations
+{
+    /// <summary>
+    /// All is 0. Count is an ordinary member, with the value 7.
+    /// </summary>
+    public enum JournalItemFilterType
+    {
+        All,
+        Type,
+        JournalItemID,
+        Date,
+        Category,
+        Source,
+        Severity,
+        Count
+    }
+}

@@ -1,0 +1,19 @@
+namespace Braroren.Open.Common.Enumerations
+{
+    /// <summary>
+    /// None is 0.
+    /// </summary>
+    public enum MeasureDataType
+    {
+        None,
+        ElectricalConsomation,
+        ElectricalProduction,
+        Temperature,
+        Humidity,
+        Luminosity,
+        CO2,
+        WindSpeed,
+        Water,
+        Gas
+    }
+}

@@ -1,0 +1,12 @@
+namespace Braroren.Open.Common.Enumerations
+{
+    /// <summary>
+    /// None is 0.
+    /// </summary>
+    public enum PositionInclinationMode
+    {
+        None,
+        PositionInclinationPerCent,
+        PositionPerCentInclinationDegree
+    }
+}

@@ -1,0 +1,12 @@
+namespace Braroren.Open.Common.Enumerations
+{
+    /// <summary>
+    /// -1 means never published. 0 is local access only.
+    /// </summary>
+    public enum PublicationScope
+    {
+        Never = -1,
+        LocalAccess = 0,
+        LocalAndRemoteAccess
+    }
+}

@@ -1,0 +1,13 @@
+namespace Braroren.Open.Common.Enumerations
+{
+    /// <summary>
+    /// Failed is -1 and Succeeded is 0, so a negative value means failure.
+    /// </summary>
+    public enum PublishState
+    {
+        Failed = -1,
+        Succeeded = 0,
+        Pending = 1,
+        AlreadyDone = 2
+    }
+}

@@ -1,0 +1,12 @@
+namespace Braroren.Open.Common.Enumerations
+{
+    /// <summary>
+    /// None is 0, Waiting is 1 and Recording is 2.
+    /// </summary>
+    public enum RecordingMode
+    {
+        None,
+        Waiting,
+        Recording
+    }
+}

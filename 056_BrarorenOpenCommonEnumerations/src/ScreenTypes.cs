@@ -1,0 +1,11 @@
+namespace Braroren.Open.Common.Enumerations
+{
+    /// <summary>
+    /// Simple is 0 and TouchScreen is 1.
+    /// </summary>
+    public enum ScreenTypes
+    {
+        Simple,
+        TouchScreen
+    }
+}

@@ -1,0 +1,14 @@
+namespace Braroren.Open.Common.Enumerations
+{
+    /// <summary>
+    /// Numbered from 0 in declaration order.
+    /// </summary>
+    public enum SequenceAction
+    {
+        Play,
+        Pause,
+        Stop,
+        Record,
+        Skipnext
+    }
+}

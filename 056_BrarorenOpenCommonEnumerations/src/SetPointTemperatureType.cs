@@ -1,0 +1,14 @@
+namespace Braroren.Open.Common.Enumerations
+{
+    /// <summary>
+    /// DoNotAdjust is 0.
+    /// </summary>
+    public enum SetPointTemperatureType
+    {
+        DoNotAdjust,
+        Directly,
+        By05DegreesOffset,
+        ATC2Bytes,
+        ATC8Bytes
+    }
+}

@@ -1,0 +1,13 @@
+namespace Braroren.Open.Common.Enumerations
+{
+    /// <summary>
+    /// Intermediate is 0 and Unknown is 3.
+    /// </summary>
+    public enum ShutterState
+    {
+        Intermediate = 0,
+        Opened,
+        Closed,
+        Unknown
+    }
+}

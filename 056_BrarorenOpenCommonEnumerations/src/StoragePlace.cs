@@ -1,0 +1,14 @@
+namespace Braroren.Open.Common.Enumerations
+{
+    /// <summary>
+    /// None is 0.
+    /// </summary>
+    public enum StoragePlace
+    {
+        None,
+        Server,
+        Portal,
+        Local,
+        Memory
+    }
+}

@@ -1,0 +1,18 @@
+namespace Braroren.Open.Common.Enumerations
+{
+    /// <summary>
+    /// None is 0.
+    /// </summary>
+    public enum TimeProgramType
+    {
+        None,
+        TimeProgram,
+        Step,
+        StepAction,
+        WeekModel,
+        WeekHistory,
+        HouseStatus,
+        ProgramException,
+        ProgramCalendar
+    }
+}

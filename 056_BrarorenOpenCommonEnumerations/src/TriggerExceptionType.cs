@@ -1,0 +1,14 @@
+namespace Braroren.Open.Common.Enumerations
+{
+    /// <summary>
+    /// These are plain values, not flags. SkippedAndChanged is 3 and All is 4.
+    /// </summary>
+    public enum TriggerExceptionType
+    {
+        None,
+        Skipped,
+        Changed,
+        SkippedAndChanged,
+        All
+    }
+}

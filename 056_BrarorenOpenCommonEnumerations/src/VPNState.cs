@@ -1,0 +1,14 @@
+namespace Braroren.Open.Common.Enumerations
+{
+    /// <summary>
+    /// Disconnected is 0.
+    /// </summary>
+    public enum VPNState
+    {
+        Disconnected,
+        Connected,
+        ConnectionError,
+        AlreadyRegistered,
+        DisabledByUser
+    }
+}

@@ -1,0 +1,12 @@
+namespace Braroren.Open.Common.Enumerations
+{
+    /// <summary>
+    /// Visible is 0, so it is the default.
+    /// </summary>
+    public enum VisibilityEnum
+    {
+        Visible = 0,
+        Hidden,
+        Invisible
+    }
+}

@@ -1,0 +1,12 @@
+namespace Braroren.Open.Common.Enumerations
+{
+    /// <summary>
+    /// Values are implicit, so default(ZoomAction) is ZoomIn, not Default.
+    /// </summary>
+    public enum ZoomAction
+    {
+        ZoomIn,
+        ZoomOut,
+        Default,
+    }
+}

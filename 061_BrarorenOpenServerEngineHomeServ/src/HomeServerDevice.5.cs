@@ -1,0 +1,700 @@
+// ReSharper disable once CheckNamespace
+namespace Braroren.Open.Server.Engine.HomeServer
+{
+    #region namespaces
+
+    using System;
+    using System.Collections.Generic;
+    using System.Runtime.CompilerServices;
+
+    using Braroren.Framework.Messaging;
+    using Braroren.Open.Common.BusinessLayer.BusinessObjects;
+    using Braroren.Open.Common.Enumerations;
+    using Braroren.Open.Server.Devices.AbstractDevices.ADataContract;
+    using Braroren.Open.Server.Devices.AbstractDevices.ADevicesInterfaces;
+    using Braroren.Open.Server.Devices.AbstractDevices.AServicesInterfaces;
+    using Braroren.Open.Server.DAL.DALAccessor;
+    using Braroren.Open.Server.DAL.DALInterfaces;
+    using Braroren.Open.Server.Engine.EngineInterface;
+    using log4net;
+
+    #endregion
+
+    public partial class HomeServerDevice : ASubscriber, IHomeServerDevice, IHomeServer, IConfigurationService, IMonitoringService, ISchedulingService, IExtendedHistoryService, IHistoryService, IBasicDevice, IMetaDataService, IDisposable, IResourceConfigurationService, IProfileConfigurationService, IDeviceService, ISecurityDeviceService, INotifyAutomationPropertyChanged, INotifyServerPropertiesChanged, IEngine, IHomeServerConfiguration, IContainerConfigurationService, IDatabaseConfigurationService, IHouseConfigurationService, IKnxDevicesConfigurationService, INotificationConfigurationService, ISequenceConfigurationService, ISettingsConfigurationServiceV2, ISettingsConfigurationService, IVideoCamerasConfigurationService, IX10DevicesConfigurationService, IEasyDataConfigurationService, ISystemConfigurationService, ISystemConfigurationServiceV3, IExtendedSystemConfigurationService, IMeasuringConfigurationService, IETSInstallationService
+    {
+        #region IMetaDataService Members
+
+        /// <summary>
+        /// This method is responsible to get history items
+        /// </summary>
+        /// <param name="req">GetHistoryItems request</param>
+        /// <returns><see cref="GetHistoryItemsResult"/> GetHistoryItems result</returns>
+        public GetHistoryItemsResult GetHistoryItems(GetHistoryItemsRequest req)
+        {
+            // Starts as success with an empty item list; failures only ever lower ErrorCode to a
+            // negative value and append ResultData entries, so callers must check ErrorCode even
+            // when Items is non-empty.
+            GetHistoryItemsResult result = new GetHistoryItemsResult(new List<AObjectBO>(), new Result(0, new List<ResultData>()));
+
+            // value part, no request specified get all of the values
+            if (req == null || req.GetHistoryItems == null || req.GetHistoryItems.Count == 0)
+            {
+                // All six lists are fetched before any is added, so if one fetch throws, Items
+                // stays empty instead of holding a partial set.
+                try
+                {
+                    List<TariffBO> tariffs = ((IDALMeasuring)DALAccessor.Instance.DataLayer).GetTariffs(false);
+                    List<SubscriptionBOV2> subscriptions = ((IDALMeasuring)DALAccessor.Instance.DataLayer).GetSubscriptions(false);
+                    List<DevicePropertyBO> properties = ((IDALMeasuring)DALAccessor.Instance.DataLayer).GetDeviceProperties(false);
+                    List<MeasureHistoryBO> measureHistories = ((IDALMeasuring)DALAccessor.Instance.DataLayer).GetMeasureHistories(false);
+                    List<UsageBO> usages = ((IDALMeasuring)DALAccessor.Instance.DataLayer).GetUsages();
+                    List<EnergyGatheringBO> energyGatherings = ((IDALMeasuring)DALAccessor.Instance.DataLayer).GetEnergyGatherings();
+
+                    // Items come out grouped in a fixed order: tariffs, subscriptions, device
+                    // properties, measure histories, usages, then energy gatherings.
+                    result.Items.AddRange(tariffs.ConvertAll(obj => (AObjectBO)obj));
+                    result.Items.AddRange(subscriptions.ConvertAll(obj => (AObjectBO)obj));
+                    result.Items.AddRange(properties.ConvertAll(obj => (AObjectBO)obj));
+                    result.Items.AddRange(measureHistories.ConvertAll(obj => (AObjectBO)obj));
+                    result.Items.AddRange(usages.ConvertAll(obj => (AObjectBO)obj));
+                    result.Items.AddRange(energyGatherings.ConvertAll(obj => (AObjectBO)obj));
+                }
+                catch (Exception ex)
+                {
+                    // A data-layer exception is reported as ErrorCode -1 with detail code -43, the
+                    // same pair the other history methods use for thrown exceptions.
+                    result.RequestResult.ErrorCode = -1;
+                    result.RequestResult.ResultSet.Add(new ResultData("DAL - GetHistoryItems", ElementType.ET_HomeServer, string.Empty, -43));
+                    logger.Error("Error while fetching history items (GetHistoryItems)", ex);
+                }
+            }
+            else
+            {
+                // Each sub-request is handled on its own: a failing or unknown one marks the whole
+                // result as failed but does not stop the rest, and items from the others are still
+                // returned. Items follow the request order, and a repeated request returns its
+                // items twice.
+                req.GetHistoryItems.ForEach(request =>
+                {
+                    GetHistoryItemsResult d = null;
+
+                    switch (request.Type)
+                    {
+                        case HistoryItemType.HIT_Tariff:
+                            d = this.GetTariffs(request);
+                            break;
+
+                        case HistoryItemType.HIT_DeviceProperty:
+                            d = this.GetDeviceProperties(request);
+                            break;
+
+                        case HistoryItemType.HIT_MeasureHistory:
+                            d = this.GetMeasureHistories(request);
+                            break;
+
+                        case HistoryItemType.HIT_Subscription:
+                            d = this.GetSubscriptions(request);
+                            break;
+
+                        case HistoryItemType.HIT_Usage:
+                            d = this.GetUsages(request);
+                            break;
+
+                        case HistoryItemType.HIT_EnergyGathering:
+                            d = this.GetEnergyGatherings(request);
+                            break;
+
+                        default:
+                            // An unknown type leaves d null, so it adds only this -1/-2 error and
+                            // no items.
+                            result.RequestResult.ErrorCode = -1;
+                            result.RequestResult.ResultSet.Add(new ResultData("DAL - GetHistoryItems", ElementType.ET_HomeServer, string.Empty, -2));
+                            logger.Error("Error while fetching history items (GetHistoryItems)");
+                            break;
+                    }
+
+                    // A sub-result may be null, or carry null Items or a null RequestResult; each
+                    // part is merged only when present.
+                    if (d != null)
+                    {
+                        if (d.Items != null)
+                        {
+                            result.Items.AddRange(d.Items);
+                        }
+
+                        if (d.RequestResult != null && d.RequestResult.ErrorCode != 0)
+                        {
+                            // Any nonzero sub-result code is folded into -1 here; the sub-result's
+                            // own code survives only inside its ResultSet entries.
+                            result.RequestResult.ErrorCode = -1;
+
+                            if (d.RequestResult.ResultSet != null)
+                            {
+                                result.RequestResult.ResultSet.AddRange(d.RequestResult.ResultSet);
+                            }
+                        }
+                    }
+                });
+            }
+
+            return result;
+        }
+
+        /// <summary>
+        /// This method is responsible to get history item data (only device properties, measure histories, subscriptions and tariffs have history data)
+        /// </summary>
+        /// <param name="req">GetHistoryItemData request</param>
+        /// <returns><see cref="GetHistoryItemDataResult"/> GetHistoryItemData result</returns>
+        public GetHistoryItemDataResult GetHistoryItemData(GetHistoryItemDataRequest req)
+        {
+            // The result echoes the request's type, data name and id so the caller can match the
+            // reply to its request; a null request gets default values instead.
+            GetHistoryItemDataResult result = req != null
+                ? new GetHistoryItemDataResult(req.Type, req.DataName, req.Id, null, new Result(0, new List<ResultData>()))
+                : new GetHistoryItemDataResult(default(HistoryItemType), null, 0, null, new Result(0, new List<ResultData>()));
+
+            if (req != null)
+            {
+                switch (req.Type)
+                {
+                    // Device properties hold more than one kind of data, so DataName is required
+                    // and must match one of the names below exactly, with the same case.
+                    case HistoryItemType.HIT_DeviceProperty:
+
+                        if (!string.IsNullOrEmpty(req.DataName))
+                        {
+                            switch (req.DataName)
+                            {
+                                case "MeasureReferenceModes":
+                                    try
+                                    {
+                                        // Exceptions from each fetch are caught per branch and
+                                        // reported as -1/-43, so Data stays null on failure.
+                                        result.Data = this.GetDevicePropertyReferenceModes(req.Id);
+                                    }
+                                    catch (Exception ex)
+                                    {
+                                        result.RequestResult.ErrorCode = -1;
+                                        result.RequestResult.ResultSet.Add(new ResultData("GetHistoryItemData", ElementType.ET_HomeServer, string.Empty, -43));
+                                        logger.Error("Error while trying to fetch reference modes", ex);
+                                    }
+
+                                    break;
+                                case "SchedulationDefinition":
+                                    try
+                                    {
+                                        result.Data = this.GetDevicePropertySchedulation(req.Id);
+                                    }
+                                    catch (Exception ex)
+                                    {
+                                        result.RequestResult.ErrorCode = -1;
+                                        result.RequestResult.ResultSet.Add(new ResultData("GetHistoryItemData", ElementType.ET_HomeServer, string.Empty, -43));
+                                        logger.Error("Error while trying to fetch schedulation", ex);
+                                    }
+
+                                    break;
+                                default:
+                                    // A bad or missing data name is reported as ErrorCode -2,
+                                    // which keeps invalid input apart from the -1 used for thrown
+                                    // exceptions.
+                                    result.RequestResult.ErrorCode = -2;
+                                    result.RequestResult.ResultSet.Add(new ResultData("GetHistoryItemData", ElementType.ET_HomeServer, "Unknown data name: " + req.DataName, -2));
+                                    logger.Error("Unable to fetch data for item. Unknown data name: " + req.DataName);
+                                    break;
+                            }
+                        }
+                        else
+                        {
+                            result.RequestResult.ErrorCode = -2;
+                            result.RequestResult.ResultSet.Add(new ResultData("GetHistoryItemData", ElementType.ET_HomeServer, "Missing data name for device property data", -2));
+                            logger.Error("Unable to fetch data for item. Missing data name");
+                        }
+
+                        break;
+
+                    case HistoryItemType.HIT_MeasureHistory:
+                        try
+                        {
+                            result.Data = this.GetMeasureHistoryData(req.Id);
+                        }
+                        catch (Exception ex)
+                        {
+                            result.RequestResult.ErrorCode = -1;
+                            result.RequestResult.ResultSet.Add(new ResultData("GetHistoryItemData", ElementType.ET_HomeServer, string.Empty, -43));
+                            logger.Error("Error while trying to fetch measure history values", ex);
+                        }
+
+                        break;
+                    case HistoryItemType.HIT_Subscription:
+                        try
+                        {
+                            result.Data = this.GetSubscriptionTariffHistory(req.Id);
+                        }
+                        catch (Exception ex)
+                        {
+                            result.RequestResult.ErrorCode = -1;
+                            result.RequestResult.ResultSet.Add(new ResultData("GetHistoryItemData", ElementType.ET_HomeServer, string.Empty, -43));
+                            logger.Error("Error while trying to fetch subscription tariff history", ex);
+                        }
+
+                        break;
+                    case HistoryItemType.HIT_Tariff:
+                        try
+                        {
+                            result.Data = this.GetTariffCostHistory(req.Id);
+                        }
+                        catch (Exception ex)
+                        {
+                            result.RequestResult.ErrorCode = -1;
+                            result.RequestResult.ResultSet.Add(new ResultData("GetHistoryItemData", ElementType.ET_HomeServer, string.Empty, -43));
+                            logger.Error("Error while trying to fetch tariff cost history", ex);
+                        }
+
+                        break;
+
+                    // Usages, energy gatherings and any other type return ErrorCode 0 with null
+                    // Data, so a null Data with success means there is no attached data.
+                    default:
+                        break;
+                }
+            }
+            else
+            {
+                // A null request also returns -2, with an empty type, name and id echoed back.
+                result.RequestResult.ErrorCode = -2;
+                result.RequestResult.ResultSet.Add(new ResultData("GetHistoryItemData", ElementType.ET_HomeServer, string.Empty, -2));
+                logger.Error("Unable to fetch data for item.");
+            }
+
+            return result;
+        }
+
+        /// <summary>
+        /// This method is responsible to set history item data (only device properties, subscriptions and tariffs can be set)
+        /// </summary>
+        /// <param name="req">SetHistoryItemData request</param>
+        /// <returns><see cref="Result"/> SetHistoryItemData result</returns>
+        public Result SetHistoryItemData(SetHistoryItemDataRequest req)
+        {
+            // Single result for one write; ErrorCode 0 means the write returned without throwing.
+            Result result = new Result(0, new List<ResultData>());
+
+            if (req != null)
+            {
+                switch (req.Type)
+                {
+                    case HistoryItemType.HIT_DeviceProperty:
+                        // In this method a missing or unknown data name gives ErrorCode -1, while
+                        // GetHistoryItemData gives -2 for the same input.
+                        if (!string.IsNullOrEmpty(req.DataName))
+                        {
+                            switch (req.DataName)
+                            {
+                                case "MeasureReferenceModes":
+                                    try
+                                    {
+                                        // req.Data is passed through unchanged; its format is up
+                                        // to the setter for this data name.
+                                        this.SetDevicePropertyReferenceModes(req.Id, req.Data);
+                                    }
+                                    catch (Exception ex)
+                                    {
+                                        result.ErrorCode = -1;
+                                        result.ResultSet.Add(new ResultData("SetHistoryItemData", ElementType.ET_HomeServer, string.Empty, -43));
+                                        logger.Error("Error while trying to set reference modes", ex);
+                                    }
+
+                                    break;
+                                case "SchedulationDefinition":
+                                    try
+                                    {
+                                        this.SetDevicePropertySchedulation(req.Id, req.Data);
+                                    }
+                                    catch (Exception ex)
+                                    {
+                                        result.ErrorCode = -1;
+                                        result.ResultSet.Add(new ResultData("SetHistoryItemData", ElementType.ET_HomeServer, string.Empty, -43));
+                                        logger.Error("Error while trying to set schedulation", ex);
+                                    }
+
+                                    break;
+                                default:
+                                    result.ErrorCode = -1;
+                                    result.ResultSet.Add(new ResultData("SetHistoryItemData", ElementType.ET_HomeServer, "Unknown data name: " + req.DataName, -2));
+                                    logger.Error("Unable to set data for item. Unknown data name: " + req.DataName);
+                                    break;
+                            }
+                        }
+                        else
+                        {
+                            result.ErrorCode = -1;
+                            result.ResultSet.Add(new ResultData("SetHistoryItemData", ElementType.ET_HomeServer, "Missing data name for device property data", -2));
+                            logger.Error("Unable to set data for item. Missing data name");
+                        }
+
+                        break;
+                    // Measure history data can be read through GetHistoryItemData but is refused
+                    // here, and nothing is written.
+                    case HistoryItemType.HIT_MeasureHistory:
+                        result.ErrorCode = -1;
+                        result.ResultSet.Add(new ResultData("SetHistoryItemData", ElementType.ET_HomeServer, string.Empty, -2));
+                        logger.Error("Cannot set data for measure histories");
+                        break;
+                    case HistoryItemType.HIT_Subscription:
+                        try
+                        {
+                            this.SetSubscriptionTariffHistory(req.Id, req.Data);
+                        }
+                        catch (Exception ex)
+                        {
+                            result.ErrorCode = -1;
+                            result.ResultSet.Add(new ResultData("SetHistoryItemData", ElementType.ET_HomeServer, string.Empty, -43));
+                            logger.Error("Error while trying to set subscription tariff history", ex);
+                        }
+
+                        break;
+                    case HistoryItemType.HIT_Tariff:
+                        try
+                        {
+                            this.SetTariffCostHistory(req.Id, req.Data);
+                        }
+                        catch (Exception ex)
+                        {
+                            result.ErrorCode = -1;
+                            result.ResultSet.Add(new ResultData("SetHistoryItemData", ElementType.ET_HomeServer, string.Empty, -43));
+                            logger.Error("Error while trying to set tariff cost history", ex);
+                        }
+
+                        break;
+
+                    // Usages, energy gatherings and other types are ignored and still report
+                    // success.
+                    default:
+                        break;
+                }
+            }
+            else
+            {
+                // A null request gives -2, as it does in GetHistoryItemData.
+                result.ErrorCode = -2;
+                result.ResultSet.Add(new ResultData("SetHistoryItemData", ElementType.ET_HomeServer, string.Empty, -2));
+                logger.Error("Unable to set data for item.");
+            }
+
+            return result;
+        }
+
+        #endregion IMetaDataService Members
+
+        #region IETSInstallationService Members
+
+        /// <summary>
+        /// Returns the installation database from the data layer. Failures are logged to the
+        /// easy-data logger and then rethrown, so unlike the history methods this one does not
+        /// report errors through a Result.
+        /// </summary>
+        public EasyInstallationBO GetEasyDatabase()
+        {
+            try
+            {
+                return ((IDALEasy)DALAccessor.Instance.DataLayer).GetEasyDatabase();
+            }
+            catch (Exception ex)
+            {
+                loggerEasyData.Error("HomeServerConfiguration GetEasyDatabase", ex);
+                // Rethrowing keeps the failure visible to the caller after it has been logged.
+                throw ex;
+            }
+        }
+
+        /// <summary>
+        /// Writes the given installation through the data layer. Any exception is logged and
+        /// rethrown.
+        /// </summary>
+        public void SetEasyDatabase(EasyInstallationBO installation)
+        {
+            try
+            {
+                ((IDALEasy)DALAccessor.Instance.DataLayer).SetEasyDatabase(installation);
+            }
+            catch (Exception ex)
+            {
+                loggerEasyData.Error("HomeServerConfiguration SetEasyDatabase", ex);
+                throw ex;
+            }
+        }
+
+        /// <summary>
+        /// Erases the installation database through the data layer. Any exception is logged and
+        /// rethrown, so the caller learns whether the erase went through.
+        /// </summary>
+        public void EraseEasyDatabase()
+        {
+            try
+            {
+                ((IDALEasy)DALAccessor.Instance.DataLayer).EraseEasyDatabase();
+            }
+            catch (Exception ex)
+            {
+                loggerEasyData.Error("HomeServerConfiguration EraseEasyDatabase", ex);
+                throw ex;
+            }
+        }
+
+        #endregion IETSInstallationService Members
+
+        #region IHomeServerDevice
+
+        #region IHomeServerDevice Inherited Properties
+
+        /// <summary>
+        /// Gets the device properties.
+        /// </summary>
+        /// <value>The device properties.</value>
+        public IDeviceProperties DeviceProperties
+        {
+            get
+            {
+                // This device never exposes device properties; callers reaching it through
+                // IHomeServerDevice must handle null.
+                return null;
+            }
+        }
+
+        #region IHomeServerDevice Inherited Events
+
+        /// <summary>
+        /// Occurs when [property changed].
+        /// </summary>
+        public event PropertyChangedEventHandler PropertyChanged
+        {
+            // The += below is a read-combine-write on a delegate. MethodImplOptions.Synchronized
+            // locks this instance for each accessor, so two threads subscribing at once cannot
+            // drop each other's handler. The same applies to every event accessor in this file.
+            // Adding a null handler or removing one that was never added leaves the list
+            // unchanged.
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            add
+            {
+                this.cx += value;
+            }
+
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            remove
+            {
+                this.cx -= value;
+            }
+        }
+
+        /// <summary>
+        /// Occurs when [start timer].
+        /// </summary>
+        public event StartTimerEventHandler StartTimer
+        {
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            add
+            {
+                this.cy += value;
+            }
+
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            remove
+            {
+                this.cy -= value;
+            }
+        }
+
+        /// <summary>
+        /// Occurs when [cancel timer].
+        /// </summary>
+        public event CancelTimerEventHandler CancelTimer
+        {
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            add
+            {
+                this.cz += value;
+            }
+
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            remove
+            {
+                this.cz -= value;
+            }
+        }
+
+        #endregion
+
+        #endregion
+
+        #region IHomeServerDevice Methods
+
+        /// <summary>
+        /// Occurs when [add journal message requested].
+        /// </summary>
+        public event Action<JournalItemData> AddJournalMessageRequested
+        {
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            add
+            {
+                this.da += value;
+            }
+
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            remove
+            {
+                this.da -= value;
+            }
+        }
+
+        #endregion IHomeServerDevice
+
+        #region IHomeServer
+
+        /// <summary>
+        /// These change events share the ChangeActionEvent first argument with the changed business
+        /// object, one event per history item kind; usages have no change event here.
+        /// </summary>
+        public event Action<ChangeActionEvent, DevicePropertyBO> DevicePropertyChange
+        {
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            add
+            {
+                this.db += value;
+            }
+
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            remove
+            {
+                this.db -= value;
+            }
+        }
+
+        public event Action<ChangeActionEvent, MeasureHistoryBO> MeasureHistoryChange
+        {
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            add
+            {
+                this.dc += value;
+            }
+
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            remove
+            {
+                this.dc -= value;
+            }
+        }
+
+        public event Action<ChangeActionEvent, SubscriptionBOV2> SubscriptionChange
+        {
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            add
+            {
+                this.dd += value;
+            }
+
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            remove
+            {
+                this.dd -= value;
+            }
+        }
+
+        public event Action<ChangeActionEvent, EnergyGatheringBO> EnergyGatheringChange
+        {
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            add
+            {
+                this.de += value;
+            }
+
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            remove
+            {
+                this.de -= value;
+            }
+        }
+
+        public event Action<ChangeActionEvent, TariffBO> TariffChange
+        {
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            add
+            {
+                this.df += value;
+            }
+
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            remove
+            {
+                this.df -= value;
+            }
+        }
+
+        /// <summary>
+        /// This event carries only an int and a DateTime rather than a business object.
+        /// </summary>
+        public event Action<int, DateTime> MeasureHistoryRemoved
+        {
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            add
+            {
+                this.dg += value;
+            }
+
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            remove
+            {
+                this.dg -= value;
+            }
+        }
+
+        public event Action<int, string, HistoryItemType, byte[]> HistoryItemDataChanged
+        {
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            add
+            {
+                this.dh += value;
+            }
+
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            remove
+            {
+                this.dh -= value;
+            }
+        }
+
+        #endregion
+
+        #region INotifyServerPropertiesChanged
+
+        /// <summary>
+        /// Subscribed under the same instance lock as the other events, so subscribing here
+        /// competes with any other synchronized member of this instance.
+        /// </summary>
+        public event Action<bool> PopulateMetadataDone
+        {
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            add
+            {
+                this.di += value;
+            }
+
+            [MethodImpl(MethodImplOptions.Synchronized)]
+            remove
+            {
+                this.di -= value;
+            }
+        }
+
+        #endregion
+
+        #region IHomeServerDevice Members
+
+        /// <summary>
+        /// Plain settable property with no validation; it stays null until something assigns it.
+        /// </summary>
+        public Dictionary<string, string> Metadatas { get; set; }
+
+        #endregion
+    }
+    #endregion
+}

@@ -1,0 +1,36 @@
+#region
+
+using System.Windows;
+using System.Windows.Controls;
+using Braroren.Domovea.Infrastructure.Helpers;
+using Braroren.Domovea.Infrastructure.Views;
+using Braroren.Domovea.Modules.Equipments.ViewModels;
+using Braroren.Open.Common.CommunicationLayer.Contracts.Medias;
+using Braroren.Open.Common.CommunicationLayer.Contracts.Notifications.Base;
+using Braroren.Open.Common.CommunicationLayer.Contracts.Notifications.Covs;
+using Braroren.Open.Common.Scheduling;
+
+#endregion
+
+namespace Braroren.Domovea.Modules.Equipments.Views.PopUps.Notifications
+{
+    /// <summary>
+    /// Interaction logic for DoorphoneAlertView.xaml
+    /// </summary>
+    public partial class DoorphoneAlertView
+    {
+        #region Constructors
+
+        /// <summary>
+        /// Constructeur par défaut
+        /// </summary>
+        public DoorphoneAlertView()
+        {
+            // Builds the XAML-declared controls for the doorphone alert. Named elements are null
+            // until this call completes.
+            InitializeComponent();
+        }
+
+        #endregion
+    }
+}

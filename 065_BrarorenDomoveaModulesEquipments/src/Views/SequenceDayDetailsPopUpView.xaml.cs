@@ -1,0 +1,34 @@
+#region
+
+using System.Windows;
+using System.Windows.Controls;
+using Braroren.Domovea.Controls.Buttons;
+using Braroren.Domovea.Infrastructure.Views;
+using Braroren.Domovea.Localization.Calendar;
+using Braroren.Domovea.Modules.Equipments.ViewModels;
+using Braroren.Open.Common.Enumerations.Rfls;
+
+#endregion
+
+namespace Braroren.Domovea.Modules.Equipments.Views
+{
+    /// <summary>
+    /// Interaction logic for SequenceDayDetailsPopUpView.xaml
+    /// </summary>
+    public partial class SequenceDayDetailsPopUpView
+    {
+        #region Constructors
+
+        /// <summary>
+        /// Constructeur par défaut
+        /// </summary>
+        public SequenceDayDetailsPopUpView()
+        {
+            // Builds the XAML-declared controls for the day details pop-up. Named elements are
+            // null until this call returns.
+            InitializeComponent();
+        }
+
+        #endregion
+    }
+}

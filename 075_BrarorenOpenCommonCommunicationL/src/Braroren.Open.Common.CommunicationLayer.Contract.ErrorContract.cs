@@ -1,0 +1,184 @@
+using System;
+using System.Runtime.Serialization;
+using System.Threading;
+
+
+namespace Braroren.Open.Common.CommunicationLayer.Contract.ErrorContract
+{
+    [DataContract]
+    public class ErrorDataContract
+    {
+        /// <summary>
+        /// Public fields marked DataMember are serialized under their field names; renaming one
+        /// breaks the contract with peers.
+        /// </summary>
+        [DataMember]
+        public ErrorCode ErrorCode;
+        [DataMember]
+        public string ErrorMessage;
+
+        public ErrorDataContract(ErrorCode code, string message)
+        {
+            ErrorCode = code;
+            ErrorMessage = message;
+        }
+
+        public ErrorDataContract(ErrorCode code)
+        {
+            ErrorCode = code;
+            // The message becomes the enum name "NoError", not the name of the given code, so a
+            // failure code built here carries a NoError message.
+            ErrorMessage = (ErrorCode.NoError).ToString();
+        }
+
+        /// <summary>
+        /// The parameterless constructor yields a success result; the serializer does not run it
+        /// when deserializing a data contract, so received fields come only from the message.
+        /// </summary>
+        public ErrorDataContract()
+            : this(ErrorCode.NoError)
+        {
+        }
+
+
+        #region Error Contract Factory
+        public static ErrorDataContract ErrorContractFactory(Exception except)
+        {
+            // Checks run in order and stop at the first match, so derived exception types must be
+            // tested before their bases; SocketException and IOException would otherwise fall into
+            // SystemException, and the argument exceptions before InvalidOperationException. A
+            // null exception yields NoError.
+            if (except == null)
+                return new ErrorDataContract();
+            else if (except is ArgumentOutOfRangeException)
+                return new ErrorDataContract(ErrorCode.ArgumentOutOfRangeError, (except as ArgumentOutOfRangeException).Message);
+            else if (except is ArgumentNullException)
+                return new ErrorDataContract(ErrorCode.ArgumentNullError, (except as ArgumentNullException).Message);
+            else if (except is DivideByZeroException)
+                return new ErrorDataContract(ErrorCode.DivideByZeroError, (except as DivideByZeroException).Message);
+            else if (except is ObjectDisposedException)
+                return new ErrorDataContract(ErrorCode.ObjectDisposedError, (except as ObjectDisposedException).Message);
+            else if (except is InvalidOperationException)
+                return new ErrorDataContract(ErrorCode.InvalidOperationError, (except as InvalidOperationException).Message);
+            else if (except is NullReferenceException)
+                return new ErrorDataContract(ErrorCode.NullReferenceError, (except as NullReferenceException).Message);
+            else if (except is System.Net.Sockets.SocketException)
+                return new ErrorDataContract(ErrorCode.SocketErrorOrTimeout, (except as System.Net.Sockets.SocketException).Message);
+            else if (except is System.IO.IOException)
+                return new ErrorDataContract(ErrorCode.FileSystemError, (except as System.IO.IOException).Message);
+            else if (except is SystemException)
+                return new ErrorDataContract(ErrorCode.SystemError, (except as SystemException).Message);
+            else
+                return new ErrorDataContract(ErrorCode.UnknownError, except.Message);
+        }
+        #endregion
+    }
+
+    [AttributeUsage(AttributeTargets.Method, AllowMultiple = false)]
+    public sealed class OperationDetailsAttribute : Attribute
+    {
+        /// <summary>
+        /// Defaults in milliseconds: 120000 is two minutes for the operation, 10000 is ten seconds
+        /// for the result. They are static and non-readonly, so a change affects every attribute
+        /// built afterwards.
+        /// </summary>
+        private static int OPERATION_TIMEOUT = 120000;
+        private static int RESULT_TIMEOUT = 10000;
+
+        #region Constructor
+        /// <summary>
+        /// Each annotated method starts with both default timeouts and normal priority; named
+        /// arguments on the attribute override them individually.
+        /// </summary>
+        public OperationDetailsAttribute()
+        {
+            this.m_operationTimeoutInMilliseconds = OperationDetailsAttribute.OPERATION_TIMEOUT;
+            this.m_resultTimeoutInMilliseconds = OperationDetailsAttribute.RESULT_TIMEOUT;
+            this.m_processingPriority = ThreadPriority.Normal;
+        }
+        #endregion
+
+        #region Public Properties
+        private int m_operationTimeoutInMilliseconds;
+        public int OperationTimeoutInMilliseconds
+        {
+            get { return m_operationTimeoutInMilliseconds; }
+            set { this.m_operationTimeoutInMilliseconds = value; }
+        }
+        private int m_resultTimeoutInMilliseconds;
+        public int ResultTimeoutInMilliseconds
+        {
+            get { return m_resultTimeoutInMilliseconds; }
+            set { this.m_resultTimeoutInMilliseconds = value; }
+        }
+        private ThreadPriority m_processingPriority;
+        public ThreadPriority ProcessingPriority
+        {
+            get { return m_processingPriority; }
+            set { this.m_processingPriority = value; }
+        }
+        #endregion
+    }
+
+    /// <summary>
+    /// Values are part of the wire contract: success is zero and every failure is negative, so
+    /// existing numbers must not be reassigned or reused.
+    /// </summary>
+    public enum ErrorCode
+    {
+        NoError = 0,
+
+        UnknownError = -1,
+        ArgumentOutOfRangeError = -2,
+        ArgumentNullError = -3,
+
+        DALAccessError = -4,
+        DALError = -5,
+        DeviceTypeError = -6,
+        DivideByZeroError = -7,
+        DuplicateValueDALError = -8,
+        InvalidOperationError = -9,
+        InvalidParameterDALError = -10,
+        NullReferenceError = -11,
+        ObjectDisposedError = -12,
+        RequestFailedDALError = -13,
+        SystemError = -14,
+        TooLongParameterDALError = -15,
+        SocketErrorOrTimeout = -16,
+        PublicationFailed = -17,
+        PublicationPending = -18,
+        FileSystemError = -19,
+        PortalNotResponding = -20,
+
+        ArchiveNotFound = -21,
+        ArchiveAlreadyExists = -22,
+        ArchiveBufferIsFull = -23,
+
+        InvalidDatabaseFile = -24,
+        DALMaxElementReached = -25,
+
+
+        InvalidSerialNumber = -26,
+        InvalidActivationCode = -27,
+
+        OutOfMemoryCode = -28,
+        ArchiveAlreadyProcessingCode = -29,
+
+        PublicationAlreadyDone = -30,
+
+        SessionRunning = -31,
+        NoSession = -32,
+
+        BadSessionId = -33,
+        PortalArchiveTooBig = -34,
+
+        InvalidNetBIOSName = -35,
+        RegistryUpdateError = -36,
+        AlreadyExistError = -37,
+
+        NotImplementedOnThisBSP = -38,
+        NotImplementedOnPC = -39,
+        ResetPending = -40
+
+    }
+}

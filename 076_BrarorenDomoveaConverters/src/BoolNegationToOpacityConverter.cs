@@ -1,0 +1,34 @@
+using System;
+using System.Globalization;
+using System.Windows;
+using System.Windows.Data;
+
+namespace Braroren.Domovea.Converters
+{
+    /// <summary>
+    /// Maps true to fully transparent (0) and false or any non-bool value to fully opaque (1).
+    /// </summary>
+    public class BoolNegationToOpacityConverter : IValueConverter
+    {
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            var val = false;
+            if (value is bool)
+                val = (bool)value;
+
+            return val ? 0d : 1d;
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            double result;
+
+            // Any nonzero number maps back to true, so 0.5 gives true; null or unparsable text
+            // gives false.
+            if (value != null && Double.TryParse(value.ToString(), out result))
+                return result != 0;
+
+            return false;
+        }
+    }
+}

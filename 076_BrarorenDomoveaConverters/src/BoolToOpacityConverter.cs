@@ -1,0 +1,34 @@
+using System;
+using System.Windows.Data;
+using System.Globalization;
+using System.Windows;
+
+namespace Braroren.Domovea.Converters
+{
+    /// <summary>
+    /// Maps true to opaque (1) and false or any non-bool value to transparent (0).
+    /// </summary>
+    public class BoolToOpacityConverter : IValueConverter
+    {
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            var val = false;
+            if (value is bool)
+                val = (bool)value;
+
+            return val ? 1d : 0d;
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            double result;
+
+            // Any value other than exactly 1 maps back to true, so 0.5 gives true; null or
+            // unparsable text gives false.
+            if (value != null && Double.TryParse(value.ToString(), out result))
+                return result != 1;
+
+            return false;
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using System.Collections.Generic;
+
+using System.Net.NetworkInformation;
+using System.ServiceModel;
+using Braroren.Open.Common.CommunicationLayer.Contract.ErrorContract;
+
+namespace Braroren.Open.Common.CommunicationLayer.Contract.DevicesContract
+{
+    /// <summary>
+    /// Sessions are required because property changes are pushed back over the callback channel.
+    /// </summary>
+    [ServiceContract(SessionMode = SessionMode.Required, CallbackContract = typeof(IDeviceCallbackContract))]
+    public interface IDeviceServiceContract
+    {
+        /// <summary>
+        /// Twenty second timeout allows a slow property read, but without OperationContract the
+        /// method is not exposed.
+        /// </summary>
+        [OperationDetails(OperationTimeoutInMilliseconds = 20000)]
+        DevicePropertiesResponseDataContract GetProperties(DevicePropertiesRequestDataContract request);
+
+        ErrorDataContract SendActions(List<DeviceActionDataContract> deviceActions);
+
+    }
+}

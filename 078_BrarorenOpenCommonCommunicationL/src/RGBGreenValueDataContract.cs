@@ -1,0 +1,25 @@
+namespace Braroren.Open.Common.CommunicationLayer.Contract.DevicesContract
+{
+    using System;
+    using System.Runtime.Serialization;
+    using Braroren.Open.Common.CommunicationLayer.Contract.ErrorContract;
+
+    /// <summary>
+    /// Green channel as an Int32, with no range limit in this type.
+    /// </summary>
+    [DataContract]
+    public class RGBGreenValueDataContract
+    {
+        /// <summary>
+        /// Green value
+        /// </summary>
+        [DataMember]
+        public Int32 GreenValue;
+
+        /// <summary>
+        /// Error Data
+        /// </summary>
+        [DataMember]
+        public ErrorDataContract Error;
+    }
+}

@@ -1,0 +1,12 @@
+namespace Braroren.Open.Common.CommunicationLayer.ContractsV2
+{
+    /// <summary>
+    /// Collocated delegate for Favorite; no operations are declared, so the body stays empty.
+    /// </summary>
+    [global::System.Runtime.InteropServices.ComVisible(false)]
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("slice2cs", "3.4.2")]
+    public sealed class FavoriteDelD_ : Ice.ObjectDelD_, FavoriteDel_
+    {
+    }
+
+}

@@ -1,0 +1,13 @@
+namespace Braroren.Open.Common.CommunicationLayer.ContractsV2
+{
+    /// <summary>
+    /// Marshalling delegate for ProfileAction; it declares no operations and adds nothing to the
+    /// remote base.
+    /// </summary>
+    [global::System.Runtime.InteropServices.ComVisible(false)]
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("slice2cs", "3.4.2")]
+    public sealed class ProfileActionDelM_ : Ice.ObjectDelM_, ProfileActionDel_
+    {
+    }
+
+}

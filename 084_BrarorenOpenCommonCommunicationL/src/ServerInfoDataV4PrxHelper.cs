@@ -1,0 +1,175 @@
+namespace Braroren.Open.Common.CommunicationLayer.ContractsV2
+{
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+
+[System.Runtime.InteropServices.ComVisible(false)]
+[System.CodeDom.Compiler.GeneratedCodeAttribute("slice2cs", "3.4.2")]
+public sealed class ServerInfoDataV4PrxHelper : Ice.ObjectPrxHelperBase, ServerInfoDataV4Prx
+{
+    public static ServerInfoDataV4Prx checkedCast(Ice.ObjectPrx b)
+    {
+        if(b == null)
+        {
+            return null;
+        }
+        ServerInfoDataV4Prx d = b as ServerInfoDataV4Prx;
+        if(d == null && b.ice_isA(ice_staticId()))
+        {
+            ServerInfoDataV4PrxHelper h = new ServerInfoDataV4PrxHelper();
+            h.copyFrom__(b);
+            d = h;
+        }
+        return d;
+    }
+
+    public static ServerInfoDataV4Prx checkedCast(Ice.ObjectPrx b, Dictionary<string, string> ctx)
+    {
+        if(b == null)
+        {
+            return null;
+        }
+        ServerInfoDataV4Prx d = b as ServerInfoDataV4Prx;
+        if(d == null && b.ice_isA(ice_staticId(), ctx))
+        {
+            ServerInfoDataV4PrxHelper h = new ServerInfoDataV4PrxHelper();
+            h.copyFrom__(b);
+            d = h;
+        }
+        return d;
+    }
+
+    public static ServerInfoDataV4Prx checkedCast(Ice.ObjectPrx b, string f)
+    {
+        if(b == null)
+        {
+            return null;
+        }
+        Ice.ObjectPrx bb = b.ice_facet(f);
+        try
+        {
+            if(bb.ice_isA(ice_staticId()))
+            {
+                ServerInfoDataV4PrxHelper h = new ServerInfoDataV4PrxHelper();
+                h.copyFrom__(bb);
+                return h;
+            }
+        }
+        catch(Ice.FacetNotExistException)
+        {
+        }
+        return null;
+    }
+
+    public static ServerInfoDataV4Prx checkedCast(Ice.ObjectPrx b, string f, Dictionary<string, string> ctx)
+    {
+        if(b == null)
+        {
+            return null;
+        }
+        Ice.ObjectPrx bb = b.ice_facet(f);
+        try
+        {
+            if(bb.ice_isA(ice_staticId(), ctx))
+            {
+                ServerInfoDataV4PrxHelper h = new ServerInfoDataV4PrxHelper();
+                h.copyFrom__(bb);
+                return h;
+            }
+        }
+        catch(Ice.FacetNotExistException ex)
+        {
+        }
+        return null;
+    }
+
+    public static ServerInfoDataV4Prx uncheckedCast(Ice.ObjectPrx b)
+    {
+        if(b == null)
+        {
+            return null;
+        }
+        ServerInfoDataV4Prx d = b as ServerInfoDataV4Prx;
+        if(d == null)
+        {
+            ServerInfoDataV4PrxHelper h = new ServerInfoDataV4PrxHelper();
+            h.copyFrom__(b);
+            d = h;
+        }
+        return d;
+    }
+
+    public static ServerInfoDataV4Prx uncheckedCast(Ice.ObjectPrx b, string f)
+    {
+        if(b == null)
+        {
+            return null;
+        }
+        Ice.ObjectPrx bb = b.ice_facet(f);
+        ServerInfoDataV4PrxHelper h = new ServerInfoDataV4PrxHelper();
+        h.copyFrom__(bb);
+        return h;
+    }
+
+    public static readonly string[] ids__ =
+    {
+        "::Braroren::Open::Common::CommunicationLayer::ContractsV2::ServerInfoData",
+        "::Braroren::Open::Common::CommunicationLayer::ContractsV2::ServerInfoDataV2",
+        "::Braroren::Open::Common::CommunicationLayer::ContractsV2::ServerInfoDataV3",
+        "::Braroren::Open::Common::CommunicationLayer::ContractsV2::ServerInfoDataV4",
+        "::Ice::Object"
+    }
+    ;
+
+    public static string ice_staticId()
+    {
+        return ids__[3];
+    }
+
+    protected override Ice.ObjectDelM_ createDelegateM__()
+    {
+        return new ServerInfoDataV4DelM_();
+    }
+
+    protected override Ice.ObjectDelD_ createDelegateD__()
+    {
+        return new ServerInfoDataV4DelD_();
+    }
+
+    public static void write__(IceInternal.BasicStream os__, ServerInfoDataV4Prx v__)
+    {
+        os__.writeProxy(v__);
+    }
+
+    public static ServerInfoDataV4Prx read__(IceInternal.BasicStream is__)
+    {
+        Ice.ObjectPrx proxy = is__.readProxy();
+        if(proxy != null)
+        {
+            ServerInfoDataV4PrxHelper result = new ServerInfoDataV4PrxHelper();
+            result.copyFrom__(proxy);
+            return result;
+        }
+        return null;
+    }
+
+    public static void write(Ice.OutputStream outS__, ServerInfoDataV4Prx v__)
+    {
+        outS__.writeProxy(v__);
+    }
+
+    public static ServerInfoDataV4Prx read(Ice.InputStream inS__)
+    {
+        Ice.ObjectPrx proxy = inS__.readProxy();
+        if(proxy != null)
+        {
+            ServerInfoDataV4PrxHelper result = new ServerInfoDataV4PrxHelper();
+            result.copyFrom__(proxy);
+            return result;
+        }
+        return null;
+    }
+}
+
+}

@@ -1,0 +1,176 @@
+namespace Braroren.Open.Common.CommunicationLayer.ContractsV2
+{
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+
+[System.Runtime.InteropServices.ComVisible(false)]
+[System.CodeDom.Compiler.GeneratedCodeAttribute("slice2cs", "3.4.2")]
+public sealed class ServerInfoDataV5PrxHelper : Ice.ObjectPrxHelperBase, ServerInfoDataV5Prx
+{
+    public static ServerInfoDataV5Prx checkedCast(Ice.ObjectPrx b)
+    {
+        if(b == null)
+        {
+            return null;
+        }
+        ServerInfoDataV5Prx d = b as ServerInfoDataV5Prx;
+        if(d == null && b.ice_isA(ice_staticId()))
+        {
+            ServerInfoDataV5PrxHelper h = new ServerInfoDataV5PrxHelper();
+            h.copyFrom__(b);
+            d = h;
+        }
+        return d;
+    }
+
+    public static ServerInfoDataV5Prx checkedCast(Ice.ObjectPrx b, Dictionary<string, string> ctx)
+    {
+        if(b == null)
+        {
+            return null;
+        }
+        ServerInfoDataV5Prx d = b as ServerInfoDataV5Prx;
+        if(d == null && b.ice_isA(ice_staticId(), ctx))
+        {
+            ServerInfoDataV5PrxHelper h = new ServerInfoDataV5PrxHelper();
+            h.copyFrom__(b);
+            d = h;
+        }
+        return d;
+    }
+
+    public static ServerInfoDataV5Prx checkedCast(Ice.ObjectPrx b, string f)
+    {
+        if(b == null)
+        {
+            return null;
+        }
+        Ice.ObjectPrx bb = b.ice_facet(f);
+        try
+        {
+            if(bb.ice_isA(ice_staticId()))
+            {
+                ServerInfoDataV5PrxHelper h = new ServerInfoDataV5PrxHelper();
+                h.copyFrom__(bb);
+                return h;
+            }
+        }
+        catch(Ice.FacetNotExistException)
+        {
+        }
+        return null;
+    }
+
+    public static ServerInfoDataV5Prx checkedCast(Ice.ObjectPrx b, string f, Dictionary<string, string> ctx)
+    {
+        if(b == null)
+        {
+            return null;
+        }
+        Ice.ObjectPrx bb = b.ice_facet(f);
+        try
+        {
+            if(bb.ice_isA(ice_staticId(), ctx))
+            {
+                ServerInfoDataV5PrxHelper h = new ServerInfoDataV5PrxHelper();
+                h.copyFrom__(bb);
+                return h;
+            }
+        }
+        catch(Ice.FacetNotExistException ex)
+        {
+        }
+        return null;
+    }
+
+    public static ServerInfoDataV5Prx uncheckedCast(Ice.ObjectPrx b)
+    {
+        if(b == null)
+        {
+            return null;
+        }
+        ServerInfoDataV5Prx d = b as ServerInfoDataV5Prx;
+        if(d == null)
+        {
+            ServerInfoDataV5PrxHelper h = new ServerInfoDataV5PrxHelper();
+            h.copyFrom__(b);
+            d = h;
+        }
+        return d;
+    }
+
+    public static ServerInfoDataV5Prx uncheckedCast(Ice.ObjectPrx b, string f)
+    {
+        if(b == null)
+        {
+            return null;
+        }
+        Ice.ObjectPrx bb = b.ice_facet(f);
+        ServerInfoDataV5PrxHelper h = new ServerInfoDataV5PrxHelper();
+        h.copyFrom__(bb);
+        return h;
+    }
+
+    public static readonly string[] ids__ =
+    {
+        "::Braroren::Open::Common::CommunicationLayer::ContractsV2::ServerInfoData",
+        "::Braroren::Open::Common::CommunicationLayer::ContractsV2::ServerInfoDataV2",
+        "::Braroren::Open::Common::CommunicationLayer::ContractsV2::ServerInfoDataV3",
+        "::Braroren::Open::Common::CommunicationLayer::ContractsV2::ServerInfoDataV4",
+        "::Braroren::Open::Common::CommunicationLayer::ContractsV2::ServerInfoDataV5",
+        "::Ice::Object"
+    }
+    ;
+
+    public static string ice_staticId()
+    {
+        return ids__[4];
+    }
+
+    protected override Ice.ObjectDelM_ createDelegateM__()
+    {
+        return new ServerInfoDataV5DelM_();
+    }
+
+    protected override Ice.ObjectDelD_ createDelegateD__()
+    {
+        return new ServerInfoDataV5DelD_();
+    }
+
+    public static void write__(IceInternal.BasicStream os__, ServerInfoDataV5Prx v__)
+    {
+        os__.writeProxy(v__);
+    }
+
+    public static ServerInfoDataV5Prx read__(IceInternal.BasicStream is__)
+    {
+        Ice.ObjectPrx proxy = is__.readProxy();
+        if(proxy != null)
+        {
+            ServerInfoDataV5PrxHelper result = new ServerInfoDataV5PrxHelper();
+            result.copyFrom__(proxy);
+            return result;
+        }
+        return null;
+    }
+
+    public static void write(Ice.OutputStream outS__, ServerInfoDataV5Prx v__)
+    {
+        outS__.writeProxy(v__);
+    }
+
+    public static ServerInfoDataV5Prx read(Ice.InputStream inS__)
+    {
+        Ice.ObjectPrx proxy = inS__.readProxy();
+        if(proxy != null)
+        {
+            ServerInfoDataV5PrxHelper result = new ServerInfoDataV5PrxHelper();
+            result.copyFrom__(proxy);
+            return result;
+        }
+        return null;
+    }
+}
+
+}

@@ -1,0 +1,28 @@
+using Braroren.Open.Common.CommunicationLayer.Contract;
+using Braroren.Open.Common.CommunicationLayer.Contract.DevicesContract;
+using Braroren.Open.Common.CommunicationLayer.Contract.ErrorContract;
+using Braroren.Open.Common.CommunicationLayer.Contract.VirtualDevicesContract;
+using Braroren.Open.Common.CommunicationLayer.Socket.SocketAbstractHost;
+using Braroren.Open.Server.Devices.AbstractDevices.ADataContract;
+using Braroren.Open.Server.Devices.AbstractDevices.ADevicesInterfaces;
+
+
+namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketVirtualDeviceHost
+{
+    /// <summary>
+    /// Device host 
+    /// </summary>
+    /// <seealso cref="Braroren.Open.Common.CommunicationLayer.Socket.SocketAbstractHost.ASocketVirtualDeviceHost" />
+    /// <seealso cref="Braroren.Open.Common.CommunicationLayer.Contract.VirtualDevicesContract.IAggregateSwitchPowerServiceContract" />
+    /// <seealso cref="Braroren.Open.Common.CommunicationLayer.Contract.VirtualDevicesContract.IAggregateTemperatureIndicationServiceContract" />
+    /// <seealso cref="Braroren.Open.Common.CommunicationLayer.Contract.VirtualDevicesContract.IAggregateModeSetPointControlServiceContractV2" />
+    /// <seealso cref="Braroren.Open.Common.CommunicationLayer.Contract.VirtualDevicesContract.IAggregateModeSetPointControlServiceContract" />
+    /// <seealso cref="IAggregateSwitchPowerServiceContract" />
+    /// <seealso cref="IAggregateTemperatureIndicationServiceContract" />
+    /// <seealso cref="IAggregateModeSetPointControlServiceContractV2" />
+    /// <seealso cref="IAggregateModeSetPointControlServiceContract" />
+    [DeviceBasicType(typeof(IMixedThermostat))]
+    public class MixedThermostatsHost : ASocketVirtualDeviceHost, IAggregateSwitchPowerServiceContract, IAggregateTemperatureIndicationServiceContract, IAggregateModeSetPointControlServiceContractV2, IAggregateModeSetPointControlServiceContract
+    {
+    }
+}
