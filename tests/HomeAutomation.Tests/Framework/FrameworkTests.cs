@@ -1,0 +1,109 @@
+using System;
+using System.Text;
+using Braroren.Framework.IO.Compression;
+using Braroren.Framework.NetUtils.Ephemeride;
+using Braroren.Framework.Serialization.GenericSerialization;
+using Braroren.Framework.Validators.UnitsConverter;
+using Braroren.Framework.Validators.Validator;
+using Xunit;
+
+namespace HomeAutomation.Tests.Framework
+{
+    public class EphemerideTests
+    {
+        [Fact]
+        public void SunriseAndSunsetForParisInJune()
+        {
+            // Paris, 48.85 N 2.35 E, summer solstice: sunrise about 05:47, sunset about 21:58 local (UTC+2).
+            TimeZoneInfo paris = TimeZoneInfo.CreateCustomTimeZone("CEST", TimeSpan.FromHours(2), "CEST", "CEST");
+            TimeInfoContainer info = TimeExtendedInfo.GetTimeInfo(new DateTime(2020, 6, 21), 2.35, 48.85, paris);
+            Assert.InRange(info.SunriseTime.TimeOfDay, new TimeSpan(5, 35, 0), new TimeSpan(6, 0, 0));
+            Assert.InRange(info.SunsetTime.TimeOfDay, new TimeSpan(21, 45, 0), new TimeSpan(22, 10, 0));
+            Assert.Equal(info.SunriseTime, info[SunEnum.SUNRISE]);
+        }
+    }
+
+    public class CompressionTests
+    {
+        [Fact]
+        public void ZipThenUnzipGivesTheSameBytes()
+        {
+            byte[] data = Encoding.UTF8.GetBytes(new string('x', 5000) + "end");
+            byte[] zipped = DataZipper.ZipData(data);
+            Assert.True(zipped.Length < data.Length);
+            Assert.Equal(data, DataZipper.UnzipData(zipped));
+        }
+
+        [Fact]
+        public void UnzipOfACorruptArchiveGivesNull()
+        {
+            Assert.Null(DataZipper.UnzipData(new byte[] { 1, 2, 3, 4 }));
+        }
+    }
+
+    public class ValidatorTests
+    {
+        [Fact]
+        public void EmailValidatorChecksTheWholeAddress()
+        {
+            Assert.True(EmailValidator.IsValid("someone@example.com"));
+            Assert.False(EmailValidator.IsValid("someone at example.com"));
+            Assert.False(EmailValidator.IsValid(null));
+        }
+
+        [Fact]
+        public void NetBIOSNamesAndBSPVersions()
+        {
+            Assert.True(NetBIOSValidator.IsValid("HOMESERVER-1"));
+            Assert.False(NetBIOSValidator.IsValid("NAME_WITH_MORE_THAN_15"));
+            Assert.False(NetBIOSValidator.IsValid(""));
+            Assert.True(NetBIOSValidator.IsBSPCompatibleWithNetBIOS("BSPv1.19"));
+            Assert.False(NetBIOSValidator.IsBSPCompatibleWithNetBIOS("BSPv1.17"));
+            Assert.False(NetBIOSValidator.IsBSPCompatibleWithNetBIOS("garbage"));
+        }
+    }
+
+    public class UnitsConverterTests
+    {
+        [Fact]
+        public void SpeedAndTemperatureConversions()
+        {
+            Assert.Equal(16.09, SpeedConverter.MilesToKilometers(10), 2);
+            Assert.Equal(62.15, SpeedConverter.KilometersToMiles(100), 2);
+            Assert.Throws<ArgumentOutOfRangeException>(() => SpeedConverter.KilometersToMiles(-1));
+            Assert.Equal(212, TemperatureConverter.CelsiusToFahrenheit(100), 6);
+            Assert.Equal(273.15, TemperatureConverter.CelsiusToKelvin(0), 6);
+            Assert.ThrowsAny<ArgumentException>(() => TemperatureConverter.CelsiusToKelvin(-300));
+        }
+    }
+
+    public class SerializerTests
+    {
+        public class Sample
+        {
+            public string Name { get; set; }
+            public int Value { get; set; }
+        }
+
+        [Theory]
+        [InlineData(SerializationMode.XML)]
+        [InlineData(SerializationMode.JSON)]
+        [InlineData(SerializationMode.XMLWithoutHeader)]
+        public void RoundTripThroughEachSerializer(SerializationMode mode)
+        {
+            ISerializer serializer = SerializerFactory.GetSerializer(mode);
+            string text = serializer.Serialize(new Sample { Name = "lamp", Value = 42 });
+            Sample back = serializer.Deserialize<Sample>(text);
+            Assert.Equal("lamp", back.Name);
+            Assert.Equal(42, back.Value);
+        }
+
+        [Fact]
+        public void InvariantStringSerializerIgnoresTheCulture()
+        {
+            ISerializer serializer = SerializerFactory.GetSerializer(SerializationMode.String);
+            Assert.Equal("1.5", serializer.Serialize(1.5d));
+            Assert.Equal(1.5d, serializer.Deserialize<double>("1.5"));
+        }
+    }
+}
