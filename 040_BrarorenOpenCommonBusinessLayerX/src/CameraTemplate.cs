@@ -176,18 +176,18 @@ namespace Braroren.Open.Common.BusinessLayer.XmlDevicesMetaData
         public CameraModelType CameraType
         {
             // Derived only from the pan/tilt data and has no setter, so the stored m_CameraType
-            // and the constructor argument never affect it. The result is PAN_TILT_ZOOM only when
+            // and the constructor argument never affect it. The result is Ptz only when
             // the pan/tilt URL is non-empty.
             get
             {
                 // valid if pan tilt exists and if a non empty pan/tilt url exists
                 if (PanTilt_Serializer == null || String.IsNullOrEmpty(this.PanTiltUrl))
                 {
-                    return CameraModelType.NOT_DEFINED;
+                    return CameraModelType.Basic;
                 }
                 else
                 {
-                    return CameraModelType.PAN_TILT_ZOOM;
+                    return CameraModelType.Ptz;
                 }
             }
         }

@@ -1,11 +1,12 @@
 namespace Braroren.Open.Common.Enumerations
 {
     /// <summary>
-    /// CameraPreset is 0 and AbsolutePTZ is 1.
+    /// CameraPreset is 0, AbsolutePTZ is 1 and NONE is 2.
     /// </summary>
     public enum CameraPresetMode
     {
         CameraPreset,
-        AbsolutePTZ
+        AbsolutePTZ,
+        NONE
     }
 }

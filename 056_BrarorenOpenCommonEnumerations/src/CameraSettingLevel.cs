@@ -1,7 +1,7 @@
 namespace Braroren.Open.Common.Enumerations
 {
     /// <summary>
-    /// Auto is 0. The remaining members are numbered 1 to 4 in declaration order.
+    /// Auto is 0. The remaining members are numbered 1 to 5 in declaration order.
     /// </summary>
     public enum CameraSettingLevel
     {
@@ -9,6 +9,7 @@ namespace Braroren.Open.Common.Enumerations
         High,
         Medium,
         Low,
-        Custom
+        Custom,
+        NOT_DEFINED
     }
 }
