@@ -65,7 +65,7 @@ namespace Braroren.Open.Common.Update.UpdateLauncher
             // keeps its previous value.
             UpdateAvailability availability = null;
 
-            if (manifestResult.Result.ErrorType == UpdateErrorType.None)
+            if (manifestResult.Result.ErrorType == UpdateErrorType.NoError)
             {
                 m_Manifest = manifestResult.Manifest;
                 availability = m_UpdateManager.GetUpdateInfo();

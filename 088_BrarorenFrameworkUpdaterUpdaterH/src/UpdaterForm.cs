@@ -17,7 +17,7 @@ namespace Braroren.Framework.Updater.UpdaterHMI
         private Dictionary<string, string> m_UpdaterParameters;
         private ProgressStep m_CurrentStep;
         /// <summary>
-        /// Stays true until the InstallUpdate step begins.
+        /// Stays true until the InstallingUpdate step begins.
         /// </summary>
         private bool m_CanCancel = true;
         private bool m_IsCurrentlyUpdating;
@@ -50,21 +50,21 @@ namespace Braroren.Framework.Updater.UpdaterHMI
             m_StepsLV.Items.Clear();
             ListViewItem item;
 
-            item = m_StepsLV.Items.Add(ProgressStep.CheckRunningProcesses.ToString(), Localization.LocalizationResx.UpdateStepCheckingForRunningProcesses, String.Empty);
+            item = m_StepsLV.Items.Add(ProgressStep.CheckingForRunningProcesses.ToString(), Localization.LocalizationResx.UpdateStepCheckingForRunningProcesses, String.Empty);
             item.ImageKey = IMAGE_KEY_IDLE;
             // UpdateListView writes results into SubItems[1], so every row needs this second
             // sub-item.
             item.SubItems.Add(String.Empty);
 
-            item = m_StepsLV.Items.Add(ProgressStep.SearchUpdate.ToString(), Localization.LocalizationResx.UpdateStepCheckingForUpdate, String.Empty);
+            item = m_StepsLV.Items.Add(ProgressStep.CheckingForUpdate.ToString(), Localization.LocalizationResx.UpdateStepCheckingForUpdate, String.Empty);
             item.ImageKey = IMAGE_KEY_IDLE;
             item.SubItems.Add(String.Empty);
 
-            item = m_StepsLV.Items.Add(ProgressStep.DownloadUpdate.ToString(), Localization.LocalizationResx.UpdateStepDownloadingUpdate, String.Empty);
+            item = m_StepsLV.Items.Add(ProgressStep.DownloadingUpdate.ToString(), Localization.LocalizationResx.UpdateStepDownloadingUpdate, String.Empty);
             item.ImageKey = IMAGE_KEY_IDLE;
             item.SubItems.Add(String.Empty);
 
-            item = m_StepsLV.Items.Add(ProgressStep.InstallUpdate.ToString(), Localization.LocalizationResx.UpdateStepInstallingUpdate, String.Empty);
+            item = m_StepsLV.Items.Add(ProgressStep.InstallingUpdate.ToString(), Localization.LocalizationResx.UpdateStepInstallingUpdate, String.Empty);
             item.ImageKey = IMAGE_KEY_IDLE;
             item.SubItems.Add(String.Empty);
 
@@ -187,7 +187,7 @@ namespace Braroren.Framework.Updater.UpdaterHMI
 
                     // Once installation starts, cancelling is switched off for good, so
                     // CancelUpdate and closing the form no longer prompt.
-                    if (newStep == ProgressStep.InstallUpdate)
+                    if (newStep == ProgressStep.InstallingUpdate)
                     {
                         m_CancelBtn.Enabled = false;
                         m_CanCancel = false;
@@ -200,9 +200,9 @@ namespace Braroren.Framework.Updater.UpdaterHMI
         {
             ListViewItemStatus status = new ListViewItemStatus();
 
-            // Only None gets the success icon; ProductUpToDate and DownloadCanceled show the error
+            // Only NoError gets the success icon; NoUpdateAvailable and Canceled show the error
             // icon with their own message.
-            if (result.ErrorType == UpdateErrorType.None)
+            if (result.ErrorType == UpdateErrorType.NoError)
                 status.ImageKey = IMAGE_KEY_SUCCESS;
             else
                 status.ImageKey = IMAGE_KEY_ERROR;
@@ -211,21 +211,21 @@ namespace Braroren.Framework.Updater.UpdaterHMI
 
             switch (result.ErrorType)
             {
-                case UpdateErrorType.None:
+                case UpdateErrorType.NoError:
                     resultMessage = Localization.LocalizationResx.SuccessfullyCompleted;
                     break;
 
-                case UpdateErrorType.ProductUpToDate:
+                case UpdateErrorType.NoUpdateAvailable:
                     resultMessage = Localization.LocalizationResx.ProductUpToDate;
                     break;
 
-                case UpdateErrorType.DownloadCanceled:
+                case UpdateErrorType.Canceled:
                     resultMessage = Localization.LocalizationResx.UpdateCanceled;
                     break;
 
                 default:
                     // Other error types show the enum name, for example "Error
-                    // (MSIInstallerAlreadyRunning)".
+                    // (InstallerAlreadyRunning)".
                     resultMessage = String.Format("{0} ({1})", Localization.LocalizationResx.Error, result.ErrorType.ToString());
                     break;
             }
@@ -244,7 +244,7 @@ namespace Braroren.Framework.Updater.UpdaterHMI
         {
             switch (pauseReason)
             {
-                case UpdateErrorType.MSIInstallerAlreadyRunning:
+                case UpdateErrorType.InstallerAlreadyRunning:
                     // Retry resumes the update; any other answer cancels it.
                     var result = ShowMessageBox(Localization.LocalizationResx.MSIInstallerAlreadyRunning, Localization.LocalizationResx.Error, MessageBoxButtons.RetryCancel, MessageBoxIcon.Warning);
                     if (result == DialogResult.Retry)
@@ -264,7 +264,7 @@ namespace Braroren.Framework.Updater.UpdaterHMI
             // Handlers are detached before the product is launched; m_UpdateManager stays
             // assigned, so RunUpdatedProduct still works.
             CleanUpdateManager();
-            if (result.ErrorType == UpdateErrorType.None)
+            if (result.ErrorType == UpdateErrorType.NoError)
             {
                 m_UpdateManager.RunUpdatedProduct();
                 // Exit code 0 only after a successful update.
@@ -281,9 +281,9 @@ namespace Braroren.Framework.Updater.UpdaterHMI
         private void OnUpdateCanceled()
         {
             m_IsCurrentlyUpdating = false;
-            // A cancel is shown as DownloadCanceled, so the current row reads the canceled
+            // A cancel is shown as Canceled, so the current row reads the canceled
             // message.
-            UpdateListView(new UpdateStepResult(UpdateErrorType.DownloadCanceled, null), m_CurrentStep);
+            UpdateListView(new UpdateStepResult(UpdateErrorType.Canceled, null), m_CurrentStep);
             UpdateProgressBar(0);
             UpdateButtonsState(true, false);
             CleanUpdateManager();
@@ -301,7 +301,7 @@ namespace Braroren.Framework.Updater.UpdaterHMI
                 {
                     // This must run before m_CurrentStep is reassigned, because UpdateListView
                     // reads the old value to mark the previous step as successful.
-                    UpdateListView(new UpdateStepResult(UpdateErrorType.None, null), step);
+                    UpdateListView(new UpdateStepResult(UpdateErrorType.NoError, null), step);
                     m_CurrentStep = step;
                 }
             }
