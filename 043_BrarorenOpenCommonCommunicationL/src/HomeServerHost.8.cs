@@ -180,7 +180,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketdeviceHost
                 serializedTariffs.Value =
                     (string)
                         Framework.Serialization.GenericSerialization.SerializerFactory.GetSerializer(
-                            Framework.Serialization.GenericSerialization.SerializationMode.Xml).Serialize(list);
+                            Framework.Serialization.GenericSerialization.SerializationMode.XML).Serialize(list);
                 // This is the one success error in the region built with an explicit "OK" message.
                 serializedTariffs.Error = new ErrorDataContract(ErrorCode.OK, "OK");
             }

@@ -169,7 +169,7 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
             {
                 case TOPIC_CALL:
                     {
-                        SIPCallObject callObject = SerializerFactory.GetSerializer(SerializationMode.Json)
+                        SIPCallObject callObject = SerializerFactory.GetSerializer(SerializationMode.JSON)
                                                                     .Deserialize<SIPCallObject>(Encoding.UTF8.GetString(e.Message, 0, e.Message.Length));
                         // CallerId is converted to match SipDoorphoneNumber; a non-numeric value
                         // throws and the message is not handled.
@@ -192,7 +192,7 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
                 case TOPIC_FINISHED_CALL:
                     {
                         SIPFinishedCallObject finishedCallObject
-                                            = SerializerFactory.GetSerializer(SerializationMode.Json)
+                                            = SerializerFactory.GetSerializer(SerializationMode.JSON)
                                                 .Deserialize<SIPFinishedCallObject>(Encoding.UTF8.GetString(e.Message, 0, e.Message.Length));
                         // A payload that deserializes to null is skipped, so no camera state
                         // changes.
@@ -242,7 +242,7 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
                 case TOPIC_CONFIGURATION:
                     {
                         SIPConfigurationObject configurationObject
-                            = SerializerFactory.GetSerializer(SerializationMode.Json)
+                            = SerializerFactory.GetSerializer(SerializationMode.JSON)
                                 .Deserialize<SIPConfigurationObject>(Encoding.UTF8.GetString(e.Message, 0, e.Message.Length));
                         if (logger.IsInfoEnabled)
                             logger.Info("ClientMqttMsgPublishReceived -  topic : " + TOPIC_CONFIGURATION + " - ISS configuration has changed");

@@ -186,14 +186,14 @@ namespace Braroren.Domovea.Communication.Update {
 					// plugged, FindLocalUpdatePath returns null and this passes null to
 					// GetDirectoryName.
 					updateConfiguration.BaseTargetPath = Path.GetDirectoryName(FindLocalUpdatePath());
-					updateConfiguration.MediaType = UpdateMediaType.File;
+					updateConfiguration.MediaType = UpdateMediaType.FileSystem;
 					updateConfiguration.ManifestPath = UpdateManifestLocalPath;
 					break;
 				case UpdateType.Server:
 					// The cast assumes the server properties are ServerInfoData; any other type
 					// throws InvalidCastException here.
 					updateConfiguration.BaseTargetPath = ((ServerInfoData)m_ServerWrapperService.ServerProperties).BaseUrl;
-					updateConfiguration.MediaType = UpdateMediaType.Http;
+					updateConfiguration.MediaType = UpdateMediaType.HTTP;
 					updateConfiguration.ManifestPath = UpdateManifestFile;
 					break;
 			}

@@ -149,7 +149,7 @@ namespace Braroren.Open.Common.Http.Handlers
                     });
             
             // Errors are always serialized as JSON, whatever content type the request asked for.
-            var serializer = SerializerAccessor.GetSerializer<HttpException>(Framework.Serialization.GenericSerialization.SerializationMode.Json);
+            var serializer = SerializerAccessor.GetSerializer<HttpException>(Framework.Serialization.GenericSerialization.SerializationMode.JSON);
             var response = serializer.Serialize<HttpException>(error);
 
             SendHttpResponse(context, response, SERIALIZATION_CONTENTTYPE_JSON, statusCode);
@@ -305,15 +305,15 @@ namespace Braroren.Open.Common.Http.Handlers
         /// </summary>
         private Framework.Serialization.GenericSerialization.SerializationMode GetContextSerializationType(HttpContext context, string contentType)
         {
-            var result = Framework.Serialization.GenericSerialization.SerializationMode.Json;
+            var result = Framework.Serialization.GenericSerialization.SerializationMode.JSON;
 
             switch (contentType)
             {
                 case SERIALIZATION_CONTENTTYPE_JSON:
-                    result = Framework.Serialization.GenericSerialization.SerializationMode.Json;
+                    result = Framework.Serialization.GenericSerialization.SerializationMode.JSON;
                     break;
                 case SERIALIZATION_CONTENTTYPE_XML:
-                    result = Framework.Serialization.GenericSerialization.SerializationMode.Xml;
+                    result = Framework.Serialization.GenericSerialization.SerializationMode.XML;
                     break;
                 default:
                     throw new ArgumentException("HTTP not valid content-type");

@@ -26,7 +26,7 @@ namespace Braroren.Open.Common.Http.Serializers
             {
                 // The payload is always read as a JSON array, so a single bare object is not
                 // accepted.
-                result = SerializerFactory.GetSerializer(SerializationMode.Json).Deserialize<List<T>>(data);
+                result = SerializerFactory.GetSerializer(SerializationMode.JSON).Deserialize<List<T>>(data);
             }
             return result;
         }
@@ -125,7 +125,7 @@ namespace Braroren.Open.Common.Http.Serializers
             }
             // Reached for any list type without a dedicated serializer above; adding a new HTTP
             // object needs a branch here to get the custom format.
-            result = this.Serialize(data, SerializationMode.Json);
+            result = this.Serialize(data, SerializationMode.JSON);
             return result;
         }
     }

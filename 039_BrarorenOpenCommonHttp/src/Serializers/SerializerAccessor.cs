@@ -23,13 +23,13 @@ namespace Braroren.Open.Common.Http.Serializers
             //Initialize the xml serializer
             SERIALIZERS.Add(new XmlSerializer
             {
-                SerializationMode = SerializationMode.Xml
+                SerializationMode = SerializationMode.XML
             });
 
             //Initialize the json serializer
             SERIALIZERS.Add(new JSonSerializer
             {
-                SerializationMode = SerializationMode.Json
+                SerializationMode = SerializationMode.JSON
             });
         }
 

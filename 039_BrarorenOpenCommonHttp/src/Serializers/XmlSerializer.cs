@@ -21,7 +21,7 @@ namespace Braroren.Open.Common.Http.Serializers
             {
                 // The payload is always read as a list, so the XML must hold a collection even for
                 // one item.
-                result = SerializerFactory.GetSerializer(SerializationMode.Xml).Deserialize<List<T>>(data);
+                result = SerializerFactory.GetSerializer(SerializationMode.XML).Deserialize<List<T>>(data);
             }
             return result;
         }
@@ -36,7 +36,7 @@ namespace Braroren.Open.Common.Http.Serializers
         {
             // Unlike the JSON serializer, a single item is not wrapped in a list, so the XML shape
             // differs from the JSON one.
-            return this.Serialize(data, SerializationMode.Xml);
+            return this.Serialize(data, SerializationMode.XML);
         }
 
         /// <summary>
@@ -47,7 +47,7 @@ namespace Braroren.Open.Common.Http.Serializers
         /// <returns>An xml string</returns>
         public override string Serialize<T>(List<T> data)
         {
-            return this.Serialize(data, SerializationMode.Xml);
+            return this.Serialize(data, SerializationMode.XML);
         }
     }
 }
