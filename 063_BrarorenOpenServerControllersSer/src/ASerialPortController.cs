@@ -154,9 +154,9 @@ namespace Braroren.Open.Server.Controllers.SerialPortController
                     // Set the specific parameters of device
                     Configure();
 
-                    // FullPort reads whole lines on a dedicated thread; any other mode reads raw
-                    // bytes from the DataReceived event.
-                    if (m_receiveMode == SerialPortReceiveMode.FullPort)
+                    // FullPort and EndOfMessageChar read whole lines on a dedicated thread; any
+                    // other mode reads raw bytes from the DataReceived event.
+                    if (m_receiveMode == SerialPortReceiveMode.FullPort || m_receiveMode == SerialPortReceiveMode.EndOfMessageChar)
                     {
                         m_DataReceptionThread = new Thread(new ThreadStart(DataReception));
                         m_DataReceptionThread.IsBackground = true;
