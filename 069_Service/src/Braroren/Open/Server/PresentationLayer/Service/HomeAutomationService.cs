@@ -11,6 +11,11 @@ namespace Braroren.Open.Server.PresentationLayer.Service
 
         private static readonly ILog logger = LogManager.GetLogger("Server.Service");
 
+        public HomeAutomationService()
+        {
+            InitializeComponent();
+        }
+
         [MTAThread]
         private static void Main()
         {
