@@ -18,6 +18,16 @@ namespace Braroren.Open.Common.BusinessLayer.BusinessObjects
     public AObjectBO() { }
 
     /// <summary>
+    /// Create and instance of the AObjectBO class without icon
+    /// </summary>
+    /// <param name="id"> Id of the current object (an unique Identifier)</param>
+    /// <param name="name"> Name of the current object </param>
+    public AObjectBO(int id, string name)
+      : this(id, name, null)
+    {
+    }
+
+    /// <summary>
     /// Create and instance of the AObjectBO class
     /// </summary>
     /// <param name="id"> Id of the current object (an unique Identifier)</param>

@@ -7,6 +7,9 @@ namespace Braroren.Open.Common.Enumerations
     {
         Mosaic,
         Ribbon,
-        List
+        List,
+        Thumbnails,
+        LiveView,
+        Snapshot
     }
 }

@@ -6,6 +6,12 @@ namespace Braroren.Open.Common.Enumerations
     public enum GraphicalThemes
     {
         Black,
-        White
+        White,
+        Standard,
+        RedFeeling,
+        HGR,
+        Default,
+        Classic,
+        Blue
     }
 }

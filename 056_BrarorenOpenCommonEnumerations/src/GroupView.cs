@@ -7,6 +7,8 @@ namespace Braroren.Open.Common.Enumerations
     {
         Mosaic,
         Ribbon,
-        List
+        List,
+        BigButtons,
+        Lines
     }
 }

@@ -7,6 +7,7 @@ namespace Braroren.Open.Common.Enumerations
     {
         Automatic,
         Normal,
-        Large
+        Large,
+        Small
     }
 }

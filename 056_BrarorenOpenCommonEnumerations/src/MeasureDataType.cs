@@ -14,6 +14,7 @@ namespace Braroren.Open.Common.Enumerations
         CO2,
         WindSpeed,
         Water,
-        Gas
+        Gas,
+        Production
     }
 }

@@ -7,6 +7,7 @@ namespace Braroren.Open.Common.Enumerations
     {
         CategoryAlpha = 0,
         Priority,
-        Alpha
+        Alpha,
+        Households
     }
 }

@@ -8,6 +8,12 @@ namespace Braroren.Open.Common.Enumerations
         None = 0,
         Category = 1,
         Alpha = 2,
-        Custom = 4
+        Custom = 4,
+        FavoriteGroup,
+        ManualByRoom,
+        GroupOrders,
+        Themes,
+        BySectionsAndLaubsterTablet,
+        Eco
     }
 }

@@ -6,6 +6,8 @@ namespace Braroren.Open.Common.Enumerations
     public enum ScreenTypes
     {
         Simple,
-        TouchScreen
+        TouchScreen,
+        Normal,
+        Small
     }
 }

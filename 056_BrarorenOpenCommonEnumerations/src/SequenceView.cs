@@ -6,6 +6,8 @@ namespace Braroren.Open.Common.Enumerations
     public enum SequenceView
     {
         Ribbon = 1,
-        Calendar
+        Calendar,
+        BigButtons,
+        Lines
     }
 }

@@ -9,6 +9,9 @@ namespace Braroren.Open.Common.Enumerations
         Skipped,
         Changed,
         SkippedAndChanged,
-        All
+        All,
+        Cancel,
+        Move,
+        Postpone
     }
 }

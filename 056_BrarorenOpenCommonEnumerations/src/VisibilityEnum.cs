@@ -7,6 +7,8 @@ namespace Braroren.Open.Common.Enumerations
     {
         Visible = 0,
         Hidden,
-        Invisible
+        Invisible,
+        Hide,
+        AlwaysVisible
     }
 }
