@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -24,7 +25,10 @@ namespace Braroren.Framework.UPnP.UPnPDeviceHost
         private const int CACHE_CONTROL = 1800;
         private const int NOTIFY_TIMER_INTERVAL = 450; //450s = sendTimer interval
         public const int HTTP_SERVER_PORT = 2899;
-        private const string UPNP_MULTICAST_ADDRESS = "239.255.255.250";
+        // The SSDP group and the host whose addresses are served are settings (appSettings
+        // UPnPMulticastAddress and UPnPHostName); a unicast group (loopback) is sent to without joining.
+        private static readonly string UPNP_MULTICAST_ADDRESS = ConfigurationManager.AppSettings["UPnPMulticastAddress"] ?? "239.255.255.250";
+        private static readonly string UPNP_HOST_NAME = ConfigurationManager.AppSettings["UPnPHostName"] ?? string.Empty;
         private const int UPNP_MULTICAST_PACKETS_TTL = 4;
         private const int HTTP_STOP_REQUEST_WAIT_TIMEOUT = 2 * 1000;
         private const int UPNP_MULTICAST_PORT = 1900;
@@ -229,7 +233,7 @@ namespace Braroren.Framework.UPnP.UPnPDeviceHost
                 reception.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
                 reception.Client.Bind(new IPEndPoint(addr, UPNP_MULTICAST_PORT));
                 reception.EnableBroadcast = true;
-                reception.JoinMulticastGroup(m_UPnPMulticastAddress, addr);
+                if (m_UPnPMulticastAddress.GetAddressBytes()[0] >= 224) reception.JoinMulticastGroup(m_UPnPMulticastAddress, addr);
                 // The state array passes the client and its local endpoint to OnReceiveSink.
                 reception.BeginReceive(new AsyncCallback(OnReceiveSink), new object[] { reception, new IPEndPoint(addr, ((IPEndPoint)reception.Client.LocalEndPoint).Port) });
                 // Added only after every step above succeeds. Adding the same address twice throws
@@ -360,7 +364,7 @@ namespace Braroren.Framework.UPnP.UPnPDeviceHost
             List<IPAddress> allAddresses;
 
             // Get all local IP addresses
-            allAddresses = new List<IPAddress>(Dns.GetHostEntry(string.Empty).AddressList);
+            allAddresses = new List<IPAddress>(Dns.GetHostEntry(UPNP_HOST_NAME).AddressList);
 
             if (ExcludeLoopbackInterfaces)
             {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Braroren.Framework.IO.Http.Common;
 
 namespace Braroren.Framework.UPnP.UPnPDeviceHost
 {

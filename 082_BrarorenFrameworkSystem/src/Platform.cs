@@ -157,6 +157,15 @@ namespace Braroren.Framework.System
         }
 
         /// <summary>
+        /// Product identifier of the operating system installation (empty when absent).
+        /// </summary>
+        public static String WindowsProductKey {
+            get {
+                return (Registry.GetValue(@"HKEY_LOCAL_MACHINE\Software\Microsoft\Windows NT\CurrentVersion", "ProductId", "") ?? "").ToString();
+            }
+        }
+
+        /// <summary>
         /// Obtenir l'adresse IP locale.
         /// </summary>
         public static IPAddress IP {
