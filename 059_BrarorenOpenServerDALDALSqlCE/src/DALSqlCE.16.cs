@@ -769,10 +769,10 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     if (updateOperation)
                     {
                         DeviceBO deviceBO = GetDeviceByID(deviceID);
-                        if (deviceBO != null && hu != null)
+                        if (deviceBO != null && DeviceChanged != null)
                         {
                             // launch event
-                            hu(ChangeActionEvent.UPDATE, deviceBO);
+                            DeviceChanged(ChangeActionEvent.UPDATE, deviceBO);
                         }
                     }
                 }
@@ -887,7 +887,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                         }
 
                         int results = command.ExecuteNonQuery();
-                        if (launchEvent && results == 1 && hu != null)
+                        if (launchEvent && results == 1 && DeviceChanged != null)
                         {
                             // The device is reloaded after the insert so that listeners see its
                             // current state.
@@ -898,7 +898,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                                 // receive the device without it.
                                 device.Configuration = null;
                                 // launch event
-                                hu(ChangeActionEvent.UPDATE, device);
+                                DeviceChanged(ChangeActionEvent.UPDATE, device);
                             }
                         }
                     }

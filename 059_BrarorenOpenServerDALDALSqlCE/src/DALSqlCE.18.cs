@@ -97,7 +97,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                         // URNs are read from Device after the GroupDevice links are gone. The
                         // Device rows themselves are not deleted, so the lookup still finds them.
                         // Listeners receive a DeviceBO carrying only the URN.
-                        if (hu != null)
+                        if (DeviceChanged != null)
                         {
                             // Caps the number of ids bound into one IN clause. Larger lists are
                             // resolved in batches of this size.

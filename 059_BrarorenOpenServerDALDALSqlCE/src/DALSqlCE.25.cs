@@ -581,11 +581,11 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                         );
 
                     // Notify 
-                    if (iz != null)
+                    if (DevicePropertyChanged != null)
                     {
                         // Subscribers are notified only after a successful insert, and the call
                         // runs while the lock is held.
-                        iz(ChangeActionEvent.Add, res);
+                        DevicePropertyChanged(ChangeActionEvent.Add, res);
                     }
                 }
             }

@@ -186,8 +186,8 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                         measureMaxSize, measureEnabled, measureGarbagePeriodicity, measureLastGarbage,
                         measureReferenceModes,measureSavePolicy,usageid, energygatheringid);
 
-                   if (iz != null)
-                        iz(ChangeActionEvent.eCreate, result);
+                   if (DevicePropertyChanged != null)
+                        DevicePropertyChanged(ChangeActionEvent.eCreate, result);
                 }
             }
             return result;
@@ -369,8 +369,8 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     throw new DALExceptionRequestFailed("SQLCeDAL SetDeviceProperty Failed Command : " + command);
                 }
 
-                if (iz != null)
-                    iz(ChangeActionEvent.eUpdate, deviceProperty);
+                if (DevicePropertyChanged != null)
+                    DevicePropertyChanged(ChangeActionEvent.eUpdate, deviceProperty);
             }
         }
 
@@ -454,8 +454,8 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     throw new DALExceptionRequestFailed("SQLCeDAL SetDevicePropertySchedulingPart Failed Command : " + command);
                 }
 
-                if (iz != null)
-                    iz(ChangeActionEvent.eUpdate, deviceProperty);
+                if (DevicePropertyChanged != null)
+                    DevicePropertyChanged(ChangeActionEvent.eUpdate, deviceProperty);
             }
         }
 

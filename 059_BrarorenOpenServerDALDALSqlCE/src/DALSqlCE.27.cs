@@ -587,9 +587,9 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     // The returned object reflects the column defaults assumed after insert: zero
                     // cost, device tariff 0, no history, marked used.
                     tariff = new TariffBO(tariffid, name, 0.0, subscriptionId, 0, 0, true);
-                    if (this.je != null)
+                    if (this.TariffChanged != null)
                     {
-                        this.je(ChangeActionEvent.ChangeAdd, tariff);
+                        this.TariffChanged(ChangeActionEvent.ChangeAdd, tariff);
                     }
                 }
             }
@@ -691,9 +691,9 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                         "SQLCeDAL SetTariff Failed Command : " + command));
                 }
 
-                if (this.je != null)
+                if (this.TariffChanged != null)
                 {
-                    this.je(ChangeActionEvent.ChangeModify, tariff);
+                    this.TariffChanged(ChangeActionEvent.ChangeModify, tariff);
                 }
             }
         }
@@ -724,10 +724,10 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                                             new SqlCeParameter("@id", tariffId));
             // The event carries a fresh read of the tariff without history, so handlers see the
             // stored values; if the row is gone by then the tariff may be null.
-            if (res > 0 && this.je != null)
+            if (res > 0 && this.TariffChanged != null)
             {
                 TariffBO tariff = GetTariff(tariffId, false);
-                this.je(ChangeActionEvent.ChangeModify, tariff);
+                this.TariffChanged(ChangeActionEvent.ChangeModify, tariff);
             }
         }
 
@@ -749,9 +749,9 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
 
             // Each requested id is announced as removed once any row was deleted; the objects hold
             // only the id.
-            if (res > 0 && this.je != null)
+            if (res > 0 && this.TariffChanged != null)
             {
-                tariffsId.ForEach(tariffId => this.je(ChangeActionEvent.ChangeRemove, new TariffBO(tariffId, String.Empty, 0.0, 0, 0, 0, true)));
+                tariffsId.ForEach(tariffId => this.TariffChanged(ChangeActionEvent.ChangeRemove, new TariffBO(tariffId, String.Empty, 0.0, 0, 0, 0, true)));
             }
         }
 

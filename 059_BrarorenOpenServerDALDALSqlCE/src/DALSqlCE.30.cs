@@ -193,9 +193,9 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
 
             // Every listed event only raises LastModificationChanged. The database write is
             // deferred to the timer or to CloseConnection, so bursts of changes cost one UPDATE.
-            hu += OnConfigurationChanged;
+            DeviceChanged += OnConfigurationChanged;
             iw += OnConfigurationChanged;
-            ia += OnConfigurationChanged;
+            OnHouseStatusInstanceChanged += OnConfigurationChanged;
             hy += OnConfigurationChanged;
             ht += OnConfigurationChanged;
             hr += OnConfigurationChanged;

@@ -715,9 +715,9 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     SetDeviceGroupOrder(lastInsertedId, listGroupID, false);
 
 
-                    if (this.hu != null)
+                    if (this.DeviceChanged != null)
                     {
-                        hu(ChangeActionEvent.ADD, dbo);
+                        DeviceChanged(ChangeActionEvent.ADD, dbo);
                     }
                 }
             }

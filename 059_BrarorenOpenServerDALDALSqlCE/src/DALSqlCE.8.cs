@@ -326,8 +326,8 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                 // Info, and only when Info logging is enabled.
                 if (res > 0)
                 {
-                    if (hw != null)
-                        hw(sequenceId,sequenceMode);
+                    if (SequenceModeChange != null)
+                        SequenceModeChange(sequenceId,sequenceMode);
                 }
                 else
                 {
@@ -419,8 +419,8 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
             // That object is what the Update notification carries.
             currentHouseStatusBO.HouseStatus = (HouseStatusState)houseStatusID;
 
-            if (ia != null)
-                ia(ChangeActionEvent.Update, currentHouseStatusBO);
+            if (OnHouseStatusInstanceChanged != null)
+                OnHouseStatusInstanceChanged(ChangeActionEvent.Update, currentHouseStatusBO);
 
         }
 
@@ -549,8 +549,8 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     throw new DALExceptionRequestFailed("SQLCeDAL AddHouseStatusSequence Failed Command : " + SQLCommand);
                 }
 
-                if (ib != null)
-                    ib(ChangeActionEvent.Add, houseStatusID, sequenceID, start, stop, allowed);
+                if (OnHouseStatusSequenceChanged != null)
+                    OnHouseStatusSequenceChanged(ChangeActionEvent.Add, houseStatusID, sequenceID, start, stop, allowed);
 
             }
         }
@@ -590,11 +590,11 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     logger.Error("SQLCeDAL RemoveHouseStatusSequence error res<1, Command : " + SQLCommand);
                     throw new DALExceptionRequestFailed("SQLCeDAL RemoveHouseStatusSequence Failed Command : " + SQLCommand);
                 }
-                if (ib != null)
+                if (OnHouseStatusSequenceChanged != null)
                 {
                     // For a single delete, the window values 0, 0, true are fixed placeholders,
                     // not the values of the removed row.
-                    ib(ChangeActionEvent.Delete, houseStatusID, sequenceID,0,0,true);
+                    OnHouseStatusSequenceChanged(ChangeActionEvent.Delete, houseStatusID, sequenceID,0,0,true);
                 }
             }
         }
@@ -630,8 +630,8 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
 
                 // Unlike RemoveHouseStatusSequence, removing nothing is not an error. No
                 // notification is raised either.
-                if (result > 0 && ib !=null)
-                      ib(ChangeActionEvent.Delete,houseStatusID ,-1,0,0,true);
+                if (result > 0 && OnHouseStatusSequenceChanged !=null)
+                      OnHouseStatusSequenceChanged(ChangeActionEvent.Delete,houseStatusID ,-1,0,0,true);
                     
             }
         }

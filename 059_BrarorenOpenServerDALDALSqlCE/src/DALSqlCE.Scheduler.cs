@@ -42,9 +42,9 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     else
                     {
                         var status = GetScheduledHouseStatus(scheduledTrigger);
-                        if (status != null && this.ic != null)
+                        if (status != null && this.OnScheduledHouseStatusChanged != null)
                         {
-                            this.ic(ChangeActionEvent.Delete, status);
+                            this.OnScheduledHouseStatusChanged(ChangeActionEvent.Delete, status);
                         }
                     }
                 });

@@ -348,6 +348,37 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
 
         #endregion
 
+        #region Event backing delegates
+
+        // The add/remove accessors of these events store their handlers here; the methods raise them.
+        private DataSourceChangedEventHandler<ResourceBO> hq;
+        private DataSourceChangedEventHandler<NotifierBO> hr;
+        private DataSourceChangedEventHandler<ServerBOV4> hs;
+        private DataSourceChangedEventHandler<ControllerBO> ht;
+        private DataSourceChangedEventHandler<SequenceBO> hy;
+        private DataSourceChangedEventHandler<SequenceDataBO> ie;
+        private DataSourceChangedEventHandler<ScheduledTriggerBO> ih;
+        private DataSourceChangedEventHandler<SequenceTriggeredActionBO> ii;
+        private DataSourceChangedEventHandler<SequenceTriggeredActionBO> ij;
+        private DataSourceChangedEventHandler<TriggerExceptionBO> ik;
+        private DataSourceChangedEventHandler<FavoriteBO> il;
+        private DataSourceChangedEventHandler<ProfileBOV9> io;
+        private DataSourceChangedEventHandler<ProfileExtensionBO> ip;
+        private DataSourceChangedEventHandler<GroupShortcutBO> iq;
+        private DataSourceChangedEventHandler<GroupBO> ir;
+        private DataSourceChangedEventHandler<GroupContentBO> it;
+        private OnAllCameraArchiveClearedEventHandler iu;
+        private Action<string> iv;
+        private DataSourceChangedEventHandler<CameraBO> iw;
+        private DataSourceChangedEventHandler<CameraPresetBO> ix;
+        private DataSourceChangedEventHandler<CameraArchiveBOV4> iy;
+        private DataSourceChangedEventHandler<SubscriptionBOV2> jc;
+        private Action<int, byte[]> jd;
+        private DataSourceChangedEventHandler<MeasureHistoryBO> jh;
+        private Action<int, DateTime> ji;
+
+        #endregion
+
         #region BRIEPtransaction
 
         SqlCeTransaction m_BRIEPtransaction;

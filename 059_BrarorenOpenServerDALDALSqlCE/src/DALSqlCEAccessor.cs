@@ -601,11 +601,6 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
         }
 
         /// <summary>
-        /// Called when [subscriptions changed].
-        /// </summary>
-        public event DataSourceChangedEventHandler<SubscriptionBOV2> SubscriptionChanged;
-
-        /// <summary>
         /// Creates the subscriptions BO list according to the given command
         /// and parameters
         /// </summary>
@@ -777,9 +772,9 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                                                              isDefault);
 
                         
-                        if (SubscriptionChanged != null)
+                        if (jc != null)
                         {
-                            SubscriptionChanged(ChangeActionEvent.Added, subscription);
+                            jc(ChangeActionEvent.Added, subscription);
                         }
                     }
                 }

@@ -50,6 +50,16 @@ namespace Braroren.Open.Server.DAL.DALSqlCE.CRUD
         /// </summary>
         protected const string AND_OPERATOR = " AND ";
 
+        /// <summary>
+        /// The "=" operator for SQL query.
+        /// </summary>
+        protected const string EQUAL = " = ";
+
+        /// <summary>
+        /// The prefix of a SQL parameter name.
+        /// </summary>
+        protected const string AT_CHAR = "@";
+
         #endregion
 
         #region Fields

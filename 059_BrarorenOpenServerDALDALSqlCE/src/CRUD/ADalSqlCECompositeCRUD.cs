@@ -122,6 +122,14 @@ namespace Braroren.Open.Server.DAL.DALSqlCE.CRUD
         }
 
         /// <summary>
+        /// Composite items have no Id: they match when the data object says they are equal.
+        /// </summary>
+        protected override bool IsItemMatch(T source, T item)
+        {
+            return source.Equals(item);
+        }
+
+        /// <summary>
         /// Build the SQL query string to select all items in the database table.
         /// </summary>
         protected override string BuildSelectAllQuery()
