@@ -12,6 +12,10 @@ namespace Braroren.Open.Common.Enumerations
         All,
         Cancel,
         Move,
-        Postpone
+        Postpone,
+        Advanced,
+        Planned,
+        Moved,
+        MovedDelta
     }
 }

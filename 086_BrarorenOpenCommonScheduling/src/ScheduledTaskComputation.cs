@@ -713,7 +713,7 @@ namespace Braroren.Open.Common.Scheduling
                     gotoDate = m_ScheduledTriggerBO.BeginDate;
                     switch (m_ScheduledTriggerBO.Recursivity)
                     {
-                        case RecursivityMode.Never:
+                        case RecursivityMode.OneDay:
                             // A one-shot trigger has nothing after its single date, so the
                             // year-9999 marker is returned.
                             if (gotoDate < date)
@@ -741,7 +741,7 @@ namespace Braroren.Open.Common.Scheduling
                                 gotoDate = CalculateDaily(gotoDate);
                             }
                             break;
-                        case RecursivityMode.Weekly:
+                        case RecursivityMode.EveryWeek:
                             if (gotoDate < date)
                             {
                                 // Same skip as the daily case in units of Step weeks. Example: 20
@@ -752,7 +752,7 @@ namespace Braroren.Open.Common.Scheduling
                             }
                             gotoDate = CalculateEveryWeeks(gotoDate);
                             break;
-                        case RecursivityMode.Monthly:
+                        case RecursivityMode.EveryMonth:
                             // Advances Step months at a time until the server date is passed, then
                             // rebuilds the day from the rank rule.
                             while (gotoDate < m_ServerDate)
@@ -760,7 +760,7 @@ namespace Braroren.Open.Common.Scheduling
                                 gotoDate = gotoDate.AddMonths(m_ScheduledTriggerBO.Step);
                                 switch (m_ScheduledTriggerBO.RankDay)
                                 {
-                                    case RankDay.ByDayOfMonth:
+                                    case RankDay.None:
                                         if (gotoDate.Day != m_ScheduledTriggerBO.BeginDate.Day)
                                         {
                                             // In a month shorter than BeginDate's day, the day
@@ -815,7 +815,7 @@ namespace Braroren.Open.Common.Scheduling
                             }
                             gotoDate = CalculateEphemerideDateTime(gotoDate);
                             break;
-                        case RecursivityMode.Annually:
+                        case RecursivityMode.EveryYear:
                             // Yearly steps are always one year regardless of Step, and they
                             // continue until date is reached.
                             while (gotoDate < date)
@@ -823,7 +823,7 @@ namespace Braroren.Open.Common.Scheduling
                                 gotoDate = gotoDate.AddYears(1);
                                 switch (m_ScheduledTriggerBO.RankDay)
                                 {
-                                    case RankDay.ByDayOfMonth:
+                                    case RankDay.None:
                                         if (gotoDate.Day != m_ScheduledTriggerBO.BeginDate.Day)
                                         {
                                             if (DateTime.DaysInMonth(gotoDate.Year, gotoDate.Month) >= m_ScheduledTriggerBO.BeginDate.Day)
@@ -870,7 +870,7 @@ namespace Braroren.Open.Common.Scheduling
                             }
                             gotoDate = CalculateEphemerideDateTime(gotoDate);
                             break;
-                        case RecursivityMode.Range:
+                        case RecursivityMode.Interval:
                             if (gotoDate < date)
                             {
                                 // Lands on the day after the last whole day between BeginDate and
@@ -921,7 +921,7 @@ namespace Braroren.Open.Common.Scheduling
                         dateFound = startTime;
                         switch (m_ScheduledTriggerBO.Recursivity)
                         {
-                            case RecursivityMode.Never:
+                            case RecursivityMode.OneDay:
                                 // A one-shot run already past is reported as year-9999, which
                                 // means no run.
                                 dateFound = CalculateOneDay(dateFound);
@@ -967,7 +967,7 @@ namespace Braroren.Open.Common.Scheduling
                                     dateFound = CalculateDaily(dateFound);
                                 }
                                 break;
-                            case RecursivityMode.Weekly:
+                            case RecursivityMode.EveryWeek:
                                 triggerExceptions = null;
                                 if (m_ScheduledTriggerBO.TriggerExceptions != null)
                                     triggerExceptions = m_ScheduledTriggerBO.TriggerExceptions.FindAll(trgExp => ((trgExp.ExceptionDateTime < now) && (trgExp.UserDateTime > now)));
@@ -993,7 +993,7 @@ namespace Braroren.Open.Common.Scheduling
                                     dateFound = CalculateEveryWeeks(dateFound);
                                 }
                                 break;
-                            case RecursivityMode.Monthly:
+                            case RecursivityMode.EveryMonth:
                                 triggerExceptions = null;
                                 if (m_ScheduledTriggerBO.TriggerExceptions != null)
                                     triggerExceptions = m_ScheduledTriggerBO.TriggerExceptions.FindAll(trgExp => ((trgExp.ExceptionDateTime < now) && (trgExp.UserDateTime > now)));
@@ -1022,7 +1022,7 @@ namespace Braroren.Open.Common.Scheduling
                                         isFirstLoop = false;
                                         switch (m_ScheduledTriggerBO.RankDay)
                                         {
-                                            case RankDay.ByDayOfMonth:
+                                            case RankDay.None:
                                                 if (dateFound.Day != m_ScheduledTriggerBO.BeginDate.Day)
                                                 {
                                                     if (DateTime.DaysInMonth(dateFound.Year, dateFound.Month) >= m_ScheduledTriggerBO.BeginDate.Day)
@@ -1060,7 +1060,7 @@ namespace Braroren.Open.Common.Scheduling
                                     dateFound = CalculateEphemerideDateTime(dateFound);
                                 }
                                 break;
-                            case RecursivityMode.Annually:
+                            case RecursivityMode.EveryYear:
                                 triggerExceptions = null;
                                 if (m_ScheduledTriggerBO.TriggerExceptions != null)
                                     triggerExceptions = m_ScheduledTriggerBO.TriggerExceptions.FindAll(trgExp => ((trgExp.ExceptionDateTime < now) && (trgExp.UserDateTime > now)));
@@ -1086,7 +1086,7 @@ namespace Braroren.Open.Common.Scheduling
                                         isFirstLoop = false;
                                         switch (m_ScheduledTriggerBO.RankDay)
                                         {
-                                            case RankDay.ByDayOfMonth:
+                                            case RankDay.None:
                                                 if (dateFound.Day != m_ScheduledTriggerBO.BeginDate.Day)
                                                 {
                                                     if (DateTime.DaysInMonth(dateFound.Year, dateFound.Month) >= m_ScheduledTriggerBO.BeginDate.Day)
@@ -1122,7 +1122,7 @@ namespace Braroren.Open.Common.Scheduling
                                     dateFound = CalculateEphemerideDateTime(dateFound);
                                 }
                                 break;
-                            case RecursivityMode.Range:
+                            case RecursivityMode.Interval:
                                 dateFound = startTime;
                                 if (dateFound < now)
                                 {
@@ -1278,7 +1278,7 @@ namespace Braroren.Open.Common.Scheduling
             startDate = startDate.AddMonths(m_ScheduledTriggerBO.Step);
             switch (m_ScheduledTriggerBO.RankDay)
             {
-                case RankDay.ByDayOfMonth:
+                case RankDay.None:
                     if (startDate.Day != m_ScheduledTriggerBO.BeginDate.Day)
                     {
                         if (DateTime.DaysInMonth(startDate.Year, startDate.Month) >= m_ScheduledTriggerBO.BeginDate.Day)
@@ -1341,7 +1341,7 @@ namespace Braroren.Open.Common.Scheduling
 
             switch (m_ScheduledTriggerBO.RankDay)
             {
-                case RankDay.ByDayOfMonth:
+                case RankDay.None:
                     if (startDate.Day != m_ScheduledTriggerBO.BeginDate.Day)
                     {
                         if (DateTime.DaysInMonth(startDate.Year, startDate.Month) >= m_ScheduledTriggerBO.BeginDate.Day)
@@ -1405,7 +1405,7 @@ namespace Braroren.Open.Common.Scheduling
                 switch (this.m_ScheduledTriggerBO.Recursivity)
                 {
                     // Trigger at a specific date/time, then remove
-                    case RecursivityMode.Never:
+                    case RecursivityMode.OneDay:
                         nextStartDateTime = DateTime.MaxValue;
                         break;
 
@@ -1416,7 +1416,7 @@ namespace Braroren.Open.Common.Scheduling
                         break;
 
                     // Trigger every week on day(s) of week + computing based on ephemerides
-                    case RecursivityMode.Weekly:
+                    case RecursivityMode.EveryWeek:
                         // A Sunday ends a week, so Step - 1 whole weeks are skipped. Other days
                         // move on by one day and let CalculateEveryWeeks find the next allowed
                         // weekday.
@@ -1432,17 +1432,17 @@ namespace Braroren.Open.Common.Scheduling
                         break;
 
                     // Trigger every n month on day of month + computing based on ephemerides
-                    case RecursivityMode.Monthly:
+                    case RecursivityMode.EveryMonth:
                         nextStartDateTime = startDateTime;
                         nextStartDateTime = this.CalculateEveryMonth(nextStartDateTime);
                         break;
                     // Trigger every year + computing based on ephemerides 
-                    case RecursivityMode.Annually:
+                    case RecursivityMode.EveryYear:
                         nextStartDateTime = startDateTime;
                         nextStartDateTime = this.CalculateEveryYear(nextStartDateTime);
                         break;
 
-                    case RecursivityMode.Range:
+                    case RecursivityMode.Interval:
                         // Range triggers add the fixed Interval directly, with no sun or offset
                         // handling.
                         nextStartDateTime = startDateTime + m_ScheduledTriggerBO.Interval;

@@ -67,9 +67,9 @@ namespace Braroren.Open.Common.Scheduling
             {
                 switch (triggerException.ExceptionType)
                 {
-                    case Braroren.Open.Common.Enumerations.TriggerExceptionType.Canceled:
+                    case Braroren.Open.Common.Enumerations.TriggerExceptionType.Cancel:
                         break;
-                    case Braroren.Open.Common.Enumerations.TriggerExceptionType.Postponed:
+                    case Braroren.Open.Common.Enumerations.TriggerExceptionType.Postpone:
                         m_ScheduledDateTime = triggerException.UserDateTime;
                         break;
                     case Braroren.Open.Common.Enumerations.TriggerExceptionType.Advanced:

@@ -164,7 +164,7 @@ namespace Braroren.Open.Common.Scheduling
                         else
                         { stringBuilder.Append("$DescriptionAllDays$ "); }
                         break;
-                    case RecursivityMode.Monthly:
+                    case RecursivityMode.EveryMonth:
                         stringBuilder.Append("$PeriodicityMonthly$, ");
                         stringBuilder.Append(BuildStartTimeDescription(scheduledTrigger));
                         stringBuilder.Append(", $DescriptionThe$ ");
@@ -177,7 +177,7 @@ namespace Braroren.Open.Common.Scheduling
                         stringBuilder.Append(" $DescriptionOfEvery$ ");
                         stringBuilder.Append(scheduledTrigger.Step); stringBuilder.Append(" $DescriptionMonths$ ");
                         break;
-                    case RecursivityMode.Weekly:
+                    case RecursivityMode.EveryWeek:
                         stringBuilder.Append("$PeriodicityWeekly$");
                         stringBuilder.Append(", ");
                         stringBuilder.Append(BuildStartTimeDescription(scheduledTrigger));
@@ -203,7 +203,7 @@ namespace Braroren.Open.Common.Scheduling
                             }
                         }
                         break;
-                    case RecursivityMode.Yearly:
+                    case RecursivityMode.EveryYear:
                         stringBuilder.Append("$PeriodicityYearly$, ");
                         stringBuilder.Append(BuildStartTimeDescription(scheduledTrigger));
                         stringBuilder.Append(", ");
@@ -231,7 +231,7 @@ namespace Braroren.Open.Common.Scheduling
                         stringBuilder.Append("$ ");
 
                         break;
-                    case RecursivityMode.None:
+                    case RecursivityMode.OneDay:
                         stringBuilder.Append("$PeriodicityOneShot$, ");
                         stringBuilder.Append(BuildStartTimeDescription(scheduledTrigger));
                         break;
