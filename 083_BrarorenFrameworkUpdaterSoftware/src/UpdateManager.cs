@@ -363,13 +363,10 @@ namespace Braroren.Framework.Updater.SoftwareUpdater
             }
         }
 
-        /// <summary>
-        /// Reports DownloadingUpdate even though it is raised while installing.
-        /// </summary>
         private void OnMSIProcessed(MSI msi)
         {
             m_CurrentProgressPercentage += m_OneFileProgressPercent;
-            FireProgressChanged(ProgressStep.DownloadingUpdate, m_CurrentProgressPercentage);
+            FireProgressChanged(ProgressStep.InstallingUpdate, m_CurrentProgressPercentage);
         }
         private void OnFileDownloaded(MSI msi)
         {

@@ -17,8 +17,8 @@ namespace Braroren.Framework.Updater.SoftwareUpdater.ManifestObjects
         
         private const string MSI_EXECUTABLE_PATH = "msiexec";
         private const string MSI_INSTALL_ARGS = "/i \"{0}\" /qn /L*V \"{1}\" REINSTALLMODE=amus";
-        private const string MSI_UNINSTALL_ARGS = "/x {{0}} /qn /L*V \"{1}\"";
-        private const string MSI_REPAIR_ARGS = "/f {{0}} /qn /L*V \"{1}\"";
+        private const string MSI_UNINSTALL_ARGS = "/x {{{0}}} /qn /L*V \"{1}\"";
+        private const string MSI_REPAIR_ARGS = "/f {{{0}}} /qn /L*V \"{1}\"";
 
         /// <summary>
         /// Local path of the MSI
