@@ -7,6 +7,7 @@ namespace Braroren.Open.Common.Enumerations
     {
         Add,
         Remove,
-        Update
+        Update,
+        Change = Update
     }
 }

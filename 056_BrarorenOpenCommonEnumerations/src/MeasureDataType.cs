@@ -15,6 +15,7 @@ namespace Braroren.Open.Common.Enumerations
         WindSpeed,
         Water,
         Gas,
-        Production
+        Production,
+        Power
     }
 }
