@@ -1,0 +1,48 @@
+using System;
+using System.IO;
+using Braroren.Framework.NetUtils.IPCameraUtils;
+using Xunit;
+
+namespace HomeAutomation.Tests.Controllers
+{
+    /// <summary>
+    /// 003's camera requests against the camera stand-in (stubs/camera) on 127.0.0.1, with Digest authentication.
+    /// </summary>
+    public class CameraTests : IDisposable
+    {
+        private readonly StandIn m_Camera = new StandIn("camera/camerasim.py", "--port 0 --user admin --password secret");
+        private readonly string m_Url;
+
+        public CameraTests()
+        {
+            m_Url = m_Camera.Ready.Substring("ready ".Length);
+        }
+
+        public void Dispose()
+        {
+            m_Camera.Dispose();
+        }
+
+        [Fact]
+        public void SnapshotComesFromTheCamera()
+        {
+            byte[] image = CameraUtils.GetSnapShot(m_Url + "snapshot.jpg", "admin", "secret", 3000);
+
+            Assert.Equal(File.ReadAllBytes(StandIn.StubPath("camera/snapshot.jpg")), image);
+        }
+
+        [Fact]
+        public void SnapshotWithAWrongPasswordIsEmpty()
+        {
+            Assert.Empty(CameraUtils.GetSnapShot(m_Url + "snapshot.jpg", "admin", "wrong", 3000));
+        }
+
+        [Fact]
+        public void PtzMoveReachesTheCamera()
+        {
+            Assert.True(CameraUtils.SendOrderToCamera(m_Url + "ptz.cgi?move=left", "admin", "secret"));
+
+            Assert.NotNull(m_Camera.WaitFor("order /ptz.cgi?move=left"));
+        }
+    }
+}
