@@ -1,0 +1,58 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Text;
+using Braroren.Open.Common.CommunicationLayer.UPnPDiscoveryHost;
+using OpenNETCF.Web.Server;
+using Xunit;
+
+namespace HomeAutomation.Tests.Web
+{
+    /// <summary>
+    /// Starts the web server (port 2899 on 127.0.0.1, Web/App.config) and the UPnP discovery host once for the Web tests.
+    /// </summary>
+    public class WebFixture : IDisposable
+    {
+        public const string BaseUrl = "http://127.0.0.1:2899/";
+        private readonly WebServer m_WebServer = new WebServer();
+
+        public WebFixture()
+        {
+            Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "www"));
+            m_WebServer.Start();
+            DiscoveryHost.Start();
+        }
+
+        /// <summary>Sends a request and returns the status code and the body.</summary>
+        public static string Send(string method, string path, string body, string contentType, out int status)
+        {
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(BaseUrl + path.TrimStart('/'));
+            request.Method = method;
+            request.Proxy = null;
+            if (contentType != null) request.ContentType = contentType;
+            if (body != null)
+            {
+                byte[] bytes = Encoding.UTF8.GetBytes(body);
+                using (Stream stream = request.GetRequestStream()) stream.Write(bytes, 0, bytes.Length);
+            }
+            HttpWebResponse response;
+            try { response = (HttpWebResponse)request.GetResponse(); }
+            catch (WebException e) when (e.Response != null) { response = (HttpWebResponse)e.Response; }
+            using (response)
+            using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+            {
+                status = (int)response.StatusCode;
+                return reader.ReadToEnd();
+            }
+        }
+
+        public void Dispose()
+        {
+            DiscoveryHost.Stop();
+            m_WebServer.Stop();
+        }
+    }
+
+    [CollectionDefinition("Web")]
+    public class WebCollection : ICollectionFixture<WebFixture> { }
+}
