@@ -15,7 +15,6 @@ using Braroren.Open.Server.DAL.DALExceptions;
 using Braroren.Open.Common.BusinessLayer.BusinessObjects;
 using Braroren.Open.Common.BusinessLayer.XmlDevicesMetaData;
 using Braroren.Open.Common.Enumerations;
-using Braroren.Framework.System.Log4Net;
 using System.Data.Common;
 
 

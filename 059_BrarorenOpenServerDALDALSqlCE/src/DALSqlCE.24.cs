@@ -10,10 +10,8 @@ using Braroren.Open.Server.DAL.DALInterfaces;
 using Braroren.Open.Server.DAL.DALExceptions;
 using Braroren.Open.Common.BusinessLayer.BusinessObjects;
 using System.Data.SqlServerCe;
-using Braroren.Framework.SystemV4;
 using Braroren.Open.Common.BusinessLayer.XmlDevicesMetaData;
 using Braroren.Open.Common.Enumerations;
-using Braroren.Framework.SystemV4.FileAccessManagement;
 #endregion
 
 namespace Braroren.Open.Server.DAL.DALSqlCE

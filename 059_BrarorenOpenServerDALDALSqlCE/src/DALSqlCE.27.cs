@@ -10,11 +10,8 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
     using System.Linq;
     using System.Runtime.CompilerServices;
     using Braroren.Open.Common.BusinessLayer.BusinessObjects;
-    using Braroren.Open.Common.BusinessLayer.BusinessObjects.ETSModel;
-    using Braroren.Open.Common.BusinessLayer.Extensions;
     using Braroren.Open.Common.BusinessLayer.XmlDevicesMetaData;
     using Braroren.Open.Common.Enumerations;
-    using Braroren.Open.Common.Enumerations.ETSModel;
     using Braroren.Open.Server.DAL.DALExceptions;
     using Braroren.Open.Server.DAL.DALInterfaces;
 

@@ -7,7 +7,6 @@ using System.Reflection.Emit;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Braroren.Open.Common.BusinessLayer.BusinessObjects;
-using Braroren.Open.Common.BusinessLayer.BusinessObjects.Alarms;
 using Braroren.Open.Common.BusinessLayer.XmlDevicesMetaData;
 using Braroren.Open.Common.Enumerations;
 using Braroren.Open.Server.DAL.DALExceptions;

@@ -16,9 +16,7 @@ using System.Xml.Linq;
 using System.Threading;
 using System.Xml.Schema;
 using System.Text.RegularExpressions;
-using Braroren.Open.Common.BusinessLayer.Interfaces;
 using Braroren.Open.Common.BusinessLayer.XmlDevicesMetaData;
-using Braroren.Open.Common.BusinessLayer.XmlDevicesMetaData.BindingContainer;
 
 namespace Braroren.Open.Server.DAL.DALSqlCE
 {
