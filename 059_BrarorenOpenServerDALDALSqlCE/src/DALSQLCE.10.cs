@@ -90,7 +90,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                         // into this instance on the same thread re-enters the lock, while one that
                         // waits on another thread using this instance will block.
                         if (null != ii)
-                            ii(ChangeActionEvent.AddEvent, actionBo);
+                            ii(ChangeActionEvent.Add, actionBo);
                     }
                     else
                     {
@@ -317,7 +317,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                             rowsAffected = sqlCommand.ExecuteNonQuery();
 
                             if (null != ij)
-                                ij(ChangeActionEvent.DeleteEvent, new SequenceTriggeredActionBO(triggerId, new SequenceActionBO(sequenceId, SequenceAction.UndefinedAction)));                           
+                                ij(ChangeActionEvent.Remove, new SequenceTriggeredActionBO(triggerId, new SequenceActionBO(sequenceId, SequenceAction.UndefinedAction)));                           
                         }
                         catch (Exception exc)
                         {
@@ -404,7 +404,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                         // Listeners receive the same object that is returned, after the row
                         // exists.
                         if (null != ij)
-                            ij(ChangeActionEvent.AddEvent, actionBo);                        
+                            ij(ChangeActionEvent.Add, actionBo);                        
                     }
 
                 }
@@ -516,7 +516,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                         // table. Only the Id comes from the database.
                         triggerExceptionBO = new TriggerExceptionBO(InsertedId, triggerId, dateTime, userDateTime, exceptionType);
                         if (null != ik)
-                            ik(ChangeActionEvent.AddEvent, triggerExceptionBO);
+                            ik(ChangeActionEvent.Add, triggerExceptionBO);
                     }
 
                 }
@@ -619,7 +619,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                 // and its user date is DateTime.MinValue, so listeners can rely only on the
                 // trigger id and the exception date.
                 if( (rowsAffected > 0) && (null != ik) )
-                    ik(ChangeActionEvent.DeleteEvent, new TriggerExceptionBO(-1,triggerId,exceptionDateTime,DateTime.MinValue,TriggerExceptionType.DefaultEx));
+                    ik(ChangeActionEvent.Remove, new TriggerExceptionBO(-1,triggerId,exceptionDateTime,DateTime.MinValue,TriggerExceptionType.DefaultEx));
 
             }
 
@@ -628,13 +628,13 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
 
 
         /// <summary>
-        /// Raises FakeEvent with only the trigger id set, an Id of -1 and MinValue dates. Listeners
+        /// Raises an Update with only the trigger id set, an Id of -1 and MinValue dates. Listeners
         /// get a change notice for the trigger without any row having changed.
         /// </summary>
         public void FireFakeTriggerExceptionChanged(Guid triggerId)
         {
             if (null != ik)
-                ik(ChangeActionEvent.FakeEvent, new TriggerExceptionBO(-1, triggerId, DateTime.MinValue, DateTime.MinValue, TriggerExceptionType.DefaultEx));
+                ik(ChangeActionEvent.Update, new TriggerExceptionBO(-1, triggerId, DateTime.MinValue, DateTime.MinValue, TriggerExceptionType.DefaultEx));
         }
 
         public event DataSourceChangedEventHandler<TriggerExceptionBO> TriggerExceptionChanged

@@ -305,7 +305,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE {
                 if (il != null) {
                     // The EDIT notification names the source favourite ID with a placeholder name
                     // and no items, so listeners receive only the ID.
-                    il(ChangeActionEvent.EDIT, new FavoriteBO(favoriteID, "favorite", new Dictionary<ObjectType, List<string>>()));
+                    il(ChangeActionEvent.Update, new FavoriteBO(favoriteID, "favorite", new Dictionary<ObjectType, List<string>>()));
                 }
             }
 
@@ -444,7 +444,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE {
                     // Listeners are only told about a favourite whose identity was read as a
                     // positive value.
                     if (result_id > 0 && il != null) {
-                        il(ChangeActionEvent.ADD, result);
+                        il(ChangeActionEvent.Add, result);
                     }
                 }
             }
@@ -472,7 +472,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE {
                 // The EDIT notification is raised only when exactly one row was renamed, so
                 // renaming an unknown ID is silent.
                 if (intRetour == 1 && il != null) {
-                    il(ChangeActionEvent.EDIT, result);
+                    il(ChangeActionEvent.Update, result);
                 }
                 retour = result;
             }
@@ -499,7 +499,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE {
                     throw new DALExceptionRequestFailed("RemoveSequence FAILED");
                 }
                 if (il != null) {
-                    il(ChangeActionEvent.DELETE, new FavoriteBO(id, "Favorite", new Dictionary<ObjectType, List<string>>()));
+                    il(ChangeActionEvent.Remove, new FavoriteBO(id, "Favorite", new Dictionary<ObjectType, List<string>>()));
                 }
             }
         }

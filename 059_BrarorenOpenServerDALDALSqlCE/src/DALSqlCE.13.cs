@@ -206,7 +206,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     // event carries the full profile with its default settings.
                     if (io != null)
                     {
-                        io(ChangeActionEvent.Added, newProfile);
+                        io(ChangeActionEvent.Add, newProfile);
                     }
                 }
             }
@@ -337,7 +337,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                                 // as its second argument.
                                 profile.Extensions.ForEach(ext => SetProfileExtension(ext, false));
                             }
-                            io(ChangeActionEvent.Updated, profile);
+                            io(ChangeActionEvent.Update, profile);
                         }
                     }
                     catch (Exception ex)
@@ -373,7 +373,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     // Listeners receive a placeholder profile that carries only the ID; every
                     // other field is a default value and must not be read as stored data.
                     ProfileBOV9 prof = new ProfileBOV9(profileID, null, null, null, false, false, false, false, OrderModeV2.Alphabetic, 0, 0, null, null, false, DisplayFavoritesButtonsMode.Show, false, false, false, false, false, false, false, null, null, false, true, false, GraphicalThemes.DEFAULT, 0, new List<ProfileExtensionBO>());
-                    io(ChangeActionEvent.Removed, prof);
+                    io(ChangeActionEvent.Remove, prof);
                 }
             }
         }
@@ -407,7 +407,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                             ProfileBOV9 prof = new ProfileBOV9(profileID, null, null, null, false, false, false, false, OrderModeV2.Alphabetic, 0, 0, null, null, false, DisplayFavoritesButtonsMode.Show, false, false, false, false, false, false, false, null, null, false, true, false, GraphicalThemes.DEFAULT, 0, new List<ProfileExtensionBO>());
                             if (io != null)
                             {
-                                io(ChangeActionEvent.Removed, prof);
+                                io(ChangeActionEvent.Remove, prof);
                             }
                         });
                     }

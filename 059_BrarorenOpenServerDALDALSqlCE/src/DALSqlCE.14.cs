@@ -467,7 +467,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                         {
                             // Listeners receive the object passed in by the caller, whose Version
                             // still holds its old value, not the ticks just written.
-                            ip(ChangeActionEvent.Modify, extension);
+                            ip(ChangeActionEvent.Update, extension);
                         }
                     }
                     catch (Exception ex)
@@ -513,7 +513,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                             // Raise the event to inform the MVC layer
                             if (ip != null)
                             {
-                                ip(ChangeActionEvent.Delete, profileExtension);
+                                ip(ChangeActionEvent.Remove, profileExtension);
                             }
                         });
                     }

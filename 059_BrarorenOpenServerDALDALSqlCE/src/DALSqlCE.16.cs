@@ -77,7 +77,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     GroupBO group = new GroupBO(groupID, null, 0, null, null, null);
                     if (ir != null)
                     {
-                        ir(ChangeActionEvent.DELETE, group);
+                        ir(ChangeActionEvent.Remove, group);
                     }
                 });
             }
@@ -190,7 +190,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                         // leaves results at 0 and raises no event and no error here.
                         if (results == 1 && ir != null)
                         {
-                            ir(ChangeActionEvent.UPDATE, group);
+                            ir(ChangeActionEvent.Update, group);
                         }
                     }
                     catch (Exception e)
@@ -393,7 +393,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                                 }
                             }
                             // launch event
-                            this.iq(ChangeActionEvent.ADD,
+                            this.iq(ChangeActionEvent.Add,
                                 new GroupShortcutBO(newid, groupID, groupShortcutID));
                         }
                     }
@@ -464,7 +464,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                         if (results == 1 && iq != null)
                         {
                             // launch event
-                            iq(ChangeActionEvent.DELETE, new GroupShortcutBO(id, 0, 0));
+                            iq(ChangeActionEvent.Remove, new GroupShortcutBO(id, 0, 0));
                         }
                     }
                     catch (Exception e)
@@ -772,7 +772,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                         if (deviceBO != null && DeviceChanged != null)
                         {
                             // launch event
-                            DeviceChanged(ChangeActionEvent.UPDATE, deviceBO);
+                            DeviceChanged(ChangeActionEvent.Update, deviceBO);
                         }
                     }
                 }
@@ -898,7 +898,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                                 // receive the device without it.
                                 device.Configuration = null;
                                 // launch event
-                                DeviceChanged(ChangeActionEvent.UPDATE, device);
+                                DeviceChanged(ChangeActionEvent.Update, device);
                             }
                         }
                     }

@@ -193,7 +193,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                                                     var urn = queryResult.GetString(0);
                                                     // The created notification carries only the URN;
                                                     // Configuration is left null.
-                                                    DeviceChanged(ChangeActionEvent.Create, new DeviceBO { Urn = urn, Configuration = null });
+                                                    DeviceChanged(ChangeActionEvent.Add, new DeviceBO { Urn = urn, Configuration = null });
                                                     d_urnContent[ObjectType.Device].Add(urn);
                                                 }
                                             }
@@ -244,7 +244,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                                                 var urn = queryResult.GetString(0);
                                                 // The same per-URN notification as in the full-batch
                                                 // loop, for the final partial batch.
-                                                DeviceChanged(ChangeActionEvent.Create, new DeviceBO{ Urn = queryResult.GetString(0), Configuration = null});
+                                                DeviceChanged(ChangeActionEvent.Add, new DeviceBO{ Urn = queryResult.GetString(0), Configuration = null});
                                                 d_urnContent[ObjectType.Device].Add(urn);
                                             }
                                         }
@@ -337,7 +337,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                                                     while (queryResult.Read())
                                                     {
                                                         var urn = queryResult.GetString(0);
-                                                        CameraChanged(ChangeActionEvent.Create, new CameraBO { Urn = urn });
+                                                        CameraChanged(ChangeActionEvent.Add, new CameraBO { Urn = urn });
 
                                                         d_urnContent[ObjectType.Camera].Add(urn);
                                                     }
@@ -385,7 +385,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                                                 while (queryResult.Read())
                                                 {
                                                     var urn = queryResult.GetString(0);
-                                                    CameraChanged(ChangeActionEvent.Create, new CameraBO{Urn = urn});
+                                                    CameraChanged(ChangeActionEvent.Add, new CameraBO{Urn = urn});
 
                                                     d_urnContent[ObjectType.Camera].Add(urn);
                                                 }
@@ -428,7 +428,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                                             record.SetInt32(1, id); // SequenceID
                                             resultSet.Insert(record);
                                             if (SequenceChanged != null)
-                                                SequenceChanged(ChangeActionEvent.Create, new SequenceBO(id,null,null));
+                                                SequenceChanged(ChangeActionEvent.Add, new SequenceBO(id,null,null));
                                         });
                                     }
                                 }
@@ -488,7 +488,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                                 // confirmed, so listeners are not told about sequences that were
                                 // not inserted.
                                 if (SequenceChanged != null)
-                                    sequenceIds.ForEach(id => SequenceChanged(ChangeActionEvent.Create, new SequenceBO(id, null,null)));
+                                    sequenceIds.ForEach(id => SequenceChanged(ChangeActionEvent.Add, new SequenceBO(id, null,null)));
                             }
                         }
                     }

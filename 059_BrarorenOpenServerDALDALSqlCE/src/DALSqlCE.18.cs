@@ -150,7 +150,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                                                     // Each listener call runs inside the lock on this
                                                     // object. A handler that blocks there holds up every
                                                     // other DAL call that locks this instance.
-                                                    hu.Invoke(ChangeActionEvent.DELETED, new DeviceBO{Urn = urn, Configuration = null});
+                                                    hu.Invoke(ChangeActionEvent.Remove, new DeviceBO{Urn = urn, Configuration = null});
                                                     ids[ObjectType.CtDevice].Add(urn);
                                                 }
                                             }
@@ -203,7 +203,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                                             while (reader.Read())
                                             {
                                                 var urn = reader.GetString(0);
-                                                hu.Invoke(ChangeActionEvent.DELETED, new DeviceBO { Urn = urn, Configuration = null });
+                                                hu.Invoke(ChangeActionEvent.Remove, new DeviceBO { Urn = urn, Configuration = null });
                                                 ids[ObjectType.CtDevice].Add(urn);
                                             }
                                         }
@@ -284,7 +284,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                                                 while (reader.Read())
                                                 {
                                                     var urn = reader.GetString(0);
-                                                    iw.Invoke(ChangeActionEvent.DELETED, new CameraBO { Urn = urn });
+                                                    iw.Invoke(ChangeActionEvent.Remove, new CameraBO { Urn = urn });
                                                     ids[ObjectType.CtCamera].Add(urn);
                                                 }
                                             }
@@ -328,7 +328,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                                             while (reader.Read())
                                             {
                                                 var urn = reader.GetString(0);
-                                                iw.Invoke(ChangeActionEvent.DELETED, new CameraBO { Urn = urn });
+                                                iw.Invoke(ChangeActionEvent.Remove, new CameraBO { Urn = urn });
                                                 ids[ObjectType.CtCamera].Add(urn);
                                             }
                                         }
@@ -371,13 +371,13 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                         {
                             // Listeners get a SequenceBO built from the id alone, with every other
                             // field null or default.
-                            sequenceIds.ForEach(id => hy.Invoke(ChangeActionEvent.DELETED, new SequenceBO(id, null, null, null, true, true, null, null, null, 0, default(SequenceMode))));
+                            sequenceIds.ForEach(id => hy.Invoke(ChangeActionEvent.Remove, new SequenceBO(id, null, null, null, true, true, null, null, null, 0, default(SequenceMode))));
                         }
                     }
                     // if there is an event
                     if ((it != null) && (ids.Count > 0))
                     {
-                        it.Invoke(ChangeActionEvent.UPDATED, new GroupContentBO(groupID, ids));
+                        it.Invoke(ChangeActionEvent.Update, new GroupContentBO(groupID, ids));
                     }
                 }
             }

@@ -259,7 +259,7 @@ VALUES
           // Listeners are notified before SetCameraGroupOrder runs, so the object they get has no
           // ListParentID set yet.
           if (iw != null)
-            iw(ChangeActionEvent.add, result2);
+            iw(ChangeActionEvent.Add, result2);
           SetCameraGroupOrder(insertedId, listGroupID);
           if (listGroupID != null)
             result2.ListParentID = listGroupID;
@@ -299,7 +299,7 @@ VALUES
       // clears its archives and presets, but sends no event.
       if (affectedrow == 1 && iw != null)
       {
-        iw(ChangeActionEvent.remove, resCamera);
+        iw(ChangeActionEvent.Remove, resCamera);
       }
     }
 
@@ -362,7 +362,7 @@ VALUES
       // not for each deleted row.
       if (affectedRow > 0 && null != iw)
       {
-        cams.ForEach(cam => iw(ChangeActionEvent.remove, cam));
+        cams.ForEach(cam => iw(ChangeActionEvent.Remove, cam));
       }
       return affectedRow;
     }

@@ -375,7 +375,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     DataSourceChangedEventHandler<ResourceBO> handler = hq;
                     if (handler != null)
                     {
-                        handler(ChangeActionEvent.Created, toReturn);
+                        handler(ChangeActionEvent.Add, toReturn);
                     }
                 }
             }
@@ -434,7 +434,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     DataSourceChangedEventHandler<ResourceBO> handler = hq;
                     if (handler != null)
                     {
-                        handler(ChangeActionEvent.Created, toReturn);
+                        handler(ChangeActionEvent.Add, toReturn);
                     }
                 }
             }
@@ -486,7 +486,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     DataSourceChangedEventHandler<ResourceBO> handler = hq;
                     if (handler != null)
                     {
-                        handler(ChangeActionEvent.Created, toReturn);
+                        handler(ChangeActionEvent.Add, toReturn);
                     }
                 }
             }
@@ -522,7 +522,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                 DataSourceChangedEventHandler<ResourceBO> handler = hq;
                 if (handler != null)
                 {
-                    handler(ChangeActionEvent.Updated, resource);
+                    handler(ChangeActionEvent.Update, resource);
                 }
             } 
         }
@@ -555,7 +555,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     // The updated resource is read back only when there are listeners. Without
                     // listeners this method returns null even on success.
                     toReturn = GetResourceByID(id);
-                    handler(ChangeActionEvent.Updated, toReturn);
+                    handler(ChangeActionEvent.Update, toReturn);
                 }
             }
 
@@ -645,7 +645,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     {
                         removedResources.ForEach(delegate(ResourceBO resource)
                         {
-                            handler(ChangeActionEvent.Deleted, resource);
+                            handler(ChangeActionEvent.Remove, resource);
                         });
                     }
                 }

@@ -306,7 +306,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     // the group links are restored, so the object they see has not yet been
                     // regrouped.
                     if ((res == 1) && (iw != null))
-                        iw(ChangeActionEvent.Create, camera);
+                        iw(ChangeActionEvent.Add, camera);
 
                     // The copy is attached to the same parent groups as the source.
                     SetCameraGroup(camera.ID, idList);

@@ -372,7 +372,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                         }
                         cameraArchive = new CameraArchiveBOV4(_id, cameraUrn, date, cameraName, imagePath, notificationId, size);
                         if (_id != 0 && iy != null)
-                            iy(ChangeActionEvent.CREATED, cameraArchive);
+                            iy(ChangeActionEvent.Add, cameraArchive);
                     }
 
                     // The trim runs after the new archive is inserted, so the new row counts
@@ -454,7 +454,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                 // REMOVED events fire after the rows are deleted, so handlers that query the
                 // database no longer see these archives.
                 if (iy != null)
-                    _archivesToBeRemoved.ForEach(archive => iy(ChangeActionEvent.REMOVED, archive));
+                    _archivesToBeRemoved.ForEach(archive => iy(ChangeActionEvent.Remove, archive));
             }
         }
         /// <summary>

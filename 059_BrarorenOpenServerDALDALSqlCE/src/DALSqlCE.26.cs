@@ -187,7 +187,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                         measureReferenceModes,measureSavePolicy,usageid, energygatheringid);
 
                    if (DevicePropertyChanged != null)
-                        DevicePropertyChanged(ChangeActionEvent.eCreate, result);
+                        DevicePropertyChanged(ChangeActionEvent.Add, result);
                 }
             }
             return result;
@@ -370,7 +370,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                 }
 
                 if (DevicePropertyChanged != null)
-                    DevicePropertyChanged(ChangeActionEvent.eUpdate, deviceProperty);
+                    DevicePropertyChanged(ChangeActionEvent.Update, deviceProperty);
             }
         }
 
@@ -455,7 +455,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                 }
 
                 if (DevicePropertyChanged != null)
-                    DevicePropertyChanged(ChangeActionEvent.eUpdate, deviceProperty);
+                    DevicePropertyChanged(ChangeActionEvent.Update, deviceProperty);
             }
         }
 

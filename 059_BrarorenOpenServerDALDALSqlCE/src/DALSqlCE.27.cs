@@ -176,7 +176,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                 // until they return.
                 if (this.jc != null)
                 {
-                    this.jc(ChangeActionEvent.ChangeModify, subscription);
+                    this.jc(ChangeActionEvent.Update, subscription);
                 }
             }
         }
@@ -203,7 +203,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
             // are placeholders.
             if (res > 0 && this.jc != null)
             {
-                subscriptionsId.ForEach(subscriptionId => this.jc(ChangeActionEvent.ChangeRemove, new SubscriptionBOV2(subscriptionId, String.Empty, String.Empty, String.Empty, 0, 0, MeasureDataType.Undefined, Guid.Empty, false, false)));
+                subscriptionsId.ForEach(subscriptionId => this.jc(ChangeActionEvent.Remove, new SubscriptionBOV2(subscriptionId, String.Empty, String.Empty, String.Empty, 0, 0, MeasureDataType.Undefined, Guid.Empty, false, false)));
             }
         }
 
@@ -586,7 +586,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     tariff = new TariffBO(tariffid, name, 0.0, subscriptionId, 0, 0, true);
                     if (this.TariffChanged != null)
                     {
-                        this.TariffChanged(ChangeActionEvent.ChangeAdd, tariff);
+                        this.TariffChanged(ChangeActionEvent.Add, tariff);
                     }
                 }
             }
@@ -690,7 +690,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
 
                 if (this.TariffChanged != null)
                 {
-                    this.TariffChanged(ChangeActionEvent.ChangeModify, tariff);
+                    this.TariffChanged(ChangeActionEvent.Update, tariff);
                 }
             }
         }
@@ -724,7 +724,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
             if (res > 0 && this.TariffChanged != null)
             {
                 TariffBO tariff = GetTariff(tariffId, false);
-                this.TariffChanged(ChangeActionEvent.ChangeModify, tariff);
+                this.TariffChanged(ChangeActionEvent.Update, tariff);
             }
         }
 
@@ -748,7 +748,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
             // only the id.
             if (res > 0 && this.TariffChanged != null)
             {
-                tariffsId.ForEach(tariffId => this.TariffChanged(ChangeActionEvent.ChangeRemove, new TariffBO(tariffId, String.Empty, 0.0, 0, 0, 0, true)));
+                tariffsId.ForEach(tariffId => this.TariffChanged(ChangeActionEvent.Remove, new TariffBO(tariffId, String.Empty, 0.0, 0, 0, 0, true)));
             }
         }
 

@@ -539,7 +539,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     objectAdded = new EnergyGatheringBO(id, energyGatheringName, energyType);
                     if (EnergyGatheringChanged != null)
                     {
-                        EnergyGatheringChanged(ChangeActionEvent.AddedEvent, objectAdded);
+                        EnergyGatheringChanged(ChangeActionEvent.Add, objectAdded);
                     }
                 }
             }
@@ -609,7 +609,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     // and should not wait on another thread that needs this DAL.
                     if (EnergyGatheringChanged != null)
                     {
-                        EnergyGatheringChanged(ChangeActionEvent.ModifiedEvent, energyGathering);
+                        EnergyGatheringChanged(ChangeActionEvent.Update, energyGathering);
                     }
                 }
             }
@@ -647,7 +647,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
             // objects carry only the id, with an empty name and energy type 0.
             if (res > 0 && EnergyGatheringChanged != null)
             {
-                energyGatheringsId.ForEach(energyGatheringId => EnergyGatheringChanged(ChangeActionEvent.DeletedEvent, new EnergyGatheringBO(energyGatheringId, String.Empty, 0)));
+                energyGatheringsId.ForEach(energyGatheringId => EnergyGatheringChanged(ChangeActionEvent.Remove, new EnergyGatheringBO(energyGatheringId, String.Empty, 0)));
             }
 
         }

@@ -330,7 +330,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     throw new DALExceptionRequestFailed("SQLCeDAL SetMeasureHistory Failed Command : " + command);
                 }
                 // raises event
-                if (jh != null) jh(ChangeActionEvent.Modify, measureHistory);
+                if (jh != null) jh(ChangeActionEvent.Update, measureHistory);
             }
         }
 

@@ -610,9 +610,8 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
             if (hr != null)
             {
                 NotifierBO notifier = GetNotifierByID(notifierID); // getting value autput
-                // The change kind is always reported as unknown, because an update cannot tell
-                // insert, update or delete apart here.
-                hr(ChangeActionEvent.ChangeAction_unknown, notifier); // generating event
+                // The change kind is always reported as an update.
+                hr(ChangeActionEvent.Update, notifier); // generating event
             }
         }
 
@@ -636,7 +635,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
             if (hr != null)
             {
                 NotifierBO notifier = GetNotifierByType(notifierType); // getting value autput
-                hr(ChangeActionEvent.ChangeAction_unknown, notifier); // generating event
+                hr(ChangeActionEvent.Update, notifier); // generating event
             }
         }
 

@@ -620,7 +620,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
             // client fields are zero, false or empty and do not reflect stored values.
             if(hs != null)
             {
-                hs.Invoke(ChangeActionEvent.EUpdate, new ServerBOV4(
+                hs.Invoke(ChangeActionEvent.Update, new ServerBOV4(
                     Platform.WindowsProductKey,
                     name,
                     DateTime.Now,

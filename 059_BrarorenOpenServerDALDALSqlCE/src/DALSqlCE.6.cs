@@ -65,7 +65,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
             // passed in.
             if (this.hs != null)
             {
-                hs(ChangeActionEvent.CHANGED, exdServ);
+                hs(ChangeActionEvent.Update, exdServ);
             }
         }
 
@@ -268,7 +268,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
 
             if (this.ht != null)
             {
-                ht(ChangeActionEvent.CHANGED, controller);
+                ht(ChangeActionEvent.Update, controller);
             }
 
         }
@@ -717,7 +717,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
 
                     if (this.DeviceChanged != null)
                     {
-                        DeviceChanged(ChangeActionEvent.ADD, dbo);
+                        DeviceChanged(ChangeActionEvent.Add, dbo);
                     }
                 }
             }

@@ -55,7 +55,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
             // so handlers do not run while the connection is locked.
             if (DeviceChanged != null && nRowReturn == 1)
             {
-                DeviceChanged(ChangeActionEvent.Delete, device);
+                DeviceChanged(ChangeActionEvent.Remove, device);
             }
         }
 
@@ -84,7 +84,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                         {
                             if (DeviceChanged != null)
                             {
-                                DeviceChanged(ChangeActionEvent.Delete, new DeviceBO(0, null, null, urn, null, null, null, FieldBusType.KNX, null, 0, string.Empty));
+                                DeviceChanged(ChangeActionEvent.Remove, new DeviceBO(0, null, null, urn, null, null, null, FieldBusType.KNX, null, 0, string.Empty));
                             }
                         });
                     }
@@ -224,7 +224,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
 
                 // Callers pass false to persist metadata without notifying DeviceMetadataChanged
                 // subscribers.
-                if (lauchEvent && DeviceMetadataChanged != null) DeviceMetadataChanged(ChangeActionEvent.Modify, device);
+                if (lauchEvent && DeviceMetadataChanged != null) DeviceMetadataChanged(ChangeActionEvent.Update, device);
             }
         }
 

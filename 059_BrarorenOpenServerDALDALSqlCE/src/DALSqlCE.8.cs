@@ -142,7 +142,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     throw new DALExceptionRequestFailed("RemoveSequence FAILED");
 
                 if (hy != null)
-                    hy(ChangeActionEvent.Delete, seq);
+                    hy(ChangeActionEvent.Remove, seq);
             
             }
             
@@ -187,7 +187,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                 // else. They fire for every requested id as soon as at least one Sequence row was
                 // deleted, including ids that matched no row.
                 if (res > 0)
-                    sequencesID.ForEach((int sequenceID) => { SequenceBO seq = new SequenceBO(sequenceID, null, null, null, true, true, null, null,null, 0,SequenceMode.editor); if (hy != null) hy(ChangeActionEvent.Delete, seq); });
+                    sequencesID.ForEach((int sequenceID) => { SequenceBO seq = new SequenceBO(sequenceID, null, null, null, true, true, null, null,null, 0,SequenceMode.editor); if (hy != null) hy(ChangeActionEvent.Remove, seq); });
             }
             catch(Exception ex)
             {
@@ -594,7 +594,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                 {
                     // For a single delete, the window values 0, 0, true are fixed placeholders,
                     // not the values of the removed row.
-                    OnHouseStatusSequenceChanged(ChangeActionEvent.Delete, houseStatusID, sequenceID,0,0,true);
+                    OnHouseStatusSequenceChanged(ChangeActionEvent.Remove, houseStatusID, sequenceID,0,0,true);
                 }
             }
         }
@@ -631,7 +631,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                 // Unlike RemoveHouseStatusSequence, removing nothing is not an error. No
                 // notification is raised either.
                 if (result > 0 && OnHouseStatusSequenceChanged !=null)
-                      OnHouseStatusSequenceChanged(ChangeActionEvent.Delete,houseStatusID ,-1,0,0,true);
+                      OnHouseStatusSequenceChanged(ChangeActionEvent.Remove,houseStatusID ,-1,0,0,true);
                     
             }
         }

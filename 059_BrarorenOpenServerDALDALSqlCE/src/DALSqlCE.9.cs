@@ -156,7 +156,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                 // Listeners are told only after the row really changed.
                 if (this.OnHouseStatusSequenceChanged != null)
                 {
-                    this.OnHouseStatusSequenceChanged(ChangeActionEvent.Saved, houseStatus, sequenceId, start, stop, allowed);
+                    this.OnHouseStatusSequenceChanged(ChangeActionEvent.Update, houseStatus, sequenceId, start, stop, allowed);
                 }
             }
         }
@@ -278,7 +278,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                 // written.
                 if (this.OnHouseStatusInstanceChanged != null)
                 {
-                    this.OnHouseStatusInstanceChanged(ChangeActionEvent.Saved, houseStatusInstance);
+                    this.OnHouseStatusInstanceChanged(ChangeActionEvent.Update, houseStatusInstance);
                 }
             }
         }
@@ -411,7 +411,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                             // exception, including when res is 0 and nothing was deleted.
                             if (this.OnScheduledHouseStatusChanged != null)
                             {
-                                this.OnScheduledHouseStatusChanged(ChangeActionEvent.Removed, new HouseStatusTriggeredActionBO(triggerId, houseStatus));
+                                this.OnScheduledHouseStatusChanged(ChangeActionEvent.Remove, new HouseStatusTriggeredActionBO(triggerId, houseStatus));
                             }
                         }
                         catch (Exception ErrorEx) { ExceptionManager(ErrorEx, "RemoveScheduledHouseStatus " + command); }
@@ -486,7 +486,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                         scheduledHouseStatus = new HouseStatusTriggeredActionBO(triggerId, houseStatus);
                         if (this.OnScheduledHouseStatusChanged != null)
                         {
-                            this.OnScheduledHouseStatusChanged(ChangeActionEvent.Added, scheduledHouseStatus);
+                            this.OnScheduledHouseStatusChanged(ChangeActionEvent.Add, scheduledHouseStatus);
                         }
                     }
 

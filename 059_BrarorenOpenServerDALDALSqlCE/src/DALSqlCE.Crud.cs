@@ -103,7 +103,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                 if (returnValue > 0)
                 {
                     if (igCyclicTriggerChanged != null)
-                        cyclicTriggersId.ForEach(cyclicid => igCyclicTriggerChanged(ChangeActionEvent.RemoveDataSourceObjectEvent, new CyclicTriggerBO(cyclicid, 0L, true, 0)));
+                        cyclicTriggersId.ForEach(cyclicid => igCyclicTriggerChanged(ChangeActionEvent.Remove, new CyclicTriggerBO(cyclicid, 0L, true, 0)));
                 }
             }
             return returnValue;
@@ -160,7 +160,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     if (nwrErr == 1)
                     {
                         if (igCyclicTriggerChanged != null)
-                            igCyclicTriggerChanged(ChangeActionEvent.AddDataSourceObjectEvent, cyclicTrigger);
+                            igCyclicTriggerChanged(ChangeActionEvent.Add, cyclicTrigger);
                     }
                     else
                     {
@@ -240,7 +240,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     // result always matches a stored row.
                     cyclicTrigger = new CyclicTriggerBO(triggerGuid, timeSpan, true, target);
                     if (igCyclicTriggerChanged != null)
-                        igCyclicTriggerChanged(ChangeActionEvent.AddDataSourceObjectEvent, cyclicTrigger);
+                        igCyclicTriggerChanged(ChangeActionEvent.Add, cyclicTrigger);
                 }
                 else
                 {
@@ -327,7 +327,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                         }
                     }
                     else if (igCyclicTriggerChanged != null)
-                        igCyclicTriggerChanged(ChangeActionEvent.UpdateDataSourceObjectEvent, cyclicTrigger);
+                        igCyclicTriggerChanged(ChangeActionEvent.Update, cyclicTrigger);
                 }
             }
         }

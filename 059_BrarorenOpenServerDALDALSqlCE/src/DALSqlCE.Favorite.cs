@@ -154,13 +154,13 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                 }
 
                 if (this.il != null)
-                    this.il(Common.Enumerations.ChangeActionEvent.Modified, 
+                    this.il(Common.Enumerations.ChangeActionEvent.Update, 
                         new Common.BusinessLayer.BusinessObjects.FavoriteBO(favoriteID, "favorite", new Dictionary<Common.Enumerations.ObjectType, List<string>>()));
 
                 // retrieve the corresponding profile ID of the favorite
                 int profileID = this.GetProfileIDFromFavoriteID(favoriteID);
                 if (this.io != null && profileID > 0)
-                    this.io(Common.Enumerations.ChangeActionEvent.Modified,
+                    this.io(Common.Enumerations.ChangeActionEvent.Update,
                         new Common.BusinessLayer.BusinessObjects.ProfileBOV9(profileID));
             }
         }
@@ -268,13 +268,13 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                 }
 
                 if (this.il != null)
-                    this.il(Common.Enumerations.ChangeActionEvent.Modified,
+                    this.il(Common.Enumerations.ChangeActionEvent.Update,
                         new Common.BusinessLayer.BusinessObjects.FavoriteBO(favoriteID, "favorite", new Dictionary<Common.Enumerations.ObjectType, List<string>>()));
 
                 // retrieve the corresponding profile ID of the favorite
                 int profileID = this.GetProfileIDFromFavoriteID(favoriteID);
                 if (this.io != null && profileID > 0)
-                    this.io(Common.Enumerations.ChangeActionEvent.Modified,
+                    this.io(Common.Enumerations.ChangeActionEvent.Update,
                                         new Common.BusinessLayer.BusinessObjects.ProfileBOV9(profileID));
             }
         }
@@ -342,7 +342,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
 
 
                 if (this.il != null)
-                    this.il(Common.Enumerations.ChangeActionEvent.Cleared, null);
+                    this.il(Common.Enumerations.ChangeActionEvent.Remove, null);
 
             }
 
@@ -596,7 +596,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                 // DALExceptionRequestFailed skips it.
                 if (this.il != null)
                     this.il(
-                        Common.Enumerations.ChangeActionEvent.Modified,
+                        Common.Enumerations.ChangeActionEvent.Update,
                         new Common.BusinessLayer.BusinessObjects.FavoriteBO(favoriteID, "favorite", new Dictionary<Common.Enumerations.ObjectType, List<string>>()));
                 // The profile lookup is done only when there is a subscriber, which avoids a query
                 // nobody would use.
@@ -605,7 +605,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     int profileID = this.GetProfileIDFromFavoriteID(favoriteID);
                     if (profileID > 0)
                         this.io(
-                            Common.Enumerations.ChangeActionEvent.Modified,
+                            Common.Enumerations.ChangeActionEvent.Update,
                             new Common.BusinessLayer.BusinessObjects.ProfileBOV9(profileID));
                 }
               
@@ -716,14 +716,14 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                 // dictionary, the same as the single-item methods.
                 if (this.il != null)
                     this.il(
-                        Common.Enumerations.ChangeActionEvent.Modified, 
+                        Common.Enumerations.ChangeActionEvent.Update, 
                         new Common.BusinessLayer.BusinessObjects.FavoriteBO(favoriteID, "favorite", new Dictionary<Common.Enumerations.ObjectType, List<string>>()));
                 if (this.io != null)
                 {
                     int profileID = this.GetProfileIDFromFavoriteID(favoriteID);
                     if (profileID > 0)
                         this.io(
-                            Common.Enumerations.ChangeActionEvent.Modified, 
+                            Common.Enumerations.ChangeActionEvent.Update, 
                             new Common.BusinessLayer.BusinessObjects.ProfileBOV9(profileID));
                 }
               

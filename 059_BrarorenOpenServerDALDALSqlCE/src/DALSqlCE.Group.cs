@@ -58,7 +58,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                             {
                                 // Lazy loading in case of launchEvent
                                 ab.Configuration = null;
-                                DataSourceChangedDevice(ChangeActionEvent.Updated, ab);
+                                DataSourceChangedDevice(ChangeActionEvent.Update, ab);
                             }
                         }
                     }
@@ -188,7 +188,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     // Launch event when modification done
                     if (ab != null)
                         if (DataSourceChangedCamera != null)
-                            DataSourceChangedCamera(ChangeActionEvent.Updated, ab);
+                            DataSourceChangedCamera(ChangeActionEvent.Update, ab);
                 }
             }
         }
@@ -306,7 +306,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                             CameraBO ab = GetCameraByID(cameraID);
 
                             if (ab != null)
-                                DataSourceChangedCamera(ChangeActionEvent.Updated, ab);
+                                DataSourceChangedCamera(ChangeActionEvent.Update, ab);
                         }
                     }
                     catch (SqlCeException e)
@@ -356,7 +356,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                             // Launch event when modification done
                             if (ab != null)
 
-                                DataSourceChangedCamera(ChangeActionEvent.Updated, ab);
+                                DataSourceChangedCamera(ChangeActionEvent.Update, ab);
                         }
                     }
                     catch (Exception e)
@@ -485,7 +485,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     // Launch event when modification done
                     if (ab != null)
                         if (DataSourceChangedSequence != null)
-                            DataSourceChangedSequence(ChangeActionEvent.Updated, ab);
+                            DataSourceChangedSequence(ChangeActionEvent.Update, ab);
                 }
 
             }
@@ -602,7 +602,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                                 // Lazy loading Clear SRML
                                 ab.SRML = null;
 
-                                DataSourceChangedSequence(ChangeActionEvent.Updated, ab);
+                                DataSourceChangedSequence(ChangeActionEvent.Update, ab);
                             }
                         }
                     }
@@ -659,7 +659,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                                 // Lazy loading Clear SRML
                                 ab.SRML = null;
 
-                                DataSourceChangedSequence(ChangeActionEvent.Updated, ab);
+                                DataSourceChangedSequence(ChangeActionEvent.Update, ab);
                             }
                         }
                     }

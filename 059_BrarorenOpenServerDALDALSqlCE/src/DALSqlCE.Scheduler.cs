@@ -36,7 +36,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     {
                         if (this.ij != null)
                         {
-                            this.ij(ChangeActionEvent.Delete, action);
+                            this.ij(ChangeActionEvent.Remove, action);
                         }
                     }
                     else
@@ -44,7 +44,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                         var status = GetScheduledHouseStatus(scheduledTrigger);
                         if (status != null && this.OnScheduledHouseStatusChanged != null)
                         {
-                            this.OnScheduledHouseStatusChanged(ChangeActionEvent.Delete, status);
+                            this.OnScheduledHouseStatusChanged(ChangeActionEvent.Remove, status);
                         }
                     }
                 });
@@ -61,7 +61,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                 // matched raises no event.
                 if (removedItem > 0 && ih != null)
                 {
-                    scheduledTriggersId.ForEach(scheduledId => ih(ChangeActionEvent.Delete,
+                    scheduledTriggersId.ForEach(scheduledId => ih(ChangeActionEvent.Remove,
                         new ScheduledTriggerBO(scheduledId, DateTime.MinValue.Ticks, DateTime.MinValue.Ticks, 0, default(RecursivityMode), 0, default(RankDay), 0L, 0, true, default(DateTimeComponent), (string)null, 0, 0, 0, null)));
                 }
             }
@@ -160,7 +160,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     {
                         if (ih != null)
                         {
-                            ih(ChangeActionEvent.Modify, scheduledTrigger);
+                            ih(ChangeActionEvent.Update, scheduledTrigger);
                         }
                     }
                     else

@@ -172,7 +172,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                 // updated.
                 if (DevicePropertyChanged != null)
                 {
-                    DevicePropertyChanged(ChangeActionEvent.Updated, deviceProperty);
+                    DevicePropertyChanged(ChangeActionEvent.Update, deviceProperty);
                 }
             }
         }
@@ -241,7 +241,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
 
                 if (DevicePropertyChanged != null)
                 {
-                    DevicePropertyChanged(ChangeActionEvent.Updated, deviceProperty);
+                    DevicePropertyChanged(ChangeActionEvent.Update, deviceProperty);
                 }
             }
         }
@@ -274,7 +274,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
             // the id, with every other field empty or at its minimum value.
             if (deletedRows > 0 && DevicePropertyChanged != null)
             {
-                devicePropertiesId.ForEach(devicePropertyId => DevicePropertyChanged(ChangeActionEvent.Deleted,
+                devicePropertiesId.ForEach(devicePropertyId => DevicePropertyChanged(ChangeActionEvent.Remove,
                     new DevicePropertyBO(devicePropertyId,
                         string.Empty,
                         MeasureDataType.Undefined,
@@ -351,7 +351,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                 var deviceProperty = GetDeviceProperty(devicePropertyId,
                     true);
 
-                DevicePropertyChanged(ChangeActionEvent.Updated,
+                DevicePropertyChanged(ChangeActionEvent.Update,
                     deviceProperty);
             }
 
@@ -444,7 +444,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
 
                 if (DevicePropertyChanged != null)
                 {
-                    DevicePropertyChanged(ChangeActionEvent.Updated, deviceProperty);
+                    DevicePropertyChanged(ChangeActionEvent.Update, deviceProperty);
                 }
             }
         }
@@ -490,7 +490,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                 var deviceProperty = GetDeviceProperty(devicePropertyId,
                     true);
 
-                DevicePropertyChanged(ChangeActionEvent.Updated,
+                DevicePropertyChanged(ChangeActionEvent.Update,
                     deviceProperty);
             }
 
@@ -774,7 +774,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                         
                         if (jc != null)
                         {
-                            jc(ChangeActionEvent.Added, subscription);
+                            jc(ChangeActionEvent.Add, subscription);
                         }
                     }
                 }

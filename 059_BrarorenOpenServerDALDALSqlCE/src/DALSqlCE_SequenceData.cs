@@ -152,7 +152,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
 						SequenceDataBO changed = new SequenceDataBO(variableId, -1, "", false, "", "", "", null, -1, 0);
 						if (ie != null)
 						{
-							this.ie(ChangeActionEvent.DELETE, changed);
+							this.ie(ChangeActionEvent.Remove, changed);
 						}
 					}
 				);
@@ -358,7 +358,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
 						result = new SequenceDataBO(id, dataFolderId, name, constant, currentValue, defaultValue, dataType, new List<int>(), sequenceId, dataSubType);
 						if (ie != null)
 						{
-							this.ie(ChangeActionEvent.INSERT, result);
+							this.ie(ChangeActionEvent.Add, result);
 						}
 					}
 					else
@@ -459,7 +459,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
 						{
 							// Listeners receive the caller's own object, not a copy read back from
 							// the database.
-							this.ie(ChangeActionEvent.UPDATE, sequenceData);
+							this.ie(ChangeActionEvent.Update, sequenceData);
 						}
 					}
 				}
