@@ -604,7 +604,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
         /// <param name="columnName">the column where to get the value</param>
         /// <param name="defaultValue">default value to return</param>
         /// <returns>the T type value or the defaultValue if the result is DBNull</returns>
-        private T GetColumnValue<T>(SqlCeDataReader rs, string columnName, T defaultValue)
+        private T GetColumnValue<T>(SqlCeDataReader rs, string columnName, T defaultValue = default(T))
         {
             if (rs == null || string.IsNullOrEmpty(columnName))
             {

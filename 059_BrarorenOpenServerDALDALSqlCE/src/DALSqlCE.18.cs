@@ -150,7 +150,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                                                     // Each listener call runs inside the lock on this
                                                     // object. A handler that blocks there holds up every
                                                     // other DAL call that locks this instance.
-                                                    hu.Invoke(ChangeActionEvent.Remove, new DeviceBO{Urn = urn, Configuration = null});
+                                                    DeviceChanged.Invoke(ChangeActionEvent.Remove, new DeviceBO{Urn = urn, Configuration = null});
                                                     ids[ObjectType.CtDevice].Add(urn);
                                                 }
                                             }
@@ -203,7 +203,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                                             while (reader.Read())
                                             {
                                                 var urn = reader.GetString(0);
-                                                hu.Invoke(ChangeActionEvent.Remove, new DeviceBO { Urn = urn, Configuration = null });
+                                                DeviceChanged.Invoke(ChangeActionEvent.Remove, new DeviceBO { Urn = urn, Configuration = null });
                                                 ids[ObjectType.CtDevice].Add(urn);
                                             }
                                         }
