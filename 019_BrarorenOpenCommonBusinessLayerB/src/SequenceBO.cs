@@ -15,6 +15,15 @@ namespace Braroren.Open.Common.BusinessLayer.BusinessObjects
         {        }
 
         /// <summary>
+        /// A sequence known by its id, name and icon only.
+        /// </summary>
+        public SequenceBO(int id, String name, String icon)
+            : base(id, name, icon)
+        {
+            m_ID = id;
+        }
+
+        /// <summary>
         /// The id also goes to the base constructor along with the name and icon, then is kept
         /// again in m_ID.
         /// </summary>

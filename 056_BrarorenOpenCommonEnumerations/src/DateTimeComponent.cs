@@ -15,6 +15,7 @@ namespace Braroren.Open.Common.Enumerations
         Hour,
         Minute,
         Second,
-        DayMonth
+        DayMonth,
+        Millisecond
     }
 }

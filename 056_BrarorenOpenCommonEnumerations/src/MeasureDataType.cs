@@ -16,6 +16,10 @@ namespace Braroren.Open.Common.Enumerations
         Water,
         Gas,
         Production,
-        Power
+        Power,
+        EnergyElec,
+        Volume,
+        PVProduction,
+        KWO
     }
 }

@@ -9,6 +9,8 @@ namespace Braroren.Open.Common.Enumerations
         ClientPC = 1,
         Domotouch8 = 2,
         All = 3,
-        Common = 4
+        Common = 4,
+        Display,
+        Dashboard
     }
 }

@@ -9,6 +9,7 @@ namespace Braroren.Open.Common.Enumerations
         Pause,
         Stop,
         Record,
-        Skipnext
+        Skipnext,
+        UndefinedAction
     }
 }

@@ -619,7 +619,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                 // and its user date is DateTime.MinValue, so listeners can rely only on the
                 // trigger id and the exception date.
                 if( (rowsAffected > 0) && (null != ik) )
-                    ik(ChangeActionEvent.Remove, new TriggerExceptionBO(-1,triggerId,exceptionDateTime,DateTime.MinValue,TriggerExceptionType.DefaultEx));
+                    ik(ChangeActionEvent.Remove, new TriggerExceptionBO(-1,triggerId,exceptionDateTime,DateTime.MinValue,TriggerExceptionType.None));
 
             }
 
@@ -634,7 +634,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
         public void FireFakeTriggerExceptionChanged(Guid triggerId)
         {
             if (null != ik)
-                ik(ChangeActionEvent.Update, new TriggerExceptionBO(-1, triggerId, DateTime.MinValue, DateTime.MinValue, TriggerExceptionType.DefaultEx));
+                ik(ChangeActionEvent.Update, new TriggerExceptionBO(-1, triggerId, DateTime.MinValue, DateTime.MinValue, TriggerExceptionType.None));
         }
 
         public event DataSourceChangedEventHandler<TriggerExceptionBO> TriggerExceptionChanged

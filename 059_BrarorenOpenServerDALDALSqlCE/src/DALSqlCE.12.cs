@@ -324,10 +324,10 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
             {
                 // Any selection mode without a case here adds no WHERE clause and returns every
                 // profile.
-                case ProfileSelectionMode.IsDefaultProfile:
+                case ProfileSelectionMode.Default:
                     conditions.Append(" WHERE IsDefaultProfile = 1");
                     break;
-                case ProfileSelectionMode.ProfilesListFilteredByID:
+                case ProfileSelectionMode.Selection:
                     // An empty id list would give "IN ()", which is invalid SQL, so it is rejected
                     // first.
                     if (ids.Count == 0)
@@ -476,7 +476,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                 String.Empty,
                 String.Empty,
                 true, 
-                DisplayFavoritesButtonsMode.Full, 
+                DisplayFavoritesButtonsMode.ShowAll, 
                 true, 
                 true, 
                 true, 

@@ -195,13 +195,13 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                             language, backgroundID, isDefaultProfile, allowSequenceEdition,
                             amPmMode, theme, version, new List<ProfileExtensionBO>());
                     // Add default extensions to profile
-                    newProfile.Extensions.Add(CreateExtension(newProfile.ID, ProfileExtensionTypes.ClientPCConfiguration, String.Format(ProfileExtensionResources.ClientPCConfiguration, new object[] { true, 0, 0, 0, 13, 1, 0, 0 })));
+                    newProfile.Extensions.Add(CreateExtension(newProfile.ID, ProfileExtensionTypes.ClientPC, String.Format(ProfileExtensionResources.ClientPCConfiguration, new object[] { true, 0, 0, 0, 13, 1, 0, 0 })));
                     // Every new profile gets three default extensions, in this order: client PC,
                     // Domotouch8 and common configuration. The ticks value is that of 1753-01-01
                     // UTC, the earliest date SQL Server datetime accepts, so it serves as a
                     // minimum date in the stored configuration.
-                    newProfile.Extensions.Add(CreateExtension(newProfile.ID, ProfileExtensionTypes.Domotouch8Connector, String.Format(ProfileExtensionResources.Domotouch8Configuration, 1, 0, 1, 1, 0, 0, false, new DateTime(1753, 1, 1, 0, 0, 0, DateTimeKind.Utc).Ticks, true, 2, false, 20, true, NORMAL_FIELD_SIZE)));
-                    newProfile.Extensions.Add(CreateExtension(newProfile.ID, ProfileExtensionTypes.CommonConfiguration, String.Format(ProfileExtensionResources.CommonConfiguration, new object[] { true, true, true, true })));
+                    newProfile.Extensions.Add(CreateExtension(newProfile.ID, ProfileExtensionTypes.Domotouch8, String.Format(ProfileExtensionResources.Domotouch8Configuration, 1, 0, 1, 1, 0, 0, false, new DateTime(1753, 1, 1, 0, 0, 0, DateTimeKind.Utc).Ticks, true, 2, false, 20, true, NORMAL_FIELD_SIZE)));
+                    newProfile.Extensions.Add(CreateExtension(newProfile.ID, ProfileExtensionTypes.Common, String.Format(ProfileExtensionResources.CommonConfiguration, new object[] { true, true, true, true })));
                     // Listeners are told only after the extensions are attached, so the Added
                     // event carries the full profile with its default settings.
                     if (io != null)
@@ -372,7 +372,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                 {
                     // Listeners receive a placeholder profile that carries only the ID; every
                     // other field is a default value and must not be read as stored data.
-                    ProfileBOV9 prof = new ProfileBOV9(profileID, null, null, null, false, false, false, false, OrderModeV2.Alphabetic, 0, 0, null, null, false, DisplayFavoritesButtonsMode.Show, false, false, false, false, false, false, false, null, null, false, true, false, GraphicalThemes.DEFAULT, 0, new List<ProfileExtensionBO>());
+                    ProfileBOV9 prof = new ProfileBOV9(profileID, null, null, null, false, false, false, false, OrderModeV2.Alpha, 0, 0, null, null, false, DisplayFavoritesButtonsMode.ShowAll, false, false, false, false, false, false, false, null, null, false, true, false, GraphicalThemes.Default, 0, new List<ProfileExtensionBO>());
                     io(ChangeActionEvent.Remove, prof);
                 }
             }
@@ -404,7 +404,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     {
                         profilesID.ForEach(profileID =>
                         {
-                            ProfileBOV9 prof = new ProfileBOV9(profileID, null, null, null, false, false, false, false, OrderModeV2.Alphabetic, 0, 0, null, null, false, DisplayFavoritesButtonsMode.Show, false, false, false, false, false, false, false, null, null, false, true, false, GraphicalThemes.DEFAULT, 0, new List<ProfileExtensionBO>());
+                            ProfileBOV9 prof = new ProfileBOV9(profileID, null, null, null, false, false, false, false, OrderModeV2.Alpha, 0, 0, null, null, false, DisplayFavoritesButtonsMode.ShowAll, false, false, false, false, false, false, false, null, null, false, true, false, GraphicalThemes.Default, 0, new List<ProfileExtensionBO>());
                             if (io != null)
                             {
                                 io(ChangeActionEvent.Remove, prof);

@@ -391,9 +391,9 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                 // value returns an empty list without running a query.
                 switch (types)
                 {
-                    case ProfileExtensionTypes.ClientPcConfiguration1:
-                    case ProfileExtensionTypes.ClientPcConfiguration2:
-                    case ProfileExtensionTypes.DomoTouch8Config:
+                    case ProfileExtensionTypes.ClientPC:
+                    case ProfileExtensionTypes.Common:
+                    case ProfileExtensionTypes.Domotouch8:
                         command += " AND type = @type";
                         prms = new SqlCeParameter[]
                                 {
@@ -566,7 +566,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                                 // ClientPCConfiguration resource string. Each column is cast
                                 // directly, so a NULL in any of them throws and stops the loop,
                                 // and the error goes to ExceptionManager.
-                                this.CreateExtension((int)reader["id"], ProfileExtensionTypes.ClientPcConfiguration1,
+                                this.CreateExtension((int)reader["id"], ProfileExtensionTypes.ClientPC,
                                     string.Format(Open.Server.DAL.DALSqlCE.Resources.ProfileExtensionResources.ClientPCConfiguration,
                                     (bool)reader["FullScreenMode"],
                                     (int)reader["footerbarvisibility"],
@@ -577,7 +577,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                                 // the Domotouch8Configuration resource string in order. If the
                                 // placeholder order in the resource changes, this argument list
                                 // must change with it.
-                                this.CreateExtension((int)reader["id"], ProfileExtensionTypes.DomoTouch8Config,
+                                this.CreateExtension((int)reader["id"], ProfileExtensionTypes.Domotouch8,
                                     string.Format(Open.Server.DAL.DALSqlCE.Resources.ProfileExtensionResources.Domotouch8Configuration,
                                     1, 0, 1, 1, 0, 0, false, 552877920000000000L, true, 2, false, 20, true, NORMAL_FIELD_SIZE), transaction);
                             }

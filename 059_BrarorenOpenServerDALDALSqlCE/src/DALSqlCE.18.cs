@@ -57,13 +57,13 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     {
                         switch (objType)
                         {
-                            case ObjectType.CtDevice:
+                            case ObjectType.Device:
                                 deviceIds = items[objType];
                                 break;
-                            case ObjectType.CtSequence:
+                            case ObjectType.Sequence:
                                 sequenceIds = items[objType];
                                 break;
-                            case ObjectType.CtCamera:
+                            case ObjectType.Camera:
                                 cameraIds = items[objType];
                                 break;
                         }
@@ -71,7 +71,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     SqlCeParameter[] param = null;
                     if ((deviceIds != null) && (deviceIds.Count > 0))
                     {
-                        ids.Add(ObjectType.CtDevice, new List<String>());
+                        ids.Add(ObjectType.Device, new List<String>());
                         // deletion on "GroupDevice" table
                         try
                         {
@@ -151,7 +151,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                                                     // object. A handler that blocks there holds up every
                                                     // other DAL call that locks this instance.
                                                     DeviceChanged.Invoke(ChangeActionEvent.Remove, new DeviceBO{Urn = urn, Configuration = null});
-                                                    ids[ObjectType.CtDevice].Add(urn);
+                                                    ids[ObjectType.Device].Add(urn);
                                                 }
                                             }
                                             indexOfParams += sizeToResolve;
@@ -204,7 +204,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                                             {
                                                 var urn = reader.GetString(0);
                                                 DeviceChanged.Invoke(ChangeActionEvent.Remove, new DeviceBO { Urn = urn, Configuration = null });
-                                                ids[ObjectType.CtDevice].Add(urn);
+                                                ids[ObjectType.Device].Add(urn);
                                             }
                                         }
                                     }
@@ -218,7 +218,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     }
                     if ((cameraIds != null) && (cameraIds.Count > 0))
                     {
-                        ids.Add(ObjectType.CtCamera, new List<String>());
+                        ids.Add(ObjectType.Camera, new List<String>());
                         // deletion on "GroupCamera" table
                         try
                         {
@@ -285,7 +285,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                                                 {
                                                     var urn = reader.GetString(0);
                                                     iw.Invoke(ChangeActionEvent.Remove, new CameraBO { Urn = urn });
-                                                    ids[ObjectType.CtCamera].Add(urn);
+                                                    ids[ObjectType.Camera].Add(urn);
                                                 }
                                             }
                                             indexOfParams += sizeToResolve;
@@ -329,7 +329,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                                             {
                                                 var urn = reader.GetString(0);
                                                 iw.Invoke(ChangeActionEvent.Remove, new CameraBO { Urn = urn });
-                                                ids[ObjectType.CtCamera].Add(urn);
+                                                ids[ObjectType.Camera].Add(urn);
                                             }
                                         }
                                     }
@@ -345,7 +345,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     {
                         // Sequences are reported by their numeric id as a string, not by URN,
                         // because no lookup query is made for them.
-                        ids.Add(ObjectType.CtSequence, sequenceIds.ConvertAll<String>(id => id.ToString()));
+                        ids.Add(ObjectType.Sequence, sequenceIds.ConvertAll<String>(id => id.ToString()));
                         // deletion on "GroupSequence" table
                         try
                         {

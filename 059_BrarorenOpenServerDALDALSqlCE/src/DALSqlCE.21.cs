@@ -191,12 +191,12 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                         sqlCommand.Parameters["@compression"].Value = camera.Compression == null ? null : camera.Compression.ID;
                         sqlCommand.Parameters["@rotation"].Value = camera.Rotation == null ? null : camera.Rotation.ID;
                         // When a setting object is absent, its level is stored as
-                        // CameraSettingLevel.DEFAULT and its ID column becomes NULL.
-                        sqlCommand.Parameters["@resolutionlevel"].Value = camera.Resolution == null ? CameraSettingLevel.DEFAULT : camera.Resolution.Level;
-                        sqlCommand.Parameters["@frameratelevel"].Value = camera.Framerate == null ? CameraSettingLevel.DEFAULT : camera.Framerate.Level;
-                        sqlCommand.Parameters["@compressionlevel"].Value = camera.Compression == null ? CameraSettingLevel.DEFAULT : camera.Compression.Level;
-                        sqlCommand.Parameters["@streamlevel"].Value = camera.Stream == null ? CameraSettingLevel.DEFAULT : camera.Stream.Level;
-                        sqlCommand.Parameters["@rotationlevel"].Value = camera.Rotation == null ? CameraSettingLevel.DEFAULT : camera.Rotation.Level;
+                        // CameraSettingLevel.Auto and its ID column becomes NULL.
+                        sqlCommand.Parameters["@resolutionlevel"].Value = camera.Resolution == null ? CameraSettingLevel.Auto : camera.Resolution.Level;
+                        sqlCommand.Parameters["@frameratelevel"].Value = camera.Framerate == null ? CameraSettingLevel.Auto : camera.Framerate.Level;
+                        sqlCommand.Parameters["@compressionlevel"].Value = camera.Compression == null ? CameraSettingLevel.Auto : camera.Compression.Level;
+                        sqlCommand.Parameters["@streamlevel"].Value = camera.Stream == null ? CameraSettingLevel.Auto : camera.Stream.Level;
+                        sqlCommand.Parameters["@rotationlevel"].Value = camera.Rotation == null ? CameraSettingLevel.Auto : camera.Rotation.Level;
                         sqlCommand.Parameters["@stream"].Value = camera.Stream == null ? null : camera.Stream.ID;
                         sqlCommand.Parameters["@panenabled"].Value = camera.PanEnabled;
                         sqlCommand.Parameters["@tiltenabled"].Value = camera.TiltEnabled;
@@ -206,7 +206,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                         sqlCommand.Parameters["@patrolenabled"].Value = camera.PatrolEnabled;
                         sqlCommand.Parameters["@patrolspeed"].Value = camera.PatrolSpeed;
                         sqlCommand.Parameters["@camerachannel"].Value = camera.Channel == null ? null : camera.Channel.ID;
-                        sqlCommand.Parameters["@camerachannellevel"].Value = camera.Channel == null ? CameraSettingLevel.DEFAULT : camera.Channel.Level;
+                        sqlCommand.Parameters["@camerachannellevel"].Value = camera.Channel == null ? CameraSettingLevel.Auto : camera.Channel.Level;
                         sqlCommand.Parameters["@stillimageurl"].Value = camera.StillImageURL;
                         sqlCommand.Parameters["@videourl"].Value = camera.VideoURL;
                         sqlCommand.Parameters["@cameraid"].Value = camera.ID;

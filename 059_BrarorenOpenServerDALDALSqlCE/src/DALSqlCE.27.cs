@@ -203,7 +203,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
             // are placeholders.
             if (res > 0 && this.jc != null)
             {
-                subscriptionsId.ForEach(subscriptionId => this.jc(ChangeActionEvent.Remove, new SubscriptionBOV2(subscriptionId, String.Empty, String.Empty, String.Empty, 0, 0, MeasureDataType.Undefined, Guid.Empty, false, false)));
+                subscriptionsId.ForEach(subscriptionId => this.jc(ChangeActionEvent.Remove, new SubscriptionBOV2(subscriptionId, String.Empty, String.Empty, String.Empty, 0, 0, MeasureDataType.None, Guid.Empty, false, false)));
             }
         }
 

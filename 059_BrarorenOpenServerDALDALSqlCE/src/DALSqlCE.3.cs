@@ -378,45 +378,45 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
             result.ServerSettings.CurrencySymbol = server.CurrencySymbol;
          }
          //Devices
-         if ((types & ElementTypeFlags.Devices) == ElementTypeFlags.Devices)
+         if ((types & ElementTypeFlags.Device) == ElementTypeFlags.Device)
          {
             result.Devices.AddRange(GetPortalDevices(publicationScope));
          }
          //Cameras
-         if ((types & ElementTypeFlags.Cameras) == ElementTypeFlags.Cameras)
+         if ((types & ElementTypeFlags.Camera) == ElementTypeFlags.Camera)
          {
             result.Cameras.AddRange(GetPortalCameras(publicationScope));
          }
          //Groups
-         if ((types & ElementTypeFlags.Groups) == ElementTypeFlags.Groups)
+         if ((types & ElementTypeFlags.Group) == ElementTypeFlags.Group)
          {
             result.Groups.AddRange(GetPortalGroups(publicationScope));
          }
          //HouseStatus
-         if ((types & ElementTypeFlags.HouseStates) == ElementTypeFlags.HouseStates)
+         if ((types & ElementTypeFlags.HouseStatus) == ElementTypeFlags.HouseStatus)
          {
             result.HouseStatuses.AddRange(GetPortalHouseStatusInstances(publicationScope));
          }
          //Sequences
-         if ((types & ElementTypeFlags.Sequences) == ElementTypeFlags.Sequences)
+         if ((types & ElementTypeFlags.Sequence) == ElementTypeFlags.Sequence)
          {
             result.Sequences.AddRange(GetPortalSequences(publicationScope));
          }
          //Profiles
-         if ((types & ElementTypeFlags.Profiles) == ElementTypeFlags.Profiles)
+         if ((types & ElementTypeFlags.Profile) == ElementTypeFlags.Profile)
          {
             // Profiles are read without a publication scope filter, so every profile is published.
             result.Profiles.AddRange(GetPortalProfiles());
 
          }
          //Tariffs
-         if ((types & ElementTypeFlags.Tariffs) == ElementTypeFlags.Tariffs)
+         if ((types & ElementTypeFlags.Tariff) == ElementTypeFlags.Tariff)
          {
             // Tariffs are read without a publication scope filter, so every tariff is published.
             result.Tariffs.AddRange(GetPortalTariffs());
          }
          //TimePrograms
-         if ((types & ElementTypeFlags.TimePrograms) == ElementTypeFlags.TimePrograms)
+         if ((types & ElementTypeFlags.TimeProgram) == ElementTypeFlags.TimeProgram)
          {
             result.TimePrograms.AddRange(GetPortalTimePrograms(publicationScope));
          }

@@ -193,7 +193,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
             // deferred to the timer or to CloseConnection, so bursts of changes cost one UPDATE.
             DeviceChanged += OnConfigurationChanged;
             iw += OnConfigurationChanged;
-            OnHouseStatusInstanceChanged += OnConfigurationChanged;
+            OnHouseStatusChanged += OnConfigurationChanged;
             hy += OnConfigurationChanged;
             ht += OnConfigurationChanged;
             hr += OnConfigurationChanged;

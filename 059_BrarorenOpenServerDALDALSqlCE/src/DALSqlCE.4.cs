@@ -211,7 +211,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     reader.Dispose();
                     command.Dispose();
                    //Retrieve shortcuts
-                    if (PublicationScope.Local == publicationScope)
+                    if (PublicationScope.LocalAccess == publicationScope)
                     {
                         PortalGroupBO.Shortcut s;
                         query = @"SELECT gs.groupid, gs.GroupShortcutid, gs.Id

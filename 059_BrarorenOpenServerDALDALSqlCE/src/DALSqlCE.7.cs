@@ -84,7 +84,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                         {
                             if (DeviceChanged != null)
                             {
-                                DeviceChanged(ChangeActionEvent.Remove, new DeviceBO(0, null, null, urn, null, null, null, FieldBusType.KNX, null, 0, string.Empty));
+                                DeviceChanged(ChangeActionEvent.Remove, new DeviceBO(0, null, null, urn, null, null, null, FieldBusType.Knx, null, 0, string.Empty));
                             }
                         });
                     }

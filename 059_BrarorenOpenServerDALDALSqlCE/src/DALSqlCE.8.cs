@@ -187,7 +187,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                 // else. They fire for every requested id as soon as at least one Sequence row was
                 // deleted, including ids that matched no row.
                 if (res > 0)
-                    sequencesID.ForEach((int sequenceID) => { SequenceBO seq = new SequenceBO(sequenceID, null, null, null, true, true, null, null,null, 0,SequenceMode.editor); if (hy != null) hy(ChangeActionEvent.Remove, seq); });
+                    sequencesID.ForEach((int sequenceID) => { SequenceBO seq = new SequenceBO(sequenceID, null, null, null, true, true, null, null,null, 0,SequenceMode.Auto); if (hy != null) hy(ChangeActionEvent.Remove, seq); });
             }
             catch(Exception ex)
             {
@@ -419,8 +419,8 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
             // That object is what the Update notification carries.
             currentHouseStatusBO.HouseStatus = (HouseStatusState)houseStatusID;
 
-            if (OnHouseStatusInstanceChanged != null)
-                OnHouseStatusInstanceChanged(ChangeActionEvent.Update, currentHouseStatusBO);
+            if (OnHouseStatusChanged != null)
+                OnHouseStatusChanged(ChangeActionEvent.Update, currentHouseStatusBO);
 
         }
 
