@@ -180,7 +180,7 @@ namespace Braroren.Open.Server.BackupRestore.DatabaseBackupRestore
                         // tested and exported as its own folder.
                         List<ArchiveContent> archiveContent = new List<ArchiveContent>(EnumTools.GetValues(typeof(ArchiveContent)).Cast<ArchiveContent>());
             
-                        archiveContent.RemoveAll(archContent => archContent == ArchiveContent.ConfigurationData || archContent == ArchiveContent.Empty);
+                        archiveContent.RemoveAll(archContent => archContent == ArchiveContent.ConfigurationData || archContent == ArchiveContent.None);
 
                         archiveContent.ForEach(archContent =>
                         {

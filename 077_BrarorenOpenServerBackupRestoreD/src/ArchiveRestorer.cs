@@ -180,7 +180,7 @@ namespace Braroren.Open.Server.BackupRestore.DatabaseBackupRestore
                             // Same category list as the builder, so both sides walk the same set
                             // of folders.
                             List<ArchiveContent> archiveContent = new List<ArchiveContent>(EnumTools.GetValues(typeof(ArchiveContent)).Cast<ArchiveContent>());
-                            archiveContent.RemoveAll(archContent => archContent == ArchiveContent.ConfigurationData || archContent == ArchiveContent.Empty);
+                            archiveContent.RemoveAll(archContent => archContent == ArchiveContent.ConfigurationData || archContent == ArchiveContent.None);
 
                             Content content = databaseArchive.GetContentFile();
 

@@ -45,18 +45,18 @@ namespace Braroren.Open.Server.BackupRestore.DatabaseBackupRestore
             {
                 switch (dataType)
                 {
-                    case ArchiveContent.MeasureData:
+                    case ArchiveContent.Measures:
                         data = this.GetDataInBase(idOrPath, ((DALSqlCE)DALAccessor.Instance.DataLayer).SqlCeConnectionInstance, MEASURE_DATA_REQUEST);
                         break;
-                    case ArchiveContent.TariffData:
+                    case ArchiveContent.Tariffs:
                         data = this.GetDataInBase(idOrPath, ((DALSqlCE)DALAccessor.Instance.DataLayer).SqlCeConnectionInstance, TARIFF_DATA_REQUEST);
                         break;
-                    case ArchiveContent.SubscriptionTariffChanges:
+                    case ArchiveContent.Subscriptions:
                         data = this.GetDataInBase(idOrPath, ((DALSqlCE)DALAccessor.Instance.DataLayer).SqlCeConnectionInstance, SUBSCRIPTION_DATA_REQUEST);
                         break;
                     // For these categories idOrPath is a file path, not a row id.
-                    case ArchiveContent.PictureOrVideoData:
-                    case ArchiveContent.CustomResources:
+                    case ArchiveContent.CameraPresets:
+                    case ArchiveContent.Resources:
                     case ArchiveContent.CameraArchives:
                         data = this.GetFile(idOrPath);
                         break;

@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using System.Xml.Linq;
-using Braroren.Open.Common.Enumerations.BackupRestore;
 using Braroren.Open.Common.Enumerations;
 
 namespace Braroren.Open.Server.BackupRestore.DatabaseBackupRestore

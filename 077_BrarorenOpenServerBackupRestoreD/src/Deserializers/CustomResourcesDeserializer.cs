@@ -5,7 +5,6 @@ using System.Data.SqlServerCe;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
-using Braroren.Open.Server.BackupRestore.DatabaseBackupRestore.Helpers;
 #endregion
 
 namespace Braroren.Open.Server.BackupRestore.DatabaseBackupRestore.Deserializers

@@ -38,25 +38,25 @@ namespace Braroren.Open.Server.BackupRestore.DatabaseBackupRestore.Deserializers
             {
                 switch (content)
                 {
-                    case ArchiveContent.Measure:
+                    case ArchiveContent.Measures:
                         {
                             // Initialization of the measure writer
                             result = new MeasuresDeserializer();
-                            m_Deserializers.Add(ArchiveContent.Measure, result);
+                            m_Deserializers.Add(ArchiveContent.Measures, result);
                         }
                         break;
-                    case ArchiveContent.Tariff:
+                    case ArchiveContent.Tariffs:
                         {
                             // Initialization of the tariff writer
                             result = new TariffsDeserializer();
-                            m_Deserializers.Add(ArchiveContent.Tariff, result);
+                            m_Deserializers.Add(ArchiveContent.Tariffs, result);
                         }
                         break;
-                    case ArchiveContent.CameraArchive:
+                    case ArchiveContent.CameraArchives:
                         {
                             // Initialization of the archived pictures writer
                             result = new CameraArchiveDeserializer();
-                            m_Deserializers.Add(ArchiveContent.CameraArchive, result);
+                            m_Deserializers.Add(ArchiveContent.CameraArchives, result);
                         }
                         break;
                     case ArchiveContent.Journal:
@@ -66,25 +66,25 @@ namespace Braroren.Open.Server.BackupRestore.DatabaseBackupRestore.Deserializers
                             m_Deserializers.Add(ArchiveContent.Journal, result);
                         }
                         break;
-                    case ArchiveContent.CustomResource:
+                    case ArchiveContent.Resources:
                         {
                             // Initialization of the custom resources writer
                             result = new CustomResourcesDeserializer();
-                            m_Deserializers.Add(ArchiveContent.CustomResource, result);
+                            m_Deserializers.Add(ArchiveContent.Resources, result);
                         }
                         break;
-                    case ArchiveContent.Subscription:
+                    case ArchiveContent.Subscriptions:
                         {
                             // Initialization of the subscriptions writer
                             result = new SubscriptionsDeserializer();
-                            m_Deserializers.Add(ArchiveContent.Subscription, result);
+                            m_Deserializers.Add(ArchiveContent.Subscriptions, result);
                         }
                         break;
-                    case ArchiveContent.CameraPreset:
+                    case ArchiveContent.CameraPresets:
                         {
                             // Initialization of the camera presets writer
                             result = new CameraPresetsDeserializer();
-                            m_Deserializers.Add(ArchiveContent.CameraPreset, result);
+                            m_Deserializers.Add(ArchiveContent.CameraPresets, result);
                         }
                         break;
                 }

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Data.SqlServerCe;
 using System.Linq;
 using System.Xml.Linq;
-using Braroren.Open.Server.BackupRestore.DatabaseBackupRestore.Helpers;
 #endregion
 
 namespace Braroren.Open.Server.BackupRestore.DatabaseBackupRestore.Deserializers

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
-using Braroren.Open.Server.Core.DAL;
 using log4net;
-using Braroren.Open.Common.BackupRestore;
 using System.Data.SqlServerCe;
 
 namespace Braroren.Open.Server.BackupRestore.DatabaseBackupRestore.Deserializers

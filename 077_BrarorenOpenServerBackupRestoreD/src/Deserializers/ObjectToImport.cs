@@ -4,7 +4,6 @@ using System.Data.SqlServerCe;
 using System.Globalization;
 using System.Xml.Linq;
 using log4net;
-using Braroren.Open.Common.Utils;
 
 namespace Braroren.Open.Server.BackupRestore.DatabaseBackupRestore.Deserializers
 {

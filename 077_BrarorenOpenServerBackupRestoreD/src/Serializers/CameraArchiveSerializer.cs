@@ -3,7 +3,6 @@ using System.Data.SqlServerCe;
 using System.IO;
 using System.Xml.Linq;
 using Braroren.Open.Common.Enumerations;
-using Braroren.Open.Server.Core.DAL;
 using log4net;
 
 namespace Braroren.Open.Server.BackupRestore.DatabaseBackupRestore.Serializers
@@ -31,7 +30,7 @@ namespace Braroren.Open.Server.BackupRestore.DatabaseBackupRestore.Serializers
             {
                 try
                 {
-                    retVal = FolderContentCreator.CreateContent(ArchiveContent.Cameraarchives);
+                    retVal = FolderContentCreator.CreateContent(ArchiveContent.CameraArchives);
                     using (SqlCeCommand command = new SqlCeCommand(GET_CAMERA_ARCHIVE_REQUEST, conn))
                     {
                         using (SqlCeDataReader reader = command.ExecuteReader())

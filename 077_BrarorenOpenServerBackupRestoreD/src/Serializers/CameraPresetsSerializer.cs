@@ -41,7 +41,7 @@ namespace Braroren.Open.Server.BackupRestore.DatabaseBackupRestore.Serializers
             XElement retVal = null;
             if (conn != null)
             {
-                retVal = FolderContentCreator.CreateContent(ArchiveContent.Cameraspresets);
+                retVal = FolderContentCreator.CreateContent(ArchiveContent.CameraPresets);
 
                 string cameraPresetsRootFolder = Path.Combine(dataPath, CAMERA_PRESETS_FOLDER);
                 if (Directory.Exists(cameraPresetsRootFolder))

@@ -48,7 +48,7 @@ namespace Braroren.Open.Server.BackupRestore.DatabaseBackupRestore.Serializers
 			{
 				try
 				{
-					content = FolderContentCreator.CreateContent(ArchiveContent.CustomResources);
+					content = FolderContentCreator.CreateContent(ArchiveContent.Resources);
 					using (SqlCeCommand command = new SqlCeCommand(GET_CUSTOM_RESOURCES_REQUEST, conn))
 					using (SqlCeDataReader reader = command.ExecuteReader())
 					{

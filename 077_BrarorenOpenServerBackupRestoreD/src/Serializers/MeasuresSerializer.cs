@@ -39,7 +39,7 @@ namespace Braroren.Open.Server.BackupRestore.DatabaseBackupRestore.Serializers
 			{
 				try
 				{
-					content = FolderContentCreator.CreateContent(ArchiveContent.ConsumptionHistory);
+					content = FolderContentCreator.CreateContent(ArchiveContent.Measures);
 					using (SqlCeCommand command = new SqlCeCommand(GET_MEASURES_REQUEST, conn))
 					using (SqlCeDataReader reader = command.ExecuteReader())
 					{

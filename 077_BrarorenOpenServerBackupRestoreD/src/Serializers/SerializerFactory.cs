@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using log4net;
-using Braroren.Open.Common.Enumerations.BackupRestore ;
 using Braroren.Open.Common.Enumerations;
 
 namespace Braroren.Open.Server.BackupRestore.DatabaseBackupRestore.Serializers
@@ -32,25 +31,25 @@ namespace Braroren.Open.Server.BackupRestore.DatabaseBackupRestore.Serializers
                         retVal = new TariffsSerializer();
                         m_Serializers.Add(ArchiveContent.Tariffs, retVal);
                         break;
-                    case ArchiveContent.Cameraarchives:
+                    case ArchiveContent.CameraArchives:
                         retVal = new CameraArchiveSerializer();
-                        m_Serializers.Add(ArchiveContent.Cameraarchives, retVal);
+                        m_Serializers.Add(ArchiveContent.CameraArchives, retVal);
                         break;
                     case ArchiveContent.Journal:
                         retVal = new JournalSerializer();
                         m_Serializers.Add(ArchiveContent.Journal, retVal);
                         break;
-                    case ArchiveContent.Customresources:
+                    case ArchiveContent.Resources:
                         retVal = new CustomResourcesSerializer();
-                        m_Serializers.Add(ArchiveContent.Customresources, retVal);
+                        m_Serializers.Add(ArchiveContent.Resources, retVal);
                         break;
                     case ArchiveContent.Subscriptions:
                         retVal = new SubscriptionsSerializer();
                         m_Serializers.Add(ArchiveContent.Subscriptions, retVal);
                         break;
-                    case ArchiveContent.Cameraspresets:
+                    case ArchiveContent.CameraPresets:
                         retVal = new CameraPresetsSerializer();
-                        m_Serializers.Add(ArchiveContent.Cameraspresets, retVal);
+                        m_Serializers.Add(ArchiveContent.CameraPresets, retVal);
                         break;
                     default:
                         break;

@@ -43,7 +43,7 @@ namespace Braroren.Open.Server.BackupRestore.DatabaseBackupRestore.Serializers
 				{
 					// Created inside the try, so a null connection returns null rather than an
 					// empty container.
-					content = FolderContentCreator.CreateContent(ArchiveContent.Subscription);
+					content = FolderContentCreator.CreateContent(ArchiveContent.Subscriptions);
 					using (SqlCeCommand command = new SqlCeCommand(GET_SUBSCRIPTIONS_REQUEST, conn))
 					using (SqlCeDataReader reader = command.ExecuteReader())
 					{

@@ -43,7 +43,7 @@ namespace Braroren.Open.Server.BackupRestore.DatabaseBackupRestore.Serializers
 			{
 				try
 				{
-					content = FolderContentCreator.CreateContent(ArchiveContent.Tariff);
+					content = FolderContentCreator.CreateContent(ArchiveContent.Tariffs);
 					using (SqlCeCommand command = new SqlCeCommand(GET_TARIFFS_REQUEST, conn))
 					using (SqlCeDataReader reader = command.ExecuteReader())
 					{
