@@ -161,7 +161,11 @@ namespace Braroren.Open.Common.DataBaseArchive
             var bytes = new MemoryStream();
             entry.Extract(bytes);
             bytes.Position = 0;
-            return XElement.Load(bytes);
+            // Read as text: a DataSet schema declares utf-16 while the entry holds UTF-8.
+            using (var reader = new StreamReader(bytes))
+            {
+                return XElement.Parse(reader.ReadToEnd());
+            }
         }
     }
 }

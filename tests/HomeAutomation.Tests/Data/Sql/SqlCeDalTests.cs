@@ -1,0 +1,142 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Xml;
+using Braroren.Open.Common.BusinessLayer.BusinessObjects;
+using Braroren.Open.Common.DataBaseArchive;
+using Braroren.Open.Common.Enumerations;
+using Braroren.Open.Server.BackupRestore.DatabaseBackupRestore;
+using Braroren.Open.Server.DAL.DALInterfaces;
+using Braroren.Open.Server.DAL.DALSqlCE;
+using Xunit;
+
+namespace HomeAutomation.Tests.Data.Sql
+{
+    /// <summary>
+    /// The real DAL on a database built from the shipped scripts in a temporary server folder.
+    /// Runs with MONO_IOMAP=all, as the server does (the DAL joins paths with backslashes).
+    /// </summary>
+    public class SqlCeDalTests : IDisposable
+    {
+        private readonly string m_Root = Path.Combine(Path.GetTempPath(), "sqlce-" + Guid.NewGuid().ToString("N"));
+        private DALSqlCE m_Dal;
+
+        public SqlCeDalTests()
+        {
+            Directory.CreateDirectory(Path.Combine(m_Root, "Data"));
+            foreach (string script in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data"), "DatabaseScripts.*")
+                .Concat(Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data"), "DatabaseCreationScripts.xml")))
+            {
+                File.Copy(script, Path.Combine(m_Root, "Data", Path.GetFileName(script)));
+            }
+            m_Dal = Open();
+        }
+
+        private Dictionary<string, string> Parameters
+        {
+            get { return new Dictionary<string, string> { { "DataSource", m_Root + "\\Data\\DataBase.sdf" }, { "Password", "pw" } }; }
+        }
+
+        private DALSqlCE Open()
+        {
+            var dal = new DALSqlCE(m_Root);
+            dal.Configure(Parameters);
+            return dal;
+        }
+
+        public void Dispose()
+        {
+            m_Dal.CloseConnection();
+            Directory.Delete(m_Root, true);
+        }
+
+        [Fact]
+        public void FirstStartCreatesTheDatabaseAndTheNextStartKeepsIt()
+        {
+            Assert.True(File.Exists(Path.Combine(m_Root, "Data", "DataBase.sdf")));
+            Assert.Equal("3.3.0.0", m_Dal.GetExDServer().DataBaseVersion);
+            m_Dal.AddGroup("Kept", 1, "L0_A_A_0001", "", "");
+            m_Dal.CloseConnection();
+
+            m_Dal = Open();
+            Assert.Equal(new Version("3.3.0.0"), m_Dal.DataBaseCurrentVersion);
+            Assert.Single(m_Dal.GetGroups(), g => g.Name == "Kept");
+        }
+
+        [Fact]
+        public void DeviceGroupAndProfileAreAddedReadChangedAndDeleted()
+        {
+            GroupBO group = m_Dal.AddGroup("Living room", 1, "L0_A_A_0001", "", "ground floor");
+            DeviceBO device = m_Dal.AddDevice("Lamp", "L0_B_A_000_2", "urn:lamp", new XmlDocument(), "Light", new List<int> { group.ID }, "Switch", FieldBusType.Knx, "ceiling", 0);
+
+            // SQL CE compares text without case.
+            Assert.Equal(device.ID, m_Dal.GetDeviceByUrn("URN:LAMP").ID);
+            Assert.Equal(new[] { device.ID }, m_Dal.GetGroupDevices(group.ID).Select(d => d.ID));
+
+            device.Name = "Ceiling lamp";
+            m_Dal.SetDevice(device);
+            group.Name = "Lounge";
+            m_Dal.SetGroup(group);
+            Assert.Equal("Ceiling lamp", m_Dal.GetDeviceByID(device.ID).Name);
+            Assert.Equal("Lounge", m_Dal.GetGroupByID(group.ID).Name);
+
+            ProfileBOV9 profile = m_Dal.AddProfile("Family");
+            profile.Description = "everyone";
+            m_Dal.SetProfile(profile);
+            Assert.Equal("everyone", m_Dal.GetProfiles(ProfileSelectionMode.All, null, ProfileExtensionTypes.None, false, false).Single(p => p.ID == profile.ID).Description);
+
+            m_Dal.RemoveDevice(device.ID);
+            m_Dal.RemoveGroup(group.ID);
+            m_Dal.RemoveProfile(profile.ID, profile.FavoriteID);
+            Assert.Null(m_Dal.GetDeviceByID(device.ID));
+            Assert.DoesNotContain(m_Dal.GetGroups(), g => g.ID == group.ID);
+            Assert.DoesNotContain(m_Dal.GetProfiles(ProfileSelectionMode.All, null, ProfileExtensionTypes.None, false, false), p => p.ID == profile.ID);
+        }
+
+        [Fact]
+        public void JournalItemsAreStoredReadAndRemoved()
+        {
+            m_Dal.AddJournalItem(new List<MessageItemBO>
+            {
+                new MessageItemBO(0, new DateTime(2026, 1, 2, 3, 4, 5), default(JournalItemType), "urn:lamp", default(JournalCategory), default(Severity), "", default(JournalTypeID), "on", default(AlertState))
+            });
+
+            MessageItemBO item = Assert.Single(m_Dal.GetJournalItems());
+            Assert.Equal("urn:lamp", item.MessageSource);
+            Assert.Equal(new DateTime(2026, 1, 2, 3, 4, 5), item.MessageDate);
+
+            m_Dal.RemoveJournalItem(item.MessageID);
+            Assert.Empty(m_Dal.GetJournalItems());
+        }
+
+        [Fact]
+        public void BackupToAnArchiveAndRestoreIt()
+        {
+            Braroren.Open.Server.DAL.DALAccessor.DALAccessor.Instance.DataLayer = m_Dal;
+            m_Dal.AddGroup("Saved", 1, "L0_A_A_0001", "", "");
+            m_Dal.AddJournalItem(new List<MessageItemBO>
+            {
+                new MessageItemBO(0, DateTime.Now, default(JournalItemType), "src", default(JournalCategory), default(Severity), "", default(JournalTypeID), "x", default(AlertState))
+            });
+
+            var content = new Content { ArchiveMode = ArchiveContent.ConfigurationData | ArchiveContent.Journal };
+            Directory.CreateDirectory(Path.Combine(m_Root, "Data", "Restore"));
+            using (Stream archive = new ArchiveBuilder().CreateArchive(content, m_Root))
+            using (FileStream file = File.Create(Path.Combine(m_Root, "Data", "Restore", "domovea.ddb")))
+            {
+                archive.CopyTo(file);
+            }
+            m_Dal.CloseConnection();
+            File.Delete(Path.Combine(m_Root, "Data", "DataBase.sdf"));
+
+            var restorer = new ArchiveRestorer(m_Root);
+            Assert.True(restorer.IsThereArchiveToRestore());
+            Assert.True(restorer.RestoreDatabase(Parameters));
+
+            m_Dal = Open();
+            Assert.Single(m_Dal.GetGroups(), g => g.Name == "Saved");
+            Assert.Single(m_Dal.GetJournalItems(), j => j.MessageSource == "src");
+        }
+    }
+}
