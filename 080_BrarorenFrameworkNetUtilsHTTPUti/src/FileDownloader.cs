@@ -224,7 +224,10 @@ namespace Braroren.Framework.NetUtils.HTTPUtils
             {
                 // Any status other than 200 counts as missing. Errors thrown by GetResponse, such
                 // as 404, are logged and also give false.
-                result = ( ( ( HttpWebResponse ) req.GetResponse() ).StatusCode == HttpStatusCode.OK );
+                using ( HttpWebResponse response = ( HttpWebResponse ) req.GetResponse() )
+                {
+                    result = ( response.StatusCode == HttpStatusCode.OK );
+                }
             }
             catch ( Exception e )
             {
