@@ -332,6 +332,28 @@ namespace IceInternal
             return r;
         }
 
+        public void writeStringSeq(int count, IEnumerable<string> v)
+        {
+            writeSize(count);
+            if (v != null) foreach (string e in v) writeString(e);
+        }
+
+        public void readStringSeq(out List<string> l)
+        {
+            l = new List<string>(readStringSeq());
+        }
+
+        public void writeIntSeq(int count, IEnumerable<int> v)
+        {
+            writeSize(count);
+            if (v != null) foreach (int e in v) writeInt(e);
+        }
+
+        public void readIntSeq(out List<int> l)
+        {
+            l = new List<int>(readIntSeq());
+        }
+
         #endregion
 
         #region Encapsulations and slices
@@ -548,7 +570,7 @@ namespace IceInternal
             l.Add(patcher);
         }
 
-        public void readObject(Ice.ReadObjectCallback cb)
+        internal void readObject(Ice.ReadObjectCallback cb)
         {
             IPatcher p = cb as IPatcher;
             readObject(p ?? new CallbackPatcher(cb));
@@ -735,9 +757,9 @@ namespace IceInternal
     }
 
     /// <summary>Receives a class instance read as an operation parameter or result.</summary>
-    public sealed class ParamPatcher<T> : Patcher<T>
+    public sealed class ParamPatcher<T> : Patcher<T> where T : Ice.Object
     {
-        public Ice.Object value;
+        public T value;
 
         public ParamPatcher(string type)
             : base(type)
@@ -750,7 +772,7 @@ namespace IceInternal
             {
                 Ex.throwUOE(type(), v.ice_id());
             }
-            value = v;
+            value = (T)v;
         }
     }
 
