@@ -19,7 +19,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients
     {
         #region Fields
 
-        private readonly Logger m_Logger;
+        private readonly Ice.Logger m_Logger;
         private ConnectionState m_SessionState;
         private EventingMode m_EventingMode;
         private readonly DateTime m_ConnectionDate;
@@ -51,7 +51,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients
         /// <item><description><c>logger</c> is <see langword="null" />.</description></item>
         /// </list></exception>
         /// <exception cref="System.ArgumentException">An error occur during the instantiation of a <see cref="ClientSession"/>.</exception>
-        public ClientSession(SessionServantProxy sessionServantProxy, SessionPrx clientSessionPrx, Connection connection, Dictionary<string, string> parameters, Logger logger)
+        public ClientSession(SessionServantProxy sessionServantProxy, SessionPrx clientSessionPrx, Connection connection, Dictionary<string, string> parameters, Ice.Logger logger)
         {
             if (sessionServantProxy == null)
             {
@@ -141,7 +141,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients
                             var response = m_IceSessionPrx.GetSessionData();
                             // Server-side failures arrive as error codes in the result rather than
                             // as Ice exceptions, and they are turned into exceptions here.
-                            if (response.RequestResult.ErrorCode != (int)ResponseErrorCode.NoIceException)
+                            if (response.RequestResult.ErrorCode != (int)ErrorCode.NoError)
                             {
                                 ExceptionManager.ThrowCommunicationException(response.RequestResult.ErrorCode);
                                 // This line is reached only if ThrowCommunicationException
@@ -178,7 +178,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients
             // A non-zero error code becomes an exception, and no proxies are created. If
             // ThrowCommunicationException does not throw, the method returns without setting
             // Connected.
-            if (response.RequestResult.ErrorCode != (int) ResponseErrorCode.NoIceException)
+            if (response.RequestResult.ErrorCode != (int) ErrorCode.NoError)
             {
                 ExceptionManager.ThrowCommunicationException(response.RequestResult.ErrorCode);
                 return;
@@ -595,7 +595,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients
                 () =>
                     {
                         var response = m_IceSessionPrx.GetPendingEvents();
-                        if (response.RequestResult.ErrorCode != (int)ResponseErrorCode.NoIceException)
+                        if (response.RequestResult.ErrorCode != (int)ErrorCode.NoError)
                         {
                             ExceptionManager.ThrowCommunicationException(response.RequestResult.ErrorCode);
                             return null;
@@ -622,7 +622,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients
                     {
                         SessionDetails response = null;
                         var pingResult = m_IceSessionPrx.Ping();
-                        if (pingResult.RequestResult.ErrorCode != (int) ResponseErrorCode.NoIceException)
+                        if (pingResult.RequestResult.ErrorCode != (int) ErrorCode.NoError)
                         {
                             ExceptionManager.ThrowCommunicationException(pingResult.RequestResult.ErrorCode);
                         }

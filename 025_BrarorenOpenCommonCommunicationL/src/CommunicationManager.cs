@@ -75,7 +75,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients
 		/// <summary>
 		/// Session callback.
 		/// </summary>
-		private readonly SessionCallback m_SessionCallback;
+		private readonly Callback.SessionCallback m_SessionCallback;
 
 		/// <summary>
 		/// Callback identity.
@@ -126,7 +126,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients
 			// session callback.
 			m_Adapter = m_Communicator.createObjectAdapter(string.Empty);
 			m_Adapter.activate();
-			m_SessionCallback = new SessionCallback();
+			m_SessionCallback = new Callback.SessionCallback();
 			// Subscribe before the servant is added to the already active adapter, so no early
 			// callback is missed.
 			m_SessionCallback.ServerEventsRaised += OnSessionCallbackServerEventsRaised;
@@ -375,7 +375,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients
 			var createResult = servantProxy.CreateSessionProxy(sessionProxyRequest);
 
 			// Any code other than Success ends creation before a session is built or registered.
-			if (createResult.RequestResult.ErrorCode != ((int)ErrorCode.Success))
+			if (createResult.RequestResult.ErrorCode != ((int)ErrorCode.NoError))
 			{
 				ExceptionManager.ThrowCommunicationException(createResult.RequestResult.ErrorCode);
 				return null;

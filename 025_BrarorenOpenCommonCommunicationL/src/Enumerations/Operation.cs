@@ -7,6 +7,8 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Enumerations
     {
         Add,
         Remove,
-        Update
+        Update,
+        Play,
+        Set
     }
 }

@@ -57,7 +57,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Servants
 
                 // The error is turned into an exception here. The null return is only reached if
                 // ExceptionManager does not throw.
-                if (result.RequestResult.ErrorCode != (int)ErrorCode.ErrNone)
+                if (result.RequestResult.ErrorCode != (int)ErrorCode.NoError)
                 {
                     ExceptionManager.ThrowAutomationsPropertiesException(result);
                     return null;
@@ -77,7 +77,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Servants
 
                 var result = m_AutomationServantPrx.GetAutomationProperties(request);
 
-                if (result.RequestResult.ErrorCode != (int)ErrorCode.ErrNone)
+                if (result.RequestResult.ErrorCode != (int)ErrorCode.NoError)
                 {
                     ExceptionManager.ThrowMethodException(result.RequestResult);
                     return null;
@@ -100,7 +100,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Servants
 
                 var result = m_AutomationServantPrx.GetAutomationsProperties(request);
 
-                if (result.RequestResult.ErrorCode != (int)ErrorCode.ErrNone)
+                if (result.RequestResult.ErrorCode != (int)ErrorCode.NoError)
                 {
                     ExceptionManager.ThrowAutomationsPropertiesException(result);
                     return null;
@@ -166,7 +166,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Servants
             {
                 var result = m_AutomationServantPrx.GetScheduledObjects(scheduledObjectsRequest);
 
-                if (result.RequestResult.ErrorCode != (int)ErrorCode.ErrNone)
+                if (result.RequestResult.ErrorCode != (int)ErrorCode.NoError)
                 {
                     ExceptionManager.ThrowGetScheduledObjectsException(result);
                     return null;
@@ -217,7 +217,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Servants
 
                 var result = m_AutomationServantPrx.GetScheduledObjects(request);
 
-                if (result.RequestResult.ErrorCode != (int)ErrorCode.ErrNone)
+                if (result.RequestResult.ErrorCode != (int)ErrorCode.NoError)
                 {
                     ExceptionManager.ThrowGetScheduledObjectsException(result);
                     return null;
@@ -241,7 +241,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Servants
         {
             var result = m_AutomationServantPrx.GetSequenceNotifications();
 
-            if (result.RequestResult.ErrorCode != (int)ErrorCode.ErrNone)
+            if (result.RequestResult.ErrorCode != (int)ErrorCode.NoError)
             {
                 ExceptionManager.ThrowGetSequenceNotificationsException(result);
                 return null;
@@ -265,7 +265,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Servants
 
             var result = m_AutomationServantPrx.SendAction(request);
 
-            if (result.ActionResult.ErrorCode != (int)ErrorCode.ErrNone)
+            if (result.ActionResult.ErrorCode != (int)ErrorCode.NoError)
             {
                 ExceptionManager.ThrowMethodException(result.ActionResult);
                 return null;
@@ -289,7 +289,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Servants
 
                 var result = m_AutomationServantPrx.SendActions(request);
 
-                if (result.ActionResult.ErrorCode != (int)ErrorCode.ErrNone)
+                if (result.ActionResult.ErrorCode != (int)ErrorCode.NoError)
                 {
                     ExceptionManager.ThrowSendActionsException(result);
                     return null;
@@ -315,7 +315,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Servants
 
                 var result = m_AutomationServantPrx.SendExtendedNotificationResponse(request);
 
-                if (result.ErrorCode != (int)ErrorCode.ErrNone)
+                if (result.ErrorCode != (int)ErrorCode.NoError)
                     ExceptionManager.ThrowMethodException(result);
             });
         }
@@ -331,7 +331,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Servants
 
                 var result = m_AutomationServantPrx.SendExtendedNotificationsResponse(request);
 
-                if (result.ErrorCode != (int)ErrorCode.ErrNone)
+                if (result.ErrorCode != (int)ErrorCode.NoError)
                     ExceptionManager.ThrowMethodException(result);
             });
         }
@@ -362,7 +362,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Servants
 
                 var result = m_AutomationServantPrx.SetScheduledInstancesState(request);
 
-                if (result.ErrorCode != (int)ErrorCode.ErrNone)
+                if (result.ErrorCode != (int)ErrorCode.NoError)
                     ExceptionManager.ThrowMethodException(result);
             });
         }
@@ -375,7 +375,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Servants
 
                 var result = m_AutomationServantPrx.SetScheduledInstanceState(request);
 
-                if (result.ErrorCode != (int)ErrorCode.ErrNone)
+                if (result.ErrorCode != (int)ErrorCode.NoError)
                     ExceptionManager.ThrowMethodException(result);
             });
 
@@ -492,7 +492,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Servants
             {
                 var result = m_AutomationServantPrx.GetSchedulationDefinitions(request);
 
-                if (result.RequestResult.ErrorCode != (int)ErrorCode.ErrNone)
+                if (result.RequestResult.ErrorCode != (int)ErrorCode.NoError)
                 {
                     ExceptionManager.ThrowGetSchedulationDefinitionsException(result);
                     return null;
@@ -513,7 +513,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Servants
 
                 var result = m_AutomationServantPrx.UpdateSchedulationDefinitions(request);
 
-                if (result.RequestResult.ErrorCode != (int)ErrorCode.ErrNone)
+                if (result.RequestResult.ErrorCode != (int)ErrorCode.NoError)
                 {
                     ExceptionManager.ThrowUpdateSchedulationDefinitionsException(result);
                     return null;
@@ -534,7 +534,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Servants
 
                 var result = m_AutomationServantPrx.UpdateSchedulationDefinition(request);
 
-                if (result.RequestResult.ErrorCode != (int)ErrorCode.ErrNone)
+                if (result.RequestResult.ErrorCode != (int)ErrorCode.NoError)
                 {
                     ExceptionManager.ThrowUpdateSchedulationDefinitionException(result);
                     return null;

@@ -426,7 +426,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Servants
                                 var bytes = DataZipper.UnzipData(historyItemData.Data);
                                 result = Encoding.UTF8.GetString(bytes, 0, bytes.Length);
                             }
-                            catch (Exception ex)
+                            catch (System.Exception ex)
                             {
                                 // A failed unzip is reported through the same exception path as a
                                 // server-side error, using a synthetic result with error code -1
@@ -505,7 +505,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Servants
                             {
                                 hiData = DataZipper.ZipData(Encoding.UTF8.GetBytes(content));
                             }
-                            catch (Exception)
+                            catch (System.Exception)
                             {
                                 // Compression failure is raised as a method exception with code -1
                                 // and no detail list; the original exception message is not

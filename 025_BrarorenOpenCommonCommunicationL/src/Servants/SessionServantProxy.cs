@@ -65,7 +65,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Servants
             // exception instead of returning partial data.
             if (response.RequestResult.ErrorCode != 0)
             {
-                Exceptions.ExceptionManager.ThrowMethodException(response.RequestResult);
+                ExceptionManager.ThrowMethodException(response.RequestResult);
                 // Only reached if ThrowMethodException returns without throwing; callers then get
                 // null.
                 return null;

@@ -64,7 +64,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Servants
 					GetCalendarDefinitionResult result = m_TimeProgramServantPrx.GetCalendarDefinition();
 					// The error code is compared as an int because the result carries it as a
 					// plain int, not as the enum.
-					if (result.RequestResult.ErrorCode != (int)ErrorCode.OK)
+					if (result.RequestResult.ErrorCode != (int)Enumerations.ErrorCode.NoError)
 					{
 						ExceptionManager.ThrowGetCalendarDefinitionException(result);
 						return null;
@@ -90,7 +90,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Servants
 					SendActionResult result = m_TimeProgramServantPrx.SendAction(timeProgramActionRequest);
 					// A non-OK ActionResult is turned into an exception, so the null return only
 					// keeps the delegate compiling.
-					if (result.ActionResult.ErrorCode != (int)ErrorCode.OK)
+					if (result.ActionResult.ErrorCode != (int)Enumerations.ErrorCode.NoError)
 					{
 						ExceptionManager.ThrowMethodException(result.ActionResult);
 						return null;
@@ -112,7 +112,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Servants
 					SendActionsResult result = m_TimeProgramServantPrx.SendActions(sendTimeProgramActions);
 					// A single error code covers the whole batch; the per-action results are only
 					// returned when it is OK.
-					if (result.ActionResult.ErrorCode != (int)ErrorCode.OK)
+					if (result.ActionResult.ErrorCode != (int)Enumerations.ErrorCode.NoError)
 					{
 						ExceptionManager.ThrowSendActionsException(result);
 						return null;
@@ -144,7 +144,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Servants
 						GetTimeProgramItemsResult result =  m_TimeProgramServantPrx.GetTimeProgramItems(getTimeProgramItemsRequest);
 						// On a non-OK code the exception is thrown and the null return is not
 						// reached; callers therefore never see a null list from here.
-						if (result.RequestResult.ErrorCode != (int)ErrorCode.OK)
+						if (result.RequestResult.ErrorCode != (int)Enumerations.ErrorCode.NoError)
 						{
 							ExceptionManager.ThrowGetTimeProgramItemsException(result);
 							return null;
@@ -167,7 +167,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Servants
 						// returns the processed operations in one list.
 						UpdateTimeProgramItemsRequest updateTimeProgramItemsRequest = new UpdateTimeProgramItemsRequest(timeProgramOperations);
 						UpdateTimeProgramItemsResult result = m_TimeProgramServantPrx.UpdateTimeProgramItems(updateTimeProgramItemsRequest);
-						if (result.RequestResult.ErrorCode != (int)ErrorCode.OK)
+						if (result.RequestResult.ErrorCode != (int)Enumerations.ErrorCode.NoError)
 						{
 							ExceptionManager.ThrowUpdateTimeProgramItemsException(result);
 							return null;
@@ -190,7 +190,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Servants
 						UpdateTimeProgramItemResult result = m_TimeProgramServantPrx.UpdateTimeProgramItem(updateTimeProgramItemRequest);
 						// A non-OK code throws, so the returned operation is only reached on
 						// success.
-						if (result.RequestResult.ErrorCode != (int)ErrorCode.OK)
+						if (result.RequestResult.ErrorCode != (int)Enumerations.ErrorCode.NoError)
 						{
 							ExceptionManager.ThrowUpdateTimeProgramItemException(result);
 							return null;
@@ -212,7 +212,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Servants
 			// Set the request.
 			GetTimeProgramItems item = new GetTimeProgramItems
 				{
-					Type = (int)Braroren.Open.Common.CommunicationLayer.Clients.Enumerations.TimeProgramType.Calendar,
+					Type = (int)Braroren.Open.Common.CommunicationLayer.Clients.Enumerations.TimeProgramType.ProgramCalendar,
 					Criterias = new List<Criteria>()
 				};
 
@@ -232,7 +232,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Servants
 			// Create operations.
 			TimeProgramOperation operation = new TimeProgramOperation()
 			{
-				Operation = (int)Braroren.Open.Common.CommunicationLayer.Clients.Enumerations.OperationType.Update,
+				Operation = (int)Braroren.Open.Common.CommunicationLayer.Clients.Enumerations.Operation.Update,
 				Item = calendar
 			};
 
@@ -547,7 +547,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Servants
 				TimeProgramOperation operation = new TimeProgramOperation
 					{
 						Item = week,
-						Operation = (int)Braroren.Open.Common.CommunicationLayer.Clients.Enumerations.OperationType.Update
+						Operation = (int)Braroren.Open.Common.CommunicationLayer.Clients.Enumerations.Operation.Update
 					};
 
 				// Update the week.
@@ -592,7 +592,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Servants
 				TimeProgramOperation operation = new TimeProgramOperation
 					{
 						Item = week,
-						Operation = (int)Braroren.Open.Common.CommunicationLayer.Clients.Enumerations.OperationType.Update
+						Operation = (int)Braroren.Open.Common.CommunicationLayer.Clients.Enumerations.Operation.Update
 					};
 
 				// Update the week.
@@ -627,7 +627,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Servants
 				TimeProgramOperation operation = new TimeProgramOperation
 					{
 						Item = weekModel,
-						Operation = (int)Braroren.Open.Common.CommunicationLayer.Clients.Enumerations.OperationType.Update
+						Operation = (int)Braroren.Open.Common.CommunicationLayer.Clients.Enumerations.Operation.Update
 					};
 
 				// Update the week.
@@ -648,7 +648,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Servants
 			// Set the request.
 			GetTimeProgramItems item = new GetTimeProgramItems
 				{
-					Type = (int)Braroren.Open.Common.CommunicationLayer.Clients.Enumerations.TimeProgramType.TimeProgram,
+					Type = (int)Braroren.Open.Common.CommunicationLayer.Clients.Enumerations.TimeProgramType.AutomationProgram,
 					Criterias = new List<Criteria>()
 				};
 
@@ -676,7 +676,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Servants
 			// prepare the request list with all ids.
 			List<GetTimeProgramItems> itemsCriterias = ids.ConvertAll(id => new GetTimeProgramItems
 				{
-					Type = (int)Braroren.Open.Common.CommunicationLayer.Clients.Enumerations.TimeProgramType.TimeProgram,
+					Type = (int)Braroren.Open.Common.CommunicationLayer.Clients.Enumerations.TimeProgramType.AutomationProgram,
 					Criterias = new List<Criteria>()
 							  	{
 							  		new Criteria()
@@ -714,7 +714,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Servants
 			// prepare the request list with all ids.
 			List<GetTimeProgramItems> itemsCriterias = ids.ConvertAll(id => new GetTimeProgramItems
 			{
-				Type = (int)Braroren.Open.Common.CommunicationLayer.Clients.Enumerations.TimeProgramType.TimeProgram,
+				Type = (int)Braroren.Open.Common.CommunicationLayer.Clients.Enumerations.TimeProgramType.AutomationProgram,
 				Criterias = new List<Criteria>()
 							  	{
 							  		new Criteria()
@@ -841,7 +841,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Servants
 			// Set the request.
 			GetTimeProgramItems item = new GetTimeProgramItems
 				{
-					Type = (int)Braroren.Open.Common.CommunicationLayer.Clients.Enumerations.TimeProgramType.Exception,
+					Type = (int)Braroren.Open.Common.CommunicationLayer.Clients.Enumerations.TimeProgramType.ProgramException,
 					Criterias = new List<Criteria>()
 				};
 
@@ -869,7 +869,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Servants
 			// prepare the request list with all ids.
 			List<GetTimeProgramItems> itemsCriterias = ids.ConvertAll(id => new GetTimeProgramItems
 				{
-					Type = (int)Braroren.Open.Common.CommunicationLayer.Clients.Enumerations.TimeProgramType.Exception,
+					Type = (int)Braroren.Open.Common.CommunicationLayer.Clients.Enumerations.TimeProgramType.ProgramException,
 					Criterias = new List<Criteria>
 				  	{
 				  		new Criteria
@@ -906,7 +906,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Servants
 			// Prepare the request.
 			GetTimeProgramItems itemsCriterias = new GetTimeProgramItems
 			{
-				Type = (int)Braroren.Open.Common.CommunicationLayer.Clients.Enumerations.TimeProgramType.Exception,
+				Type = (int)Braroren.Open.Common.CommunicationLayer.Clients.Enumerations.TimeProgramType.ProgramException,
 				Criterias = new List<Criteria>
 				  	{
 				  		new Criteria
@@ -1046,7 +1046,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Servants
 		{
 			// Played steps.
 			var playedSteps = operations
-				.Where(operation => operation.Operation == (int)Braroren.Open.Common.CommunicationLayer.Clients.Enumerations.OperationType.Play)
+				.Where(operation => operation.Operation == (int)Braroren.Open.Common.CommunicationLayer.Clients.Enumerations.Operation.Play)
 				.Select(operation => operation.Item as Step)
 				.Where(step => step != null)
 				.ToList();
@@ -1057,21 +1057,21 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Servants
 
 			// Delete operations.
 			var removedItems = operations
-				.Where(operation => operation.Operation == (int)Braroren.Open.Common.CommunicationLayer.Clients.Enumerations.OperationType.Remove)
+				.Where(operation => operation.Operation == (int)Braroren.Open.Common.CommunicationLayer.Clients.Enumerations.Operation.Remove)
 				.Select(operation => operation.Item)
 				.ToList();
 			RouteServerEventRemoveOperations(removedItems);
 
 			// Add operations.
 			var addedItems = operations
-				.Where(operation => operation.Operation == (int)Braroren.Open.Common.CommunicationLayer.Clients.Enumerations.OperationType.Add)
+				.Where(operation => operation.Operation == (int)Braroren.Open.Common.CommunicationLayer.Clients.Enumerations.Operation.Add)
 				.Select(operation => operation.Item)
 				.ToList();
 			RouteServerEventAddOperations(addedItems);
 
 			// Update operation.
 			var updatedItems = operations
-				.Where(operation => operation.Operation == (int)Braroren.Open.Common.CommunicationLayer.Clients.Enumerations.OperationType.Update)
+				.Where(operation => operation.Operation == (int)Braroren.Open.Common.CommunicationLayer.Clients.Enumerations.Operation.Update)
 				.Select(operation => operation.Item)
 				.ToList();
 			RouteServerEventUpdateOperations(updatedItems);
