@@ -16,6 +16,7 @@ namespace Braroren.Open.Common.Enumerations
         CameraPreset,
         CameraArchive,
         HouseStatusInstance,
-        ProfileExtension
+        ProfileExtension,
+        None
     }
 }
