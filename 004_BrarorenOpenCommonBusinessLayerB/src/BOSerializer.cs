@@ -52,7 +52,7 @@ namespace Braroren.Open.Common.BusinessLayer.BOSerialization
             // object.
             houseConfigExtended.Categories.AddRange(SortDevicesByCategories(houseConfig.Devices).Values);
 
-            return SerializerFactory.GetSerializer(serializerType).Serialize(houseConfigExtended);
+            return SerializerFactory.GetSerializer((SerializationMode)serializerType).Serialize(houseConfigExtended);
         }
 
         /// <summary>
@@ -264,7 +264,7 @@ namespace Braroren.Open.Common.BusinessLayer.BOSerialization
 
         public HouseConfigurationExtendedBO Deserialize(SerializerType serializerType, String content)
         {
-            return SerializerFactory.GetSerializer(serializerType).Deserialize<HouseConfigurationExtendedBO>(content);
+            return SerializerFactory.GetSerializer((SerializationMode)serializerType).Deserialize<HouseConfigurationExtendedBO>(content);
         }
 
         #endregion HouseConfiguration deserialization

@@ -1,13 +1,28 @@
 namespace Braroren.Open.Common.Enumerations
 {
     /// <summary>
-    /// Add is 0, Remove is 1 and Update is 2.
+    /// Add is 0, Remove is 1 and Update is 2. The members after Update are other names the callers
+    /// use for these three actions.
     /// </summary>
     public enum ChangeActionEvent
     {
         Add,
         Remove,
         Update,
-        Change = Update
+        Change = Update,
+        Delete = Remove,
+        OnEdit = Update,
+        OnDelete = Remove,
+        OnAdd = Add,
+        Removed = Remove,
+        Create = Add,
+        Changed = Update,
+        Added = Add,
+        REMOVE = Remove,
+        CHANGE = Update,
+        ADD = Add,
+        AddLightingDevice = Add,
+        RemoveLightingDevice = Remove,
+        ModifyLightingDevice = Update
     }
 }

@@ -16,6 +16,15 @@ namespace Braroren.Open.Common.Enumerations
         Security,
         EnergyManagement,
         Command,
-        Others
+        Others,
+        Shutters,
+        ElectricMeter,
+        Sensors,
+        Lights,
+        AudioZone,
+        Alarm,
+        PushButton,
+        Outputs,
+        Scenes
     }
 }

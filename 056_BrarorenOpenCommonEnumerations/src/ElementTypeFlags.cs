@@ -22,6 +22,18 @@ namespace Braroren.Open.Common.Enumerations
         /// 0x1FF is 511, the OR of every bit from Device up to TimeProgram. A new flag must also be
         /// added here.
         /// </summary>
-        All = 0x1ff
+        All = 0x1ff,
+        // Other names the callers use for the flags above.
+        Devices = Device,
+        Cameras = Camera,
+        Groups = Group,
+        Sequences = Sequence,
+        HouseStatuses = HouseStatus,
+        Settings = ServerSettings,
+        Profiles = Profile,
+        Tariffs = Tariff,
+        TimePrograms = TimeProgram,
+        CAMERA = Camera,
+        SEQUENCE = Sequence
     }
 }

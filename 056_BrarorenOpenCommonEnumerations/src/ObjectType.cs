@@ -17,6 +17,8 @@ namespace Braroren.Open.Common.Enumerations
         CameraArchive,
         HouseStatusInstance,
         ProfileExtension,
-        None
+        None,
+        CAMERA = Camera,
+        SEQUENCE = Sequence
     }
 }
