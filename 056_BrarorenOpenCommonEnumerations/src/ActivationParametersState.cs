@@ -2,12 +2,17 @@ namespace Braroren.Open.Common.Enumerations
 {
     /// <summary>
     /// Success is the first member and so has the value 0. Each of the others names a failed check.
+    /// The members after ActivationParametersError are other names the callers use for them.
     /// </summary>
     public enum ActivationParametersState
     {
         ActivationParameters_OK,
         PasswordError,
         SerialNumberError,
-        ActivationParametersError
+        ActivationParametersError,
+        OK = ActivationParameters_OK,
+        WrongActivationCode = PasswordError,
+        WrongSerialNumber = SerialNumberError,
+        ActivationFailed = ActivationParametersError
     }
 }
