@@ -48,19 +48,19 @@ namespace Braroren.Open.Common.Converters.KnxConverters
         /// <summary>
         /// Product level (0..100 %) to bus byte (DPT 5.001, 0..255).
         /// </summary>
-        public static readonly int[] CONVERTDIMVALPRODTODATAPOINT = BuildTable(101, 255.0 / 100.0);
+        public static readonly int[] CONVERTDIMVALPRODTODATAPOINT = BuildTable(101, 255, 100);
 
         /// <summary>
         /// Bus byte (DPT 5.001, 0..255) to product level (0..100 %).
         /// </summary>
-        public static readonly int[] CONVERTDIMVALDATAPOINTTOPROD = BuildTable(256, 100.0 / 255.0);
+        public static readonly int[] CONVERTDIMVALDATAPOINTTOPROD = BuildTable(256, 100, 255);
 
-        private static int[] BuildTable(int size, double factor)
+        private static int[] BuildTable(int size, int numerator, int denominator)
         {
             int[] table = new int[size];
             for (int i = 0; i < size; i++)
             {
-                table[i] = (int)Math.Round(i * factor, MidpointRounding.AwayFromZero);
+                table[i] = (int)Math.Round((double)(i * numerator) / denominator, MidpointRounding.AwayFromZero);
             }
             return table;
         }
