@@ -7,6 +7,7 @@ namespace Braroren.Open.Common.Enumerations
     {
         Knx,
         X10,
-        IP
+        IP,
+        KNX = Knx
     }
 }
