@@ -7,6 +7,9 @@ namespace Braroren.Open.Common.Enumerations
     {
         HexaDecimal,
         TwoLevel,
-        ThreeLevel
+        ThreeLevel,
+        Address3_5,
+        Address1_11,
+        Address8_8
     }
 }

@@ -14,6 +14,7 @@ import argparse
 import os
 import re
 import select
+import signal
 import sys
 import time
 import tty
@@ -97,6 +98,7 @@ def main():
     parser.add_argument('--bus-delay', type=float, default=0.02, help='seconds a telegram takes on the bus')
     args = parser.parse_args()
 
+    signal.signal(signal.SIGTERM, lambda *_: sys.exit(0))
     master, slave = os.openpty()
     tty.setraw(slave)
     if os.path.islink(args.link):
@@ -125,7 +127,8 @@ def main():
     except KeyboardInterrupt:
         pass
     finally:
-        os.unlink(args.link)
+        if os.path.islink(args.link):
+            os.unlink(args.link)
 
 
 if __name__ == '__main__':
