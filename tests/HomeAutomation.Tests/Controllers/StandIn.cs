@@ -38,6 +38,9 @@ namespace HomeAutomation.Tests.Controllers
         /// <summary>The stand-in's "ready ..." line.</summary>
         public string Ready { get; private set; }
 
+        /// <summary>Every line printed so far.</summary>
+        public List<string> Lines { get { lock (m_Lines) return new List<string>(m_Lines); } }
+
         public TextWriter Input { get { return m_Process.StandardInput; } }
 
         /// <summary>The first printed line starting with the prefix, waited for up to 5 s; null if none came.</summary>
