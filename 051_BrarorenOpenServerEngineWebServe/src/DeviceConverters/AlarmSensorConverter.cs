@@ -14,7 +14,7 @@ namespace Braroren.Open.Server.Engine.WebServerEngine.MapX.DeviceConverters
 		private const string DEFAULT_ICON = "L0_B_A_000_2";
 		
 		public AlarmSensorConverter()
-			: base(DEFAULT_ICON, DEVICE_TYPE, BasicType.KNXALARMSENSOR)
+			: base(DEFAULT_ICON, DEVICE_TYPE, BasicType.AlarmSensor)
 		{
             m_KnxAddresses = new Dictionary<string, string> 
 				{

@@ -15,7 +15,7 @@ namespace Braroren.Open.Server.Engine.WebServerEngine.MapX.DeviceConverters
 		private const string DEFAULT_ICON = "L0_B_J_000_2";
 
         public DeadManButtonConverter()
-			: base(DEFAULT_ICON, DEVICE_TYPE, BasicType.KNXDEADMANBUTTON)
+			: base(DEFAULT_ICON, DEVICE_TYPE, BasicType.DeadManButton)
 		{
 			m_KnxAddresses = new Dictionary<string, string> 
 				{

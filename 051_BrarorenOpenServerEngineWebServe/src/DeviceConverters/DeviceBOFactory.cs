@@ -48,7 +48,7 @@ namespace Braroren.Open.Server.Engine.WebServerEngine.MapX.DeviceConverters
             { BasicType.GlobalAlarmControl, new GlobalAlarmControlConverter() },
             { BasicType.AlarmSensor, new AlarmSensorConverter() },
             { BasicType.DeadManButton, new DeadManButtonConverter() },
-            { BasicType.EcsModeSelector, new EcsModeSelectorConverter() },
+            { BasicType.ECSModeSelector, new EcsModeSelectorConverter() },
             { BasicType.MixedElectricMeter, new MixedElectricMeterConverter() },
             { BasicType.MixedThermostat, new MixedThermostatConverter() },
             { BasicType.Priority, new PriorityConverter() },

@@ -19,7 +19,7 @@ namespace Braroren.Open.Server.Engine.WebServerEngine.MapX.DeviceConverters
 		private const string DEFAULT_ICON = "L0_B_D_0002";
 
         public EcsModeSelectorConverter()
-			: base(DEFAULT_ICON, DEVICE_TYPE, BasicType.KNXECSMODESELECTOR)
+			: base(DEFAULT_ICON, DEVICE_TYPE, BasicType.ECSModeSelector)
 		{
 			m_KnxAddresses = new Dictionary<string, string> 
 				{

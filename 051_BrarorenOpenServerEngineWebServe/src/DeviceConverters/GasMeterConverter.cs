@@ -16,7 +16,7 @@ namespace Braroren.Open.Server.Engine.WebServerEngine.MapX.DeviceConverters
 		private const string DEFAULT_ICON = "L0_B_F_000_6";
 
         public GasMeterConverter()
-			: base(DEFAULT_ICON, DEVICE_TYPE, BasicType.KNXGASMETER)
+			: base(DEFAULT_ICON, DEVICE_TYPE, BasicType.GasMeter)
 		{
 			m_KnxAddresses = new Dictionary<string, string> 
 				{

@@ -16,7 +16,7 @@ namespace Braroren.Open.Server.Engine.WebServerEngine.MapX.DeviceConverters
 		private const string DEFAULT_ICON = "L0_B_D_000_4";
 
         public GlobalModeSelectorConverter()
-			: base(DEFAULT_ICON, DEVICE_TYPE, BasicType.KNXGLOBALMODESELECTOR)
+			: base(DEFAULT_ICON, DEVICE_TYPE, BasicType.GlobalModeSelector)
 		{
 			// To add or remove a zone, change the three address entries and the two settings for
 			// that zone together, so the addresses and settings stay matched.

@@ -8,7 +8,7 @@ namespace Braroren.Open.Server.Engine.WebServerEngine.MapX.DeviceConverters
 
 	/// <summary>
 	/// Has the five thermostat addresses plus heating/cooling mode switching and a cooling setpoint
-	/// status, and maps to BasicType.HVACHeatingCoolingZone.
+	/// status, and maps to BasicType.HeatingCoolingThermostat.
 	/// </summary>
 	internal class HeatingCoolingThermostatConverter : ADeviceConverter
 	{
@@ -21,7 +21,7 @@ namespace Braroren.Open.Server.Engine.WebServerEngine.MapX.DeviceConverters
 		/// <summary>
 		/// Constructor of <see cref="HeatingCoolingThermostatConverter"/>.
 		/// </summary>
-		public HeatingCoolingThermostatConverter() : base(DEFAULT_ICON, DEVICE_TYPE, BasicType.HVACHeatingCoolingZone)
+		public HeatingCoolingThermostatConverter() : base(DEFAULT_ICON, DEVICE_TYPE, BasicType.HeatingCoolingThermostat)
 		{
 			// The first five keys are the same as in ThermostatConverter; the last three cover
 			// heating and cooling mode and the cooling setpoint.

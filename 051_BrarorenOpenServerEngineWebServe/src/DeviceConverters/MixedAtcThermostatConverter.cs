@@ -16,7 +16,7 @@ namespace Braroren.Open.Server.Engine.WebServerEngine.MapX.DeviceConverters
 		private const string DEFAULT_ICON = "L0_B_D_000_7";
 
         public MixedAtcThermostatConverter()
-			: base(DEFAULT_ICON, DEVICE_TYPE, BasicType.KNXMIXEDATCTHERMOSTAT)
+			: base(DEFAULT_ICON, DEVICE_TYPE, BasicType.MixedAtcThermostat)
 		{
 			// The address set includes combined setpoint addresses and two kinds of setpoint
 			// shifting, ATC and plain, each with a matching indication. This is wider than the set

@@ -15,7 +15,7 @@ namespace Braroren.Open.Server.Engine.WebServerEngine.MapX.DeviceConverters
 		private const string DEFAULT_ICON = "L0_B_F_000_5";
 
         public MixedElectricMeterConverter()
-			: base(DEFAULT_ICON, DEVICE_TYPE, BasicType.KNXMIXEDELECTRICMETER)
+			: base(DEFAULT_ICON, DEVICE_TYPE, BasicType.MixedElectricMeter)
 		{
 			m_KnxAddresses = new Dictionary<string, string> 
 				{

@@ -16,7 +16,7 @@ namespace Braroren.Open.Server.Engine.WebServerEngine.MapX.DeviceConverters
 		private const string DEFAULT_ICON = "L0_B_D_000_5";
 
         public MixedThermostatConverter()
-			: base(DEFAULT_ICON, DEVICE_TYPE, BasicType.KNXMIXEDTHERMOSTAT)
+			: base(DEFAULT_ICON, DEVICE_TYPE, BasicType.MixedThermostat)
 		{
 			m_KnxAddresses = new Dictionary<string, string> 
 				{

@@ -15,7 +15,7 @@ namespace Braroren.Open.Server.Engine.WebServerEngine.MapX.DeviceConverters
 		private const string DEFAULT_ICON = "L0_B_I_000_2";
 
         public PriorityConverter()
-			: base(DEFAULT_ICON, DEVICE_TYPE, BasicType.KNXPRIORITY)
+			: base(DEFAULT_ICON, DEVICE_TYPE, BasicType.Priority)
 		{
 			m_KnxAddresses = new Dictionary<string, string> 
 				{

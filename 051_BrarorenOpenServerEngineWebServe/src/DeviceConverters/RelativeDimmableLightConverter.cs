@@ -16,7 +16,7 @@ namespace Braroren.Open.Server.Engine.WebServerEngine.MapX.DeviceConverters
 		private const string DEFAULT_ICON = "L0_B_A_000_1";
 
         public RelativeDimmableLightConverter()
-			: base(DEFAULT_ICON, DEVICE_TYPE, BasicType.KNXRELATIVEDIMMABLELIGHT)
+			: base(DEFAULT_ICON, DEVICE_TYPE, BasicType.RelativeDimmableLight)
 		{
 			m_KnxAddresses = new Dictionary<string, string> 
 				{

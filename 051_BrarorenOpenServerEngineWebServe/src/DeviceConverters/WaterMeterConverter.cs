@@ -16,7 +16,7 @@ namespace Braroren.Open.Server.Engine.WebServerEngine.MapX.DeviceConverters
 		private const string DEFAULT_ICON = "L0_B_F_000_7";
 
         public WaterMeterConverter()
-			: base(DEFAULT_ICON, DEVICE_TYPE, BasicType.KNXWATERMETER)
+			: base(DEFAULT_ICON, DEVICE_TYPE, BasicType.WaterMeter)
 		{
 			// Count and flow addresses start empty until they are supplied by the uploaded device
 			// description.

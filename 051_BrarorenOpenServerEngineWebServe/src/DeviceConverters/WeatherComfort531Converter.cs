@@ -16,7 +16,7 @@ namespace Braroren.Open.Server.Engine.WebServerEngine.MapX.DeviceConverters
 		private const string DEFAULT_ICON = "L0_B_C_000_4";
 
         public WeatherComfort531Converter()
-			: base(DEFAULT_ICON, DEVICE_TYPE, BasicType.KNXWEATHERCONFORT531)
+			: base(DEFAULT_ICON, DEVICE_TYPE, BasicType.WeatherComfort531)
 		{
 			// These names must match the override keys sent by the external tool, or the values it
 			// sends are dropped.

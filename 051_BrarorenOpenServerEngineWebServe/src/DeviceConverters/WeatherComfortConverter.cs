@@ -16,7 +16,7 @@ namespace Braroren.Open.Server.Engine.WebServerEngine.MapX.DeviceConverters
 		private const string DEFAULT_ICON = "L0_B_C_000_4";
 
         public WeatherComfortConverter()
-			: base(DEFAULT_ICON, DEVICE_TYPE, BasicType.KNXWEATHERCONFORT)
+			: base(DEFAULT_ICON, DEVICE_TYPE, BasicType.WeatherComfort)
 		{
 			m_KnxAddresses = new Dictionary<string, string> 
 				{

@@ -20,7 +20,7 @@ namespace Braroren.Open.Server.Engine.WebServerEngine.MapX.DeviceConverters
 		/// <summary>
 		/// Constructor of <see cref="WindSpeedSensorConverter"/>.
 		/// </summary>
-		public WindSpeedSensorConverter() : base(DEFAULT_ICON, DEVICE_TYPE, BasicType.SpeedSensor)
+		public WindSpeedSensorConverter() : base(DEFAULT_ICON, DEVICE_TYPE, BasicType.WindSpeedSensor)
 		{
 			m_KnxAddresses = new Dictionary<string, string>
 			           	{
