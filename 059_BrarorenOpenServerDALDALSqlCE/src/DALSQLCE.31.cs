@@ -619,6 +619,14 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
             return result;
         }
 
+        /// <summary>
+        /// Same as GetColumnValue with default(T) as the value of a DBNull column.
+        /// </summary>
+        private T GetColumnValue<T>(SqlCeDataReader rs, string columnName)
+        {
+            return GetColumnValue<T>(rs, columnName, default(T));
+        }
+
 
         /// <summary>
         /// Manage different exception and launch log and adapted exception

@@ -7,7 +7,6 @@ using Braroren.Open.Server.DAL.DALExceptions;
 using Braroren.Open.Server.DAL.DALInterfaces.CRUD;
 using Braroren.Open.Server.DAL.DALInterfaces.TimeProgram;
 using System.Globalization;
-using Braroren.Open.Server.DAL.DALInterfaces.CRUDEventArgs;
 
 namespace Braroren.Open.Server.DAL.DALSqlCE.CRUD
 {

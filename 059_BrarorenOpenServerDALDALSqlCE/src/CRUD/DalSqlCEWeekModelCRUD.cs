@@ -4,7 +4,6 @@ using System.Data.SqlServerCe;
 using Braroren.Open.Common.Enumerations;
 using Braroren.Open.Server.DAL.DALInterfaces.CRUD;
 using Braroren.Open.Server.DAL.DALInterfaces.TimeProgram;
-using Braroren.Open.Server.DAL.DALInterfaces.CRUDEventArgs;
 using Braroren.Open.Server.DAL.DALExceptions;
 
 namespace Braroren.Open.Server.DAL.DALSqlCE.CRUD
