@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Xml;
+using System.Xml.Linq;
+using Braroren.Open.Common.BusinessLayer.BOSerialization;
 using Braroren.Open.Common.BusinessLayer.BusinessObjects;
 using Braroren.Open.Common.BusinessLayer.XmlDeviceBuilder;
 using Braroren.Open.Common.DataBaseArchive;
@@ -90,6 +92,25 @@ namespace HomeAutomation.Tests.Data
             var accessor = new DALActivationParametersAccessor();
             Assert.Equal(ActivationParametersState.ActivationFailed, accessor.CheckActivationParameters("P123", "ABC"));
             Assert.False(accessor.IsSerialNumberValid("X1234"));
+        }
+    }
+
+    public class SerializedSectionTests
+    {
+        [Fact]
+        public void UpdateRewritesAPublishedSequenceAndRemovesAnUnpublishedOne()
+        {
+            var serializer = new BOSerializer();
+            var section = new XElement("Sequences", new XElement("Sequence", new XAttribute("Id", 5), new XAttribute("Name", "old")));
+            var sequence = new SequenceBO { Name = "new", Description = "", Icon = "i" };
+            sequence.SetID(5);
+
+            XElement edited = serializer.UpdateSerializedSection(ElementTypeFlags.Sequences, new XElement(section), sequence, ChangeActionEvent.Update);
+            Assert.Equal("new", (string)Assert.Single(edited.Elements("Sequence")).Attribute("Name"));
+
+            sequence.PublicationScope = -1;
+            XElement removed = serializer.UpdateSerializedSection(ElementTypeFlags.Sequences, section, sequence, ChangeActionEvent.Update);
+            Assert.Empty(removed.Elements("Sequence"));
         }
     }
 }
