@@ -139,6 +139,7 @@ namespace IceInternal
         private int _nextRequestId = 1;
         private int _dispatching;
         private Ice.LocalException _closed;
+        private bool _closing;
 
         internal ConnectionI(CommunicatorI communicator, Socket socket, bool incoming, EndpointI endpoint, Ice.ObjectAdapter adapter)
         {
@@ -165,7 +166,7 @@ namespace IceInternal
             {
                 lock (_pending)
                 {
-                    return _closed != null;
+                    return _closed != null || _closing;
                 }
             }
         }
@@ -189,9 +190,9 @@ namespace IceInternal
                 int id = 0;
                 lock (_pending)
                 {
-                    if (_closed != null)
+                    if (_closed != null || isRequest && _closing)
                     {
-                        throw _closed is Ice.CloseConnectionException ? new Ice.CloseConnectionException() : _closed;
+                        throw _closed == null || _closed is Ice.CloseConnectionException ? new Ice.CloseConnectionException() : _closed;
                     }
                     if (waiter != null)
                     {
@@ -345,23 +346,23 @@ namespace IceInternal
             {
                 reply = inc.replyException(ex);
             }
+            try
+            {
+                if (current.requestId != 0)
+                {
+                    send(reply, null, false);
+                }
+            }
+            catch (System.Exception)
+            {
+                // The connection is gone; the caller sees it lost.
+            }
             finally
             {
                 lock (_pending)
                 {
                     _dispatching--;
                     Monitor.PulseAll(_pending);
-                }
-            }
-            if (current.requestId != 0)
-            {
-                try
-                {
-                    send(reply, null, false);
-                }
-                catch (System.Exception)
-                {
-                    // The connection is gone; the caller sees it lost.
                 }
             }
         }
@@ -397,10 +398,27 @@ namespace IceInternal
 
         #region Ice.Connection
 
-        /// <summary>Closes the connection; a graceful close first waits for the calls in progress.</summary>
+        /// <summary>
+        /// Closes the connection. A graceful close takes no new requests and closes in the background once the calls
+        /// in progress (also the one that may be closing it from its dispatch) are done.
+        /// </summary>
         public void close(bool force)
         {
-            if (!force)
+            if (force)
+            {
+                finish(new Ice.CloseConnectionException());
+                return;
+            }
+            lock (_pending)
+            {
+                if (_closing || _closed != null)
+                {
+                    return;
+                }
+                _closing = true;
+            }
+            _communicator.removeConnection(this);
+            ThreadPool.QueueUserWorkItem(_ =>
             {
                 lock (_pending)
                 {
@@ -419,8 +437,8 @@ namespace IceInternal
                 catch (System.Exception)
                 {
                 }
-            }
-            finish(new Ice.CloseConnectionException());
+                finish(new Ice.CloseConnectionException());
+            });
         }
 
         public Ice.ObjectPrx createProxy(Ice.Identity id)

@@ -42,7 +42,7 @@ namespace HomeAutomation.Tests.Ice
             adapter.activate();
             m_Endpoint = adapter.getPublishedEndpoints()[0].toString();
             var initData = new global::Ice.InitializationData { properties = global::Ice.Util.createProperties() };
-            initData.properties.setProperty("Ice.Override.Timeout", "5000");
+            initData.properties.setProperty("Ice.Override.Timeout", "1000");
             m_Client = global::Ice.Util.initialize(initData);
         }
 
@@ -89,13 +89,26 @@ namespace HomeAutomation.Tests.Ice
         }
 
         [Fact]
-        public void UnknownIdentityAndClosedPortRaiseIceErrors()
+        public void UnknownIdentityClosedPortAndSilentPeerRaiseIceErrors()
         {
             var missing = DataAccessServantPrxHelper.uncheckedCast(m_Client.stringToProxy("Nobody:" + m_Endpoint));
             Assert.Throws<global::Ice.ObjectNotExistException>(() => missing.GetHouseConfigurationVersions());
 
             var closed = m_Client.stringToProxy("DataAccessServant:" + m_Endpoint.Substring(0, m_Endpoint.LastIndexOf(' ')) + " 1");
             Assert.Throws<global::Ice.ConnectionRefusedException>(() => closed.ice_ping());
+
+            var silent = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            silent.Start();
+            try
+            {
+                var port = ((System.Net.IPEndPoint)silent.LocalEndpoint).Port;
+                var mute = m_Client.stringToProxy("DataAccessServant:tcp -h 127.0.0.1 -p " + port);
+                Assert.Throws<global::Ice.TimeoutException>(() => mute.ice_ping());
+            }
+            finally
+            {
+                silent.Stop();
+            }
         }
     }
 }
