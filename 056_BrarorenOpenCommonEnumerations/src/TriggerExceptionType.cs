@@ -9,6 +9,13 @@ namespace Braroren.Open.Common.Enumerations
         Skipped,
         Changed,
         SkippedAndChanged,
-        All
+        All,
+        Cancel,
+        Move,
+        Postpone,
+        Advanced,
+        Planned,
+        Moved,
+        MovedDelta
     }
 }

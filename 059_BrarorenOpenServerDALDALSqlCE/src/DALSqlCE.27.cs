@@ -10,11 +10,8 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
     using System.Linq;
     using System.Runtime.CompilerServices;
     using Braroren.Open.Common.BusinessLayer.BusinessObjects;
-    using Braroren.Open.Common.BusinessLayer.BusinessObjects.ETSModel;
-    using Braroren.Open.Common.BusinessLayer.Extensions;
     using Braroren.Open.Common.BusinessLayer.XmlDevicesMetaData;
     using Braroren.Open.Common.Enumerations;
-    using Braroren.Open.Common.Enumerations.ETSModel;
     using Braroren.Open.Server.DAL.DALExceptions;
     using Braroren.Open.Server.DAL.DALInterfaces;
 
@@ -179,7 +176,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                 // until they return.
                 if (this.jc != null)
                 {
-                    this.jc(ChangeActionEvent.ChangeModify, subscription);
+                    this.jc(ChangeActionEvent.Update, subscription);
                 }
             }
         }
@@ -206,7 +203,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
             // are placeholders.
             if (res > 0 && this.jc != null)
             {
-                subscriptionsId.ForEach(subscriptionId => this.jc(ChangeActionEvent.ChangeRemove, new SubscriptionBOV2(subscriptionId, String.Empty, String.Empty, String.Empty, 0, 0, MeasureDataType.Undefined, Guid.Empty, false, false)));
+                subscriptionsId.ForEach(subscriptionId => this.jc(ChangeActionEvent.Remove, new SubscriptionBOV2(subscriptionId, String.Empty, String.Empty, String.Empty, 0, 0, MeasureDataType.Undefined, Guid.Empty, false, false)));
             }
         }
 
@@ -587,9 +584,9 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     // The returned object reflects the column defaults assumed after insert: zero
                     // cost, device tariff 0, no history, marked used.
                     tariff = new TariffBO(tariffid, name, 0.0, subscriptionId, 0, 0, true);
-                    if (this.je != null)
+                    if (this.TariffChanged != null)
                     {
-                        this.je(ChangeActionEvent.ChangeAdd, tariff);
+                        this.TariffChanged(ChangeActionEvent.Add, tariff);
                     }
                 }
             }
@@ -691,9 +688,9 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                         "SQLCeDAL SetTariff Failed Command : " + command));
                 }
 
-                if (this.je != null)
+                if (this.TariffChanged != null)
                 {
-                    this.je(ChangeActionEvent.ChangeModify, tariff);
+                    this.TariffChanged(ChangeActionEvent.Update, tariff);
                 }
             }
         }
@@ -724,10 +721,10 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                                             new SqlCeParameter("@id", tariffId));
             // The event carries a fresh read of the tariff without history, so handlers see the
             // stored values; if the row is gone by then the tariff may be null.
-            if (res > 0 && this.je != null)
+            if (res > 0 && this.TariffChanged != null)
             {
                 TariffBO tariff = GetTariff(tariffId, false);
-                this.je(ChangeActionEvent.ChangeModify, tariff);
+                this.TariffChanged(ChangeActionEvent.Update, tariff);
             }
         }
 
@@ -749,9 +746,9 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
 
             // Each requested id is announced as removed once any row was deleted; the objects hold
             // only the id.
-            if (res > 0 && this.je != null)
+            if (res > 0 && this.TariffChanged != null)
             {
-                tariffsId.ForEach(tariffId => this.je(ChangeActionEvent.ChangeRemove, new TariffBO(tariffId, String.Empty, 0.0, 0, 0, 0, true)));
+                tariffsId.ForEach(tariffId => this.TariffChanged(ChangeActionEvent.Remove, new TariffBO(tariffId, String.Empty, 0.0, 0, 0, 0, true)));
             }
         }
 
