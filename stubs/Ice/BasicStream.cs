@@ -721,7 +721,10 @@ namespace IceInternal
                         break;
                     }
                 }
-                _types[id] = t;
+                if (t != null)
+                {
+                    _types[id] = t;
+                }
                 return t;
             }
         }

@@ -64,6 +64,23 @@ namespace HomeAutomation.Tests.Ice
         }
 
         [Fact]
+        public void ProxyMarshaledInsideAResultStillReachesTheServant()
+        {
+            var sent = new GetServantProxyResult("DataAccess", m_Client.stringToProxy("DataAccessServant:" + m_Endpoint), new ResultContainer(0, null));
+            var outS = global::Ice.Util.createOutputStream(m_Client);
+            GetServantProxyResultHelper.write(outS, sent);
+            outS.writePendingObjects();
+            var inS = global::Ice.Util.createInputStream(m_Client, outS.finished());
+            var helper = new GetServantProxyResultHelper(inS);
+            helper.read();
+            inS.readPendingObjects();
+
+            var prx = DataAccessServantPrxHelper.checkedCast(helper.value.Proxy);
+
+            Assert.Equal("h1", prx.GetHouseConfigurationVersions().ConfigurationVersions.HouseConfigurationVersion);
+        }
+
+        [Fact]
         public void CheckedCastOfAnotherTypeGivesNull()
         {
             Assert.Null(SessionPrxHelper.checkedCast(m_Client.stringToProxy("DataAccessServant:" + m_Endpoint)));
