@@ -398,11 +398,8 @@ namespace IceInternal
 
         public void endReadEncaps()
         {
-            int end = _encaps.Pop();
-            if (_pos != end)
-            {
-                throw new Ice.EncapsulationException("encapsulation not fully read");
-            }
+            // Moves to the end of the encapsulation, past whatever the reader did not consume.
+            _pos = _encaps.Pop();
         }
 
         public void skipEmptyEncaps()
