@@ -115,7 +115,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 
         private string m_FrontName4 = "CLFrontName4";
 
-        [DeviceConfiguration("NumberOfFronts", AttributeTypeEnum.IntegerType)]
+        [DeviceConfiguration("NumberOfFronts", AttributeTypeEnum.Integer)]
         public int NumberOfFronts
         {
             get { return m_NumberOfFronts; }
@@ -135,7 +135,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfiguration("FrontName1", AttributeTypeEnum.LocalizedStringType)]
+        [DeviceConfiguration("FrontName1", AttributeTypeEnum.String)]
         public string FrontName1
         {
             get { return m_FrontName1; }
@@ -148,7 +148,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfiguration("FrontName2", AttributeTypeEnum.LocalizedStringType)]
+        [DeviceConfiguration("FrontName2", AttributeTypeEnum.String)]
         public string FrontName2
         {
             get { return m_FrontName2; }
@@ -159,7 +159,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfiguration("FrontName3", AttributeTypeEnum.LocalizedStringType)]
+        [DeviceConfiguration("FrontName3", AttributeTypeEnum.String)]
         public string FrontName3
         {
             get { return m_FrontName3; }
@@ -170,7 +170,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfiguration("FrontName4", AttributeTypeEnum.LocalizedStringType)]
+        [DeviceConfiguration("FrontName4", AttributeTypeEnum.String)]
         public string FrontName4
         {
             get { return m_FrontName4; }
@@ -401,7 +401,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// SunTrackingFront1TargetAddress
         /// </summary>
-        [DeviceConfiguration("SunTrackingFront1TargetAddress", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("SunTrackingFront1TargetAddress", AttributeTypeEnum.KnxAddress)]
         public string SunTrackingFront1TargetAddress
         {
             get { return m_SunTrackingFront1TargetAddress; }
@@ -411,7 +411,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// SunTrackingFront2TargetAddress
         /// </summary>
-        [DeviceConfiguration("SunTrackingFront2TargetAddress", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("SunTrackingFront2TargetAddress", AttributeTypeEnum.KnxAddress)]
         public string SunTrackingFront2TargetAddress
         {
             get { return m_SunTrackingFront2TargetAddress; }
@@ -421,7 +421,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// SunTrackingFront3TargetAddress
         /// </summary>
-        [DeviceConfiguration("SunTrackingFront3TargetAddress", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("SunTrackingFront3TargetAddress", AttributeTypeEnum.KnxAddress)]
         public string SunTrackingFront3TargetAddress
         {
             get { return m_SunTrackingFront3TargetAddress; }
@@ -431,7 +431,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// SunTrackingFront4TargetAddress
         /// </summary> 
-        [DeviceConfiguration("SunTrackingFront4TargetAddress", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("SunTrackingFront4TargetAddress", AttributeTypeEnum.KnxAddress)]
         public string SunTrackingFront4TargetAddress
         {
             get { return m_SunTrackingFront4TargetAddress; }
@@ -441,7 +441,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// SunTrackingFront1StatusAddress
         /// </summary>
-        [DeviceConfiguration("SunTrackingFront1StatusAddress", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("SunTrackingFront1StatusAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string SunTrackingFront1StatusAddress
         {
@@ -454,7 +454,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// SunTrackingFront2StatusAddress
         /// </summary>
-        [DeviceConfiguration("SunTrackingFront2StatusAddress", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("SunTrackingFront2StatusAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string SunTrackingFront2StatusAddress
         {
@@ -465,7 +465,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// SunTrackingFront3StatusAddress
         /// </summary>
-        [DeviceConfiguration("SunTrackingFront3StatusAddress", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("SunTrackingFront3StatusAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string SunTrackingFront3StatusAddress
         {
@@ -476,7 +476,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// SunTrackingFront4StatusAddress
         /// </summary>
-        [DeviceConfiguration("SunTrackingFront4StatusAddress", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("SunTrackingFront4StatusAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string SunTrackingFront4StatusAddress
         {
@@ -487,7 +487,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// WeatherProtectionActivation target address
         /// </summary>
-        [DeviceConfiguration("WeatherProtectionActivationTargetAddress", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("WeatherProtectionActivationTargetAddress", AttributeTypeEnum.KnxAddress)]
         public string WeatherProtectionActivationTargetAddress
         {
             get { return m_WeatherProtectionActivationTargetAddress; }
@@ -497,7 +497,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// WeatherProtectionActivation status address
         /// </summary>
-        [DeviceConfiguration("WeatherProtectionActivationStatusAddress", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("WeatherProtectionActivationStatusAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string WeatherProtectionActivationStatusAddress
         {
@@ -508,7 +508,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// WeatherProtectionRunning status address
         /// </summary>
-        [DeviceConfiguration("WeatherProtectionRunningStatusAddress", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("WeatherProtectionRunningStatusAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string WeatherProtectionRunningStatusAddress
         {
@@ -519,7 +519,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// DelayAfterSend
         /// </summary>
-        [DeviceConfiguration("DelayAfterSend", AttributeTypeEnum.IntegerType)]
+        [DeviceConfiguration("DelayAfterSend", AttributeTypeEnum.Integer)]
         public int DelayAfterSend
         {
             get { return m_DelayAfterSend; }
@@ -575,7 +575,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <b>Device reading management</b>
         /// State indicating if the device shall read missing states on network
         /// </summary>
-        [DeviceConfiguration("DeviceReadingIndication", AttributeTypeEnum.DeviceReadingIndicationType)]
+        [DeviceConfiguration("DeviceReadingIndication", AttributeTypeEnum.DeviceReadingIndication)]
         public override Braroren.Open.Common.Enumerations.DeviceReadingIndication DeviceReadingIndication
         {
             get { return m_DeviceReadingIndication; }

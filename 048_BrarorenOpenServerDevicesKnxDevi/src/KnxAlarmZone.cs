@@ -71,14 +71,14 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfigurationAttribute("DeviceReadingIndication", AttributeTypeEnum.enumtype)]
+        [DeviceConfigurationAttribute("DeviceReadingIndication", AttributeTypeEnum.DeviceReadingIndication)]
         public override DeviceReadingIndication DeviceReadingIndication
         {
             get { return m_DeviceReadingIndication; }
             set { m_DeviceReadingIndication = value; }
         }
 
-        [DeviceConfigurationAttribute("DelayAfterSend", AttributeTypeEnum.number)]
+        [DeviceConfigurationAttribute("DelayAfterSend", AttributeTypeEnum.Integer)]
         public int DelayAfterSend
         {
             get
@@ -91,7 +91,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfigurationAttribute("StatusAddress", AttributeTypeEnum.text)]
+        [DeviceConfigurationAttribute("StatusAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string StatusAddress
         {
@@ -105,7 +105,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfigurationAttribute("TargetAddress", AttributeTypeEnum.text)]
+        [DeviceConfigurationAttribute("TargetAddress", AttributeTypeEnum.KnxAddress)]
         public string TargetAddress
         {
             get
@@ -118,21 +118,21 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfigurationAttribute("CodeClientSource", AttributeTypeEnum.codeClientSource)]
+        [DeviceConfigurationAttribute("CodeClientSource", AttributeTypeEnum.ClientSourceType)]
         public ClientSourceType CodeClientSource
         {
             get { return m_CodeClientSource; }
             set { m_CodeClientSource = value; }
         }
 
-        [DeviceConfigurationAttribute("Code", AttributeTypeEnum.password)]
+        [DeviceConfigurationAttribute("Code", AttributeTypeEnum.String)]
         public string Code
         {
             get { return m_Code; }
             set { m_Code = value; }
         }
 
-        [DeviceConfigurationAttribute("UseServerGlobalCode", AttributeTypeEnum.boolean)]
+        [DeviceConfigurationAttribute("UseServerGlobalCode", AttributeTypeEnum.Boolean)]
         public bool UseServerGlobalCode
         {
             get { return m_UseServerGlobalCode; }

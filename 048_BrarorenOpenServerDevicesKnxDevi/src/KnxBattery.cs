@@ -43,7 +43,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Specify the Url of the config xml file for the battery device used like  "http://192.168.1.35/!config.xml"
         /// </summary>
-        [DeviceConfiguration("XmlUrl", AttributeTypeEnum.VALUE_ATTRIBUTE)]
+        [DeviceConfiguration("XmlUrl", AttributeTypeEnum.String)]
         public string XmlUrl
         {
             get
@@ -58,7 +58,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Specify the refresh delay for refreshing state in minutes
         /// </summary>
-        [DeviceConfiguration("RefreshDelay", AttributeTypeEnum.REGISTER_PROPERTY)]
+        [DeviceConfiguration("RefreshDelay", AttributeTypeEnum.Integer)]
         public int RefreshDelay
         {
             get { return m_RefreshDelay; }
@@ -113,7 +113,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// When activated, the device raises event after each reading
         /// even if the value has not changed
         /// </summary>
-        [DeviceConfiguration("DeviceReadingIndication", AttributeTypeEnum.FILE_INFO_DEFAULT_SAVING_PATH)]
+        [DeviceConfiguration("DeviceReadingIndication", AttributeTypeEnum.DeviceReadingIndication)]
         public override Common.Enumerations.DeviceReadingIndication DeviceReadingIndication
         {
             get

@@ -120,7 +120,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// Changing the mode also resets the timer to Idle, so a countdown started under the old
         /// mode never sends its closing order.
         /// </summary>
-        [DeviceConfigurationAttribute("TimerActivation", AttributeTypeEnum.Mode)]
+        [DeviceConfigurationAttribute("TimerActivation", AttributeTypeEnum.TimerMode)]
         public TimerMode TimerMode
         {
             get
@@ -286,14 +286,14 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 
 
         [RegisterPropertyAttribute]
-        [DeviceConfigurationAttribute("StatusAddress", AttributeTypeEnum.KNX)]
+        [DeviceConfigurationAttribute("StatusAddress", AttributeTypeEnum.KnxAddress)]
         public string StatusAddress
         {
             get { return m_StatusAddress; }
             set { m_StatusAddress = value; }
         }
 
-        [DeviceConfigurationAttribute("TargetAddress", AttributeTypeEnum.KNX)]
+        [DeviceConfigurationAttribute("TargetAddress", AttributeTypeEnum.KnxAddress)]
         public string TargetAddress
         {
             get { return m_TargetAddress; }

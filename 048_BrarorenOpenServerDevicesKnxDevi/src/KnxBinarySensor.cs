@@ -131,7 +131,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// The XML parameter id is "BinarySensorAddress" even though the property is named
         /// StatusAddress; the reader matches on the attribute name, not the property name.
         /// </summary>
-        [DeviceConfigurationAttribute("BinarySensorAddress", AttributeTypeEnum.KNX)]
+        [DeviceConfigurationAttribute("BinarySensorAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string StatusAddress
         {

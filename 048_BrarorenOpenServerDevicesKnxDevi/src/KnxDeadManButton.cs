@@ -75,21 +75,21 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 
         #region properties
 
-        [DeviceConfigurationAttribute("StopAddress", AttributeTypeEnum.IsGroupAddress)]
+        [DeviceConfigurationAttribute("StopAddress", AttributeTypeEnum.KnxAddress)]
         public String StopAddress
         {
             get { return m_StopAddress; }
             set { m_StopAddress = value; }
         }
 
-        [DeviceConfigurationAttribute("UpDownAddress", AttributeTypeEnum.IsGroupAddress)]
+        [DeviceConfigurationAttribute("UpDownAddress", AttributeTypeEnum.KnxAddress)]
         public String UpDownAddress
         {
             get { return m_UpDownAddress; }
             set { m_UpDownAddress = value; }
         }
 
-        [DeviceConfigurationAttribute("DelayAfterSend", AttributeTypeEnum.IsNumeric)]
+        [DeviceConfigurationAttribute("DelayAfterSend", AttributeTypeEnum.Integer)]
         public int DelayAfterSend
         {
             get { return m_DelayAfterSend; }

@@ -62,7 +62,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfigurationAttribute("TimerDuration", AttributeTypeEnum.TypeTimerValue)]
+        [DeviceConfigurationAttribute("TimerDuration", AttributeTypeEnum.TimeSpan)]
         public TimeSpan TimerDuration
         {
             get { return m_TimerConfiguration.TimerDuration; }
@@ -75,7 +75,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfigurationAttribute("TimerActivation", AttributeTypeEnum.TypeTimerModeValue)]
+        [DeviceConfigurationAttribute("TimerActivation", AttributeTypeEnum.TimerMode)]
         public TimerMode TimerMode
         {
             get { return m_TimerConfiguration.TimerMode; }
@@ -88,7 +88,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfigurationAttribute("GroupAggregationExclusion", AttributeTypeEnum.TypeBool)]
+        [DeviceConfigurationAttribute("GroupAggregationExclusion", AttributeTypeEnum.Boolean)]
         public bool GroupAggregationExclusion
         {
             get { return m_GroupAggregationExclusion; }
@@ -236,7 +236,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfigurationAttribute("LoadLevelTargetAddress", AttributeTypeEnum.TypeString)]
+        [DeviceConfigurationAttribute("LoadLevelTargetAddress", AttributeTypeEnum.KnxAddress)]
         public string LevelTargetAddress
         {
             get { return m_LoadLevelTargetAddress; }
@@ -246,21 +246,21 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         private String m_LoadLevelTargetAddress;
 
         [RegisterPropertyAttribute]
-        [DeviceConfigurationAttribute("StatusAddress", AttributeTypeEnum.TypeString)]
+        [DeviceConfigurationAttribute("StatusAddress", AttributeTypeEnum.KnxAddress)]
         public String StatusAddress
         {
             get { return m_StatusAddress; }
             set { m_StatusAddress = value; }
         }
 
-        [DeviceConfigurationAttribute("TargetAddress", AttributeTypeEnum.TypeString)]
+        [DeviceConfigurationAttribute("TargetAddress", AttributeTypeEnum.KnxAddress)]
         public String TargetAddress
         {
             get { return m_TargetAddress; }
             set { m_TargetAddress = value; }
         }
 
-        [DeviceConfigurationAttribute("DelayAfterSend", AttributeTypeEnum.TypeInt)]
+        [DeviceConfigurationAttribute("DelayAfterSend", AttributeTypeEnum.Integer)]
         public Int32 DelayAfterSend
         {
             get { return m_DelayAfterSend; }
@@ -268,7 +268,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
 
         [RegisterPropertyAttribute]
-        [DeviceConfigurationAttribute("LoadLevelStatusAddress", AttributeTypeEnum.TypeString)]
+        [DeviceConfigurationAttribute("LoadLevelStatusAddress", AttributeTypeEnum.KnxAddress)]
         public String LevelStatusAddress
         {
             get { return m_LoadLevelStatusAddress; }
@@ -300,7 +300,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             ConfigureDevice(config);
         }
 
-        [DeviceConfigurationAttribute("DeviceReadingIndication", AttributeTypeEnum.TypeDeviceReadingIndication)]
+        [DeviceConfigurationAttribute("DeviceReadingIndication", AttributeTypeEnum.DeviceReadingIndication)]
         public override DeviceReadingIndication DeviceReadingIndication { get { return m_DeviceReadingIndication; } set { m_DeviceReadingIndication = value; } }
 
         public override void UpdateDevice(string friendlyName, XmlDocument config)

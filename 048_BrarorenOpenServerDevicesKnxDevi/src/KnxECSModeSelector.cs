@@ -55,14 +55,14 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         #region XML configuration addresses
 
         [RegisterProperty]
-        [DeviceConfiguration("StatusAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfiguration("StatusAddress", AttributeTypeEnum.KnxAddress)]
         public string StatusAddress
         {
             get { return m_StatusAddress; }
             set { m_StatusAddress = value; }
         }
 
-        [DeviceConfiguration("TargetAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfiguration("TargetAddress", AttributeTypeEnum.KnxAddress)]
         public string TargetAddress
         {
             get { return m_TargetAddress; }
@@ -70,14 +70,14 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
 
         [RegisterProperty]
-        [DeviceConfiguration("PriorityAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfiguration("PriorityAddress", AttributeTypeEnum.KnxAddress)]
         public string PriorityTargetAddress
         {
             get { return m_PriorityTargetAddress; }
             set { m_PriorityTargetAddress = value; }
         }
 
-        [DeviceConfiguration("DelayAfterSend", AttributeTypeEnum.Int)]
+        [DeviceConfiguration("DelayAfterSend", AttributeTypeEnum.Integer)]
         public int DelayAfterSend
         {
             get { return m_DelayAfterSend; }
@@ -87,7 +87,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         #endregion
 
         private DeviceReadingIndication m_DeviceReadingIndication;
-        [DeviceConfiguration("DeviceReadingIndication", AttributeTypeEnum.ObjectReadingIndication)]
+        [DeviceConfiguration("DeviceReadingIndication", AttributeTypeEnum.DeviceReadingIndication)]
         public override DeviceReadingIndication DeviceReadingIndication
         {
             get { return m_DeviceReadingIndication; }
@@ -97,7 +97,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         private List<string> m_ListOfAddressToRegister;
 
         [RegisterProperty]
-        [DeviceConfiguration("ECSSystemStateAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfiguration("ECSSystemStateAddress", AttributeTypeEnum.KnxAddress)]
         public string ECSSystemStateAddress
         {
             get { return m_ECSSystemStateAddress; }

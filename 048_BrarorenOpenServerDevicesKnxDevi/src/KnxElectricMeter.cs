@@ -377,7 +377,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// Address to use to get electrical total energy
         /// </summary>
         [RegisterProperty()]
-        [DeviceConfiguration("ElectricalEnergyAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfiguration("ElectricalEnergyAddress", AttributeTypeEnum.KnxAddress)]
         public string ElectricalEnergyAddress
         {
             get { return m_ElectricalEnergyAddress; }
@@ -387,7 +387,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Address to use to boost electrical energy
         /// </summary>
-        [DeviceConfiguration("DynamicBoostAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfiguration("DynamicBoostAddress", AttributeTypeEnum.KnxAddress)]
         public string DynamicBoostAddress
         {
             get { return m_DynamicBoostAddress; }
@@ -398,7 +398,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// Address to use to get electrical tariff status
         /// </summary>
         [RegisterProperty()]
-        [DeviceConfiguration("ElectricalTariffAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfiguration("ElectricalTariffAddress", AttributeTypeEnum.KnxAddress)]
         public string ElectricalTariffAddress
         {
             get { return m_ElectricalTariffAddress; }
@@ -408,7 +408,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Delay after send in ms
         /// </summary>
-        [DeviceConfiguration("DelayAfterSend", AttributeTypeEnum.SecondsInteger)]
+        [DeviceConfiguration("DelayAfterSend", AttributeTypeEnum.Integer)]
         public int DelayAfterSend
         {
             get { return m_DelayAfterSend; }
@@ -419,7 +419,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// Address to use to get electrical power 
         /// </summary>
         [RegisterProperty()]
-        [DeviceConfiguration("ElectricalPowerAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfiguration("ElectricalPowerAddress", AttributeTypeEnum.KnxAddress)]
         public string ElectricalPowerAddress
         {
             get { return m_ElectricalPowerAddress; }

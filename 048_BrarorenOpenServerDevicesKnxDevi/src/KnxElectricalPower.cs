@@ -111,14 +111,14 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Electrical power address.
         /// </summary>
-        [DeviceConfigurationAttribute("ElectricalPowerAddress", AttributeTypeEnum.Address)]
+        [DeviceConfigurationAttribute("ElectricalPowerAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty()]
         public string ElectricalPowerAddress { get { return m_ElectricalPowerAddress; } set { m_ElectricalPowerAddress = value; } }
 
         /// <summary>
         /// Dynamic boost address.
         /// </summary>
-        [DeviceConfigurationAttribute("DynamicBoostAddress", AttributeTypeEnum.Address)]
+        [DeviceConfigurationAttribute("DynamicBoostAddress", AttributeTypeEnum.KnxAddress)]
         public string DynamicBoostAddress { get { return m_DynamicBoostAddress; } set { m_DynamicBoostAddress = value; } }
 
         /// <summary>
@@ -175,7 +175,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// DeviceReadingIndication.
         /// </summary>
-        [DeviceConfigurationAttribute("DeviceReadingIndication", AttributeTypeEnum.List)]
+        [DeviceConfigurationAttribute("DeviceReadingIndication", AttributeTypeEnum.DeviceReadingIndication)]
         public override DeviceReadingIndication DeviceReadingIndication { get { return m_DeviceReadingIndication; } set { m_DeviceReadingIndication = value; } }
 
         /// <summary>

@@ -139,14 +139,14 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Electrical tariff address.
         /// </summary>
-        [DeviceConfigurationAttribute("ElectricalTariffAddress", AttributeTypeEnum.Address)]
+        [DeviceConfigurationAttribute("ElectricalTariffAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty()]
         public string ElectricalTariffAddress { get { return m_ElectricalTariffAddress; } set { m_ElectricalTariffAddress = value; } }
 
         /// <summary>
         /// Target electrical tariff address.
         /// </summary>
-        [DeviceConfigurationAttribute("TargetElectricalTariffAddress", AttributeTypeEnum.Address)]
+        [DeviceConfigurationAttribute("TargetElectricalTariffAddress", AttributeTypeEnum.KnxAddress)]
         public string TargetElectricalTariffAddress { get { return m_TargetElectricalTariffAddress; } set { m_TargetElectricalTariffAddress = value; } }
 
         /// <summary>
@@ -203,7 +203,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// DeviceReadingIndication.
         /// </summary>
-        [DeviceConfigurationAttribute("DeviceReadingIndication", AttributeTypeEnum.List)]
+        [DeviceConfigurationAttribute("DeviceReadingIndication", AttributeTypeEnum.DeviceReadingIndication)]
         public override DeviceReadingIndication DeviceReadingIndication { get { return m_DeviceReadingIndication; } set { m_DeviceReadingIndication = value; } }
 
         /// <summary>

@@ -129,14 +129,14 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfigurationAttribute("StopAddress", AttributeTypeEnum.TypeString)]
+        [DeviceConfigurationAttribute("StopAddress", AttributeTypeEnum.KnxAddress)]
         public String StopAddress
         {
             get { return m_StopAddress; }
             set { m_StopAddress = value; }
         }
 
-        [DeviceConfigurationAttribute("UpDownAddress", AttributeTypeEnum.TypeString)]
+        [DeviceConfigurationAttribute("UpDownAddress", AttributeTypeEnum.KnxAddress)]
         public String UpDownAddress
         {
             get { return m_UpDownAddress; }
@@ -144,14 +144,14 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
 
         [RegisterPropertyAttribute]
-        [DeviceConfigurationAttribute("StateAddress", AttributeTypeEnum.TypeString)]
+        [DeviceConfigurationAttribute("StateAddress", AttributeTypeEnum.KnxAddress)]
         public String StateAddress
         {
             get { return m_StateAddress; }
             set { m_StateAddress = value; }
         }
 
-        [DeviceConfigurationAttribute("PositionTargetAddress", AttributeTypeEnum.TypeString)]
+        [DeviceConfigurationAttribute("PositionTargetAddress", AttributeTypeEnum.KnxAddress)]
         public String PositionTargetAddress
         {
             get { return m_PositionTargetAddress; }
@@ -159,21 +159,21 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
 
         [RegisterPropertyAttribute]
-        [DeviceConfigurationAttribute("PositionStatusAddress", AttributeTypeEnum.TypeString)]
+        [DeviceConfigurationAttribute("PositionStatusAddress", AttributeTypeEnum.KnxAddress)]
         public String PositionStatusAddress
         {
             get { return m_PositionStatusAddress; }
             set { m_PositionStatusAddress = value; }
         }
 
-        [DeviceConfigurationAttribute("DelayAfterSend", AttributeTypeEnum.TypeInt)]
+        [DeviceConfigurationAttribute("DelayAfterSend", AttributeTypeEnum.Integer)]
         public Int32 DelayAfterSend
         {
             get { return m_DelayAfterSend; }
             set { m_DelayAfterSend = value; }
         }
 
-        [DeviceConfigurationAttribute("GroupAggregationExclusion", AttributeTypeEnum.TypeBool)]
+        [DeviceConfigurationAttribute("GroupAggregationExclusion", AttributeTypeEnum.Boolean)]
         public bool GroupAggregationExclusion
         {
             get { return m_GroupAggregationExclusion; }
@@ -202,7 +202,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             ConfigureDevice(config);
         }
 
-        [DeviceConfigurationAttribute("DeviceReadingIndication", AttributeTypeEnum.TypeDeviceReadingIndication)]
+        [DeviceConfigurationAttribute("DeviceReadingIndication", AttributeTypeEnum.DeviceReadingIndication)]
         public override DeviceReadingIndication DeviceReadingIndication { get { return m_DeviceReadingIndication; } set { m_DeviceReadingIndication = value; } }
 
         public override void UpdateDevice(string friendlyName, XmlDocument config)

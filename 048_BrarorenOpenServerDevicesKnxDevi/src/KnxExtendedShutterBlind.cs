@@ -81,7 +81,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             ConfigureDevice(config);
         }
 
-        [DeviceConfigurationAttribute("DeviceReadingIndication", AttributeTypeEnum.ENUM)]
+        [DeviceConfigurationAttribute("DeviceReadingIndication", AttributeTypeEnum.DeviceReadingIndication)]
         /// <summary>
         /// Indicate how a KNX device measure shall be read
         /// </summary>
@@ -346,14 +346,14 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfigurationAttribute("StopAddress", AttributeTypeEnum.ADDRESS)]
+        [DeviceConfigurationAttribute("StopAddress", AttributeTypeEnum.KnxAddress)]
         public string StopAddress
         {
             get { return m_StopAddress; }
             set { m_StopAddress = value; }
         }
 
-        [DeviceConfigurationAttribute("UpDownAddress", AttributeTypeEnum.ADDRESS)]
+        [DeviceConfigurationAttribute("UpDownAddress", AttributeTypeEnum.KnxAddress)]
         public string UpDownAddress
         {
             get { return m_UpDownAddress; }
@@ -365,14 +365,14 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// telegrams on them; command-only addresses do not.
         /// </summary>
         [RegisterPropertyAttribute]
-        [DeviceConfigurationAttribute("StateAddress", AttributeTypeEnum.ADDRESS)]
+        [DeviceConfigurationAttribute("StateAddress", AttributeTypeEnum.KnxAddress)]
         public string StateAddress
         {
             get { return m_StateAddress; }
             set { m_StateAddress = value; }
         }
 
-        [DeviceConfigurationAttribute("PositionTargetAddress", AttributeTypeEnum.ADDRESS)]
+        [DeviceConfigurationAttribute("PositionTargetAddress", AttributeTypeEnum.KnxAddress)]
         public string PositionTargetAddress
         {
             get { return m_PositionTargetAddress; }
@@ -380,7 +380,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
 
         [RegisterPropertyAttribute]
-        [DeviceConfigurationAttribute("PositionStatusAddress", AttributeTypeEnum.ADDRESS)]
+        [DeviceConfigurationAttribute("PositionStatusAddress", AttributeTypeEnum.KnxAddress)]
         public string PositionStatusAddress
         {
             get { return m_PositionStatusAddress; }
@@ -392,7 +392,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// </summary>
         #region Extended shutterBlind properties
 
-        [DeviceConfigurationAttribute("InclinationTargetAddress", AttributeTypeEnum.ADDRESS)]
+        [DeviceConfigurationAttribute("InclinationTargetAddress", AttributeTypeEnum.KnxAddress)]
         public string InclinationTargetAddress
         {
             get { return m_InclinationTargetAddress; }
@@ -400,7 +400,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
 
         [RegisterPropertyAttribute]
-        [DeviceConfigurationAttribute("InclinationStatusAddress", AttributeTypeEnum.ADDRESS)]
+        [DeviceConfigurationAttribute("InclinationStatusAddress", AttributeTypeEnum.KnxAddress)]
         public string InclinationStatusAddress
         {
             get { return m_InclinationStatusAddress; }
@@ -408,14 +408,14 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
         #endregion
 
-        [DeviceConfigurationAttribute("DelayAfterSend", AttributeTypeEnum.INT)]
+        [DeviceConfigurationAttribute("DelayAfterSend", AttributeTypeEnum.Integer)]
         public int DelayAfterSend
         {
             get { return m_DelayAfterSend; }
             set { m_DelayAfterSend = value; }
         }
 
-        [DeviceConfigurationAttribute("GroupAggregationExclusion", AttributeTypeEnum.BOOL)]
+        [DeviceConfigurationAttribute("GroupAggregationExclusion", AttributeTypeEnum.Boolean)]
         public bool GroupAggregationExclusion
         {
             get { return m_GroupAggregationExclusion; }

@@ -200,7 +200,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         #endregion
 
         [RegisterProperty]
-        [DeviceConfiguration("FlowValueAddress", AttributeTypeEnum.XMLATTRIBUTETYPE_MANDATORY)]
+        [DeviceConfiguration("FlowValueAddress", AttributeTypeEnum.KnxAddress)]
         public string FlowValueAddress
         {
             get { return m_FlowValueAddress; }
@@ -209,7 +209,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         protected string m_FlowValueAddress;
 
         [RegisterProperty]
-        [DeviceConfiguration("CountValueAddress", AttributeTypeEnum.XMLATTRIBUTETYPE_MANDATORY)]
+        [DeviceConfiguration("CountValueAddress", AttributeTypeEnum.KnxAddress)]
         public string CountValueAddress
         {
             get { return m_CountValueAddress; }
@@ -217,7 +217,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
         protected string m_CountValueAddress;
 
-        [DeviceConfiguration("DelayAfterSend", AttributeTypeEnum.XMLATTRIBUTETYPE_OPTIONAL)]
+        [DeviceConfiguration("DelayAfterSend", AttributeTypeEnum.Integer)]
         public int DelayAfterSend
         {
             get { return m_DelayAfterSend; }
@@ -231,7 +231,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             this.ConfigureDevice(config);
         }
 
-        [DeviceConfiguration("DeviceReadingIndication", AttributeTypeEnum.XMLATTRIBUTETYPE_OPTIONAL_ENUM)]
+        [DeviceConfiguration("DeviceReadingIndication", AttributeTypeEnum.DeviceReadingIndication)]
         public override DeviceReadingIndication DeviceReadingIndication
         {
             get { return m_DeviceReadingIndication; }

@@ -60,7 +60,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Specify the method to access the value of the KNX device for the setter of ReadState
         /// </summary>
-        [DeviceConfiguration("ReadWriteMode", AttributeTypeEnum.DOCUMENT_ATTRIBUTE)]
+        [DeviceConfiguration("ReadWriteMode", AttributeTypeEnum.ReadWriteMode)]
         public ReadWriteMode ReadWriteMode
         {
             get { return m_ReadWriteMode; }
@@ -71,7 +71,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Specify the  method to communicate (passive/Active)
         /// </summary>
-        [DeviceConfiguration("CommunicationMode", AttributeTypeEnum.COMMUNICATION_MODE)]
+        [DeviceConfiguration("CommunicationMode", AttributeTypeEnum.CommunicationMode)]
         public override CommunicationMode CommunicationMode
         {
             get { return m_CommunicationMode; }
@@ -97,7 +97,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Specify the dataFormat of the field bus message used 
         /// </summary>
-        [DeviceConfiguration("DataFormat", AttributeTypeEnum.DATA_FORMAT)]
+        [DeviceConfiguration("DataFormat", AttributeTypeEnum.DatapointType)]
         public DatapointType DataFormat
         {
             get { return m_DataFormat; }
@@ -108,7 +108,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Specify the unit of the value from the knx device
         /// </summary>
-        [DeviceConfiguration("Unit", AttributeTypeEnum.VALUE_ATTRIBUTE)]
+        [DeviceConfiguration("Unit", AttributeTypeEnum.String)]
         public String Unit 
         {
             get { return m_Unit; }
@@ -120,7 +120,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// Specify the rounding value format of the value to be retrived []
         /// </summary>
         /// 
-        [DeviceConfiguration("RoundMode", AttributeTypeEnum.ROUND_MODE)]
+        [DeviceConfiguration("RoundMode", AttributeTypeEnum.RoundMode)]
         public RoundMode RoundMode
         {
             get { return m_RoundMode; }
@@ -288,7 +288,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Specify the status address of the knx device
         /// </summary>
-        [DeviceConfiguration("StatusAddress", AttributeTypeEnum.VALUE_NODE), RegisterProperty]
+        [DeviceConfiguration("StatusAddress", AttributeTypeEnum.KnxAddress), RegisterProperty]
         public String StatusAddress
         {
             get { return m_StatusAddress; }
@@ -307,7 +307,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Specify the target address when available on physical knx device
         /// </summary>
-        [DeviceConfiguration("TargetAddress", AttributeTypeEnum.VALUE_NODE)]
+        [DeviceConfiguration("TargetAddress", AttributeTypeEnum.KnxAddress)]
         public String TargetAddress
         {
             get { return m_TargetAddress; }
@@ -326,7 +326,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// Expressed in milliseconds 
         /// A little wait is sometimes necessary
         /// </summary>
-        [DeviceConfiguration("DelayAfterSend", AttributeTypeEnum.REGISTER_PROPERTY)]
+        [DeviceConfiguration("DelayAfterSend", AttributeTypeEnum.Integer)]
         public int DelayAfterSend
         {
             get { return m_DelayAfterSend; }
@@ -378,7 +378,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// When activated, the device raises event after each reading
         /// even if the value has not changed
         /// </summary>
-        [DeviceConfiguration("DeviceReadingIndication", AttributeTypeEnum.FILE_INFO_DEFAULT_SAVING_PATH)]
+        [DeviceConfiguration("DeviceReadingIndication", AttributeTypeEnum.DeviceReadingIndication)]
         public override DeviceReadingIndication DeviceReadingIndication
         {
             get

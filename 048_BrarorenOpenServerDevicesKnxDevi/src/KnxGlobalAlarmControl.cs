@@ -90,14 +90,14 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
 
         [RegisterProperty]
-        [DeviceConfiguration("AlarmStatusG1", AttributeTypeEnum.PhysicalAddress)]
+        [DeviceConfiguration("AlarmStatusG1", AttributeTypeEnum.KnxAddress)]
         public String StatusAddressG1
         {
             get { return m_StatusAddressG1; }
             set { m_StatusAddressG1 = value; }
         }
 
-        [DeviceConfiguration("AlarmOnOffG1", AttributeTypeEnum.PhysicalAddress)]
+        [DeviceConfiguration("AlarmOnOffG1", AttributeTypeEnum.KnxAddress)]
         public String TargetAddressG1
         {
             get { return m_TargetAddressG1; }
@@ -144,14 +144,14 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
 
         [RegisterProperty]
-        [DeviceConfiguration("AlarmStatusG2", AttributeTypeEnum.PhysicalAddress)]
+        [DeviceConfiguration("AlarmStatusG2", AttributeTypeEnum.KnxAddress)]
         public String StatusAddressG2
         {
             get { return m_StatusAddressG2; }
             set { m_StatusAddressG2 = value; }
         }
 
-        [DeviceConfiguration("AlarmOnOffG2", AttributeTypeEnum.PhysicalAddress)]
+        [DeviceConfiguration("AlarmOnOffG2", AttributeTypeEnum.KnxAddress)]
         public String TargetAddressG2
         {
             get { return m_TargetAddressG2; }
@@ -194,7 +194,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfiguration("AlarmStatusG3", AttributeTypeEnum.PhysicalAddress)]
+        [DeviceConfiguration("AlarmStatusG3", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public String StatusAddressG3
         {
@@ -202,7 +202,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             set { m_StatusAddressG3 = value; }
         }
 
-        [DeviceConfiguration("AlarmOnOffG3", AttributeTypeEnum.PhysicalAddress)]
+        [DeviceConfiguration("AlarmOnOffG3", AttributeTypeEnum.KnxAddress)]
         public String TargetAddressG3
         {
             get { return m_TargetAddressG3; }
@@ -245,7 +245,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfiguration("AlarmStatusG4", AttributeTypeEnum.PhysicalAddress)]
+        [DeviceConfiguration("AlarmStatusG4", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public String StatusAddressG4
         {
@@ -253,7 +253,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             set { m_StatusAddressG4 = value; }
         }
 
-        [DeviceConfiguration("AlarmOnOffG4", AttributeTypeEnum.PhysicalAddress)]
+        [DeviceConfiguration("AlarmOnOffG4", AttributeTypeEnum.KnxAddress)]
         public String TargetAddressG4
         {
             get { return m_TargetAddressG4; }
@@ -297,7 +297,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
 
         [RegisterProperty]
-        [DeviceConfiguration("DoorOpenedAddress", AttributeTypeEnum.PhysicalAddress)]
+        [DeviceConfiguration("DoorOpenedAddress", AttributeTypeEnum.KnxAddress)]
         public String DoorOpenedAddress
         {
             get { return m_DoorOpenedAddress; }
@@ -305,14 +305,14 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
 
         [RegisterProperty]
-        [DeviceConfiguration("AnomalyAddress", AttributeTypeEnum.PhysicalAddress)]
+        [DeviceConfiguration("AnomalyAddress", AttributeTypeEnum.KnxAddress)]
         public String AnomalyAddress
         {
             get { return m_AnomalyAddress; }
             set { m_AnomalyAddress = value; }
         }
 
-        [DeviceConfiguration("DiscretePreAlarmAddress", AttributeTypeEnum.PhysicalAddress)]
+        [DeviceConfiguration("DiscretePreAlarmAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public String DiscretePreAlarmAddress
         {
@@ -320,7 +320,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             set { m_DiscretePreAlarmAddress = value; }
         }
 
-        [DeviceConfiguration("FullPreAlarmAddress", AttributeTypeEnum.PhysicalAddress)]
+        [DeviceConfiguration("FullPreAlarmAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public String FullPreAlarmAddress
         {
@@ -329,14 +329,14 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
 
         [RegisterProperty]
-        [DeviceConfiguration("IntrusionAddress", AttributeTypeEnum.PhysicalAddress)]
+        [DeviceConfiguration("IntrusionAddress", AttributeTypeEnum.KnxAddress)]
         public String IntrusionAddress
         {
             get { return m_IntrusionAddress; }
             set { m_IntrusionAddress = value; }
         }
 
-        [DeviceConfiguration("IntrusionConfirmedAddress", AttributeTypeEnum.PhysicalAddress)]
+        [DeviceConfiguration("IntrusionConfirmedAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public String IntrusionConfirmedAddress
         {
@@ -344,7 +344,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             set { m_IntrusionConfirmedAddress = value; }
         }
 
-        [DeviceConfiguration("AlertAddress", AttributeTypeEnum.PhysicalAddress)]
+        [DeviceConfiguration("AlertAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public String AlertAddress
         {
@@ -353,7 +353,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
 
         [RegisterProperty]
-        [DeviceConfiguration("SilentAlertAddress", AttributeTypeEnum.PhysicalAddress)]
+        [DeviceConfiguration("SilentAlertAddress", AttributeTypeEnum.KnxAddress)]
         public String SilentAlertAddress
         {
             get { return m_SilentAlertAddress; }
@@ -361,14 +361,14 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
 
         [RegisterProperty]
-        [DeviceConfiguration("FireAlarmAddress", AttributeTypeEnum.PhysicalAddress)]
+        [DeviceConfiguration("FireAlarmAddress", AttributeTypeEnum.KnxAddress)]
         public String FireAlarmAddress
         {
             get { return m_FireAlarmAddress; }
             set { m_FireAlarmAddress = value; }
         }
 
-        [DeviceConfiguration("TechnicalAlarmAddress", AttributeTypeEnum.PhysicalAddress)]
+        [DeviceConfiguration("TechnicalAlarmAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public String TechnicalAlarmAddress
         {
@@ -387,21 +387,21 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Passed unchanged to each outgoing telegram for the groups.
         /// </summary>
-        [DeviceConfiguration("DelayAfterSend", AttributeTypeEnum.Int32)]
+        [DeviceConfiguration("DelayAfterSend", AttributeTypeEnum.Integer)]
         public Int32 DelayAfterSend
         {
             get { return m_DelayAfterSend; }
             set { m_DelayAfterSend = value; }
         }
 
-        [DeviceConfiguration("CodeClientSource", AttributeTypeEnum.ClientSourceEnum)]
+        [DeviceConfiguration("CodeClientSource", AttributeTypeEnum.ClientSourceType)]
         public ClientSourceType CodeClientSource
         {
             get { return m_CodeClientSource; }
             set { m_CodeClientSource = value; }
         }
 
-        [DeviceConfiguration("Code", AttributeTypeEnum.Password)]
+        [DeviceConfiguration("Code", AttributeTypeEnum.String)]
         public String Code
         {
             get { return m_Code; }

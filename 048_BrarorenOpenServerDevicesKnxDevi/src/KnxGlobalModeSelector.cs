@@ -253,7 +253,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// Represents the member of <see cref="m_DelayAfterSend"/>.
         /// </summary>
         /// <value><see cref="m_DelayAfterSend"/></value>
-        [DeviceConfiguration("DelayAfterSend", AttributeTypeEnum.IntegerType)]
+        [DeviceConfiguration("DelayAfterSend", AttributeTypeEnum.Integer)]
         public int DelayAfterSend
         {
             get { return m_DelayAfterSend; }
@@ -264,7 +264,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// Represents the member of <see cref="m_DeviceReadingIndication"/>.
         /// </summary>
         /// <value><see cref="m_DeviceReadingIndication"/></value>
-        [DeviceConfiguration("DeviceReadingIndication", AttributeTypeEnum.EnumType)]
+        [DeviceConfiguration("DeviceReadingIndication", AttributeTypeEnum.DeviceReadingIndication)]
         public override DeviceReadingIndication DeviceReadingIndication
         {
             get { return m_DeviceReadingIndication; }
@@ -275,7 +275,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// Represents the member of <see cref="m_PowerCutStatusAddress"/>.
         /// </summary>
         /// <value><see cref="m_PowerCutStatusAddress"/></value>
-        [DeviceConfiguration("PowerCutAddress", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("PowerCutAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string PowerCutStatusAddress
         {
@@ -287,7 +287,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// Represents the member of <see cref="m_SystemStateStatusAddress"/>.
         /// </summary>
         /// <value><see cref="m_SystemStateStatusAddress"/></value>
-        [DeviceConfiguration("SystemStateAddress", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("SystemStateAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string SystemStateStatusAddress
         {
@@ -299,7 +299,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// Represents the member of <see cref="m_TargetAddress"/>.
         /// </summary>
         /// <value><see cref="m_TargetAddress"/></value>
-        [DeviceConfiguration("TargetAddress", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("TargetAddress", AttributeTypeEnum.KnxAddress)]
         public string TargetAddress
         {
             get { return m_TargetAddress; }
@@ -310,7 +310,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// Represents the member of <see cref="m_TemperatureStatusAddressZ1"/>.
         /// </summary>
         /// <value><see cref="m_TemperatureStatusAddressZ1"/></value>
-        [DeviceConfiguration("TemperatureIndicationZ1", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("TemperatureIndicationZ1", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string TemperatureStatusAddressZ1
         {
@@ -325,7 +325,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// Represents the member of <see cref="m_HvacModeStatusAddressZ1"/>.
         /// </summary>
         /// <value><see cref="m_HvacModeStatusAddressZ1"/></value>
-        [DeviceConfiguration("HvacModeZ1", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("HvacModeZ1", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string HvacModeStatusAddressZ1
         {
@@ -337,7 +337,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// Represents the member of <see cref="m_ZoneStateAddressZ1"/>.
         /// </summary>
         /// <value><see cref="m_ZoneStateAddressZ1"/></value>
-        [DeviceConfiguration("ZoneStateZ1", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("ZoneStateZ1", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string ZoneStateAddressZ1
         {
@@ -349,7 +349,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 		/// Represents the member of <see cref="m_IsActiveZ1"/>.
 		/// </summary>
 		/// <value><see cref="m_IsActiveZ1"/></value>
-		[DeviceConfiguration("StateZ1", AttributeTypeEnum.BooleanType)]
+		[DeviceConfiguration("StateZ1", AttributeTypeEnum.Boolean)]
         [RegisterProperty]
 		public bool IsActiveZ1
 		{
@@ -371,7 +371,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// Represents the member of <see cref="m_TemperatureStatusAddressZ2"/>.
         /// </summary>
         /// <value><see cref="m_TemperatureStatusAddressZ2"/></value>
-        [DeviceConfiguration("TemperatureIndicationZ2", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("TemperatureIndicationZ2", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string TemperatureStatusAddressZ2
         {
@@ -386,7 +386,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// Represents the member of <see cref="m_HvacModeStatusAddressZ2"/>.
         /// </summary>
         /// <value><see cref="m_HvacModeStatusAddressZ2"/></value>
-        [DeviceConfiguration("HvacModeZ2", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("HvacModeZ2", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string HvacModeStatusAddressZ2
         {
@@ -398,7 +398,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// Represents the member of <see cref="m_ZoneStateAddressZ2"/>.
         /// </summary>
         /// <value><see cref="m_ZoneStateAddressZ2"/></value>
-        [DeviceConfiguration("ZoneStateZ2", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("ZoneStateZ2", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string ZoneStateAddressZ2
         {
@@ -410,7 +410,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 		/// Represents the member of <see cref="m_IsActiveZ2"/>.
 		/// </summary>
 		/// <value><see cref="m_IsActiveZ2"/></value>
-		[DeviceConfiguration("StateZ2", AttributeTypeEnum.BooleanType)]
+		[DeviceConfiguration("StateZ2", AttributeTypeEnum.Boolean)]
         [RegisterProperty]
 		public bool IsActiveZ2
 		{
@@ -428,7 +428,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// Represents the member of <see cref="m_TemperatureStatusAddressZ3"/>.
         /// </summary>
         /// <value><see cref="m_TemperatureStatusAddressZ3"/></value>
-        [DeviceConfiguration("TemperatureIndicationZ3", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("TemperatureIndicationZ3", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string TemperatureStatusAddressZ3
         {
@@ -443,7 +443,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// Represents the member of <see cref="m_HvacModeStatusAddressZ3"/>.
         /// </summary>
         /// <value><see cref="m_HvacModeStatusAddressZ3"/></value>
-        [DeviceConfiguration("HvacModeZ3", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("HvacModeZ3", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string HvacModeStatusAddressZ3
         {
@@ -455,7 +455,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// Represents the member of <see cref="m_ZoneStateAddressZ3"/>.
         /// </summary>
         /// <value><see cref="m_ZoneStateAddressZ3"/></value>
-        [DeviceConfiguration("ZoneStateZ3", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("ZoneStateZ3", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string ZoneStateAddressZ3
         {
@@ -467,7 +467,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 		/// Represents the member of <see cref="m_IsActiveZ3"/>.
 		/// </summary>
 		/// <value><see cref="m_IsActiveZ3"/></value>
-		[DeviceConfiguration("StateZ3", AttributeTypeEnum.BooleanType)]
+		[DeviceConfiguration("StateZ3", AttributeTypeEnum.Boolean)]
         [RegisterProperty]
 		public bool IsActiveZ3
 		{
@@ -485,7 +485,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// Represents the member of <see cref="m_TemperatureStatusAddressZ4"/>.
         /// </summary>
         /// <value><see cref="m_TemperatureStatusAddressZ4"/></value>
-        [DeviceConfiguration("TemperatureIndicationZ4", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("TemperatureIndicationZ4", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string TemperatureStatusAddressZ4
         {
@@ -500,7 +500,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// Represents the member of <see cref="m_HvacModeStatusAddressZ4"/>.
         /// </summary>
         /// <value><see cref="m_HvacModeStatusAddressZ4"/></value>
-        [DeviceConfiguration("HvacModeZ4", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("HvacModeZ4", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string HvacModeStatusAddressZ4
         {
@@ -512,7 +512,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// Represents the member of <see cref="m_ZoneStateAddressZ4"/>.
         /// </summary>
         /// <value><see cref="m_ZoneStateAddressZ4"/></value>
-        [DeviceConfiguration("ZoneStateZ4", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("ZoneStateZ4", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string ZoneStateAddressZ4
         {
@@ -524,7 +524,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 		/// Represents the member of <see cref="m_IsActiveZ4"/>.
 		/// </summary>
 		/// <value><see cref="m_IsActiveZ4"/></value>
-		[DeviceConfiguration("StateZ4", AttributeTypeEnum.BooleanType)]
+		[DeviceConfiguration("StateZ4", AttributeTypeEnum.Boolean)]
         [RegisterProperty]
 		public bool IsActiveZ4
 		{
@@ -542,7 +542,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// Represents the member of <see cref="m_TemperatureStatusAddressZ5"/>.
         /// </summary>
         /// <value><see cref="m_TemperatureStatusAddressZ5"/></value>
-        [DeviceConfiguration("TemperatureIndicationZ5", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("TemperatureIndicationZ5", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string TemperatureStatusAddressZ5
         {
@@ -557,7 +557,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// Represents the member of <see cref="m_HvacModeStatusAddressZ5"/>.
         /// </summary>
         /// <value><see cref="m_HvacModeStatusAddressZ5"/></value>
-        [DeviceConfiguration("HvacModeZ5", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("HvacModeZ5", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string HvacModeStatusAddressZ5
         {
@@ -569,7 +569,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// Represents the member of <see cref="m_ZoneStateAddressZ5"/>.
         /// </summary>
         /// <value><see cref="m_ZoneStateAddressZ5"/></value>
-        [DeviceConfiguration("ZoneStateZ5", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("ZoneStateZ5", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string ZoneStateAddressZ5
         {
@@ -581,7 +581,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 		/// Represents the member of <see cref="m_IsActiveZ5"/>.
 		/// </summary>
 		/// <value><see cref="m_IsActiveZ5"/></value>
-		[DeviceConfiguration("StateZ5", AttributeTypeEnum.BooleanType)]
+		[DeviceConfiguration("StateZ5", AttributeTypeEnum.Boolean)]
         [RegisterProperty]
 		public bool IsActiveZ5
 		{
@@ -599,7 +599,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// Represents the member of <see cref="m_TemperatureStatusAddressZ6"/>.
         /// </summary>
         /// <value><see cref="m_TemperatureStatusAddressZ6"/></value>
-        [DeviceConfiguration("TemperatureIndicationZ6", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("TemperatureIndicationZ6", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string TemperatureStatusAddressZ6
         {
@@ -614,7 +614,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// Represents the member of <see cref="m_HvacModeStatusAddressZ6"/>.
         /// </summary>
         /// <value><see cref="m_HvacModeStatusAddressZ6"/></value>
-        [DeviceConfiguration("HvacModeZ6", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("HvacModeZ6", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string HvacModeStatusAddressZ6
         {
@@ -626,7 +626,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// Represents the member of <see cref="m_ZoneStateAddressZ6"/>.
         /// </summary>
         /// <value><see cref="m_ZoneStateAddressZ6"/></value>
-        [DeviceConfiguration("ZoneStateZ6", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("ZoneStateZ6", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string ZoneStateAddressZ6
         {
@@ -638,7 +638,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 		/// Represents the member of <see cref="m_IsActiveZ6"/>.
 		/// </summary>
 		/// <value><see cref="m_IsActiveZ6"/></value>
-		[DeviceConfiguration("StateZ6", AttributeTypeEnum.BooleanType)]
+		[DeviceConfiguration("StateZ6", AttributeTypeEnum.Boolean)]
         [RegisterProperty]
 		public bool IsActiveZ6
 		{
@@ -656,7 +656,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// Represents the member of <see cref="m_TemperatureStatusAddressZ7"/>.
         /// </summary>
         /// <value><see cref="m_TemperatureStatusAddressZ7"/></value>
-        [DeviceConfiguration("TemperatureIndicationZ7", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("TemperatureIndicationZ7", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string TemperatureStatusAddressZ7
         {
@@ -671,7 +671,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// Represents the member of <see cref="m_HvacModeStatusAddressZ7"/>.
         /// </summary>
         /// <value><see cref="m_HvacModeStatusAddressZ7"/></value>
-        [DeviceConfiguration("HvacModeZ7", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("HvacModeZ7", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string HvacModeStatusAddressZ7
         {
@@ -683,7 +683,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// Represents the member of <see cref="m_ZoneStateAddressZ7"/>.
         /// </summary>
         /// <value><see cref="m_ZoneStateAddressZ7"/></value>
-        [DeviceConfiguration("ZoneStateZ7", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("ZoneStateZ7", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string ZoneStateAddressZ7
         {
@@ -695,7 +695,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 		/// Represents the member of <see cref="m_IsActiveZ7"/>.
 		/// </summary>
 		/// <value><see cref="m_IsActiveZ7"/></value>
-		[DeviceConfiguration("StateZ7", AttributeTypeEnum.BooleanType)]
+		[DeviceConfiguration("StateZ7", AttributeTypeEnum.Boolean)]
         [RegisterProperty]
 		public bool IsActiveZ7
 		{
@@ -713,7 +713,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// Represents the member of <see cref="m_TemperatureStatusAddressZ8"/>.
         /// </summary>
         /// <value><see cref="m_TemperatureStatusAddressZ8"/></value>
-        [DeviceConfiguration("TemperatureIndicationZ8", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("TemperatureIndicationZ8", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string TemperatureStatusAddressZ8
         {
@@ -728,7 +728,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// Represents the member of <see cref="m_HvacModeStatusAddressZ8"/>.
         /// </summary>
         /// <value><see cref="m_HvacModeStatusAddressZ8"/></value>
-        [DeviceConfiguration("HvacModeZ8", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("HvacModeZ8", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string HvacModeStatusAddressZ8
         {
@@ -740,7 +740,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// Represents the member of <see cref="m_ZoneStateAddressZ8"/>.
         /// </summary>
         /// <value><see cref="m_ZoneStateAddressZ8"/></value>
-        [DeviceConfiguration("ZoneStateZ8", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("ZoneStateZ8", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string ZoneStateAddressZ8
         {
@@ -752,7 +752,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 		/// Represents the member of <see cref="m_IsActiveZ8"/>.
 		/// </summary>
 		/// <value><see cref="m_IsActiveZ8"/></value>
-		[DeviceConfiguration("StateZ8", AttributeTypeEnum.BooleanType)]
+		[DeviceConfiguration("StateZ8", AttributeTypeEnum.Boolean)]
         [RegisterProperty]
 		public bool IsActiveZ8
 		{
@@ -770,7 +770,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// Represents the member of <see cref="m_TemperatureStatusAddressZ9"/>.
         /// </summary>
         /// <value><see cref="m_TemperatureStatusAddressZ9"/></value>
-        [DeviceConfiguration("TemperatureIndicationZ9", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("TemperatureIndicationZ9", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string TemperatureStatusAddressZ9
         {
@@ -785,7 +785,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// Represents the member of <see cref="m_HvacModeStatusAddressZ9"/>.
         /// </summary>
         /// <value><see cref="m_HvacModeStatusAddressZ9"/></value>
-        [DeviceConfiguration("HvacModeZ9", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("HvacModeZ9", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string HvacModeStatusAddressZ9
         {
@@ -797,7 +797,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// Represents the member of <see cref="m_ZoneStateAddressZ9"/>.
         /// </summary>
         /// <value><see cref="m_ZoneStateAddressZ9"/></value>
-        [DeviceConfiguration("ZoneStateZ9", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("ZoneStateZ9", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string ZoneStateAddressZ9
         {
@@ -809,7 +809,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 		/// Represents the member of <see cref="m_IsActiveZ9"/>.
 		/// </summary>
 		/// <value><see cref="m_IsActiveZ9"/></value>
-		[DeviceConfiguration("StateZ9", AttributeTypeEnum.BooleanType)]
+		[DeviceConfiguration("StateZ9", AttributeTypeEnum.Boolean)]
         [RegisterProperty]
 		public bool IsActiveZ9
 		{

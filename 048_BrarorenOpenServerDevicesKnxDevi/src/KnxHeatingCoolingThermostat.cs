@@ -352,7 +352,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Accessor/Mutator for TargetModeAddress.
         /// </summary>
-        [DeviceConfigurationAttribute("TargetHVACModeAddress", AttributeTypeEnum.String)]
+        [DeviceConfigurationAttribute("TargetHVACModeAddress", AttributeTypeEnum.KnxAddress)]
         public string TargetHVACModeAddress
         {
             get
@@ -368,7 +368,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Accessor/Mutator for StatusModeAddress.
         /// </summary>
-        [DeviceConfigurationAttribute("StatusHVACModeAddress", AttributeTypeEnum.String)]
+        [DeviceConfigurationAttribute("StatusHVACModeAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string StatusHVACModeAddress
         {
@@ -385,7 +385,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Accessor/Mutator for TargetComfortSetpointAddress.
         /// </summary>
-        [DeviceConfigurationAttribute("TargetComfortSetpointAddress", AttributeTypeEnum.String)]
+        [DeviceConfigurationAttribute("TargetComfortSetpointAddress", AttributeTypeEnum.KnxAddress)]
         public string TargetComfortSetpointAddress
         {
             get
@@ -401,7 +401,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Accessor/Mutator for StatusSetpointAddress.
         /// </summary>
-        [DeviceConfigurationAttribute("StatusSetpointAddress", AttributeTypeEnum.String)]
+        [DeviceConfigurationAttribute("StatusSetpointAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string StatusSetpointAddress
         {
@@ -420,7 +420,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Accessor/Mutator for TemperatureAddress
         /// </summary>
-        [DeviceConfigurationAttribute("TemperatureIndicationAddress", AttributeTypeEnum.String)]
+        [DeviceConfigurationAttribute("TemperatureIndicationAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string TemperatureAddress
         {
@@ -437,7 +437,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Accessor/Mutator for HeatingEnableAddress.
         /// </summary>
-        [DeviceConfigurationAttribute("StatusAddress", AttributeTypeEnum.String)]
+        [DeviceConfigurationAttribute("StatusAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string HeatingEnableAddress
         {
@@ -456,7 +456,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Accessor/Mutator for HeatingEnableIndicationAddress
         /// </summary>
-        [DeviceConfigurationAttribute("TargetAddress", AttributeTypeEnum.String)]
+        [DeviceConfigurationAttribute("TargetAddress", AttributeTypeEnum.KnxAddress)]
         public string HeatingEnableIndicationAddress
         {
             // The configuration key "TargetAddress" is stored as the address that heating-enable
@@ -474,7 +474,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Accessor/Mutator for HeatingCoolingModeAddress
         /// </summary>
-        [DeviceConfigurationAttribute("HeatingCoolingModeAddress", AttributeTypeEnum.String)]
+        [DeviceConfigurationAttribute("HeatingCoolingModeAddress", AttributeTypeEnum.KnxAddress)]
         public string HeatingCoolingModeAddress
         {
             get
@@ -490,7 +490,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Accessor/Mutator for HeatingCoolingModeIndicationAddress
         /// </summary>
-        [DeviceConfigurationAttribute("HeatingCoolingModeIndicationAddress", AttributeTypeEnum.String)]
+        [DeviceConfigurationAttribute("HeatingCoolingModeIndicationAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string HeatingCoolingModeIndicationAddress
         {
@@ -507,7 +507,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Accessor/Mutator for StatusCoolingComfortSetpointAddress
         /// </summary>
-        [DeviceConfigurationAttribute("StatusCoolingComfortSetpointAddress", AttributeTypeEnum.String)]
+        [DeviceConfigurationAttribute("StatusCoolingComfortSetpointAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string StatusCoolingComfortSetpointAddress
         {
@@ -524,7 +524,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Accessor/Mutator for DelayAfterSend
         /// </summary>
-        [DeviceConfigurationAttribute("DelayAfterSend", AttributeTypeEnum.Int)]
+        [DeviceConfigurationAttribute("DelayAfterSend", AttributeTypeEnum.Integer)]
         public int DelayAfterSend
         {
             get
@@ -593,7 +593,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Accessor for the xml attribute DeviceReadingIndication
         /// </summary>
-        [DeviceConfigurationAttribute("DeviceReadingIndication", AttributeTypeEnum.Bitmap)]
+        [DeviceConfigurationAttribute("DeviceReadingIndication", AttributeTypeEnum.DeviceReadingIndication)]
         public override DeviceReadingIndication DeviceReadingIndication
         {
             get

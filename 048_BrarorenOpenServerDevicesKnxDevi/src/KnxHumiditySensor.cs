@@ -115,7 +115,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Accessor/Mutator for HumidityAddress
         /// </summary>
-        [DeviceConfigurationAttribute("HumidityIndicationAddress", AttributeTypeEnum.String)]
+        [DeviceConfigurationAttribute("HumidityIndicationAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string HumidityAddress
         {
@@ -165,7 +165,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Accessor for the xml attribute DeviceReadingIndication
         /// </summary>
-        [DeviceConfigurationAttribute("DeviceReadingIndication", AttributeTypeEnum.Bitmap)]
+        [DeviceConfigurationAttribute("DeviceReadingIndication", AttributeTypeEnum.DeviceReadingIndication)]
         public override DeviceReadingIndication DeviceReadingIndication
         {
             get

@@ -111,7 +111,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Accessor/Mutator for LuminosityAddress.
         /// </summary>
-        [DeviceConfigurationAttribute("LuminosityIndicationAddress", AttributeTypeEnum.String)]
+        [DeviceConfigurationAttribute("LuminosityIndicationAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string LuminosityAddress
         {
@@ -161,7 +161,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Accessor for the xml attribute DeviceReadingIndication
         /// </summary>
-        [DeviceConfigurationAttribute("DeviceReadingIndication", AttributeTypeEnum.Bitmap)]
+        [DeviceConfigurationAttribute("DeviceReadingIndication", AttributeTypeEnum.DeviceReadingIndication)]
         public override DeviceReadingIndication DeviceReadingIndication
         {
             get

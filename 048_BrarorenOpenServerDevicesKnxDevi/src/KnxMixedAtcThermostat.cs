@@ -111,14 +111,14 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 
         #region Default accessors
 
-        [DeviceConfiguration("HeatingCoolingModeAddress")]
+        [DeviceConfiguration("HeatingCoolingModeAddress", AttributeTypeEnum.KnxAddress)]
         public string HeatingCoolingModeAddress
         {
             get { return m_HeatingCoolingModeAddress; }
             set { m_HeatingCoolingModeAddress = value; }
         }
 
-        [DeviceConfiguration("HeatingCoolingModeIndicationAddress")]
+        [DeviceConfiguration("HeatingCoolingModeIndicationAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string HeatingCoolingModeIndicationAddress
         {
@@ -126,7 +126,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             set { m_HeatingCoolingModeIndicationAddress = value; }
         }
 
-        [DeviceConfiguration("TargetHVACModeAddress")]
+        [DeviceConfiguration("TargetHVACModeAddress", AttributeTypeEnum.KnxAddress)]
         public string TargetHVACModeAddress
         {
             get { return m_TargetModeAddress; }
@@ -134,42 +134,42 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
 
         [RegisterProperty]
-        [DeviceConfiguration("StatusHVACModeAddress")]
+        [DeviceConfiguration("StatusHVACModeAddress", AttributeTypeEnum.KnxAddress)]
         public string StatusHVACModeAddress
         {
             get { return m_StatusModeAddress; }
             set { m_StatusModeAddress = value; }
         }
 
-        [DeviceConfiguration("ComfortModeAddress")]
+        [DeviceConfiguration("ComfortModeAddress", AttributeTypeEnum.KnxAddress)]
         public string ComfortModeAddress
         {
             get { return m_ComfortModeAddress; }
             set { m_ComfortModeAddress = value; }
         }
 
-        [DeviceConfiguration("StandByModeAddress")]
+        [DeviceConfiguration("StandByModeAddress", AttributeTypeEnum.KnxAddress)]
         public string StandByModeAddress
         {
             get { return m_StandByModeAddress; }
             set { m_StandByModeAddress = value; }
         }
 
-        [DeviceConfiguration("EconomyModeAddress")]
+        [DeviceConfiguration("EconomyModeAddress", AttributeTypeEnum.KnxAddress)]
         public string EconomyModeAddress
         {
             get { return m_EconomyModeAddress; }
             set { m_EconomyModeAddress = value; }
         }
 
-        [DeviceConfiguration("BuildingProtectionModeAddress")]
+        [DeviceConfiguration("BuildingProtectionModeAddress", AttributeTypeEnum.KnxAddress)]
         public string BuildingProtectionModeAddress
         {
             get { return m_BuildingProtectionModeAddress; }
             set { m_BuildingProtectionModeAddress = value; }
         }
 
-        [DeviceConfiguration("TargetComfortSetpointAddress")]
+        [DeviceConfiguration("TargetComfortSetpointAddress", AttributeTypeEnum.KnxAddress)]
         public string TargetComfortSetpointAddress
         {
             get { return m_TargetComfortSetpointAddress; }
@@ -177,14 +177,14 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
 
         [RegisterProperty]
-        [DeviceConfiguration("StatusHeatingComfortSetpointAddress")]
+        [DeviceConfiguration("StatusHeatingComfortSetpointAddress", AttributeTypeEnum.KnxAddress)]
         public string StatusHeatingSetpointAddress
         {
             get { return m_StatusHeatingSetpointAddress; }
             set { m_StatusHeatingSetpointAddress = value; }
         }
 
-        [DeviceConfiguration("StatusCoolingComfortSetpointAddress")]
+        [DeviceConfiguration("StatusCoolingComfortSetpointAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string StatusCoolingComfortSetpointAddress
         {
@@ -193,63 +193,63 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
 
         [RegisterProperty]
-        [DeviceConfiguration("StatusCurrentSetpointAddress")]
+        [DeviceConfiguration("StatusCurrentSetpointAddress", AttributeTypeEnum.KnxAddress)]
         public string StatusCurrentSetpointAddress
         {
             get { return m_StatusCurrentSetpointAddress; }
             set { m_StatusCurrentSetpointAddress = value; }
         }
 
-        [DeviceConfiguration("ComfortSetpointHeatAddress")]
+        [DeviceConfiguration("ComfortSetpointHeatAddress", AttributeTypeEnum.KnxAddress)]
         public string ComfortSetpointHeatAddress
         {
             get { return m_ComfortSetpointHeatAddress; }
             set { m_ComfortSetpointHeatAddress = value; }
         }
 
-        [DeviceConfiguration("EcoSetpointHeatAddress")]
+        [DeviceConfiguration("EcoSetpointHeatAddress", AttributeTypeEnum.KnxAddress)]
         public string EcoSetpointHeatAddress
         {
             get { return m_EcoSetpointHeatAddress; }
             set { m_EcoSetpointHeatAddress = value; }
         }
 
-        [DeviceConfiguration("StandBySetpointHeatAddress")]
+        [DeviceConfiguration("StandBySetpointHeatAddress", AttributeTypeEnum.KnxAddress)]
         public string StandBySetpointHeatAddress
         {
             get { return m_StandBySetpointHeatAddress; }
             set { m_StandBySetpointHeatAddress = value; }
         }
 
-        [DeviceConfiguration("BuildingProtectionSetpointHeatAddress")]
+        [DeviceConfiguration("BuildingProtectionSetpointHeatAddress", AttributeTypeEnum.KnxAddress)]
         public string BuildProtectionSetpointHeatAddress
         {
             get { return m_BuildProtectionSetpointHeatAddress; }
             set { m_BuildProtectionSetpointHeatAddress = value; }
         }
 
-        [DeviceConfiguration("ComfortSetpointCoolAddress")]
+        [DeviceConfiguration("ComfortSetpointCoolAddress", AttributeTypeEnum.KnxAddress)]
         public string ComfortSetpointCoolAddress
         {
             get { return m_ComfortSetpointCoolAddress; }
             set { m_ComfortSetpointCoolAddress = value; }
         }
 
-        [DeviceConfiguration("EcoSetpointCoolAddress")]
+        [DeviceConfiguration("EcoSetpointCoolAddress", AttributeTypeEnum.KnxAddress)]
         public string EcoSetpointCoolAddress
         {
             get { return m_EcoSetpointCoolAddress; }
             set { m_EcoSetpointCoolAddress = value; }
         }
 
-        [DeviceConfiguration("StandBySetpointCoolAddress")]
+        [DeviceConfiguration("StandBySetpointCoolAddress", AttributeTypeEnum.KnxAddress)]
         public string StandBySetpointCoolAddress
         {
             get { return m_StandBySetpointCoolAddress; }
             set { m_StandBySetpointCoolAddress = value; }
         }
 
-        [DeviceConfiguration("BuildingProtectionSetpointCoolAddress")]
+        [DeviceConfiguration("BuildingProtectionSetpointCoolAddress", AttributeTypeEnum.KnxAddress)]
         public string BuildProtectionSetpointCoolAddress
         {
             get { return m_BuildProtectionSetpointCoolAddress; }
@@ -257,7 +257,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
 
         [RegisterProperty]
-        [DeviceConfiguration("ComfortSetpointHeatIndicationAddress")]
+        [DeviceConfiguration("ComfortSetpointHeatIndicationAddress", AttributeTypeEnum.KnxAddress)]
         public string ComfortSetpointHeatIndicationAddress
         {
             get { return m_ComfortSetpointHeatIndicationAddress; }
@@ -265,14 +265,14 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
 
         [RegisterProperty]
-        [DeviceConfiguration("EcoSetpointHeatIndicationAddress")]
+        [DeviceConfiguration("EcoSetpointHeatIndicationAddress", AttributeTypeEnum.KnxAddress)]
         public string EcoSetpointHeatIndicationAddress
         {
             get { return m_EcoSetpointHeatIndicationAddress; }
             set { m_EcoSetpointHeatIndicationAddress = value; }
         }
 
-        [DeviceConfiguration("StandBySetpointHeatIndicationAddress")]
+        [DeviceConfiguration("StandBySetpointHeatIndicationAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string StandBySetpointHeatIndicationAddress
         {
@@ -281,7 +281,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
 
         [RegisterProperty]
-        [DeviceConfiguration("BuildingProtectionSetpointHeatIndicationAddress")]
+        [DeviceConfiguration("BuildingProtectionSetpointHeatIndicationAddress", AttributeTypeEnum.KnxAddress)]
         public string BuildProtectionSetpointHeatIndicationAddress
         {
             get { return m_BuildProtectionSetpointHeatIndicationAddress; }
@@ -289,7 +289,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
 
         [RegisterProperty]
-        [DeviceConfiguration("ComfortSetpointCoolIndicationAddress")]
+        [DeviceConfiguration("ComfortSetpointCoolIndicationAddress", AttributeTypeEnum.KnxAddress)]
         public string ComfortSetpointCoolIndicationAddress
         {
             get { return m_ComfortSetpointCoolIndicationAddress; }
@@ -297,14 +297,14 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
 
         [RegisterProperty]
-        [DeviceConfiguration("EcoSetpointCoolIndicationAddress")]
+        [DeviceConfiguration("EcoSetpointCoolIndicationAddress", AttributeTypeEnum.KnxAddress)]
         public string EcoSetpointCoolIndicationAddress
         {
             get { return m_EcoSetpointCoolIndicationAddress; }
             set { m_EcoSetpointCoolIndicationAddress = value; }
         }
 
-        [DeviceConfiguration("StandBySetpointCoolIndicationAddress")]
+        [DeviceConfiguration("StandBySetpointCoolIndicationAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string StandBySetpointCoolIndicationAddress
         {
@@ -312,7 +312,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             set { m_StandBySetpointCoolIndicationAddress = value; }
         }
 
-        [DeviceConfiguration("BuildingProtectionSetpointCoolIndicationAddress")]
+        [DeviceConfiguration("BuildingProtectionSetpointCoolIndicationAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string BuildProtectionSetpointCoolIndicationAddress
         {
@@ -320,7 +320,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             set { m_BuildProtectionSetpointCoolIndicationAddress = value; }
         }
 
-        [DeviceConfiguration("CombinedSetpointHeatAddress")]
+        [DeviceConfiguration("CombinedSetpointHeatAddress", AttributeTypeEnum.KnxAddress)]
         public string CombinedSetPointHeatAddress
         {
             get { return m_CombinedSetPointHeatAddress; }
@@ -328,21 +328,21 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
 
         [RegisterProperty]
-        [DeviceConfiguration("CombinedSetpointHeatIndicationAddress")]
+        [DeviceConfiguration("CombinedSetpointHeatIndicationAddress", AttributeTypeEnum.KnxAddress)]
         public string CombinedSetPointHeatIndicationAddress
         {
             get { return m_CombinedSetPointHeatIndicationAddress; }
             set { m_CombinedSetPointHeatIndicationAddress = value; }
         }
 
-        [DeviceConfiguration("CombinedSetpointCoolAddress")]
+        [DeviceConfiguration("CombinedSetpointCoolAddress", AttributeTypeEnum.KnxAddress)]
         public string CombinedSetPointCoolAddress
         {
             get { return m_CombinedSetPointCoolAddress; }
             set { m_CombinedSetPointCoolAddress = value; }
         }
 
-        [DeviceConfiguration("CombinedSetpointCoolIndicationAddress")]
+        [DeviceConfiguration("CombinedSetpointCoolIndicationAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string CombinedSetPointCoolIndicationAddress
         {
@@ -350,7 +350,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             set { m_CombinedSetPointCoolIndicationAddress = value; }
         }
 
-        [DeviceConfiguration("CurrentSetpointShiftingAddress")]
+        [DeviceConfiguration("CurrentSetpointShiftingAddress", AttributeTypeEnum.KnxAddress)]
         public string CurrentSetpointShiftingAddress
         {
             get { return m_CurrentSetpointShiftingAddress; }
@@ -358,21 +358,21 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
 
         [RegisterProperty]
-        [DeviceConfiguration("CurrentSetpointShiftingIndicationAddress")]
+        [DeviceConfiguration("CurrentSetpointShiftingIndicationAddress", AttributeTypeEnum.KnxAddress)]
         public string CurrentSetpointShiftingIndicationAddress
         {
             get { return m_CurrentSetpointShiftingIndicationAddress; }
             set { m_CurrentSetpointShiftingIndicationAddress = value; }
         }
 
-        [DeviceConfiguration("CurrentSetpointShiftingATCAddress")]
+        [DeviceConfiguration("CurrentSetpointShiftingATCAddress", AttributeTypeEnum.KnxAddress)]
         public string CurrentSetpointShiftingATCAddress
         {
             get { return m_CurrentSetpointShiftingATCAddress; }
             set { m_CurrentSetpointShiftingATCAddress = value; }
         }
 
-        [DeviceConfiguration("CurrentSetpointShiftingATCIndicationAddress")]
+        [DeviceConfiguration("CurrentSetpointShiftingATCIndicationAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string CurrentSetpointShiftingATCIndicationAddress
         {
@@ -381,14 +381,14 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
 
         [RegisterProperty]
-        [DeviceConfiguration("TemperatureIndicationAddress")]
+        [DeviceConfiguration("TemperatureIndicationAddress", AttributeTypeEnum.KnxAddress)]
         public string TemperatureAddress
         {
             get { return m_TemperatureAddress; }
             set { m_TemperatureAddress = value; }
         }
 
-        [DeviceConfiguration("HeatingIndicationAddress")]
+        [DeviceConfiguration("HeatingIndicationAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string HeatingIndicationAddress
         {
@@ -397,21 +397,21 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
 
         [RegisterProperty]
-        [DeviceConfiguration("CoolingIndicationAddress")]
+        [DeviceConfiguration("CoolingIndicationAddress", AttributeTypeEnum.KnxAddress)]
         public string CoolingIndicationAddress
         {
             get { return m_CoolingIndicationAddress; }
             set { m_CoolingIndicationAddress = value; }
         }
 
-        [DeviceConfiguration("DelayAfterSend", AttributeTypeEnum.IntType)]
+        [DeviceConfiguration("DelayAfterSend", AttributeTypeEnum.Integer)]
         public int DelayAfterSend
         {
             get { return m_DelayAfterSend; }
             set { m_DelayAfterSend = value; }
         }
 
-        [DeviceConfiguration("GroupAggregationExclusion", AttributeTypeEnum.BoolType)]
+        [DeviceConfiguration("GroupAggregationExclusion", AttributeTypeEnum.Boolean)]
         public bool GroupAggregationExclusion
         {
             get { return m_GroupAggregationExclusion; }

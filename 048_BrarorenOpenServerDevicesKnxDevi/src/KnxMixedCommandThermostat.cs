@@ -492,7 +492,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Gets or sets the target HVAC mode address.
         /// </summary>
-        [DeviceConfigurationAttribute("TargetHVACModeAddress", AttributeTypeEnum.ATTRIBUTE)]
+        [DeviceConfigurationAttribute("TargetHVACModeAddress", AttributeTypeEnum.KnxAddress)]
         public string TargetHVACModeAddress
         {
             get
@@ -509,7 +509,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Gets or sets the status HVAC mode address.
         /// </summary>
-        [DeviceConfigurationAttribute("StatusHVACModeAddress"), RegisterProperty]
+        [DeviceConfigurationAttribute("StatusHVACModeAddress", AttributeTypeEnum.KnxAddress), RegisterProperty]
         public string StatusHVACModeAddress
         {
             get
@@ -526,7 +526,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Gets or sets the target comfort setpoint address.
         /// </summary>
-        [DeviceConfigurationAttribute("TargetComfortSetpointAddress", AttributeTypeEnum.ATTRIBUTE)]
+        [DeviceConfigurationAttribute("TargetComfortSetpointAddress", AttributeTypeEnum.KnxAddress)]
         public string TargetComfortSetpointAddress
         {
             get
@@ -543,7 +543,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Gets or sets the status setpoint address.
         /// </summary>
-        [DeviceConfigurationAttribute("StatusSetpointAddress"), RegisterProperty]
+        [DeviceConfigurationAttribute("StatusSetpointAddress", AttributeTypeEnum.KnxAddress), RegisterProperty]
         public string StatusSetpointAddress
         {
             get
@@ -560,7 +560,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Gets or sets the temperature address.
         /// </summary>
-        [DeviceConfigurationAttribute("TemperatureIndicationAddress"), RegisterProperty]
+        [DeviceConfigurationAttribute("TemperatureIndicationAddress", AttributeTypeEnum.KnxAddress), RegisterProperty]
         public string TemperatureAddress
         {
             get
@@ -577,7 +577,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Gets or sets the heating enable address.
         /// </summary>
-        [DeviceConfigurationAttribute("StatusAddress"), RegisterProperty]
+        [DeviceConfigurationAttribute("StatusAddress", AttributeTypeEnum.KnxAddress), RegisterProperty]
         public string HeatingEnableAddress
         {
             get
@@ -594,7 +594,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Gets or sets the heating enable indication address.
         /// </summary>
-        [DeviceConfigurationAttribute("TargetAddress")]
+        [DeviceConfigurationAttribute("TargetAddress", AttributeTypeEnum.KnxAddress)]
         public string HeatingEnableIndicationAddress
         {
             get
@@ -611,7 +611,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Gets or sets the heating cooling mode address.
         /// </summary>
-        [DeviceConfigurationAttribute("HeatingCoolingModeAddress", AttributeTypeEnum.ATTRIBUTE)]
+        [DeviceConfigurationAttribute("HeatingCoolingModeAddress", AttributeTypeEnum.KnxAddress)]
         public string HeatingCoolingModeAddress
         {
             get
@@ -628,7 +628,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Gets or sets the heating cooling mode indication address.
         /// </summary>
-        [DeviceConfigurationAttribute("HeatingCoolingModeIndicationAddress"), RegisterProperty]
+        [DeviceConfigurationAttribute("HeatingCoolingModeIndicationAddress", AttributeTypeEnum.KnxAddress), RegisterProperty]
         public string HeatingCoolingModeIndicationAddress
         {
             get
@@ -645,7 +645,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Gets or sets the cooling comfort setpoint address.
         /// </summary>
-        [DeviceConfigurationAttribute("StatusCoolingComfortSetpointAddress"), RegisterProperty]
+        [DeviceConfigurationAttribute("StatusCoolingComfortSetpointAddress", AttributeTypeEnum.KnxAddress), RegisterProperty]
         public string StatusCoolingComfortSetpointAddress
         {
             get
@@ -662,7 +662,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Gets or sets the delay after send.
         /// </summary>
-        [DeviceConfigurationAttribute("DelayAfterSend", AttributeTypeEnum.INT)]
+        [DeviceConfigurationAttribute("DelayAfterSend", AttributeTypeEnum.Integer)]
         public int DelayAfterSend
         {
             get
@@ -679,7 +679,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Gets or sets whether aggregation of group setting commands applies.
         /// </summary>
-        [DeviceConfigurationAttribute("GroupAggregationExclusion", AttributeTypeEnum.BOOLEAN)]
+        [DeviceConfigurationAttribute("GroupAggregationExclusion", AttributeTypeEnum.Boolean)]
         public bool GroupAggregationExclusion
         {
             get
@@ -696,7 +696,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Gets or sets the comfort mode address.
         /// </summary>
-        [DeviceConfigurationAttribute("ComfortModeAddress", AttributeTypeEnum.ATTRIBUTE)]
+        [DeviceConfigurationAttribute("ComfortModeAddress", AttributeTypeEnum.KnxAddress)]
         public string ComfortModeAddress
         {
             get
@@ -713,7 +713,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Gets or sets the stand by mode address.
         /// </summary>
-        [DeviceConfigurationAttribute("StandByModeAddress", AttributeTypeEnum.ATTRIBUTE)]
+        [DeviceConfigurationAttribute("StandByModeAddress", AttributeTypeEnum.KnxAddress)]
         public string StandByModeAddress
         {
             get
@@ -730,7 +730,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Gets or sets the economy mode address.
         /// </summary>
-        [DeviceConfigurationAttribute("EconomyModeAddress", AttributeTypeEnum.ATTRIBUTE)]
+        [DeviceConfigurationAttribute("EconomyModeAddress", AttributeTypeEnum.KnxAddress)]
         public string EconomyModeAddress
         {
             get
@@ -747,7 +747,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Gets or sets the building protection mode address.
         /// </summary>
-        [DeviceConfigurationAttribute("BuildingProtectionModeAddress", AttributeTypeEnum.ATTRIBUTE)]
+        [DeviceConfigurationAttribute("BuildingProtectionModeAddress", AttributeTypeEnum.KnxAddress)]
         public string BuildingProtectionModeAddress
         {
             get
@@ -764,7 +764,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Gets or sets the heating indication address.
         /// </summary>
-        [DeviceConfigurationAttribute("HeatingIndicationAddress"), RegisterProperty]
+        [DeviceConfigurationAttribute("HeatingIndicationAddress", AttributeTypeEnum.KnxAddress), RegisterProperty]
         public string HeatingIndicationAddress
         {
             get
@@ -781,7 +781,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Gets or sets the cooling indication address.
         /// </summary>
-        [DeviceConfigurationAttribute("CoolingIndicationAddress"), RegisterProperty]
+        [DeviceConfigurationAttribute("CoolingIndicationAddress", AttributeTypeEnum.KnxAddress), RegisterProperty]
         public string CoolingIndicationAddress
         {
             get
@@ -839,7 +839,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Gets or sets a value indicating how the reading of the source value of this device is.
         /// </summary>
-        [DeviceConfigurationAttribute("DeviceReadingIndication", AttributeTypeEnum.ENUMERATION)]
+        [DeviceConfigurationAttribute("DeviceReadingIndication", AttributeTypeEnum.DeviceReadingIndication)]
         public override DeviceReadingIndication DeviceReadingIndication
         {
             get

@@ -134,7 +134,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 
         #region configuration Attribute
 
-        [DeviceConfiguration("DeviceReadingIndication", AttributeTypeEnum.ComboBox)]
+        [DeviceConfiguration("DeviceReadingIndication", AttributeTypeEnum.DeviceReadingIndication)]
         public override DeviceReadingIndication DeviceReadingIndication
         {
             get { return m_DeviceReadingIndication; }
@@ -353,7 +353,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 
         #region configurations Properties
 
-        [DeviceConfiguration("ElectricalEnergyAddress", AttributeTypeEnum.Address)]
+        [DeviceConfiguration("ElectricalEnergyAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string ElectricalEnergyAddress
         {
@@ -368,7 +368,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfiguration("DynamicBoostAddress", AttributeTypeEnum.Address)]
+        [DeviceConfiguration("DynamicBoostAddress", AttributeTypeEnum.KnxAddress)]
         public string DynamicBoostAddress
         {
             get
@@ -381,7 +381,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfiguration("ElectricalTariffAddress", AttributeTypeEnum.Address)]
+        [DeviceConfiguration("ElectricalTariffAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string ElectricalTariffAddress
         {
@@ -397,7 +397,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 
         }
 
-        [DeviceConfiguration("DelayAfterSend",AttributeTypeEnum.Numeric)]
+        [DeviceConfiguration("DelayAfterSend", AttributeTypeEnum.Integer)]
         public int DelayAfterSend
         {
             get { return m_DelayAfterSend; }
@@ -406,7 +406,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
 
         [RegisterProperty]
-        [DeviceConfiguration("ElectricalPowerAddress", AttributeTypeEnum.Address)]
+        [DeviceConfiguration("ElectricalPowerAddress", AttributeTypeEnum.KnxAddress)]
         public string ElectricalPowerAddress
         {
 

@@ -234,7 +234,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 
         #region device configuration properties
 
-        [DeviceConfiguration("AutomationActivationAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfiguration("AutomationActivationAddress", AttributeTypeEnum.KnxAddress)]
         public string AutomationActivationTargetAddress
         {
             get { return m_AutomationActivationTargetAddress; }
@@ -242,28 +242,28 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
 
         [RegisterProperty]
-        [DeviceConfiguration("AutomationActivationIndicationAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfiguration("AutomationActivationIndicationAddress", AttributeTypeEnum.KnxAddress)]
         public string AutomationActivationStatusAddress
         {
             get { return m_AutomationActivationStatusAddress; }
             set { m_AutomationActivationStatusAddress = value; }
         }
 
-        [DeviceConfiguration("StopAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfiguration("StopAddress", AttributeTypeEnum.KnxAddress)]
         public string StopAddress
         {
             get { return m_StopAddress; }
             set { m_StopAddress = value; }
         }
 
-        [DeviceConfiguration("UpDownAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfiguration("UpDownAddress", AttributeTypeEnum.KnxAddress)]
         public string UpDownAddress
         {
             get { return m_UpDownAddress; }
             set { m_UpDownAddress = value; }
         }
 
-        [DeviceConfiguration("StateAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfiguration("StateAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string StateAddress
         {
@@ -271,7 +271,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             set { m_StateAddress = value; }
         }
 
-        [DeviceConfiguration("PositionTargetAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfiguration("PositionTargetAddress", AttributeTypeEnum.KnxAddress)]
         public string PositionTargetAddress
         {
             get { return m_PositionTargetAddress; }
@@ -279,7 +279,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
 
         [RegisterProperty]
-        [DeviceConfiguration("PositionStatusAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfiguration("PositionStatusAddress", AttributeTypeEnum.KnxAddress)]
         public string PositionStatusAddress
         {
             get { return m_PositionStatusAddress; }
@@ -287,14 +287,14 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
 
         [RegisterProperty]
-        [DeviceConfiguration("OpenStateAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfiguration("OpenStateAddress", AttributeTypeEnum.KnxAddress)]
         public string OpenStateAddress
         {
             get { return m_OpenStateAddress; }
             set { m_OpenStateAddress = value; }
         }
 
-        [DeviceConfiguration("CloseStateAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfiguration("CloseStateAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string CloseStateAddress
         {
@@ -302,7 +302,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             set { m_CloseStateAddress = value; }
         }
 
-        [DeviceConfiguration("DelayAfterSend", AttributeTypeEnum.Int)]
+        [DeviceConfiguration("DelayAfterSend", AttributeTypeEnum.Integer)]
         public int DelayAfterSend
         {
             get { return m_DelayAfterSend; }
@@ -316,7 +316,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             set { m_GroupAggregationExclusion = value; }
         }
 
-        [DeviceConfiguration("UseSunTracking", AttributeTypeEnum.GroupControlItem)]
+        [DeviceConfiguration("UseSunTracking", AttributeTypeEnum.Front)]
         public Common.Enumerations.Front UseSunTracking
         {
             get { return m_UseSunTracking; }
@@ -395,7 +395,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
 
         private DeviceReadingIndication m_DeviceReadingIndication;
-        [DeviceConfiguration("DeviceReadingIndication", AttributeTypeEnum.ObjectReadingIndication)]
+        [DeviceConfiguration("DeviceReadingIndication", AttributeTypeEnum.DeviceReadingIndication)]
         override public DeviceReadingIndication DeviceReadingIndication
         {
             get { return m_DeviceReadingIndication; }

@@ -301,14 +301,14 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfiguration("AutomationActivationAddress", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("AutomationActivationAddress", AttributeTypeEnum.KnxAddress)]
         public string AutomationActivationTargetAddress
         {
             get { return m_AutomationActivationTargetAddress; }
             set { m_AutomationActivationTargetAddress = value; }
         }
 
-        [DeviceConfiguration("AutomationActivationIndicationAddress", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("AutomationActivationIndicationAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string AutomationActivationStatusAddress
         {
@@ -316,14 +316,14 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             set { m_AutomationActivationStatusAddress = value; }
         }
 
-        [DeviceConfiguration("StopAddress", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("StopAddress", AttributeTypeEnum.KnxAddress)]
         public string StopAddress
         {
             get { return m_StopAddress; }
             set { m_StopAddress = value; }
         }
 
-        [DeviceConfiguration("UpDownAddress", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("UpDownAddress", AttributeTypeEnum.KnxAddress)]
         public string UpDownAddress
         {
             get { return m_UpDownAddress; }
@@ -331,14 +331,14 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
 
         [RegisterProperty]
-        [DeviceConfiguration("StateAddress", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("StateAddress", AttributeTypeEnum.KnxAddress)]
         public string StateAddress
         {
             get { return m_StateAddress; }
             set { m_StateAddress = value; }
         }
 
-        [DeviceConfiguration("OpenStateAddress", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("OpenStateAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string OpenStateAddress
         {
@@ -347,21 +347,21 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
 
         [RegisterProperty]
-        [DeviceConfiguration("CloseStateAddress", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("CloseStateAddress", AttributeTypeEnum.KnxAddress)]
         public string CloseStateAddress
         {
             get { return m_CloseStateAddress; }
             set { m_CloseStateAddress = value; }
         }
 
-        [DeviceConfiguration("PositionTargetAddress", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("PositionTargetAddress", AttributeTypeEnum.KnxAddress)]
         public string PositionTargetAddress
         {
             get { return m_PositionTargetAddress; }
             set { m_PositionTargetAddress = value; }
         }
 
-        [DeviceConfiguration("PositionStatusAddress", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("PositionStatusAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string PositionStatusAddress
         {
@@ -369,14 +369,14 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             set { m_PositionStatusAddress = value; }
         }
 
-        [DeviceConfiguration("InclinationTargetAddress", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("InclinationTargetAddress", AttributeTypeEnum.KnxAddress)]
         public string InclinationTargetAddress
         {
             get { return m_InclinationTargetAddress; }
             set { m_InclinationTargetAddress = value; }
         }
 
-        [DeviceConfiguration("InclinationStatusAddress", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("InclinationStatusAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string InclinationStatusAddress
         {
@@ -384,14 +384,14 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             set { m_InclinationStatusAddress = value; }
         }
 
-        [DeviceConfiguration("DelayAfterSend", AttributeTypeEnum.IntType)]
+        [DeviceConfiguration("DelayAfterSend", AttributeTypeEnum.Integer)]
         public int DelayAfterSend
         {
             get { return m_DelayAfterSend; }
             set { m_DelayAfterSend = value; }
         }
 
-        [DeviceConfiguration("GroupAggregationExclusion", AttributeTypeEnum.BooleanType)]
+        [DeviceConfiguration("GroupAggregationExclusion", AttributeTypeEnum.Boolean)]
         public bool GroupAggregationExclusion
         {
             get
@@ -404,7 +404,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfiguration("UseSunTracking", AttributeTypeEnum.TrackingType)]
+        [DeviceConfiguration("UseSunTracking", AttributeTypeEnum.Front)]
         public Front UseSunTracking
         {
             get { return m_UseSunTracking; }
@@ -416,7 +416,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
 
 
-        [DeviceConfiguration("UseWeatherComfort", AttributeTypeEnum.BooleanType)]
+        [DeviceConfiguration("UseWeatherComfort", AttributeTypeEnum.Boolean)]
         public bool UseWeatherComfort
         {
             get { return m_UseWeatherComfort; }
@@ -427,7 +427,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfiguration("UseWindAlarm", AttributeTypeEnum.BooleanType)]
+        [DeviceConfiguration("UseWindAlarm", AttributeTypeEnum.Boolean)]
         public bool UseWindAlarm
         {
             get { return m_UseWindAlarm; }
@@ -447,7 +447,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfiguration("UseFrostAlarm", AttributeTypeEnum.BooleanType)]
+        [DeviceConfiguration("UseFrostAlarm", AttributeTypeEnum.Boolean)]
         public bool UseFrostAlarm
         {
             get { return m_UseFrostAlarm; }
@@ -546,7 +546,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Read target enable for state command.
         /// </summary>
-        [DeviceConfiguration("DeviceReadingIndication", AttributeTypeEnum.DeviceReadingIndicationType)]
+        [DeviceConfiguration("DeviceReadingIndication", AttributeTypeEnum.DeviceReadingIndication)]
         public override DeviceReadingIndication DeviceReadingIndication
         {
             get

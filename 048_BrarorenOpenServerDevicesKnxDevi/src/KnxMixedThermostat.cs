@@ -428,7 +428,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 		/// </summary>
 		/// 
 		/// <value> The target HVAC mode adress. </value>
-		[DeviceConfigurationAttribute("TargetHVACModeAddress", AttributeTypeEnum.STRING)]
+		[DeviceConfigurationAttribute("TargetHVACModeAddress", AttributeTypeEnum.KnxAddress)]
 		public string TargetHVACModeAddress
 		{
 			get
@@ -445,7 +445,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 		/// </summary>
 		/// 
 		/// <value> The status HVAC mode address. </value>
-		[DeviceConfigurationAttribute("StatusHVACModeAddress", AttributeTypeEnum.STRING)]
+		[DeviceConfigurationAttribute("StatusHVACModeAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string StatusHVACModeAddress
 		{
@@ -463,7 +463,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 		/// </summary>
 		/// 
 		/// <value> The target comfort setpoint address. </value>
-		[DeviceConfigurationAttribute("TargetComfortSetpointAddress", AttributeTypeEnum.STRING)]
+		[DeviceConfigurationAttribute("TargetComfortSetpointAddress", AttributeTypeEnum.KnxAddress)]
 		public string TargetComfortSetpointAddress
 		{
 			get
@@ -480,7 +480,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 		/// </summary>
 		/// 
 		/// <value> The status heating setpoint address. </value>
-		[DeviceConfigurationAttribute("StatusSetpointAddress", AttributeTypeEnum.STRING)]
+		[DeviceConfigurationAttribute("StatusSetpointAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string StatusSetpointAddress
 		{
@@ -500,7 +500,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 		/// </summary>
 		/// 
 		/// <value> The measured temperature address. </value>
-		[DeviceConfigurationAttribute("TemperatureIndicationAddress", AttributeTypeEnum.STRING)]
+		[DeviceConfigurationAttribute("TemperatureIndicationAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string TemperatureAddress
 		{
@@ -518,7 +518,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 		/// </summary>
 		/// 
 		/// <value> The heating enable address. </value>
-		[DeviceConfigurationAttribute("StatusAddress", AttributeTypeEnum.STRING)]
+		[DeviceConfigurationAttribute("StatusAddress", AttributeTypeEnum.KnxAddress)]
 		public string HeatingEnableAddress
 		{
 			get
@@ -535,7 +535,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 		/// </summary>
 		/// 
 		/// <value> The heating enable indication address. </value>
-		[DeviceConfigurationAttribute("TargetAddress", AttributeTypeEnum.STRING)]
+		[DeviceConfigurationAttribute("TargetAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string HeatingEnableIndicationAddress
 		{
@@ -553,7 +553,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 		/// </summary>
 		/// 
 		/// <value> The target heating cooling mode address. </value>
-		[DeviceConfigurationAttribute("HeatingCoolingModeAddress", AttributeTypeEnum.STRING)]
+		[DeviceConfigurationAttribute("HeatingCoolingModeAddress", AttributeTypeEnum.KnxAddress)]
 		public string HeatingCoolingModeAddress
 		{
 			get
@@ -570,7 +570,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 		/// </summary>
 		/// 
 		/// <value> The status heating cooling address. </value>
-		[DeviceConfigurationAttribute("HeatingCoolingModeIndicationAddress", AttributeTypeEnum.STRING)]
+		[DeviceConfigurationAttribute("HeatingCoolingModeIndicationAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string HeatingCoolingModeIndicationAddress
 		{
@@ -588,7 +588,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 		/// </summary>
 		/// 
 		/// <value> The status cooling comfort setpoint address. </value>
-		[DeviceConfigurationAttribute("StatusCoolingComfortSetpointAddress", AttributeTypeEnum.STRING)]
+		[DeviceConfigurationAttribute("StatusCoolingComfortSetpointAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string StatusCoolingComfortSetpointAddress
 		{
@@ -606,7 +606,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 		/// </summary>
 		/// 
 		/// <value> The Delay after the message is sent in milliseconds</value>
-		[DeviceConfigurationAttribute("DelayAfterSend", AttributeTypeEnum.INTEGER)]
+		[DeviceConfigurationAttribute("DelayAfterSend", AttributeTypeEnum.Integer)]
 		public int DelayAfterSend
 		{
 			get
@@ -622,7 +622,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Flag to indicate if the device would like to be removed from any group aggregation that occur.
         /// </summary>
-        [DeviceConfigurationAttribute("GroupAggregationExclusion", AttributeTypeEnum.BOOLEAN)]
+        [DeviceConfigurationAttribute("GroupAggregationExclusion", AttributeTypeEnum.Boolean)]
         public bool GroupAggregationExclusion
         {
             get
@@ -639,7 +639,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 		/// </summary>
 		/// 
 		/// <value> The comfort mode address. </value>
-		[DeviceConfigurationAttribute("ComfortModeAddress", AttributeTypeEnum.STRING)]
+		[DeviceConfigurationAttribute("ComfortModeAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string ComfortModeAddress
 		{
@@ -657,7 +657,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 		/// </summary>
 		/// 
 		/// <value> The stanby mode address. </value>
-		[DeviceConfigurationAttribute("StandByModeAddress", AttributeTypeEnum.STRING)]
+		[DeviceConfigurationAttribute("StandByModeAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string StandByModeAddress
 		{
@@ -675,7 +675,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 		/// </summary>
 		/// 
 		/// <value> The economy mode address. </value>
-		[DeviceConfigurationAttribute("EconomyModeAddress", AttributeTypeEnum.STRING)]
+		[DeviceConfigurationAttribute("EconomyModeAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string EconomyModeAddress
 		{
@@ -693,7 +693,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 		/// </summary>
 		/// 
 		/// <value> The building protection mode address. </value>
-		[DeviceConfigurationAttribute("BuildingProtectionModeAddress", AttributeTypeEnum.STRING)]
+		[DeviceConfigurationAttribute("BuildingProtectionModeAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string BuildingProtectionModeAddress
 		{
@@ -711,7 +711,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 		/// </summary>
 		/// 
 		/// <value> The heating indication address. </value>
-		[DeviceConfigurationAttribute("HeatingIndicationAddress", AttributeTypeEnum.STRING)]
+		[DeviceConfigurationAttribute("HeatingIndicationAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string HeatingIndicationAddress
 		{
@@ -729,7 +729,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 		/// </summary>
 		/// 
 		/// <value> The cooling indication address. </value>
-		[DeviceConfigurationAttribute("CoolingIndicationAddress", AttributeTypeEnum.STRING)]
+		[DeviceConfigurationAttribute("CoolingIndicationAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string CoolingIndicationAddress
 		{
@@ -747,7 +747,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 		/// </summary>
 		/// 
 		/// <value> The current setpoint shifting address. </value>
-		[DeviceConfigurationAttribute("CurrentSetpointShiftingAddress", AttributeTypeEnum.STRING)]
+		[DeviceConfigurationAttribute("CurrentSetpointShiftingAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string CurrentSetpointShiftingAddress
 		{
@@ -765,7 +765,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 		/// </summary>
 		/// 
 		/// <value> The preset setpoint shifting address. </value>
-		[DeviceConfigurationAttribute("PresetSetpointShiftingAddress", AttributeTypeEnum.STRING)]
+		[DeviceConfigurationAttribute("PresetSetpointShiftingAddress", AttributeTypeEnum.KnxAddress)]
 		public string PresetSetpointShiftingAdress
 		{
 			get
@@ -824,7 +824,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             ConfigureDevice(config);
         }
 
-        [DeviceConfigurationAttribute("DeviceReadingIndication", AttributeTypeEnum.ENUMERATION)]
+        [DeviceConfigurationAttribute("DeviceReadingIndication", AttributeTypeEnum.DeviceReadingIndication)]
         public override DeviceReadingIndication DeviceReadingIndication
         {
             get { return m_DeviceReadingIndication; }

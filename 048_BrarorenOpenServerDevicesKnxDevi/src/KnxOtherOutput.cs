@@ -143,7 +143,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// Get or set a value indicating the duration of the timer.
         /// </summary>
         /// <value>This is a <see cref="System.TimeSpan"/>.</value>
-        [DeviceConfigurationAttribute("TimerDuration", AttributeTypeEnum.String)]
+        [DeviceConfigurationAttribute("TimerDuration", AttributeTypeEnum.TimeSpan)]
         public TimeSpan TimerDuration
         {
             // The value comes from the shared timer configuration, so it stays in step with
@@ -166,7 +166,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// Get or set a value indicating the current configuration of device timer.
         /// </summary>
         /// <value>This is a <see cref="TimerMode"/>.</value>
-        [DeviceConfigurationAttribute("TimerActivation", AttributeTypeEnum.TimerModeEnum)]
+        [DeviceConfigurationAttribute("TimerActivation", AttributeTypeEnum.TimerMode)]
         public TimerMode TimerMode
         {
             get
@@ -363,7 +363,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Get, set the Group address of the device
         /// </summary>
-        [DeviceConfigurationAttribute("StatusAddress", AttributeTypeEnum.Knx)]
+        [DeviceConfigurationAttribute("StatusAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string StatusAddress
         {
@@ -384,7 +384,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Get, set the SwitchAddress assigned to the device
         /// </summary>
-        [DeviceConfigurationAttribute("TargetAddress", AttributeTypeEnum.Knx)]
+        [DeviceConfigurationAttribute("TargetAddress", AttributeTypeEnum.KnxAddress)]
         public string TargetAddress
         {
             get
@@ -404,7 +404,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Get, set the delay after each message sent to the device
         /// </summary>
-        [DeviceConfigurationAttribute("DelayAfterSend", AttributeTypeEnum.Int)]
+        [DeviceConfigurationAttribute("DelayAfterSend", AttributeTypeEnum.Integer)]
         public int DelayAfterSend
         {
             get

@@ -336,7 +336,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Gets or sets the telegram address for automation
         /// </summary>
-        [DeviceConfigurationAttribute("AutomationActivationAddress", AttributeTypeEnum.Knx)]
+        [DeviceConfigurationAttribute("AutomationActivationAddress", AttributeTypeEnum.KnxAddress)]
         public string AutomationActivationTargetAddress
         {
             get
@@ -356,7 +356,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Gets or sets the telegram address to know the automation status of the shutter
         /// </summary>
-        [DeviceConfigurationAttribute("AutomationActivationIndicationAddress", AttributeTypeEnum.Knx)]
+        [DeviceConfigurationAttribute("AutomationActivationIndicationAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string AutomationActivationStatusAddress
         {
@@ -377,7 +377,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Get, set the Stop address that allows to stop the shutter when the device is in motion
         /// </summary>
-        [DeviceConfigurationAttribute("StopAddress", AttributeTypeEnum.Knx)]
+        [DeviceConfigurationAttribute("StopAddress", AttributeTypeEnum.KnxAddress)]
         public string StopAddress
         {
             get
@@ -397,7 +397,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Get, set the UpDownAddress assigned to the device
         /// </summary>
-        [DeviceConfigurationAttribute("UpDownAddress", AttributeTypeEnum.Knx)]
+        [DeviceConfigurationAttribute("UpDownAddress", AttributeTypeEnum.KnxAddress)]
         public string UpDownAddress
         {
             get
@@ -417,7 +417,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Get, Set the StateAddress assigned to the device
         /// </summary>
-        [DeviceConfigurationAttribute("StateAddress", AttributeTypeEnum.Knx)]
+        [DeviceConfigurationAttribute("StateAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string StateAddress
         {
@@ -438,7 +438,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Get, Set the OpenStateAddress assigned to the device
         /// </summary>
-        [DeviceConfigurationAttribute("OpenStateAddress", AttributeTypeEnum.Knx)]
+        [DeviceConfigurationAttribute("OpenStateAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string OpenStateAddress
         {
@@ -459,7 +459,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Get, Set the CloseStateAddress assigned to the device
         /// </summary>
-        [DeviceConfigurationAttribute("CloseStateAddress", AttributeTypeEnum.Knx)]
+        [DeviceConfigurationAttribute("CloseStateAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string CloseStateAddress
         {
@@ -590,7 +590,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Get, set the delay after each message sent to the device
         /// </summary>
-        [DeviceConfigurationAttribute("DelayAfterSend", AttributeTypeEnum.Int)]
+        [DeviceConfigurationAttribute("DelayAfterSend", AttributeTypeEnum.Integer)]
         public int DelayAfterSend
         {
             get

@@ -141,7 +141,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Priority address.
         /// </summary>
-        [DeviceConfigurationAttribute("PriorityAddress", AttributeTypeEnum.Address)]
+        [DeviceConfigurationAttribute("PriorityAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty()]
         public string TargetAddress { get { return this.m_TargetAddress; } set { this.m_TargetAddress = value; } }
 

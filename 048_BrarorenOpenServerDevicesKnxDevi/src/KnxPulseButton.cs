@@ -72,7 +72,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfigurationAttribute("GroupAggregationExclusion", AttributeTypeEnum.IsBoolean)]
+        [DeviceConfigurationAttribute("GroupAggregationExclusion", AttributeTypeEnum.Boolean)]
         /// Indique si l'appareil doit toujours envoyer sa commande bien qu'il fasse partie d'un groupe
         public bool GroupAggregationExclusion
         {
@@ -168,7 +168,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 
         #region properties
 
-        [DeviceConfigurationAttribute("StatusAddress", AttributeTypeEnum.IsGroupAddress)]
+        [DeviceConfigurationAttribute("StatusAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public String StatusAddress
         {
@@ -176,14 +176,14 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             set { m_StatusAddress = value; }
         }
 
-        [DeviceConfigurationAttribute("TargetAddress", AttributeTypeEnum.IsGroupAddress)]
+        [DeviceConfigurationAttribute("TargetAddress", AttributeTypeEnum.KnxAddress)]
         public String TargetAddress
         {
             get { return m_TargetAddress; }
             set { m_TargetAddress = value; }
         }
 
-        [DeviceConfigurationAttribute("DelayAfterSend", AttributeTypeEnum.IsNumeric)]
+        [DeviceConfigurationAttribute("DelayAfterSend", AttributeTypeEnum.Integer)]
         public int DelayAfterSend
         {
             get { return m_DelayAfterSend; }

@@ -294,14 +294,14 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         #region XMLMetaData
 
         [RegisterProperty]
-        [DeviceConfiguration("ElectricalEnergyAddress", AttributeTypeEnum.String)]
+        [DeviceConfiguration("ElectricalEnergyAddress", AttributeTypeEnum.KnxAddress)]
         public string ElectricalEnergyAddress
         {
             set { m_ElectricalEnergyAddress = value; }
             get { return m_ElectricalEnergyAddress; }
         }
 
-        [DeviceConfiguration("DynamicBoostAddress", AttributeTypeEnum.String)]
+        [DeviceConfiguration("DynamicBoostAddress", AttributeTypeEnum.KnxAddress)]
         public string DynamicBoostAddress
         {
             set { m_DynamicBoostAddress = value; }
@@ -309,7 +309,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
 
         [RegisterProperty]
-        [DeviceConfiguration("ElectricalTariffAddress", AttributeTypeEnum.String)]
+        [DeviceConfiguration("ElectricalTariffAddress", AttributeTypeEnum.KnxAddress)]
         public string ElectricalTariffAddress
         {
             set { m_ElectricalTariffAddress = value; }
@@ -326,7 +326,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         #endregion XMLMetaData
 
 		#region Virtual methods
-		[DeviceConfiguration("DeviceReadingIndication", AttributeTypeEnum.Enumeration)]
+		[DeviceConfiguration("DeviceReadingIndication", AttributeTypeEnum.DeviceReadingIndication)]
 		public override DeviceReadingIndication DeviceReadingIndication
 		{
 			get{ return m_DeviceReadingIndication; }

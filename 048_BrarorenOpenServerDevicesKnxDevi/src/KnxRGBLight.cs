@@ -191,7 +191,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 
         #region Timer and scenari management
 
-        [DeviceConfigurationAttribute("TimerDuration", AttributeTypeEnum.TIMESPAN)]
+        [DeviceConfigurationAttribute("TimerDuration", AttributeTypeEnum.TimeSpan)]
         public TimeSpan TimerDuration
         {
             get
@@ -207,7 +207,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfigurationAttribute("TimerActivation", AttributeTypeEnum.ENUM_TIMERMODE)]
+        [DeviceConfigurationAttribute("TimerActivation", AttributeTypeEnum.TimerMode)]
         public TimerMode TimerMode
         {
             get
@@ -223,7 +223,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfigurationAttribute("GroupAggregationExclusion", AttributeTypeEnum.BOOL)]
+        [DeviceConfigurationAttribute("GroupAggregationExclusion", AttributeTypeEnum.Boolean)]
         public bool GroupAggregationExclusion
         {
             get
@@ -343,7 +343,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 
         #region Received from KNX
 
-        [DeviceConfigurationAttribute("RedStatusAddress", AttributeTypeEnum.STRING)]
+        [DeviceConfigurationAttribute("RedStatusAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string RedStatusAddress
         {
@@ -361,7 +361,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 
         #region Sent to KNX
 
-        [DeviceConfigurationAttribute("RedTargetAddress", AttributeTypeEnum.STRING)]
+        [DeviceConfigurationAttribute("RedTargetAddress", AttributeTypeEnum.KnxAddress)]
         public string RedTargetAddress
         {
             get
@@ -374,7 +374,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfigurationAttribute("RedValueStatusAddress", AttributeTypeEnum.STRING)]
+        [DeviceConfigurationAttribute("RedValueStatusAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string RedValueStatusAddress
         {
@@ -388,7 +388,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfigurationAttribute("RedValueTargetAddress", AttributeTypeEnum.STRING)]
+        [DeviceConfigurationAttribute("RedValueTargetAddress", AttributeTypeEnum.KnxAddress)]
         public string RedValueTargetAddress
         {
             get
@@ -405,7 +405,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 
         #region Received from KNX
 
-        [DeviceConfigurationAttribute("GreenStatusAddress", AttributeTypeEnum.STRING)]
+        [DeviceConfigurationAttribute("GreenStatusAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string GreenStatusAddress
         {
@@ -423,7 +423,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 
         #region Sent to KNX
 
-        [DeviceConfigurationAttribute("GreenTargetAddress", AttributeTypeEnum.STRING)]
+        [DeviceConfigurationAttribute("GreenTargetAddress", AttributeTypeEnum.KnxAddress)]
         public string GreenTargetAddress
         {
             get
@@ -436,7 +436,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfigurationAttribute("GreenValueStatusAddress", AttributeTypeEnum.STRING)]
+        [DeviceConfigurationAttribute("GreenValueStatusAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string GreenValueStatusAddress
         {
@@ -450,7 +450,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfigurationAttribute("GreenValueTargetAddress", AttributeTypeEnum.STRING)]
+        [DeviceConfigurationAttribute("GreenValueTargetAddress", AttributeTypeEnum.KnxAddress)]
         public string GreenValueTargetAddress
         {
             get
@@ -467,7 +467,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 
         #region Received from KNX
 
-        [DeviceConfigurationAttribute("BlueStatusAddress", AttributeTypeEnum.STRING)]
+        [DeviceConfigurationAttribute("BlueStatusAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string BlueStatusAddress
         {
@@ -485,7 +485,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 
         #region Sent to KNX
 
-        [DeviceConfigurationAttribute("BlueTargetAddress", AttributeTypeEnum.STRING)]
+        [DeviceConfigurationAttribute("BlueTargetAddress", AttributeTypeEnum.KnxAddress)]
         public string BlueTargetAddress
         {
             get
@@ -498,7 +498,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfigurationAttribute("BlueValueStatusAddress", AttributeTypeEnum.STRING)]
+        [DeviceConfigurationAttribute("BlueValueStatusAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string BlueValueStatusAddress
         {
@@ -512,7 +512,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfigurationAttribute("BlueValueTargetAddress", AttributeTypeEnum.STRING)]
+        [DeviceConfigurationAttribute("BlueValueTargetAddress", AttributeTypeEnum.KnxAddress)]
         public string BlueValueTargetAddress
         {
             get
@@ -529,7 +529,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 
         #region
 
-        [DeviceConfigurationAttribute("DelayAfterSend", AttributeTypeEnum.INT)]
+        [DeviceConfigurationAttribute("DelayAfterSend", AttributeTypeEnum.Integer)]
         public int DelayAfterSend
         {
             get
@@ -670,7 +670,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             ConfigureDevice(config);
         }
 
-        [DeviceConfigurationAttribute("DeviceReadingIndication", AttributeTypeEnum.ENUM_DEVICEREADINGINDICATION)]
+        [DeviceConfigurationAttribute("DeviceReadingIndication", AttributeTypeEnum.DeviceReadingIndication)]
         public override DeviceReadingIndication DeviceReadingIndication
         {
             get

@@ -135,7 +135,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <value>
         /// 	<c>true</c> if [group aggregation exclusion]; otherwise, <c>false</c>.
         /// </value>
-        [DeviceConfigurationAttribute("GroupAggregationExclusion", AttributeTypeEnum.BOOLEAN)]
+        [DeviceConfigurationAttribute("GroupAggregationExclusion", AttributeTypeEnum.Boolean)]
         public bool GroupAggregationExclusion
         {
             get { return m_GroupAggregationExclusion; }

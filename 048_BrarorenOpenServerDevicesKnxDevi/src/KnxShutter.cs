@@ -116,14 +116,14 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfigurationAttribute("StopAddress", AttributeTypeEnum.Address)]
+        [DeviceConfigurationAttribute("StopAddress", AttributeTypeEnum.KnxAddress)]
         public string StopAddress
         {
             set { m_StopAddress = value; }
             get { return m_StopAddress; }
         }
 
-        [DeviceConfigurationAttribute("UpDownAddress", AttributeTypeEnum.Address)]
+        [DeviceConfigurationAttribute("UpDownAddress", AttributeTypeEnum.KnxAddress)]
         public string UpDownAddress
         {
             set { m_UpDownAddress = value; }
@@ -135,7 +135,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// the only one this device listens on.
         /// </summary>
         [RegisterProperty]
-        [DeviceConfigurationAttribute("StateAddress", AttributeTypeEnum.Address)]
+        [DeviceConfigurationAttribute("StateAddress", AttributeTypeEnum.KnxAddress)]
         public string StateAddress
         {
             set { m_StateAddress = value; }
@@ -203,7 +203,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             ConfigureDevice(config);
         }
 
-        [DeviceConfigurationAttribute("DeviceReadingIndication", AttributeTypeEnum.Selection)]
+        [DeviceConfigurationAttribute("DeviceReadingIndication", AttributeTypeEnum.DeviceReadingIndication)]
         public override DeviceReadingIndication DeviceReadingIndication
         {
             set

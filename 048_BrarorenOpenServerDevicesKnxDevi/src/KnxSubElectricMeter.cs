@@ -276,21 +276,21 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         #region properties
  
         [RegisterPropertyAttribute]
-        [DeviceConfigurationAttribute("ElectricalEnergyAddress", AttributeTypeEnum.IsGroupAddress)]
+        [DeviceConfigurationAttribute("ElectricalEnergyAddress", AttributeTypeEnum.KnxAddress)]
         public String ElectricalEnergyAddress
         {
             get { return m_ElectricalEnergyAddress; }
             set { m_ElectricalEnergyAddress = value; }
         }
 
-        [DeviceConfigurationAttribute("DynamicBoostAddress", AttributeTypeEnum.IsGroupAddress)]
+        [DeviceConfigurationAttribute("DynamicBoostAddress", AttributeTypeEnum.KnxAddress)]
         public String DynamicBoostAddress
         {
             get { return m_DynamicBoostAddress; }
             set { m_DynamicBoostAddress = value; }
         }
 
-        [DeviceConfigurationAttribute("DelayAfterSend", AttributeTypeEnum.IsNumeric)]
+        [DeviceConfigurationAttribute("DelayAfterSend", AttributeTypeEnum.Integer)]
         public int DelayAfterSend
         {
             get { return m_DelayAfterSend; }
@@ -308,7 +308,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         protected String m_DynamicBoostAddress;
 
         [RegisterPropertyAttribute]
-        [DeviceConfigurationAttribute("ElectricalPowerAddress", AttributeTypeEnum.IsGroupAddress)]
+        [DeviceConfigurationAttribute("ElectricalPowerAddress", AttributeTypeEnum.KnxAddress)]
         public String ElectricalPowerAddress
         {
             get { return m_ElectricalPowerAddress; }

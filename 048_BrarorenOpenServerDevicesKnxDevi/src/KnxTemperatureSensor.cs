@@ -92,7 +92,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// RegisterProperty marks this as the address to register for incoming frames.
         /// </summary>
         [RegisterProperty]
-        [DeviceConfigurationAttribute("TemperatureIndicationAddress", AttributeTypeEnum.Address)]
+        [DeviceConfigurationAttribute("TemperatureIndicationAddress", AttributeTypeEnum.KnxAddress)]
         public string TemperatureAddress
         {
             set { m_TemperatureAddress = value; }
@@ -136,7 +136,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             ConfigureDevice(config);
         }
 
-        [DeviceConfigurationAttribute("DeviceReadingIndication", AttributeTypeEnum.Selection)]
+        [DeviceConfigurationAttribute("DeviceReadingIndication", AttributeTypeEnum.DeviceReadingIndication)]
         public override DeviceReadingIndication DeviceReadingIndication
 		{
 			set

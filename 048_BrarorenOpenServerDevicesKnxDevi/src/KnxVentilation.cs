@@ -290,98 +290,98 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
         #endregion
 
-        [DeviceConfigurationAttribute("TargetAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfigurationAttribute("TargetAddress", AttributeTypeEnum.KnxAddress)]
         public string TargetAddress { get { return m_TargetAddress; } set { m_TargetAddress = value; } }
         #region Server -> Device
        
         /// <summary>
         /// Gets or sets the fan speed level status address
         /// </summary>
-        [DeviceConfigurationAttribute("FanSpeedLevelStatusAddress", AttributeTypeEnum.GroupAddress), RegisterProperty]
+        [DeviceConfigurationAttribute("FanSpeedLevelStatusAddress", AttributeTypeEnum.KnxAddress), RegisterProperty]
         public string VentilationSpeedStatusAddress { get { return m_VentilationSpeedStatusAddress; } set { m_VentilationSpeedStatusAddress = value; } }
 
         /// <summary>
         /// Gets or sets the fan speed level target address
         /// </summary>
-        [DeviceConfigurationAttribute("FanSpeedLevelTargetAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfigurationAttribute("FanSpeedLevelTargetAddress", AttributeTypeEnum.KnxAddress)]
         public string VentilationSpeedTargetAddress { get { return m_VentilationSpeedTargetAddress; } set { m_VentilationSpeedTargetAddress = value; } }
 
         /// <summary>
         /// Gets or sets the fan level 1 status address
         /// </summary>
-        [DeviceConfigurationAttribute("FanLevel1StatusAddress", AttributeTypeEnum.GroupAddress), RegisterProperty]
+        [DeviceConfigurationAttribute("FanLevel1StatusAddress", AttributeTypeEnum.KnxAddress), RegisterProperty]
         public string VentilationSpeed1StatusAddress { get { return m_VentilationSpeed1StatusAddress; } set { m_VentilationSpeed1StatusAddress = value; } }
 
         /// <summary>
         /// Gets or sets the fan level 2 status address
         /// </summary>
-        [DeviceConfigurationAttribute("FanLevel2StatusAddress", AttributeTypeEnum.GroupAddress), RegisterProperty]
+        [DeviceConfigurationAttribute("FanLevel2StatusAddress", AttributeTypeEnum.KnxAddress), RegisterProperty]
         public string VentilationSpeed2StatusAddress { get { return m_VentilationSpeed2StatusAddress; } set { m_VentilationSpeed2StatusAddress = value; } }
 
         /// <summary>
         /// Gets or sets the fan level 3 status address
         /// </summary>
-        [DeviceConfigurationAttribute("FanLevel3StatusAddress", AttributeTypeEnum.GroupAddress), RegisterProperty]
+        [DeviceConfigurationAttribute("FanLevel3StatusAddress", AttributeTypeEnum.KnxAddress), RegisterProperty]
         public string VentilationSpeed3StatusAddress { get { return m_VentilationSpeed3StatusAddress; } set { m_VentilationSpeed3StatusAddress = value; } }
 
         /// <summary>
         /// Gets or sets the fan level 4 status address
         /// </summary>
-        [DeviceConfigurationAttribute("FanLevel4StatusAddress", AttributeTypeEnum.GroupAddress), RegisterProperty]
+        [DeviceConfigurationAttribute("FanLevel4StatusAddress", AttributeTypeEnum.KnxAddress), RegisterProperty]
         public string VentilationSpeed4StatusAddress { get { return m_VentilationSpeed4StatusAddress; } set { m_VentilationSpeed4StatusAddress = value; } }
 
         /// <summary>
         /// Gets or sets the fan level 5 status address
         /// </summary>
-        [DeviceConfigurationAttribute("FanLevel5StatusAddress", AttributeTypeEnum.GroupAddress), RegisterProperty]
+        [DeviceConfigurationAttribute("FanLevel5StatusAddress", AttributeTypeEnum.KnxAddress), RegisterProperty]
         public string VentilationSpeed5StatusAddress { get { return m_VentilationSpeed5StatusAddress; } set { m_VentilationSpeed5StatusAddress = value; } }
 
         /// <summary>
         /// Gets or sets the fan level 6 status address
         /// </summary>
-        [DeviceConfigurationAttribute("FanLevel6StatusAddress", AttributeTypeEnum.GroupAddress), RegisterProperty]
+        [DeviceConfigurationAttribute("FanLevel6StatusAddress", AttributeTypeEnum.KnxAddress), RegisterProperty]
         public string VentilationSpeed6StatusAddress { get { return m_VentilationSpeed6StatusAddress; } set { m_VentilationSpeed6StatusAddress = value; } }
 
         /// <summary>
         /// Gets or sets the fan level 1 target address
         /// </summary>
-        [DeviceConfigurationAttribute("FanLevel1TargetAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfigurationAttribute("FanLevel1TargetAddress", AttributeTypeEnum.KnxAddress)]
         public string VentilationSpeed1TargetAddress { get { return m_VentilationSpeed1TargetAddress; } set { m_VentilationSpeed1TargetAddress = value; } }
 
         /// <summary>
         /// Gets or sets the fan level 2 target address
         /// </summary>
-        [DeviceConfigurationAttribute("FanLevel2TargetAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfigurationAttribute("FanLevel2TargetAddress", AttributeTypeEnum.KnxAddress)]
         public string VentilationSpeed2TargetAddress { get { return m_VentilationSpeed2TargetAddress; } set { m_VentilationSpeed2TargetAddress = value; } }
 
         /// <summary>
         /// Gets or sets the fan level 3 target address
         /// </summary>
-        [DeviceConfigurationAttribute("FanLevel3TargetAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfigurationAttribute("FanLevel3TargetAddress", AttributeTypeEnum.KnxAddress)]
         public string VentilationSpeed3TargetAddress { get { return m_VentilationSpeed3TargetAddress; } set { m_VentilationSpeed3TargetAddress = value; } }
 
         /// <summary>
         /// Gets or sets the fan level 4 target address
         /// </summary>
-        [DeviceConfigurationAttribute("FanLevel4TargetAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfigurationAttribute("FanLevel4TargetAddress", AttributeTypeEnum.KnxAddress)]
         public string VentilationSpeed4TargetAddress { get { return m_VentilationSpeed4TargetAddress; } set { m_VentilationSpeed4TargetAddress = value; } }
 
         /// <summary>
         /// Gets or sets the fan level 5 target address
         /// </summary>
-        [DeviceConfigurationAttribute("FanLevel5TargetAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfigurationAttribute("FanLevel5TargetAddress", AttributeTypeEnum.KnxAddress)]
         public string VentilationSpeed5TargetAddress { get { return m_VentilationSpeed5TargetAddress; } set { m_VentilationSpeed5TargetAddress = value; } }
 
         /// <summary>
         /// Gets or sets the fan level 6 target address
         /// </summary>
-        [DeviceConfigurationAttribute("FanLevel6TargetAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfigurationAttribute("FanLevel6TargetAddress", AttributeTypeEnum.KnxAddress)]
         public string VentilationSpeed6TargetAddress { get { return m_VentilationSpeed6TargetAddress; } set { m_VentilationSpeed6TargetAddress = value; } }
 
         /// <summary>
         /// Sets a time delay to wait after having send a KNX telegram.
         /// </summary>
-        [DeviceConfigurationAttribute("DelayAfterSend", AttributeTypeEnum.Int)]
+        [DeviceConfigurationAttribute("DelayAfterSend", AttributeTypeEnum.Integer)]
         public Int32 DelayAfterSend { get { return m_DelayAfterSend; } set { m_DelayAfterSend = value; } }
         #endregion      
 
@@ -389,7 +389,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Gets or sets the time of the timer
         /// </summary>
-        [DeviceConfigurationAttribute("TimerDuration", AttributeTypeEnum.DurationMinutes)]
+        [DeviceConfigurationAttribute("TimerDuration", AttributeTypeEnum.TimeSpan)]
         public TimeSpan TimerDuration
         {
             get

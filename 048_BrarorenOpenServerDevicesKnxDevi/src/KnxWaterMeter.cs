@@ -273,7 +273,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <value>
         ///The flow value address.///
         /// </value>
-        [DeviceConfiguration("FlowValueAddress", AttributeTypeEnum.TextBox)]
+        [DeviceConfiguration("FlowValueAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string FlowValueAddress
         {
@@ -293,7 +293,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <value>
         ///The count value address.///
         /// </value>
-        [DeviceConfiguration("CountValueAddress", AttributeTypeEnum.TextBox)]
+        [DeviceConfiguration("CountValueAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string CountValueAddress
         {
@@ -314,7 +314,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <value>
         /// The delay after send.
         /// </value>
-        [DeviceConfiguration("DelayAfterSend", AttributeTypeEnum.Number)]
+        [DeviceConfiguration("DelayAfterSend", AttributeTypeEnum.Integer)]
         public int DelayAfterSend
         {
             get

@@ -50,7 +50,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         // overall delay for sending of commands 
         protected int m_DelayAfterSend = 0;
 
-        [DeviceConfigurationAttribute("NumberOfFronts", AttributeTypeEnum.Int)]
+        [DeviceConfigurationAttribute("NumberOfFronts", AttributeTypeEnum.Integer)]
         public int NumberOfFronts
         {
             get
@@ -410,7 +410,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// Outgoing address for front 1 orders. An empty or missing value disables sending for that
         /// front.
         /// </summary>
-        [DeviceConfigurationAttribute("SunTrackingFront1TargetAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfigurationAttribute("SunTrackingFront1TargetAddress", AttributeTypeEnum.KnxAddress)]
         public string SunTrackingFront1TargetAddress
         {
             get
@@ -424,7 +424,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfigurationAttribute("SunTrackingFront2TargetAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfigurationAttribute("SunTrackingFront2TargetAddress", AttributeTypeEnum.KnxAddress)]
         public string SunTrackingFront2TargetAddress
         {
             get
@@ -438,7 +438,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfigurationAttribute("SunTrackingFront3TargetAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfigurationAttribute("SunTrackingFront3TargetAddress", AttributeTypeEnum.KnxAddress)]
         public string SunTrackingFront3TargetAddress
         {
             get
@@ -452,7 +452,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfigurationAttribute("SunTrackingFront4TargetAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfigurationAttribute("SunTrackingFront4TargetAddress", AttributeTypeEnum.KnxAddress)]
         public string SunTrackingFront4TargetAddress
         {
             get
@@ -469,7 +469,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Marked for registration so that telegrams on this address reach KNXFieldBusMessage.
         /// </summary>
-        [DeviceConfigurationAttribute("SunTrackingFront1StatusAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfigurationAttribute("SunTrackingFront1StatusAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string SunTrackingFront1StatusAddress
         {
@@ -484,7 +484,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfigurationAttribute("SunTrackingFront2StatusAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfigurationAttribute("SunTrackingFront2StatusAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string SunTrackingFront2StatusAddress
         {
@@ -499,7 +499,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfigurationAttribute("SunTrackingFront3StatusAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfigurationAttribute("SunTrackingFront3StatusAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string SunTrackingFront3StatusAddress
         {
@@ -514,7 +514,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfigurationAttribute("SunTrackingFront4StatusAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfigurationAttribute("SunTrackingFront4StatusAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string SunTrackingFront4StatusAddress
         {
@@ -533,7 +533,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// Outgoing address only. It has no registration attribute, since nothing is read back from
         /// it.
         /// </summary>
-        [DeviceConfigurationAttribute("PresenceAbsenceTargetAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfigurationAttribute("PresenceAbsenceTargetAddress", AttributeTypeEnum.KnxAddress)]
         public string PresenceAbsenceTargetAddress
         {
             get
@@ -547,7 +547,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfigurationAttribute("PresenceAbsenceStatusAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfigurationAttribute("PresenceAbsenceStatusAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string PresenceAbsenceStatusAddress
         {
@@ -562,7 +562,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfigurationAttribute("HeatProtectionStatusAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfigurationAttribute("HeatProtectionStatusAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string HeatProtectionStatusAddress
         {
@@ -577,7 +577,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfigurationAttribute("HeatRecoveryStatusAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfigurationAttribute("HeatRecoveryStatusAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string HeatRecoveryStatusAddress
         {
@@ -595,7 +595,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Pause applied after each sent order, passed unchanged into every KnxMessage.
         /// </summary>
-        [DeviceConfigurationAttribute("DelayAfterSend", AttributeTypeEnum.Int)]
+        [DeviceConfigurationAttribute("DelayAfterSend", AttributeTypeEnum.Integer)]
         public int DelayAfterSend
         {
             get

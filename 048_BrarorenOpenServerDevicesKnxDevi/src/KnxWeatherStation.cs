@@ -244,7 +244,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <value>
         ///The luminosity address.///
         /// </value>
-        [DeviceConfiguration("LuminosityIndicationAddress", AttributeTypeEnum.TextBox)]
+        [DeviceConfiguration("LuminosityIndicationAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string LuminosityAddress
         {
@@ -264,7 +264,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <value>
         ///The wind speed address.///
         /// </value>
-        [DeviceConfiguration("WindSpeedIndicationAddress", AttributeTypeEnum.TextBox)]
+        [DeviceConfiguration("WindSpeedIndicationAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string SpeedAddress
         {
@@ -284,7 +284,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <value>
         ///The rain indication address.///
         /// </value>
-        [DeviceConfiguration("BinarySensorAddress", AttributeTypeEnum.TextBox)]
+        [DeviceConfiguration("BinarySensorAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string StatusAddress
         {
@@ -304,7 +304,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <value>
         ///The temperature address.///
         /// </value>
-        [DeviceConfiguration("TemperatureIndicationAddress", AttributeTypeEnum.TextBox)]
+        [DeviceConfiguration("TemperatureIndicationAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string TemperatureAddress
         {
@@ -324,7 +324,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <value>
         ///The wind alarm indication address.///
         /// </value>
-        [DeviceConfiguration("WindAlarmIndicationAddress", AttributeTypeEnum.TextBox)]
+        [DeviceConfiguration("WindAlarmIndicationAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string WindAlarmIndicationAddress
         {
@@ -344,7 +344,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <value>
         ///The frost alarm indication address.///
         /// </value>
-        [DeviceConfiguration("FrostAlarmIndicationAddress", AttributeTypeEnum.TextBox)]
+        [DeviceConfiguration("FrostAlarmIndicationAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string FrostAlarmIndicationAddress
         {
@@ -364,7 +364,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <value>
         ///The day and night indication address.///
         /// </value>
-        [DeviceConfiguration("DayNightIndicationAddress", AttributeTypeEnum.TextBox)]
+        [DeviceConfiguration("DayNightIndicationAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string DayNightIndicationAddress
         {

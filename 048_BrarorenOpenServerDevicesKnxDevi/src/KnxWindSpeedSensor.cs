@@ -95,7 +95,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// no telegram matches.
         /// </summary>
         [RegisterProperty]
-        [DeviceConfiguration("WindSpeedIndicationAddress", AttributeTypeEnum.StandardAttribute)]
+        [DeviceConfiguration("WindSpeedIndicationAddress", AttributeTypeEnum.KnxAddress)]
         public String SpeedAddress
         {
             get { return m_SpeedAddress; }
@@ -135,7 +135,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// Change the DeviceReadingIndication indicator for all readable property of the device
         /// </summary>
         private DeviceReadingIndication m_DeviceReadingIndication;
-        [DeviceConfiguration("DeviceReadingIndication", AttributeTypeEnum.ReadingIndication)]
+        [DeviceConfiguration("DeviceReadingIndication", AttributeTypeEnum.DeviceReadingIndication)]
         public override DeviceReadingIndication DeviceReadingIndication
         {
             get { return m_DeviceReadingIndication; }
