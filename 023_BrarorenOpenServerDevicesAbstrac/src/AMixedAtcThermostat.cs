@@ -11,6 +11,7 @@ using Braroren.Open.Server.Devices.AbstractDevices.ADataContract;
 using Braroren.Open.Server.Devices.AbstractDevices.AServicesInterfaces;
 using Braroren.Open.Server.Devices.AbstractDevices.ADevicesInterfaces;
 using Braroren.Open.Server.Devices.AbstractDevices.ADevices.Attributes;
+using DevicePropertyNames = Braroren.Open.Server.Devices.AbstractDevices.ADevices.ABasicDevice;
 
 using Braroren.Framework.Validators.UnitsConverter;
 

@@ -9,7 +9,7 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Xml;
-using MessageProps = Braroren.Open.Server.Devices.AbstractDevices.ADataContract.MessageProperties;
+using MessageProps = Braroren.Open.Server.Devices.AbstractDevices.ADevices.ABasicDevice;
 
 namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
 {

@@ -54,6 +54,10 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevicesInterfaces
         string Urn { get; set; }
     }
 
+    public interface IBattery
+    {
+    }
+
     public interface IBinaryLight
     {
     }
@@ -131,6 +135,10 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevicesInterfaces
     public interface IGlobalAlarmControl
     {
         AlarmState GetState();
+    }
+
+    public interface IGlobalModeSelector
+    {
     }
 
     public interface IHeatingCoolingThermostat
@@ -355,6 +363,10 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevicesInterfaces
     }
 
     public interface IMixedShutter
+    {
+    }
+
+    public interface IMixedShutterBlind
     {
     }
 
