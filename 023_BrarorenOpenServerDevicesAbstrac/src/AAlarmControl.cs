@@ -160,7 +160,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             // Builds the property set from the current field values. The keys ALARMSTATUS and
             // "DefaultCause" must match the keys the setters pass to ModifyPropertyValue. The
             // setters dereference m_Properties, so this must run before either setter is used.
-            this.m_Properties = new DeviceProperties(this.m_Urn, BasicType.ALARMCONTROL,
+            this.m_Properties = new DeviceProperties(this.m_Urn, BasicType.AlarmControl,
               new Dictionary<String, Object>() { 
                 {ALARMSTATUS , m_AlarmStatus},
                 {"DefaultCause" , m_DefaultCause} 

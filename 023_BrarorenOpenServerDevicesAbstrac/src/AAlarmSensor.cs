@@ -96,7 +96,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
 
             // Publishes the current status, false until a reading arrives, and replaces any
             // earlier property set.
-            this.m_Properties = new DeviceProperties(base.m_Urn, BasicType.ALARMSENSOR, deviceDefinedProperties, new Dictionary<String, String>());
+            this.m_Properties = new DeviceProperties(base.m_Urn, BasicType.AlarmSensor, deviceDefinedProperties, new Dictionary<String, String>());
         }
 
         #endregion

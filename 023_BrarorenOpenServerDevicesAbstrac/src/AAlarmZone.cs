@@ -193,13 +193,13 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             {
                 // A malformed old code is treated as a wrong code, while a malformed new code is
                 // reported as a parameter error.
-                return ChangeCodeResult.WrongCode;
+                return ChangeCodeResult.OldCodeInvalid;
             }
 
             // If the new code format is not allowed, return parameter error
             if (!InternalCheckCodeFormat(newCode))
             {
-                return ChangeCodeResult.ParameterError;
+                return ChangeCodeResult.NewCodeInvalid;
             }
 
             // In global mode the security manager owns both the check and the change, and the
@@ -215,7 +215,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             {
                 // In local mode a mismatch leaves m_Code unchanged and reports nothing to the
                 // security manager, unlike InternalCheckCode.
-                return ChangeCodeResult.WrongCode;
+                return ChangeCodeResult.OldCodeInvalid;
             }
 
             // Change code local value
@@ -244,10 +244,10 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             // remote-control and HMI callers. Every other source value asks all callers for one.
             switch (m_CodeClientSource)
             {
-                case ClientSourceType.SourceHMI:
-                    return client == ClientType.HMI;
-                case ClientSourceType.SourceRemote:
-                    return client == ClientType.RemoteControl || client == ClientType.HMI;
+                case ClientSourceType.Remote:
+                    return client == ClientType.Client;
+                case ClientSourceType.LocalAndRemote:
+                    return client == ClientType.Mobile || client == ClientType.Client;
                 default:
                     return true;
             }
@@ -298,7 +298,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         {
             // The remote action is always tagged RemoteControl as its source, so whether a code is
             // needed follows the RemoteControl rule.
-            return SetAlarmTarget(new AlarmTargetDataContract(stateTarget, ClientType.RemoteControl, userCode));
+            return SetAlarmTarget(new AlarmTargetDataContract(stateTarget, ClientType.Mobile, userCode));
         }
 
         /// <summary>Set the alarm target state</summary>

@@ -796,7 +796,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             result.ErrorCode = errorCode;
             result.Source = Urn;
             result.InnerSource = innerSource;
-            result.SourceType = Open.Common.Enumerations.ElementType.Site;
+            result.SourceType = Open.Common.Enumerations.ElementType.Device;
 
             string errorMessage = String.Empty;
             switch (errorType)

@@ -72,7 +72,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                 keyValuePair.Add(MessageProperties.LOAD, m_Load);
 
                 m_Properties.ModifyPropertyValues(keyValuePair);
-                FirePropertyChangedEvent(MessageProperties.LOAD, m_Load, FieldBusMessageType.PhysicalValue);
+                FirePropertyChangedEvent(MessageProperties.LOAD, m_Load, FieldBusMessageType.Status);
                 if (Logger.IsDebugEnabled)
                 {
                     Logger.Debug(DateTime.Now + " ####Battery Event " + this.FriendlyName + " URN : " +
@@ -99,7 +99,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                 keyValuePair.Add("State", m_State);
 
                 m_Properties.ModifyPropertyValues(keyValuePair);
-                FirePropertyChangedEvent("State", m_State, FieldBusMessageType.PhysicalValue);
+                FirePropertyChangedEvent("State", m_State, FieldBusMessageType.Status);
 
                 if (Logger.IsDebugEnabled)
                 {

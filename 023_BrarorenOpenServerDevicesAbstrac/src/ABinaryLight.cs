@@ -113,20 +113,20 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                     values.Add("PowerState", m_Powerstate);
 
                     // Manage timer
-                    if (Timerstate == TimerState.Active)
+                    if (Timerstate == TimerState.TimerIsRunning)
                     {
                         // In retro mode, switching the light off ends an active timer.
-                        if (TimerConfiguration.TimerMode == TimerMode.RetroMode && !m_Powerstate)
+                        if (TimerConfiguration.TimerMode == TimerMode.TimerON && !m_Powerstate)
                         {
-                            Timerstate = TimerState.Inactive;
+                            Timerstate = TimerState.TimerNotRunning;
                             StopTimer();
                             values.Add("TimerState", Timerstate);
                         }
 
                         // In extensible mode, switching the light on ends an active timer.
-                        if (TimerConfiguration.TimerMode == TimerMode.ExtensibleMode && m_Powerstate)
+                        if (TimerConfiguration.TimerMode == TimerMode.TimerOFF && m_Powerstate)
                         {
-                            Timerstate = TimerState.Inactive;
+                            Timerstate = TimerState.TimerNotRunning;
                             StopTimer();
                             values.Add("TimerState", Timerstate);
                         }

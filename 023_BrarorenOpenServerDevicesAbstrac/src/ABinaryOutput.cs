@@ -61,24 +61,24 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                     // A running timer stops once the output already reached the state the timer
                     // would have set. Example: a TurnsOffAfterTimer timer stops when the output
                     // goes off.
-                    if (this.Timerstate == Common.Enumerations.TimerState.Active)
+                    if (this.Timerstate == Common.Enumerations.TimerState.TimerIsRunning)
                     {
                         // The timer state is set through the field-backed property, so it changes
                         // without any publish of its own. The Idle entry added below is what
                         // reports it.
-                        if (TimerConfiguration.TimerMode == Common.Enumerations.TimerMode.TurnsOffAfterTimer && !m_Powerstate)
+                        if (TimerConfiguration.TimerMode == Common.Enumerations.TimerMode.TimerON && !m_Powerstate)
                         {
                             //Stop Timer
-                            this.Timerstate = Common.Enumerations.TimerState.Idle;
+                            this.Timerstate = Common.Enumerations.TimerState.TimerNotRunning;
                             this.StopTimer();
-                            pDict.Add("TimerState", Common.Enumerations.TimerState.Idle);
+                            pDict.Add("TimerState", Common.Enumerations.TimerState.TimerNotRunning);
                         }
-                        if (TimerConfiguration.TimerMode == Common.Enumerations.TimerMode.TurnsOnAfterTimer && m_Powerstate)
+                        if (TimerConfiguration.TimerMode == Common.Enumerations.TimerMode.TimerOFF && m_Powerstate)
                         {
                             //Stop Timer
-                            this.Timerstate = Common.Enumerations.TimerState.Idle;
+                            this.Timerstate = Common.Enumerations.TimerState.TimerNotRunning;
                             this.StopTimer();
-                            pDict.Add("TimerState", Common.Enumerations.TimerState.Idle);
+                            pDict.Add("TimerState", Common.Enumerations.TimerState.TimerNotRunning);
                         }
                     }
                     m_Properties.ModifyPropertyValues(pDict);
@@ -137,7 +137,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             pDict.Add("PowerState", m_Powerstate);
             pDict.Add("TimerState", m_TimerState);
 
-            m_Properties = new DeviceProperties(m_Urn, Common.Enumerations.BasicType.SwitchActor, pDict, new Dictionary<string, string>());
+            m_Properties = new DeviceProperties(m_Urn, Common.Enumerations.BasicType.BinaryOutput, pDict, new Dictionary<string, string>());
         }
 
         public event Action<bool> SwitchPowerStatusChange;

@@ -31,9 +31,9 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             {
                 var binaryStateLast = m_BinaryState;
                 // A behaviour outside the two handled values leaves the state unchanged.
-                if (m_CurrentBehavior == BinarySensorBehavior.NormalOpen)
+                if (m_CurrentBehavior == BinarySensorBehavior.Normal)
                     m_BinaryState = value;
-                else if (m_CurrentBehavior == BinarySensorBehavior.NormalClose)
+                else if (m_CurrentBehavior == BinarySensorBehavior.Reversed)
                     m_BinaryState = !value;
 
                 // Only a changed mapped state is published. The debug log is written even when
@@ -105,12 +105,12 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                         }
                 }
                 else
-                    m_CurrentBehavior = BinarySensorBehavior.NormalOpen;
+                    m_CurrentBehavior = BinarySensorBehavior.Normal;
             }
             catch (Exception ex)
             {
                 logger.Error("BinarySensor ReadSensorBehavior", ex);
-               m_CurrentBehavior = BinarySensorBehavior.NormalOpen; 
+               m_CurrentBehavior = BinarySensorBehavior.Normal; 
             } 
         }
 

@@ -218,7 +218,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             deviceDefinedProperties.Add("CO2ConcentrationPPM", m_CO2Concentration.CO2ConcentrationPPM);
             deviceDefinedProperties.Add(CO2CONCENTRATIONTHRESHOLDSTATESTATUS, m_CO2Concentration.CO2Threshold);
 
-            this.m_Properties = new DeviceProperties(m_Urn, BasicType.CO2SENSOR, deviceDefinedProperties, new Dictionary<String, String>());
+            this.m_Properties = new DeviceProperties(m_Urn, BasicType.CO2Sensor, deviceDefinedProperties, new Dictionary<String, String>());
         }
 
         #endregion

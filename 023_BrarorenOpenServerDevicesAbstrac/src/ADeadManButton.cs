@@ -133,7 +133,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         /// <returns></returns>
         public ShutterState GetStatus()
         {
-            return ShutterState.Stopped;
+            return ShutterState.Intermediate;
         }
 
         /// <summary>

@@ -140,21 +140,21 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
 
                     FireSwitchPowerStatusEvent(m_Powerstate);
 
-                    if (this.Timerstate == Common.Enumerations.TimerState.Active)
+                    if (this.Timerstate == Common.Enumerations.TimerState.TimerIsRunning)
                     {
-                        if (TimerConfiguration.TimerMode == Common.Enumerations.TimerMode.TurnsOffAfterTimer && !m_Powerstate)
+                        if (TimerConfiguration.TimerMode == Common.Enumerations.TimerMode.TimerON && !m_Powerstate)
                         {
                             //Stop Timer
-                            this.Timerstate = Common.Enumerations.TimerState.Idle;
+                            this.Timerstate = Common.Enumerations.TimerState.TimerNotRunning;
                             this.StopTimer();
-                            pDict.Add("TimerState", Common.Enumerations.TimerState.Idle);
+                            pDict.Add("TimerState", Common.Enumerations.TimerState.TimerNotRunning);
                         }
-                        if (TimerConfiguration.TimerMode == Common.Enumerations.TimerMode.TurnsOnAfterTimer && m_Powerstate)
+                        if (TimerConfiguration.TimerMode == Common.Enumerations.TimerMode.TimerOFF && m_Powerstate)
                         {
                             //Stop Timer
-                            this.Timerstate = Common.Enumerations.TimerState.Idle;
+                            this.Timerstate = Common.Enumerations.TimerState.TimerNotRunning;
                             this.StopTimer();
-                            pDict.Add("TimerState", Common.Enumerations.TimerState.Idle);
+                            pDict.Add("TimerState", Common.Enumerations.TimerState.TimerNotRunning);
                         }
                     }
 
@@ -370,7 +370,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             pDict.Add(LOADLEVEL, m_LoadLevel);
             pDict.Add("TimerState", m_TimerState);
 
-            m_Properties = new DeviceProperties(m_Urn, Braroren.Open.Common.Enumerations.BasicType.DimmActor, pDict, new Dictionary<string, string>());
+            m_Properties = new DeviceProperties(m_Urn, Braroren.Open.Common.Enumerations.BasicType.DimmableLight, pDict, new Dictionary<string, string>());
         }
 
         private static readonly ILog logger = LogManager.GetLogger("Server.Core.DeviceEngine");

@@ -119,9 +119,9 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         {
             // Switches the priority to Comfort, waits 3 seconds, then sets Manual. This runs on a
             // pool thread.
-            SetPriorityStateTarget(PriorityState.Comfort);
+            SetPriorityStateTarget(PriorityState.BeginPriorityOnOrDown);
             Thread.Sleep(3000);
-            SetPriorityStateTarget(PriorityState.Manual);
+            SetPriorityStateTarget(PriorityState.EndPriority);
         }
 
         /// <summary>

@@ -390,7 +390,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                         logger.Debug(DateTime.Now + " ####Event AElectricalPower ThresoldStatus change : " + m_ThresoldStatus.ToString() + " urn : " + this.Urn);
                     }
 
-                    FirePropertyChangedEvent(AElectricMeter.POWERTHRESHOLDSTATUS, m_ThresoldStatus, FieldBusMessageType.DoNotSendToFieldBus);
+                    FirePropertyChangedEvent(AElectricMeter.POWERTHRESHOLDSTATUS, m_ThresoldStatus, FieldBusMessageType.Command);
                 }
             }
         }
@@ -478,7 +478,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         {
             ElectricalEnergyData ElectricalEnergy = new ElectricalEnergyData(Double.NaN);
 
-            EnergyHistoriesData energyHistoryWithoutTotal = this.GetEnergyHistoryWithoutTotal(HistoryMode.Hour);
+            EnergyHistoriesData energyHistoryWithoutTotal = this.GetEnergyHistoryWithoutTotal(HistoryMode.FromMidnight);
 
             // The sum starts at 0 rather than NaN, so an empty day reports 0 energy.
             ElectricalEnergy.ElectricalEnergy = 0;
@@ -498,7 +498,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                 if (m_isUsageTotal != value)
                 {
                     m_isUsageTotal = value;
-                    this.FireEnergyHistoriesDataChangeEvent(this.GetEnergyHistory(HistoryMode.Hour));
+                    this.FireEnergyHistoriesDataChangeEvent(this.GetEnergyHistory(HistoryMode.FromMidnight));
                 }
             }
         }
@@ -511,7 +511,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                 if (m_isProduction != value)
                 {
                     m_isProduction = value;
-                    this.FireEnergyHistoriesDataChangeEvent(this.GetEnergyHistory(HistoryMode.Hour));
+                    this.FireEnergyHistoriesDataChangeEvent(this.GetEnergyHistory(HistoryMode.FromMidnight));
                 }
             }
         }
@@ -615,7 +615,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
 
         public Braroren.Open.Common.Enumerations.MeasureDataType ElectricalType
         {
-            get { return MeasureDataType.ElectricalEnergy; }
+            get { return MeasureDataType.ElectricalConsomation; }
         }
 
         public void SaveData()
@@ -755,7 +755,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
 
             switch (mode)
             {
-                case HistoryMode.Hour:
+                case HistoryMode.FromMidnight:
                     lock (((System.Collections.ICollection)m_TypedProperties.EnergyHistories).SyncRoot)
                     {
                         energyHistory.EnergyHistory = m_TypedProperties.EnergyHistories.FindAll(delegate(EnergyHistoryData eHD)
@@ -936,7 +936,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
 
             this.m_Properties = new ElectricalEnergyProperties(
                 this.m_Urn,
-                BasicType.ElectricalEntryPoint,
+                BasicType.ElectricMeter,
                 dataObject,
                 new Dictionary<string, string>(),
                 new List<EnergyHistoryData>(24),

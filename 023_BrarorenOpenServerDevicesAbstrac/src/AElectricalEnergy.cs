@@ -184,7 +184,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         protected override void InitializeDeviceProperties()
         {
             // The history list is created with room for 24 entries, one per hour.
-            this.m_Properties = new ElectricalEnergyProperties(m_Urn, BasicType.Electrical, new Dictionary<string, object>
+            this.m_Properties = new ElectricalEnergyProperties(m_Urn, BasicType.ElectricalEnergy, new Dictionary<string, object>
             {
                 {"ElectricalEnergy", 0.0},
                 {ENERGY, 0.0},
@@ -272,7 +272,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             // The result starts as NaN but is reset to 0 just below, so an empty day yields 0
             // rather than NaN.
             ElectricalEnergyData ElectricalEnergy = new ElectricalEnergyData(double.NaN);
-            EnergyHistoriesData dayEnergyHistoriesData = this.GetEnergyHistoryWithoutTotal(HistoryMode.Daily);
+            EnergyHistoriesData dayEnergyHistoriesData = this.GetEnergyHistoryWithoutTotal(HistoryMode.FromMidnight);
             ElectricalEnergy.ElectricalEnergy = 0.0;
             // Only entries dated today are summed, not the whole rolling 24 hours, so the total
             // restarts at midnight.
@@ -298,7 +298,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                     m_isUsageTotal = value;
                     // Listeners receive the daily history again, so they can recompute with the
                     // new usage or production choice.
-                    FireEnergyHistoriesDataChangeEvent(GetEnergyHistory(HistoryMode.Daily));
+                    FireEnergyHistoriesDataChangeEvent(GetEnergyHistory(HistoryMode.FromMidnight));
                 }
             }
         }
@@ -318,7 +318,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                 if (m_isProduction != value)
                 {
                     m_isProduction = value;
-                    FireEnergyHistoriesDataChangeEvent(this.GetEnergyHistory(HistoryMode.Daily));
+                    FireEnergyHistoriesDataChangeEvent(this.GetEnergyHistory(HistoryMode.FromMidnight));
                 }
             }
         }
@@ -436,14 +436,14 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
 
             switch (mode)
             {
-                case HistoryMode.Daily:
+                case HistoryMode.FromMidnight:
                     DateTime today = DateTime.Today;
                     lock (((System.Collections.ICollection)this.m_TypedProperties.EnergyHistories).SyncRoot)
                         energyHistoriesData.EnergyHistory = this.m_TypedProperties.EnergyHistories.FindAll(
                             (EnergyHistoryData eHD) =>
                                 eHD.Date.Day == today.Day && eHD.Date.Month == today.Month && (eHD.Date.Year == today.Year));
                     break;
-                case HistoryMode.Total:
+                case HistoryMode.Last24Hours:
                     // The live list is returned, not a copy, so callers share it with this device
                     // and must lock on its SyncRoot.
                     energyHistoriesData.EnergyHistory = this.m_TypedProperties.EnergyHistories;
@@ -563,7 +563,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         /// </summary>
         public MeasureDataType ElectricalType
         {
-            get { return MeasureDataType.Electric; }
+            get { return MeasureDataType.ElectricalConsomation; }
         }
 
         #endregion

@@ -159,7 +159,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                     }
                     // The alarm event fires only on a transition, so holding above the threshold
                     // raises it once, not on every check.
-                    FirePropertyChangedEvent(ABasicDevice.POWERTHRESHOLDSTATUS, m_ThresoldStatus, FieldBusMessageType.Alarm);
+                    FirePropertyChangedEvent(ABasicDevice.POWERTHRESHOLDSTATUS, m_ThresoldStatus, FieldBusMessageType.Period);
                 }
             }
         }
@@ -290,7 +290,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         /// </value>
         public MeasureDataType ElectricalType
         {
-            get { return MeasureDataType.Electricity; }
+            get { return MeasureDataType.ElectricalConsomation; }
         }
         #endregion Properties
 

@@ -230,7 +230,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
 
         public ShutterStateMode GetShutterStateMode()
         {
-            return ShutterStateMode.position;
+            return ShutterStateMode.Position;
         }
 
         public bool GetPositionEnabled()

@@ -91,7 +91,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         }
 protected override void InitializeDeviceProperties()
         {
-            m_Properties = new DeviceProperties(m_Urn, BasicType.GenericBlock,
+            m_Properties = new DeviceProperties(m_Urn, BasicType.GenericDevice,
                                                 new Dictionary<string, object> 
                 { 
                     { READSTATE, m_ReadState }    

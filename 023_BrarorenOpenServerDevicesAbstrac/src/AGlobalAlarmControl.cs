@@ -667,13 +667,13 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             // Check old code
             if (!InternalCheckCodeFormat(oldCode))
             {
-                return ChangeCodeResult.OLDCODE_INVALID;
+                return ChangeCodeResult.OldCodeInvalid;
             }
 
             // Check new code
             if (!InternalCheckCodeFormat(newCode))
             {
-                return ChangeCodeResult.NEWCODE_INVALID;
+                return ChangeCodeResult.NewCodeInvalid;
             }
 
             if (m_UseServerGlobalCode)
@@ -684,11 +684,11 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             {
                 m_Code = newCode;
                 SetMetadata("Code", m_Code);
-                return ChangeCodeResult.OK;
+                return ChangeCodeResult.Success;
             }
             else
             {
-                return ChangeCodeResult.OLDCODE_INVALID;
+                return ChangeCodeResult.OldCodeInvalid;
             }
         }
 
@@ -711,10 +711,10 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         {
             switch (m_CodeClientSource)
             {
-                case ClientSourceType.BOTH:
-                    return (client == ClientType.EXTERNAL) || (client == ClientType.INTERNAL);
-                case ClientSourceType.EXTERNAL:
-                    return client == ClientType.EXTERNAL;
+                case ClientSourceType.LocalAndRemote:
+                    return (client == ClientType.Mobile) || (client == ClientType.Client);
+                case ClientSourceType.Remote:
+                    return client == ClientType.Mobile;
                 default:
                     return true;
             }
@@ -760,7 +760,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                 if (!ProcessAndCheckSpecificActionParameters(specificAction, out parameters))
                 {
                     result.ResultData = ManageDeviceCommandError(-50, action.MethodName,
-                                                                 DeviceCommandErrorType.ErrorOccuredDuringTreatment, null);
+                                                                 DeviceCommandErrorType.SendAction, null);
                 }
                 else
                 {
@@ -772,7 +772,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                     {
                         result.ResultData = ManageDeviceCommandError(-37,
                                                                      action.MethodName,
-                                                                     DeviceCommandErrorType.ErrorOccuredDuringTreatment, ex);
+                                                                     DeviceCommandErrorType.SendAction, ex);
                     }
                 }
 
@@ -798,14 +798,14 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                 {
                     ClientSourceType globalCodeClientSource =
                         ((ClientSourceType)Enum.Parse(typeof(ClientSourceType), globalCodeSetting, true));
-                    if ((globalCodeClientSource == ClientSourceType.BOTH) && (string.IsNullOrEmpty(action.Code)))
+                    if ((globalCodeClientSource == ClientSourceType.LocalAndRemote) && (string.IsNullOrEmpty(action.Code)))
                     {
                         parameter = null;
                         return false;
                     }
                 }
             }
-            parameter = new AlarmGroupTargetDataContract(action.GroupStates, ClientType.INTERNAL, action.Code);
+            parameter = new AlarmGroupTargetDataContract(action.GroupStates, ClientType.Client, action.Code);
             return true;
         }
 
@@ -895,7 +895,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         public CheckCodeMethodResult SetAlarmTarget(string userCode, bool stateTarget)
         {
             return SetAlarmTarget(new AlarmTargetDataContract(stateTarget,
-                                                              ClientType.INTERNAL, userCode));
+                                                              ClientType.Client, userCode));
         }
 
         /// <summary>

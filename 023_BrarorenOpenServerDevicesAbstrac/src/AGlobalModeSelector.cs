@@ -55,23 +55,23 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         /// <summary>
         /// Every zone starts in heatcoolAuto until a status update arrives.
         /// </summary>
-        protected HVACMode m_HvacModeZ1 = HVACMode.heatcoolAuto;
+        protected HVACMode m_HvacModeZ1 = HVACMode.Auto;
 
-        protected HVACMode m_HvacModeZ2 = HVACMode.heatcoolAuto;
+        protected HVACMode m_HvacModeZ2 = HVACMode.Auto;
 
-        protected HVACMode m_HvacModeZ3 = HVACMode.heatcoolAuto;
+        protected HVACMode m_HvacModeZ3 = HVACMode.Auto;
 
-        protected HVACMode m_HvacModeZ4 = HVACMode.heatcoolAuto;
+        protected HVACMode m_HvacModeZ4 = HVACMode.Auto;
 
-        protected HVACMode m_HvacModeZ5 = HVACMode.heatcoolAuto;
+        protected HVACMode m_HvacModeZ5 = HVACMode.Auto;
 
-        protected HVACMode m_HvacModeZ6 = HVACMode.heatcoolAuto;
+        protected HVACMode m_HvacModeZ6 = HVACMode.Auto;
 
-        protected HVACMode m_HvacModeZ7 = HVACMode.heatcoolAuto;
+        protected HVACMode m_HvacModeZ7 = HVACMode.Auto;
 
-        protected HVACMode m_HvacModeZ8 = HVACMode.heatcoolAuto;
+        protected HVACMode m_HvacModeZ8 = HVACMode.Auto;
 
-        protected HVACMode m_HvacModeZ9 = HVACMode.heatcoolAuto;
+        protected HVACMode m_HvacModeZ9 = HVACMode.Auto;
 
 
 
@@ -1434,7 +1434,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             // must also appear here with the same spelling. Temperatures are entered already
             // converted to the unit in force at this moment, and zones without a reading enter as
             // NaN.
-            m_Properties = new DeviceProperties(m_Urn, BasicType.Global_mode_selector, new Dictionary<string, object>()
+            m_Properties = new DeviceProperties(m_Urn, BasicType.GlobalModeSelector, new Dictionary<string, object>()
                                                     { { "PowerCutState", m_PowerCutState },
                                                       { SYSTEMSTATESTATE, m_SystemState },
                                                       { "TemperatureUnit", m_Units },

@@ -129,37 +129,37 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             // below 30 gives TwilightPoint.
             if (luminosity >= 90000)
             {
-                return LuminosityThresholdState.DarkLight;
+                return LuminosityThresholdState.FullSun;
             }
             if ((luminosity >= 70000) && (luminosity < 90000))
             {
-                return LuminosityThresholdState.NightLight;
+                return LuminosityThresholdState.PartiallyCloudy;
             }
             if ((luminosity >= 25000) && (luminosity < 70000))
             {
-                return LuminosityThresholdState.DawnLight;
+                return LuminosityThresholdState.Cloudy;
             }
             if ((luminosity >= 3750) && (luminosity < 25000))
             {
-                return LuminosityThresholdState.DayLight;
+                return LuminosityThresholdState.Rain;
             }
             if ((luminosity >= 800) && (luminosity < 3750))
             {
-                return LuminosityThresholdState.OvercastSkyBadWeather;
+                return LuminosityThresholdState.SunlightRoom;
             }
             if ((luminosity >= 500) && (luminosity < 800))
             {
-                return LuminosityThresholdState.TrafficRoad;
+                return LuminosityThresholdState.NeonLighting;
             }
             if ((luminosity >= 200) && (luminosity < 500))
             {
-                return LuminosityThresholdState.OfficesHallways;
+                return LuminosityThresholdState.ChandelierLighting;
             }
             if ((luminosity >= 30) && (luminosity < 200))
             {
-                return LuminosityThresholdState.Sunset;
+                return LuminosityThresholdState.LightBulb;
             }
-            return LuminosityThresholdState.TwilightPoint;
+            return LuminosityThresholdState.Dark;
         }
         /// <summary>
         /// Get the latest threshold state

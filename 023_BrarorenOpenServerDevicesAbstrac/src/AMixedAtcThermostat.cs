@@ -56,7 +56,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         protected HeatingCoolingMode m_HeatingCoolingMode = HeatingCoolingMode.Heating;
         protected EncodingHVACMode m_EncodingHVACMode = EncodingHVACMode.Cool0HvacHeat1Hvac;
         protected StateIndication m_StateIndication = StateIndication.Disabled;
-        protected ShiftingRange m_ShiftingRange = ShiftingRange.FiveStepsShift;
+        protected ShiftingRange m_ShiftingRange = ShiftingRange.Range5;
         protected SetPointTemperatureType m_SetPointTemperatureType = SetPointTemperatureType.ThreeTemperatureSetpointShift;
         protected int m_SetpointShifting;
         /// <summary>
@@ -358,7 +358,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                     // the property update.
                     FirePropertyChangedEvent(DevicePropertyNames.HEATINGCOOLINGSTATUS,
                                              (int) m_HeatingCoolingIndication,
-                                             FieldBusMessageType.SystemBroadcast);
+                                             FieldBusMessageType.Period);
                 }
             }
         }
@@ -1033,7 +1033,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
 
         private HeatingCoolingIndication GetHeatingCoolingIndicationStatus()
         {
-            HeatingCoolingIndication hci = HeatingCoolingIndication.Off;
+            HeatingCoolingIndication hci = HeatingCoolingIndication.None;
             // Heating takes precedence. A cooling indication counts only in cooling mode, and any
             // mismatch between indication and mode reports Off.
             if (m_HeatingIndication && HeatingCoolingMode == HeatingCoolingMode.Heating)
@@ -1251,7 +1251,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                                         { "StatusSetpoint" ,  GetStatusSetpoint().SetpointValue},
                                         {DevicePropertyNames.STATUSHVACMODE , HVACMode.Standby},
                                         { "SetPointModeAtc" ,this.m_SetPointTemperatureType },                                                                                
-                                        { DevicePropertyNames.HEATINGCOOLINGSTATUS , HeatingCoolingIndication.Off },
+                                        { DevicePropertyNames.HEATINGCOOLINGSTATUS , HeatingCoolingIndication.None },
                                         { "ThermostatType" , this.m_ThermostatType},
                                         { "EncodingHVACMode" , this.m_EncodingHVACMode},
                                         { "StateIndication" , this.m_StateIndication},

@@ -566,7 +566,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                 // carrying the enum's integer value.
                 m_Properties.ModifyPropertyValue(HEATINGCOOLINGSTATUS, value);
 
-                FirePropertyChangedEvent(HEATINGCOOLINGSTATUS, (int)m_HeatingCoolingIndication, FieldBusMessageType.Event);
+                FirePropertyChangedEvent(HEATINGCOOLINGSTATUS, (int)m_HeatingCoolingIndication, FieldBusMessageType.Command);
             }
         }
 
@@ -575,12 +575,12 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             HeatingCoolingIndication status;
             // Heating takes priority. If both indications are true, the status is Heat.
             if (m_HeatingIndication)
-                status = HeatingCoolingIndication.Heat;
+                status = HeatingCoolingIndication.Heating;
             else
                 if (m_CoolingIndication)
-                status = HeatingCoolingIndication.Cold;
+                status = HeatingCoolingIndication.Cooling;
             else
-                status = HeatingCoolingIndication.Neither;
+                status = HeatingCoolingIndication.None;
 
             return status;
         }

@@ -223,7 +223,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                     // power-threshold change event.
                     m_Properties.ModifyPropertyValue( FLOWTHRESHOLDSTATUS, m_ThresoldStatus );
 
-                    FirePropertyChangedEvent( POWERTHRESHOLDSTATUS, m_ThresoldStatus, FieldBusMessageType.CommandResponse );
+                    FirePropertyChangedEvent( POWERTHRESHOLDSTATUS, m_ThresoldStatus, FieldBusMessageType.Command );
                     if(Logger.IsDebugEnabled)
                     {
                         Logger.Debug( DateTime.Now + " ####Event AMixedElectricalPower ThresoldStatus change : " +
@@ -453,7 +453,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
 
             switch (mode)
             {
-                case HistoryMode.Current24:
+                case HistoryMode.FromMidnight:
                         lock (((ICollection)m_TypedProperties.EnergyHistories).SyncRoot)
                         {
                             // Current24 means the current calendar day from midnight, not a
@@ -463,7 +463,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                             data.EnergyHistory = m_TypedProperties.EnergyHistories.FindAll( eHD => eHD.Date.Date == midnightToday );
                         }
                     break;
-                case HistoryMode.Unlimited:
+                case HistoryMode.Last24Hours:
                     // Returns the live list rather than a copy, taken without the lock, so callers
                     // share it with the updater.
                     data.EnergyHistory = m_TypedProperties.EnergyHistories;
@@ -480,7 +480,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         {
             m_Properties = new ElectricalEnergyProperties(
                  m_Urn,
-                 BasicType.EnergyCounter,
+                 BasicType.MixedElectricMeter,
                  new Dictionary<string, object>
                  {
                      { "ElectricalEnergy", 0d },
@@ -555,9 +555,9 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         {
             get
             {
-                if(m_Subscription == null) return MeasureDataType.Consumption;
+                if(m_Subscription == null) return MeasureDataType.ElectricalConsomation;
 
-                if(!m_Subscription.IsProduction) return MeasureDataType.Consumption;
+                if(!m_Subscription.IsProduction) return MeasureDataType.ElectricalConsomation;
                 
                 return MeasureDataType.Production;
             }
@@ -742,7 +742,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             ElectricalEnergyData electricalEnergyData = new ElectricalEnergyData(double.NaN);
 
             // Retrieve 24H data (independant of m_Mode)
-            var unlimitedHistory = GetEnergyHistoryWithoutTotal(HistoryMode.Current24);
+            var unlimitedHistory = GetEnergyHistoryWithoutTotal(HistoryMode.FromMidnight);
 
             // This daily total comes only from today's buckets, so it drops back at midnight even
             // though older buckets remain in EnergyHistories.
@@ -770,7 +770,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                 if(m_IsUsageTotal != value)
                 {
                     m_IsUsageTotal = value;
-                    FireEnergyHistoriesDataChangeEvent(GetEnergyHistory(HistoryMode.Current24));
+                    FireEnergyHistoriesDataChangeEvent(GetEnergyHistory(HistoryMode.FromMidnight));
                 }
             }
         }
@@ -783,7 +783,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                 if(m_IsProduction != value)
                 {
                     m_IsProduction = value;
-                    FireEnergyHistoriesDataChangeEvent(GetEnergyHistory(HistoryMode.Current24));
+                    FireEnergyHistoriesDataChangeEvent(GetEnergyHistory(HistoryMode.FromMidnight));
                 }
             }
         }

@@ -36,7 +36,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         /// Starts as Undefined so the first real state reported through CurrentStateUpdate always
         /// differs and is published.
         /// </summary>
-        protected Braroren.Open.Common.Enumerations.ShutterState m_CurrentState = ShutterState.Undefined;
+        protected Braroren.Open.Common.Enumerations.ShutterState m_CurrentState = ShutterState.Unknown;
 
         /// <summary>
         /// Stores if position function is enabled

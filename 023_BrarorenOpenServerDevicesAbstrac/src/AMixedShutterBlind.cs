@@ -39,7 +39,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         /// Undefined start means the first reported state always counts as a change and is
         /// published.
         /// </summary>
-        protected Braroren.Open.Common.Enumerations.ShutterState m_CurrentState = ShutterState.Undefined;
+        protected Braroren.Open.Common.Enumerations.ShutterState m_CurrentState = ShutterState.Unknown;
         /// <summary>
         /// Stores if position function is enabled
         /// </summary>

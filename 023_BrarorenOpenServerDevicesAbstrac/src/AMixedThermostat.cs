@@ -46,7 +46,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         protected Braroren.Open.Common.Enumerations.EncodingHVACMode m_EncodingHVACMode = EncodingHVACMode.HeatingWinter;
         protected bool m_GroupAggregationExclusion;
 
-        protected Braroren.Open.Common.Enumerations.ShiftingRange m_ShiftingRange = ShiftingRange.FourDegrees;
+        protected Braroren.Open.Common.Enumerations.ShiftingRange m_ShiftingRange = ShiftingRange.Range4;
         protected bool m_CoolingIndication;
         protected bool m_HeatingIndication;
         protected Braroren.Open.Common.Enumerations.HeatingCoolingIndication m_HeatingCoolingIndication;
@@ -183,7 +183,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                     this.EncodingHVACMode = EncodingHVACMode.HeatingWinter;
                     this.StateIndication = StateIndication.Setpoint;
                     this.SetPointMode = SetPointMode.Unique;
-                    this.ShiftingRange = ShiftingRange.FourDegrees;
+                    this.ShiftingRange = ShiftingRange.Range4;
                     this.Indication = false;
                     this.SetpointTemperature = 21.0;
                 }
@@ -196,7 +196,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                 this.EncodingHVACMode = EncodingHVACMode.HeatingWinter;
                 this.StateIndication = StateIndication.Setpoint;
                 this.SetPointMode = SetPointMode.Unique;
-                this.ShiftingRange = ShiftingRange.FourDegrees;
+                this.ShiftingRange = ShiftingRange.Range4;
                 this.Indication = false;
                 this.SetpointTemperature = 21.0;
             }
@@ -732,7 +732,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             }
             else
             {
-                heatingCoolingIndication = HeatingCoolingIndication.Off;
+                heatingCoolingIndication = HeatingCoolingIndication.None;
             }
             return heatingCoolingIndication;
         }

@@ -136,29 +136,29 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
 
                     // Timer handling only applies while a timer is running; a deactive timer is
                     // left untouched by power changes.
-                    if (Timerstate == TimerState.RUNNING)
+                    if (Timerstate == TimerState.TimerIsRunning)
                     {
                         // In PULSE mode the output is on for the timer duration; switching off
                         // early ends the pulse, so the timer is stopped and reported as DEACTIVE.
-                        if (TimerConfiguration.TimerMode == TimerMode.PULSE)
+                        if (TimerConfiguration.TimerMode == TimerMode.TimerOFF)
                         {
                             if (!m_Powerstate)
                             {
-                                Timerstate = TimerState.DEACTIVE;
+                                Timerstate = TimerState.TimerNotRunning;
                                 StopTimer();
-                                notifyValues.Add("TimerState", TimerState.DEACTIVE);
+                                notifyValues.Add("TimerState", TimerState.TimerNotRunning);
                             }
                         }
 
                         // In DELAYLOOP mode the timer runs while the output is off; switching on
                         // ends the delay, so the timer is stopped the same way.
-                        if (TimerConfiguration.TimerMode == TimerMode.DELAYLOOP)
+                        if (TimerConfiguration.TimerMode == TimerMode.TimerON)
                         {
                             if (m_Powerstate)
                             {
-                                Timerstate = TimerState.DEACTIVE;
+                                Timerstate = TimerState.TimerNotRunning;
                                 StopTimer();
-                                notifyValues.Add("TimerState", TimerState.DEACTIVE);
+                                notifyValues.Add("TimerState", TimerState.TimerNotRunning);
                             }
                         }
                     }
@@ -416,7 +416,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                 {"TimerState", this.m_TimerState},
             };
 
-            this.m_Properties = new Open.Server.Devices.AbstractDevices.ADataContract.DeviceProperties(this.m_Urn, BasicType.OTHEROUTPUT, givenProperties, new Dictionary<string, string>());
+            this.m_Properties = new Open.Server.Devices.AbstractDevices.ADataContract.DeviceProperties(this.m_Urn, BasicType.OtherOutput, givenProperties, new Dictionary<string, string>());
         }
     }
 }

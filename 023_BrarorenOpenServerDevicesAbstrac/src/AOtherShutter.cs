@@ -30,7 +30,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         /// <summary>
         /// The current state
         /// </summary>
-        protected ShutterState m_CurrentState = ShutterState.STOP;
+        protected ShutterState m_CurrentState = ShutterState.Intermediate;
 
         /// <summary>
         /// The position target
@@ -471,7 +471,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                 {WEATHERCOMFORTRUNNING,this.m_WeatherComfortRunning},
             };
 
-            this.m_Properties = new ADataContract.DeviceProperties(this.m_Urn, BasicType.OTHERSHUTTER, givenProperties, new Dictionary<string, string>());
+            this.m_Properties = new ADataContract.DeviceProperties(this.m_Urn, BasicType.OtherShutter, givenProperties, new Dictionary<string, string>());
         }
     }
 }

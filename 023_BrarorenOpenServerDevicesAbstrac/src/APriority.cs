@@ -129,9 +129,9 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         {
             // The test goes MAX, waits 3 seconds, then MIN. It always leaves the device at MIN,
             // whatever state it was in before.
-            SetPriorityStateTarget(PriorityState.MAX);
+            SetPriorityStateTarget(PriorityState.BeginPriorityOnOrDown);
             Thread.Sleep(3000);
-            SetPriorityStateTarget(PriorityState.MIN);
+            SetPriorityStateTarget(PriorityState.EndPriority);
         }
         #endregion ABasicDevice members
 

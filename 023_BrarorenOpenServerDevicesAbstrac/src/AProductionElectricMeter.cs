@@ -280,7 +280,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             // ElectricalEnergy is set to 0 just below, so the result is never NaN, even when the
             // history is empty.
             ElectricalEnergyData ElectricalEnergy = new ElectricalEnergyData(Double.NaN);
-            EnergyHistoriesData energyHistory = GetEnergyHistoryWithoutTotal(HistoryMode.LAST_24H);
+            EnergyHistoriesData energyHistory = GetEnergyHistoryWithoutTotal(HistoryMode.FromMidnight);
             ElectricalEnergy.ElectricalEnergy = 0;
             
                 energyHistory.EnergyHistory.ForEach(eHD => { ElectricalEnergy.ElectricalEnergy += eHD.Energy; });
@@ -298,7 +298,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                 if (m_isUsageTotal != value)
                 {
                     m_isUsageTotal = value;
-                    FireEnergyHistoriesDataChangeEvent(GetEnergyHistory(HistoryMode.LAST_24H));
+                    FireEnergyHistoriesDataChangeEvent(GetEnergyHistory(HistoryMode.FromMidnight));
                 }
 
             }
@@ -312,7 +312,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                 if (m_isProduction != value)
                 {
                     m_isProduction = value;
-                    FireEnergyHistoriesDataChangeEvent(GetEnergyHistory(HistoryMode.LAST_24H));
+                    FireEnergyHistoriesDataChangeEvent(GetEnergyHistory(HistoryMode.FromMidnight));
                 }
             }
         }
@@ -377,7 +377,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
 
         public MeasureDataType ElectricalType
         {
-            get { return MeasureDataType.ELECTRICAL; }
+            get { return MeasureDataType.ElectricalConsomation; }
         }
 
         public event ResetCounterEventHandler ResetCounterEvent
@@ -483,7 +483,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                     // The status is written under FLOWTHRESHOLDSTATUS but the event is raised
                     // under POWERTHRESHOLDSTATUS.
                     m_Properties.ModifyPropertyValue(FLOWTHRESHOLDSTATUS, ThresoldStatus);
-                    FirePropertyChangedEvent(POWERTHRESHOLDSTATUS, m_ThresoldStatus, FieldBusMessageType.KNXLIGHT);
+                    FirePropertyChangedEvent(POWERTHRESHOLDSTATUS, m_ThresoldStatus, FieldBusMessageType.Command);
 
                 }
             }
@@ -557,7 +557,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             EnergyHistoriesData energiesData = new EnergyHistoriesData();
             switch (mode)
             {
-                case HistoryMode.LAST_24H:
+                case HistoryMode.FromMidnight:
                     lock (((ICollection)m_TypedProperties.EnergyHistories).SyncRoot)
                     {
                         // LAST_24H returns a filtered copy of today's calendar-day slots, made
@@ -568,7 +568,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                     }
                     break;
 
-                case HistoryMode.CURRENT_MONTH:
+                case HistoryMode.Last24Hours:
                     energiesData.EnergyHistory = m_TypedProperties.EnergyHistories;
                     break;
 
@@ -849,7 +849,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         /// </summary>
         protected override void InitializeDeviceProperties()
         {
-            m_Properties = new ElectricalEnergyProperties(m_Urn, BasicType.KIND_ELECTRICAL,
+            m_Properties = new ElectricalEnergyProperties(m_Urn, BasicType.ProductionElectricMeter,
                                                         new Dictionary<string, object>
                     {
                         { "ElectricalEnergy", 0.0 },

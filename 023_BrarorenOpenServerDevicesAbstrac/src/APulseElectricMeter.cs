@@ -256,7 +256,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             ElectricalEnergyData ElectricalEnergy = new ElectricalEnergyData(Double.NaN);
             // Only entries dated on today's calendar day count, so this total restarts at midnight
             // and does not cover the whole 24-hour window.
-            var energyHistoryTotal = GetEnergyHistoryWithoutTotal(HistoryMode.Day);
+            var energyHistoryTotal = GetEnergyHistoryWithoutTotal(HistoryMode.FromMidnight);
 
             // The constructor's NaN is replaced by 0, so an empty day sums to 0 and not NaN.
             ElectricalEnergy.ElectricalEnergy = 0;
@@ -276,7 +276,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                     m_isUsageTotal = value;
                     // Switching the total or production view re-sends today's history to
                     // listeners.
-                    FireEnergyHistoriesDataChangeEvent(GetEnergyHistory(HistoryMode.Day));
+                    FireEnergyHistoriesDataChangeEvent(GetEnergyHistory(HistoryMode.FromMidnight));
                 }
             }
         }
@@ -294,7 +294,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                 if (m_isProduction != value)
                 {
                     m_isProduction = value;
-                    FireEnergyHistoriesDataChangeEvent(GetEnergyHistory(HistoryMode.Day));
+                    FireEnergyHistoriesDataChangeEvent(GetEnergyHistory(HistoryMode.FromMidnight));
                 }
             }
         }
@@ -349,14 +349,14 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             EnergyHistoriesData retVal = new EnergyHistoriesData();
             switch (mode)
             {
-                case HistoryMode.Day:
+                case HistoryMode.FromMidnight:
                     {
                         lock (m_TypedProperties.EnergyHistories.SyncRoot)
                             retVal.EnergyHistory = m_TypedProperties.EnergyHistories
                                 .FindAll(eHD => eHD.Date.Day == DateTime.Now.Day && eHD.Date.Month == DateTime.Now.Month && eHD.Date.Year == DateTime.Now.Year);
                         break;
                     }
-                case HistoryMode.Last:
+                case HistoryMode.Last24Hours:
                     {
                         // This returns the live list and not a copy, so callers share it with the
                         // update path.
@@ -475,7 +475,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         /// </summary>
         public MeasureDataType ElectricalType
         {
-            get { return MeasureDataType.Electrical; }
+            get { return MeasureDataType.ElectricalConsomation; }
         }
 
         public void SaveData()
@@ -654,7 +654,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         {
             // The history list is pre-sized for 24 hourly entries, matching the rolling window.
             // m_TypedProperties must be assigned from m_Properties before any history access.
-            m_Properties = new ElectricalEnergyProperties(m_Urn, Braroren.Open.Common.Enumerations.BasicType.OpenPulseElectricMeter,
+            m_Properties = new ElectricalEnergyProperties(m_Urn, Braroren.Open.Common.Enumerations.BasicType.PulseElectricMeter,
                         new Dictionary<String, Object>() { 
                     { "ElectricalEnergy", 0d }, { ENERGY, 0d }, { "Tariff", Tariff}},
                         new Dictionary<String, String>(), new List<EnergyHistoryData>(24), new List<ElectricalDeviceTariff>());

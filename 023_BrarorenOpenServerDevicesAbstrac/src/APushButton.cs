@@ -156,7 +156,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             // metadata updates go to a missing property.
             this.m_Properties = new DeviceProperties(
                 this.m_Urn,
-                BasicType.PUSHBUTTON,
+                BasicType.PushButton,
                 new Dictionary<string, object>()
                 {
                     {"PowerState",this.m_Powerstate},

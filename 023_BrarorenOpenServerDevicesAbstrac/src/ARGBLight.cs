@@ -155,16 +155,16 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
 
                     // The power property-changed event fires before the timer check, so listeners
                     // see the new power while the timer may still read as on.
-                    FirePropertyChangedEvent(AbstractDevices.ADevices.ABasicDevice.POWERSTATE, m_GlobalPowerState, FieldBusMessageType.NormalAttributValue);
+                    FirePropertyChangedEvent(AbstractDevices.ADevices.ABasicDevice.POWERSTATE, m_GlobalPowerState, FieldBusMessageType.Command);
                     localDictionary.Add("PowerState", m_GlobalPowerState);
 
                     //In we have a running timer, we stop it
-                    if (Timerstate == TimerState.TimerOn)
+                    if (Timerstate == TimerState.TimerIsRunning)
                     {
                         //We have a running Timer based on On, !On=>Off, we stop the timer
-                        if (TimerConfiguration.TimerMode == TimerMode.OnBase && !m_GlobalPowerState)
+                        if (TimerConfiguration.TimerMode == TimerMode.TimerON && !m_GlobalPowerState)
                         {
-                            Timerstate = TimerState.TimerOff;
+                            Timerstate = TimerState.TimerNotRunning;
                             StopTimer();
                             // The new timer state is added to the same batch so the property store
                             // gets power and timer together.
@@ -172,9 +172,9 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                         }
 
                         //We have a running Timer based on !On, On=>Off, we stop the timer
-                        if (TimerConfiguration.TimerMode == TimerMode.OffBase && m_GlobalPowerState)
+                        if (TimerConfiguration.TimerMode == TimerMode.TimerOFF && m_GlobalPowerState)
                         {
-                            Timerstate = TimerState.TimerOff;
+                            Timerstate = TimerState.TimerNotRunning;
                             StopTimer();
                             localDictionary.Add("TimerState", Timerstate);
                         }
@@ -479,7 +479,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                     FireLuminosityEvent(m_LoadLevel);
                     localDictionary.Add(LOADLEVEL, m_LoadLevel);
                     m_Properties.ModifyPropertyValues(localDictionary);
-                    FirePropertyChangedEvent(AbstractDevices.ADevices.ARGBLight.LOADLEVEL, m_LoadLevel, FieldBusMessageType.NormalAttributValue);
+                    FirePropertyChangedEvent(AbstractDevices.ADevices.ARGBLight.LOADLEVEL, m_LoadLevel, FieldBusMessageType.Command);
                     if (logger.IsDebugEnabled)
                         logger.Debug(DateTime.Now + " ####RGBWLight Event " + FriendlyName + " URN : " + Urn + " " + m_LoadLevel);
                 }
@@ -776,7 +776,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         {
             // Initial property values; the colour entries are read through the product-scale
             // getters, so the stored values must already be valid table indexes.
-            m_Properties = new DeviceProperties(m_Urn, BasicType.RGB, new Dictionary<string, object>
+            m_Properties = new DeviceProperties(m_Urn, BasicType.RGBLight, new Dictionary<string, object>
                                                                           {
                                                                               //The ValueCollection where we store all properties values
                                                                               {"PowerState", m_GlobalPowerState},

@@ -90,7 +90,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             // so both must stay in step.
             this.m_Properties = new DeviceProperties(
                 this.m_Urn,
-                BasicType.RAINSENSOR,
+                BasicType.RainSensor,
                 new Dictionary<string, object>()
                 {
                     {ISRAINING,this.m_IsRaining},

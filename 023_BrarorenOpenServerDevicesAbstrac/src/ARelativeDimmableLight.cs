@@ -366,7 +366,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             // LOADLEVEL, "TimerState").
             this.m_Properties = new DeviceProperties(
                 this.m_Urn,
-                BasicType.DIMMABLERELATIVELIGHT,
+                BasicType.RelativeDimmableLight,
                 new Dictionary<string, object>()
                 {
                     {"PowerState",this.m_Powerstate},
@@ -513,29 +513,29 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
 
                     // Only an active timer reacts to power changes; the rules depend on the
                     // configured stair light mode.
-                    if (Timerstate == TimerState.ON)
+                    if (Timerstate == TimerState.TimerIsRunning)
                     {
                         // Stair light mode: switching off cancels the running timer, switching on
                         // leaves it running.
-                        if ((TimerConfiguration.TimerMode == TimerMode.KNX_TIME_DELAY_STAIR_LIGHT) && (!m_Powerstate))
+                        if ((TimerConfiguration.TimerMode == TimerMode.TimerON) && (!m_Powerstate))
                         {
                             //State : ON
                             //Switch On: No Action
                             //Switch Off: Change state to OFF; Cancel timer
-                            Timerstate = TimerState.OFF;
+                            Timerstate = TimerState.TimerNotRunning;
                             StopTimer();
-						    updatedPropertyList.Add("TimerState",TimerState.OFF);
+						    updatedPropertyList.Add("TimerState",TimerState.TimerNotRunning);
                         }
                         // Non retrigger mode: switching on again cancels the running timer instead
                         // of restarting it.
-                        if ((TimerConfiguration.TimerMode == TimerMode.KNX_TIME_DELAY_STAIR_NON_RETRIGGER) && (m_Powerstate))
+                        if ((TimerConfiguration.TimerMode == TimerMode.TimerOFF) && (m_Powerstate))
                         {
                             //State : ON
                             //Switch On: Change state to OFF; Cancel timer
                             //Switch Off: No Action
-                            Timerstate = TimerState.OFF;
+                            Timerstate = TimerState.TimerNotRunning;
                             StopTimer();
-						    updatedPropertyList.Add("TimerState",TimerState.OFF);
+						    updatedPropertyList.Add("TimerState",TimerState.TimerNotRunning);
                         }
                     }
 

@@ -41,7 +41,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             Launch();
             // The journal entry is written after Launch returns, so an exception thrown by Launch
             // skips it.
-            FireAddJournalMessageRequested(new JournalItemData(Common.Enumerations.JournalItemType.Basic, DateTime.Now, Common.Enumerations.JournalCategory.Miscellaneous, Severity.Information, m_Urn, String.Empty, Common.Enumerations.JournalTypeID.DeviceTested, String.Empty, Common.Enumerations.AlertState.Normal));
+            FireAddJournalMessageRequested(new JournalItemData(Common.Enumerations.JournalItemType.Status, DateTime.Now, Common.Enumerations.JournalCategory.None, Severity.Informational, m_Urn, String.Empty, Common.Enumerations.JournalTypeID.DeviceTested, String.Empty, Common.Enumerations.AlertState.Inactive));
 
         }
         #endregion

@@ -22,7 +22,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         /// <summary>
         /// window status on 2 way communication
         /// </summary>
-        protected ShutterState m_CurrentState = ShutterState.Undefined;
+        protected ShutterState m_CurrentState = ShutterState.Unknown;
 
         
         /// <summary>

@@ -214,7 +214,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                     m_isUsageTotal = value;
                     // A change of either flag raises the event with today's history, which holds
                     // entries only.
-                    FireEnergyHistoriesDataChangeEvent(GetEnergyHistory(HistoryMode.DAY));
+                    FireEnergyHistoriesDataChangeEvent(GetEnergyHistory(HistoryMode.FromMidnight));
                 }
             }
         }
@@ -230,7 +230,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                 if (m_isProduction != value)
                 {
                     m_isProduction = value;
-                    FireEnergyHistoriesDataChangeEvent(GetEnergyHistory(HistoryMode.DAY));
+                    FireEnergyHistoriesDataChangeEvent(GetEnergyHistory(HistoryMode.FromMidnight));
                 }
             }
         }
@@ -271,7 +271,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         /// </summary>
         public MeasureDataType ElectricalType
         {
-            get { return MeasureDataType.Electricity; }
+            get { return MeasureDataType.ElectricalConsomation; }
         }
 
         /// <summary>
@@ -431,7 +431,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             EnergyHistoriesData resultData = new EnergyHistoriesData();
             switch (mode)
             {
-                case HistoryMode.DAY:
+                case HistoryMode.FromMidnight:
                     lock (((ICollection)m_TypedProperties.EnergyHistories).SyncRoot)
                     {
                         // DAY compares the calendar date with now, so after midnight the day total
@@ -443,7 +443,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                     }
                     break;
 
-                case HistoryMode.FULL:
+                case HistoryMode.Last24Hours:
                     // FULL and any other mode return the live list itself, not a copy taken under
                     // the lock, so callers see later changes to it.
                     resultData.EnergyHistory = m_TypedProperties.EnergyHistories;
@@ -468,7 +468,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         {
             ElectricalEnergyData ElectricalEnergy = new ElectricalEnergyData(double.NaN);
             //Get all history of the current day
-            EnergyHistoriesData allHistory = GetEnergyHistoryWithoutTotal(HistoryMode.DAY);
+            EnergyHistoriesData allHistory = GetEnergyHistoryWithoutTotal(HistoryMode.FromMidnight);
             ElectricalEnergy.ElectricalEnergy = 0;
 
             allHistory.EnergyHistory.ForEach(eHD =>
@@ -738,7 +738,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                     this.m_Properties.ModifyPropertyValue(FLOWTHRESHOLDSTATUS, m_ThresholdStatus);
                     // The status is stored under one property name but announced under another;
                     // both names are used by this class.
-                    this.FirePropertyChangedEvent(POWERTHRESHOLDSTATUS, m_ThresholdStatus, FieldBusMessageType.LowLevel);
+                    this.FirePropertyChangedEvent(POWERTHRESHOLDSTATUS, m_ThresholdStatus, FieldBusMessageType.Command);
                     if (logger.IsDebugEnabled)
                         logger.Debug(DateTime.Now + " ####Event AElectricalPower ThresholdStatus change : " + m_ThresholdStatus.ToString() + " urn : " + this.Urn);
                 }
@@ -824,7 +824,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         {
             // The initial values come from the backing fields, so the properties start with Power
             // NaN, Tariff 0 and the status false.
-            m_Properties = new ElectricalEnergyProperties(m_Urn, BasicType.ElectricalMeter, new Dictionary<string, object> { 
+            m_Properties = new ElectricalEnergyProperties(m_Urn, BasicType.SubElectricMeter, new Dictionary<string, object> { 
                 { "ElectricalEnergy", 0.0 },
                 { ENERGY, 0.0 }, 
                 { "Tariff", Tariff }, { "InstantCost", InstantCost }, { POWER, Power }, { FLOWTHRESHOLDSTATUS, ThresoldStatus } }, new Dictionary<string, string> { }, new List<EnergyHistoryData>(24), new List<ElectricalDeviceTariff>());

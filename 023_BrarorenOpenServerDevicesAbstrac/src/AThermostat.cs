@@ -146,14 +146,14 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                 {
                     // With no parameters at all the unit defaults to Celsius; m_Units otherwise
                     // starts at the enum default.
-                    Units = TemperatureUnits.Celcius;
+                    Units = TemperatureUnits.Celsius;
                 }
             }
             catch (System.Exception)
             {
                 // Any failure, including a null document, leaves the unit as Celsius, even if an
                 // earlier matching parameter had already been applied.
-                Units = TemperatureUnits.Celcius;
+                Units = TemperatureUnits.Celsius;
             }
         }
 

@@ -409,9 +409,9 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                 if (value != m_CurrentVentilationSpeed)
                 {
                     // gto stop boost  
-                    if (Timerstate == TimerState.On && value != m_BoostSpeed)
+                    if (Timerstate == TimerState.TimerIsRunning && value != m_BoostSpeed)
                     {
-                        TimerStateTarget = TimerState.Off;
+                        TimerStateTarget = TimerState.TimerNotRunning;
                     }
                     m_CurrentVentilationSpeed = value;
                     Dictionary<String, Object> propDict = new Dictionary<String, Object>();
@@ -704,7 +704,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         [DeviceActionAttribute(Constants.DeviceMetadata.ActionNames.StartBoost)]
         public virtual void StartBoost()
         {
-            TimerStateTarget = TimerState.On;                   
+            TimerStateTarget = TimerState.TimerIsRunning;                   
         }        
 
         /// <summary>
@@ -722,7 +722,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
 
                 // The new speed is applied right away only while a boost is running; otherwise it
                 // is kept for the next boost.
-                if (Timerstate == TimerState.On)
+                if (Timerstate == TimerState.TimerIsRunning)
                     SetVentilationSpeed(boostSpeed);
                 // The value is stored as metadata, which is the only place BoostSpeed persists.
                 SetMetadata("BoostSpeed", boostSpeed.ToString());

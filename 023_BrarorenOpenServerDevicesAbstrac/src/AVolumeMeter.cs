@@ -171,7 +171,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                     m_Properties.ModifyPropertyValue(FLOWTHRESHOLDSTATUS, m_ThresholdStatus);
                     // Unlike the other setters, this one also raises a field-bus GA event besides
                     // updating the property.
-                    FirePropertyChangedEvent(FLOWTHRESHOLDSTATUS, m_ThresholdStatus, FieldBusMessageType.GA);
+                    FirePropertyChangedEvent(FLOWTHRESHOLDSTATUS, m_ThresholdStatus, FieldBusMessageType.Command);
 
                     if (logger.IsDebugEnabled)
                         logger.Debug(DateTime.Now + " ####Event AMixedElectricalPower ThresholdStatus change : " + m_ThresholdStatus.ToString() + " urn : " + Urn);
@@ -617,7 +617,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             EnergyHistoriesData returnValue = new EnergyHistoriesData();
             switch (mode)
             {                
-                case HistoryMode.LAST_24_HOURS_HOUR_STEP:
+                case HistoryMode.FromMidnight:
                     {
                         lock (((ICollection)m_TypedProperties.EnergyHistories).SyncRoot)
                         {
@@ -629,7 +629,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                         }
                     }
                     break;
-                case HistoryMode.EVERYTHING:
+                case HistoryMode.Last24Hours:
                     // The live list is returned, not a copy, so callers see later changes and must
                     // take the SyncRoot lock themselves.
                     returnValue.EnergyHistory = m_TypedProperties.EnergyHistories;
@@ -663,7 +663,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
 
         public virtual MeasureDataType ElectricalType
         {
-            get { return MeasureDataType.ELECTRICALTYPE; }
+            get { return MeasureDataType.ElectricalConsomation; }
         }
 
 
@@ -674,7 +674,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         public ElectricalEnergyData GetElectricalEnergy()
         {
             ElectricalEnergyData ElectricalEnergy = new ElectricalEnergyData(System.Double.NaN); ;
-            EnergyHistoriesData lEnergyHistoriesData = GetEnergyHistoryWithoutTotal(HistoryMode.LAST_24_HOURS_HOUR_STEP); 
+            EnergyHistoriesData lEnergyHistoriesData = GetEnergyHistoryWithoutTotal(HistoryMode.FromMidnight); 
             ElectricalEnergy.ElectricalEnergy = 0;
             lEnergyHistoriesData.EnergyHistory.ForEach(eHD => { ElectricalEnergy.ElectricalEnergy += eHD.Energy; });
             return ElectricalEnergy;
@@ -688,7 +688,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                 if (m_isUsageTotal != value)
                 {
                     m_isUsageTotal = value;
-                    FireVolumeHistoriesDataChangeEvent(GetEnergyHistory(HistoryMode.LAST_24_HOURS_HOUR_STEP), ElectricalType);
+                    FireVolumeHistoriesDataChangeEvent(GetEnergyHistory(HistoryMode.FromMidnight), ElectricalType);
                 }
             }
         }
@@ -701,7 +701,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                 if (m_isProduction != value)
                 {
                     m_isProduction = value;
-                    FireVolumeHistoriesDataChangeEvent(GetEnergyHistory(HistoryMode.LAST_24_HOURS_HOUR_STEP), ElectricalType);
+                    FireVolumeHistoriesDataChangeEvent(GetEnergyHistory(HistoryMode.FromMidnight), ElectricalType);
                 }
             }
         }

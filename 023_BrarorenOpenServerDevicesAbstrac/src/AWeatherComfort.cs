@@ -122,7 +122,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                     // GetSunTrackingState also refreshes SunTrackingState as a side effect, so it
                     // must run after the field above has been written.
                     m_SunTrackingActivated = !m_SunTrackingActivated;
-                    FirePropertyChangedEvent(SUNTRACKING, m_SunTrackingActivated, FieldBusMessageType.Feedback);
+                    FirePropertyChangedEvent(SUNTRACKING, m_SunTrackingActivated, FieldBusMessageType.Status);
                 }
             }
         }
@@ -147,7 +147,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                 if(m_SunTrackingActivated != GetSunTrackingState().Contains("T"))
                 {
                     m_SunTrackingActivated = !m_SunTrackingActivated;
-                    FirePropertyChangedEvent(SUNTRACKING, m_SunTrackingActivated, FieldBusMessageType.Feedback);
+                    FirePropertyChangedEvent(SUNTRACKING, m_SunTrackingActivated, FieldBusMessageType.Status);
                 }
             }
         }
@@ -172,7 +172,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                 if(m_SunTrackingActivated != GetSunTrackingState().Contains("T"))
                 {
                     m_SunTrackingActivated = !m_SunTrackingActivated;
-                    FirePropertyChangedEvent(SUNTRACKING, m_SunTrackingActivated, FieldBusMessageType.Feedback);
+                    FirePropertyChangedEvent(SUNTRACKING, m_SunTrackingActivated, FieldBusMessageType.Status);
                 }
             }
         }
@@ -197,7 +197,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                 if(m_SunTrackingActivated != GetSunTrackingState().Contains("T"))
                 {
                     m_SunTrackingActivated = !m_SunTrackingActivated;
-                    FirePropertyChangedEvent(SUNTRACKING, m_SunTrackingActivated, FieldBusMessageType.Feedback);
+                    FirePropertyChangedEvent(SUNTRACKING, m_SunTrackingActivated, FieldBusMessageType.Status);
                 }
             }
         }

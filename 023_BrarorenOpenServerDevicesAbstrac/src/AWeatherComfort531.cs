@@ -54,7 +54,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                                                  m_PresenceAbsence);
 
                 FirePropertyChangedEvent(
-                    PRESENCEABSENCE, m_PresenceAbsence, FieldBusMessageType.Feedback);
+                    PRESENCEABSENCE, m_PresenceAbsence, FieldBusMessageType.Status);
             }
         }
 
@@ -97,7 +97,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                                                  m_HeatProtection);
 
                 FirePropertyChangedEvent(
-                    HEATPROTECTION, m_HeatProtection, FieldBusMessageType.Feedback);
+                    HEATPROTECTION, m_HeatProtection, FieldBusMessageType.Status);
             }
         }
 
@@ -120,7 +120,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                                                  m_HeatRecovery);
 
                 FirePropertyChangedEvent(
-                    HEATRECOVERY, m_HeatRecovery, FieldBusMessageType.Feedback);
+                    HEATRECOVERY, m_HeatRecovery, FieldBusMessageType.Status);
             }
         }
 

@@ -111,7 +111,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             this.IsWindAlarm = isWind;
             // The event fires even when the value did not change, so every received wind status is
             // forwarded, not only changes.
-            FirePropertyChangedEvent(WINDALARM, this.m_IsWindAlarm, FieldBusMessageType.ValueResponse);
+            FirePropertyChangedEvent(WINDALARM, this.m_IsWindAlarm, FieldBusMessageType.Status);
         }
 
         /// <summary>
@@ -160,7 +160,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         {
            this.IsFrostAlarm = isFrost;
             // Like SetWindAlarmStatus, this fires on every call, repeated values included.
-            FirePropertyChangedEvent(FROSTALARM, this.m_IsFrostAlarm,  FieldBusMessageType.ValueResponse);
+            FirePropertyChangedEvent(FROSTALARM, this.m_IsFrostAlarm,  FieldBusMessageType.Status);
         }
 
         /// <summary>
@@ -197,7 +197,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
 
                 m_Properties.ModifyPropertyValue(WEATHERCOMFORT, m_WeatherComfort);
 
-                FirePropertyChangedEvent(WEATHERCOMFORT, m_WeatherComfort, FieldBusMessageType.ValueResponse); // Satus Indication
+                FirePropertyChangedEvent(WEATHERCOMFORT, m_WeatherComfort, FieldBusMessageType.Status); // Satus Indication
             }
         }
 
@@ -240,7 +240,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
 
                 m_Properties.ModifyPropertyValue(WEATHERCOMFORTRUNNING, m_WeatherComfortRunning);
 
-                FirePropertyChangedEvent(WEATHERCOMFORTRUNNING, m_WeatherComfortRunning, FieldBusMessageType.ValueResponse); // Satus Indication
+                FirePropertyChangedEvent(WEATHERCOMFORTRUNNING, m_WeatherComfortRunning, FieldBusMessageType.Status); // Satus Indication
             }
         }
 
@@ -269,7 +269,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
 
                 m_Properties.ModifyPropertyValue(SUNTRACKINGSTATE, this.m_SunTrackingState);
 
-                FirePropertyChangedEvent(SUNTRACKINGSTATE, this.m_SunTrackingState, FieldBusMessageType.ValueResponse); // Satus Indication
+                FirePropertyChangedEvent(SUNTRACKINGSTATE, this.m_SunTrackingState, FieldBusMessageType.Status); // Satus Indication
             }
         }
 

@@ -280,8 +280,8 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                 logger.Error("AWeatherStation ReadMetadataValues", e);
                 // Every setting is reset here, even those parsed successfully before the failure,
                 // so one bad parameter discards the whole metadata.
-                TemperatureUnit = TemperatureUnits.CELSIUS;
-                SpeedUnit = SpeedUnits.METERS_SECOND;
+                TemperatureUnit = TemperatureUnits.Celsius;
+                SpeedUnit = SpeedUnits.MS;
                 FrostAlarmMode = false;
                 WindAlarmMode = false;
                 DayNightMode = false;
@@ -399,39 +399,39 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             // is CORRIDOR and 799 lux is OFFICE. Values below 30, and NaN, fall through to DARK.
             if (luminosity >= 90000)
             {
-                return LuminosityThresholdState.DAYLIGHT;
+                return LuminosityThresholdState.FullSun;
             }
             else if (luminosity >= 70000 && luminosity < 90000)
             {
-                return LuminosityThresholdState.INDIRECT_SUN;
+                return LuminosityThresholdState.PartiallyCloudy;
             }
             else if (luminosity >= 25000 && luminosity < 70000)
             {
-                return LuminosityThresholdState.SUN_REFLECTION;
+                return LuminosityThresholdState.Cloudy;
             }
             else if (luminosity >= 3750 && luminosity < 25000)
             {
-                return LuminosityThresholdState.SERVICEROOM;
+                return LuminosityThresholdState.Rain;
             }
             else if (luminosity >= 800 && luminosity < 3750)
             {
-                return LuminosityThresholdState.CORRIDOR;
+                return LuminosityThresholdState.SunlightRoom;
             }
             else if (luminosity >= 500 && luminosity < 800)
             {
-                return LuminosityThresholdState.OFFICE;
+                return LuminosityThresholdState.NeonLighting;
             }
             else if (luminosity >= 200 && luminosity < 500)
             {
-                return LuminosityThresholdState.LEISUREROOM;
+                return LuminosityThresholdState.ChandelierLighting;
             }
             else if (luminosity >= 30 && luminosity < 200)
             {
-                return LuminosityThresholdState.NIGHTHOUR;
+                return LuminosityThresholdState.LightBulb;
             }
             else
             {
-                return LuminosityThresholdState.DARK;
+                return LuminosityThresholdState.Dark;
             }
         }
         #endregion
@@ -518,7 +518,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         {
             // Builds the luminosity class first, then the rain filter moves it to the rain variant
             // and merges neighbouring classes into a few coarser states.
-            LuminosityThresholdState luminosityState = LuminosityThresholdState.DARK;
+            LuminosityThresholdState luminosityState = LuminosityThresholdState.Dark;
             #region WS luminosity filter
             // With day/night mode on, the IsDay flag overrides the lux reading at night. By day,
             // readings below 500 lux are still classed as at least OFFICE.
@@ -526,7 +526,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             {
                 if (!m_IsDay)
                 {
-                    luminosityState = LuminosityThresholdState.DARK;
+                    luminosityState = LuminosityThresholdState.Dark;
                 }
                 else
                 {
@@ -539,15 +539,15 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                 // else, including negative values and NaN, goes to the above-500 table.
                 if (Luminosity >= 200 && Luminosity < 500)
                 {
-                    luminosityState = LuminosityThresholdState.LEISUREROOM;
+                    luminosityState = LuminosityThresholdState.ChandelierLighting;
                 }
                 else if (Luminosity >= 30 && Luminosity < 200)
                 {
-                    luminosityState = LuminosityThresholdState.NIGHTHOUR;
+                    luminosityState = LuminosityThresholdState.LightBulb;
                 }
                 else if (Luminosity >= 0 && Luminosity < 30)
                 {
-                    luminosityState = LuminosityThresholdState.DARK;
+                    luminosityState = LuminosityThresholdState.Dark;
                 }
                 else
                 {
@@ -587,51 +587,51 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         private Int32 FilterWeatherStationState(WeatherStationState weatherStationState)
         {
             // Values that match no case come back as DAYLIGHT.
-            Int32 enumId = (Int32)WeatherStationState.DAYLIGHT;
+            Int32 enumId = (Int32)WeatherStationState.FullSun;
             switch (weatherStationState)
             {
-                case WeatherStationState.DARK:
-                case WeatherStationState.NIGHTHOUR:
-                case WeatherStationState.LEISUREROOM:
-                    enumId = (Int32)WeatherStationState.DARK;
+                case WeatherStationState.Dark:
+                case WeatherStationState.LightBulb:
+                case WeatherStationState.ChandelierLighting:
+                    enumId = (Int32)WeatherStationState.Dark;
                     break;
 
-                case WeatherStationState.OFFICE:
-                case WeatherStationState.CORRIDOR:
-                case WeatherStationState.SERVICEROOM:
-                case WeatherStationState.SUN_REFLECTION:
-                    enumId = (Int32)WeatherStationState.SUN_REFLECTION;
+                case WeatherStationState.NeonLighting:
+                case WeatherStationState.SunlightRoom:
+                case WeatherStationState.Rain:
+                case WeatherStationState.Cloudy:
+                    enumId = (Int32)WeatherStationState.Cloudy;
                     break;
 
-                case WeatherStationState.INDIRECT_SUN:
-                    enumId = (Int32)WeatherStationState.INDIRECT_SUN;
+                case WeatherStationState.PartiallyCloudy:
+                    enumId = (Int32)WeatherStationState.PartiallyCloudy;
                     break;
 
-                case WeatherStationState.DAYLIGHT:
-                    enumId = (Int32)WeatherStationState.DAYLIGHT;
+                case WeatherStationState.FullSun:
+                    enumId = (Int32)WeatherStationState.FullSun;
                     break;
 
-                case WeatherStationState.DARK_RAIN:
-                case WeatherStationState.NIGHTHOUR_RAIN:
-                case WeatherStationState.LEISUREROOM_RAIN:
-                    enumId = (Int32)WeatherStationState.DARK_RAIN;
+                case WeatherStationState.DarkRain:
+                case WeatherStationState.LightBulbRain:
+                case WeatherStationState.ChandelierLightingRain:
+                    enumId = (Int32)WeatherStationState.DarkRain;
                     break;
 
                 // In rain, SUN_REFLECTION keeps its own state, unlike dry weather where it is
                 // merged with OFFICE through SERVICEROOM.
-                case WeatherStationState.OFFICE_RAIN:
-                case WeatherStationState.CORRIDOR_RAIN:
-                case WeatherStationState.SERVICEROOM_RAIN:
-                    enumId = (Int32)WeatherStationState.SERVICEROOM_RAIN;
+                case WeatherStationState.NeonLightingRain:
+                case WeatherStationState.SunlightRoomRain:
+                case WeatherStationState.RainRain:
+                    enumId = (Int32)WeatherStationState.RainRain;
                     break;
 
-                case WeatherStationState.SUN_REFLECTION_RAIN:
-                    enumId = (Int32)WeatherStationState.SUN_REFLECTION_RAIN;
+                case WeatherStationState.CloudyRain:
+                    enumId = (Int32)WeatherStationState.CloudyRain;
                     break;
 
-                case WeatherStationState.INDIRECT_SUN_RAIN:
-                case WeatherStationState.DAYLIGHT_RAIN:
-                    enumId = (Int32)WeatherStationState.DAYLIGHT_RAIN;
+                case WeatherStationState.PartiallyCloudyRain:
+                case WeatherStationState.FullSunRain:
+                    enumId = (Int32)WeatherStationState.FullSunRain;
                     break;
             }
 
@@ -646,27 +646,27 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         {
             if (luminosity >= 90000)
             {
-                return LuminosityThresholdState.DAYLIGHT;
+                return LuminosityThresholdState.FullSun;
             }
             else if (luminosity >= 70000 && luminosity < 90000)
             {
-                return LuminosityThresholdState.INDIRECT_SUN;
+                return LuminosityThresholdState.PartiallyCloudy;
             }
             else if (luminosity >= 25000 && luminosity < 70000)
             {
-                return LuminosityThresholdState.SUN_REFLECTION;
+                return LuminosityThresholdState.Cloudy;
             }
             else if (luminosity >= 3750 && luminosity < 25000)
             {
-                return LuminosityThresholdState.SERVICEROOM;
+                return LuminosityThresholdState.Rain;
             }
             else if (luminosity >= 800 && luminosity < 3750)
             {
-                return LuminosityThresholdState.CORRIDOR;
+                return LuminosityThresholdState.SunlightRoom;
             }
             else
             {
-                return LuminosityThresholdState.OFFICE;
+                return LuminosityThresholdState.NeonLighting;
             }
 
         }
@@ -774,10 +774,10 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
 
             switch (this.m_Units)
             {
-                case SpeedUnits.METERS_SECOND:
+                case SpeedUnits.MS:
                     res = this.m_Speed;
                     break;
-                case SpeedUnits.KILOMETERS_HOUR:
+                case SpeedUnits.Kmh:
                 default:
                     res = (Double)(this.m_Speed * 3.6);
                     break;
@@ -932,7 +932,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
 
                     // Sent even when IsWindAlarm saw no change, so a repeated report still
                     // produces a bus indication.
-                    FirePropertyChangedEvent(WINDALARM, m_IsWindAlarm, FieldBusMessageType.INDICATION);
+                    FirePropertyChangedEvent(WINDALARM, m_IsWindAlarm, FieldBusMessageType.Period);
                 }
         }
 
@@ -980,7 +980,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                     IsFrostAlarm = isFrost;
                     // Raised on every call while the mode is on, including when the state is
                     // unchanged.
-                    FirePropertyChangedEvent(FROSTALARM, m_IsFrostAlarm, FieldBusMessageType.INDICATION);
+                    FirePropertyChangedEvent(FROSTALARM, m_IsFrostAlarm, FieldBusMessageType.Period);
 
                 }
         }
@@ -1071,7 +1071,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             deviceDefinedProperties.Add(WINDALARM, GetWindAlarmStatus());
             deviceDefinedProperties.Add(FROSTALARM, GetFrostAlarmStatus());
 
-            this.m_Properties = new DeviceProperties(m_Urn, BasicType.WEATHERSTATION, deviceDefinedProperties, new Dictionary<String, String>());
+            this.m_Properties = new DeviceProperties(m_Urn, BasicType.WeatherStation, deviceDefinedProperties, new Dictionary<String, String>());
         }
 
         #endregion

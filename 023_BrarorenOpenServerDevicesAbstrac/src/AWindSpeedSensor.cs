@@ -181,14 +181,14 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                     // Used only when the document has no "Parameter" elements at all. If the
                     // default enum value is already METERS_SECOND, the setter sees no change and
                     // publishes nothing.
-                    SpeedUnit = SpeedUnits.METERS_SECOND;
+                    SpeedUnit = SpeedUnits.MS;
                 }
 
             }
             catch (Exception e)
             {
                 logger.Error("AWindSpeedSensor ReadSpeedUnit", e);
-                SpeedUnit = SpeedUnits.METERS_SECOND;
+                SpeedUnit = SpeedUnits.MS;
             }
         }
 
@@ -220,10 +220,10 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             // including enum values added later.
             switch (this.m_Units)
             {
-                case SpeedUnits.METERS_SECOND:
+                case SpeedUnits.MS:
                     res = this.m_Speed;
                     break;
-                case SpeedUnits.KILOMETERS_HOUR:
+                case SpeedUnits.Kmh:
                 default:
                     // 1 m/s = 3600 m / 1000 s = 3.6 km/h; for example 5 m/s gives 18.
                     res = (Double)(this.m_Speed * 3.6);
@@ -251,7 +251,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
 
             // Replaces any earlier property set, so values published before this call are not
             // carried over.
-            this.m_Properties = new DeviceProperties(m_Urn, BasicType.ANEMOMETER, deviceDefinedProperties, new Dictionary<String, String>());
+            this.m_Properties = new DeviceProperties(m_Urn, BasicType.WindSpeedSensor, deviceDefinedProperties, new Dictionary<String, String>());
         }
 
         #endregion

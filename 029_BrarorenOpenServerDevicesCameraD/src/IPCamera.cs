@@ -209,7 +209,7 @@ namespace Braroren.Open.Server.Devices.CameraDevices
         /// </summary>
         public override DeviceReadingIndication DeviceReadingIndication
         { 
-            get { return DeviceReadingIndication.NO_REPLACEMENT ; }
+            get { return DeviceReadingIndication.Never ; }
             set
             {
                 //do nothing
@@ -250,7 +250,7 @@ namespace Braroren.Open.Server.Devices.CameraDevices
             // With no subscriber, the clear request is dropped silently.
             if (CameraActionEvent != null)
             {
-                CameraActionEvent(Urn, CameraAction.ClearArchive);
+                CameraActionEvent(Urn, CameraAction.CleanArchives);
             }
         }
 

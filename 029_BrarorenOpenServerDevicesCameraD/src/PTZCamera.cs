@@ -246,7 +246,7 @@ namespace Braroren.Open.Server.Devices.CameraDevices
 
         public override DeviceReadingIndication DeviceReadingIndication
         {
-            get { return DeviceReadingIndication.NONE; }
+            get { return DeviceReadingIndication.Never; }
             set { }
         }
 
@@ -263,16 +263,16 @@ namespace Braroren.Open.Server.Devices.CameraDevices
             {
                 if (m_CameraBO != null)
                 {
-                    if (moveAction == PanTiltZoomAction.TILTDOWN || moveAction == PanTiltZoomAction.DIAGONALDOWNLEFT)
+                    if (moveAction == PanTiltZoomAction.Down || moveAction == PanTiltZoomAction.DIAGONALDOWNLEFT)
                     {
                         if (!string.IsNullOrEmpty(m_CameraBO.TiltDownUrl))
                             actionUrl = m_CameraBO.TiltDownUrl;
                     }
-                    else if (moveAction == PanTiltZoomAction.PANLEFT && !string.IsNullOrEmpty(m_CameraBO.PanLeftUrl))
+                    else if (moveAction == PanTiltZoomAction.Left && !string.IsNullOrEmpty(m_CameraBO.PanLeftUrl))
                         actionUrl = m_CameraBO.PanLeftUrl;
-                    else if (moveAction == PanTiltZoomAction.PANRIGHT && !string.IsNullOrEmpty(m_CameraBO.PanRightUrl))
+                    else if (moveAction == PanTiltZoomAction.Right && !string.IsNullOrEmpty(m_CameraBO.PanRightUrl))
                         actionUrl = m_CameraBO.PanRightUrl;
-                    else if (moveAction == PanTiltZoomAction.TILTUP && !string.IsNullOrEmpty(m_CameraBO.TiltUpUrl))
+                    else if (moveAction == PanTiltZoomAction.Up && !string.IsNullOrEmpty(m_CameraBO.TiltUpUrl))
                         actionUrl = m_CameraBO.TiltUpUrl;
 
                     if (!string.IsNullOrEmpty(actionUrl))
@@ -301,9 +301,9 @@ namespace Braroren.Open.Server.Devices.CameraDevices
             {
                 if (m_CameraBO != null)
                 {
-                    if (zoomAction == ZoomAction.ZOOMIN && !String.IsNullOrEmpty(m_CameraBO.ZoomInUrl))
+                    if (zoomAction == ZoomAction.ZoomIn && !String.IsNullOrEmpty(m_CameraBO.ZoomInUrl))
                         actionUrl = m_CameraBO.ZoomInUrl;
-                    else if (zoomAction == ZoomAction.ZOOMOUT || zoomAction == ZoomAction.ZOOMOUTMAX)
+                    else if (zoomAction == ZoomAction.ZoomOut || zoomAction == ZoomAction.ZOOMOUTMAX)
                         if (!String.IsNullOrEmpty(m_CameraBO.ZoomOutUrl))
                             actionUrl = m_CameraBO.ZoomOutUrl;
 
@@ -405,14 +405,14 @@ namespace Braroren.Open.Server.Devices.CameraDevices
         private bool CreateNewPreset(CameraBO camera, string presetName, out CameraPresetBO newPreset) {
             CameraTemplate cameraTemplate = GetCameraTemplate(camera);
 
-            newPreset = new CameraPresetBO(0, camera.ID.ToString(), presetName, CameraPresetMode.CAMERA, null, null, null, -1, null, null);
+            newPreset = new CameraPresetBO(0, camera.ID.ToString(), presetName, CameraPresetMode.CameraPreset, null, null, null, -1, null, null);
 
             bool result = false;
             if (cameraTemplate != null && 
-                    cameraTemplate.PresetMode == CameraPresetMode.CAMERA &&
+                    cameraTemplate.PresetMode == CameraPresetMode.CameraPreset &&
                     !String.IsNullOrEmpty(cameraTemplate.QueryPTZInfoUrl) &&
                     !String.IsNullOrEmpty(cameraTemplate.QueryPTZInfoRegex)) {
-                newPreset.Type = CameraPresetMode.CAMERA;
+                newPreset.Type = CameraPresetMode.CameraPreset;
                 string url = cameraTemplate.QueryPTZInfoUrl.Replace("{ADDRESS}", camera.AddressIP).Replace("{PORT}", camera.Port.ToString());
                 url = url.Replace("{CHANNEL}",camera.Channel == null ? String.Empty : camera.Channel.UrlValue);
 
@@ -654,7 +654,7 @@ namespace Braroren.Open.Server.Devices.CameraDevices
         public void TakeCameraSnapshot()
         {
             if (CameraActionEvent != null)
-                CameraActionEvent(Urn, CameraAction.TAKESNAPSHOT);
+                CameraActionEvent(Urn, CameraAction.TakeSnapshot);
         }
 
 
@@ -665,14 +665,14 @@ namespace Braroren.Open.Server.Devices.CameraDevices
         public void ClearCameraArchive()
         {
             if (CameraActionEvent!=null)
-                 CameraActionEvent(Urn, CameraAction.CLEARARCHIVE);
+                 CameraActionEvent(Urn, CameraAction.CleanArchives);
 
         }
 
         protected override void InitializeDeviceProperties()
         {
             if (m_CameraBO != null) {
-                m_Properties = new PTZCameraProperties(m_Urn, BasicType.PTZ_CAMERA,
+                m_Properties = new PTZCameraProperties(m_Urn, BasicType.PTZCamera,
                     new Dictionary<string, object>
                 {               
                     {"StillImageUrl", m_CameraBO.StillImageURL},

@@ -128,7 +128,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                 m_NumberOfFronts = value; 
                 // The change is raised as a READING so listeners treat the new front count as the
                 // current state, the same way as a value read from the bus.
-                FirePropertyChangedEvent("NumberOfFronts", m_NumberOfFronts,FieldBusMessageType.READING);
+                FirePropertyChangedEvent("NumberOfFronts", m_NumberOfFronts,FieldBusMessageType.Status);
                 // Writes the new count into the device metadata as well, so the stored
                 // configuration follows the live value.
                 m_Properties.ModifyMetadataValue("NumberOfFronts",m_NumberOfFronts.ToString());
@@ -623,36 +623,36 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                             // Only the local state is changed. No order is sent on the bus for the
                             // dropped front.
                             STFront4 = false;
-                            FirePropertyChangedEvent("STFront4", m_STFront4, FieldBusMessageType.READING);
+                            FirePropertyChangedEvent("STFront4", m_STFront4, FieldBusMessageType.Status);
                         }
                         if (newValue <= 2)
                         {
                             STFront3 = false;
-                            FirePropertyChangedEvent("STFront3", m_STFront3, FieldBusMessageType.READING);
+                            FirePropertyChangedEvent("STFront3", m_STFront3, FieldBusMessageType.Status);
                         }
                         if (newValue == 1)
                         {
                             STFront2 = false;
-                            FirePropertyChangedEvent("STFront2", m_STFront2, FieldBusMessageType.READING);
+                            FirePropertyChangedEvent("STFront2", m_STFront2, FieldBusMessageType.Status);
                         }
                         break;
                     case 3:
                         if (newValue <= 2)
                         {
                             STFront3 = false;
-                            FirePropertyChangedEvent("STFront3", m_STFront3, FieldBusMessageType.READING);
+                            FirePropertyChangedEvent("STFront3", m_STFront3, FieldBusMessageType.Status);
                         }
                         if (newValue == 1)
                         {
                             STFront2 = false;
-                            FirePropertyChangedEvent("STFront2", m_STFront2, FieldBusMessageType.READING);
+                            FirePropertyChangedEvent("STFront2", m_STFront2, FieldBusMessageType.Status);
                         }
                         break;
                     case 2:
                         if (newValue == 1)
                         {
                             STFront2 = false;
-                            FirePropertyChangedEvent("STFront2", m_STFront2, FieldBusMessageType.READING);
+                            FirePropertyChangedEvent("STFront2", m_STFront2, FieldBusMessageType.Status);
                         }
                         break;
                 }

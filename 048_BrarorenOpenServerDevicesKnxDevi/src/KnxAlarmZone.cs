@@ -226,7 +226,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         // state raise the property event but leave no journal entry.
                         if (knxMessage.MessageType == FieldBusMessageType.ReadResponse)
                         {
-                            FireAddJournalMessageRequested(new JournalItemData(JournalItemType.Event, DateTime.Now, JournalCategory.AlarmZone, Severity.INFORMATIONAL, m_Urn, string.Empty, JournalTypeID.ALARM_ZONE_STATE_CHANGED, AlarmStateUpdate.ToString(), AlertState.NO_ALERT));
+                            FireAddJournalMessageRequested(new JournalItemData(JournalItemType.Status, DateTime.Now, JournalCategory.Security, Severity.Informational, m_Urn, string.Empty, JournalTypeID.AlarmZoneStateChanged, AlarmStateUpdate.ToString(), AlertState.Inactive));
                         }
                     }
                 }

@@ -27,7 +27,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         private System.Threading.Timer m_LoadConfigTimer;
         protected string m_XmlUrl;
         protected int m_RefreshDelay;
-        private DeviceReadingIndication m_DeviceReadingIndication = DeviceReadingIndication.Undefined;
+        private DeviceReadingIndication m_DeviceReadingIndication = DeviceReadingIndication.Never;
         /// <summary>
         /// The list of knx address to register
         /// </summary>
@@ -202,7 +202,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                 // When the download fails, the charge becomes NaN and the state UNDEFINED, so
                 // stale values are never kept after the page cannot be reached.
                 this.LoadUpdate = Double.NaN;
-                this.StateUpdate = BatteryState.UNDEFINED;
+                this.StateUpdate = BatteryState.None;
                 return;
             }
 
@@ -218,7 +218,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                     Logger.Debug(string.Format("Cannot load data from {0}.", XmlUrl), exception);
                 }
                 this.LoadUpdate = Double.NaN;
-                this.StateUpdate = BatteryState.UNDEFINED;
+                this.StateUpdate = BatteryState.None;
                 return;
             }
             Parse(responseDocument);

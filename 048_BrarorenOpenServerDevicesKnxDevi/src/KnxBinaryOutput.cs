@@ -111,7 +111,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             set
             {
                 m_TimerConfiguration.TimerDuration = value;
-                TimerStateTarget = TimerState.Idle;
+                TimerStateTarget = TimerState.TimerNotRunning;
             }
         }
 
@@ -130,7 +130,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             set
             {
                 m_TimerConfiguration.TimerMode = value;
-                TimerStateTarget = TimerState.Idle;
+                TimerStateTarget = TimerState.TimerNotRunning;
             }
         }
 
@@ -171,15 +171,15 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 
                 // Starting does nothing while the mode is TimerOff, so m_TimerState and the
                 // published value stay as they were.
-                if (value == TimerState.Started)
+                if (value == TimerState.TimerIsRunning)
                 {
-                    if (m_TimerConfiguration.TimerMode != TimerMode.TimerOff)
+                    if (m_TimerConfiguration.TimerMode != TimerMode.TimerOFF)
                     {
-                        if (m_TimerConfiguration.TimerMode == TimerMode.TimeOutOnCommandOn)
+                        if (m_TimerConfiguration.TimerMode == TimerMode.TimerON)
                         {
                             SetTarget(true);
                         }
-                        else if (m_TimerConfiguration.TimerMode == TimerMode.TimeOutOnCommandOff)
+                        else if (m_TimerConfiguration.TimerMode == TimerMode.TimerOFF)
                         {
                             SetTarget(false);
                         }
@@ -193,24 +193,24 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         m_EndOfTimerMessageGuid = FireStartTimerEvent(m_TimerConfiguration.TimerDuration);
                     }
                 }
-                else if (value == TimerState.Stopped)
+                else if (value == TimerState.TimerNotRunning)
                 {
                     // The reverse order is sent only if a countdown was running. For example, in
                     // TimeOutOnCommandOn a start switches on and the stop switches off again.
-                    if (m_TimerState == TimerState.Started && m_TimerConfiguration.TimerMode == TimerMode.TimeOutOnCommandOn)
+                    if (m_TimerState == TimerState.TimerIsRunning && m_TimerConfiguration.TimerMode == TimerMode.TimerON)
                     {
                         SetTarget(false);
                     }
-                    else if (m_TimerState == TimerState.Started && m_TimerConfiguration.TimerMode == TimerMode.TimeOutOnCommandOff)
+                    else if (m_TimerState == TimerState.TimerIsRunning && m_TimerConfiguration.TimerMode == TimerMode.TimerOFF)
                     {
                         SetTarget(true);
                     }
                     // Stopped is never kept as a state; it ends in Idle with the countdown guid
                     // cleared.
-                    m_TimerState = TimerState.Idle;
+                    m_TimerState = TimerState.TimerNotRunning;
                     m_EndOfTimerMessageGuid = Guid.Empty;
                 }
-                else if (value == TimerState.Idle)
+                else if (value == TimerState.TimerNotRunning)
                 {
                     // Idle cancels the timer without sending any switch order, so the output keeps
                     // whatever state it has.

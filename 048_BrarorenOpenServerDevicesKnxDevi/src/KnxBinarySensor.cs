@@ -100,11 +100,11 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                     FirePropertyChangedEvent("BinaryState", m_BinaryState, knxMessage.MessageType);
                     // Only write or unknown message types are journaled, so a reply to a read that
                     // shows a changed value updates the state but adds no journal entry.
-                    if ((knxMessage.MessageType == FieldBusMessageType.Group_Write ||
-                        knxMessage.MessageType == FieldBusMessageType.Group_Unknown) && (previousValue != ((bool)BinaryState)))
+                    if ((knxMessage.MessageType == FieldBusMessageType.Command ||
+                        knxMessage.MessageType == FieldBusMessageType.Command) && (previousValue != ((bool)BinaryState)))
                     {
-                        FireAddJournalMessageRequested(new JournalItemData(JournalItemType.EventLog, DateTime.Now, JournalCategory.DevicePowerState,
-                                Severity.Minor, m_Urn, string.Empty, JournalTypeID.BinarySensorStatusChange, BinaryState.ToString(), AlertState.Off));
+                        FireAddJournalMessageRequested(new JournalItemData(JournalItemType.Status, DateTime.Now, JournalCategory.Automation,
+                                Severity.Informational, m_Urn, string.Empty, JournalTypeID.BinarySensorStateChanged, BinaryState.ToString(), AlertState.Inactive));
                     }
                 }
             }

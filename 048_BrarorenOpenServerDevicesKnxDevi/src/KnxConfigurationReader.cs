@@ -21,7 +21,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Reading mode used by default; the parse-failure fallback below uses the same value.
         /// </summary>
-        public const DeviceReadingIndication DEFAULT_KNXREADINGINDICATION = DeviceReadingIndication.PollEquipment;
+        public const DeviceReadingIndication DEFAULT_KNXREADINGINDICATION = DeviceReadingIndication.BusConnection;
 
         public static void ReadConfiguration(IKnxDevice knxDevice, XmlDocument xmlDoc)
         {
@@ -160,10 +160,10 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                                                     localvarriable = 0.0;
                                                     break;
                                                 case AttributeTypeEnum.DeviceReadingIndication:
-                                                    localvarriable = DeviceReadingIndication.PollEquipment;
+                                                    localvarriable = DeviceReadingIndication.BusConnection;
                                                     break;
                                                 case AttributeTypeEnum.Mode:
-                                                    localvarriable = TimerMode.TimerOff;
+                                                    localvarriable = TimerMode.TimerOFF;
                                                     break;
                                                 case AttributeTypeEnum.PriorityMode:
                                                     localvarriable = PriorityMode.Priority_1;
@@ -176,19 +176,19 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                                                     localvarriable = PulseDelay.None;
                                                     break;
                                                 case AttributeTypeEnum.ClientSourceType:
-                                                    localvarriable = ClientSourceType.TPC;
+                                                    localvarriable = ClientSourceType.LocalAndRemote;
                                                     break;
                                                 case AttributeTypeEnum.ReadWriteMode:
-                                                    localvarriable = ReadWriteMode.ReadAndWrite;
+                                                    localvarriable = ReadWriteMode.ReadWrite;
                                                     break;
                                                 case AttributeTypeEnum.CommunicationMode:
-                                                    localvarriable = CommunicationMode.KNX;
+                                                    localvarriable = CommunicationMode.Knx;
                                                     break;
                                                 case AttributeTypeEnum.RoundMode:
                                                     localvarriable = RoundMode.None;
                                                     break;
                                                 case AttributeTypeEnum.Datapoint:
-                                                    localvarriable = DatapointType.BinaryOutput;
+                                                    localvarriable = DatapointType.DatapointType1;
                                                     break;
                                             }
                                         }

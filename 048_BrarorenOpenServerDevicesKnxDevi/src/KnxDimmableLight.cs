@@ -71,7 +71,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                 m_TimerConfiguration.TimerDuration = value;
                 // Changing the duration resets the timer to None, which stops any running timer. A
                 // new duration never applies to a countdown already in progress.
-                TimerStateTarget = TimerState.None;
+                TimerStateTarget = TimerState.TimerNotRunning;
             }
         }
 
@@ -84,7 +84,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                 m_TimerConfiguration.TimerMode = value;
                 // Changing the mode also resets to None, so a Canceled issued later will not undo
                 // the earlier mode's switch action.
-                TimerStateTarget = TimerState.None;
+                TimerStateTarget = TimerState.TimerNotRunning;
             }
         }
 
@@ -127,15 +127,15 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                 // Started with mode None does nothing, so the state stays as it was. Otherwise Up
                 // switches on and Down switches off, any previous timer is stopped, and a new one
                 // is scheduled. Its guid is kept to recognise the end event.
-                if (value == TimerState.Started)
+                if (value == TimerState.TimerIsRunning)
                 {
-                    if (m_TimerConfiguration.TimerMode != TimerMode.None)
+                    if (m_TimerConfiguration.TimerMode != TimerMode.Disabled)
                     {
-                        if (m_TimerConfiguration.TimerMode == TimerMode.Up)
+                        if (m_TimerConfiguration.TimerMode == TimerMode.TimerON)
                         {
                             SetTarget(true);
                         }
-                        else if (m_TimerConfiguration.TimerMode == TimerMode.Down)
+                        else if (m_TimerConfiguration.TimerMode == TimerMode.TimerOFF)
                         {
                             SetTarget(false);
                         }
@@ -144,22 +144,22 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         m_EndOfTimerMessageGuid = FireStartTimerEvent(m_TimerConfiguration.TimerDuration);
                     }
                 }
-                else if (value == TimerState.Canceled)
+                else if (value == TimerState.TimerNotRunning)
                 {
                     // Canceling reverses the start action only when a timer was actually running.
                     // The guid is cleared instead of calling StopTimer.
-                    if (m_TimerState == TimerState.Started && m_TimerConfiguration.TimerMode == TimerMode.Up)
+                    if (m_TimerState == TimerState.TimerIsRunning && m_TimerConfiguration.TimerMode == TimerMode.TimerON)
                     {
                         SetTarget(false);
                     }
-                    else if (m_TimerState == TimerState.Started && m_TimerConfiguration.TimerMode == TimerMode.Down)
+                    else if (m_TimerState == TimerState.TimerIsRunning && m_TimerConfiguration.TimerMode == TimerMode.TimerOFF)
                     {
                         SetTarget(true);
                     }
-                    m_TimerState = TimerState.None;
+                    m_TimerState = TimerState.TimerNotRunning;
                     m_EndOfTimerMessageGuid = Guid.Empty;
                 }
-                else if (value == TimerState.None)
+                else if (value == TimerState.TimerNotRunning)
                 {
                     m_TimerState = value;
                     StopTimer();

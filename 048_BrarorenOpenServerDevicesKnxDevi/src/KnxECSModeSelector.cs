@@ -123,9 +123,9 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                     // FORCE and PRIORITY are both sent as NORMAL, and NONE as UNUSED. Any other
                     // value keeps the default-constructed enum value.
                     KnxConverters.PrioState unprio = new KnxConverters.PrioState();
-                    if (value == PriorityState.FORCE || value == PriorityState.PRIORITY)
+                    if (value == PriorityState.BeginPriorityOnOrDown || value == PriorityState.BeginPriorityOffOrUp)
                         unprio = KnxConverters.PrioState.NORMAL;
-                    else if (value == PriorityState.NONE)
+                    else if (value == PriorityState.EndPriority)
                         unprio = KnxConverters.PrioState.UNUSED;
 
                     KnxMessage knxMessage = new KnxMessage(m_PriorityTargetAddress, KnxConverters.PriorityStateToEIS8(unprio), true, m_DelayAfterSend);
@@ -134,7 +134,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                     // the order is sent, without waiting for a bus confirmation.
                     m_PriorityState = value;
                     m_Properties.ModifyPropertyValue("PriorityState", m_PriorityState);
-                    FirePropertyChangedEvent("PriorityState", m_PriorityState, Common.Enumerations.FieldBusMessageType.CLIENT);
+                    FirePropertyChangedEvent("PriorityState", m_PriorityState, Common.Enumerations.FieldBusMessageType.Command);
                     if (logger.IsDebugEnabled) logger.Debug(DateTime.Now + " ECSModeSelector " + FriendlyName + " URN :  " + Urn + " Priority Order : " + value);
                 }
             }

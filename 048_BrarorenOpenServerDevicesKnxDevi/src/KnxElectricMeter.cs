@@ -240,7 +240,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         // or unchanged, so properties and daily history are refreshed every time.
                         ElectricalEnergyData electricalData = this.GetElectricalEnergy();
                         m_Properties.ModifyPropertyValues(new Dictionary<string, object> {{ "Energy", this.Energy }, { "ElectricalEnergy", electricalData.ElectricalEnergy }});
-                        FireEnergyHistoriesDataChangeEvent(this.GetEnergyHistory(HistoryMode.Daily_Energy));
+                        FireEnergyHistoriesDataChangeEvent(this.GetEnergyHistory(HistoryMode.FromMidnight));
                     }
                 }
                 //**** Electrical tariff
@@ -293,7 +293,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         {
             // Only HTTP_RESPONSE messages with a non-zero value are used, so a zero reading never
             // overwrites a phase total.
-            if (messageType == FieldBusMessageType.HTTP_RESPONSE && value != 0d)
+            if (messageType == FieldBusMessageType.Command && value != 0d)
             {
                 bool isnew = false;
                 double previeousValue = (double)0;

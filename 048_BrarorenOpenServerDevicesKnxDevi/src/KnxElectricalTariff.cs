@@ -113,10 +113,10 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         FirePropertyChangedEvent("TariffStatus", m_Tariff, knxMessage.MessageType);
 
                         //send journal for received command (if command sent by system) or for received Feedback (if the value has changed)
-                        if (knxMessage.MessageType == FieldBusMessageType.Feedback && oldTariff != Tariff)
+                        if (knxMessage.MessageType == FieldBusMessageType.Status && oldTariff != Tariff)
                         {
-                            FireAddJournalMessageRequested(new JournalItemData(JournalItemType.Event, DateTime.Now, JournalCategory.SensorState
-                                , Severity.Info, this.m_Urn, string.Empty, JournalTypeID.Tariff, Tariff.ToString(), AlertState.SwitchedFROM1TO0));
+                            FireAddJournalMessageRequested(new JournalItemData(JournalItemType.Status, DateTime.Now, JournalCategory.Sensor
+                                , Severity.Informational, this.m_Urn, string.Empty, JournalTypeID.ElectricalTariffChanged, Tariff.ToString(), AlertState.Inactive));
                         }
                      
                 }

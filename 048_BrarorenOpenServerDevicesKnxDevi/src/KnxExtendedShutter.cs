@@ -98,7 +98,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         }
                         else
                         {
-                            CurrentStateUpdate = ShutterState.Undefined;
+                            CurrentStateUpdate = ShutterState.Unknown;
                             FirePropertyChangedEvent("CurrentStateUpdate", m_CurrentState, knxMessage.MessageType);
                         }
                     }
@@ -184,7 +184,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             : base(deviceID, friendlyName, configuration)
         {
             // The state stays Undefined until the first state telegram arrives.
-            m_CurrentState = ShutterState.Undefined;
+            m_CurrentState = ShutterState.Unknown;
             InitializeDevice();
             ReadConfiguration(configuration);
         }
@@ -192,7 +192,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         public KnxExtendedShutter(int deviceID, string urn, string friendlyName, XmlDocument configuration)
             : base(deviceID, urn, friendlyName, configuration)
         {
-            m_CurrentState = ShutterState.Undefined;
+            m_CurrentState = ShutterState.Unknown;
             InitializeDevice();
             ReadConfiguration(configuration);
         }

@@ -297,7 +297,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                          // against solicitation.
                          int state = (knxMessage.MessageObjects[0] & 0x03);
 
-                         if (state == (int)ShutterState.MOVING_UP || state == (int)ShutterState.MOVING_DOWN || state == (int)ShutterState.NOT_MOVING)
+                         if (state == (int)ShutterState.Opening || state == (int)ShutterState.Closing || state == (int)ShutterState.Intermediate)
                          {
                              CurrentStateUpdate = (ShutterState)state;
                          }

@@ -177,7 +177,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                     // even when the payload length was rejected.
                     ElectricalEnergyData energyData = this.GetElectricalEnergy();
                     m_Properties.ModifyPropertyValues(new Dictionary<string, object> { { "Count", Energy }, { "VolumeCount", energyData.ElectricalEnergy }  });                        
-                    this.FireVolumeHistoriesDataChangeEvent(base.GetEnergyHistory(HistoryMode.ced_hmHour), MeasureDataType.ced_mdtGasMeter);
+                    this.FireVolumeHistoriesDataChangeEvent(base.GetEnergyHistory(HistoryMode.FromMidnight), MeasureDataType.Gas);
 
                 }
             }
@@ -246,7 +246,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         {
             get
             {
-                return MeasureDataType.ced_mdtGasMeter;
+                return MeasureDataType.Gas;
             }
         }
         
@@ -337,11 +337,11 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         {
             get
             {
-                return AlertThresholdLeakage.ced_AlertThresholdLeakage_None;
+                return AlertThresholdLeakage.AlertNotUsed;
             }
             set
             {
-                m_AlertThresholdLeakage = AlertThresholdLeakage.ced_AlertThresholdLeakage_None;
+                m_AlertThresholdLeakage = AlertThresholdLeakage.AlertNotUsed;
             }
         }
 
@@ -393,7 +393,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
       {
         // The history list starts with a capacity of 24, matching the hourly history published on
         // count changes. Both counts start at zero.
-        m_Properties = new ElectricalEnergyProperties(m_Urn, BasicType.ced_BasicType_GasMeter,
+        m_Properties = new ElectricalEnergyProperties(m_Urn, BasicType.GasMeter,
                                                   new Dictionary<string, object>() { { "VolumeCount", 0d }, 
                                                       { "Count", 0d }, 
                                                       { "ThresholdStatus", this.ThresholdStatus },

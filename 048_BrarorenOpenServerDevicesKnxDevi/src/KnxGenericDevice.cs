@@ -150,7 +150,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                 }
                 // Passive devices accept writes even when ReadOnly, because in passive mode the
                 // value is looped back into KNXFieldBusMessage rather than sent on the bus.
-                if (ReadWriteMode != ReadWriteMode.ReadOnly || CommunicationMode == CommunicationMode.Passive)
+                if (ReadWriteMode != ReadWriteMode.Read || CommunicationMode == CommunicationMode.Passive)
                 {
                     FormatAndSendKnxValue(value);
                 }
@@ -194,14 +194,14 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 
                 switch (DataFormat)
                 {
-                    case DatapointType.Datapoint1:
+                    case DatapointType.DatapointType1:
                         { // One bit 0 or 1
                             // The raw first byte is used as the state, so for a one-bit type any
                             // byte value from 0 to 255 is reported unchanged.
                             SetReadState(knxMessage.MessageObjects[0]);
                             break;
                         }
-                    case DatapointType.Datapoint5_003:   // 1 byte 0 à 360                                    
+                    case DatapointType.DatapointType5_Angle:   // 1 byte 0 à 360                                    
                         {
                             val = KnxConverters.EIS6ToAngle(knxMessage.MessageObjects[0]);
                             // The angle is rounded to a whole number before rounding mode applies,
@@ -210,33 +210,33 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                             SetReadState((int) Math.Round(val, 0));
                             break;
                         }
-                    case DatapointType.Datapoint5_001: //Scaling
+                    case DatapointType.DatapointType5_Percent: //Scaling
                         {
                             val = KnxConverters.EIS6ToPercent(knxMessage.MessageObjects[0]);
                             SetReadState((int)Math.Round(val, 0));
                             break;
                         }
-                    case DatapointType.Datapoint6: // 1 byte -> -128 to 127
+                    case DatapointType.DatapointType6: // 1 byte -> -128 to 127
                         {
                             SetReadState(KnxConverters.ConvertByteValueToSignedInteger(knxMessage.MessageObjects, 1));
                             break;
                         }
-                    case DatapointType.Datapoint7: // 2 bytes -> frame 0: 2 bytes (unsigned) 0 to 65535
+                    case DatapointType.DatapointType7: // 2 bytes -> frame 0: 2 bytes (unsigned) 0 to 65535
                         {
                             SetReadState(KnxConverters.Datapoint7ToValue(knxMessage.MessageObjects));
                             break;
                         }
-                    case DatapointType.Datapoint8: // 2 bytes -> frame 0: 2 bytes (signed) -32768 to 32767
+                    case DatapointType.DatapointType8: // 2 bytes -> frame 0: 2 bytes (signed) -32768 to 32767
                         {
                             SetReadState(KnxConverters.Datapoint8ToValue(knxMessage.MessageObjects));
                             break;
                         }
-                    case DatapointType.Datapoint9: // 2 bytes -> frame 0: 4 bytes float (EIS5)
+                    case DatapointType.DatapointType9: // 2 bytes -> frame 0: 4 bytes float (EIS5)
                         {
                             SetReadState(KnxConverters.EIS5ToValue(knxMessage.MessageObjects));                             
                             break;
                         }
-                    case DatapointType.Datapoint10: // 3 bytes -> frame 0: 3 bytes (time of day)
+                    case DatapointType.DatapointType10: // 3 bytes -> frame 0: 3 bytes (time of day)
                         {
                             // Time of day and text values skip SetReadState, so RoundMode does not
                             // apply to them and raw and displayed states are the same string.
@@ -244,22 +244,22 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                             ReadState = RawReadState;
                             break;
                         }
-                    case DatapointType.Datapoint12: // 4 bytes -> frame 0: (4 bytes counter) 0 .. (2exp32 - 1)
+                    case DatapointType.DatapointType12: // 4 bytes -> frame 0: (4 bytes counter) 0 .. (2exp32 - 1)
                         {
                             SetReadState(KnxConverters.Datapoint12ToValue(knxMessage.MessageObjects));
                             break;
                         }
-                    case DatapointType.Datapoint13: // 4 bytes frame 0: (4 bytes) 0xFFFFFFFF to 0x7FFFFFFF
+                    case DatapointType.DatapointType13: // 4 bytes frame 0: (4 bytes) 0xFFFFFFFF to 0x7FFFFFFF
                         {
                             SetReadState(KnxConverters.Datapoint13ToValue(knxMessage.MessageObjects));
                             break;
                         }
-                    case DatapointType.Datapoint14: // 4 bytes -> frame 0: (4bytes)  0 ... (2exp32 - 1)
+                    case DatapointType.DatapointType14: // 4 bytes -> frame 0: (4bytes)  0 ... (2exp32 - 1)
                         {
                             SetReadState(KnxConverters.Datapoint14ToValue(knxMessage.MessageObjects));
                             break;
                         }
-                    case DatapointType.Datapoint16: // data format -> frame 2: 14 char string
+                    case DatapointType.DatapointType16: // data format -> frame 2: 14 char string
                         {
                             RawReadState = KnxConverters.EIS15ToString(knxMessage.MessageObjects);
                             ReadState = RawReadState;
@@ -268,7 +268,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                 }
                 // The event fires after every decoded frame, even when the value is unchanged. An
                 // unlisted DataFormat leaves the state as it was but still fires the event.
-                base.FirePropertyChangedEvent("ReadState", m_ReadState, FieldBusMessageType.Frame10);
+                base.FirePropertyChangedEvent("ReadState", m_ReadState, FieldBusMessageType.Command);
             }
             catch (ArgumentException ex)
             {
@@ -453,13 +453,13 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             RawReadState = value.ToString();
             switch (RoundMode)
             {
-                case RoundMode.BIT_0:
+                case RoundMode.Unit:
                     ReadState = Math.Round(value).ToString(NumberFormatInfo.InvariantInfo);
                     break;
-                case RoundMode.BIT_1:
+                case RoundMode.Tenth:
                     ReadState = Math.Round(value, 1).ToString(NumberFormatInfo.InvariantInfo);
                     break;
-                case RoundMode.BIT_2:
+                case RoundMode.Hundredth:
                     ReadState = Math.Round(value, 2).ToString(NumberFormatInfo.InvariantInfo);
                     break;
                 // With any other RoundMode, ReadState is left unchanged and only RawReadState gets
@@ -479,7 +479,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             {
                 switch (DataFormat)
                 {
-                    case DatapointType.Datapoint1: // One bit 0 or 1
+                    case DatapointType.DatapointType1: // One bit 0 or 1
                         {
                             // The empty alternative in this pattern also matches the empty string.
                             // int.Parse then throws, and the catch below logs it as a conversion
@@ -499,7 +499,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                             }
                             break;
                         }
-                    case DatapointType.Datapoint5_003:   // 1 byte 0 à 360                                    
+                    case DatapointType.DatapointType5_Angle:   // 1 byte 0 à 360                                    
                         {
                             // The character class [1|2] also allows a literal '|' and the pattern
                             // allows the empty string. Input that fails to parse ends in the catch
@@ -515,7 +515,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                             }
                             break;
                         }
-                    case DatapointType.Datapoint5_001: //Scaling                                    
+                    case DatapointType.DatapointType5_Percent: //Scaling                                    
                         {
                             if (Regex.Match(value, @"^(\d|\d\d||100)$").Success)
                             {
@@ -528,7 +528,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                             }
                             break;
                         }
-                    case DatapointType.Datapoint6: // 1 byte -> -128 to 127
+                    case DatapointType.DatapointType6: // 1 byte -> -128 to 127
                         {
                             // Without NumberStyles.Any this parse rejects thousands separators and
                             // spaces, unlike the unsigned cases. Values outside -128 to 127 depend
@@ -538,28 +538,28 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                             knxMessage = new KnxMessage(m_TargetAddress, tmpBytes[0], false, m_DelayAfterSend);
                             break;
                         }
-                    case DatapointType.Datapoint7: // 2 bytes -> frame 0: 2 bytes (unsigned) 0 to 65535
+                    case DatapointType.DatapointType7: // 2 bytes -> frame 0: 2 bytes (unsigned) 0 to 65535
                         {
                             UInt16 val = UInt16.Parse(value, NumberStyles.Any, NumberFormatInfo.InvariantInfo);
                             byte[] tmpBytes = KnxConverters.ValueToDatapoint7(val);
                             knxMessage = new KnxMessage(m_TargetAddress, tmpBytes, m_DelayAfterSend);
                             break;
                         }
-                    case DatapointType.Datapoint8: // 2 bytes -> frame 0: 2 bytes (signed) -32768 to 32767
+                    case DatapointType.DatapointType8: // 2 bytes -> frame 0: 2 bytes (signed) -32768 to 32767
                         {
                             Int16 val = Int16.Parse(value, NumberStyles.Any, NumberFormatInfo.InvariantInfo);
                             byte[] tmpBytes = KnxConverters.ValueToDatapoint8(val);
                             knxMessage = new KnxMessage(m_TargetAddress, tmpBytes, m_DelayAfterSend);
                             break;
                         }
-                    case DatapointType.Datapoint9:
+                    case DatapointType.DatapointType9:
                         {
                             Double val = Double.Parse(value, NumberFormatInfo.InvariantInfo);
                             byte[] tmpBytes = KnxConverters.ValueToEIS5(val);
                             knxMessage = new KnxMessage(m_TargetAddress, tmpBytes, m_DelayAfterSend);
                             break;
                         }
-                    case DatapointType.Datapoint10:
+                    case DatapointType.DatapointType10:
                         {
                             DateTime dateTimeToSend;
                             if (!GetDataTimeValue(value, out dateTimeToSend))
@@ -568,28 +568,28 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                             knxMessage = new KnxMessage(m_TargetAddress, timeToSend, m_DelayAfterSend);
                             break;
                         }
-                    case DatapointType.Datapoint12: // 4 bytes -> frame 0: (4 bytes counter) 0 .. (2exp32 - 1)
+                    case DatapointType.DatapointType12: // 4 bytes -> frame 0: (4 bytes counter) 0 .. (2exp32 - 1)
                         {
                             UInt32 val = UInt32.Parse(value, NumberStyles.Any, NumberFormatInfo.InvariantInfo);
                             byte[] tmpBytes = KnxConverters.ValueToDatapoint12(val);
                             knxMessage = new KnxMessage(m_TargetAddress, tmpBytes, m_DelayAfterSend);
                             break;
                         }
-                    case DatapointType.Datapoint13: // 4 bytes frame 0: (4 bytes) 0xFFFFFFFF to 0x7FFFFFFF
+                    case DatapointType.DatapointType13: // 4 bytes frame 0: (4 bytes) 0xFFFFFFFF to 0x7FFFFFFF
                         {
                             Int32 val = Int32.Parse(value, NumberFormatInfo.InvariantInfo);
                             byte[] tmpBytes = KnxConverters.ValueToDatapoint13(val);
                             knxMessage = new KnxMessage(m_TargetAddress, tmpBytes, m_DelayAfterSend);
                             break;
                         }
-                    case DatapointType.Datapoint14: // 4 bytes -> frame 0: (4bytes)  0 ... (2exp32 - 1)
+                    case DatapointType.DatapointType14: // 4 bytes -> frame 0: (4bytes)  0 ... (2exp32 - 1)
                         {
                             float val = float.Parse(value, NumberFormatInfo.InvariantInfo);
                             byte[] tmpBytes = KnxConverters.ValueToDatapoint14(val);
                             knxMessage = new KnxMessage(m_TargetAddress, tmpBytes, m_DelayAfterSend);
                             break;
                         }
-                    case DatapointType.Datapoint16: // data format -> frame 2: 14 char string
+                    case DatapointType.DatapointType16: // data format -> frame 2: 14 char string
                         {
                             byte[] tmpBytes = KnxConverters.ValueToDatapoint16(value);
                             knxMessage = new KnxMessage(m_TargetAddress, tmpBytes, m_DelayAfterSend);

@@ -496,16 +496,16 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             var validesStates = allStates.Where(item => (item.IsActive));
 
             // If no group activated then AlarmInactive 
-            if (validesStates.Count() == 0) { return AlarmState.AlarmInactive; }
+            if (validesStates.Count() == 0) { return AlarmState.Disabled; }
 
             // If all groups are ON the Status is ON
-            if (validesStates.All(item => (item.State))) { return AlarmState.AlarmActive; }
+            if (validesStates.All(item => (item.State))) { return AlarmState.Enabled; }
 
             // If all groups are OFF the Status is OFF
-            if (validesStates.All(item => (!item.State))) { return AlarmState.AlarmInactive; }
+            if (validesStates.All(item => (!item.State))) { return AlarmState.Disabled; }
 
             // Otherwise the Status is PartiallyActive
-            return AlarmState.AlarmPartiallyActive;
+            return AlarmState.Partial;
         }
         #endregion Methods
 
@@ -587,19 +587,19 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                                 // Only GroupValueResponse telegrams are written to the journal.
                                 // Other telegram types still raise the property change but leave
                                 // no journal entry.
-                                if (knxMessage.MessageType == FieldBusMessageType.GroupValueResponse ) // We copy only values responses in the logs
+                                if (knxMessage.MessageType == FieldBusMessageType.Status ) // We copy only values responses in the logs
                                 { 
                                     FireAddJournalMessageRequested(
                                     new JournalItemData(
-                                    JournalItemType.Device,
+                                    JournalItemType.Status,
                                     DateTime.Now,
-                                    JournalCategory.Alarm,
-                                    Severity.Info,
+                                    JournalCategory.Security,
+                                    Severity.Informational,
                                     m_Urn,
                                     string.Empty,
-                                    JournalTypeID.AlarmG1,
+                                    JournalTypeID.GlobalAlarmControlStateG1Changed,
                                     StateUpdateG1.ToString(),
-                                    AlertState.Unknown));
+                                    AlertState.Inactive));
                                 }
 
                                 FirePropertyChangedEvent("StateG1", m_StateG1, knxMessage.MessageType);
@@ -632,19 +632,19 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         {
                             if (StateUpdateG2 != previousGroupState)
                             {
-                                if (knxMessage.MessageType == FieldBusMessageType.GroupValueResponse) // We copy only values  responses in the log
+                                if (knxMessage.MessageType == FieldBusMessageType.Status) // We copy only values  responses in the log
                                 {
                                     FireAddJournalMessageRequested(
                                     new JournalItemData(
-                                    JournalItemType.Device,
+                                    JournalItemType.Status,
                                     DateTime.Now,
-                                    JournalCategory.Alarm,
-                                    Severity.Info,
+                                    JournalCategory.Security,
+                                    Severity.Informational,
                                     m_Urn,
                                     string.Empty,
-                                    JournalTypeID.AlarmG2,
+                                    JournalTypeID.GlobalAlarmControlStateG2Changed,
                                     StateUpdateG2.ToString(),
-                                    AlertState.Unknown));
+                                    AlertState.Inactive));
                                 }
 
                                 FirePropertyChangedEvent("StateG2", m_StateG2, knxMessage.MessageType);
@@ -674,20 +674,20 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         {
                             if (StateUpdateG3 != previousGroupState)
                             {
-                                if (knxMessage.MessageType == FieldBusMessageType.GroupValueResponse) // We copy only values responses in the log
+                                if (knxMessage.MessageType == FieldBusMessageType.Status) // We copy only values responses in the log
                                 {
 
                                     FireAddJournalMessageRequested(
                                     new JournalItemData(
-                                    JournalItemType.Device,
+                                    JournalItemType.Status,
                                     DateTime.Now,
-                                    JournalCategory.Alarm,
-                                    Severity.Info,
+                                    JournalCategory.Security,
+                                    Severity.Informational,
                                     m_Urn,
                                     string.Empty,
-                                    JournalTypeID.AlarmG3,
+                                    JournalTypeID.GlobalAlarmControlStateG3Changed,
                                     StateUpdateG3.ToString(),
-                                    AlertState.Unknown));
+                                    AlertState.Inactive));
                                 }
 
                                 FirePropertyChangedEvent("StateG3", m_StateG3, knxMessage.MessageType);
@@ -717,19 +717,19 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         {
                             if (StateUpdateG4 != previousGroupState)
                             {
-                                if (knxMessage.MessageType == FieldBusMessageType.GroupValueResponse) // We copy only values responses in the log
+                                if (knxMessage.MessageType == FieldBusMessageType.Status) // We copy only values responses in the log
                                 {
                                     FireAddJournalMessageRequested(
                                     new JournalItemData(
-                                    JournalItemType.Device,
+                                    JournalItemType.Status,
                                     DateTime.Now,
-                                    JournalCategory.Alarm,
-                                    Severity.Info,
+                                    JournalCategory.Security,
+                                    Severity.Informational,
                                     m_Urn,
                                     string.Empty,
-                                    JournalTypeID.AlarmG4,
+                                    JournalTypeID.GlobalAlarmControlStateG4Changed,
                                     StateUpdateG4.ToString(),
-                                    AlertState.Unknown));
+                                    AlertState.Inactive));
                                 }
 
                                 FirePropertyChangedEvent("StateG4", m_StateG4, knxMessage.MessageType);

@@ -363,7 +363,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 					m_IsActiveZ1 = value;
 					// Every zone raises the same property name "BinaryState", so a listener cannot
 					// tell from the name alone which zone changed.
-					FirePropertyChangedEvent("BinaryState", value, FieldBusMessageType.ControlMessage);
+					FirePropertyChangedEvent("BinaryState", value, FieldBusMessageType.Command);
 				}
 			}
 		}
@@ -420,7 +420,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 				if (m_IsActiveZ2 != value)
 				{
 					m_IsActiveZ2 = value;
-					FirePropertyChangedEvent("BinaryState", value, FieldBusMessageType.ControlMessage);
+					FirePropertyChangedEvent("BinaryState", value, FieldBusMessageType.Command);
 				}
 			}
 		}
@@ -477,7 +477,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 				if (m_IsActiveZ3 != value)
 				{
 					m_IsActiveZ3 = value;
-					FirePropertyChangedEvent("BinaryState", value, FieldBusMessageType.ControlMessage);
+					FirePropertyChangedEvent("BinaryState", value, FieldBusMessageType.Command);
 				}
 			}
 		}
@@ -534,7 +534,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 				if (m_IsActiveZ4 != value)
 				{
 					m_IsActiveZ4 = value;
-					FirePropertyChangedEvent("BinaryState", value, FieldBusMessageType.ControlMessage);
+					FirePropertyChangedEvent("BinaryState", value, FieldBusMessageType.Command);
 				}
 			}
 		}
@@ -591,7 +591,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 				if (m_IsActiveZ5 != value)
 				{
 					m_IsActiveZ5 = value;
-					FirePropertyChangedEvent("BinaryState", value, FieldBusMessageType.ControlMessage);
+					FirePropertyChangedEvent("BinaryState", value, FieldBusMessageType.Command);
 				}
 			}
 		}
@@ -648,7 +648,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 				if (m_IsActiveZ6 != value)
 				{
 					m_IsActiveZ6 = value;
-					FirePropertyChangedEvent("BinaryState", value, FieldBusMessageType.ControlMessage);
+					FirePropertyChangedEvent("BinaryState", value, FieldBusMessageType.Command);
 				}
 			}
 		}
@@ -705,7 +705,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 				if (m_IsActiveZ7 != value)
 				{
 					m_IsActiveZ7 = value;
-					FirePropertyChangedEvent("BinaryState", value, FieldBusMessageType.ControlMessage);
+					FirePropertyChangedEvent("BinaryState", value, FieldBusMessageType.Command);
 				}
 			}
 		}
@@ -762,7 +762,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 				if (m_IsActiveZ8 != value)
 				{
 					m_IsActiveZ8 = value;
-					FirePropertyChangedEvent("BinaryState", value, FieldBusMessageType.ControlMessage);
+					FirePropertyChangedEvent("BinaryState", value, FieldBusMessageType.Command);
 				}
 			}
 		}
@@ -819,7 +819,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 				if (m_IsActiveZ9 != value)
 				{
 					m_IsActiveZ9 = value;
-					FirePropertyChangedEvent("BinaryState", value, FieldBusMessageType.ControlMessage);
+					FirePropertyChangedEvent("BinaryState", value, FieldBusMessageType.Command);
 				}
 			}
 		}
@@ -992,10 +992,10 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                     // change.
                     switch ((HVACMode)knxMessage.MessageObjects[0])
                     {
-                        case HVACMode.COMFORT:
-                        case HVACMode.ECONOMY:
-                        case HVACMode.STANDBY:
-                        case HVACMode.FROSTPROTECTION:
+                        case HVACMode.Comfort:
+                        case HVACMode.Economy:
+                        case HVACMode.Standby:
+                        case HVACMode.BuildingProtection:
                             StatusHVACModeZ1 = (HVACMode)knxMessage.MessageObjects[0];
                             break;
                         default:
@@ -1008,9 +1008,9 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                     // The journal entry and the change event both need a ConfirmationMessage whose
                     // mode differs from the value held before this telegram; a repeated mode or
                     // any other message type records nothing and raises nothing.
-                    if (knxMessage.MessageType == FieldBusMessageType.ConfirmationMessage && StatusHVACModeZ1 != previousHVACMode)
+                    if (knxMessage.MessageType == FieldBusMessageType.Command && StatusHVACModeZ1 != previousHVACMode)
                     {
-                        FireAddJournalMessageRequested(new JournalItemData(JournalItemType.Informational, DateTime.Now, JournalCategory.Command, Severity.Information, m_Urn, string.Empty, JournalTypeID.HVACMode, StatusHVACModeZ1.ToString(), AlertState.None));
+                        FireAddJournalMessageRequested(new JournalItemData(JournalItemType.Status, DateTime.Now, JournalCategory.Automation, Severity.Informational, m_Urn, string.Empty, JournalTypeID.ThermostatHVACModeChanged, StatusHVACModeZ1.ToString(), AlertState.Inactive));
                         // The event reports the m_HvacModeZ1 field, while the journal text above
                         // comes from StatusHVACModeZ1.
                         FirePropertyChangedEvent("StatusHVACModeZ1", m_HvacModeZ1, knxMessage.MessageType);
@@ -1024,10 +1024,10 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                     HVACMode previousHVACMode = StatusHVACModeZ2; 
                     switch ((HVACMode)knxMessage.MessageObjects[0])
                     {
-                        case HVACMode.COMFORT:
-                        case HVACMode.ECONOMY:
-                        case HVACMode.STANDBY:
-                        case HVACMode.FROSTPROTECTION:
+                        case HVACMode.Comfort:
+                        case HVACMode.Economy:
+                        case HVACMode.Standby:
+                        case HVACMode.BuildingProtection:
                             StatusHVACModeZ2 = (HVACMode)knxMessage.MessageObjects[0];
                             break;
                         default:
@@ -1037,9 +1037,9 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                             }
                             break;
                     }
-                    if (knxMessage.MessageType == FieldBusMessageType.ConfirmationMessage && StatusHVACModeZ2 != previousHVACMode)
+                    if (knxMessage.MessageType == FieldBusMessageType.Command && StatusHVACModeZ2 != previousHVACMode)
                     {
-                        FireAddJournalMessageRequested(new JournalItemData(JournalItemType.Informational, DateTime.Now, JournalCategory.Command, Severity.Information, m_Urn, string.Empty, JournalTypeID.HVACMode, StatusHVACModeZ2.ToString(), AlertState.None));
+                        FireAddJournalMessageRequested(new JournalItemData(JournalItemType.Status, DateTime.Now, JournalCategory.Automation, Severity.Informational, m_Urn, string.Empty, JournalTypeID.ThermostatHVACModeChanged, StatusHVACModeZ2.ToString(), AlertState.Inactive));
                         FirePropertyChangedEvent("StatusHVACModeZ2", m_HvacModeZ2, knxMessage.MessageType);
                     }
                 }
@@ -1049,10 +1049,10 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                     HVACMode previousHVACMode = StatusHVACModeZ3;
                     switch ((HVACMode)knxMessage.MessageObjects[0])
                     {
-                        case HVACMode.COMFORT:
-                        case HVACMode.ECONOMY:
-                        case HVACMode.STANDBY:
-                        case HVACMode.FROSTPROTECTION:
+                        case HVACMode.Comfort:
+                        case HVACMode.Economy:
+                        case HVACMode.Standby:
+                        case HVACMode.BuildingProtection:
                             StatusHVACModeZ3 = (HVACMode)knxMessage.MessageObjects[0];
                             break;
                         default:
@@ -1062,9 +1062,9 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                             }
                             break;
                     }
-                    if (knxMessage.MessageType == FieldBusMessageType.ConfirmationMessage && StatusHVACModeZ3 != previousHVACMode)
+                    if (knxMessage.MessageType == FieldBusMessageType.Command && StatusHVACModeZ3 != previousHVACMode)
                     {
-                        FireAddJournalMessageRequested(new JournalItemData(JournalItemType.Informational, DateTime.Now, JournalCategory.Command, Severity.Information, m_Urn, string.Empty, JournalTypeID.HVACMode, StatusHVACModeZ3.ToString(), AlertState.None));
+                        FireAddJournalMessageRequested(new JournalItemData(JournalItemType.Status, DateTime.Now, JournalCategory.Automation, Severity.Informational, m_Urn, string.Empty, JournalTypeID.ThermostatHVACModeChanged, StatusHVACModeZ3.ToString(), AlertState.Inactive));
                         FirePropertyChangedEvent("StatusHVACModeZ3", m_HvacModeZ3, knxMessage.MessageType);
                     }
                 }
@@ -1074,10 +1074,10 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                     HVACMode previousHVACMode = StatusHVACModeZ4;
                     switch ((HVACMode)knxMessage.MessageObjects[0])
                     {
-                        case HVACMode.COMFORT:
-                        case HVACMode.ECONOMY:
-                        case HVACMode.STANDBY:
-                        case HVACMode.FROSTPROTECTION:
+                        case HVACMode.Comfort:
+                        case HVACMode.Economy:
+                        case HVACMode.Standby:
+                        case HVACMode.BuildingProtection:
                             StatusHVACModeZ4 = (HVACMode)knxMessage.MessageObjects[0];
                             break;
                         default:
@@ -1087,9 +1087,9 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                             }
                             break;
                     }
-                    if (knxMessage.MessageType == FieldBusMessageType.ConfirmationMessage && StatusHVACModeZ4 != previousHVACMode)
+                    if (knxMessage.MessageType == FieldBusMessageType.Command && StatusHVACModeZ4 != previousHVACMode)
                     {
-                        FireAddJournalMessageRequested(new JournalItemData(JournalItemType.Informational, DateTime.Now, JournalCategory.Command, Severity.Information, m_Urn, string.Empty, JournalTypeID.HVACMode, StatusHVACModeZ4.ToString(), AlertState.None));
+                        FireAddJournalMessageRequested(new JournalItemData(JournalItemType.Status, DateTime.Now, JournalCategory.Automation, Severity.Informational, m_Urn, string.Empty, JournalTypeID.ThermostatHVACModeChanged, StatusHVACModeZ4.ToString(), AlertState.Inactive));
                         FirePropertyChangedEvent("StatusHVACModeZ4", m_HvacModeZ4, knxMessage.MessageType);
                     }
                 }
@@ -1099,10 +1099,10 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                     HVACMode previousHVACMode = StatusHVACModeZ5;
                     switch ((HVACMode)knxMessage.MessageObjects[0])
                     {
-                        case HVACMode.COMFORT:
-                        case HVACMode.ECONOMY:
-                        case HVACMode.STANDBY:
-                        case HVACMode.FROSTPROTECTION:
+                        case HVACMode.Comfort:
+                        case HVACMode.Economy:
+                        case HVACMode.Standby:
+                        case HVACMode.BuildingProtection:
                             StatusHVACModeZ5 = (HVACMode)knxMessage.MessageObjects[0];
                             break;
                         default:
@@ -1112,9 +1112,9 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                             }
                             break;
                     }
-                    if (knxMessage.MessageType == FieldBusMessageType.ConfirmationMessage && StatusHVACModeZ5 != previousHVACMode)
+                    if (knxMessage.MessageType == FieldBusMessageType.Command && StatusHVACModeZ5 != previousHVACMode)
                     {
-                        FireAddJournalMessageRequested(new JournalItemData(JournalItemType.Informational, DateTime.Now, JournalCategory.Command, Severity.Information, m_Urn, string.Empty, JournalTypeID.HVACMode, StatusHVACModeZ5.ToString(), AlertState.None));
+                        FireAddJournalMessageRequested(new JournalItemData(JournalItemType.Status, DateTime.Now, JournalCategory.Automation, Severity.Informational, m_Urn, string.Empty, JournalTypeID.ThermostatHVACModeChanged, StatusHVACModeZ5.ToString(), AlertState.Inactive));
                         FirePropertyChangedEvent("StatusHVACModeZ5", m_HvacModeZ5, knxMessage.MessageType);
                     }
                 }
@@ -1124,10 +1124,10 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                     HVACMode previousHVACMode = StatusHVACModeZ6;
                     switch ((HVACMode)knxMessage.MessageObjects[0])
                     {
-                        case HVACMode.COMFORT:
-                        case HVACMode.ECONOMY:
-                        case HVACMode.STANDBY:
-                        case HVACMode.FROSTPROTECTION:
+                        case HVACMode.Comfort:
+                        case HVACMode.Economy:
+                        case HVACMode.Standby:
+                        case HVACMode.BuildingProtection:
                             StatusHVACModeZ6 = (HVACMode)knxMessage.MessageObjects[0];
                             break;
                         default:
@@ -1137,9 +1137,9 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                             }
                             break;
                     }
-                    if (knxMessage.MessageType == FieldBusMessageType.ConfirmationMessage && StatusHVACModeZ6 != previousHVACMode)
+                    if (knxMessage.MessageType == FieldBusMessageType.Command && StatusHVACModeZ6 != previousHVACMode)
                     {
-                        FireAddJournalMessageRequested(new JournalItemData(JournalItemType.Informational, DateTime.Now, JournalCategory.Command, Severity.Information, m_Urn, string.Empty, JournalTypeID.HVACMode, StatusHVACModeZ6.ToString(), AlertState.None));
+                        FireAddJournalMessageRequested(new JournalItemData(JournalItemType.Status, DateTime.Now, JournalCategory.Automation, Severity.Informational, m_Urn, string.Empty, JournalTypeID.ThermostatHVACModeChanged, StatusHVACModeZ6.ToString(), AlertState.Inactive));
                         FirePropertyChangedEvent("StatusHVACModeZ6", m_HvacModeZ6, knxMessage.MessageType);
                     }
                 }
@@ -1149,10 +1149,10 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                     HVACMode previousHVACMode = StatusHVACModeZ7;
                     switch ((HVACMode)knxMessage.MessageObjects[0])
                     {
-                        case HVACMode.COMFORT:
-                        case HVACMode.ECONOMY:
-                        case HVACMode.STANDBY:
-                        case HVACMode.FROSTPROTECTION:
+                        case HVACMode.Comfort:
+                        case HVACMode.Economy:
+                        case HVACMode.Standby:
+                        case HVACMode.BuildingProtection:
                             StatusHVACModeZ7 = (HVACMode)knxMessage.MessageObjects[0];
                             break;
                         default:
@@ -1162,9 +1162,9 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                             }
                             break;
                     }
-                    if (knxMessage.MessageType == FieldBusMessageType.ConfirmationMessage && StatusHVACModeZ7 != previousHVACMode)
+                    if (knxMessage.MessageType == FieldBusMessageType.Command && StatusHVACModeZ7 != previousHVACMode)
                     {
-                        FireAddJournalMessageRequested(new JournalItemData(JournalItemType.Informational, DateTime.Now, JournalCategory.Command, Severity.Information, m_Urn, string.Empty, JournalTypeID.HVACMode, StatusHVACModeZ7.ToString(), AlertState.None));
+                        FireAddJournalMessageRequested(new JournalItemData(JournalItemType.Status, DateTime.Now, JournalCategory.Automation, Severity.Informational, m_Urn, string.Empty, JournalTypeID.ThermostatHVACModeChanged, StatusHVACModeZ7.ToString(), AlertState.Inactive));
                         FirePropertyChangedEvent("StatusHVACModeZ7", m_HvacModeZ7, knxMessage.MessageType);
                     }
                 }
@@ -1174,10 +1174,10 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                     HVACMode previousHVACMode = StatusHVACModeZ8;
                     switch ((HVACMode)knxMessage.MessageObjects[0])
                     {
-                        case HVACMode.COMFORT:
-                        case HVACMode.ECONOMY:
-                        case HVACMode.STANDBY:
-                        case HVACMode.FROSTPROTECTION:
+                        case HVACMode.Comfort:
+                        case HVACMode.Economy:
+                        case HVACMode.Standby:
+                        case HVACMode.BuildingProtection:
                             StatusHVACModeZ8 = (HVACMode)knxMessage.MessageObjects[0];
                             break;
                         default:
@@ -1187,9 +1187,9 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                             }
                             break;
                     }
-                    if (knxMessage.MessageType == FieldBusMessageType.ConfirmationMessage && StatusHVACModeZ8 != previousHVACMode)
+                    if (knxMessage.MessageType == FieldBusMessageType.Command && StatusHVACModeZ8 != previousHVACMode)
                     {
-                        FireAddJournalMessageRequested(new JournalItemData(JournalItemType.Informational, DateTime.Now, JournalCategory.Command, Severity.Information, m_Urn, string.Empty, JournalTypeID.HVACMode, StatusHVACModeZ8.ToString(), AlertState.None));
+                        FireAddJournalMessageRequested(new JournalItemData(JournalItemType.Status, DateTime.Now, JournalCategory.Automation, Severity.Informational, m_Urn, string.Empty, JournalTypeID.ThermostatHVACModeChanged, StatusHVACModeZ8.ToString(), AlertState.Inactive));
                         FirePropertyChangedEvent("StatusHVACModeZ8", m_HvacModeZ8, knxMessage.MessageType);
                     }
                 }
@@ -1199,10 +1199,10 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                     HVACMode previousHVACMode = StatusHVACModeZ9;
                     switch ((HVACMode)knxMessage.MessageObjects[0])
                     {
-                        case HVACMode.COMFORT:
-                        case HVACMode.ECONOMY:
-                        case HVACMode.STANDBY:
-                        case HVACMode.FROSTPROTECTION:
+                        case HVACMode.Comfort:
+                        case HVACMode.Economy:
+                        case HVACMode.Standby:
+                        case HVACMode.BuildingProtection:
                             StatusHVACModeZ9 = (HVACMode)knxMessage.MessageObjects[0];
                             break;
                         default:
@@ -1212,9 +1212,9 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                             }
                             break;
                     }
-                    if (knxMessage.MessageType == FieldBusMessageType.ConfirmationMessage && StatusHVACModeZ9 != previousHVACMode)
+                    if (knxMessage.MessageType == FieldBusMessageType.Command && StatusHVACModeZ9 != previousHVACMode)
                     {
-                        FireAddJournalMessageRequested(new JournalItemData(JournalItemType.Informational, DateTime.Now, JournalCategory.Command, Severity.Information, m_Urn, string.Empty, JournalTypeID.HVACMode, StatusHVACModeZ9.ToString(), AlertState.None));
+                        FireAddJournalMessageRequested(new JournalItemData(JournalItemType.Status, DateTime.Now, JournalCategory.Automation, Severity.Informational, m_Urn, string.Empty, JournalTypeID.ThermostatHVACModeChanged, StatusHVACModeZ9.ToString(), AlertState.Inactive));
                         FirePropertyChangedEvent("StatusHVACModeZ9", m_HvacModeZ9, knxMessage.MessageType);
                     }
                 }

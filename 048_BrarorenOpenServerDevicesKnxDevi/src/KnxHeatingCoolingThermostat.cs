@@ -233,7 +233,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         {
                             case HVACMode.Comfort:
                             case HVACMode.Economy:
-                            case HVACMode.Antifrost:
+                            case HVACMode.BuildingProtection:
                             case HVACMode.ShortStop:
                                 StatusHVACModeUpdate = (HVACMode)knxMessage.MessageObjects[0];
                                 break;
@@ -247,18 +247,18 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         FirePropertyChangedEvent("StatusHVACMode", m_StatusHVACMode, knxMessage.MessageType);
                         // A journal entry is written only for a GroupValueWrite that changes the
                         // value. Responses to read requests and repeated values are not journaled.
-                        if ((knxMessage.MessageType == FieldBusMessageType.GroupValueWrite) &&
+                        if ((knxMessage.MessageType == FieldBusMessageType.Command) &&
                              (oldStatusHVACModeValue != StatusHVACModeUpdate))
                         {
-                            FireAddJournalMessageRequested(new JournalItemData(JournalItemType.RelatedToDevice,
+                            FireAddJournalMessageRequested(new JournalItemData(JournalItemType.Status,
                                                                                DateTime.Now,
-                                                                               JournalCategory.Thermostat,
-                                                                               Severity.Info,
+                                                                               JournalCategory.HVAC,
+                                                                               Severity.Informational,
                                                                                m_Urn,
                                                                                string.Empty,
-                                                                               JournalTypeID.StatusHVACModeDeviceChanged,
+                                                                               JournalTypeID.ThermostatHVACModeChanged,
                                                                                StatusHVACModeUpdate.ToString(),
-                                                                               AlertState.None));
+                                                                               AlertState.Inactive));
                         }
                     }
                 }
@@ -313,18 +313,18 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         }
 
                         FirePropertyChangedEvent("HeatingCoolingMode", m_HeatingCoolingMode, knxMessage.MessageType);
-                        if ((knxMessage.MessageType == FieldBusMessageType.GroupValueWrite) &&
+                        if ((knxMessage.MessageType == FieldBusMessageType.Command) &&
                              (oldHeatingCoolingModeValue != HeatingCoolingModeUpdate))
                         {
-                            FireAddJournalMessageRequested(new JournalItemData(JournalItemType.RelatedToDevice,
+                            FireAddJournalMessageRequested(new JournalItemData(JournalItemType.Status,
                                                                                DateTime.Now,
-                                                                               JournalCategory.Thermostat,
-                                                                               Severity.Info,
+                                                                               JournalCategory.HVAC,
+                                                                               Severity.Informational,
                                                                                m_Urn,
                                                                                string.Empty,
-                                                                               JournalTypeID.HeatingCoolingModeDeviceChanged,
+                                                                               JournalTypeID.ThermostatModeChanged,
                                                                                HeatingCoolingModeUpdate.ToString(),
-                                                                               AlertState.None));
+                                                                               AlertState.Inactive));
                         }
                     }
                 }
@@ -561,7 +561,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         {
             // Antifrost is the starting status until the bus reports one. The base constructor has
             // already run, so this line overrides anything it set.
-            m_StatusHVACMode = HVACMode.Antifrost;
+            m_StatusHVACMode = HVACMode.BuildingProtection;
             // The list must exist before the configuration is read, since both UpdateDevice and
             // the registration of addresses depend on it.
             InitializeDevice();
@@ -574,7 +574,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         public KnxHeatingCoolingThermostat(int deviceID, string urn, string friendlyName, XmlDocument configuration)
             : base(deviceID, urn, friendlyName, configuration)
         {
-            m_StatusHVACMode = HVACMode.Antifrost;
+            m_StatusHVACMode = HVACMode.BuildingProtection;
             InitializeDevice();
             ReadConfiguration(configuration);
         }

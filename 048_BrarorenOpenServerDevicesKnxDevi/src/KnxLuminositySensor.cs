@@ -86,7 +86,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                     // The threshold is announced again with each reading, always tagged as a
                     // GroupValueResponse, so the journal logic downstream treats it as a response
                     // and not as a write.
-                    FirePropertyChangedEvent("LuminosityThreshold", m_LuminosityThreshold, FieldBusMessageType.GroupValueResponse);
+                    FirePropertyChangedEvent("LuminosityThreshold", m_LuminosityThreshold, FieldBusMessageType.Status);
                 }
             }
             catch (ArgumentException fe)

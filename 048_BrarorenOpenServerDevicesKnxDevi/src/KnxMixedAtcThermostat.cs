@@ -478,8 +478,8 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                                 {
                                     case HVACMode.Comfort:
                                     case HVACMode.Economy:
-                                    case HVACMode.StandBy:
-                                    case HVACMode.Building:
+                                    case HVACMode.Standby:
+                                    case HVACMode.BuildingProtection:
                                         HVACModeUpdate = (HVACMode)knxMessage.MessageObjects[0];
                                         break;
                                     default:
@@ -492,11 +492,11 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                                 FirePropertyChangedEvent("StatusHVACMode", HVACMode, knxMessage.MessageType);
                                 // Only received telegrams create journal alerts. Other message
                                 // types only raise the property event.
-                                if (knxMessage.MessageType == FieldBusMessageType.ReceivedMessage && statusStatusModeTemp != HVACMode)
+                                if (knxMessage.MessageType == FieldBusMessageType.Command && statusStatusModeTemp != HVACMode)
                                 {
-                                    FireAddJournalMessageRequested(new JournalItemData(JournalItemType.Sent, DateTime.Now,
-                                                                                   JournalCategory.Alert, Severity.Alert, m_Urn,
-                                                                                   string.Empty, JournalTypeID.AtcThermostatHVACMode, HVACMode.ToString(), AlertState.Occuring));
+                                    FireAddJournalMessageRequested(new JournalItemData(JournalItemType.Status, DateTime.Now,
+                                                                                   JournalCategory.Security, Severity.Alert, m_Urn,
+                                                                                   string.Empty, JournalTypeID.ThermostatHVACModeChanged, HVACMode.ToString(), AlertState.Active));
                                 }
                                 break;
                             case StateIndication.TwoBytes:
@@ -506,23 +506,23 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                                 if ((knxMessage.MessageObjects[0] & 0x01) == 0x01)
                                     HVACModeUpdate = HVACMode.Comfort;
                                 else if ((knxMessage.MessageObjects[0] & 0x02) == 0x02)
-                                    HVACModeUpdate = HVACMode.StandBy;
+                                    HVACModeUpdate = HVACMode.Standby;
                                 else if ((knxMessage.MessageObjects[0] & 0x04) == 0x04)
                                     HVACModeUpdate = HVACMode.Economy;
                                 else if ((knxMessage.MessageObjects[0] & 0x08) == 0x08)
-                                    HVACModeUpdate = HVACMode.Building;
+                                    HVACModeUpdate = HVACMode.BuildingProtection;
 
                                 if (statusStatusModeTemp != HVACMode)
                                 {
                                     FirePropertyChangedEvent("StatusHVACMode", HVACMode, knxMessage.MessageType);
                                 }
 
-                                if (knxMessage.MessageType == FieldBusMessageType.ReceivedMessage &&
+                                if (knxMessage.MessageType == FieldBusMessageType.Command &&
                                     statusStatusModeTemp != HVACMode)
                                 {
-                                    FireAddJournalMessageRequested(new JournalItemData(JournalItemType.Sent, DateTime.Now,
-                                                                                   JournalCategory.Alert, Severity.Alert, m_Urn,
-                                                                                   string.Empty, JournalTypeID.AtcThermostatHVACMode, HVACMode.ToString(), AlertState.Occuring));
+                                    FireAddJournalMessageRequested(new JournalItemData(JournalItemType.Status, DateTime.Now,
+                                                                                   JournalCategory.Security, Severity.Alert, m_Urn,
+                                                                                   string.Empty, JournalTypeID.ThermostatHVACModeChanged, HVACMode.ToString(), AlertState.Active));
                                 }
 
                                 HeatingCoolingMode statusHeatingCoolingModeTemp = HeatingCoolingMode;
@@ -530,17 +530,17 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                                 // Bit 0x20 of the same byte carries heating or cooling: when it is
                                 // set the mode is Heat, and when it is clear the mode is Cool.
                                 HeatingCoolingModeUpdate = (knxMessage.MessageObjects[0] & 0x20) == 0x20
-                                                               ? HeatingCoolingMode.Heat
-                                                               : HeatingCoolingMode.Cool;
+                                                               ? HeatingCoolingMode.Heating
+                                                               : HeatingCoolingMode.Cooling;
 
                                 FirePropertyChangedEvent("HeatingCoolingMode", m_HeatingCoolingMode, knxMessage.MessageType);
 
-                                if (knxMessage.MessageType == FieldBusMessageType.ReceivedMessage &&
+                                if (knxMessage.MessageType == FieldBusMessageType.Command &&
                                     statusHeatingCoolingModeTemp != HeatingCoolingMode)
                                 {
-                                    FireAddJournalMessageRequested(new JournalItemData(JournalItemType.Sent, DateTime.Now,
-                                                                                   JournalCategory.Alert, Severity.Alert, m_Urn,
-                                                                                   string.Empty, JournalTypeID.AtcThermostatHeatingCoolingMode, HeatingCoolingMode.ToString(), AlertState.Occuring));
+                                    FireAddJournalMessageRequested(new JournalItemData(JournalItemType.Status, DateTime.Now,
+                                                                                   JournalCategory.Security, Severity.Alert, m_Urn,
+                                                                                   string.Empty, JournalTypeID.ThermostatModeChanged, HeatingCoolingMode.ToString(), AlertState.Active));
                                 }
 
                                 break;
@@ -599,12 +599,12 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 
                         FirePropertyChangedEvent("HeatingCoolingMode", HeatingCoolingMode, knxMessage.MessageType);
 
-                        if (knxMessage.MessageType == FieldBusMessageType.ReceivedMessage &&
+                        if (knxMessage.MessageType == FieldBusMessageType.Command &&
                             tempValueHeatingCoolingMode != HeatingCoolingMode)
                         {
-                            FireAddJournalMessageRequested(new JournalItemData(JournalItemType.Sent, DateTime.Now,
-                                                                           JournalCategory.Alert, Severity.Alert, m_Urn,
-                                                                           string.Empty, JournalTypeID.AtcThermostatHeatingCoolingMode, HeatingCoolingMode.ToString(), AlertState.Occuring));
+                            FireAddJournalMessageRequested(new JournalItemData(JournalItemType.Status, DateTime.Now,
+                                                                           JournalCategory.Security, Severity.Alert, m_Urn,
+                                                                           string.Empty, JournalTypeID.ThermostatModeChanged, HeatingCoolingMode.ToString(), AlertState.Active));
                         }
                     }
                     return;
@@ -852,7 +852,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         msgStandByModeAddress = new KnxMessage(m_StandByModeAddress, 0, true, m_DelayAfterSend);
                         switch (value)
                         {
-                            case HVACMode.Building:
+                            case HVACMode.BuildingProtection:
                                 msgBuildingProtectionModeAddress = new KnxMessage(m_BuildingProtectionModeAddress, 1, true, m_DelayAfterSend);
                                 FireKnxMessage(msgBuildingProtectionModeAddress);
                                 FireKnxMessage(msgComfortModeAddress);
@@ -873,7 +873,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                                 FireKnxMessage(msgStandByModeAddress);
                                 FireKnxMessage(msgBuildingProtectionModeAddress);
                                 break;
-                            case HVACMode.StandBy:
+                            case HVACMode.Standby:
                                 msgStandByModeAddress = new KnxMessage(m_StandByModeAddress, 1, true, m_DelayAfterSend);
                                 FireKnxMessage(msgStandByModeAddress);
                                 FireKnxMessage(msgComfortModeAddress);
@@ -959,37 +959,37 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         // half the range unit. Any unlisted range falls back to 1.
                         switch (ShiftingRange)
                         {
-                            case ShiftingRange.Half:
+                            case ShiftingRange.Range05:
                                 shiftingMax = 1;
                                 break;
-                            case ShiftingRange.One:
+                            case ShiftingRange.Range1:
                                 shiftingMax = 2;
                                 break;
-                            case ShiftingRange.Two:
+                            case ShiftingRange.Range2:
                                 shiftingMax = 4;
                                 break;
-                            case ShiftingRange.Three:
+                            case ShiftingRange.Range3:
                                 shiftingMax = 6;
                                 break;
-                            case ShiftingRange.Four:
+                            case ShiftingRange.Range4:
                                 shiftingMax = 8;
                                 break;
-                            case ShiftingRange.Five:
+                            case ShiftingRange.Range5:
                                 shiftingMax = 10;
                                 break;
-                            case ShiftingRange.Six:
+                            case ShiftingRange.Range6:
                                 shiftingMax = 12;
                                 break;
-                            case ShiftingRange.Seven:
+                            case ShiftingRange.Range7:
                                 shiftingMax = 14;
                                 break;
-                            case ShiftingRange.Eight:
+                            case ShiftingRange.Range8:
                                 shiftingMax = 16;
                                 break;
-                            case ShiftingRange.Nine:
+                            case ShiftingRange.Range9:
                                 shiftingMax = 18;
                                 break;
-                            case ShiftingRange.Ten:
+                            case ShiftingRange.Range10:
                                 shiftingMax = 20;
                                 break;
                             default:
@@ -999,7 +999,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 
                         // The new shift is the last reported shift plus the requested change, so
                         // repeated calls add up. The sum is held within plus or minus shiftingMax.
-                        // Example: with ShiftingRange.Two the limit is 4; a reported shift of 3
+                        // Example: with ShiftingRange.Range2 the limit is 4; a reported shift of 3
                         // plus a request of 2 gives 5, which is sent as 4.
                         int tempShifting = m_SetpointShifting + (int)val;
                         if (tempShifting > shiftingMax)
@@ -1026,37 +1026,37 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         // and Ten gives 10. Any unlisted range falls back to 1.
                         switch (ShiftingRange)
                         {
-                            case ShiftingRange.Half:
+                            case ShiftingRange.Range05:
                                 maxThermostatRange = 0.5;
                                 break;
-                            case ShiftingRange.One:
+                            case ShiftingRange.Range1:
                                 maxThermostatRange = 1;
                                 break;
-                            case ShiftingRange.Two:
+                            case ShiftingRange.Range2:
                                 maxThermostatRange = 2;
                                 break;
-                            case ShiftingRange.Three:
+                            case ShiftingRange.Range3:
                                 maxThermostatRange = 3;
                                 break;
-                            case ShiftingRange.Four:
+                            case ShiftingRange.Range4:
                                 maxThermostatRange = 4;
                                 break;
-                            case ShiftingRange.Five:
+                            case ShiftingRange.Range5:
                                 maxThermostatRange = 5;
                                 break;
-                            case ShiftingRange.Six:
+                            case ShiftingRange.Range6:
                                 maxThermostatRange = 6;
                                 break;
-                            case ShiftingRange.Seven:
+                            case ShiftingRange.Range7:
                                 maxThermostatRange = 7;
                                 break;
-                            case ShiftingRange.Eight:
+                            case ShiftingRange.Range8:
                                 maxThermostatRange = 8;
                                 break;
-                            case ShiftingRange.Nine:
+                            case ShiftingRange.Range9:
                                 maxThermostatRange = 9;
                                 break;
-                            case ShiftingRange.Ten:
+                            case ShiftingRange.Range10:
                                 maxThermostatRange = 10;
                                 break;
                             default:
@@ -1107,7 +1107,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         // heat/cool mode. Example: in Heat with a status of 20, a shift of 2 and a
                         // target of 23, the request is 1, giving a new step count of 3.
                         SendSetpointTemperature(value -
-                            ((HeatingCoolingMode == Braroren.Open.Common.Enumerations.HeatingCoolingMode.Heat) ?
+                            ((HeatingCoolingMode == Braroren.Open.Common.Enumerations.HeatingCoolingMode.Heating) ?
                             m_StatusHeatingSetpoint : m_StatusCoolingSetpoint) - m_SetpointShifting);
                         break;
                     case SetPointTemperatureType.Standard:
@@ -1141,7 +1141,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                     // The combined datapoint always carries all four setpoints. The current local
                     // values are copied and only the one being set is replaced. If the local
                     // values are out of date, the old values are sent along with the new one.
-                    double[] setpoints = this.AggregateSetpoint(HeatingCoolingMode.Heat);
+                    double[] setpoints = this.AggregateSetpoint(HeatingCoolingMode.Heating);
                     setpoints[0] = value;
                     KnxMessage msgKNX = new KnxMessage(m_CombinedSetPointHeatAddress,
                                             KnxConverters.ValueToDatapoint213(setpoints), m_DelayAfterSend);
@@ -1168,7 +1168,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         && m_CombinedSetPointHeatAddress != "")
                 {
 
-                    double[] setpoints = this.AggregateSetpoint(HeatingCoolingMode.Heat);
+                    double[] setpoints = this.AggregateSetpoint(HeatingCoolingMode.Heating);
                     setpoints[1] = value;
                     KnxMessage msgKNX = new KnxMessage(m_CombinedSetPointHeatAddress,
                                             KnxConverters.ValueToDatapoint213(setpoints), m_DelayAfterSend);
@@ -1195,7 +1195,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         && m_CombinedSetPointHeatAddress != "")
                 {
 
-                    double[] setpoints = this.AggregateSetpoint(HeatingCoolingMode.Heat);
+                    double[] setpoints = this.AggregateSetpoint(HeatingCoolingMode.Heating);
                     setpoints[2] = value;
                     KnxMessage msgKNX = new KnxMessage(m_CombinedSetPointHeatAddress,
                                             KnxConverters.ValueToDatapoint213(setpoints), m_DelayAfterSend);
@@ -1222,7 +1222,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         && m_CombinedSetPointHeatAddress != "")
                 {
 
-                    double[] setpoints = this.AggregateSetpoint(HeatingCoolingMode.Heat);
+                    double[] setpoints = this.AggregateSetpoint(HeatingCoolingMode.Heating);
                     setpoints[3] = value;
                     KnxMessage msgKNX = new KnxMessage(m_CombinedSetPointHeatAddress,
                                             KnxConverters.ValueToDatapoint213(setpoints), m_DelayAfterSend);
@@ -1251,7 +1251,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                          && m_CombinedSetPointCoolAddress != "")
                 {
 
-                    double[] setpoints = this.AggregateSetpoint(HeatingCoolingMode.Cool);
+                    double[] setpoints = this.AggregateSetpoint(HeatingCoolingMode.Cooling);
                     setpoints[0] = value;
                     KnxMessage msgKNX = new KnxMessage(m_CombinedSetPointCoolAddress,
                                             KnxConverters.ValueToDatapoint213(setpoints), m_DelayAfterSend);
@@ -1278,7 +1278,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         && m_CombinedSetPointCoolAddress != "")
                 {
 
-                    double[] setpoints = this.AggregateSetpoint(HeatingCoolingMode.Cool);
+                    double[] setpoints = this.AggregateSetpoint(HeatingCoolingMode.Cooling);
                     setpoints[1] = value;
                     KnxMessage msgKNX = new KnxMessage(m_CombinedSetPointCoolAddress,
                                             KnxConverters.ValueToDatapoint213(setpoints), m_DelayAfterSend);
@@ -1305,7 +1305,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         && m_CombinedSetPointCoolAddress != "")
                 {
 
-                    double[] setpoints = this.AggregateSetpoint(HeatingCoolingMode.Cool);
+                    double[] setpoints = this.AggregateSetpoint(HeatingCoolingMode.Cooling);
                     setpoints[2] = value;
                     KnxMessage msgKNX = new KnxMessage(m_CombinedSetPointCoolAddress,
                                             KnxConverters.ValueToDatapoint213(setpoints), m_DelayAfterSend);
@@ -1332,7 +1332,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         && m_CombinedSetPointCoolAddress != "")
                 {
 
-                    double[] setpoints = this.AggregateSetpoint(HeatingCoolingMode.Cool);
+                    double[] setpoints = this.AggregateSetpoint(HeatingCoolingMode.Cooling);
                     setpoints[3] = value;
                     KnxMessage msgKNX = new KnxMessage(m_CombinedSetPointCoolAddress,
                                             KnxConverters.ValueToDatapoint213(setpoints), m_DelayAfterSend);
@@ -1349,7 +1349,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         {
             // The array order must match the combined datapoint order: comfort, standby, eco,
             // protection.
-            return mode == HeatingCoolingMode.Heat
+            return mode == HeatingCoolingMode.Heating
                     ? new double[] { m_DefaultComfortSetpointHeat, m_DefaultStandbySetpointHeat, m_DefaultEcoSetpointHeat, m_DefaultProtectionSetpointHeat }
                     : new double[] { m_DefaultComfortSetpointCool, m_DefaultStandbySetpointCool, m_DefaultEcoSetpointCool, m_DefaultProtectionSetpointCool };
         }

@@ -211,7 +211,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         case HVACMode.Economy:
                             messageEconomy = new KnxMessage(m_EconomyModeAddress, (byte)0x01, true, m_DelayAfterSend);
                             break;
-                        case HVACMode.StandBy:
+                        case HVACMode.Standby:
                             messageStandBy = new KnxMessage(m_StandByModeAddress, (byte)0x01, true, m_DelayAfterSend);
                             break;
                     }
@@ -353,7 +353,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         }
                         else if ((knxMessage.MessageObjects[0] & 0x02) == 0x02)
                         {
-                            this.StatusHVACModeUpdate = HVACMode.StandBy;
+                            this.StatusHVACModeUpdate = HVACMode.Standby;
                         }
                         else if ((knxMessage.MessageObjects[0] & 0x04) == 0x04)
                         {
@@ -374,9 +374,9 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 
                         // Only CLASSIC telegrams are journaled, so other message types update
                         // state without adding activity entries.
-                        if ((knxMessage.MessageType == FieldBusMessageType.CLASSIC) && (currentHVACMode != this.StatusHVACModeUpdate))
+                        if ((knxMessage.MessageType == FieldBusMessageType.Command) && (currentHVACMode != this.StatusHVACModeUpdate))
                         {
-                            this.FireAddJournalMessageRequested(new AbstractDevices.ADataContract.JournalItemData(JournalItemType.AlertRaised, DateTime.Now, JournalCategory.Activity, Severity.Information, m_Urn, string.Empty, JournalTypeID.AlertRaisedOnDeviceHVACModeChanged, this.StatusHVACModeUpdate.ToString(), AlertState.NotApplicable));
+                            this.FireAddJournalMessageRequested(new AbstractDevices.ADataContract.JournalItemData(JournalItemType.Status, DateTime.Now, JournalCategory.Automation, Severity.Informational, m_Urn, string.Empty, JournalTypeID.ThermostatHVACModeChanged, this.StatusHVACModeUpdate.ToString(), AlertState.Inactive));
                         }
 
                         var currentHeatingCooling = this.HeatingCoolingModeUpdate;
@@ -389,9 +389,9 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         // entry below is gated on a change.
                         this.FirePropertyChangedEvent("HeatingCoolingMode", m_HeatingCoolingMode, knxMessage.MessageType);
 
-                        if ((knxMessage.MessageType == FieldBusMessageType.CLASSIC) && (currentHeatingCooling != this.HeatingCoolingModeUpdate))
+                        if ((knxMessage.MessageType == FieldBusMessageType.Command) && (currentHeatingCooling != this.HeatingCoolingModeUpdate))
                         {
-                            this.FireAddJournalMessageRequested(new AbstractDevices.ADataContract.JournalItemData(JournalItemType.AlertRaised, DateTime.Now, JournalCategory.Activity, Severity.Information, m_Urn, string.Empty, JournalTypeID.AlertRaisedOnDeviceHeatingOrCoolingModeChanged, this.HeatingCoolingModeUpdate.ToString(), AlertState.NotApplicable));
+                            this.FireAddJournalMessageRequested(new AbstractDevices.ADataContract.JournalItemData(JournalItemType.Status, DateTime.Now, JournalCategory.Automation, Severity.Informational, m_Urn, string.Empty, JournalTypeID.ThermostatModeChanged, this.HeatingCoolingModeUpdate.ToString(), AlertState.Inactive));
                         }
                     }
                 }
@@ -453,7 +453,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         }
                         else if (knxMessage.GroupAddress == m_StandByModeAddress)
                         {
-                            this.StatusHVACModeUpdate = HVACMode.StandBy;
+                            this.StatusHVACModeUpdate = HVACMode.Standby;
                         }
                         else if (logger.IsDebugEnabled)
                         {
@@ -464,9 +464,9 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         // unchanged. Only the journal entry below depends on an actual change.
                         FirePropertyChangedEvent("StatusHVACMode", m_StatusHVACMode, knxMessage.MessageType);
 
-                        if ((knxMessage.MessageType == FieldBusMessageType.CLASSIC) && (currentHVACMode != this.StatusHVACModeUpdate))
+                        if ((knxMessage.MessageType == FieldBusMessageType.Command) && (currentHVACMode != this.StatusHVACModeUpdate))
                         {
-                            this.FireAddJournalMessageRequested(new AbstractDevices.ADataContract.JournalItemData(JournalItemType.AlertRaised, DateTime.Now, JournalCategory.Activity, Severity.Information, m_Urn, string.Empty, JournalTypeID.AlertRaisedOnDeviceHVACModeChanged, this.StatusHVACModeUpdate.ToString(), AlertState.NotApplicable));
+                            this.FireAddJournalMessageRequested(new AbstractDevices.ADataContract.JournalItemData(JournalItemType.Status, DateTime.Now, JournalCategory.Automation, Severity.Informational, m_Urn, string.Empty, JournalTypeID.ThermostatHVACModeChanged, this.StatusHVACModeUpdate.ToString(), AlertState.Inactive));
                         }
                     }                    
                 }
@@ -805,7 +805,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             : base(deviceID, friendlyName, configuration)
         {
             // The status mode starts as StandBy until the first status telegram arrives.
-            m_StatusHVACMode = HVACMode.StandBy;
+            m_StatusHVACMode = HVACMode.Standby;
             // The address list is created before the configuration is read, so it already exists
             // while configuration runs.
             this.InitializeDevice();
@@ -822,7 +822,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         public KnxMixedCommandThermostat(int deviceID, string urn, string friendlyName, XmlDocument configuration)
             : base(deviceID, urn, friendlyName, configuration)
         {
-            m_StatusHVACMode = HVACMode.StandBy;
+            m_StatusHVACMode = HVACMode.Standby;
             this.InitializeDevice();
             this.ReadConfiguration(configuration);
         }
@@ -894,7 +894,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         {
             // Any unit other than Celsius is clamped with the Fahrenheit limits. A value of 45 in
             // Celsius becomes 40, and 3 becomes 7.
-            if (Units == TemperatureUnits.Celcius)
+            if (Units == TemperatureUnits.Celsius)
             {
                 // Correct setpoint if out of limit  
                 if (val > MAX_SETPOINT_IN_CELSIUS)

@@ -301,7 +301,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                             {"ElectricalEnergy", electricalEnergy.ElectricalEnergy }
                         });
                       
-                        var energyHistory = GetEnergyHistory(HistoryMode.Recent);
+                        var energyHistory = GetEnergyHistory(HistoryMode.FromMidnight);
                         FireEnergyHistoriesDataChangeEvent(energyHistory); 
 
                         #endregion
@@ -423,7 +423,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         {
             // Only responses with a non-zero value are stored. Zero values and spontaneous writes
             // on this path are ignored.
-            if (messageType == FieldBusMessageType.Response && value != 0)
+            if (messageType == FieldBusMessageType.Status && value != 0)
             {
                 bool isNewTariff = false;
                 double oldTariffValue=0;

@@ -166,14 +166,14 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                     {
                         // For example, 0x06 & 0x3 gives 2.
                         int state = knxMessage.MessageObjects[0] & 0x3;
-                        if (state == (int)ShutterState.UP || state == (int)ShutterState.DOWN || state == (int)ShutterState.STOP)
+                        if (state == (int)ShutterState.Opened || state == (int)ShutterState.Closed || state == (int)ShutterState.Intermediate)
                         {
                             CurrentStateUpdate = (ShutterState)state;
                             FirePropertyChangedEvent("CurrentStateUpdate", m_CurrentState, knxMessage.MessageType);
                         }
                         else
                         {
-                            CurrentStateUpdate = ShutterState.UNKNOWN;
+                            CurrentStateUpdate = ShutterState.Unknown;
                             FirePropertyChangedEvent("CurrentStateUpdate", m_CurrentState, knxMessage.MessageType);
                         }
                     }
@@ -456,7 +456,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             if (UseWindAlarm) // only impact if UseWindAlarm true
             {
                 m_Properties.ModifyPropertyValue("IsWindAlarm", m_IsWindAlarm);
-                FirePropertyChangedEvent("IsWindAlarm", m_IsWindAlarm, Common.Enumerations.FieldBusMessageType.CLIENT);
+                FirePropertyChangedEvent("IsWindAlarm", m_IsWindAlarm, Common.Enumerations.FieldBusMessageType.Command);
                 if (logger.IsDebugEnabled) logger.Debug(DateTime.Now + " ####Event KNXMixedShutter IsWindAlarm  : " + m_IsWindAlarm + " urn : " + Urn);
             }
         }
@@ -467,7 +467,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             if (UseFrostAlarm) // only impact if UseFrostAlarm true
             {
                 m_Properties.ModifyPropertyValue("IsFrostAlarm", m_IsFrostAlarm);
-                FirePropertyChangedEvent("IsFrostAlarm", m_IsFrostAlarm, Common.Enumerations.FieldBusMessageType.CLIENT);
+                FirePropertyChangedEvent("IsFrostAlarm", m_IsFrostAlarm, Common.Enumerations.FieldBusMessageType.Command);
                 if (logger.IsDebugEnabled) logger.Debug(DateTime.Now + " ####Event KNXMixedShutter IsFrostAlarm  : " + m_IsFrostAlarm + " urn : " + Urn);
             }
         }
@@ -519,7 +519,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 
         private void InitializeDevice()
         {
-            this.m_CurrentState = ShutterState.UNKNOWN;
+            this.m_CurrentState = ShutterState.Unknown;
             this.ListOfAddressToRegister = new List<string>();
         }
 
@@ -530,11 +530,11 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                 // Both flags set, or both clear, count as STOP. Open only is UP, and close only is
                 // DOWN.
                 if ((m_OpenState && m_CloseState) || (!m_OpenState && !m_CloseState))
-                    CurrentStateUpdate = ShutterState.STOP;
+                    CurrentStateUpdate = ShutterState.Intermediate;
                 else if (m_OpenState && !m_CloseState)
-                    CurrentStateUpdate = ShutterState.UP;
+                    CurrentStateUpdate = ShutterState.Opened;
                 else
-                    CurrentStateUpdate = ShutterState.DOWN;
+                    CurrentStateUpdate = ShutterState.Closed;
 
                 FirePropertyChangedEvent("CurrentStateUpdate", m_CurrentState, knxMessage.MessageType);
             }

@@ -58,7 +58,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 
         protected int m_DelayAfterSend;
 
-        private DeviceReadingIndication m_DeviceReadingIndication = DeviceReadingIndication.None;
+        private DeviceReadingIndication m_DeviceReadingIndication = DeviceReadingIndication.Never;
 
         #endregion attributes
 
@@ -209,7 +209,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         }
                         else
                         {
-                            CurrentStateUpdate = ShutterState.Stop;
+                            CurrentStateUpdate = ShutterState.Intermediate;
                         }
                         FirePropertyChangedEvent("CurrentStateUpdate", m_CurrentState, knxMessage.MessageType);
                     }
@@ -235,10 +235,10 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                     {
                         switch (PositionInclinationMode)
                         {
-                            case PositionInclinationMode.Percent:
+                            case PositionInclinationMode.PositionInclinationPerCent:
                                 CurrentInclinationUpdate = KnxConverters.CONVERTDIMVALDATAPOINTTOPROD[knxMessage.MessageObjects[0]];
                                 break;
-                            case PositionInclinationMode.Degree:
+                            case PositionInclinationMode.PositionPerCentInclinationDegree:
                                 // In Degree mode the bus byte is turned into an angle and scaled
                                 // so 180 degrees maps to 100 percent; for example 90 degrees gives
                                 // (100/180)*90 = 50, and the int casts truncate rather than round.
@@ -248,7 +248,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         }
                         // With NoInclination neither branch of the switch sets a value, so no
                         // change event is raised for inclination feedback.
-                        if (PositionInclinationMode != PositionInclinationMode.NoInclination)
+                        if (PositionInclinationMode != PositionInclinationMode.None)
                         {
                             FirePropertyChangedEvent("CurrentInclination", m_CurrentInclination, knxMessage.MessageType);
                         }
@@ -486,7 +486,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             )
         {
             //default static value
-            m_CurrentState = ShutterState.Stop;
+            m_CurrentState = ShutterState.Intermediate;
             // Init devices
             InitializeDevice();
             //configuration reading
@@ -510,7 +510,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             )
         {
             //default static value
-            m_CurrentState = ShutterState.Stop;
+            m_CurrentState = ShutterState.Intermediate;
             // Init devices
             InitializeDevice();
             //configuration reading
@@ -665,10 +665,10 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                     Byte eis6 = 0x00;
                     switch (PositionInclinationMode)
                     {
-                        case PositionInclinationMode.Percent:
+                        case PositionInclinationMode.PositionInclinationPerCent:
                             eis6 = KnxConverters.PercentToEIS6(inclination);
                             break;
-                        case PositionInclinationMode.Degree:
+                        case PositionInclinationMode.PositionPerCentInclinationDegree:
                             // Percent is scaled to degrees before encoding, so 50 percent becomes
                             // 90 degrees; this is the inverse of the feedback conversion.
                             eis6 = KnxConverters.AngleToEIS6((inclination * 180.0) / 100.0);
@@ -676,7 +676,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                     }
                     // With NoInclination no message is sent even though a target address is
                     // configured.
-                    if (PositionInclinationMode != PositionInclinationMode.NoInclination)
+                    if (PositionInclinationMode != PositionInclinationMode.None)
                     {
                         KnxMessage knxMessage2 = new KnxMessage(m_InclinationTargetAddress, eis6, false, m_DelayAfterSend);
                         FireKnxMessage(knxMessage2);
@@ -702,7 +702,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             if (UseWindAlarm)
             {
                 m_Properties.ModifyPropertyValue("IsWindAlarm", m_IsWindAlarm);
-                FirePropertyChangedEvent("IsWindAlarm", m_IsWindAlarm, FieldBusMessageType.KNX);
+                FirePropertyChangedEvent("IsWindAlarm", m_IsWindAlarm, FieldBusMessageType.Command);
                 if (logger.IsDebugEnabled)
                 {
                     logger.Debug(DateTime.Now + " ####Event " + "KNXMixedShutterBlind IsWindAlarm  : "
@@ -721,7 +721,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             if (UseFrostAlarm)
             {
                 m_Properties.ModifyPropertyValue("IsFrostAlarm", m_IsFrostAlarm);
-                FirePropertyChangedEvent("IsFrostAlarm", m_IsFrostAlarm, FieldBusMessageType.KNX);
+                FirePropertyChangedEvent("IsFrostAlarm", m_IsFrostAlarm, FieldBusMessageType.Command);
                 if (logger.IsDebugEnabled)
                 {
                     logger.Debug(DateTime.Now + " ####Event " + "KNXMixedShutterBlind IsFrostAlarm  : "
@@ -816,11 +816,11 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                 }
                 else if (m_OpenState && !m_CloseState)
                 {
-                    CurrentStateUpdate = ShutterState.Open;
+                    CurrentStateUpdate = ShutterState.Opened;
                 }
                 else
                 {
-                    CurrentStateUpdate = ShutterState.Close;
+                    CurrentStateUpdate = ShutterState.Closed;
                 }
                 FirePropertyChangedEvent("CurrentStateUpdate", m_CurrentState, knxMessage.MessageType);
             }

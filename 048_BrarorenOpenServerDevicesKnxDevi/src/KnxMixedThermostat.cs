@@ -91,28 +91,28 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         // sent as 0. That way exactly one mode object is left set.
                         switch (value)
                         {
-                            case HVACMode.PROTECTION:
+                            case HVACMode.BuildingProtection:
                                 buildingProtectionModeMsg = new KnxMessage(m_BuildingProtectionModeAddress, 1, true, m_DelayAfterSend);
                                 FireKnxMessage(buildingProtectionModeMsg);
                                 FireKnxMessage(comfortModeMsg);
                                 FireKnxMessage(ecomodeEconomyModeMsg);
                                 FireKnxMessage(standByModeMsg);
                                 break;
-                            case HVACMode.COMFORT:
+                            case HVACMode.Comfort:
                                 comfortModeMsg = new KnxMessage(m_ComfortModeAddress, 1, true, m_DelayAfterSend);
                                 FireKnxMessage(comfortModeMsg);
                                 FireKnxMessage(ecomodeEconomyModeMsg);
                                 FireKnxMessage(standByModeMsg);
                                 FireKnxMessage(buildingProtectionModeMsg);
                                 break;
-                            case HVACMode.ECO:
+                            case HVACMode.Economy:
                                 ecomodeEconomyModeMsg = new KnxMessage(m_EconomyModeAddress, 1, true, m_DelayAfterSend);
                                 FireKnxMessage(ecomodeEconomyModeMsg);
                                 FireKnxMessage(comfortModeMsg);
                                 FireKnxMessage(standByModeMsg);
                                 FireKnxMessage(buildingProtectionModeMsg);
                                 break;
-                            case HVACMode.STANDBY:
+                            case HVACMode.Standby:
                                 standByModeMsg = new KnxMessage(m_StandByModeAddress, 1, true, m_DelayAfterSend);
                                 FireKnxMessage(standByModeMsg);
                                 FireKnxMessage(comfortModeMsg);
@@ -244,19 +244,19 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                                 // set, the previous status is kept.
                                 if ((knxMessage.MessageObjects[0] & 0x01) == 0x01)
                                 {
-                                    StatusHVACModeUpdate = HVACMode.COMFORT;
+                                    StatusHVACModeUpdate = HVACMode.Comfort;
                                 }
                                 else if ((knxMessage.MessageObjects[0] & 0x02) == 0x02)
                                 {
-                                    StatusHVACModeUpdate = HVACMode.STANDBY;
+                                    StatusHVACModeUpdate = HVACMode.Standby;
                                 }
                                 else if ((knxMessage.MessageObjects[0] & 0x04) == 0x04)
                                 {
-                                    StatusHVACModeUpdate = HVACMode.ECO;
+                                    StatusHVACModeUpdate = HVACMode.Economy;
                                 }
                                 else if ((knxMessage.MessageObjects[0] & 0x08) == 0x08)
                                 {
-                                    StatusHVACModeUpdate = HVACMode.PROTECTION;
+                                    StatusHVACModeUpdate = HVACMode.BuildingProtection;
                                 }
                                 if (oldStatusHVACMode != StatusHVACModeUpdate)
                                 {
@@ -265,23 +265,23 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                                 // The journal gets an entry only for an Event message that changed
                                 // the mode. Other message types still raise the change
                                 // notification above, but add no journal entry.
-                                if (knxMessage.MessageType == FieldBusMessageType.Event && oldStatusHVACMode != StatusHVACModeUpdate)
+                                if (knxMessage.MessageType == FieldBusMessageType.Command && oldStatusHVACMode != StatusHVACModeUpdate)
                                 {
-                                    FireAddJournalMessageRequested(new JournalItemData(JournalItemType.HEATING, DateTime.Now, JournalCategory.INFO, Severity.INFORMATION, m_Urn, string.Empty, JournalTypeID.HEATING_STATUS, Convert.ToString(StatusHVACModeUpdate), AlertState.NOALERT));
+                                    FireAddJournalMessageRequested(new JournalItemData(JournalItemType.Status, DateTime.Now, JournalCategory.None, Severity.Informational, m_Urn, string.Empty, JournalTypeID.ThermostatModeChanged, Convert.ToString(StatusHVACModeUpdate), AlertState.Inactive));
                                 }
 
                                 HeatingCoolingMode oldHeatingCoolingMode = HeatingCoolingModeUpdate;
                                 // Bit 0x20 of the same byte carries heating or cooling. Example:
                                 // 0x21 means COMFORT and COOLING, and 0x01 means COMFORT and
                                 // HEATING.
-                                HeatingCoolingModeUpdate = ((knxMessage.MessageObjects[0] & 0x20) == 0x20) ? HeatingCoolingMode.COOLING : HeatingCoolingMode.HEATING;
+                                HeatingCoolingModeUpdate = ((knxMessage.MessageObjects[0] & 0x20) == 0x20) ? HeatingCoolingMode.Cooling : HeatingCoolingMode.Heating;
                                 // This change event is raised on every status telegram, even when
                                 // the mode did not change. Only the journal entry depends on a
                                 // change and on the message being an Event.
                                 FirePropertyChangedEvent("HeatingCoolingMode", m_HeatingCoolingMode, knxMessage.MessageType);
-                                if (knxMessage.MessageType == FieldBusMessageType.Event && oldHeatingCoolingMode != HeatingCoolingModeUpdate)
+                                if (knxMessage.MessageType == FieldBusMessageType.Command && oldHeatingCoolingMode != HeatingCoolingModeUpdate)
                                 {
-                                    FireAddJournalMessageRequested(new JournalItemData(JournalItemType.HEATING, DateTime.Now, JournalCategory.INFO, Severity.INFORMATION, m_Urn, string.Empty, JournalTypeID.HEATING_COOLING_MODE, Convert.ToString(HeatingCoolingModeUpdate), AlertState.NOALERT));
+                                    FireAddJournalMessageRequested(new JournalItemData(JournalItemType.Status, DateTime.Now, JournalCategory.None, Severity.Informational, m_Urn, string.Empty, JournalTypeID.ThermostatModeChanged, Convert.ToString(HeatingCoolingModeUpdate), AlertState.Inactive));
                                 }
                                 break;
                             case StateIndication.ENUM_255:
@@ -290,10 +290,10 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                                 // the status unchanged.
                                 switch ((HVACMode)knxMessage.MessageObjects[0])
                                 {
-                                    case HVACMode.COMFORT:
-                                    case HVACMode.PROTECTION:
-                                    case HVACMode.ECO:
-                                    case HVACMode.STANDBY:
+                                    case HVACMode.Comfort:
+                                    case HVACMode.BuildingProtection:
+                                    case HVACMode.Economy:
+                                    case HVACMode.Standby:
                                         StatusHVACModeUpdate = (HVACMode)knxMessage.MessageObjects[0];
                                         break;
                                     default:
@@ -308,10 +308,10 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                                 // recognised.
                                 FirePropertyChangedEvent("StatusHVACMode", m_StatusHVACMode, knxMessage.MessageType);
 
-                                if (knxMessage.MessageType == FieldBusMessageType.Event && oldStatusHVACMode != StatusHVACModeUpdate)
+                                if (knxMessage.MessageType == FieldBusMessageType.Command && oldStatusHVACMode != StatusHVACModeUpdate)
                                 {
                                 	
-                                    FireAddJournalMessageRequested(new JournalItemData(JournalItemType.HEATING, DateTime.Now, JournalCategory.INFO, Severity.INFORMATION, m_Urn, string.Empty, JournalTypeID.HEATING_STATUS, Convert.ToString(StatusHVACModeUpdate), AlertState.NOALERT));
+                                    FireAddJournalMessageRequested(new JournalItemData(JournalItemType.Status, DateTime.Now, JournalCategory.None, Severity.Informational, m_Urn, string.Empty, JournalTypeID.ThermostatModeChanged, Convert.ToString(StatusHVACModeUpdate), AlertState.Inactive));
                                 }
                                 break;
                         }
@@ -387,8 +387,8 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         // change notification is still raised.
                         switch ((HeatingCoolingMode)knxMessage.MessageObjects[0])
                         {
-                            case HeatingCoolingMode.COOLING:
-                            case HeatingCoolingMode.HEATING:
+                            case HeatingCoolingMode.Cooling:
+                            case HeatingCoolingMode.Heating:
                                 HeatingCoolingModeUpdate = (HeatingCoolingMode)knxMessage.MessageObjects[0];
                                 break;
                             default:
@@ -399,9 +399,9 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                                 break;
                         }
                         FirePropertyChangedEvent("HeatingCoolingMode", m_HeatingCoolingMode, knxMessage.MessageType);
-                        if (knxMessage.MessageType == FieldBusMessageType.Event && oldHeatingCoolingMode != HeatingCoolingModeUpdate)
+                        if (knxMessage.MessageType == FieldBusMessageType.Command && oldHeatingCoolingMode != HeatingCoolingModeUpdate)
                         {
-                            FireAddJournalMessageRequested(new JournalItemData(JournalItemType.HEATING, DateTime.Now , JournalCategory.INFO, Severity.INFORMATION, m_Urn, string.Empty, JournalTypeID.HEATING_COOLING_MODE, Convert.ToString(HeatingCoolingModeUpdate), AlertState.NOALERT));
+                            FireAddJournalMessageRequested(new JournalItemData(JournalItemType.Status, DateTime.Now , JournalCategory.None, Severity.Informational, m_Urn, string.Empty, JournalTypeID.ThermostatModeChanged, Convert.ToString(HeatingCoolingModeUpdate), AlertState.Inactive));
                         }
                     }
                 }
@@ -793,7 +793,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             : base(deviceID, friendlyName, configuration)
         {
             // A new device reports STANDBY until the first status telegram arrives.
-            m_StatusHVACMode = HVACMode.STANDBY;
+            m_StatusHVACMode = HVACMode.Standby;
             // The registration list must exist before the configuration is read, because reading
             // the configuration may fill it.
             InitializeDevice();
@@ -813,7 +813,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         public KnxMixedThermostat(int deviceID,string urn, string friendlyName, XmlDocument configuration)
             : base(deviceID, urn, friendlyName, configuration)
         {
-            m_StatusHVACMode = HVACMode.STANDBY;
+            m_StatusHVACMode = HVACMode.Standby;
             InitializeDevice();
             ReadConfiguration(configuration);
         }
@@ -873,7 +873,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                     {
                         // Clamps to the same physical band in either unit: 7–40 °C, which is
                         // 44.6–104 °F. Any unit other than CELSIUS is treated as Fahrenheit.
-                        if (Units == TemperatureUnits.CELSIUS)
+                        if (Units == TemperatureUnits.Celsius)
                         {
                             if (val > MAX_SETPOINT_IN_CELSIUS)
                                 val = MAX_SETPOINT_IN_CELSIUS;
@@ -907,37 +907,37 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         // range falls back to the smallest limit of 1.
                         switch (ShiftingRange)
                         {
-                            case ShiftingRange.PLUS_MINUS_05_CELSIUS:
+                            case ShiftingRange.Range05:
                                 SetpointRange = 1;
                                 break;
-                            case ShiftingRange.PLUS_MINUS_1_CELSIUS:
+                            case ShiftingRange.Range1:
                                 SetpointRange = 2;
                                 break;
-                            case ShiftingRange.PLUS_MINUS_2_CELSIUS:
+                            case ShiftingRange.Range2:
                                 SetpointRange = 4;
                                 break;
-                            case ShiftingRange.PLUS_MINUS_3_CELSIUS:
+                            case ShiftingRange.Range3:
                                 SetpointRange = 6;
                                 break;
-                            case ShiftingRange.PLUS_MINUS_4_CELSIUS:
+                            case ShiftingRange.Range4:
                                 SetpointRange = 8;
                                 break;
-                            case ShiftingRange.PLUS_MINUS_5_CELSIUS:
+                            case ShiftingRange.Range5:
                                 SetpointRange = 10;
                                 break;
-                            case ShiftingRange.PLUS_MINUS_6_CELSIUS:
+                            case ShiftingRange.Range6:
                                 SetpointRange = 12;
                                 break;
-                            case ShiftingRange.PLUS_MINUS_7_CELSIUS:
+                            case ShiftingRange.Range7:
                                 SetpointRange = 14;
                                 break;
-                            case ShiftingRange.PLUS_MINUS_8_CELSIUS:
+                            case ShiftingRange.Range8:
                                 SetpointRange = 16;
                                 break;
-                            case ShiftingRange.PLUS_MINUS_9_CELSIUS:
+                            case ShiftingRange.Range9:
                                 SetpointRange = 18;
                                 break;
-                            case ShiftingRange.PLUS_MINUS_10_CELSIUS:
+                            case ShiftingRange.Range10:
                                 SetpointRange = 20;
                                 break;
                             default:

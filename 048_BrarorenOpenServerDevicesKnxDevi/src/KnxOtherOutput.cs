@@ -158,7 +158,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             set
             {
                 m_TimerConfiguration.TimerDuration = value;
-                TimerStateTarget = TimerState.NotSet;
+                TimerStateTarget = TimerState.TimerNotRunning;
             }
         }
 
@@ -178,7 +178,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             set
             {
                 m_TimerConfiguration.TimerMode = value;
-                TimerStateTarget = TimerState.NotSet;
+                TimerStateTarget = TimerState.TimerNotRunning;
             }
         }
 
@@ -224,17 +224,17 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             {
                 // A timer with mode None never starts. The state then stays as it was, but it is
                 // still published at the end of this setter.
-                if (value == TimerState.Active)
+                if (value == TimerState.TimerIsRunning)
                 {
-                    if (m_TimerConfiguration.TimerMode != TimerMode.None)
+                    if (m_TimerConfiguration.TimerMode != TimerMode.Disabled)
                     {
                         // ActivationState switches the output on for the timer's length.
                         // DeactivationState switches it off.
-                        if (m_TimerConfiguration.TimerMode == TimerMode.ActivationState)
+                        if (m_TimerConfiguration.TimerMode == TimerMode.TimerON)
                         {
                             SetTarget(true);
                         }
-                        else if (m_TimerConfiguration.TimerMode == TimerMode.DeactivationState)
+                        else if (m_TimerConfiguration.TimerMode == TimerMode.TimerOFF)
                         {
                             SetTarget(false);
                         }
@@ -251,29 +251,29 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         m_EndOfTimerMessageGuid = FireStartTimerEvent(m_TimerConfiguration.TimerDuration);
                     }
                 }
-                else if (value == TimerState.Stop)
+                else if (value == TimerState.TimerNotRunning)
                 {
                     // The output is reversed only if a timer was actually running. A Stop that
                     // arrives with no active timer changes no output.
-                    if (m_TimerState == TimerState.Active)
+                    if (m_TimerState == TimerState.TimerIsRunning)
                     {
-                        if (m_TimerConfiguration.TimerMode == TimerMode.ActivationState)
+                        if (m_TimerConfiguration.TimerMode == TimerMode.TimerON)
                         {
                             SetTarget(false);
                         }
-                        else if (m_TimerConfiguration.TimerMode == TimerMode.DeactivationState)
+                        else if (m_TimerConfiguration.TimerMode == TimerMode.TimerOFF)
                         {
                             SetTarget(true);
                         }
                     }
 
                     // in any case, no more timer
-                    m_TimerState = TimerState.NotSet;
+                    m_TimerState = TimerState.TimerNotRunning;
                     // StopTimer is not called here, because this branch runs when the timer has
                     // already ended.
                     m_EndOfTimerMessageGuid = Guid.Empty;
                 }
-                else if (value == TimerState.NotSet)
+                else if (value == TimerState.TimerNotRunning)
                 {
                     m_TimerState = value;
 

@@ -283,7 +283,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         FirePropertyChangedEvent("CurrentStateUpdate", m_CurrentState, knxMessage.MessageType);
                     }
                 }
-                else if (knxMessage.GroupAddress == m_OpenStateAddress && m_ShutterStateMode == ShutterStateMode.TwoByte)
+                else if (knxMessage.GroupAddress == m_OpenStateAddress && m_ShutterStateMode == ShutterStateMode.TwoBytes)
                 {
                     // The open and close flags arrive in separate messages. Each one is stored,
                     // and then the state is worked out again from both stored flags.
@@ -293,7 +293,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         SendTwoBitsState(knxMessage);
                     }
                 }
-                else if (knxMessage.GroupAddress == m_CloseStateAddress && m_ShutterStateMode == ShutterStateMode.TwoByte)
+                else if (knxMessage.GroupAddress == m_CloseStateAddress && m_ShutterStateMode == ShutterStateMode.TwoBytes)
                 {
                     if (knxMessage.MessageObjects != null)
                     {
@@ -897,13 +897,13 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// </summary>
         private void SendTwoBitsState(KnxMessage knxMessage)
         {
-            if (m_ShutterStateMode == ShutterStateMode.TwoByte)
+            if (m_ShutterStateMode == ShutterStateMode.TwoBytes)
             {
                 // Both flags on or both off mean Stopped. Only open means Opening, and only close
                 // means Closing.
                 if ((m_OpenState && m_CloseState) || (!m_OpenState && !m_CloseState))
                 {
-                    CurrentStateUpdate = ShutterState.Stopped;
+                    CurrentStateUpdate = ShutterState.Intermediate;
                 }
                 else if (m_OpenState && !m_CloseState)
                 {

@@ -54,7 +54,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                     // ImperativeBit, sends Off.
                     KnxConverters.PrioState prio = KnxConverters.PrioState.Off;
 
-                    if (value == PriorityState.PowerReductionOn || value == PriorityState.PowerReductionLaunched)
+                    if (value == PriorityState.BeginPriorityOnOrDown || value == PriorityState.BeginPriorityOnOrDown)
                     {
                         if (m_PriorityMode == PriorityMode.ActivationOnOff)
                         {
@@ -65,7 +65,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                             prio = KnxConverters.PrioState.ImperativeBitOn;
                         }
                     }
-                    else if (value == PriorityState.PowerReductionDurationEnd)
+                    else if (value == PriorityState.EndPriority)
                     {
                         prio = KnxConverters.PrioState.Off;
                     }
@@ -207,7 +207,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// This device has no reading indication; any value set is thrown away.
         /// </summary>
-        public override DeviceReadingIndication DeviceReadingIndication { get { return DeviceReadingIndication.None; } set { } }
+        public override DeviceReadingIndication DeviceReadingIndication { get { return DeviceReadingIndication.Never; } set { } }
 
         /// <summary>
         /// common code for updating the device

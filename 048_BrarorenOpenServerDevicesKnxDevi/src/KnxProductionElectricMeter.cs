@@ -244,7 +244,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         // refreshed even when no value changed.
                         ElectricalEnergyData electricalData = this.GetElectricalEnergy();
                         m_Properties.ModifyPropertyValues(new Dictionary<string, object> {{ "Energy", this.Energy }, { "ElectricalEnergy", electricalData.ElectricalEnergy }});
-                        FireEnergyHistoriesDataChangeEvent(this.GetEnergyHistory(HistoryMode.Daily_Energy));
+                        FireEnergyHistoriesDataChangeEvent(this.GetEnergyHistory(HistoryMode.FromMidnight));
                     }
                 }
 
@@ -286,7 +286,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         {
             // Only HTTP_RESPONSE messages are taken in. A reading of exactly 0 is ignored so it
             // can't wipe out a stored phase total.
-            if (messageType == FieldBusMessageType.HTTP_RESPONSE && value != 0d)
+            if (messageType == FieldBusMessageType.Command && value != 0d)
             {
                 bool isnew = false;
                 double previeousValue = (double)0;

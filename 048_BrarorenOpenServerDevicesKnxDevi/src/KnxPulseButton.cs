@@ -55,7 +55,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             {
                 m_PulseDelay = value;
                 // Deactivating the timer.
-                this.TimerStateTarget = TimerState.Stopped;
+                this.TimerStateTarget = TimerState.TimerNotRunning;
             }
         }
 
@@ -68,7 +68,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             {
                 this.m_TimerConfiguration.TimerMode = value;
                 // Deactivating the timer.
-                this.TimerStateTarget = TimerState.Stopped;
+                this.TimerStateTarget = TimerState.TimerNotRunning;
             }
         }
 
@@ -108,7 +108,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             {
                 // The ON order is sent first, then any earlier timer is stopped so only the new
                 // end-of-timer message is kept.
-                if (value == TimerState.Active)
+                if (value == TimerState.TimerIsRunning)
                 {
                     this.SendOrder(true);
                     this.m_TimerState = value;
@@ -117,18 +117,18 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                     this.m_EndOfTimerMessageGuid = this.FireStartTimerEvent(
                         TimeSpan.FromMilliseconds((Int32)this.m_PulseDelay));
                 }
-                else if (value == TimerState.Inactive)
+                else if (value == TimerState.TimerNotRunning)
                 {
                     // OFF is sent only if a pulse is running, so an end of timer after a stop
                     // sends nothing; the state then falls back to Stopped, not Inactive.
-                    if (this.m_TimerState == TimerState.Active)
+                    if (this.m_TimerState == TimerState.TimerIsRunning)
                     {
                         this.SendOrder(false);
                     }
-                    this.m_TimerState = TimerState.Stopped;
+                    this.m_TimerState = TimerState.TimerNotRunning;
                     this.m_EndOfTimerMessageGuid = Guid.Empty;
                 }
-                else if (value == TimerState.Stopped)
+                else if (value == TimerState.TimerNotRunning)
                 {
                     this.m_TimerState = value;
                     this.StopTimer();
@@ -283,7 +283,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         {
             // Goes through SetTimerState, not TimerStateTarget, so base class handling runs before
             // the pulse starts.
-            this.SetTimerState(TimerState.Active);
+            this.SetTimerState(TimerState.TimerIsRunning);
         }
 
         #endregion

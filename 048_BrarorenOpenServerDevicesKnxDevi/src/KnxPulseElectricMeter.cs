@@ -173,7 +173,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 						m_Properties.ModifyPropertyValue("Energy", EnergyValues);
 						
 						// Update the histories
-						FireEnergyHistoriesDataChangeEvent(GetEnergyHistory(HistoryMode.HourHistoryPerfect));
+						FireEnergyHistoriesDataChangeEvent(GetEnergyHistory(HistoryMode.FromMidnight));
 
 					}
 				}
@@ -200,7 +200,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 		{
 			// Only bus writes with a non-zero value are applied; reads, responses and zeros are
 			// dropped.
-			if (messageType == FieldBusMessageType.Write && value != 0)
+			if (messageType == FieldBusMessageType.Command && value != 0)
 			{
 				Boolean addDataToHistory = false;
 				Double oldValue = 0;

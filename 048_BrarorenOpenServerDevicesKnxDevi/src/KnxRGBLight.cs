@@ -203,7 +203,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                 base.m_TimerConfiguration.TimerDuration = value;
 
                 // Force reset of timer action
-                TimerStateTarget = TimerState.INACTIVE;
+                TimerStateTarget = TimerState.TimerNotRunning;
             }
         }
 
@@ -219,7 +219,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                 base.m_TimerConfiguration.TimerMode = value;
 
                 // Force reset of timer action
-                TimerStateTarget = TimerState.INACTIVE;
+                TimerStateTarget = TimerState.TimerNotRunning;
             }
         }
 
@@ -268,17 +268,17 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             {
                 // ACTIVE starts the countdown only when a timer mode is set. With mode INACTIVE
                 // the request is ignored and the state does not change.
-                if (value == TimerState.ACTIVE)
+                if (value == TimerState.TimerIsRunning)
                 {
-                    if (m_TimerConfiguration.TimerMode != TimerMode.INACTIVE)
+                    if (m_TimerConfiguration.TimerMode != TimerMode.Disabled)
                     {
-                        if (m_TimerConfiguration.TimerMode == TimerMode.ONtoOFF)
+                        if (m_TimerConfiguration.TimerMode == TimerMode.TimerON)
                         {
                             // ONtoOFF switches on now and off when the timer expires; OFFtoON does
                             // the reverse.
                             SetTarget(true);
                         }
-                        else if (m_TimerConfiguration.TimerMode == TimerMode.OFFtoON)
+                        else if (m_TimerConfiguration.TimerMode == TimerMode.TimerOFF)
                         {
                             SetTarget(false);
                         }
@@ -290,26 +290,26 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         m_EndOfTimerMessageGuid = FireStartTimerEvent(m_TimerConfiguration.TimerDuration);
                     }
                 }
-                else if (value == TimerState.EXPIRED)
+                else if (value == TimerState.EndOfTimer)
                 {
                     // The end action runs only if the timer was ACTIVE. An EXPIRED arriving after
                     // a reset to INACTIVE just clears the state without switching the light.
-                    if (m_TimerState == TimerState.ACTIVE)
+                    if (m_TimerState == TimerState.TimerIsRunning)
                     {
-                        if (m_TimerConfiguration.TimerMode == TimerMode.ONtoOFF)
+                        if (m_TimerConfiguration.TimerMode == TimerMode.TimerON)
                         {
                             SetTarget(false);
                         }
-                        else if (m_TimerConfiguration.TimerMode == TimerMode.OFFtoON)
+                        else if (m_TimerConfiguration.TimerMode == TimerMode.TimerOFF)
                         {
                             SetTarget(true);
                         }
                     }
 
-                    m_TimerState = TimerState.INACTIVE;
+                    m_TimerState = TimerState.TimerNotRunning;
                     m_EndOfTimerMessageGuid = Guid.Empty;
                 }
-                else if (value == TimerState.INACTIVE)
+                else if (value == TimerState.TimerNotRunning)
                 {
                     m_TimerState = value;
                     StopTimer();
@@ -754,7 +754,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                 // must stay within that table's bounds.
                 FirePropertyChangedEvent("RedValue",
                                         KnxConverters.CONVERTDIMVALDATAPOINTTOPROD[m_RedValue],
-                                        FieldBusMessageType.OUTGOING_MESSAGE);
+                                        FieldBusMessageType.Command);
                 m_redToSet = -1;
             }
 
@@ -762,7 +762,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             {
                 FirePropertyChangedEvent("GreenValue",
                                         KnxConverters.CONVERTDIMVALDATAPOINTTOPROD[m_GreenValue],
-                                        FieldBusMessageType.OUTGOING_MESSAGE);
+                                        FieldBusMessageType.Command);
                 m_greenToSet = -1;
             }
 
@@ -770,7 +770,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             {
                 FirePropertyChangedEvent("BlueValue",
                                         KnxConverters.CONVERTDIMVALDATAPOINTTOPROD[m_BlueValue],
-                                        FieldBusMessageType.OUTGOING_MESSAGE);
+                                        FieldBusMessageType.Command);
                 m_blueToSet = -1;
             }
         }

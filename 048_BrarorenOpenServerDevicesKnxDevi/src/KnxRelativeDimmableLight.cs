@@ -104,7 +104,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             set
             {
                 m_TimerConfiguration.TimerDuration = value;
-                TimerStateTarget = TimerState.NoAction;
+                TimerStateTarget = TimerState.TimerNotRunning;
             }
         }
 
@@ -125,7 +125,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             set
             {
                 m_TimerConfiguration.TimerMode = value;
-                TimerStateTarget = TimerState.NoAction;
+                TimerStateTarget = TimerState.TimerNotRunning;
             }
         }
 
@@ -186,17 +186,17 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             {
                 // StartCountdown has no effect when the mode is Deactivated: no order is sent and
                 // the state does not change.
-                if (value == TimerState.StartCountdown)
+                if (value == TimerState.TimerIsRunning)
                 {
-                    if (m_TimerConfiguration.TimerMode != TimerMode.Deactivated)
+                    if (m_TimerConfiguration.TimerMode != TimerMode.Disabled)
                     {
-                        if (m_TimerConfiguration.TimerMode == TimerMode.ActivationTimer)
+                        if (m_TimerConfiguration.TimerMode == TimerMode.TimerON)
                         {
                             // An activation timer switches the light on now and off when the
                             // countdown ends; a deactivation timer does the opposite.
                             SetTarget(true);
                         }
-                        else if (m_TimerConfiguration.TimerMode == TimerMode.DesactivationTimer)
+                        else if (m_TimerConfiguration.TimerMode == TimerMode.TimerOFF)
                         {
                             SetTarget(false);
                         }
@@ -209,26 +209,26 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         m_EndOfTimerMessageGuid = FireStartTimerEvent(m_TimerConfiguration.TimerDuration);
                     }
                 }
-                else if (value == TimerState.StopCountdown)
+                else if (value == TimerState.TimerNotRunning)
                 {
                     // The opposite order is sent only if a countdown is actually running, so a
                     // stray StopCountdown never switches the light.
-                    if (m_TimerState == TimerState.StartCountdown &&
-                        m_TimerConfiguration.TimerMode == TimerMode.ActivationTimer)
+                    if (m_TimerState == TimerState.TimerIsRunning &&
+                        m_TimerConfiguration.TimerMode == TimerMode.TimerON)
                     {
                         SetTarget(false);
                     }
-                    else if (m_TimerState == TimerState.StartCountdown &&
-                        m_TimerConfiguration.TimerMode == TimerMode.DesactivationTimer)
+                    else if (m_TimerState == TimerState.TimerIsRunning &&
+                        m_TimerConfiguration.TimerMode == TimerMode.TimerOFF)
                     {
                         SetTarget(true);
                     }
                     // StopCountdown does not call StopTimer; it only resets the state and forgets
                     // the guid.
-                    m_TimerState = TimerState.NoAction;
+                    m_TimerState = TimerState.TimerNotRunning;
                     m_EndOfTimerMessageGuid = Guid.Empty;
                 }
-                else if (value == TimerState.NoAction)
+                else if (value == TimerState.TimerNotRunning)
                 {
                     m_TimerState = value;
                     StopTimer();

@@ -152,7 +152,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         {
             // The reading indication is fixed at None; values set through configuration are thrown
             // away.
-            get { return Braroren.Open.Common.Enumerations.DeviceReadingIndication.None; }
+            get { return Braroren.Open.Common.Enumerations.DeviceReadingIndication.Never; }
             set { }
         }
 

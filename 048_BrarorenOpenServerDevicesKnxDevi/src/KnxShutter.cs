@@ -24,7 +24,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         protected string m_StateAddress = null;
         protected string m_PositionTargetAddress = null;
         protected int m_DelayAfterSend = 0;
-        private DeviceReadingIndication m_DeviceReadingIndication = DeviceReadingIndication.None;
+        private DeviceReadingIndication m_DeviceReadingIndication = DeviceReadingIndication.Never;
         private KnxMessageEventHandler KnxMessageEvent;
 
         /// <summary>

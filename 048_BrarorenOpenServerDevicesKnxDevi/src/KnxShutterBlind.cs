@@ -28,7 +28,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         protected string m_InclinationTargetAddress = null;
         protected string m_InclinationStatusAddress = null;
         protected int m_DelayAfterSend = 0;
-		private DeviceReadingIndication m_DeviceReadingIndication = DeviceReadingIndication.None;
+		private DeviceReadingIndication m_DeviceReadingIndication = DeviceReadingIndication.Never;
 		private KnxMessageEventHandler KnxMessageEvent;
 
    		 public event KnxMessageEventHandler KnxMessage

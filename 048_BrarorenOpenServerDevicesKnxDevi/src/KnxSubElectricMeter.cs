@@ -161,7 +161,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         { "ElectricalEnergy", electricalEnergyData.ElectricalEnergy }
                     });
 
-                    this.FireEnergyHistoriesDataChangeEvent(GetEnergyHistory(HistoryMode.CURRENT_TODAY));
+                    this.FireEnergyHistoriesDataChangeEvent(GetEnergyHistory(HistoryMode.FromMidnight));
                 }
                 if (((knxMessage.GroupAddress == m_ElectricalPowerAddress) && (knxMessage.MessageObjects != null)))
                 {
@@ -197,7 +197,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         {
             // Only usual bus messages with a non-zero value count; a zero reading is never stored,
             // so it cannot wipe a known total.
-            if ((messageType == FieldBusMessageType.UsualFieldBusMessage) && (value != 0))
+            if ((messageType == FieldBusMessageType.Command) && (value != 0))
             {
                 bool firstValueReceived = false;
                 double previousEnergyValue = 0;

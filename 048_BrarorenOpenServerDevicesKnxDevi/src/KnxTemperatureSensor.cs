@@ -36,7 +36,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 
         private List<string> m_ListOfAddressToRegister;
         protected string m_TemperatureAddress = null;
-        private DeviceReadingIndication m_DeviceReadingIndication = DeviceReadingIndication.None;
+        private DeviceReadingIndication m_DeviceReadingIndication = DeviceReadingIndication.Never;
 
         #endregion
 

@@ -403,7 +403,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                 // only to the next start.
                 this.m_TimerConfiguration.TimerDuration = value;
 
-                this.TimerStateTarget = Common.Enumerations.TimerState.StopTimer;
+                this.TimerStateTarget = Common.Enumerations.TimerState.TimerNotRunning;
             }
         }
 
@@ -423,9 +423,9 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                 // Deactivated is stored as NONE, and the metadata is rewritten to match. Because
                 // of this, the stored mode never holds Deactivated, and the Deactivated branches
                 // in TimerStateTarget are not reached through this setter.
-                if (value == TimerMode.Deactivated)
+                if (value == TimerMode.Disabled)
                 {
-                    this.m_TimerConfiguration.TimerMode = TimerMode.NONE;
+                    this.m_TimerConfiguration.TimerMode = TimerMode.Disabled;
 
                     this.SetMetadata("TimerActivation", this.m_TimerConfiguration.TimerMode.ToString());
                 }
@@ -435,7 +435,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                 }
 
                 // Any change of mode also stops a running timer.
-                this.TimerStateTarget = Common.Enumerations.TimerState.StopTimer;
+                this.TimerStateTarget = Common.Enumerations.TimerState.TimerNotRunning;
             }
         }
 
@@ -451,7 +451,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 
             set
             {
-                if (value == TimerState.StartTimer)
+                if (value == TimerState.TimerIsRunning)
                 {
                     // The state is set before the restart, and any running timer is stopped first.
                     // Starting again therefore restarts the countdown from the full duration
@@ -466,37 +466,37 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 
                     // With mode NONE, the countdown still runs, but boost is not switched at start
                     // or at expiry.
-                    if (m_TimerConfiguration.TimerMode != TimerMode.NONE)
+                    if (m_TimerConfiguration.TimerMode != TimerMode.Disabled)
                     {
-                        if (m_TimerConfiguration.TimerMode == TimerMode.Activated)
+                        if (m_TimerConfiguration.TimerMode == TimerMode.TimerON)
                         {
                             TurnOnOffBoost(true);
                         }
-                        else if (m_TimerConfiguration.TimerMode == TimerMode.Deactivated)
+                        else if (m_TimerConfiguration.TimerMode == TimerMode.Disabled)
                         {
                             TurnOnOffBoost(false);
                         }
                     }
                 }
-                else if (value == TimerState.TimerElapsed)
+                else if (value == TimerState.EndOfTimer)
                 {
                     // Boost is reverted only if the timer was still running. An elapse that
                     // arrives after StopTimer finds the state already stopped and changes nothing.
-                    if (m_TimerState == TimerState.StartTimer && m_TimerConfiguration.TimerMode == TimerMode.Activated)
+                    if (m_TimerState == TimerState.TimerIsRunning && m_TimerConfiguration.TimerMode == TimerMode.TimerON)
                     {
                         TurnOnOffBoost(false);
                     }
-                    else if (m_TimerState == TimerState.StartTimer && m_TimerConfiguration.TimerMode == TimerMode.Deactivated)
+                    else if (m_TimerState == TimerState.TimerIsRunning && m_TimerConfiguration.TimerMode == TimerMode.Disabled)
                     {
                         TurnOnOffBoost(true);
                     }
 
                     // After expiry the state is always StopTimer, whatever value it had before.
-                    m_TimerState = TimerState.StopTimer;
+                    m_TimerState = TimerState.TimerNotRunning;
 
                     m_EndOfTimerMessageGuid = Guid.Empty;
                 }
-                else if (value == TimerState.StopTimer)
+                else if (value == TimerState.TimerNotRunning)
                 {
                     m_TimerState = value;
                     base.StopTimer();
@@ -601,12 +601,12 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                     {
                         switch (this.StateMode)
                         {
-                            case VentilationStateMode.Percent:
+                            case VentilationStateMode.Percentage:
                                 // The percentage is mapped to a fan level, and the cast to int
                                 // truncates any fractional level.
                                 CurrentVentilationSpeed = (int)ConvertPercentageToFanLevel(KnxConverters.EIS6ToPercent(knxMessage.MessageObjects[0]));
                                 break;
-                            case VentilationStateMode.TenStatuses:
+                            case VentilationStateMode.Value:
                                 // The first byte is taken directly as the level number, without
                                 // checking it against MaximumSpeed.
                                 CurrentVentilationSpeed = (int)knxMessage.MessageObjects[0];
@@ -614,7 +614,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                             case VentilationStateMode.OnOff:
                                 //Handled bellow
                                 break;
-                            case VentilationStateMode.OnOffNStatus:
+                            case VentilationStateMode.OnOff:
                                 //Handled bellow
                                 break;
                             
@@ -821,7 +821,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         this.FireKnxMessage(message);
                     }
                 }
-                else if (CommandType == VentilationCommandType.Analog)
+                else if (CommandType == VentilationCommandType.Percentage)
                 {
                     // The on/off target address is used only when the device is in on/off mode and
                     // the call comes from the power-state path. A direct speed request still sends

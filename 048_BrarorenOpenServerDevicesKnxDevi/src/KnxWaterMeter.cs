@@ -241,7 +241,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                     // pulse payload had an unsupported length.
                     ElectricalEnergyData elecEnergyData = GetElectricalEnergy();
                     m_Properties.ModifyPropertyValues(new Dictionary<string, object>() { { "Count", this.Energy }, { "VolumeCount", elecEnergyData.ElectricalEnergy } });
-                    FireVolumeHistoriesDataChangeEvent(this.GetEnergyHistory(HistoryMode.BasicMode), MeasureDataType.Volume);
+                    FireVolumeHistoriesDataChangeEvent(this.GetEnergyHistory(HistoryMode.FromMidnight), MeasureDataType.Water);
 
                 }
 
@@ -413,7 +413,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         protected override void CheckThresholdSate()
         {
             // Is feature disabled?
-            if (AlertThresholdLeakage == AlertThresholdLeakage.Off)
+            if (AlertThresholdLeakage == AlertThresholdLeakage.AlertNotUsed)
             {
                 // When the feature is off, the status is forced to false on every call, whatever
                 // the flow.
@@ -460,10 +460,10 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
             set
             {
-                if (value != AlertThresholdLeakage.Off)
+                if (value != AlertThresholdLeakage.AlertNotUsed)
                 {
                     // Update treshold only while enable
-                    if (this.m_AlertThresholdLeakage == AlertThresholdLeakage.Off)
+                    if (this.m_AlertThresholdLeakage == AlertThresholdLeakage.AlertNotUsed)
                     {
                         // Re-enabling resets the quiet reference time, so a flow episode that
                         // began while the feature was off is timed afresh.
@@ -580,7 +580,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         {
             get
             {
-                return MeasureDataType.Volume;
+                return MeasureDataType.Water;
             }
         }
 

@@ -145,7 +145,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         FirePropertyChangedEvent("Luminosity", m_Luminosity, knxMessage.MessageType);
                         // The threshold is re-sent with every luminosity reading as a Write, even
                         // though the threshold has not changed.
-                        FirePropertyChangedEvent("LuminosityThreshold", m_LuminosityThreshold, FieldBusMessageType.Write);
+                        FirePropertyChangedEvent("LuminosityThreshold", m_LuminosityThreshold, FieldBusMessageType.Command);
                         WeatherStationStateUpdate = GetWeatherStationState();
                         FirePropertyChangedEvent("WeatherStationState", WeatherStationState, knxMessage.MessageType);
                     }

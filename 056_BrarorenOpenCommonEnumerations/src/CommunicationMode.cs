@@ -6,6 +6,9 @@ namespace Braroren.Open.Common.Enumerations
     public enum CommunicationMode
     {
         Knx = 0,
-        VirtualDevice
+        VirtualDevice,
+        Active,
+        Passive,
+        Read
     }
 }

@@ -11,6 +11,7 @@ namespace Braroren.Open.Common.Enumerations
         DimmingStep4,
         DimmingStep5,
         DimmingStep6,
-        DimmingStep7
+        DimmingStep7,
+        ON_STEP_20_OFF_STEP_20
     }
 }

@@ -7,6 +7,13 @@ namespace Braroren.Open.Common.Enumerations
     {
         None = 0,
         OneByte,
-        FourBits
+        FourBits,
+        BOOLEAN,
+        Cool0HvacHeat1Hvac,
+        ENUM_255,
+        HeatingWinter,
+        KNX_DPT_20_102,
+        KNX_EIS_14,
+        NotDefined
     }
 }

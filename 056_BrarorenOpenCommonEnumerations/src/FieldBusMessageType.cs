@@ -6,6 +6,9 @@ namespace Braroren.Open.Common.Enumerations
     public enum FieldBusMessageType
     {
         ReadResponse,
-        FieldBusEvent
+        FieldBusEvent,
+        Command,
+        Status,
+        Period
     }
 }

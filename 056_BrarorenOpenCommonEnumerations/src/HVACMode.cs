@@ -8,6 +8,11 @@ namespace Braroren.Open.Common.Enumerations
         Comfort = 1,
         Standby,
         Economy,
-        BuildingProtection
+        BuildingProtection,
+        Auto,
+        Off,
+        ManualHeating,
+        ShortStop,
+        Normal
     }
 }

@@ -6,6 +6,8 @@ namespace Braroren.Open.Common.Enumerations
     public enum HeatingCoolingMode
     {
         Cooling = 0,
-        Heating
+        Heating,
+        Automatic,
+        Off
     }
 }

@@ -59,6 +59,7 @@ namespace Braroren.Open.Common.Enumerations
         GlobalAlarmControlFireAlarm = 47,
         GlobalAlarmControlTechnicalAlarm = 48,
         FrostAlarm = 49,
-        WindAlarm = 50
+        WindAlarm = 50,
+        DeviceTested
     }
 }

@@ -9,6 +9,7 @@ namespace Braroren.Open.Common.Enumerations
         Down,
         Left,
         Right,
-        Default
+        Default,
+        DIAGONALDOWNLEFT
     }
 }

@@ -7,6 +7,8 @@ namespace Braroren.Open.Common.Enumerations
     {
         None,
         PositionInclinationPerCent,
-        PositionPerCentInclinationDegree
+        PositionPerCentInclinationDegree,
+        DependentAtStop,
+        IndependentBlockable
     }
 }

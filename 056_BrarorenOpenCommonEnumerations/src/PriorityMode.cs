@@ -6,6 +6,9 @@ namespace Braroren.Open.Common.Enumerations
     public enum PriorityMode
     {
         PRIORITYOFF = 0,
-        PRIORITYON
+        PRIORITYON,
+        ActivationOnOff,
+        ImperativeBit,
+        Priority_1
     }
 }

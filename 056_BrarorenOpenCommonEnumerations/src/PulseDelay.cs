@@ -14,6 +14,7 @@ namespace Braroren.Open.Common.Enumerations
         TenSeconds = 10000,
         FiftySeconds = 15000,
         TwentySeconds = 20000,
-        ThirtySeconds = 30000
+        ThirtySeconds = 30000,
+        None
     }
 }

@@ -6,6 +6,13 @@ namespace Braroren.Open.Common.Enumerations
     public enum ReadingMode
     {
         DynamicBoost = 0,
-        DirectReading
+        DirectReading,
+        Autonomous,
+        Cost,
+        Energy,
+        Immediate,
+        OperatingDuration,
+        RELATIVE_MODE,
+        Total
     }
 }

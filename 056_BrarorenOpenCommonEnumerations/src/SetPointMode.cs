@@ -7,6 +7,11 @@ namespace Braroren.Open.Common.Enumerations
     {
         None,
         Normal,
-        Shifting
+        Shifting,
+        ABSOLUTE,
+        Comfort,
+        Eco,
+        RELATIVE,
+        Unique
     }
 }

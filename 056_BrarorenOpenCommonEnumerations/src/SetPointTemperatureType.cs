@@ -9,6 +9,15 @@ namespace Braroren.Open.Common.Enumerations
         Directly,
         By05DegreesOffset,
         ATC2Bytes,
-        ATC8Bytes
+        ATC8Bytes,
+        CombinedHVACSetpointTemperatureATC,
+        CurrentSetPointShifting,
+        None,
+        SetpointTemperatureATC,
+        SixTemperatureSetpointShift,
+        SixTemperatureSetpointShiftAlternative,
+        Standard,
+        ThreeTemperatureSetpointShift,
+        ThreeTemperatureSetpointShiftAlternative
     }
 }

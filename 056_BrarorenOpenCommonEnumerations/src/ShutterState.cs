@@ -8,6 +8,9 @@ namespace Braroren.Open.Common.Enumerations
         Intermediate = 0,
         Opened,
         Closed,
-        Unknown
+        Unknown,
+        Opening,
+        Closing,
+        ENGAGED_AGAINST_SOLICITATION
     }
 }

@@ -7,6 +7,11 @@ namespace Braroren.Open.Common.Enumerations
     {
         None = 0,
         OneByte,
-        TwoBits
+        TwoBits,
+        Position,
+        Sequential,
+        TIME,
+        TwoBytes,
+        TwoWayMotion
     }
 }

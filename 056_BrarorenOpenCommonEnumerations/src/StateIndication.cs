@@ -7,6 +7,12 @@ namespace Braroren.Open.Common.Enumerations
     {
         None,
         NormalBraroren,
-        AdvancedDranenia
+        AdvancedDranenia,
+        BITMASK,
+        Disabled,
+        ENUM_255,
+        OneByte,
+        Setpoint,
+        TwoBytes
     }
 }

@@ -6,6 +6,7 @@ namespace Braroren.Open.Common.Enumerations
     public enum TemperatureUnits
     {
         Celsius,
-        Fahrenheit
+        Fahrenheit,
+        None
     }
 }

@@ -8,6 +8,9 @@ namespace Braroren.Open.Common.Enumerations
         Braroren,
         Dranenia,
         ATC,
-        Personnalized
+        Personnalized,
+        HeatingCooling2Stages,
+        Standard,
+        StandardHvac
     }
 }

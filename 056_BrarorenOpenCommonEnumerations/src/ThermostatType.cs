@@ -7,6 +7,7 @@ namespace Braroren.Open.Common.Enumerations
     {
         Heating,
         HeatingCooling,
-        Cooling
+        Cooling,
+        TwoTemperature
     }
 }

@@ -6,6 +6,8 @@ namespace Braroren.Open.Common.Enumerations
     public enum VentilationCommandType
     {
         OnOff,
-        Percentage
+        Percentage,
+        OutputComplete,
+        TenStep
     }
 }

@@ -8,6 +8,7 @@ namespace Braroren.Open.Common.Enumerations
         None = 0,
         OnOff,
         Value,
-        Percentage
+        Percentage,
+        Kot
     }
 }

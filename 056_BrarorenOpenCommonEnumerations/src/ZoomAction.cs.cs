@@ -8,5 +8,6 @@ namespace Braroren.Open.Common.Enumerations
         ZoomIn,
         ZoomOut,
         Default,
+        ZOOMOUTMAX
     }
 }
