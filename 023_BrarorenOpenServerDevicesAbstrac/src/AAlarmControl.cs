@@ -5,7 +5,6 @@ using System.Xml;
 using log4net;
 
 using Braroren.Open.Server.Devices.AbstractDevices.ADevices.Attributes;
-using Braroren.Open.Server.Devices.AbstractDevices.ADevices.Event;
 using Braroren.Open.Server.Devices.AbstractDevices.ADevicesInterfaces;
 using Braroren.Open.Server.Devices.AbstractDevices.ADataContract;
 using Braroren.Open.Server.Devices.AbstractDevices.AServicesInterfaces;

@@ -20,7 +20,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         /// <summary>AAlarmZone Logger</summary>
         private static readonly ILog LOGGER = LogManager.GetLogger("Server.Core.DeviceEngine");
         /// <summary>Regex to validate the format of a code</summary>
-        private static Regex CODE_FORMAT_REGEX = new Regex(Validator.RegularExpressions.CODE);
+        private static Regex CODE_FORMAT_REGEX = new Regex(Braroren.Framework.Validators.Validator.RegularExpressions.CODE);
 
         #endregion Constants
 

@@ -2,6 +2,7 @@ using Braroren.Open.Common.Enumerations;
 using Braroren.Open.Server.Devices.AbstractDevices.ADataContract;
 using Braroren.Open.Server.Devices.AbstractDevices.ADevicesInterfaces;
 using Braroren.Open.Server.Devices.AbstractDevices.AServicesInterfaces;
+using MessageProperties = Braroren.Open.Server.Devices.AbstractDevices.ADevices.ABasicDevice;
 using log4net;
 using System;
 using System.Collections.Generic;

@@ -8,7 +8,6 @@ using Braroren.Open.Common.Enumerations;
 using Braroren.Open.Server.Devices.AbstractDevices.ADataContract;
 using Braroren.Open.Server.Devices.AbstractDevices.ADevicesInterfaces;
 using Braroren.Open.Server.Devices.AbstractDevices.AServicesInterfaces;
-using Braroren.Open.Common.Enumerations.Utility;
 
 #endregion
 

@@ -30,7 +30,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         /// <summary>
         /// The CO2Concentration for this device.
         /// </summary>
-        protected CO2ConcentrationData m_CO2Concentration = new CO2ConcentrationData(Double.NaN, Double.NaN, CO2ThresholdState.EXCELLENT);
+        protected CO2ConcentrationData m_CO2Concentration = new CO2ConcentrationData(Double.NaN, Double.NaN, CO2ThresholdState.Green1);
 
         #endregion
 
@@ -157,23 +157,23 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             // BADAIR, 800–1199 POOR, 500–799 GOOD, and below 500 or NaN EXCELLENT.
             if (CO2ConcentrationPPM >= 1600)
             {
-                return (CO2ThresholdState.UNHEALTHY);
+                return (CO2ThresholdState.Red2);
             }
             else if (CO2ConcentrationPPM >= 1200 && CO2ConcentrationPPM < 1600)
             {
-                return (CO2ThresholdState.BADAIR);
+                return (CO2ThresholdState.Red1);
             }
             else if (CO2ConcentrationPPM >= 800 && CO2ConcentrationPPM < 1200)
             {
-                return (CO2ThresholdState.POOR);
+                return (CO2ThresholdState.Orange);
             }
             else if (CO2ConcentrationPPM >= 500 && CO2ConcentrationPPM < 800)
             {
-                return (CO2ThresholdState.GOOD);
+                return (CO2ThresholdState.Green2);
             }
             else
             {
-                return (CO2ThresholdState.EXCELLENT);
+                return (CO2ThresholdState.Green1);
             }
         }
 

@@ -5,13 +5,11 @@ using System.Linq;
 using System.Xml;
 using Braroren.Framework.Serialization.GenericSerialization;
 using Braroren.Open.Common.BusinessLayer.BusinessObjects;
-using Braroren.Open.Common.Converters.Common;
 using Braroren.Open.Common.Enumerations;
 using Braroren.Open.Server.Devices.AbstractDevices.ADataContract;
 using Braroren.Open.Server.Devices.AbstractDevices.ADevices.Attributes;
 using Braroren.Open.Server.Devices.AbstractDevices.ADevicesInterfaces;
 using Braroren.Open.Server.Devices.AbstractDevices.AServicesInterfaces;
-using Braroren.Open.Server.Devices.AbstractDevices.DevicesFactories.DeviceFactory;
 using Braroren.Open.Server.DAL.DALAccessor;
 using System.IO.Compression;
 using Braroren.Framework.IO.Compression;
@@ -216,7 +214,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             }
 
             // Refresh values
-            this.m_Properties.ModifyPropertyValue( ElectricalEnergyProperties.ELECTRICALENERGYPROPERTYNAME, GetElectricalEnergy().ElectricalEnergy );
+            this.m_Properties.ModifyPropertyValue( ENERGY, GetElectricalEnergy().ElectricalEnergy );
             this.m_TypedProperties.FireEnergyHistoriesPropertyChanged();
         }
 
@@ -317,7 +315,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                     m_Properties.ModifyPropertyValues(new Dictionary<string, object>
                     {
                         { ENERGY, m_Energy },
-                        { ElectricalEnergyProperties.ELECTRICALENERGYPROPERTYNAME, newValue.ElectricalEnergy }
+                        { ENERGY, newValue.ElectricalEnergy }
                     });
                 }
             }
@@ -718,7 +716,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                         this.m_TypedProperties.FireEnergyHistoriesPropertyChanged();
 
                         var newValue = this.GetElectricalEnergy();
-                        this.m_Properties.ModifyPropertyValue(ElectricalEnergyProperties.ELECTRICALENERGYPROPERTYNAME, newValue.ElectricalEnergy);
+                        this.m_Properties.ModifyPropertyValue(ENERGY, newValue.ElectricalEnergy);
                     }
                 }
             }
@@ -730,7 +728,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
 
         public void Reset24EnergyField()
         {
-            this.m_Properties.ModifyPropertyValue(ElectricalEnergyProperties.ELECTRICALENERGYPROPERTYNAME, 0d);
+            this.m_Properties.ModifyPropertyValue(ENERGY, 0d);
         }
 
         public List<EnergyHistoryData> EnergyHistories
@@ -815,7 +813,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                     energyHD.Cost += m_CurrentTariffCost / 1000 * lastEnergy;
                 
                     ElectricalEnergyData newValue = this.GetElectricalEnergy();
-                    m_Properties.ModifyPropertyValue(ElectricalEnergyProperties.ELECTRICALENERGYPROPERTYNAME, newValue.ElectricalEnergy);
+                    m_Properties.ModifyPropertyValue(ENERGY, newValue.ElectricalEnergy);
                 }
             }
 
@@ -926,7 +924,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         {
             var dataObject = new Dictionary<string, object>
                 {
-                    { ElectricalEnergyProperties.ELECTRICALENERGYPROPERTYNAME , 0d },
+                    { ENERGY , 0d },
                     { AElectricMeter.ENERGY, 0d } ,
                     { "InstantCost", InstantCost},
                     { AElectricMeter.POWER, Power },

@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using log4net;
-using Braroren.Open.Common.Enumerations.Utility;
 using Braroren.Open.Server.Devices.AbstractDevices.ADataContract;
 using Braroren.Open.Server.Devices.AbstractDevices.ADevicesInterfaces;
 using Braroren.Open.Server.Devices.AbstractDevices.AServicesInterfaces;

@@ -193,7 +193,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             // Converts a stored Celsius reading to the current unit and rounds it to one decimal,
             // so a converted 69.84 is published as 69.8. Every published temperature goes through
             // here, which keeps init, unit changes and updates consistent.
-            return Math.Round(TemperatureConverter.ConvertCelsiusTemperature(temp, m_Units), 1);
+            return Math.Round(TemperatureConverter.ConvertCelsiusTemperature(temp, (TemperatureUnit)m_Units), 1);
         }
 
 

@@ -446,7 +446,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         public virtual TargetComfortSetpointData GetTargetComfortSetpoint()
         {
             // The target is held in Celsius and converted to the configured unit on each read.
-            double targetComfortSetpoint = TemperatureConverter.ConvertCelsiusTemperature(m_TargetComfortSetpoint, m_Units);
+            double targetComfortSetpoint = TemperatureConverter.ConvertCelsiusTemperature(m_TargetComfortSetpoint, (TemperatureUnit)m_Units);
             TargetComfortSetpointData retVal = new TargetComfortSetpointData
             {
                 SetpointValue = (float)targetComfortSetpoint,
@@ -500,7 +500,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                     statusSetpoint = m_StatusCoolingSetpoint;
                     break;
             }
-            retVal.SetpointValue = (float)TemperatureConverter.ConvertCelsiusTemperature(statusSetpoint, m_Units);
+            retVal.SetpointValue = (float)TemperatureConverter.ConvertCelsiusTemperature(statusSetpoint, (TemperatureUnit)m_Units);
             retVal.UnitValue = m_Units;
             return retVal;
         }
@@ -624,7 +624,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         {
             // Example: 21.37 C in Fahrenheit is 70.466, published as 70.5; NaN stays NaN until a
             // reading arrives.
-            return Math.Round(TemperatureConverter.ConvertCelsiusTemperature(m_Temperature, m_Units), 1);
+            return Math.Round(TemperatureConverter.ConvertCelsiusTemperature(m_Temperature, (TemperatureUnit)m_Units), 1);
         }
         /// <summary>
         /// Internal routine to regenerate device proeprty dictionary

@@ -826,7 +826,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                     {
                         m_Properties.ModifyPropertyValues(new Dictionary<string, object>
                                                       {
-                                                          { "StatusSetpoint", (float)TemperatureConverter.ConvertCelsiusTemperature(m_StatusHeatingSetpoint,  m_Units)}
+                                                          { "StatusSetpoint", (float)TemperatureConverter.ConvertCelsiusTemperature(m_StatusHeatingSetpoint,  (TemperatureUnit)m_Units)}
                                                       });
                     }
                 }
@@ -853,7 +853,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
 					{
 						m_Properties.ModifyPropertyValues(new Dictionary<string, object>
                                                      {
-                                                         { "StatusSetpoint", (float)TemperatureConverter.ConvertCelsiusTemperature(m_StatusCoolingSetpoint,  m_Units)}
+                                                         { "StatusSetpoint", (float)TemperatureConverter.ConvertCelsiusTemperature(m_StatusCoolingSetpoint,  (TemperatureUnit)m_Units)}
                                                      });
 					}
 				}                            
@@ -1203,7 +1203,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                                                       "StatusSetpoint",
                                                       (float)
                                                       TemperatureConverter.ConvertCelsiusTemperature(
-                                                          m_StatusCurrentSetpoint, m_Units)
+                                                          m_StatusCurrentSetpoint, (TemperatureUnit)m_Units)
                                                       }
                                               }
                                              );
@@ -1324,7 +1324,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         public virtual double GetTemperature()
         {
             // Example: 21.34 C shown in Celsius gives 21.3. NaN stays NaN.
-            return Math.Round(TemperatureConverter.ConvertCelsiusTemperature(m_Temperature, m_Units), 1);
+            return Math.Round(TemperatureConverter.ConvertCelsiusTemperature(m_Temperature, (TemperatureUnit)m_Units), 1);
         }
         #endregion
 
@@ -1351,7 +1351,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             return new TargetComfortSetpointData
             {
                 SetpointValue = (float)
-                        TemperatureConverter.ConvertCelsiusTemperature(SetpointTemperature,m_Units),
+                        TemperatureConverter.ConvertCelsiusTemperature(SetpointTemperature,(TemperatureUnit)m_Units),
                 UnitValue = m_Units
             };
         }
@@ -1392,26 +1392,26 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                     statusSetpoint.SetpointValue = 
                         (float)TemperatureConverter.ConvertCelsiusTemperature(
                         HeatingCoolingMode == HeatingCoolingMode.Heating ?
-                        m_StatusHeatingSetpoint : m_StatusCoolingSetpoint, m_Units);
+                        m_StatusHeatingSetpoint : m_StatusCoolingSetpoint, (TemperatureUnit)m_Units);
                 }
                 else
                 {
                     statusSetpoint.SetpointValue =
                         (float)TemperatureConverter.ConvertCelsiusTemperature(
                         m_StatusCurrentSetpoint, 
-                        m_Units);
+                        (TemperatureUnit)m_Units);
                 }
             }
             else if (ThermostatFeature == ThermostatFeature.HeatingCooling2Stages)
             {
                 statusSetpoint.SetpointValue =
-                (float)TemperatureConverter.ConvertCelsiusTemperature(m_StatusCurrentSetpoint, m_Units);
+                (float)TemperatureConverter.ConvertCelsiusTemperature(m_StatusCurrentSetpoint, (TemperatureUnit)m_Units);
             }
             else
             {
                 statusSetpoint.SetpointValue =
                 (float)TemperatureConverter.ConvertCelsiusTemperature(HeatingCoolingMode == HeatingCoolingMode.Heating ?
-                m_StatusHeatingSetpoint : m_StatusCoolingSetpoint, m_Units);
+                m_StatusHeatingSetpoint : m_StatusCoolingSetpoint, (TemperatureUnit)m_Units);
             }
             // The value is already converted to m_Units, so the unit sent with it must match.
             statusSetpoint.UnitValue = m_Units;

@@ -323,7 +323,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                     // The setpoint is stored in Celsius and published in the configured unit, as a
                     // float.
                     setpointData.SetpointValue = (float)TemperatureConverter
-                        .ConvertCelsiusTemperature(this.m_StatusHeatingSetpoint, m_Units);
+                        .ConvertCelsiusTemperature(this.m_StatusHeatingSetpoint, (TemperatureUnit)m_Units);
                     setpointData.UnitValue = m_Units;
 
                     m_Properties.ModifyPropertyValues(
@@ -645,7 +645,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             TargetComfortSetpointData targetSetpoint = new TargetComfortSetpointData();
             // The stored Celsius value is converted to the configured unit and narrowed to float.
             targetSetpoint.SetpointValue = (float)TemperatureConverter.ConvertCelsiusTemperature(
-                m_TargetComfortSetpoint, this.m_Units);
+                m_TargetComfortSetpoint, (TemperatureUnit)this.m_Units);
             targetSetpoint.UnitValue = m_Units;
             return targetSetpoint;
         }
@@ -694,7 +694,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             // While no status has been received, the stored value is NaN, and that is converted
             // as-is.
             statusSetpoint.SetpointValue = (float)TemperatureConverter.ConvertCelsiusTemperature(
-                m_StatusHeatingSetpoint, this.m_Units);
+                m_StatusHeatingSetpoint, (TemperatureUnit)this.m_Units);
             statusSetpoint.UnitValue = m_Units;
             return statusSetpoint;
         }
@@ -850,7 +850,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             // The temperature is converted from stored Celsius and rounded to one decimal, e.g.
             // 21.0 C in Fahrenheit is 69.8. NaN stays NaN.
             return Math.Round(TemperatureConverter.ConvertCelsiusTemperature(
-                this.m_Temperature, this.m_Units), 1);
+                this.m_Temperature, (TemperatureUnit)this.m_Units), 1);
         }
 
         #endregion

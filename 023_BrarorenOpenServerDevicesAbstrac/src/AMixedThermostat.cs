@@ -397,7 +397,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                         TargetComfortSetpointData statusSetpoint = new TargetComfortSetpointData();
                         // The stored value is Celsius and is converted to the current unit, then
                         // narrowed to float for publishing.
-                        statusSetpoint.SetpointValue = (float)TemperatureConverter.ConvertCelsiusTemperature(m_StatusHeatingSetpoint, m_Units);
+                        statusSetpoint.SetpointValue = (float)TemperatureConverter.ConvertCelsiusTemperature(m_StatusHeatingSetpoint, (TemperatureUnit)m_Units);
                         statusSetpoint.UnitValue = m_Units;
                         m_Properties.ModifyPropertyValues(new Dictionary<string, object> 
                         { { "StatusSetpoint", statusSetpoint.SetpointValue  },
@@ -436,7 +436,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                     if (m_HeatingCoolingMode != HeatingCoolingMode.Heating)
                     {
                         TargetComfortSetpointData statusSetpoint = new TargetComfortSetpointData();
-                        statusSetpoint.SetpointValue = (float)TemperatureConverter.ConvertCelsiusTemperature(m_StatusCoolingSetpoint, m_Units);
+                        statusSetpoint.SetpointValue = (float)TemperatureConverter.ConvertCelsiusTemperature(m_StatusCoolingSetpoint, (TemperatureUnit)m_Units);
                         statusSetpoint.UnitValue = m_Units;
                         m_Properties.ModifyPropertyValues(new Dictionary<string, object> 
                         { { "StatusSetpoint", statusSetpoint.SetpointValue  },
@@ -710,7 +710,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                     m_HeatingCoolingIndication = value;
                     m_Properties.ModifyPropertyValue(HEATINGCOOLINGSTATUS, value);
                     // Listeners receive the enum as its integer value.
-                    this.FirePropertyChangedEvent(HEATINGCOOLINGSTATUS, (int)m_HeatingCoolingIndication);
+                    this.FirePropertyChangedEvent(HEATINGCOOLINGSTATUS, (int)m_HeatingCoolingIndication, FieldBusMessageType.Command);
                 }
             }
         }
@@ -781,7 +781,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             // output.
             setpointData.SetpointValue =
                 (float)Braroren.Framework.Validators.UnitsConverter.TemperatureConverter.
-                    ConvertCelsiusTemperature(m_TargetComfortSetpoint, m_Units);
+                    ConvertCelsiusTemperature(m_TargetComfortSetpoint, (TemperatureUnit)m_Units);
             setpointData.UnitValue = m_Units;
             return setpointData;
         }
@@ -820,13 +820,13 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             {
                 setpointData.SetpointValue =
                     (float)Braroren.Framework.Validators.UnitsConverter.TemperatureConverter.
-                        ConvertCelsiusTemperature(m_StatusHeatingSetpoint, m_Units);
+                        ConvertCelsiusTemperature(m_StatusHeatingSetpoint, (TemperatureUnit)m_Units);
             }
             else
             {
                 setpointData.SetpointValue =
                     (float)Braroren.Framework.Validators.UnitsConverter.TemperatureConverter.
-                        ConvertCelsiusTemperature(m_StatusCoolingSetpoint, m_Units);
+                        ConvertCelsiusTemperature(m_StatusCoolingSetpoint, (TemperatureUnit)m_Units);
             }
             setpointData.UnitValue = m_Units;
 
@@ -951,7 +951,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             // Rounds to one decimal after converting. For example, 21.34 °C in Celsius gives 21.3.
             // A NaN temperature stays NaN.
             return Math.Round(Braroren.Framework.Validators.UnitsConverter.TemperatureConverter.
-                ConvertCelsiusTemperature(m_Temperature, m_Units), 1);
+                ConvertCelsiusTemperature(m_Temperature, (TemperatureUnit)m_Units), 1);
         }
         
         protected override void InitializeDeviceProperties()
@@ -959,7 +959,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             // Builds the initial property set from the current values, so it must run after
             // ReadMetadataValues for the description options to appear. The keys here are the ones
             // later updates modify.
-            m_Properties = new DeviceProperties(this.m_Urn, m_DeviceType,
+            m_Properties = new DeviceProperties(this.m_Urn, BasicType.MixedThermostat,
                 new Dictionary<string, object>
                             {
                                  {HEATINGCOOLINGMODE, this.HeatingCoolingMode}, 

@@ -3,13 +3,11 @@ using System.Collections.Generic;
 using Braroren.Open.Common.Enumerations;
 using Braroren.Open.Server.Devices.AbstractDevices.ADevicesInterfaces;
 using Braroren.Open.Server.Devices.AbstractDevices.AServicesInterfaces;
-using Braroren.Open.Server.Devices.AbstractDevices.ADevices.DataObject;
 using Braroren.Open.Server.Devices.AbstractDevices.ADevices.Attributes;
 using log4net;
 using System.Threading;
 using Braroren.Open.Server.Devices.AbstractDevices.ADataContract;
 using Braroren.Open.Common.Converters.KnxConverters;
-using Braroren.Open.Server.Devices.AbstractDevices.ADevices.Helpers;
 
 namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
 {

@@ -7,7 +7,6 @@ using Braroren.Open.Server.Devices.AbstractDevices.ADataContract;
 using Braroren.Open.Server.Devices.AbstractDevices.ADevices.Attributes;
 using log4net;
 using System.Threading;
-using Braroren.Open.Server.Devices.AbstractDevices.ADevices.DataObject;
 
 namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
 {

@@ -153,7 +153,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         {
             // The lock is held for the whole recompute, so the update path cannot add or remove
             // entries during the loop.
-            lock (m_TypedProperties.EnergyHistories.SyncRoot)
+            lock (((System.Collections.ICollection)m_TypedProperties.EnergyHistories).SyncRoot)
             {
                 foreach (var history in m_TypedProperties.EnergyHistories)
                 {
@@ -351,7 +351,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             {
                 case HistoryMode.FromMidnight:
                     {
-                        lock (m_TypedProperties.EnergyHistories.SyncRoot)
+                        lock (((System.Collections.ICollection)m_TypedProperties.EnergyHistories).SyncRoot)
                             retVal.EnergyHistory = m_TypedProperties.EnergyHistories
                                 .FindAll(eHD => eHD.Date.Day == DateTime.Now.Day && eHD.Date.Month == DateTime.Now.Month && eHD.Date.Year == DateTime.Now.Year);
                         break;
@@ -389,7 +389,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                 if (m_LastEnergyValue != lastEnergyValue)
 
                 {
-                    lock (m_TypedProperties.EnergyHistories.SyncRoot)
+                    lock (((System.Collections.ICollection)m_TypedProperties.EnergyHistories).SyncRoot)
                     {
                         // The lookup matches only day-of-month and hour. An entry exactly 24 hours
                         // old could match, but the 24-hour pruning below removes older entries on
@@ -439,7 +439,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
 
         protected void ResetHistoryEntries()
         {
-            lock (m_TypedProperties.EnergyHistories.SyncRoot)
+            lock (((System.Collections.ICollection)m_TypedProperties.EnergyHistories).SyncRoot)
             {
                 m_TypedProperties.EnergyHistories.Clear();
                 m_TypedProperties.FireEnergyHistoriesPropertyChanged();
@@ -496,7 +496,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                     dataElement.RemoveAll();
                 }
 
-                lock (m_TypedProperties.EnergyHistories.SyncRoot)
+                lock (((System.Collections.ICollection)m_TypedProperties.EnergyHistories).SyncRoot)
                 {
                     m_TypedProperties.EnergyHistories.ForEach(history =>
                     {
@@ -542,7 +542,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                 {
 
                     XmlNodeList oXmlNodeList = dataElement.GetElementsByTagName("Parameter");
-                    lock (m_TypedProperties.EnergyHistories.SyncRoot)
+                    lock (((System.Collections.ICollection)m_TypedProperties.EnergyHistories).SyncRoot)
                     {
                         // The in-memory history is replaced, not merged. Entries 24 hours old or
                         // older, and malformed nodes, are dropped.
@@ -608,7 +608,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             // A null list leaves the current mappings untouched.
             if (tariffs != null)
             {
-                lock (m_TypedProperties.TariffEnergyList.SyncRoot)
+                lock (((System.Collections.ICollection)m_TypedProperties.TariffEnergyList).SyncRoot)
                 {
                     m_TypedProperties.TariffEnergyList.ForEach(
                         energyWithTariff =>

@@ -157,7 +157,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         public virtual double GetTemperature()
         {
             // Rounded to one decimal, e.g. 21.0 °C in Fahrenheit gives 69.8.
-            return Math.Round(TemperatureConverter.ConvertCelsiusTemperature(m_Temperature,this.m_Units), 1);
+            return Math.Round(TemperatureConverter.ConvertCelsiusTemperature(m_Temperature,(TemperatureUnit)this.m_Units), 1);
         }
         #endregion
 

@@ -527,7 +527,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         {
             TargetComfortSetpointData setPt = new TargetComfortSetpointData();          
             // The value is narrowed to float; a NaN setpoint stays NaN in the result.
-            setPt.SetpointValue = (float)TemperatureConverter.ConvertCelsiusTemperature(m_StatusSetpoint, m_Units);
+            setPt.SetpointValue = (float)TemperatureConverter.ConvertCelsiusTemperature(m_StatusSetpoint, (TemperatureUnit)m_Units);
             setPt.UnitValue = m_Units;
             return setPt;
         }
@@ -688,7 +688,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         {
             // For example, 21.34 °C is returned as 21.3, and in Fahrenheit 70.412 is returned as
             // 70.4.
-            return Math.Round(TemperatureConverter.ConvertCelsiusTemperature(m_Temperature, m_Units), 1);
+            return Math.Round(TemperatureConverter.ConvertCelsiusTemperature(m_Temperature, (TemperatureUnit)m_Units), 1);
         }
         #endregion
 
@@ -704,7 +704,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                         {
                             {Constants.DeviceMetadata.Properties.PowerState.Name, HeatingEnableIndication},
                             {Constants.DeviceMetadata.Properties.StatusHVACMode.Name, StatusHVACMode},
-                            {Constants.DeviceMetadata.Properties.StatusSetpoint.Name, TemperatureConverter.ConvertCelsiusTemperature(StatusHeatingSetpoint, m_Units)},
+                            {Constants.DeviceMetadata.Properties.StatusSetpoint.Name, TemperatureConverter.ConvertCelsiusTemperature(StatusHeatingSetpoint, (TemperatureUnit)m_Units)},
                             {"UnitsSetpoint", UnitsSetpoint},
                             {Constants.DeviceMetadata.Properties.Temperature.Name, GetTemperature()},
                             {Constants.DeviceMetadata.Properties.Unit.Name, Units},                        

@@ -886,7 +886,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         /// </summary>
         public virtual double GetTemperature()
         {
-            return Math.Round(TemperatureConverter.ConvertCelsiusTemperature(m_Temperature, m_TemperatureUnits), 1);
+            return Math.Round(TemperatureConverter.ConvertCelsiusTemperature(m_Temperature, (TemperatureUnit)m_TemperatureUnits), 1);
         }
 
         #endregion

@@ -358,7 +358,7 @@ namespace Braroren.Open.Server.Devices.CameraDevices
                     m_MissedCall = value;
                     m_Properties.ModifyPropertyValue("MissedCall", m_MissedCall);
 
-                    FirePropertyChangedEvent("MissedCall", m_MissedCall);
+                    FirePropertyChangedEvent("MissedCall", m_MissedCall, FieldBusMessageType.Status);
                     if (logger.IsDebugEnabled)
                         logger.Debug(DateTime.Now + " ####Event IPCamera MissedCall change : " + m_MissedCall + " urn : " + Urn);
 
@@ -395,7 +395,7 @@ namespace Braroren.Open.Server.Devices.CameraDevices
                     m_CallInProgress = value;
                     m_Properties.ModifyPropertyValue("CallInProgress", m_CallInProgress);
 
-                    FirePropertyChangedEvent("CallInProgress", m_CallInProgress);
+                    FirePropertyChangedEvent("CallInProgress", m_CallInProgress, FieldBusMessageType.Status);
                     if (logger.IsDebugEnabled)
                         logger.Debug(DateTime.Now + " ####Event IPCamera CallInProgress change : " + m_CallInProgress + " urn : " + Urn);
                 }

@@ -58,7 +58,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                                             //We choosed to render all attributes of the parameters well formed => no management of parsing error will be managed
                                             switch (((DeviceConfigurationAttribute)attr).AttributeType)
                                             {
-                                                case AttributeTypeEnum.KNX:
+                                                case AttributeTypeEnum.KnxAddress:
                                                     // Addresses are upper-cased, trimmed of spaces and
                                                     // left-padded with zeros to four characters, for
                                                     // example "1a" becomes "001A".
@@ -107,7 +107,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                                                 case AttributeTypeEnum.DeviceReadingIndication:
                                                     localvarriable = (DeviceReadingIndication)Enum.Parse(typeof(DeviceReadingIndication), node["Value"].InnerText, true);
                                                     break;
-                                                case AttributeTypeEnum.Mode:
+                                                case AttributeTypeEnum.TimerMode:
                                                     localvarriable = (TimerMode)Enum.Parse(typeof(TimerMode), node["Value"].InnerText, true);
                                                     break;
                                                 case AttributeTypeEnum.PriorityMode:
@@ -131,7 +131,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                                                 case AttributeTypeEnum.RoundMode:
                                                     localvarriable = (RoundMode)Enum.Parse(typeof(RoundMode), node["Value"].InnerText, true);
                                                     break;
-                                                case AttributeTypeEnum.Datapoint:
+                                                case AttributeTypeEnum.DatapointType:
                                                     localvarriable = (DatapointType)Enum.Parse(typeof(DatapointType), node["Value"].InnerText, true);
                                                     break;
                                             }
@@ -144,7 +144,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                                             logger.Error("Parsing error in ReadConfiguration for property:" + ((DeviceConfigurationAttribute)attr).AttributeName, ex);
                                             switch (((DeviceConfigurationAttribute)attr).AttributeType)
                                             {
-                                                case AttributeTypeEnum.KNX:
+                                                case AttributeTypeEnum.KnxAddress:
                                                     localvarriable = "";
                                                     break;
                                                 case AttributeTypeEnum.String:
@@ -162,7 +162,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                                                 case AttributeTypeEnum.DeviceReadingIndication:
                                                     localvarriable = DeviceReadingIndication.BusConnection;
                                                     break;
-                                                case AttributeTypeEnum.Mode:
+                                                case AttributeTypeEnum.TimerMode:
                                                     localvarriable = TimerMode.TimerOFF;
                                                     break;
                                                 case AttributeTypeEnum.PriorityMode:
@@ -187,7 +187,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                                                 case AttributeTypeEnum.RoundMode:
                                                     localvarriable = RoundMode.None;
                                                     break;
-                                                case AttributeTypeEnum.Datapoint:
+                                                case AttributeTypeEnum.DatapointType:
                                                     localvarriable = DatapointType.DatapointType1;
                                                     break;
                                             }

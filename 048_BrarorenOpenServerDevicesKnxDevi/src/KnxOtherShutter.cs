@@ -793,7 +793,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             if (UseWindAlarm)
             {
                 m_Properties.ModifyPropertyValue("IsWindAlarm", m_IsWindAlarm);
-                FirePropertyChangedEvent("IsWindAlarm", m_IsWindAlarm);
+                FirePropertyChangedEvent("IsWindAlarm", m_IsWindAlarm, FieldBusMessageType.Command);
                 if (logger.IsDebugEnabled)
                 {
                     logger.Debug(DateTime.Now + " ####Event KNXOtherShutter IsWindAlarm  : " + m_IsWindAlarm + " urn : " + Urn);
@@ -818,7 +818,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             if (UseFrostAlarm)
             {
                 m_Properties.ModifyPropertyValue("IsFrostAlarm", m_IsFrostAlarm);
-                FirePropertyChangedEvent("IsFrostAlarm", m_IsFrostAlarm);
+                FirePropertyChangedEvent("IsFrostAlarm", m_IsFrostAlarm, FieldBusMessageType.Command);
                 if (logger.IsDebugEnabled)
                 {
                     logger.Debug(DateTime.Now + " ####Event KNXOtherShutter IsFrostAlarm  : " + m_IsFrostAlarm + " urn : " + Urn);

@@ -86,7 +86,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         #endregion
         #region Device Configuration Atributes
         [DeviceConfigurationAttribute("GroupAggregationExclusion",
-        AttributeTypeEnum.BOOLEAN)]
+        AttributeTypeEnum.Boolean)]
         public bool GroupAggregationExclusion
         {
             get { return m_GroupAggregationExclusion; }
@@ -116,7 +116,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 
         #region Device Configuration Atributes
         [DeviceConfigurationAttribute("TargetAddress",
-        AttributeTypeEnum.STRING)]
+        AttributeTypeEnum.KnxAddress)]
         public string TargetAddress
         {
             get { return m_TargetAddress; }
@@ -125,7 +125,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 
 
         [DeviceConfigurationAttribute("DelayAfterSend",
-        AttributeTypeEnum.INT)]
+        AttributeTypeEnum.Integer)]
         public int DelayAfterSend
         {
             get { return m_DelayAfterSend; }
@@ -164,7 +164,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// Gets or sets the device reading indication.
         /// </summary>
         [DeviceConfigurationAttribute("DeviceReadingIndication",
-        AttributeTypeEnum.ENUM)]
+        AttributeTypeEnum.DeviceReadingIndication)]
         public override DeviceReadingIndication DeviceReadingIndication
         {
             get { return m_DeviceReadingIndication; }

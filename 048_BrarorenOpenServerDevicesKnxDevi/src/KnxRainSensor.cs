@@ -118,7 +118,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// XML must keep using the key name.
         /// </summary>
         [DeviceConfigurationAttribute("BinarySensorAddress",
-        AttributeTypeEnum.STRING)]
+        AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string StatusAddress
         {
@@ -157,7 +157,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// Gets or sets the device reading indication.
         /// </summary>
         [DeviceConfigurationAttribute("DeviceReadingIndication",
-        AttributeTypeEnum.ENUM)]
+        AttributeTypeEnum.DeviceReadingIndication)]
         public override DeviceReadingIndication DeviceReadingIndication
         {
             get { return m_DeviceReadingIndication; }

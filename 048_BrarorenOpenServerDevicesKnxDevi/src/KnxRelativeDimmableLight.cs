@@ -92,7 +92,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// </summary>
         /// <value>The duration of the timer.</value>
         [DeviceConfigurationAttribute("TimerDuration", 
-        AttributeTypeEnum.TIME)]
+        AttributeTypeEnum.TimeSpan)]
         public TimeSpan TimerDuration
         {
             get
@@ -113,7 +113,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// </summary>
         /// <value>The timer mode.</value>
         [DeviceConfigurationAttribute("TimerActivation", 
-        AttributeTypeEnum.TIMERMODE)]
+        AttributeTypeEnum.TimerMode)]
         public TimerMode TimerMode
         {
             get
@@ -319,7 +319,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// matching both is handled only as a power status.
         /// </summary>
         [DeviceConfigurationAttribute("StatusAddress",
-        AttributeTypeEnum.STRING)]
+        AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string StatusAddress
         {
@@ -329,7 +329,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 
 
         [DeviceConfigurationAttribute("TargetAddress",
-        AttributeTypeEnum.STRING)]
+        AttributeTypeEnum.KnxAddress)]
         public string TargetAddress
         {
             get { return m_TargetAddress; }
@@ -337,7 +337,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
 
         [DeviceConfigurationAttribute("LoadLevelStatusAddress",
-        AttributeTypeEnum.STRING)]
+        AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string LevelStatusAddress
         {
@@ -346,7 +346,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
 
         [DeviceConfigurationAttribute("DimmingControlAddress",
-        AttributeTypeEnum.STRING)]
+        AttributeTypeEnum.KnxAddress)]
         public string DimmingControlAddress
         {
             get { return m_DimmingControlAddress; }
@@ -354,7 +354,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
 
         [DeviceConfigurationAttribute("DelayAfterSend",
-        AttributeTypeEnum.INT)]
+        AttributeTypeEnum.Integer)]
         public int DelayAfterSend
         {
             get { return m_DelayAfterSend; }
@@ -407,7 +407,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// Gets or sets the device reading indication.
         /// </summary>
         [DeviceConfigurationAttribute("DeviceReadingIndication",
-        AttributeTypeEnum.ENUM)]
+        AttributeTypeEnum.DeviceReadingIndication)]
         public override DeviceReadingIndication DeviceReadingIndication
         {
             get { return m_DeviceReadingIndication; }

@@ -78,7 +78,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// </summary>
         /// <value><c>true</c> if [allow learning]; otherwise, <c>false</c>.</value>
         [DeviceConfigurationAttribute("AllowLearning",
-        AttributeTypeEnum.BOOLEAN)]
+        AttributeTypeEnum.Boolean)]
         public bool AllowLearning
         {
             get { return m_AllowLearning; }
@@ -90,7 +90,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// </summary>
         /// <value>The scene address.</value>
         [DeviceConfigurationAttribute("SceneAddress",
-        AttributeTypeEnum.STRING)]
+        AttributeTypeEnum.KnxAddress)]
         public string SceneAddress
         {
             get { return m_SceneAddress; }
@@ -101,7 +101,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// Gets or sets the scene ID.
         /// </summary>
         [DeviceConfigurationAttribute("SceneID",
-        AttributeTypeEnum.INT)]
+        AttributeTypeEnum.Integer)]
         public int SceneID
         {
             get { return m_SceneID; }
@@ -109,7 +109,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
 
         [DeviceConfigurationAttribute("DelayAfterSend",
-        AttributeTypeEnum.INT)]
+        AttributeTypeEnum.Integer)]
         public int DelayAfterSend
         {
             get { return m_DelayAfterSend; }
@@ -147,7 +147,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// Gets or sets the device reading indication.
         /// </summary>
         [DeviceConfigurationAttribute("DeviceReadingIndication",
-        AttributeTypeEnum.ENUM)]
+        AttributeTypeEnum.DeviceReadingIndication)]
         public override Braroren.Open.Common.Enumerations.DeviceReadingIndication DeviceReadingIndication
         {
             // The reading indication is fixed at None; values set through configuration are thrown

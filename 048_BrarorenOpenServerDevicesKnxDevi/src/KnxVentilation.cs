@@ -614,7 +614,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                             case VentilationStateMode.OnOff:
                                 //Handled bellow
                                 break;
-                            case VentilationStateMode.OnOff:
+                            case VentilationStateMode.OnOffNStatus:
                                 //Handled bellow
                                 break;
                             

@@ -64,7 +64,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                 // needs the old count to know which fronts were dropped.
                 UpdateFrontStates(m_NumberOfFronts, value);
                 m_NumberOfFronts = value;
-                FirePropertyChangedEvent("NumberOfFronts", m_NumberOfFronts);
+                FirePropertyChangedEvent("NumberOfFronts", m_NumberOfFronts, FieldBusMessageType.Status);
                 // The new count is written back into the device metadata so the stored
                 // configuration matches the live value.
                 m_Properties.ModifyMetadataValue("NumberOfFronts", m_NumberOfFronts.ToString());
@@ -191,7 +191,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         // Negating is enough here because the condition above already proved the
                         // flag differs from the recomputed state.
                         m_SunTrackingActivated = !m_SunTrackingActivated;
-                        FirePropertyChangedEvent("SunTracking", m_SunTrackingActivated);
+                        FirePropertyChangedEvent("SunTracking", m_SunTrackingActivated, FieldBusMessageType.Status);
                     }                   
                 }
             }
@@ -216,7 +216,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                     if (m_SunTrackingActivated != GetSunTrackingState().Contains("T"))
                     {
                         m_SunTrackingActivated = !m_SunTrackingActivated;
-                        FirePropertyChangedEvent("SunTracking", m_SunTrackingActivated);
+                        FirePropertyChangedEvent("SunTracking", m_SunTrackingActivated, FieldBusMessageType.Status);
                     }
                 }
             }
@@ -241,7 +241,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                     if (m_SunTrackingActivated != GetSunTrackingState().Contains("T"))
                     {
                         m_SunTrackingActivated = !m_SunTrackingActivated;
-                        FirePropertyChangedEvent("SunTracking", m_SunTrackingActivated);
+                        FirePropertyChangedEvent("SunTracking", m_SunTrackingActivated, FieldBusMessageType.Status);
                     }
                 }
             }
@@ -266,7 +266,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                     if (m_SunTrackingActivated != GetSunTrackingState().Contains("T"))
                     {
                         m_SunTrackingActivated = !m_SunTrackingActivated;
-                        FirePropertyChangedEvent("SunTracking", m_SunTrackingActivated);
+                        FirePropertyChangedEvent("SunTracking", m_SunTrackingActivated, FieldBusMessageType.Status);
                     }   
                 }
             }
@@ -736,17 +736,17 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                             // Going through the STFront setter also re-evaluates the aggregate
                             // SunTracking flag.
                             STFront4 = false;
-                            FirePropertyChangedEvent("STFront4", m_STFront4);
+                            FirePropertyChangedEvent("STFront4", m_STFront4, FieldBusMessageType.Status);
                         }
                         if (newValue <= 2)
                         {
                             STFront3 = false;
-                            FirePropertyChangedEvent("STFront3", m_STFront3);
+                            FirePropertyChangedEvent("STFront3", m_STFront3, FieldBusMessageType.Status);
                         }
                         if (newValue == 1)
                         {
                             STFront2 = false;
-                            FirePropertyChangedEvent("STFront2", m_STFront2);
+                            FirePropertyChangedEvent("STFront2", m_STFront2, FieldBusMessageType.Status);
                         }
                         break;
 
@@ -754,12 +754,12 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         if (newValue <= 2)
                         {
                             STFront3 = false;
-                            FirePropertyChangedEvent("STFront3", m_STFront3);
+                            FirePropertyChangedEvent("STFront3", m_STFront3, FieldBusMessageType.Status);
                         }
                         if (newValue == 1)
                         {
                             STFront2 = false;
-                            FirePropertyChangedEvent("STFront2", m_STFront2);
+                            FirePropertyChangedEvent("STFront2", m_STFront2, FieldBusMessageType.Status);
                         }
                         break;
 
@@ -767,7 +767,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         if (newValue == 1)
                         {
                             STFront2 = false;
-                            FirePropertyChangedEvent("STFront2", m_STFront2);
+                            FirePropertyChangedEvent("STFront2", m_STFront2, FieldBusMessageType.Status);
                         }
                         break;
 

@@ -9,6 +9,7 @@ namespace Braroren.Open.Common.Enumerations
         OnOff,
         Value,
         Percentage,
-        Kot
+        Kot,
+        OnOffNStatus
     }
 }
