@@ -145,14 +145,14 @@ namespace Braroren.Open.Server.Controllers.KnxTapkoDriver
             echoMode += 4;
             switch (GROUPADDRESSMODE)
             {
-                case GroupAddressMode.Address3_5:
+                case GroupAddressMode.ThreeLevel:
                     echoMode += 16;
                     echoMode += 32;
                     break;
-                case GroupAddressMode.Address1_11:
+                case GroupAddressMode.TwoLevel:
                     echoMode += 16;
                     break;
-                case GroupAddressMode.Address8_8:
+                case GroupAddressMode.HexaDecimal:
                     break;
                 default:
                     break;
