@@ -438,7 +438,7 @@ namespace Braroren.Open.Common.BusinessLayer.XmlDeviceBuilder
         {
           // The still image stream is the first stream of StillImage type, whatever streamID is.
           // The video stream matches streamID exactly. An unmatched or null ID leaves stream null.
-          stillImage = cameraStreamTemplate.StreamList.Find(delegate(CameraStream streamTest) { return streamTest.Type == CameraStreamType.StillImage; });
+          stillImage = cameraStreamTemplate.StreamList.Find(delegate(CameraStream streamTest) { return streamTest.Type == CameraStreamType.stilljpeg; });
           stream = cameraStreamTemplate.StreamList.Find(delegate(CameraStream streamTest) { return streamTest.ID == streamID; });
         }
       }
