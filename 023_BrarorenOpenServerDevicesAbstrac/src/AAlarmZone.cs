@@ -13,7 +13,7 @@ using log4net;
 namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
 {
     /// <summary>Class for Alarm Zones</summary>
-    public abstract class AAlarmZone : ABasicDevice, IAlarmZone
+    public abstract class AAlarmZone : ABasicDevice, IAlarmZone, ISecurityDevice
     {
         #region Constants
 

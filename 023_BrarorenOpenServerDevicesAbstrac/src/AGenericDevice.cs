@@ -18,7 +18,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
     /// Generic device that writes raw strings and saves or reloads its last reading in the device's
     /// "Data" configuration element.
     /// </summary>
-    public abstract class AGenericDevice : ABasicDevice, IGenericDevice
+    public abstract class AGenericDevice : ABasicDevice, IGenericDevice, IGenericDeviceService
     {
         #region Private Variables
 

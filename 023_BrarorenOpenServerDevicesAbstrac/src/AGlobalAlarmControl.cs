@@ -12,7 +12,7 @@ using Braroren.Open.Server.Devices.AbstractDevices.AServicesInterfaces;
 
 namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
 {
-    public abstract class AGlobalAlarmControl : ABasicDevice, Braroren.Open.Server.Devices.AbstractDevices.ADevicesInterfaces.IGlobalAlarmControl
+    public abstract class AGlobalAlarmControl : ABasicDevice, Braroren.Open.Server.Devices.AbstractDevices.ADevicesInterfaces.IGlobalAlarmControl, Braroren.Open.Server.Devices.AbstractDevices.ADevicesInterfaces.ISecurityDevice
     {
         #region Constants and Fields
 

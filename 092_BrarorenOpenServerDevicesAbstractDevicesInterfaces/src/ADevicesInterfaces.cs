@@ -141,6 +141,10 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevicesInterfaces
     {
     }
 
+    public interface IGroup : ISwitchPowerService, ITwoWayMotionService, IElectricalEnergyIndicationService, IVolumeCountIndicationService, IModeSetpointControlService
+    {
+    }
+
     public interface IHeatingCoolingThermostat
     {
     }
@@ -346,7 +350,6 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevicesInterfaces
         Dictionary<string, string> GetMetadatas();
         void SetMetadata(string metadataId, string metadataValue);
         void SetMetadatas(Dictionary<string, string> metadatas);
-        void SetMetadatas(List<DeviceMetadata> deviceMetadata);
         event Action<bool> PopulateMetadataDone;
     }
 
