@@ -18,7 +18,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
     /// Generic device that writes raw strings and saves or reloads its last reading in the device's
     /// "Data" configuration element.
     /// </summary>
-    public abstract class AGenericDevice : ABasicDevice, IGenericDevice
+    public abstract class AGenericDevice : ABasicDevice, IGenericDevice, IGenericDeviceService
     {
         #region Private Variables
 
@@ -91,7 +91,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         }
 protected override void InitializeDeviceProperties()
         {
-            m_Properties = new DeviceProperties(m_Urn, BasicType.GenericBlock,
+            m_Properties = new DeviceProperties(m_Urn, BasicType.GenericDevice,
                                                 new Dictionary<string, object> 
                 { 
                     { READSTATE, m_ReadState }    

@@ -166,14 +166,14 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                     {
                         // For example, 0x06 & 0x3 gives 2.
                         int state = knxMessage.MessageObjects[0] & 0x3;
-                        if (state == (int)ShutterState.UP || state == (int)ShutterState.DOWN || state == (int)ShutterState.STOP)
+                        if (state == (int)ShutterState.Opened || state == (int)ShutterState.Closed || state == (int)ShutterState.Intermediate)
                         {
                             CurrentStateUpdate = (ShutterState)state;
                             FirePropertyChangedEvent("CurrentStateUpdate", m_CurrentState, knxMessage.MessageType);
                         }
                         else
                         {
-                            CurrentStateUpdate = ShutterState.UNKNOWN;
+                            CurrentStateUpdate = ShutterState.Unknown;
                             FirePropertyChangedEvent("CurrentStateUpdate", m_CurrentState, knxMessage.MessageType);
                         }
                     }
@@ -234,7 +234,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 
         #region device configuration properties
 
-        [DeviceConfiguration("AutomationActivationAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfiguration("AutomationActivationAddress", AttributeTypeEnum.KnxAddress)]
         public string AutomationActivationTargetAddress
         {
             get { return m_AutomationActivationTargetAddress; }
@@ -242,28 +242,28 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
 
         [RegisterProperty]
-        [DeviceConfiguration("AutomationActivationIndicationAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfiguration("AutomationActivationIndicationAddress", AttributeTypeEnum.KnxAddress)]
         public string AutomationActivationStatusAddress
         {
             get { return m_AutomationActivationStatusAddress; }
             set { m_AutomationActivationStatusAddress = value; }
         }
 
-        [DeviceConfiguration("StopAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfiguration("StopAddress", AttributeTypeEnum.KnxAddress)]
         public string StopAddress
         {
             get { return m_StopAddress; }
             set { m_StopAddress = value; }
         }
 
-        [DeviceConfiguration("UpDownAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfiguration("UpDownAddress", AttributeTypeEnum.KnxAddress)]
         public string UpDownAddress
         {
             get { return m_UpDownAddress; }
             set { m_UpDownAddress = value; }
         }
 
-        [DeviceConfiguration("StateAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfiguration("StateAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string StateAddress
         {
@@ -271,7 +271,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             set { m_StateAddress = value; }
         }
 
-        [DeviceConfiguration("PositionTargetAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfiguration("PositionTargetAddress", AttributeTypeEnum.KnxAddress)]
         public string PositionTargetAddress
         {
             get { return m_PositionTargetAddress; }
@@ -279,7 +279,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
 
         [RegisterProperty]
-        [DeviceConfiguration("PositionStatusAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfiguration("PositionStatusAddress", AttributeTypeEnum.KnxAddress)]
         public string PositionStatusAddress
         {
             get { return m_PositionStatusAddress; }
@@ -287,14 +287,14 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
 
         [RegisterProperty]
-        [DeviceConfiguration("OpenStateAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfiguration("OpenStateAddress", AttributeTypeEnum.KnxAddress)]
         public string OpenStateAddress
         {
             get { return m_OpenStateAddress; }
             set { m_OpenStateAddress = value; }
         }
 
-        [DeviceConfiguration("CloseStateAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfiguration("CloseStateAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string CloseStateAddress
         {
@@ -302,7 +302,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             set { m_CloseStateAddress = value; }
         }
 
-        [DeviceConfiguration("DelayAfterSend", AttributeTypeEnum.Int)]
+        [DeviceConfiguration("DelayAfterSend", AttributeTypeEnum.Integer)]
         public int DelayAfterSend
         {
             get { return m_DelayAfterSend; }
@@ -316,7 +316,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             set { m_GroupAggregationExclusion = value; }
         }
 
-        [DeviceConfiguration("UseSunTracking", AttributeTypeEnum.GroupControlItem)]
+        [DeviceConfiguration("UseSunTracking", AttributeTypeEnum.Front)]
         public Common.Enumerations.Front UseSunTracking
         {
             get { return m_UseSunTracking; }
@@ -395,7 +395,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
 
         private DeviceReadingIndication m_DeviceReadingIndication;
-        [DeviceConfiguration("DeviceReadingIndication", AttributeTypeEnum.ObjectReadingIndication)]
+        [DeviceConfiguration("DeviceReadingIndication", AttributeTypeEnum.DeviceReadingIndication)]
         override public DeviceReadingIndication DeviceReadingIndication
         {
             get { return m_DeviceReadingIndication; }
@@ -456,7 +456,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             if (UseWindAlarm) // only impact if UseWindAlarm true
             {
                 m_Properties.ModifyPropertyValue("IsWindAlarm", m_IsWindAlarm);
-                FirePropertyChangedEvent("IsWindAlarm", m_IsWindAlarm, Common.Enumerations.FieldBusMessageType.CLIENT);
+                FirePropertyChangedEvent("IsWindAlarm", m_IsWindAlarm, Common.Enumerations.FieldBusMessageType.Command);
                 if (logger.IsDebugEnabled) logger.Debug(DateTime.Now + " ####Event KNXMixedShutter IsWindAlarm  : " + m_IsWindAlarm + " urn : " + Urn);
             }
         }
@@ -467,7 +467,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             if (UseFrostAlarm) // only impact if UseFrostAlarm true
             {
                 m_Properties.ModifyPropertyValue("IsFrostAlarm", m_IsFrostAlarm);
-                FirePropertyChangedEvent("IsFrostAlarm", m_IsFrostAlarm, Common.Enumerations.FieldBusMessageType.CLIENT);
+                FirePropertyChangedEvent("IsFrostAlarm", m_IsFrostAlarm, Common.Enumerations.FieldBusMessageType.Command);
                 if (logger.IsDebugEnabled) logger.Debug(DateTime.Now + " ####Event KNXMixedShutter IsFrostAlarm  : " + m_IsFrostAlarm + " urn : " + Urn);
             }
         }
@@ -519,7 +519,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 
         private void InitializeDevice()
         {
-            this.m_CurrentState = ShutterState.UNKNOWN;
+            this.m_CurrentState = ShutterState.Unknown;
             this.ListOfAddressToRegister = new List<string>();
         }
 
@@ -530,11 +530,11 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                 // Both flags set, or both clear, count as STOP. Open only is UP, and close only is
                 // DOWN.
                 if ((m_OpenState && m_CloseState) || (!m_OpenState && !m_CloseState))
-                    CurrentStateUpdate = ShutterState.STOP;
+                    CurrentStateUpdate = ShutterState.Intermediate;
                 else if (m_OpenState && !m_CloseState)
-                    CurrentStateUpdate = ShutterState.UP;
+                    CurrentStateUpdate = ShutterState.Opened;
                 else
-                    CurrentStateUpdate = ShutterState.DOWN;
+                    CurrentStateUpdate = ShutterState.Closed;
 
                 FirePropertyChangedEvent("CurrentStateUpdate", m_CurrentState, knxMessage.MessageType);
             }

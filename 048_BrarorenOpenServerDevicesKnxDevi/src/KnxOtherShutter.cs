@@ -283,7 +283,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         FirePropertyChangedEvent("CurrentStateUpdate", m_CurrentState, knxMessage.MessageType);
                     }
                 }
-                else if (knxMessage.GroupAddress == m_OpenStateAddress && m_ShutterStateMode == ShutterStateMode.TwoByte)
+                else if (knxMessage.GroupAddress == m_OpenStateAddress && m_ShutterStateMode == ShutterStateMode.TwoBytes)
                 {
                     // The open and close flags arrive in separate messages. Each one is stored,
                     // and then the state is worked out again from both stored flags.
@@ -293,7 +293,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         SendTwoBitsState(knxMessage);
                     }
                 }
-                else if (knxMessage.GroupAddress == m_CloseStateAddress && m_ShutterStateMode == ShutterStateMode.TwoByte)
+                else if (knxMessage.GroupAddress == m_CloseStateAddress && m_ShutterStateMode == ShutterStateMode.TwoBytes)
                 {
                     if (knxMessage.MessageObjects != null)
                     {
@@ -336,7 +336,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Gets or sets the telegram address for automation
         /// </summary>
-        [DeviceConfigurationAttribute("AutomationActivationAddress", AttributeTypeEnum.Knx)]
+        [DeviceConfigurationAttribute("AutomationActivationAddress", AttributeTypeEnum.KnxAddress)]
         public string AutomationActivationTargetAddress
         {
             get
@@ -356,7 +356,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Gets or sets the telegram address to know the automation status of the shutter
         /// </summary>
-        [DeviceConfigurationAttribute("AutomationActivationIndicationAddress", AttributeTypeEnum.Knx)]
+        [DeviceConfigurationAttribute("AutomationActivationIndicationAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string AutomationActivationStatusAddress
         {
@@ -377,7 +377,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Get, set the Stop address that allows to stop the shutter when the device is in motion
         /// </summary>
-        [DeviceConfigurationAttribute("StopAddress", AttributeTypeEnum.Knx)]
+        [DeviceConfigurationAttribute("StopAddress", AttributeTypeEnum.KnxAddress)]
         public string StopAddress
         {
             get
@@ -397,7 +397,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Get, set the UpDownAddress assigned to the device
         /// </summary>
-        [DeviceConfigurationAttribute("UpDownAddress", AttributeTypeEnum.Knx)]
+        [DeviceConfigurationAttribute("UpDownAddress", AttributeTypeEnum.KnxAddress)]
         public string UpDownAddress
         {
             get
@@ -417,7 +417,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Get, Set the StateAddress assigned to the device
         /// </summary>
-        [DeviceConfigurationAttribute("StateAddress", AttributeTypeEnum.Knx)]
+        [DeviceConfigurationAttribute("StateAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string StateAddress
         {
@@ -438,7 +438,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Get, Set the OpenStateAddress assigned to the device
         /// </summary>
-        [DeviceConfigurationAttribute("OpenStateAddress", AttributeTypeEnum.Knx)]
+        [DeviceConfigurationAttribute("OpenStateAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string OpenStateAddress
         {
@@ -459,7 +459,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Get, Set the CloseStateAddress assigned to the device
         /// </summary>
-        [DeviceConfigurationAttribute("CloseStateAddress", AttributeTypeEnum.Knx)]
+        [DeviceConfigurationAttribute("CloseStateAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string CloseStateAddress
         {
@@ -590,7 +590,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Get, set the delay after each message sent to the device
         /// </summary>
-        [DeviceConfigurationAttribute("DelayAfterSend", AttributeTypeEnum.Int)]
+        [DeviceConfigurationAttribute("DelayAfterSend", AttributeTypeEnum.Integer)]
         public int DelayAfterSend
         {
             get
@@ -793,7 +793,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             if (UseWindAlarm)
             {
                 m_Properties.ModifyPropertyValue("IsWindAlarm", m_IsWindAlarm);
-                FirePropertyChangedEvent("IsWindAlarm", m_IsWindAlarm);
+                FirePropertyChangedEvent("IsWindAlarm", m_IsWindAlarm, FieldBusMessageType.Command);
                 if (logger.IsDebugEnabled)
                 {
                     logger.Debug(DateTime.Now + " ####Event KNXOtherShutter IsWindAlarm  : " + m_IsWindAlarm + " urn : " + Urn);
@@ -818,7 +818,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             if (UseFrostAlarm)
             {
                 m_Properties.ModifyPropertyValue("IsFrostAlarm", m_IsFrostAlarm);
-                FirePropertyChangedEvent("IsFrostAlarm", m_IsFrostAlarm);
+                FirePropertyChangedEvent("IsFrostAlarm", m_IsFrostAlarm, FieldBusMessageType.Command);
                 if (logger.IsDebugEnabled)
                 {
                     logger.Debug(DateTime.Now + " ####Event KNXOtherShutter IsFrostAlarm  : " + m_IsFrostAlarm + " urn : " + Urn);
@@ -897,13 +897,13 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// </summary>
         private void SendTwoBitsState(KnxMessage knxMessage)
         {
-            if (m_ShutterStateMode == ShutterStateMode.TwoByte)
+            if (m_ShutterStateMode == ShutterStateMode.TwoBytes)
             {
                 // Both flags on or both off mean Stopped. Only open means Opening, and only close
                 // means Closing.
                 if ((m_OpenState && m_CloseState) || (!m_OpenState && !m_CloseState))
                 {
-                    CurrentStateUpdate = ShutterState.Stopped;
+                    CurrentStateUpdate = ShutterState.Intermediate;
                 }
                 else if (m_OpenState && !m_CloseState)
                 {
