@@ -107,6 +107,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             
             this.m_SubscribedTypeList.Add(typeof(SequenceTaskDoneScheduledMessage));
             this.m_SubscribedTypeList.Add(typeof(SystemTimeHasChangedMessage));
+            this.m_SubscribedTypeList.Add(typeof(EngineMessage.JournalEngine.AddEventActionMessage));
             this.StartMessageProcessing();
         }
         private void DataLayer_SequenceStartTimeChange(int sequenceID, DateTime nextStartTime)

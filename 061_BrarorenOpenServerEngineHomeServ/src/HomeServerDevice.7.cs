@@ -373,6 +373,12 @@ namespace Braroren.Open.Server.Engine.HomeServer
                             // the data layer here.
                             FireServerPropertiesChanged(m_ServerInformationData);
                         }
+                        else if (type == typeof(EngineMessage.JournalEngine.AddEventActionMessage))
+                        {
+                            // The journal the history service reads: one row per event sent by the engines.
+                            EngineMessage.JournalEngine.AddEventActionMessage journalMessage = (EngineMessage.JournalEngine.AddEventActionMessage)gatewayMessage;
+                            Braroren.Open.Server.DAL.DALAccessor.DALAccessor.Instance.DataLayer.AddJournalItem(new List<MessageItemBO> { new MessageItemBO(0, journalMessage.Date, journalMessage.JournalType, journalMessage.Source, journalMessage.Category, journalMessage.Severity, journalMessage.InfoCameraArchiveID, journalMessage.InfoTextID, journalMessage.InfoTextValue, journalMessage.State) });
+                        }
 
                         AckLastMessageTreat();
                     });
