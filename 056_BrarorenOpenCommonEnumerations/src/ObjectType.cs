@@ -16,6 +16,9 @@ namespace Braroren.Open.Common.Enumerations
         CameraPreset,
         CameraArchive,
         HouseStatusInstance,
-        ProfileExtension
+        ProfileExtension,
+        None,
+        CAMERA = Camera,
+        SEQUENCE = Sequence
     }
 }
