@@ -26,7 +26,7 @@ namespace HomeAutomation.Tests.Controllers
         [Fact]
         public void SnapshotComesFromTheCamera()
         {
-            byte[] image = CameraUtils.GetSnapShot(m_Url + "snapshot.jpg", "admin", "secret", 3000);
+            byte[] image = CameraUtils.GetSnapShot(m_Url + "image.jpg", "admin", "secret", 3000);
 
             Assert.Equal(File.ReadAllBytes(StandIn.StubPath("camera/snapshot.jpg")), image);
         }
@@ -34,15 +34,15 @@ namespace HomeAutomation.Tests.Controllers
         [Fact]
         public void SnapshotWithAWrongPasswordIsEmpty()
         {
-            Assert.Empty(CameraUtils.GetSnapShot(m_Url + "snapshot.jpg", "admin", "wrong", 3000));
+            Assert.Empty(CameraUtils.GetSnapShot(m_Url + "image.jpg", "admin", "wrong", 3000));
         }
 
         [Fact]
         public void PtzMoveReachesTheCamera()
         {
-            Assert.True(CameraUtils.SendOrderToCamera(m_Url + "ptz.cgi?move=left", "admin", "secret"));
+            Assert.True(CameraUtils.SendOrderToCamera(m_Url + "ptz?move=left", "admin", "secret"));
 
-            Assert.NotNull(m_Camera.WaitFor("order /ptz.cgi?move=left"));
+            Assert.NotNull(m_Camera.WaitFor("order /ptz?move=left"));
         }
     }
 }
