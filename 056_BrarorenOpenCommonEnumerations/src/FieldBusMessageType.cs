@@ -8,6 +8,7 @@ namespace Braroren.Open.Common.Enumerations
         ReadResponse,
         FieldBusEvent,
         Command,
-        Status
+        Status,
+        Period
     }
 }
