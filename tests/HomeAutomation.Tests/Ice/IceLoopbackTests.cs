@@ -42,7 +42,7 @@ namespace HomeAutomation.Tests.Ice
             adapter.activate();
             m_Endpoint = adapter.getPublishedEndpoints()[0].toString();
             var initData = new global::Ice.InitializationData { properties = global::Ice.Util.createProperties() };
-            initData.properties.setProperty("Ice.Override.Timeout", "5000");
+            initData.properties.setProperty("Ice.Override.Timeout", "1000");
             m_Client = global::Ice.Util.initialize(initData);
         }
 
@@ -61,6 +61,23 @@ namespace HomeAutomation.Tests.Ice
 
             Assert.Equal("t8", result.ConfigurationVersions.TariffsVersion);
             Assert.Equal("inner", result.RequestResult.ResultSet[0].InnerSource);
+        }
+
+        [Fact]
+        public void ProxyMarshaledInsideAResultStillReachesTheServant()
+        {
+            var sent = new GetServantProxyResult("DataAccess", m_Client.stringToProxy("DataAccessServant:" + m_Endpoint), new ResultContainer(0, null));
+            var outS = global::Ice.Util.createOutputStream(m_Client);
+            GetServantProxyResultHelper.write(outS, sent);
+            outS.writePendingObjects();
+            var inS = global::Ice.Util.createInputStream(m_Client, outS.finished());
+            var helper = new GetServantProxyResultHelper(inS);
+            helper.read();
+            inS.readPendingObjects();
+
+            var prx = DataAccessServantPrxHelper.checkedCast(helper.value.Proxy);
+
+            Assert.Equal("h1", prx.GetHouseConfigurationVersions().ConfigurationVersions.HouseConfigurationVersion);
         }
 
         [Fact]
@@ -89,13 +106,26 @@ namespace HomeAutomation.Tests.Ice
         }
 
         [Fact]
-        public void UnknownIdentityAndClosedPortRaiseIceErrors()
+        public void UnknownIdentityClosedPortAndSilentPeerRaiseIceErrors()
         {
             var missing = DataAccessServantPrxHelper.uncheckedCast(m_Client.stringToProxy("Nobody:" + m_Endpoint));
             Assert.Throws<global::Ice.ObjectNotExistException>(() => missing.GetHouseConfigurationVersions());
 
             var closed = m_Client.stringToProxy("DataAccessServant:" + m_Endpoint.Substring(0, m_Endpoint.LastIndexOf(' ')) + " 1");
             Assert.Throws<global::Ice.ConnectionRefusedException>(() => closed.ice_ping());
+
+            var silent = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            silent.Start();
+            try
+            {
+                var port = ((System.Net.IPEndPoint)silent.LocalEndpoint).Port;
+                var mute = m_Client.stringToProxy("DataAccessServant:tcp -h 127.0.0.1 -p " + port);
+                Assert.Throws<global::Ice.TimeoutException>(() => mute.ice_ping());
+            }
+            finally
+            {
+                silent.Stop();
+            }
         }
     }
 }
