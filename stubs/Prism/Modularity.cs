@@ -1,0 +1,163 @@
+// Stand-in for Prism 4's Microsoft.Practices.Prism.Modularity and UnityExtensions: modules found
+// in a folder, and a bootstrapper that builds the Unity container, the shell and the modules.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows;
+using CommonServiceLocator;
+using Microsoft.Practices.Prism.Events;
+using Microsoft.Practices.Prism.Logging;
+using Microsoft.Practices.Prism.Modularity;
+using Microsoft.Practices.Prism.Regions;
+using Unity;
+using Unity.Lifetime;
+
+namespace Microsoft.Practices.Prism.Modularity
+{
+    public interface IModule
+    {
+        void Initialize();
+    }
+
+    [AttributeUsage(AttributeTargets.Class)]
+    public sealed class ModuleAttribute : Attribute
+    {
+        public string ModuleName { get; set; }
+
+        public bool OnDemand { get; set; }
+    }
+
+    public interface IModuleCatalog
+    {
+        IEnumerable<Type> Modules { get; }
+    }
+
+    public class ModuleCatalog : IModuleCatalog
+    {
+        protected readonly List<Type> ModuleTypes = new List<Type>();
+
+        public virtual IEnumerable<Type> Modules
+        {
+            get { return ModuleTypes; }
+        }
+
+        public ModuleCatalog AddModule(Type moduleType)
+        {
+            ModuleTypes.Add(moduleType);
+            return this;
+        }
+    }
+
+    /// <summary>The modules of the assemblies found in a folder.</summary>
+    public class DirectoryModuleCatalog : ModuleCatalog
+    {
+        public string ModulePath { get; set; }
+
+        public override IEnumerable<Type> Modules
+        {
+            get
+            {
+                List<Type> modules = ModuleTypes.ToList();
+                if (Directory.Exists(ModulePath))
+                {
+                    foreach (string file in Directory.GetFiles(ModulePath, "*.dll"))
+                    {
+                        modules.AddRange(Assembly.LoadFrom(file).GetTypes().Where(t => typeof(IModule).IsAssignableFrom(t) && !t.IsAbstract));
+                    }
+                }
+
+                return modules;
+            }
+        }
+    }
+}
+
+namespace Microsoft.Practices.Prism.UnityExtensions
+{
+    public class UnityServiceLocatorAdapter : ServiceLocatorImplBase
+    {
+        private readonly IUnityContainer m_Container;
+
+        public UnityServiceLocatorAdapter(IUnityContainer container)
+        {
+            m_Container = container;
+        }
+
+        protected override object DoGetInstance(Type serviceType, string key)
+        {
+            return m_Container.Resolve(serviceType, key);
+        }
+
+        protected override IEnumerable<object> DoGetAllInstances(Type serviceType)
+        {
+            return m_Container.ResolveAll(serviceType);
+        }
+    }
+
+    public abstract class UnityBootstrapper
+    {
+        protected ILoggerFacade Logger { get; set; }
+
+        protected IModuleCatalog ModuleCatalog { get; set; }
+
+        protected IUnityContainer Container { get; set; }
+
+        protected DependencyObject Shell { get; set; }
+
+        public void Run()
+        {
+            Logger = CreateLogger();
+            ModuleCatalog = CreateModuleCatalog();
+            Container = new UnityContainer();
+            ConfigureContainer();
+            ServiceLocator.SetLocatorProvider(() => new UnityServiceLocatorAdapter(Container));
+            ConfigureRegionAdapterMappings();
+            ConfigureDefaultRegionBehaviors();
+            Shell = CreateShell();
+            if (Shell != null)
+            {
+                InitializeShell();
+            }
+
+            foreach (Type moduleType in ModuleCatalog.Modules)
+            {
+                ((IModule)Container.Resolve(moduleType)).Initialize();
+            }
+        }
+
+        protected abstract ILoggerFacade CreateLogger();
+
+        protected virtual IModuleCatalog CreateModuleCatalog()
+        {
+            return new ModuleCatalog();
+        }
+
+        protected virtual void ConfigureContainer()
+        {
+            Container.RegisterInstance(Logger);
+            Container.RegisterInstance(ModuleCatalog);
+            Container.RegisterType<IEventAggregator, EventAggregator>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<IRegionManager, RegionManager>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<IRegionBehaviorFactory, RegionBehaviorFactory>(new ContainerControlledLifetimeManager());
+            Container.RegisterType<RegionAdapterMappings>(new ContainerControlledLifetimeManager());
+        }
+
+        protected virtual RegionAdapterMappings ConfigureRegionAdapterMappings()
+        {
+            return Container.Resolve<RegionAdapterMappings>();
+        }
+
+        protected virtual IRegionBehaviorFactory ConfigureDefaultRegionBehaviors()
+        {
+            return Container.Resolve<IRegionBehaviorFactory>();
+        }
+
+        protected abstract DependencyObject CreateShell();
+
+        protected virtual void InitializeShell()
+        {
+        }
+    }
+}
