@@ -11,7 +11,8 @@ namespace Braroren.Open.Common.BusinessLayer.XmlMeasureConfiguration
     {
         None = 0,
         Fixed,
-        Sliding
+        Sliding,
+        CurrentPeriod
     }
 
     /// <summary>

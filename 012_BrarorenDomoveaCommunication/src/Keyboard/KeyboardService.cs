@@ -15,7 +15,7 @@ using Braroren.Domovea.Helpers.Threading;
 using Braroren.Domovea.Helpers.VisualTree;
 using Braroren.Domovea.Infrastructure.Common.Services;
 using Braroren.Domovea.Infrastructure.Interfaces;
-using Braroren.Domovea.Infrastructure.Interfaces.Sizing;
+using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
 using Braroren.Domovea.Infrastructure.Views;
 using Braroren.Open.Client.SystemManagement.Common.Enums;
 using Microsoft.Practices.Prism.Logging;

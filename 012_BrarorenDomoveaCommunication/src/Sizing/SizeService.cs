@@ -10,7 +10,7 @@ using Braroren.Domovea.Infrastructure.Events.View;
 using Braroren.Domovea.Infrastructure.Events.Windows;
 using Braroren.Domovea.Infrastructure.Interfaces;
 using Braroren.Domovea.Infrastructure.Interfaces.Notification;
-using Braroren.Domovea.Infrastructure.Interfaces.Sizing;
+using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
 
 namespace Braroren.Domovea.Communication.Sizing
 {

@@ -63,6 +63,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Enumerations
         GasMeter,
         WeatherComfort,
         MixedAtcThermostat,
-        WeatherComfort531
+        WeatherComfort531,
+        VirtualDevice
     }
 }

@@ -2,7 +2,7 @@ using System;
 using System.Linq.Expressions;
 using System.Windows.Input;
 using Braroren.Domovea.Business.DialogService;
-using Braroren.Domovea.Infrastructure.Interfaces.Sizing;
+using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.ServiceLocation;
 

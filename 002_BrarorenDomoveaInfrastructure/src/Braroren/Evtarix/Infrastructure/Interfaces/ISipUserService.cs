@@ -1,4 +1,4 @@
-using Braroren.Evtarix.Business.Sip;
+using Braroren.Domovea.Business.Sip;
 using System.Collections.Generic;
 
 namespace Braroren.Evtarix.Infrastructure.Interfaces

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
-using Braroren.Evtarix.Business.TimeProgrammation.Enums;
-using Braroren.Evtarix.Business.TimeProgrammation.Model;
-using Braroren.Evtarix.Infrastructure.Common.Services;
+using Braroren.Domovea.Business.TimeProgrammation.Enums;
+using Braroren.Domovea.Business.TimeProgrammation.Model;
+using Braroren.Domovea.Infrastructure.Common.Services;
 
 namespace Braroren.Evtarix.Infrastructure.Interfaces
 {

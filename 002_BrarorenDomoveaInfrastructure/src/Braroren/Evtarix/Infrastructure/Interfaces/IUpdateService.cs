@@ -1,5 +1,5 @@
-using Braroren.Evtarix.Business.Update;
-using Braroren.Evtarix.Infrastructure.Common.Services;
+using Braroren.Domovea.Business.Update;
+using Braroren.Domovea.Infrastructure.Common.Services;
 using System;
 
 namespace Braroren.Evtarix.Infrastructure.Interfaces

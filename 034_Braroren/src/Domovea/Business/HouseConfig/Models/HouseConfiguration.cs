@@ -1,4 +1,5 @@
 using System.Xml.Linq;
+using Braroren.Evtarix.Business.HouseConfig.Models;
 using Braroren.Domovea.Business.HouseConfig.Common;
 
 namespace Braroren.Domovea.Business.HouseConfig.Models

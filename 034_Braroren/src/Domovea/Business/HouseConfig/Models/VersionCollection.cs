@@ -1,4 +1,5 @@
 using System.Linq;
+using Braroren.Evtarix.Business.HouseConfig.Models;
 using System.Xml.Linq;
 using Braroren.Domovea.Business.HouseConfig.Common;
 using Braroren.Domovea.Business.HouseConfig.Enums;

@@ -2,9 +2,8 @@ using System;
 using System.Linq.Expressions;
 using Microsoft.Practices.Prism.ViewModel;
 using Braroren.Domovea.Business.Profiles.Enums;
-using Braroren.Domovea.Business.Model;
 using Braroren.Domovea.Business.HouseConfig.Models;
-using Braroren.Domovea.Business.HouseConfig.Sorting;
+using Braroren.Evtarix.Business.HouseConfig.Sorting;
 
 namespace Braroren.Domovea.Business.Profiles.Model
 {

@@ -1,5 +1,5 @@
 using System.Xml.Linq;
-using Braroren.Evtarix.Business.HouseConfig.Common;
+using Braroren.Domovea.Business.HouseConfig.Common;
 
 namespace Braroren.Evtarix.Business.HouseConfig.Models
 {

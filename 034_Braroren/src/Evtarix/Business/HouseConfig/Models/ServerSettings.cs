@@ -1,4 +1,4 @@
-using Braroren.Evtarix.Business.HouseConfig.Common;
+using Braroren.Domovea.Business.HouseConfig.Common;
 using System.Linq.Expressions;
 using System.Xml.Linq;
 

@@ -1,6 +1,6 @@
 using System;
 using System.Linq.Expressions;
-using Braroren.Evtarix.Business.HouseConfig.Common;
+using Braroren.Domovea.Business.HouseConfig.Common;
 using System.Xml.Linq;
 
 namespace Braroren.Evtarix.Business.HouseConfig.Models

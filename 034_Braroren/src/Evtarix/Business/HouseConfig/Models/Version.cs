@@ -1,7 +1,7 @@
 using System;
 using System.Linq.Expressions;
-using Braroren.Evtarix.Business.HouseConfig.Common;
-using Braroren.Evtarix.Business.HouseConfig.Enums;
+using Braroren.Domovea.Business.HouseConfig.Common;
+using Braroren.Domovea.Business.HouseConfig.Enums;
 using System.Xml.Linq;
 
 namespace Braroren.Evtarix.Business.HouseConfig.Models

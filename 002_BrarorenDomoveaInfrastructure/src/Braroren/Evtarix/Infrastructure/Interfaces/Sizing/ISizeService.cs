@@ -1,4 +1,4 @@
-using Braroren.Evtarix.Business.Sizing;
+using Braroren.Domovea.Business.Sizing;
 
 namespace Braroren.Evtarix.Infrastructure.Interfaces.Sizing
 {

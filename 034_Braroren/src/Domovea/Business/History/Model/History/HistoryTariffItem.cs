@@ -1,4 +1,5 @@
 using System;
+using Braroren.Evtarix.Business.History.Model.History;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;

@@ -1,4 +1,5 @@
 using System;
+using Braroren.Evtarix.Business.History.Model.History;
 using System.Collections.Generic;
 using System.Linq;
 using Braroren.Domovea.Business.History.Enums;
@@ -195,7 +196,7 @@ namespace Braroren.Domovea.Business.History.Model.History
 
             switch (this.MeasureConfiguration.References.Mode)
             {
-                case ReferencePeriodMode.FixedDate:
+                case ReferencePeriodMode.Fixed:
                     {
                         if (period == HistoryPeriod.Last30Days)
                         {
@@ -222,7 +223,7 @@ namespace Braroren.Domovea.Business.History.Model.History
                         }
                     }
                     break;
-                case ReferencePeriodMode.SlidingPeriod:
+                case ReferencePeriodMode.Sliding:
                     {
                         // Sliding goes back Slide days from the period start, e.g. start 10 March
                         // with Slide 7 gives 3 March.
@@ -289,7 +290,7 @@ namespace Braroren.Domovea.Business.History.Model.History
 
             switch (this.MeasureConfiguration.References.Mode)
             {
-                case ReferencePeriodMode.FixedDate:
+                case ReferencePeriodMode.Fixed:
                     if (this.MeasureConfiguration.References.Fixed.Date >= current1)
                     {
                         referenceDate = current1.AddDays(-1.0);
@@ -299,7 +300,7 @@ namespace Braroren.Domovea.Business.History.Model.History
                         referenceDate = this.MeasureConfiguration.References.Fixed.Date;
                     }
                     break;
-                case ReferencePeriodMode.SlidingPeriod:
+                case ReferencePeriodMode.Sliding:
                     {
                         referenceDate = current1.AddDays(-this.MeasureConfiguration.References.Sliding.Slide);
 

@@ -6,6 +6,7 @@ using System.Xml.Linq;
 
 using Braroren.Domovea.Business.History.Enums;
 using Braroren.Domovea.Business.History.Model.History;
+using Braroren.Evtarix.Business.History.Model.History;
 using Braroren.Domovea.Business.History.Utils;
 using Braroren.Domovea.Helpers.Exceptions;
 

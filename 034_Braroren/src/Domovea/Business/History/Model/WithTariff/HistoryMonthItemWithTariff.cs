@@ -5,6 +5,7 @@ using System.Linq;
 using System.Xml.Linq;
 using Braroren.Domovea.Business.History.Enums;
 using Braroren.Domovea.Business.History.Model.History;
+using Braroren.Evtarix.Business.History.Model.History;
 using Braroren.Domovea.Helpers.Calendar;
 using Braroren.Domovea.Helpers.Exceptions;
 

@@ -11,6 +11,7 @@ namespace Braroren.Domovea.Business.History.Model.WithTariff
 	using Enums;
 	using Helpers.Exceptions;
 	using History;
+	using Braroren.Evtarix.Business.History.Model.History;
 	using Utils;
 
 	#endregion

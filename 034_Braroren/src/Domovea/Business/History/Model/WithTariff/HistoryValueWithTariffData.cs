@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 
 using Braroren.Domovea.Business.History.Model.History;
+using Braroren.Evtarix.Business.History.Model.History;
 using Braroren.Domovea.Business.History.Utils;
 using Braroren.Domovea.Helpers.Exceptions;
 

@@ -6,6 +6,7 @@ using System.Xml.Linq;
 
 using Braroren.Domovea.Business.History.Enums;
 using Braroren.Domovea.Business.History.Model.History;
+using Braroren.Evtarix.Business.History.Model.History;
 using Braroren.Domovea.Business.History.Utils;
 using Braroren.Domovea.Helpers.Exceptions;
 
@@ -147,7 +148,7 @@ namespace Braroren.Domovea.Business.History.Model.WithTariff
                 new XAttribute("cost", this.Cost.ToString(CostFormat, CultureInfo.InvariantCulture)),
                 
                 // Day values of this week
-                this.Values.OrderBy(day => day.BeginDate).Select(day => day.AsXml(onlyTariffsCost: true))));
+                this.Values.OrderBy(day => day.BeginDate).Select(day => day.AsXml(withMonthAndYear: true))));
 
             return document.ToString(SaveOptions.None);
         }

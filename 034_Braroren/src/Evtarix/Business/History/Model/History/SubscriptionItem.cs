@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Braroren.Evtarix.Business.HouseConfig.Enums;
+using Braroren.Domovea.Business.HouseConfig.Enums;
 using Braroren.Evtarix.Localization;
 
 // ReSharper disable once CheckNamespace
