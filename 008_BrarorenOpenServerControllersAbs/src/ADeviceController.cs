@@ -66,7 +66,7 @@ namespace Braroren.Open.Server.Controllers.AbstractDeviceController
         /// <summary>
         /// The current field bus connection state
         /// </summary>
-        protected FieldBusConnectionState m_CurrentFieldBusConnectionState = FieldBusConnectionState.Closed;
+        protected FieldBusConnectionState m_CurrentFieldBusConnectionState = FieldBusConnectionState.NotConnected;
 
         /// <summary>
         /// Device Assembly
@@ -653,7 +653,7 @@ namespace Braroren.Open.Server.Controllers.AbstractDeviceController
         private void AddDeviceInMessageList(DeviceReadingIndication id, string device)
         {
             // no indication -> not refreshed
-            if(id == DeviceReadingIndication.NoIndication
+            if(id == DeviceReadingIndication.Never
                 || id == DeviceReadingIndication.CurrentStateScreen)
             {
                 return;
@@ -689,9 +689,9 @@ namespace Braroren.Open.Server.Controllers.AbstractDeviceController
 
         private DeviceReadingIndication GetDeviceInMessageList(string device)
         {
-            // NoIndication doubles as "not in any job", which is safe only because
+            // Never doubles as "not in any job", which is safe only because
             // AddDeviceInMessageList never files a device under it.
-            DeviceReadingIndication result = DeviceReadingIndication.NoIndication;
+            DeviceReadingIndication result = DeviceReadingIndication.Never;
             lock (((ICollection)m_DevicesReadListMessages).SyncRoot)
             {
                 foreach (DeviceReadingIndication id in m_DevicesReadListMessages.Keys)
@@ -716,7 +716,7 @@ namespace Braroren.Open.Server.Controllers.AbstractDeviceController
                 lock (((ICollection)m_DevicesReadListMessages).SyncRoot)
                 {
                     // remove device from list
-                    if (previousIndication != DeviceReadingIndication.NoIndication
+                    if (previousIndication != DeviceReadingIndication.Never
                         && previousIndication != DeviceReadingIndication.CurrentStateScreen)
                     {
                         DeviceListReadMessage lst = null;
@@ -736,7 +736,7 @@ namespace Braroren.Open.Server.Controllers.AbstractDeviceController
             lock (((ICollection)m_DevicesReadListMessages).SyncRoot)
             {
                 DeviceReadingIndication indication = GetDeviceInMessageList(device);
-                if (indication != DeviceReadingIndication.NoIndication)
+                if (indication != DeviceReadingIndication.Never)
                 {
                     DeviceListReadMessage lst = m_DevicesReadListMessages[indication];
                     if (lst.Devices.Contains(device))

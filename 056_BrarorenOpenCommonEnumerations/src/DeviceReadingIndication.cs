@@ -23,6 +23,10 @@ namespace Braroren.Open.Common.Enumerations
         Every0180Minutes = 180,
         Every0300Minutes = 300,
         Every0720Minutes = 720,
-        Every1440Minutes = 1440
+        Every1440Minutes = 1440,
+        /// <summary>
+        /// Read only while a client shows the current state, never by a periodic job.
+        /// </summary>
+        CurrentStateScreen = -2
     }
 }
