@@ -5,13 +5,11 @@ using System.Linq;
 using System.Xml;
 using Braroren.Framework.Serialization.GenericSerialization;
 using Braroren.Open.Common.BusinessLayer.BusinessObjects;
-using Braroren.Open.Common.Converters.Common;
 using Braroren.Open.Common.Enumerations;
 using Braroren.Open.Server.Devices.AbstractDevices.ADataContract;
 using Braroren.Open.Server.Devices.AbstractDevices.ADevices.Attributes;
 using Braroren.Open.Server.Devices.AbstractDevices.ADevicesInterfaces;
 using Braroren.Open.Server.Devices.AbstractDevices.AServicesInterfaces;
-using Braroren.Open.Server.Devices.AbstractDevices.DevicesFactories.DeviceFactory;
 using Braroren.Open.Server.DAL.DALAccessor;
 using System.IO.Compression;
 using Braroren.Framework.IO.Compression;
@@ -216,7 +214,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             }
 
             // Refresh values
-            this.m_Properties.ModifyPropertyValue( ElectricalEnergyProperties.ELECTRICALENERGYPROPERTYNAME, GetElectricalEnergy().ElectricalEnergy );
+            this.m_Properties.ModifyPropertyValue( ENERGY, GetElectricalEnergy().ElectricalEnergy );
             this.m_TypedProperties.FireEnergyHistoriesPropertyChanged();
         }
 
@@ -317,7 +315,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                     m_Properties.ModifyPropertyValues(new Dictionary<string, object>
                     {
                         { ENERGY, m_Energy },
-                        { ElectricalEnergyProperties.ELECTRICALENERGYPROPERTYNAME, newValue.ElectricalEnergy }
+                        { ENERGY, newValue.ElectricalEnergy }
                     });
                 }
             }
@@ -390,7 +388,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                         logger.Debug(DateTime.Now + " ####Event AElectricalPower ThresoldStatus change : " + m_ThresoldStatus.ToString() + " urn : " + this.Urn);
                     }
 
-                    FirePropertyChangedEvent(AElectricMeter.POWERTHRESHOLDSTATUS, m_ThresoldStatus, FieldBusMessageType.DoNotSendToFieldBus);
+                    FirePropertyChangedEvent(AElectricMeter.POWERTHRESHOLDSTATUS, m_ThresoldStatus, FieldBusMessageType.Command);
                 }
             }
         }
@@ -478,7 +476,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         {
             ElectricalEnergyData ElectricalEnergy = new ElectricalEnergyData(Double.NaN);
 
-            EnergyHistoriesData energyHistoryWithoutTotal = this.GetEnergyHistoryWithoutTotal(HistoryMode.Hour);
+            EnergyHistoriesData energyHistoryWithoutTotal = this.GetEnergyHistoryWithoutTotal(HistoryMode.FromMidnight);
 
             // The sum starts at 0 rather than NaN, so an empty day reports 0 energy.
             ElectricalEnergy.ElectricalEnergy = 0;
@@ -498,7 +496,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                 if (m_isUsageTotal != value)
                 {
                     m_isUsageTotal = value;
-                    this.FireEnergyHistoriesDataChangeEvent(this.GetEnergyHistory(HistoryMode.Hour));
+                    this.FireEnergyHistoriesDataChangeEvent(this.GetEnergyHistory(HistoryMode.FromMidnight));
                 }
             }
         }
@@ -511,7 +509,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                 if (m_isProduction != value)
                 {
                     m_isProduction = value;
-                    this.FireEnergyHistoriesDataChangeEvent(this.GetEnergyHistory(HistoryMode.Hour));
+                    this.FireEnergyHistoriesDataChangeEvent(this.GetEnergyHistory(HistoryMode.FromMidnight));
                 }
             }
         }
@@ -615,7 +613,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
 
         public Braroren.Open.Common.Enumerations.MeasureDataType ElectricalType
         {
-            get { return MeasureDataType.ElectricalEnergy; }
+            get { return MeasureDataType.ElectricalConsomation; }
         }
 
         public void SaveData()
@@ -718,7 +716,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                         this.m_TypedProperties.FireEnergyHistoriesPropertyChanged();
 
                         var newValue = this.GetElectricalEnergy();
-                        this.m_Properties.ModifyPropertyValue(ElectricalEnergyProperties.ELECTRICALENERGYPROPERTYNAME, newValue.ElectricalEnergy);
+                        this.m_Properties.ModifyPropertyValue(ENERGY, newValue.ElectricalEnergy);
                     }
                 }
             }
@@ -730,7 +728,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
 
         public void Reset24EnergyField()
         {
-            this.m_Properties.ModifyPropertyValue(ElectricalEnergyProperties.ELECTRICALENERGYPROPERTYNAME, 0d);
+            this.m_Properties.ModifyPropertyValue(ENERGY, 0d);
         }
 
         public List<EnergyHistoryData> EnergyHistories
@@ -755,7 +753,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
 
             switch (mode)
             {
-                case HistoryMode.Hour:
+                case HistoryMode.FromMidnight:
                     lock (((System.Collections.ICollection)m_TypedProperties.EnergyHistories).SyncRoot)
                     {
                         energyHistory.EnergyHistory = m_TypedProperties.EnergyHistories.FindAll(delegate(EnergyHistoryData eHD)
@@ -815,7 +813,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                     energyHD.Cost += m_CurrentTariffCost / 1000 * lastEnergy;
                 
                     ElectricalEnergyData newValue = this.GetElectricalEnergy();
-                    m_Properties.ModifyPropertyValue(ElectricalEnergyProperties.ELECTRICALENERGYPROPERTYNAME, newValue.ElectricalEnergy);
+                    m_Properties.ModifyPropertyValue(ENERGY, newValue.ElectricalEnergy);
                 }
             }
 
@@ -926,7 +924,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         {
             var dataObject = new Dictionary<string, object>
                 {
-                    { ElectricalEnergyProperties.ELECTRICALENERGYPROPERTYNAME , 0d },
+                    { ENERGY , 0d },
                     { AElectricMeter.ENERGY, 0d } ,
                     { "InstantCost", InstantCost},
                     { AElectricMeter.POWER, Power },
@@ -936,7 +934,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
 
             this.m_Properties = new ElectricalEnergyProperties(
                 this.m_Urn,
-                BasicType.ElectricalEntryPoint,
+                BasicType.ElectricMeter,
                 dataObject,
                 new Dictionary<string, string>(),
                 new List<EnergyHistoryData>(24),

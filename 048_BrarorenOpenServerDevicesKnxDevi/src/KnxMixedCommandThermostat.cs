@@ -211,7 +211,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         case HVACMode.Economy:
                             messageEconomy = new KnxMessage(m_EconomyModeAddress, (byte)0x01, true, m_DelayAfterSend);
                             break;
-                        case HVACMode.StandBy:
+                        case HVACMode.Standby:
                             messageStandBy = new KnxMessage(m_StandByModeAddress, (byte)0x01, true, m_DelayAfterSend);
                             break;
                     }
@@ -353,7 +353,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         }
                         else if ((knxMessage.MessageObjects[0] & 0x02) == 0x02)
                         {
-                            this.StatusHVACModeUpdate = HVACMode.StandBy;
+                            this.StatusHVACModeUpdate = HVACMode.Standby;
                         }
                         else if ((knxMessage.MessageObjects[0] & 0x04) == 0x04)
                         {
@@ -374,9 +374,9 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 
                         // Only CLASSIC telegrams are journaled, so other message types update
                         // state without adding activity entries.
-                        if ((knxMessage.MessageType == FieldBusMessageType.CLASSIC) && (currentHVACMode != this.StatusHVACModeUpdate))
+                        if ((knxMessage.MessageType == FieldBusMessageType.Command) && (currentHVACMode != this.StatusHVACModeUpdate))
                         {
-                            this.FireAddJournalMessageRequested(new AbstractDevices.ADataContract.JournalItemData(JournalItemType.AlertRaised, DateTime.Now, JournalCategory.Activity, Severity.Information, m_Urn, string.Empty, JournalTypeID.AlertRaisedOnDeviceHVACModeChanged, this.StatusHVACModeUpdate.ToString(), AlertState.NotApplicable));
+                            this.FireAddJournalMessageRequested(new AbstractDevices.ADataContract.JournalItemData(JournalItemType.Status, DateTime.Now, JournalCategory.Automation, Severity.Informational, m_Urn, string.Empty, JournalTypeID.ThermostatHVACModeChanged, this.StatusHVACModeUpdate.ToString(), AlertState.Inactive));
                         }
 
                         var currentHeatingCooling = this.HeatingCoolingModeUpdate;
@@ -389,9 +389,9 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         // entry below is gated on a change.
                         this.FirePropertyChangedEvent("HeatingCoolingMode", m_HeatingCoolingMode, knxMessage.MessageType);
 
-                        if ((knxMessage.MessageType == FieldBusMessageType.CLASSIC) && (currentHeatingCooling != this.HeatingCoolingModeUpdate))
+                        if ((knxMessage.MessageType == FieldBusMessageType.Command) && (currentHeatingCooling != this.HeatingCoolingModeUpdate))
                         {
-                            this.FireAddJournalMessageRequested(new AbstractDevices.ADataContract.JournalItemData(JournalItemType.AlertRaised, DateTime.Now, JournalCategory.Activity, Severity.Information, m_Urn, string.Empty, JournalTypeID.AlertRaisedOnDeviceHeatingOrCoolingModeChanged, this.HeatingCoolingModeUpdate.ToString(), AlertState.NotApplicable));
+                            this.FireAddJournalMessageRequested(new AbstractDevices.ADataContract.JournalItemData(JournalItemType.Status, DateTime.Now, JournalCategory.Automation, Severity.Informational, m_Urn, string.Empty, JournalTypeID.ThermostatModeChanged, this.HeatingCoolingModeUpdate.ToString(), AlertState.Inactive));
                         }
                     }
                 }
@@ -453,7 +453,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         }
                         else if (knxMessage.GroupAddress == m_StandByModeAddress)
                         {
-                            this.StatusHVACModeUpdate = HVACMode.StandBy;
+                            this.StatusHVACModeUpdate = HVACMode.Standby;
                         }
                         else if (logger.IsDebugEnabled)
                         {
@@ -464,9 +464,9 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         // unchanged. Only the journal entry below depends on an actual change.
                         FirePropertyChangedEvent("StatusHVACMode", m_StatusHVACMode, knxMessage.MessageType);
 
-                        if ((knxMessage.MessageType == FieldBusMessageType.CLASSIC) && (currentHVACMode != this.StatusHVACModeUpdate))
+                        if ((knxMessage.MessageType == FieldBusMessageType.Command) && (currentHVACMode != this.StatusHVACModeUpdate))
                         {
-                            this.FireAddJournalMessageRequested(new AbstractDevices.ADataContract.JournalItemData(JournalItemType.AlertRaised, DateTime.Now, JournalCategory.Activity, Severity.Information, m_Urn, string.Empty, JournalTypeID.AlertRaisedOnDeviceHVACModeChanged, this.StatusHVACModeUpdate.ToString(), AlertState.NotApplicable));
+                            this.FireAddJournalMessageRequested(new AbstractDevices.ADataContract.JournalItemData(JournalItemType.Status, DateTime.Now, JournalCategory.Automation, Severity.Informational, m_Urn, string.Empty, JournalTypeID.ThermostatHVACModeChanged, this.StatusHVACModeUpdate.ToString(), AlertState.Inactive));
                         }
                     }                    
                 }
@@ -492,7 +492,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Gets or sets the target HVAC mode address.
         /// </summary>
-        [DeviceConfigurationAttribute("TargetHVACModeAddress", AttributeTypeEnum.ATTRIBUTE)]
+        [DeviceConfigurationAttribute("TargetHVACModeAddress", AttributeTypeEnum.KnxAddress)]
         public string TargetHVACModeAddress
         {
             get
@@ -509,7 +509,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Gets or sets the status HVAC mode address.
         /// </summary>
-        [DeviceConfigurationAttribute("StatusHVACModeAddress"), RegisterProperty]
+        [DeviceConfigurationAttribute("StatusHVACModeAddress", AttributeTypeEnum.KnxAddress), RegisterProperty]
         public string StatusHVACModeAddress
         {
             get
@@ -526,7 +526,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Gets or sets the target comfort setpoint address.
         /// </summary>
-        [DeviceConfigurationAttribute("TargetComfortSetpointAddress", AttributeTypeEnum.ATTRIBUTE)]
+        [DeviceConfigurationAttribute("TargetComfortSetpointAddress", AttributeTypeEnum.KnxAddress)]
         public string TargetComfortSetpointAddress
         {
             get
@@ -543,7 +543,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Gets or sets the status setpoint address.
         /// </summary>
-        [DeviceConfigurationAttribute("StatusSetpointAddress"), RegisterProperty]
+        [DeviceConfigurationAttribute("StatusSetpointAddress", AttributeTypeEnum.KnxAddress), RegisterProperty]
         public string StatusSetpointAddress
         {
             get
@@ -560,7 +560,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Gets or sets the temperature address.
         /// </summary>
-        [DeviceConfigurationAttribute("TemperatureIndicationAddress"), RegisterProperty]
+        [DeviceConfigurationAttribute("TemperatureIndicationAddress", AttributeTypeEnum.KnxAddress), RegisterProperty]
         public string TemperatureAddress
         {
             get
@@ -577,7 +577,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Gets or sets the heating enable address.
         /// </summary>
-        [DeviceConfigurationAttribute("StatusAddress"), RegisterProperty]
+        [DeviceConfigurationAttribute("StatusAddress", AttributeTypeEnum.KnxAddress), RegisterProperty]
         public string HeatingEnableAddress
         {
             get
@@ -594,7 +594,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Gets or sets the heating enable indication address.
         /// </summary>
-        [DeviceConfigurationAttribute("TargetAddress")]
+        [DeviceConfigurationAttribute("TargetAddress", AttributeTypeEnum.KnxAddress)]
         public string HeatingEnableIndicationAddress
         {
             get
@@ -611,7 +611,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Gets or sets the heating cooling mode address.
         /// </summary>
-        [DeviceConfigurationAttribute("HeatingCoolingModeAddress", AttributeTypeEnum.ATTRIBUTE)]
+        [DeviceConfigurationAttribute("HeatingCoolingModeAddress", AttributeTypeEnum.KnxAddress)]
         public string HeatingCoolingModeAddress
         {
             get
@@ -628,7 +628,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Gets or sets the heating cooling mode indication address.
         /// </summary>
-        [DeviceConfigurationAttribute("HeatingCoolingModeIndicationAddress"), RegisterProperty]
+        [DeviceConfigurationAttribute("HeatingCoolingModeIndicationAddress", AttributeTypeEnum.KnxAddress), RegisterProperty]
         public string HeatingCoolingModeIndicationAddress
         {
             get
@@ -645,7 +645,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Gets or sets the cooling comfort setpoint address.
         /// </summary>
-        [DeviceConfigurationAttribute("StatusCoolingComfortSetpointAddress"), RegisterProperty]
+        [DeviceConfigurationAttribute("StatusCoolingComfortSetpointAddress", AttributeTypeEnum.KnxAddress), RegisterProperty]
         public string StatusCoolingComfortSetpointAddress
         {
             get
@@ -662,7 +662,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Gets or sets the delay after send.
         /// </summary>
-        [DeviceConfigurationAttribute("DelayAfterSend", AttributeTypeEnum.INT)]
+        [DeviceConfigurationAttribute("DelayAfterSend", AttributeTypeEnum.Integer)]
         public int DelayAfterSend
         {
             get
@@ -679,7 +679,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Gets or sets whether aggregation of group setting commands applies.
         /// </summary>
-        [DeviceConfigurationAttribute("GroupAggregationExclusion", AttributeTypeEnum.BOOLEAN)]
+        [DeviceConfigurationAttribute("GroupAggregationExclusion", AttributeTypeEnum.Boolean)]
         public bool GroupAggregationExclusion
         {
             get
@@ -696,7 +696,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Gets or sets the comfort mode address.
         /// </summary>
-        [DeviceConfigurationAttribute("ComfortModeAddress", AttributeTypeEnum.ATTRIBUTE)]
+        [DeviceConfigurationAttribute("ComfortModeAddress", AttributeTypeEnum.KnxAddress)]
         public string ComfortModeAddress
         {
             get
@@ -713,7 +713,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Gets or sets the stand by mode address.
         /// </summary>
-        [DeviceConfigurationAttribute("StandByModeAddress", AttributeTypeEnum.ATTRIBUTE)]
+        [DeviceConfigurationAttribute("StandByModeAddress", AttributeTypeEnum.KnxAddress)]
         public string StandByModeAddress
         {
             get
@@ -730,7 +730,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Gets or sets the economy mode address.
         /// </summary>
-        [DeviceConfigurationAttribute("EconomyModeAddress", AttributeTypeEnum.ATTRIBUTE)]
+        [DeviceConfigurationAttribute("EconomyModeAddress", AttributeTypeEnum.KnxAddress)]
         public string EconomyModeAddress
         {
             get
@@ -747,7 +747,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Gets or sets the building protection mode address.
         /// </summary>
-        [DeviceConfigurationAttribute("BuildingProtectionModeAddress", AttributeTypeEnum.ATTRIBUTE)]
+        [DeviceConfigurationAttribute("BuildingProtectionModeAddress", AttributeTypeEnum.KnxAddress)]
         public string BuildingProtectionModeAddress
         {
             get
@@ -764,7 +764,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Gets or sets the heating indication address.
         /// </summary>
-        [DeviceConfigurationAttribute("HeatingIndicationAddress"), RegisterProperty]
+        [DeviceConfigurationAttribute("HeatingIndicationAddress", AttributeTypeEnum.KnxAddress), RegisterProperty]
         public string HeatingIndicationAddress
         {
             get
@@ -781,7 +781,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Gets or sets the cooling indication address.
         /// </summary>
-        [DeviceConfigurationAttribute("CoolingIndicationAddress"), RegisterProperty]
+        [DeviceConfigurationAttribute("CoolingIndicationAddress", AttributeTypeEnum.KnxAddress), RegisterProperty]
         public string CoolingIndicationAddress
         {
             get
@@ -805,7 +805,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             : base(deviceID, friendlyName, configuration)
         {
             // The status mode starts as StandBy until the first status telegram arrives.
-            m_StatusHVACMode = HVACMode.StandBy;
+            m_StatusHVACMode = HVACMode.Standby;
             // The address list is created before the configuration is read, so it already exists
             // while configuration runs.
             this.InitializeDevice();
@@ -822,7 +822,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         public KnxMixedCommandThermostat(int deviceID, string urn, string friendlyName, XmlDocument configuration)
             : base(deviceID, urn, friendlyName, configuration)
         {
-            m_StatusHVACMode = HVACMode.StandBy;
+            m_StatusHVACMode = HVACMode.Standby;
             this.InitializeDevice();
             this.ReadConfiguration(configuration);
         }
@@ -839,7 +839,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Gets or sets a value indicating how the reading of the source value of this device is.
         /// </summary>
-        [DeviceConfigurationAttribute("DeviceReadingIndication", AttributeTypeEnum.ENUMERATION)]
+        [DeviceConfigurationAttribute("DeviceReadingIndication", AttributeTypeEnum.DeviceReadingIndication)]
         public override DeviceReadingIndication DeviceReadingIndication
         {
             get
@@ -894,7 +894,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         {
             // Any unit other than Celsius is clamped with the Fahrenheit limits. A value of 45 in
             // Celsius becomes 40, and 3 becomes 7.
-            if (Units == TemperatureUnits.Celcius)
+            if (Units == TemperatureUnits.Celsius)
             {
                 // Correct setpoint if out of limit  
                 if (val > MAX_SETPOINT_IN_CELSIUS)

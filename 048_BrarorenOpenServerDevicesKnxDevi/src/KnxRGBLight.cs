@@ -191,7 +191,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 
         #region Timer and scenari management
 
-        [DeviceConfigurationAttribute("TimerDuration", AttributeTypeEnum.TIMESPAN)]
+        [DeviceConfigurationAttribute("TimerDuration", AttributeTypeEnum.TimeSpan)]
         public TimeSpan TimerDuration
         {
             get
@@ -203,11 +203,11 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                 base.m_TimerConfiguration.TimerDuration = value;
 
                 // Force reset of timer action
-                TimerStateTarget = TimerState.INACTIVE;
+                TimerStateTarget = TimerState.TimerNotRunning;
             }
         }
 
-        [DeviceConfigurationAttribute("TimerActivation", AttributeTypeEnum.ENUM_TIMERMODE)]
+        [DeviceConfigurationAttribute("TimerActivation", AttributeTypeEnum.TimerMode)]
         public TimerMode TimerMode
         {
             get
@@ -219,11 +219,11 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                 base.m_TimerConfiguration.TimerMode = value;
 
                 // Force reset of timer action
-                TimerStateTarget = TimerState.INACTIVE;
+                TimerStateTarget = TimerState.TimerNotRunning;
             }
         }
 
-        [DeviceConfigurationAttribute("GroupAggregationExclusion", AttributeTypeEnum.BOOL)]
+        [DeviceConfigurationAttribute("GroupAggregationExclusion", AttributeTypeEnum.Boolean)]
         public bool GroupAggregationExclusion
         {
             get
@@ -268,17 +268,17 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             {
                 // ACTIVE starts the countdown only when a timer mode is set. With mode INACTIVE
                 // the request is ignored and the state does not change.
-                if (value == TimerState.ACTIVE)
+                if (value == TimerState.TimerIsRunning)
                 {
-                    if (m_TimerConfiguration.TimerMode != TimerMode.INACTIVE)
+                    if (m_TimerConfiguration.TimerMode != TimerMode.Disabled)
                     {
-                        if (m_TimerConfiguration.TimerMode == TimerMode.ONtoOFF)
+                        if (m_TimerConfiguration.TimerMode == TimerMode.TimerON)
                         {
                             // ONtoOFF switches on now and off when the timer expires; OFFtoON does
                             // the reverse.
                             SetTarget(true);
                         }
-                        else if (m_TimerConfiguration.TimerMode == TimerMode.OFFtoON)
+                        else if (m_TimerConfiguration.TimerMode == TimerMode.TimerOFF)
                         {
                             SetTarget(false);
                         }
@@ -290,26 +290,26 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         m_EndOfTimerMessageGuid = FireStartTimerEvent(m_TimerConfiguration.TimerDuration);
                     }
                 }
-                else if (value == TimerState.EXPIRED)
+                else if (value == TimerState.EndOfTimer)
                 {
                     // The end action runs only if the timer was ACTIVE. An EXPIRED arriving after
                     // a reset to INACTIVE just clears the state without switching the light.
-                    if (m_TimerState == TimerState.ACTIVE)
+                    if (m_TimerState == TimerState.TimerIsRunning)
                     {
-                        if (m_TimerConfiguration.TimerMode == TimerMode.ONtoOFF)
+                        if (m_TimerConfiguration.TimerMode == TimerMode.TimerON)
                         {
                             SetTarget(false);
                         }
-                        else if (m_TimerConfiguration.TimerMode == TimerMode.OFFtoON)
+                        else if (m_TimerConfiguration.TimerMode == TimerMode.TimerOFF)
                         {
                             SetTarget(true);
                         }
                     }
 
-                    m_TimerState = TimerState.INACTIVE;
+                    m_TimerState = TimerState.TimerNotRunning;
                     m_EndOfTimerMessageGuid = Guid.Empty;
                 }
-                else if (value == TimerState.INACTIVE)
+                else if (value == TimerState.TimerNotRunning)
                 {
                     m_TimerState = value;
                     StopTimer();
@@ -343,7 +343,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 
         #region Received from KNX
 
-        [DeviceConfigurationAttribute("RedStatusAddress", AttributeTypeEnum.STRING)]
+        [DeviceConfigurationAttribute("RedStatusAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string RedStatusAddress
         {
@@ -361,7 +361,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 
         #region Sent to KNX
 
-        [DeviceConfigurationAttribute("RedTargetAddress", AttributeTypeEnum.STRING)]
+        [DeviceConfigurationAttribute("RedTargetAddress", AttributeTypeEnum.KnxAddress)]
         public string RedTargetAddress
         {
             get
@@ -374,7 +374,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfigurationAttribute("RedValueStatusAddress", AttributeTypeEnum.STRING)]
+        [DeviceConfigurationAttribute("RedValueStatusAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string RedValueStatusAddress
         {
@@ -388,7 +388,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfigurationAttribute("RedValueTargetAddress", AttributeTypeEnum.STRING)]
+        [DeviceConfigurationAttribute("RedValueTargetAddress", AttributeTypeEnum.KnxAddress)]
         public string RedValueTargetAddress
         {
             get
@@ -405,7 +405,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 
         #region Received from KNX
 
-        [DeviceConfigurationAttribute("GreenStatusAddress", AttributeTypeEnum.STRING)]
+        [DeviceConfigurationAttribute("GreenStatusAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string GreenStatusAddress
         {
@@ -423,7 +423,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 
         #region Sent to KNX
 
-        [DeviceConfigurationAttribute("GreenTargetAddress", AttributeTypeEnum.STRING)]
+        [DeviceConfigurationAttribute("GreenTargetAddress", AttributeTypeEnum.KnxAddress)]
         public string GreenTargetAddress
         {
             get
@@ -436,7 +436,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfigurationAttribute("GreenValueStatusAddress", AttributeTypeEnum.STRING)]
+        [DeviceConfigurationAttribute("GreenValueStatusAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string GreenValueStatusAddress
         {
@@ -450,7 +450,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfigurationAttribute("GreenValueTargetAddress", AttributeTypeEnum.STRING)]
+        [DeviceConfigurationAttribute("GreenValueTargetAddress", AttributeTypeEnum.KnxAddress)]
         public string GreenValueTargetAddress
         {
             get
@@ -467,7 +467,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 
         #region Received from KNX
 
-        [DeviceConfigurationAttribute("BlueStatusAddress", AttributeTypeEnum.STRING)]
+        [DeviceConfigurationAttribute("BlueStatusAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string BlueStatusAddress
         {
@@ -485,7 +485,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 
         #region Sent to KNX
 
-        [DeviceConfigurationAttribute("BlueTargetAddress", AttributeTypeEnum.STRING)]
+        [DeviceConfigurationAttribute("BlueTargetAddress", AttributeTypeEnum.KnxAddress)]
         public string BlueTargetAddress
         {
             get
@@ -498,7 +498,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfigurationAttribute("BlueValueStatusAddress", AttributeTypeEnum.STRING)]
+        [DeviceConfigurationAttribute("BlueValueStatusAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string BlueValueStatusAddress
         {
@@ -512,7 +512,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfigurationAttribute("BlueValueTargetAddress", AttributeTypeEnum.STRING)]
+        [DeviceConfigurationAttribute("BlueValueTargetAddress", AttributeTypeEnum.KnxAddress)]
         public string BlueValueTargetAddress
         {
             get
@@ -529,7 +529,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 
         #region
 
-        [DeviceConfigurationAttribute("DelayAfterSend", AttributeTypeEnum.INT)]
+        [DeviceConfigurationAttribute("DelayAfterSend", AttributeTypeEnum.Integer)]
         public int DelayAfterSend
         {
             get
@@ -670,7 +670,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             ConfigureDevice(config);
         }
 
-        [DeviceConfigurationAttribute("DeviceReadingIndication", AttributeTypeEnum.ENUM_DEVICEREADINGINDICATION)]
+        [DeviceConfigurationAttribute("DeviceReadingIndication", AttributeTypeEnum.DeviceReadingIndication)]
         public override DeviceReadingIndication DeviceReadingIndication
         {
             get
@@ -754,7 +754,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                 // must stay within that table's bounds.
                 FirePropertyChangedEvent("RedValue",
                                         KnxConverters.CONVERTDIMVALDATAPOINTTOPROD[m_RedValue],
-                                        FieldBusMessageType.OUTGOING_MESSAGE);
+                                        FieldBusMessageType.Command);
                 m_redToSet = -1;
             }
 
@@ -762,7 +762,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             {
                 FirePropertyChangedEvent("GreenValue",
                                         KnxConverters.CONVERTDIMVALDATAPOINTTOPROD[m_GreenValue],
-                                        FieldBusMessageType.OUTGOING_MESSAGE);
+                                        FieldBusMessageType.Command);
                 m_greenToSet = -1;
             }
 
@@ -770,7 +770,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             {
                 FirePropertyChangedEvent("BlueValue",
                                         KnxConverters.CONVERTDIMVALDATAPOINTTOPROD[m_BlueValue],
-                                        FieldBusMessageType.OUTGOING_MESSAGE);
+                                        FieldBusMessageType.Command);
                 m_blueToSet = -1;
             }
         }

@@ -290,98 +290,98 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
         #endregion
 
-        [DeviceConfigurationAttribute("TargetAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfigurationAttribute("TargetAddress", AttributeTypeEnum.KnxAddress)]
         public string TargetAddress { get { return m_TargetAddress; } set { m_TargetAddress = value; } }
         #region Server -> Device
        
         /// <summary>
         /// Gets or sets the fan speed level status address
         /// </summary>
-        [DeviceConfigurationAttribute("FanSpeedLevelStatusAddress", AttributeTypeEnum.GroupAddress), RegisterProperty]
+        [DeviceConfigurationAttribute("FanSpeedLevelStatusAddress", AttributeTypeEnum.KnxAddress), RegisterProperty]
         public string VentilationSpeedStatusAddress { get { return m_VentilationSpeedStatusAddress; } set { m_VentilationSpeedStatusAddress = value; } }
 
         /// <summary>
         /// Gets or sets the fan speed level target address
         /// </summary>
-        [DeviceConfigurationAttribute("FanSpeedLevelTargetAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfigurationAttribute("FanSpeedLevelTargetAddress", AttributeTypeEnum.KnxAddress)]
         public string VentilationSpeedTargetAddress { get { return m_VentilationSpeedTargetAddress; } set { m_VentilationSpeedTargetAddress = value; } }
 
         /// <summary>
         /// Gets or sets the fan level 1 status address
         /// </summary>
-        [DeviceConfigurationAttribute("FanLevel1StatusAddress", AttributeTypeEnum.GroupAddress), RegisterProperty]
+        [DeviceConfigurationAttribute("FanLevel1StatusAddress", AttributeTypeEnum.KnxAddress), RegisterProperty]
         public string VentilationSpeed1StatusAddress { get { return m_VentilationSpeed1StatusAddress; } set { m_VentilationSpeed1StatusAddress = value; } }
 
         /// <summary>
         /// Gets or sets the fan level 2 status address
         /// </summary>
-        [DeviceConfigurationAttribute("FanLevel2StatusAddress", AttributeTypeEnum.GroupAddress), RegisterProperty]
+        [DeviceConfigurationAttribute("FanLevel2StatusAddress", AttributeTypeEnum.KnxAddress), RegisterProperty]
         public string VentilationSpeed2StatusAddress { get { return m_VentilationSpeed2StatusAddress; } set { m_VentilationSpeed2StatusAddress = value; } }
 
         /// <summary>
         /// Gets or sets the fan level 3 status address
         /// </summary>
-        [DeviceConfigurationAttribute("FanLevel3StatusAddress", AttributeTypeEnum.GroupAddress), RegisterProperty]
+        [DeviceConfigurationAttribute("FanLevel3StatusAddress", AttributeTypeEnum.KnxAddress), RegisterProperty]
         public string VentilationSpeed3StatusAddress { get { return m_VentilationSpeed3StatusAddress; } set { m_VentilationSpeed3StatusAddress = value; } }
 
         /// <summary>
         /// Gets or sets the fan level 4 status address
         /// </summary>
-        [DeviceConfigurationAttribute("FanLevel4StatusAddress", AttributeTypeEnum.GroupAddress), RegisterProperty]
+        [DeviceConfigurationAttribute("FanLevel4StatusAddress", AttributeTypeEnum.KnxAddress), RegisterProperty]
         public string VentilationSpeed4StatusAddress { get { return m_VentilationSpeed4StatusAddress; } set { m_VentilationSpeed4StatusAddress = value; } }
 
         /// <summary>
         /// Gets or sets the fan level 5 status address
         /// </summary>
-        [DeviceConfigurationAttribute("FanLevel5StatusAddress", AttributeTypeEnum.GroupAddress), RegisterProperty]
+        [DeviceConfigurationAttribute("FanLevel5StatusAddress", AttributeTypeEnum.KnxAddress), RegisterProperty]
         public string VentilationSpeed5StatusAddress { get { return m_VentilationSpeed5StatusAddress; } set { m_VentilationSpeed5StatusAddress = value; } }
 
         /// <summary>
         /// Gets or sets the fan level 6 status address
         /// </summary>
-        [DeviceConfigurationAttribute("FanLevel6StatusAddress", AttributeTypeEnum.GroupAddress), RegisterProperty]
+        [DeviceConfigurationAttribute("FanLevel6StatusAddress", AttributeTypeEnum.KnxAddress), RegisterProperty]
         public string VentilationSpeed6StatusAddress { get { return m_VentilationSpeed6StatusAddress; } set { m_VentilationSpeed6StatusAddress = value; } }
 
         /// <summary>
         /// Gets or sets the fan level 1 target address
         /// </summary>
-        [DeviceConfigurationAttribute("FanLevel1TargetAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfigurationAttribute("FanLevel1TargetAddress", AttributeTypeEnum.KnxAddress)]
         public string VentilationSpeed1TargetAddress { get { return m_VentilationSpeed1TargetAddress; } set { m_VentilationSpeed1TargetAddress = value; } }
 
         /// <summary>
         /// Gets or sets the fan level 2 target address
         /// </summary>
-        [DeviceConfigurationAttribute("FanLevel2TargetAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfigurationAttribute("FanLevel2TargetAddress", AttributeTypeEnum.KnxAddress)]
         public string VentilationSpeed2TargetAddress { get { return m_VentilationSpeed2TargetAddress; } set { m_VentilationSpeed2TargetAddress = value; } }
 
         /// <summary>
         /// Gets or sets the fan level 3 target address
         /// </summary>
-        [DeviceConfigurationAttribute("FanLevel3TargetAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfigurationAttribute("FanLevel3TargetAddress", AttributeTypeEnum.KnxAddress)]
         public string VentilationSpeed3TargetAddress { get { return m_VentilationSpeed3TargetAddress; } set { m_VentilationSpeed3TargetAddress = value; } }
 
         /// <summary>
         /// Gets or sets the fan level 4 target address
         /// </summary>
-        [DeviceConfigurationAttribute("FanLevel4TargetAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfigurationAttribute("FanLevel4TargetAddress", AttributeTypeEnum.KnxAddress)]
         public string VentilationSpeed4TargetAddress { get { return m_VentilationSpeed4TargetAddress; } set { m_VentilationSpeed4TargetAddress = value; } }
 
         /// <summary>
         /// Gets or sets the fan level 5 target address
         /// </summary>
-        [DeviceConfigurationAttribute("FanLevel5TargetAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfigurationAttribute("FanLevel5TargetAddress", AttributeTypeEnum.KnxAddress)]
         public string VentilationSpeed5TargetAddress { get { return m_VentilationSpeed5TargetAddress; } set { m_VentilationSpeed5TargetAddress = value; } }
 
         /// <summary>
         /// Gets or sets the fan level 6 target address
         /// </summary>
-        [DeviceConfigurationAttribute("FanLevel6TargetAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfigurationAttribute("FanLevel6TargetAddress", AttributeTypeEnum.KnxAddress)]
         public string VentilationSpeed6TargetAddress { get { return m_VentilationSpeed6TargetAddress; } set { m_VentilationSpeed6TargetAddress = value; } }
 
         /// <summary>
         /// Sets a time delay to wait after having send a KNX telegram.
         /// </summary>
-        [DeviceConfigurationAttribute("DelayAfterSend", AttributeTypeEnum.Int)]
+        [DeviceConfigurationAttribute("DelayAfterSend", AttributeTypeEnum.Integer)]
         public Int32 DelayAfterSend { get { return m_DelayAfterSend; } set { m_DelayAfterSend = value; } }
         #endregion      
 
@@ -389,7 +389,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Gets or sets the time of the timer
         /// </summary>
-        [DeviceConfigurationAttribute("TimerDuration", AttributeTypeEnum.DurationMinutes)]
+        [DeviceConfigurationAttribute("TimerDuration", AttributeTypeEnum.TimeSpan)]
         public TimeSpan TimerDuration
         {
             get
@@ -403,7 +403,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                 // only to the next start.
                 this.m_TimerConfiguration.TimerDuration = value;
 
-                this.TimerStateTarget = Common.Enumerations.TimerState.StopTimer;
+                this.TimerStateTarget = Common.Enumerations.TimerState.TimerNotRunning;
             }
         }
 
@@ -423,9 +423,9 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                 // Deactivated is stored as NONE, and the metadata is rewritten to match. Because
                 // of this, the stored mode never holds Deactivated, and the Deactivated branches
                 // in TimerStateTarget are not reached through this setter.
-                if (value == TimerMode.Deactivated)
+                if (value == TimerMode.Disabled)
                 {
-                    this.m_TimerConfiguration.TimerMode = TimerMode.NONE;
+                    this.m_TimerConfiguration.TimerMode = TimerMode.Disabled;
 
                     this.SetMetadata("TimerActivation", this.m_TimerConfiguration.TimerMode.ToString());
                 }
@@ -435,7 +435,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                 }
 
                 // Any change of mode also stops a running timer.
-                this.TimerStateTarget = Common.Enumerations.TimerState.StopTimer;
+                this.TimerStateTarget = Common.Enumerations.TimerState.TimerNotRunning;
             }
         }
 
@@ -451,7 +451,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 
             set
             {
-                if (value == TimerState.StartTimer)
+                if (value == TimerState.TimerIsRunning)
                 {
                     // The state is set before the restart, and any running timer is stopped first.
                     // Starting again therefore restarts the countdown from the full duration
@@ -466,37 +466,37 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 
                     // With mode NONE, the countdown still runs, but boost is not switched at start
                     // or at expiry.
-                    if (m_TimerConfiguration.TimerMode != TimerMode.NONE)
+                    if (m_TimerConfiguration.TimerMode != TimerMode.Disabled)
                     {
-                        if (m_TimerConfiguration.TimerMode == TimerMode.Activated)
+                        if (m_TimerConfiguration.TimerMode == TimerMode.TimerON)
                         {
                             TurnOnOffBoost(true);
                         }
-                        else if (m_TimerConfiguration.TimerMode == TimerMode.Deactivated)
+                        else if (m_TimerConfiguration.TimerMode == TimerMode.Disabled)
                         {
                             TurnOnOffBoost(false);
                         }
                     }
                 }
-                else if (value == TimerState.TimerElapsed)
+                else if (value == TimerState.EndOfTimer)
                 {
                     // Boost is reverted only if the timer was still running. An elapse that
                     // arrives after StopTimer finds the state already stopped and changes nothing.
-                    if (m_TimerState == TimerState.StartTimer && m_TimerConfiguration.TimerMode == TimerMode.Activated)
+                    if (m_TimerState == TimerState.TimerIsRunning && m_TimerConfiguration.TimerMode == TimerMode.TimerON)
                     {
                         TurnOnOffBoost(false);
                     }
-                    else if (m_TimerState == TimerState.StartTimer && m_TimerConfiguration.TimerMode == TimerMode.Deactivated)
+                    else if (m_TimerState == TimerState.TimerIsRunning && m_TimerConfiguration.TimerMode == TimerMode.Disabled)
                     {
                         TurnOnOffBoost(true);
                     }
 
                     // After expiry the state is always StopTimer, whatever value it had before.
-                    m_TimerState = TimerState.StopTimer;
+                    m_TimerState = TimerState.TimerNotRunning;
 
                     m_EndOfTimerMessageGuid = Guid.Empty;
                 }
-                else if (value == TimerState.StopTimer)
+                else if (value == TimerState.TimerNotRunning)
                 {
                     m_TimerState = value;
                     base.StopTimer();
@@ -601,12 +601,12 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                     {
                         switch (this.StateMode)
                         {
-                            case VentilationStateMode.Percent:
+                            case VentilationStateMode.Percentage:
                                 // The percentage is mapped to a fan level, and the cast to int
                                 // truncates any fractional level.
                                 CurrentVentilationSpeed = (int)ConvertPercentageToFanLevel(KnxConverters.EIS6ToPercent(knxMessage.MessageObjects[0]));
                                 break;
-                            case VentilationStateMode.TenStatuses:
+                            case VentilationStateMode.Value:
                                 // The first byte is taken directly as the level number, without
                                 // checking it against MaximumSpeed.
                                 CurrentVentilationSpeed = (int)knxMessage.MessageObjects[0];
@@ -821,7 +821,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         this.FireKnxMessage(message);
                     }
                 }
-                else if (CommandType == VentilationCommandType.Analog)
+                else if (CommandType == VentilationCommandType.Percentage)
                 {
                     // The on/off target address is used only when the device is in on/off mode and
                     // the call comes from the power-state path. A direct speed request still sends

@@ -241,7 +241,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                     // pulse payload had an unsupported length.
                     ElectricalEnergyData elecEnergyData = GetElectricalEnergy();
                     m_Properties.ModifyPropertyValues(new Dictionary<string, object>() { { "Count", this.Energy }, { "VolumeCount", elecEnergyData.ElectricalEnergy } });
-                    FireVolumeHistoriesDataChangeEvent(this.GetEnergyHistory(HistoryMode.BasicMode), MeasureDataType.Volume);
+                    FireVolumeHistoriesDataChangeEvent(this.GetEnergyHistory(HistoryMode.FromMidnight), MeasureDataType.Water);
 
                 }
 
@@ -273,7 +273,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <value>
         ///The flow value address.///
         /// </value>
-        [DeviceConfiguration("FlowValueAddress", AttributeTypeEnum.TextBox)]
+        [DeviceConfiguration("FlowValueAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string FlowValueAddress
         {
@@ -293,7 +293,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <value>
         ///The count value address.///
         /// </value>
-        [DeviceConfiguration("CountValueAddress", AttributeTypeEnum.TextBox)]
+        [DeviceConfiguration("CountValueAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string CountValueAddress
         {
@@ -314,7 +314,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <value>
         /// The delay after send.
         /// </value>
-        [DeviceConfiguration("DelayAfterSend", AttributeTypeEnum.Number)]
+        [DeviceConfiguration("DelayAfterSend", AttributeTypeEnum.Integer)]
         public int DelayAfterSend
         {
             get
@@ -413,7 +413,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         protected override void CheckThresholdSate()
         {
             // Is feature disabled?
-            if (AlertThresholdLeakage == AlertThresholdLeakage.Off)
+            if (AlertThresholdLeakage == AlertThresholdLeakage.AlertNotUsed)
             {
                 // When the feature is off, the status is forced to false on every call, whatever
                 // the flow.
@@ -460,10 +460,10 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
             set
             {
-                if (value != AlertThresholdLeakage.Off)
+                if (value != AlertThresholdLeakage.AlertNotUsed)
                 {
                     // Update treshold only while enable
-                    if (this.m_AlertThresholdLeakage == AlertThresholdLeakage.Off)
+                    if (this.m_AlertThresholdLeakage == AlertThresholdLeakage.AlertNotUsed)
                     {
                         // Re-enabling resets the quiet reference time, so a flow episode that
                         // began while the feature was off is timed afresh.
@@ -580,7 +580,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         {
             get
             {
-                return MeasureDataType.Volume;
+                return MeasureDataType.Water;
             }
         }
 
