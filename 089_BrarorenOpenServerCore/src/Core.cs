@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
+using System.Configuration;
 using System.IO;
 using System.Reflection;
 using Braroren.Framework.Messaging;
+using Braroren.Open.Server.BackupRestore.DatabaseBackupRestore;
 using log4net;
 
 namespace Braroren.Open.Server.Core
@@ -61,6 +64,31 @@ namespace Braroren.Open.Server.Core
         /// </summary>
         public void CheckForRestoreDatabase()
         {
+            ArchiveRestorer restorer = new ArchiveRestorer(HomeAutomationServerDirectory);
+            if (restorer.IsThereArchiveToRestore())
+            {
+                logger.Info("Restoring the database from the pending archive");
+                if (!restorer.RestoreDatabase(DatabaseParameters))
+                {
+                    logger.Error("The database could not be restored from the pending archive");
+                }
+            }
+        }
+
+        /// <summary>
+        /// The database the data layer opens: Data\DataBase.sdf in the server's folder, with the
+        /// password of the DatabasePassword setting.
+        /// </summary>
+        public Dictionary<string, string> DatabaseParameters
+        {
+            get
+            {
+                return new Dictionary<string, string>
+                {
+                    { "DataSource", HomeAutomationServerDirectory + @"\Data\DataBase.sdf" },
+                    { "Password", ConfigurationManager.AppSettings["DatabasePassword"] ?? string.Empty }
+                };
+            }
         }
 
         public void Start()

@@ -7,6 +7,7 @@ using Braroren.Open.Common.BusinessLayer.BusinessObjects;
 using Braroren.Open.Common.DataBaseArchive;
 using Braroren.Open.Common.Enumerations;
 using Braroren.Open.Server.BackupRestore.DatabaseBackupRestore;
+using Braroren.Open.Server.Core;
 using Braroren.Open.Server.DAL.DALInterfaces;
 using Braroren.Open.Server.DAL.DALSqlCE;
 using Xunit;
@@ -111,7 +112,7 @@ namespace HomeAutomation.Tests.Data.Sql
         }
 
         [Fact]
-        public void BackupToAnArchiveAndRestoreIt()
+        public void BackupToAnArchiveAndRestoreItThroughTheCoreAtStart()
         {
             Braroren.Open.Server.DAL.DALAccessor.DALAccessor.Instance.DataLayer = m_Dal;
             m_Dal.AddGroup("Saved", 1, "L0_A_A_0001", "", "");
@@ -120,23 +121,34 @@ namespace HomeAutomation.Tests.Data.Sql
                 new MessageItemBO(0, DateTime.Now, default(JournalItemType), "src", default(JournalCategory), default(Severity), "", default(JournalTypeID), "x", default(AlertState))
             });
 
+            // The server's own folder (the test output, which holds the Data scripts) takes the archive.
+            Core core = Core.Instance;
+            string restoreFolder = Path.Combine(core.HomeAutomationServerDirectory, "Data", "Restore");
+            Directory.CreateDirectory(restoreFolder);
             var content = new Content { ArchiveMode = ArchiveContent.ConfigurationData | ArchiveContent.Journal };
-            Directory.CreateDirectory(Path.Combine(m_Root, "Data", "Restore"));
             using (Stream archive = new ArchiveBuilder().CreateArchive(content, m_Root))
-            using (FileStream file = File.Create(Path.Combine(m_Root, "Data", "Restore", "domovea.ddb")))
+            using (FileStream file = File.Create(Path.Combine(restoreFolder, "domovea.ddb")))
             {
                 archive.CopyTo(file);
             }
-            m_Dal.CloseConnection();
-            File.Delete(Path.Combine(m_Root, "Data", "DataBase.sdf"));
 
-            var restorer = new ArchiveRestorer(m_Root);
-            Assert.True(restorer.IsThereArchiveToRestore());
-            Assert.True(restorer.RestoreDatabase(Parameters));
+            string database = Path.Combine(core.HomeAutomationServerDirectory, "Data", "DataBase.sdf");
+            try
+            {
+                core.CheckForRestoreDatabase();
 
-            m_Dal = Open();
-            Assert.Single(m_Dal.GetGroups(), g => g.Name == "Saved");
-            Assert.Single(m_Dal.GetJournalItems(), j => j.MessageSource == "src");
+                Assert.False(Directory.Exists(restoreFolder));
+                var restored = new DALSqlCE(core.HomeAutomationServerDirectory);
+                restored.Configure(core.DatabaseParameters);
+                Assert.Single(restored.GetGroups(), g => g.Name == "Saved");
+                Assert.Single(restored.GetJournalItems(), j => j.MessageSource == "src");
+                restored.CloseConnection();
+            }
+            finally
+            {
+                File.Delete(database);
+                Directory.Delete(Path.Combine(core.HomeAutomationServerDirectory, "Data", "Backup"), true);
+            }
         }
     }
 }
