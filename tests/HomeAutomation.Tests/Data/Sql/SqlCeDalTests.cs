@@ -96,6 +96,21 @@ namespace HomeAutomation.Tests.Data.Sql
         }
 
         [Fact]
+        public void ChangesAreAnnouncedAndADuplicateUrnIsRefused()
+        {
+            var announced = new List<Tuple<ChangeActionEvent, string>>();
+            m_Dal.DeviceChanged += (action, device) => announced.Add(Tuple.Create(action, device.Urn));
+            m_Dal.GroupChanged += (action, group) => announced.Add(Tuple.Create(action, group.Name));
+
+            GroupBO group = m_Dal.AddGroup("Hall", 1, "L0_A_A_0001", "", "");
+            m_Dal.AddDevice("Lamp", "L0_B_A_000_2", "urn:lamp", new XmlDocument(), "Light", new List<int> { group.ID }, "Switch", FieldBusType.Knx, "", 0);
+
+            Assert.Equal(new[] { Tuple.Create(ChangeActionEvent.Add, "Hall"), Tuple.Create(ChangeActionEvent.Add, "urn:lamp") }, announced);
+            Assert.Throws<Braroren.Open.Server.DAL.DALExceptions.DALExceptionDuplicateValue>(() =>
+                m_Dal.AddDevice("Other", "L0_B_A_000_2", "URN:LAMP", new XmlDocument(), "Light", new List<int>(), "Switch", FieldBusType.Knx, "", 0));
+        }
+
+        [Fact]
         public void JournalItemsAreStoredReadAndRemoved()
         {
             m_Dal.AddJournalItem(new List<MessageItemBO>
