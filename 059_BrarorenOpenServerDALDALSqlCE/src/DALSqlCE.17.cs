@@ -494,7 +494,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     }
 
                     // send notification to client with item urn added to group
-                    if (ir != null && d_urnContent.Count > 0)
+                    if (it != null && d_urnContent.Count > 0)
                         it(ChangeActionEvent.Add, new GroupContentBO(groupID, d_urnContent));
                 }
             }

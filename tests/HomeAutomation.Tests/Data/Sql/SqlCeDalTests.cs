@@ -111,6 +111,22 @@ namespace HomeAutomation.Tests.Data.Sql
         }
 
         [Fact]
+        public void ItemsAddedInBulkToAGroupAndAFavoriteLandInTheirLinkTables()
+        {
+            GroupBO group = m_Dal.AddGroup("Kitchen", 1, "L0_A_A_0001", "", "");
+            List<DeviceBO> devices = Enumerable.Range(0, 20).Select(i =>
+                m_Dal.AddDevice("Lamp" + i, "L0_B_A_000_2", "urn:lamp" + i, new XmlDocument(), "Light", new List<int>(), "Switch", FieldBusType.Knx, "", 0)).ToList();
+
+            // Both go through updatable result sets that set the link columns by position.
+            m_Dal.AddItemsToGroup(group.ID, new Dictionary<ObjectType, List<int>> { { ObjectType.Device, devices.Select(d => d.ID).ToList() } });
+            FavoriteBO favorite = m_Dal.CreateFavorite("Evening");
+            m_Dal.AddItemsToFavorite(favorite.ID, new Dictionary<ObjectType, List<string>> { { ObjectType.Device, devices.Select(d => d.Urn).ToList() } });
+
+            Assert.Equal(devices.Select(d => d.ID).OrderBy(id => id), m_Dal.GetGroupDevices(group.ID).Select(d => d.ID).OrderBy(id => id));
+            Assert.Equal(devices.Select(d => d.Urn).OrderBy(u => u), m_Dal.GetFavoritesByID(favorite.ID).FavoriteItems[ObjectType.Device].OrderBy(u => u));
+        }
+
+        [Fact]
         public void JournalItemsAreStoredReadAndRemoved()
         {
             m_Dal.AddJournalItem(new List<MessageItemBO>
