@@ -955,6 +955,13 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                         // Dictionary.Add throws ArgumentException if two methods on one type carry
                         // the same action name. That exception escapes from the constructor. By
                         // then the type's entry has already been added, partly filled.
+                        // Mono reports the inherited attribute of a virtual method once per class
+                        // level, so the same method seen again is skipped.
+                        MethodInfo known;
+                        if (deviceActions.TryGetValue(deviceActionAttribute.PropertyName, out known) && known == publicMethod)
+                        {
+                            continue;
+                        }
                         deviceActions.Add(deviceActionAttribute.PropertyName, publicMethod);
                     }
                 }

@@ -1,0 +1,86 @@
+using System.Collections.Generic;
+using System.Xml;
+using Braroren.Open.Common.Enumerations;
+using Braroren.Open.Server.Controllers.KnxTapkoDriver;
+using Braroren.Open.Server.Devices.AbstractDevices.ADataContract;
+using Braroren.Open.Server.Devices.AbstractDevices.ADevicesInterfaces;
+using Braroren.Open.Server.Devices.KnxDevices;
+using Xunit;
+
+namespace HomeAutomation.Tests.Devices
+{
+    /// <summary>
+    /// The KNX devices as the device controller creates them: (id, urn, name, configuration).
+    /// </summary>
+    public class KnxDeviceJobsTests
+    {
+        private static XmlDocument Config(params string[] idValues)
+        {
+            string xml = "<Configuration>";
+            for (int i = 0; i < idValues.Length; i += 2)
+            {
+                xml += "<Parameter id=\"" + idValues[i] + "\"><Value>" + idValues[i + 1] + "</Value></Parameter>";
+            }
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml(xml + "</Configuration>");
+            return doc;
+        }
+
+        private static List<string> Capture(IKnxDevice device)
+        {
+            List<string> sent = new List<string>();
+            device.KnxMessage += message => sent.Add(message.ToString());
+            return sent;
+        }
+
+        private static void Send(IBasicDevice device, string method, params string[] parameters)
+        {
+            Dictionary<int, string> p = new Dictionary<int, string>();
+            for (int i = 0; i < parameters.Length; i++)
+            {
+                p[i] = parameters[i];
+            }
+            Assert.Equal(0, device.SendAction(new DeviceAction(device.Urn, method, p)).ResultData.ErrorCode);
+        }
+
+        [Fact]
+        public void ActionsBecomeTelegramsOnTheConfiguredGroupAddresses()
+        {
+            KnxBinaryOutput output = new KnxBinaryOutput(1, "urn:switch", "Switch", Config("TargetAddress", "a01", "StatusAddress", "0A11"));
+            List<string> switched = Capture(output);
+            Send(output, "SetTarget", "1");
+            Assert.Equal(new[] { "tds($0A01 $00) $01" }, switched);
+
+            KnxDimmableLight dimmer = new KnxDimmableLight(2, "urn:dimmer", "Dimmer", Config("LoadLevelTargetAddress", "0A02"));
+            List<string> dimmed = Capture(dimmer);
+            dimmer.LoadLevelTarget = 50;
+            Assert.Equal(new[] { "tds($0A02 $01) $80 " }, dimmed);
+
+            KnxShutter shutter = new KnxShutter(3, "urn:shutter", "Shutter", Config("UpDownAddress", "0A03"));
+            List<string> moved = Capture(shutter);
+            shutter.Close();
+            Assert.Equal(new[] { "tds($0A03 $00) $01" }, moved);
+
+            KnxHeatingCoolingThermostat thermostat = new KnxHeatingCoolingThermostat(4, "urn:heating", "Heating", Config("TargetComfortSetpointAddress", "0A04"));
+            List<string> heated = Capture(thermostat);
+            Send(thermostat, "SetTargetComfortSetpoint", ((int)TemperatureUnits.Celsius).ToString(), "21.5");
+            Assert.Equal(new[] { "tds($0A04 $02) $0C $33 " }, heated);
+        }
+
+        [Fact]
+        public void StatusTelegramsUpdateTheDeviceProperties()
+        {
+            KnxDimmableLight dimmer = new KnxDimmableLight(5, "urn:dimmer2", "Dimmer", Config("LoadLevelStatusAddress", "0B01"));
+            List<string> changed = new List<string>();
+            dimmer.PropertyChanged += (sender, name, value, type) => changed.Add(name + "=" + value + "/" + type);
+            KnxMessage status = new KnxMessage("1.1.2", "0B01", new byte[] { 0x80 }, false, 0) { MessageType = FieldBusMessageType.Status };
+            dimmer.KNXFieldBusMessage(status);
+            Assert.Equal(50, dimmer.LoadLevel);
+            Assert.Contains("LoadLevel=50/Status", changed);
+
+            KnxTemperatureSensor sensor = new KnxTemperatureSensor(6, "urn:temp", "Temperature", Config("TemperatureIndicationAddress", "0B02"));
+            sensor.KNXFieldBusMessage(new KnxMessage("1.1.3", "0B02", new byte[] { 0x0C, 0x33 }, false, 0));
+            Assert.Equal(21.5, sensor.Temperature, 2);
+        }
+    }
+}
