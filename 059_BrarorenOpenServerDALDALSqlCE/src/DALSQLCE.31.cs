@@ -604,7 +604,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
         /// <param name="columnName">the column where to get the value</param>
         /// <param name="defaultValue">default value to return</param>
         /// <returns>the T type value or the defaultValue if the result is DBNull</returns>
-        private T GetColumnValue<T>(SqlCeDataReader rs, string columnName, T defaultValue)
+        private T GetColumnValue<T>(SqlCeDataReader rs, string columnName, T defaultValue = default(T))
         {
             if (rs == null || string.IsNullOrEmpty(columnName))
             {
@@ -617,6 +617,14 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
             // column type must match T exactly.
             T result = rs.IsDBNull(idx) ? defaultValue : (T)rs[columnName];
             return result;
+        }
+
+        /// <summary>
+        /// Same as GetColumnValue with default(T) as the value of a DBNull column.
+        /// </summary>
+        private T GetColumnValue<T>(SqlCeDataReader rs, string columnName)
+        {
+            return GetColumnValue<T>(rs, columnName, default(T));
         }
 
 

@@ -57,13 +57,13 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     {
                         switch (objType)
                         {
-                            case ObjectType.CtDevice:
+                            case ObjectType.Device:
                                 deviceIds = items[objType];
                                 break;
-                            case ObjectType.CtSequence:
+                            case ObjectType.Sequence:
                                 sequenceIds = items[objType];
                                 break;
-                            case ObjectType.CtCamera:
+                            case ObjectType.Camera:
                                 cameraIds = items[objType];
                                 break;
                         }
@@ -71,7 +71,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     SqlCeParameter[] param = null;
                     if ((deviceIds != null) && (deviceIds.Count > 0))
                     {
-                        ids.Add(ObjectType.CtDevice, new List<String>());
+                        ids.Add(ObjectType.Device, new List<String>());
                         // deletion on "GroupDevice" table
                         try
                         {
@@ -97,7 +97,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                         // URNs are read from Device after the GroupDevice links are gone. The
                         // Device rows themselves are not deleted, so the lookup still finds them.
                         // Listeners receive a DeviceBO carrying only the URN.
-                        if (hu != null)
+                        if (DeviceChanged != null)
                         {
                             // Caps the number of ids bound into one IN clause. Larger lists are
                             // resolved in batches of this size.
@@ -150,8 +150,8 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                                                     // Each listener call runs inside the lock on this
                                                     // object. A handler that blocks there holds up every
                                                     // other DAL call that locks this instance.
-                                                    hu.Invoke(ChangeActionEvent.DELETED, new DeviceBO{Urn = urn, Configuration = null});
-                                                    ids[ObjectType.CtDevice].Add(urn);
+                                                    DeviceChanged.Invoke(ChangeActionEvent.Remove, new DeviceBO{Urn = urn, Configuration = null});
+                                                    ids[ObjectType.Device].Add(urn);
                                                 }
                                             }
                                             indexOfParams += sizeToResolve;
@@ -203,8 +203,8 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                                             while (reader.Read())
                                             {
                                                 var urn = reader.GetString(0);
-                                                hu.Invoke(ChangeActionEvent.DELETED, new DeviceBO { Urn = urn, Configuration = null });
-                                                ids[ObjectType.CtDevice].Add(urn);
+                                                DeviceChanged.Invoke(ChangeActionEvent.Remove, new DeviceBO { Urn = urn, Configuration = null });
+                                                ids[ObjectType.Device].Add(urn);
                                             }
                                         }
                                     }
@@ -218,7 +218,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     }
                     if ((cameraIds != null) && (cameraIds.Count > 0))
                     {
-                        ids.Add(ObjectType.CtCamera, new List<String>());
+                        ids.Add(ObjectType.Camera, new List<String>());
                         // deletion on "GroupCamera" table
                         try
                         {
@@ -284,8 +284,8 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                                                 while (reader.Read())
                                                 {
                                                     var urn = reader.GetString(0);
-                                                    iw.Invoke(ChangeActionEvent.DELETED, new CameraBO { Urn = urn });
-                                                    ids[ObjectType.CtCamera].Add(urn);
+                                                    iw.Invoke(ChangeActionEvent.Remove, new CameraBO { Urn = urn });
+                                                    ids[ObjectType.Camera].Add(urn);
                                                 }
                                             }
                                             indexOfParams += sizeToResolve;
@@ -328,8 +328,8 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                                             while (reader.Read())
                                             {
                                                 var urn = reader.GetString(0);
-                                                iw.Invoke(ChangeActionEvent.DELETED, new CameraBO { Urn = urn });
-                                                ids[ObjectType.CtCamera].Add(urn);
+                                                iw.Invoke(ChangeActionEvent.Remove, new CameraBO { Urn = urn });
+                                                ids[ObjectType.Camera].Add(urn);
                                             }
                                         }
                                     }
@@ -345,7 +345,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     {
                         // Sequences are reported by their numeric id as a string, not by URN,
                         // because no lookup query is made for them.
-                        ids.Add(ObjectType.CtSequence, sequenceIds.ConvertAll<String>(id => id.ToString()));
+                        ids.Add(ObjectType.Sequence, sequenceIds.ConvertAll<String>(id => id.ToString()));
                         // deletion on "GroupSequence" table
                         try
                         {
@@ -371,13 +371,13 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                         {
                             // Listeners get a SequenceBO built from the id alone, with every other
                             // field null or default.
-                            sequenceIds.ForEach(id => hy.Invoke(ChangeActionEvent.DELETED, new SequenceBO(id, null, null, null, true, true, null, null, null, 0, default(SequenceMode))));
+                            sequenceIds.ForEach(id => hy.Invoke(ChangeActionEvent.Remove, new SequenceBO(id, null, null, null, true, true, null, null, null, 0, default(SequenceMode))));
                         }
                     }
                     // if there is an event
                     if ((it != null) && (ids.Count > 0))
                     {
-                        it.Invoke(ChangeActionEvent.UPDATED, new GroupContentBO(groupID, ids));
+                        it.Invoke(ChangeActionEvent.Update, new GroupContentBO(groupID, ids));
                     }
                 }
             }

@@ -16,9 +16,7 @@ using System.Xml.Linq;
 using System.Threading;
 using System.Xml.Schema;
 using System.Text.RegularExpressions;
-using Braroren.Open.Common.BusinessLayer.Interfaces;
 using Braroren.Open.Common.BusinessLayer.XmlDevicesMetaData;
-using Braroren.Open.Common.BusinessLayer.XmlDevicesMetaData.BindingContainer;
 
 namespace Braroren.Open.Server.DAL.DALSqlCE
 {
@@ -193,9 +191,9 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
 
             // Every listed event only raises LastModificationChanged. The database write is
             // deferred to the timer or to CloseConnection, so bursts of changes cost one UPDATE.
-            hu += OnConfigurationChanged;
+            DeviceChanged += OnConfigurationChanged;
             iw += OnConfigurationChanged;
-            ia += OnConfigurationChanged;
+            OnHouseStatusChanged += OnConfigurationChanged;
             hy += OnConfigurationChanged;
             ht += OnConfigurationChanged;
             hr += OnConfigurationChanged;
