@@ -196,6 +196,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.AServicesInterfaces
 
     public interface IKnxDevicesConfigurationService
     {
+        KnxClockConfigurationBO GetClockConfiguration();
         ResetStatus GetResetStatus();
         DeviceBO KnxAddDevice(string name, string icon, string urn, XmlElement configuration, string deviceType, List<int> groupID, BasicType baseType, string description, int publicationScope);
         void KnxConnect(string portName);
@@ -212,6 +213,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.AServicesInterfaces
         void KnxTestDevice(int deviceID);
         bool ResetKnxModule();
         void RestartKnxController();
+        void SetClockConfiguration(KnxClockConfigurationBO clockConfig);
     }
 
     public interface ILuminosityIndicationService
