@@ -6,7 +6,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketAbstractHost
     /// Marks a socket host class with the device interface it serves; the hives match
     /// AttributeType against the interfaces of a device to pick its host.
     /// </summary>
-    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true, Inherited = true)]
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = false, Inherited = true)]
     public class DeviceBasicTypeAttribute : Attribute
     {
         private readonly Type m_AttributeType;
