@@ -245,9 +245,9 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             switch (m_CodeClientSource)
             {
                 case ClientSourceType.Remote:
-                    return client == ClientType.Client;
+                    return client == ClientType.Mobile;
                 case ClientSourceType.LocalAndRemote:
-                    return client == ClientType.Mobile || client == ClientType.Client;
+                    return client == ClientType.Client || client == ClientType.Mobile;
                 default:
                     return true;
             }
@@ -298,7 +298,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         {
             // The remote action is always tagged RemoteControl as its source, so whether a code is
             // needed follows the RemoteControl rule.
-            return SetAlarmTarget(new AlarmTargetDataContract(stateTarget, ClientType.Mobile, userCode));
+            return SetAlarmTarget(new AlarmTargetDataContract(stateTarget, ClientType.Client, userCode));
         }
 
         /// <summary>Set the alarm target state</summary>
