@@ -13,7 +13,7 @@ namespace HomeAutomation.Tests.Devices
     public class CameraDeviceJobsTests
     {
         [Fact]
-        public void PtzMoveRequestsTheCameraUrlAndSnapshotIsAskedOfTheController()
+        public void PtzMoveRequestsTheUrlBuiltFromTheCameraTemplateAndSnapshotIsAskedOfTheController()
         {
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
@@ -28,7 +28,9 @@ namespace HomeAutomation.Tests.Devices
                 bo.Name = "Porch";
                 bo.AddressIP = "127.0.0.1";
                 bo.Port = port;
-                bo.TiltUpUrl = "http://127.0.0.1:" + port + "/ptz.cgi?move=up";
+                // Model 2 of the shipped Data/DeviceConfiguration.xml: a PTZ template whose pan/tilt
+                // URL is http://{ADDRESS}:{PORT}/ptz?move={URLVALUE}.
+                bo.CameraModelID = "2";
                 PTZCamera ptz = new PTZCamera(7, "urn:ptz", bo);
 
                 List<CameraAction> asked = new List<CameraAction>();
@@ -41,7 +43,7 @@ namespace HomeAutomation.Tests.Devices
                 Assert.True(ptz.Move(PanTiltZoomAction.Up));
                 Assert.True(pending.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(10)), "no PTZ request reached the camera");
                 HttpListenerContext request = camera.EndGetContext(pending);
-                Assert.Equal("/ptz.cgi?move=up", request.Request.RawUrl);
+                Assert.Equal("/ptz?move=up", request.Request.RawUrl);
                 request.Response.Close();
             }
             finally
