@@ -84,8 +84,8 @@ namespace Braroren.Open.Server.Controllers.KnxDeviceController
 
         private Dictionary<string, object> m_ClockConfigurationDefaultValues = new Dictionary<string, object>(){
             {"ClockEnabled", false},
-            {"ClockFormat", KNXClockSendFormat.ASeparate},
-            {"SendFrequency",KNXClockFrequency.AnHour}
+            {"ClockFormat", KNXClockSendFormat.SeparateDateAndTime},
+            {"SendFrequency",KNXClockFrequency.OneHour}
         };
 
         #endregion
@@ -166,7 +166,7 @@ namespace Braroren.Open.Server.Controllers.KnxDeviceController
             m_ClockDateMessage.Parameters.Add( "expr", "Server.Date" );
             m_ClockDateMessage.Parameters.Add( "groupAddress", m_KnxConfigurationBO.ClockConfiguration.KnxAddressDate );
             m_ClockDateMessage.Parameters.Add( "Immediate", true );
-            m_ClockDateMessage.Parameters.Add( "DatapointType" , (int)( DatapointType.DPT_Date ));
+            m_ClockDateMessage.Parameters.Add( "DatapointType" , (int)( DatapointType.DatapointType11 ));
             m_ClockDateSchedulerMessage = new SchedulerCyclicMessage( freqTimeSpan, m_ClockDateMessage );
             #endregion
 
@@ -175,7 +175,7 @@ namespace Braroren.Open.Server.Controllers.KnxDeviceController
             m_ClockTimeMessage.Parameters.Add( "expr", "Server.Time" );
             m_ClockTimeMessage.Parameters.Add( "groupAddress", m_KnxConfigurationBO.ClockConfiguration.KnxAddressTime );
             m_ClockTimeMessage.Parameters.Add( "Immediate", true );
-            m_ClockTimeMessage.Parameters.Add( "DatapointType", (int)(DatapointType.DPT_TimeOfDay) );
+            m_ClockTimeMessage.Parameters.Add( "DatapointType", (int)(DatapointType.DatapointType10) );
             m_ClockTimeSchedulerMessage = new SchedulerCyclicMessage( freqTimeSpan, m_ClockTimeMessage );
             #endregion
             
@@ -186,7 +186,7 @@ namespace Braroren.Open.Server.Controllers.KnxDeviceController
             // Only its datapoint type differs from the date message.
             m_ClockTogetherMessage.Parameters.Add( "groupAddress", m_KnxConfigurationBO.ClockConfiguration.KnxAddressDate );
             m_ClockTogetherMessage.Parameters.Add( "Immediate", true );
-            m_ClockTogetherMessage.Parameters.Add( "DatapointType", (int)(DatapointType.DPT_Combined_Information) );
+            m_ClockTogetherMessage.Parameters.Add( "DatapointType", (int)(DatapointType.DatapointType19) );
             m_ClockTogetherSchedulerMessage = new SchedulerCyclicMessage( freqTimeSpan, m_ClockTogetherMessage );
             #endregion
         }
@@ -217,19 +217,19 @@ namespace Braroren.Open.Server.Controllers.KnxDeviceController
             TimeSpan timeSpan = new TimeSpan();
             switch ( freq ) 
             {
-                case KNXClockFrequency._15Minutes:  {
+                case KNXClockFrequency.QuarterHour:  {
                     timeSpan = TimeSpan.FromMinutes( 15 );
                     break;
                 }
-                case KNXClockFrequency.HalfAnHour:  {
+                case KNXClockFrequency.HalfHour:  {
                     timeSpan = TimeSpan.FromMinutes( 30 );
                     break;
                 }
-                case KNXClockFrequency.AnHour:  {
+                case KNXClockFrequency.OneHour:  {
                     timeSpan = TimeSpan.FromHours( 1 );
                     break;
                 }
-                case KNXClockFrequency.SixHour:  {
+                case KNXClockFrequency.SixHours:  {
                     timeSpan = TimeSpan.FromHours( 6 );
                     break;
                 }
@@ -237,7 +237,7 @@ namespace Braroren.Open.Server.Controllers.KnxDeviceController
                     timeSpan = TimeSpan.FromHours( 12 );
                     break;
                 }
-                case KNXClockFrequency.OneDay: {
+                case KNXClockFrequency.TwentyFourHours: {
                     timeSpan = TimeSpan.FromHours( 24 );
                     break;
                 }
@@ -487,7 +487,7 @@ namespace Braroren.Open.Server.Controllers.KnxDeviceController
             }
             else
             {
-                newState = FieldBusConnectionState.Disconnecting;
+                newState = FieldBusConnectionState.NotConnected;
             }
 
             //Prevents repetitiveping events
@@ -579,7 +579,7 @@ namespace Braroren.Open.Server.Controllers.KnxDeviceController
         {
             // Each format sends its messages once at once, then hands its cyclic scheduler to the
             // gateway. A send failure is only logged, and the scheduler is still registered.
-            if (m_KnxConfigurationBO.ClockConfiguration.ClockFormat == KNXClockSendFormat.SingleGroupAddress)
+            if (m_KnxConfigurationBO.ClockConfiguration.ClockFormat == KNXClockSendFormat.DateTimeTogether)
             {
                 // Send the first message
                 try
@@ -594,7 +594,7 @@ namespace Braroren.Open.Server.Controllers.KnxDeviceController
                 // Enable the scheduler
                 FireGatewayMessage( m_ClockTogetherSchedulerMessage );
             }
-            else if (m_KnxConfigurationBO.ClockConfiguration.ClockFormat == KNXClockSendFormat.ASeparate)
+            else if (m_KnxConfigurationBO.ClockConfiguration.ClockFormat == KNXClockSendFormat.SeparateDateAndTime)
             {
                 // Send the first message
                 try
@@ -618,11 +618,11 @@ namespace Braroren.Open.Server.Controllers.KnxDeviceController
         /// </summary>
         private void DisableClock() 
         {
-            if (m_KnxConfigurationBO.ClockConfiguration.ClockFormat == KNXClockSendFormat.SingleGroupAddress)
+            if (m_KnxConfigurationBO.ClockConfiguration.ClockFormat == KNXClockSendFormat.DateTimeTogether)
             {
                 FireGatewayMessage(new SequenceUnsubscriptionMessage(m_ClockTogetherSchedulerMessage.Id));
             }
-            else if (m_KnxConfigurationBO.ClockConfiguration.ClockFormat == KNXClockSendFormat.ASeparate)
+            else if (m_KnxConfigurationBO.ClockConfiguration.ClockFormat == KNXClockSendFormat.SeparateDateAndTime)
             {
                 FireGatewayMessage(new SequenceUnsubscriptionMessage(m_ClockDateSchedulerMessage.Id));
                 FireGatewayMessage(new SequenceUnsubscriptionMessage(m_ClockTimeSchedulerMessage.Id));
@@ -646,7 +646,7 @@ namespace Braroren.Open.Server.Controllers.KnxDeviceController
                             // registered but has no device throws here.
                             IBasicDevice device = this[urn];
 
-                            if (device.DeviceReadingIndication == DeviceReadingIndication.OnConnection)
+                            if (device.DeviceReadingIndication == DeviceReadingIndication.BusConnection)
                             {
                                 m_KNXController.Read(addr, false);
                                 break;
@@ -665,7 +665,7 @@ namespace Braroren.Open.Server.Controllers.KnxDeviceController
             // Devices whose reading indication is None are skipped. The return value is the number
             // of addresses for which a read was requested, and UpdateDeviceList uses it as its
             // batch counter.
-            if (device != null && basicDevice.DeviceReadingIndication != DeviceReadingIndication.None && device.ListOfAddressToRegister != null && device.ListOfAddressToRegister.Count > 0)
+            if (device != null && basicDevice.DeviceReadingIndication != DeviceReadingIndication.Never && device.ListOfAddressToRegister != null && device.ListOfAddressToRegister.Count > 0)
             {
                 lock (device.ListOfAddressToRegister)
                 {
@@ -729,8 +729,8 @@ namespace Braroren.Open.Server.Controllers.KnxDeviceController
         public override void Connect( Dictionary<string, object> parameters )
         {
             // Returns without doing anything while a module reset is running. ResetKnxModule
-            // itself calls Connect only after it has left the Running state.
-            if ( this.m_CurrentResetStatus == ResetStatus.Running )
+            // itself calls Connect only after it has left the Pending state.
+            if ( this.m_CurrentResetStatus == ResetStatus.Pending )
             {
                 // This process executing reset cycle, prevent others attempts
                 return;
@@ -818,7 +818,7 @@ namespace Braroren.Open.Server.Controllers.KnxDeviceController
         public override string PhysicalAddress { get { return m_KNXController.PhysicalAddress; } }
 
         /// <summary>
-        /// Runs on the background reset thread. The status is set to Running first, so Connect
+        /// Runs on the background reset thread. The status is set to Pending first, so Connect
         /// ignores connection attempts made during the cycle. The status is changed before the
         /// final Connect is called, which lets that call go through.
         /// </summary>
@@ -826,7 +826,7 @@ namespace Braroren.Open.Server.Controllers.KnxDeviceController
         {
             try
             {
-                m_CurrentResetStatus = ResetStatus.Running;
+                m_CurrentResetStatus = ResetStatus.Pending;
 
                 // Disconnect turns off auto-reconnect and stops the clock schedulers before the
                 // module is searched and reset.
@@ -839,21 +839,21 @@ namespace Braroren.Open.Server.Controllers.KnxDeviceController
                     bool reset = KnxModuleSeeker.ResetModule(conf);
                     if (reset)
                     {
-                        m_CurrentResetStatus = ResetStatus.Success;
+                        m_CurrentResetStatus = ResetStatus.Succeeded;
                     }
                     else
                     {
-                        m_CurrentResetStatus = ResetStatus.Failed;
+                        m_CurrentResetStatus = ResetStatus.ResetFailed;
                     }
                 }
                 else
                 {
-                    m_CurrentResetStatus = ResetStatus.Aborted;
+                    m_CurrentResetStatus = ResetStatus.NoModuleFound;
                 }
 
-                // Reconnects on the same port whatever the outcome, so Success, Failed and Aborted
+                // Reconnects on the same port whatever the outcome, so Succeeded, ResetFailed and NoModuleFound
                 // all leave the controller connected again. If an exception is thrown, the status
-                // is set to Error and no reconnect is attempted.
+                // is set to UnknownError and no reconnect is attempted.
                 Dictionary<string, object> parameters = new Dictionary<string, object>();
                 parameters.Add( PORTNAME_PARAMETER, m_KNXController.PortName );
                 Connect( parameters );
@@ -862,7 +862,7 @@ namespace Braroren.Open.Server.Controllers.KnxDeviceController
             {
                 logger.Error( "Error during Reset of KNX Module", e );
 
-                m_CurrentResetStatus = ResetStatus.Error;
+                m_CurrentResetStatus = ResetStatus.UnknownError;
             }
         }
 

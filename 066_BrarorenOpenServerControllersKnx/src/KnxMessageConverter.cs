@@ -94,40 +94,40 @@ namespace Braroren.Open.Server.Controllers.KnxDeviceController
             // Only the listed datapoint types have a builder; any other DatapointType yields null
             // from GetCreateMessageMethod.
             m_CreateKnxMessageCallbacksFromDatapoint = new Dictionary<DatapointType, CreateKnxMessageCallback>();
-            m_CreateKnxMessageCallbacksFromDatapoint.Add(DatapointType.Type01, CreateDataPointType1Message);
-            m_CreateKnxMessageCallbacksFromDatapoint.Add(DatapointType.Type02, CreateDataPointType2Message);
-            m_CreateKnxMessageCallbacksFromDatapoint.Add(DatapointType.Type03, CreateDataPointType3Message);
-            m_CreateKnxMessageCallbacksFromDatapoint.Add(DatapointType.Type04, CreateDataPointType4Message);
-            m_CreateKnxMessageCallbacksFromDatapoint.Add(DatapointType.Type05, CreateDataPointType5Message);
-            m_CreateKnxMessageCallbacksFromDatapoint.Add(DatapointType.Type06, CreateDataPointType6Message);
-            m_CreateKnxMessageCallbacksFromDatapoint.Add(DatapointType.Type07, CreateDataPointType7Message);
-            m_CreateKnxMessageCallbacksFromDatapoint.Add(DatapointType.Type08, CreateDataPointType8Message);
-            m_CreateKnxMessageCallbacksFromDatapoint.Add(DatapointType.Type09, CreateDataPointType9Message);
-            m_CreateKnxMessageCallbacksFromDatapoint.Add(DatapointType.Type10, CreateDataPointType10Message);
-            m_CreateKnxMessageCallbacksFromDatapoint.Add(DatapointType.Type11, CreateDataPointType11Message);
-            m_CreateKnxMessageCallbacksFromDatapoint.Add(DatapointType.Type12, CreateDataPointType12Message);
-            m_CreateKnxMessageCallbacksFromDatapoint.Add(DatapointType.Type13, CreateDataPointType13Message);
-            m_CreateKnxMessageCallbacksFromDatapoint.Add(DatapointType.Type14, CreateDataPointType14Message);
-            m_CreateKnxMessageCallbacksFromDatapoint.Add(DatapointType.Type16, CreateDataPointType16Message);
-            m_CreateKnxMessageCallbacksFromDatapoint.Add(DatapointType.Type19, CreateDataPointType19Message);
+            m_CreateKnxMessageCallbacksFromDatapoint.Add(DatapointType.DatapointType1, CreateDataPointType1Message);
+            m_CreateKnxMessageCallbacksFromDatapoint.Add(DatapointType.DatapointType2, CreateDataPointType2Message);
+            m_CreateKnxMessageCallbacksFromDatapoint.Add(DatapointType.DatapointType3, CreateDataPointType3Message);
+            m_CreateKnxMessageCallbacksFromDatapoint.Add(DatapointType.DatapointType4, CreateDataPointType4Message);
+            m_CreateKnxMessageCallbacksFromDatapoint.Add(DatapointType.DatapointType5, CreateDataPointType5Message);
+            m_CreateKnxMessageCallbacksFromDatapoint.Add(DatapointType.DatapointType6, CreateDataPointType6Message);
+            m_CreateKnxMessageCallbacksFromDatapoint.Add(DatapointType.DatapointType7, CreateDataPointType7Message);
+            m_CreateKnxMessageCallbacksFromDatapoint.Add(DatapointType.DatapointType8, CreateDataPointType8Message);
+            m_CreateKnxMessageCallbacksFromDatapoint.Add(DatapointType.DatapointType9, CreateDataPointType9Message);
+            m_CreateKnxMessageCallbacksFromDatapoint.Add(DatapointType.DatapointType10, CreateDataPointType10Message);
+            m_CreateKnxMessageCallbacksFromDatapoint.Add(DatapointType.DatapointType11, CreateDataPointType11Message);
+            m_CreateKnxMessageCallbacksFromDatapoint.Add(DatapointType.DatapointType12, CreateDataPointType12Message);
+            m_CreateKnxMessageCallbacksFromDatapoint.Add(DatapointType.DatapointType13, CreateDataPointType13Message);
+            m_CreateKnxMessageCallbacksFromDatapoint.Add(DatapointType.DatapointType14, CreateDataPointType14Message);
+            m_CreateKnxMessageCallbacksFromDatapoint.Add(DatapointType.DatapointType16, CreateDataPointType16Message);
+            m_CreateKnxMessageCallbacksFromDatapoint.Add(DatapointType.DatapointType19, CreateDataPointType19Message);
 
             m_CreateFieldBusResponseMessageCallbacksToDatapoint = new Dictionary<DatapointType, CreateFieldBusResponseMessageCallback>();
-            m_CreateFieldBusResponseMessageCallbacksToDatapoint.Add(DatapointType.Type01, CreateResponseMessageFromDatapoint1);
-            m_CreateFieldBusResponseMessageCallbacksToDatapoint.Add(DatapointType.Type02, CreateResponseMessageFromDatapoint2);
-            m_CreateFieldBusResponseMessageCallbacksToDatapoint.Add(DatapointType.Type03, CreateResponseMessageFromDatapoint3);
-            m_CreateFieldBusResponseMessageCallbacksToDatapoint.Add(DatapointType.Type04, CreateResponseMessageFromDatapoint4);
-            m_CreateFieldBusResponseMessageCallbacksToDatapoint.Add(DatapointType.Type05, CreateResponseMessageFromDatapoint5);
-            m_CreateFieldBusResponseMessageCallbacksToDatapoint.Add(DatapointType.Type06, CreateResponseMessageFromDatapoint6);
-            m_CreateFieldBusResponseMessageCallbacksToDatapoint.Add(DatapointType.Type07, CreateResponseMessageFromDatapoint7);
-            m_CreateFieldBusResponseMessageCallbacksToDatapoint.Add(DatapointType.Type08, CreateResponseMessageFromDatapoint8);
-            m_CreateFieldBusResponseMessageCallbacksToDatapoint.Add(DatapointType.Type09, CreateResponseMessageFromDatapoint9);
-            m_CreateFieldBusResponseMessageCallbacksToDatapoint.Add(DatapointType.Type10, CreateResponseMessageFromDatapoint10);
-            m_CreateFieldBusResponseMessageCallbacksToDatapoint.Add(DatapointType.Type11, CreateResponseMessageFromDatapoint11);
-            m_CreateFieldBusResponseMessageCallbacksToDatapoint.Add(DatapointType.Type12, CreateResponseMessageFromDatapoint12);
-            m_CreateFieldBusResponseMessageCallbacksToDatapoint.Add(DatapointType.Type13, CreateResponseMessageFromDatapoint13);
-            m_CreateFieldBusResponseMessageCallbacksToDatapoint.Add(DatapointType.Type14, CreateResponseMessageFromDatapoint14);
-            m_CreateFieldBusResponseMessageCallbacksToDatapoint.Add(DatapointType.Type16, CreateResponseMessageFromDatapoint16);
-            m_CreateFieldBusResponseMessageCallbacksToDatapoint.Add(DatapointType.Type19, CreateResponseMessageFromDatapoint19);
+            m_CreateFieldBusResponseMessageCallbacksToDatapoint.Add(DatapointType.DatapointType1, CreateResponseMessageFromDatapoint1);
+            m_CreateFieldBusResponseMessageCallbacksToDatapoint.Add(DatapointType.DatapointType2, CreateResponseMessageFromDatapoint2);
+            m_CreateFieldBusResponseMessageCallbacksToDatapoint.Add(DatapointType.DatapointType3, CreateResponseMessageFromDatapoint3);
+            m_CreateFieldBusResponseMessageCallbacksToDatapoint.Add(DatapointType.DatapointType4, CreateResponseMessageFromDatapoint4);
+            m_CreateFieldBusResponseMessageCallbacksToDatapoint.Add(DatapointType.DatapointType5, CreateResponseMessageFromDatapoint5);
+            m_CreateFieldBusResponseMessageCallbacksToDatapoint.Add(DatapointType.DatapointType6, CreateResponseMessageFromDatapoint6);
+            m_CreateFieldBusResponseMessageCallbacksToDatapoint.Add(DatapointType.DatapointType7, CreateResponseMessageFromDatapoint7);
+            m_CreateFieldBusResponseMessageCallbacksToDatapoint.Add(DatapointType.DatapointType8, CreateResponseMessageFromDatapoint8);
+            m_CreateFieldBusResponseMessageCallbacksToDatapoint.Add(DatapointType.DatapointType9, CreateResponseMessageFromDatapoint9);
+            m_CreateFieldBusResponseMessageCallbacksToDatapoint.Add(DatapointType.DatapointType10, CreateResponseMessageFromDatapoint10);
+            m_CreateFieldBusResponseMessageCallbacksToDatapoint.Add(DatapointType.DatapointType11, CreateResponseMessageFromDatapoint11);
+            m_CreateFieldBusResponseMessageCallbacksToDatapoint.Add(DatapointType.DatapointType12, CreateResponseMessageFromDatapoint12);
+            m_CreateFieldBusResponseMessageCallbacksToDatapoint.Add(DatapointType.DatapointType13, CreateResponseMessageFromDatapoint13);
+            m_CreateFieldBusResponseMessageCallbacksToDatapoint.Add(DatapointType.DatapointType14, CreateResponseMessageFromDatapoint14);
+            m_CreateFieldBusResponseMessageCallbacksToDatapoint.Add(DatapointType.DatapointType16, CreateResponseMessageFromDatapoint16);
+            m_CreateFieldBusResponseMessageCallbacksToDatapoint.Add(DatapointType.DatapointType19, CreateResponseMessageFromDatapoint19);
         }
         #endregion
 
