@@ -525,7 +525,7 @@ namespace Braroren.Open.Server.Controllers.CameraDeviceController
         {
             get
             {
-                return FieldBusType.CAMERA;
+                return FieldBusType.IP;
             }
         }
 
@@ -597,10 +597,10 @@ namespace Braroren.Open.Server.Controllers.CameraDeviceController
                             // Set device type
                             switch (template.CameraType)
                             {
-                                case CameraModelType.IPCAMERA:
+                                case CameraModelType.Basic:
                                     camera.BaseType = "IPCamera";
                                     break;
-                                case CameraModelType.PTZCAMERA:
+                                case CameraModelType.Ptz:
                                     camera.BaseType = "PTZCamera";
                                     break;
                             }
@@ -610,10 +610,10 @@ namespace Braroren.Open.Server.Controllers.CameraDeviceController
                             {
                                 switch (template.CameraType)
                                 {
-                                    case CameraModelType.IPCAMERA:
+                                    case CameraModelType.Basic:
                                         basicDevice = new IPCamera(camera);
                                         break;
-                                    case CameraModelType.PTZCAMERA:
+                                    case CameraModelType.Ptz:
                                         basicDevice = new PTZCamera(camera);
                                         break;
                                 }   
@@ -631,10 +631,10 @@ namespace Braroren.Open.Server.Controllers.CameraDeviceController
                             {
                                 switch (template.CameraType)
                                 {
-                                    case CameraModelType.IPCAMERA:
+                                    case CameraModelType.Basic:
                                         basicDevice = new IPCamera(camera.ID, camera.Urn, camera);
                                         break;
-                                    case CameraModelType.PTZCAMERA:
+                                    case CameraModelType.Ptz:
                                         basicDevice = new PTZCamera(camera.ID, camera.Urn, camera);
                                         break;
                                 }
@@ -756,7 +756,7 @@ namespace Braroren.Open.Server.Controllers.CameraDeviceController
         /// <returns>State of the controller.</returns>
         public override FieldBusConnectionState GetControllerState()
         {
-            return FieldBusConnectionState.RUNNING;
+            return FieldBusConnectionState.Connected;
         }
 
         public override void TreatFieldBusMessage(IGatewayMessage fieldBusMessage)
@@ -827,7 +827,7 @@ namespace Braroren.Open.Server.Controllers.CameraDeviceController
                 switch (filterType)
                 {
                     //Removes all camera archives
-                    case CameraArchiveFilterType.NONE:
+                    case CameraArchiveFilterType.All:
                         // The journal entry is posted even if the database clear reports failure;
                         // files are removed only when it succeeds.
                         bool bAllCamArchivesRemoved = DALAccessor.Instance.DataLayer.ClearCameraArchives();
@@ -838,14 +838,14 @@ namespace Braroren.Open.Server.Controllers.CameraDeviceController
 
                         break;
 
-                    case CameraArchiveFilterType.ID:
+                    case CameraArchiveFilterType.ArchiveID:
                         // Removing by id deletes only the database row; the image file stays on
                         // disk.
                         DALAccessor.Instance.DataLayer.RemoveCameraArchive(new List<int>(1) { int.Parse(filterValue) });
                         bComputeJournal = true;
                         break;
 
-                    case CameraArchiveFilterType.CAMERA_URN:
+                    case CameraArchiveFilterType.CameraID:
                         // Clear from DB
                         bool bCamArchivesByUrnCleared = DALAccessor.Instance.DataLayer.ClearCameraArchivesByCameraUrn(filterValue);
                         bComputeJournal = true;
@@ -856,7 +856,7 @@ namespace Braroren.Open.Server.Controllers.CameraDeviceController
                         break;
 
 
-                    case CameraArchiveFilterType.DATE:
+                    case CameraArchiveFilterType.Date:
                         List<CameraArchiveBOV4> selectedCameraArchives = new List<CameraArchiveBOV4>();
 
                         // Get archive list
@@ -898,7 +898,7 @@ namespace Braroren.Open.Server.Controllers.CameraDeviceController
                     string controllerGroupName = controllerGroup == null ? string.Empty : controllerGroup.Name;
 
                     // Post journal event
-                    FireGatewayMessage(new AddEventActionMessage(JournalItemType.SENSOR, DateTime.Now, JournalCategory.EVENT, Severity.LOW, controllerGroupName, string.Empty, JournalTypeID.MANUAL, string.Empty, AlertState.NONE));
+                    FireGatewayMessage(new AddEventActionMessage(JournalItemType.System, DateTime.Now, JournalCategory.Camera, Severity.Informational, controllerGroupName, string.Empty, JournalTypeID.ClearCameraArchive, string.Empty, AlertState.Inactive));
                 }
             }
             catch (Exception e)
@@ -920,13 +920,13 @@ namespace Braroren.Open.Server.Controllers.CameraDeviceController
             if (logger.IsInfoEnabled) logger.Info("Camera action : " + cameraAction + " on " + cameraUrn);
             switch (cameraAction)
             {
-                case CameraAction.TakeStillImageURL:
+                case CameraAction.TakeSnapshot:
                     // Snapshots started by a camera action have no notification, so Guid.Empty is
                     // recorded.
                     TakeCameraSnapshot(cameraUrn, Guid.Empty);                   
                     break;
-                case CameraAction.ClearImageFromArchive:
-                    ClearCameraArchives(CameraArchiveFilterType.CAMERA_URN, cameraUrn);
+                case CameraAction.CleanArchives:
+                    ClearCameraArchives(CameraArchiveFilterType.CameraID, cameraUrn);
                     break;
             }
         }

@@ -10,6 +10,8 @@ namespace Braroren.Open.Common.Enumerations
         ArchiveID,
         Date,
         Name,
-        Count
+        Count,
+        MATCHING_ALARM_AUDIT_ID,
+        MATCHING_ALARM_JOURNAL_ID
     }
 }
