@@ -618,7 +618,7 @@ namespace Braroren.Open.Server.Controllers.CameraDeviceController
                                         break;
                                 }   
     
-                                // A template type other than IPCAMERA or PTZCAMERA gives no
+                                // A template type other than Basic or Ptz gives no
                                 // device, so nothing is saved or registered.
                                 if (basicDevice != null)
                                 {
