@@ -3,13 +3,11 @@ using System.Collections.Generic;
 using Braroren.Open.Common.Enumerations;
 using Braroren.Open.Server.Devices.AbstractDevices.ADevicesInterfaces;
 using Braroren.Open.Server.Devices.AbstractDevices.AServicesInterfaces;
-using Braroren.Open.Server.Devices.AbstractDevices.ADevices.DataObject;
 using Braroren.Open.Server.Devices.AbstractDevices.ADevices.Attributes;
 using log4net;
 using System.Threading;
 using Braroren.Open.Server.Devices.AbstractDevices.ADataContract;
 using Braroren.Open.Common.Converters.KnxConverters;
-using Braroren.Open.Server.Devices.AbstractDevices.ADevices.Helpers;
 
 namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
 {
@@ -129,9 +127,9 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         {
             // The test goes MAX, waits 3 seconds, then MIN. It always leaves the device at MIN,
             // whatever state it was in before.
-            SetPriorityStateTarget(PriorityState.MAX);
+            SetPriorityStateTarget(PriorityState.BeginPriorityOnOrDown);
             Thread.Sleep(3000);
-            SetPriorityStateTarget(PriorityState.MIN);
+            SetPriorityStateTarget(PriorityState.EndPriority);
         }
         #endregion ABasicDevice members
 

@@ -27,7 +27,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         private System.Threading.Timer m_LoadConfigTimer;
         protected string m_XmlUrl;
         protected int m_RefreshDelay;
-        private DeviceReadingIndication m_DeviceReadingIndication = DeviceReadingIndication.Undefined;
+        private DeviceReadingIndication m_DeviceReadingIndication = DeviceReadingIndication.Never;
         /// <summary>
         /// The list of knx address to register
         /// </summary>
@@ -43,7 +43,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Specify the Url of the config xml file for the battery device used like  "http://192.168.1.35/!config.xml"
         /// </summary>
-        [DeviceConfiguration("XmlUrl", AttributeTypeEnum.VALUE_ATTRIBUTE)]
+        [DeviceConfiguration("XmlUrl", AttributeTypeEnum.String)]
         public string XmlUrl
         {
             get
@@ -58,7 +58,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Specify the refresh delay for refreshing state in minutes
         /// </summary>
-        [DeviceConfiguration("RefreshDelay", AttributeTypeEnum.REGISTER_PROPERTY)]
+        [DeviceConfiguration("RefreshDelay", AttributeTypeEnum.Integer)]
         public int RefreshDelay
         {
             get { return m_RefreshDelay; }
@@ -113,7 +113,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// When activated, the device raises event after each reading
         /// even if the value has not changed
         /// </summary>
-        [DeviceConfiguration("DeviceReadingIndication", AttributeTypeEnum.FILE_INFO_DEFAULT_SAVING_PATH)]
+        [DeviceConfiguration("DeviceReadingIndication", AttributeTypeEnum.DeviceReadingIndication)]
         public override Common.Enumerations.DeviceReadingIndication DeviceReadingIndication
         {
             get
@@ -202,7 +202,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                 // When the download fails, the charge becomes NaN and the state UNDEFINED, so
                 // stale values are never kept after the page cannot be reached.
                 this.LoadUpdate = Double.NaN;
-                this.StateUpdate = BatteryState.UNDEFINED;
+                this.StateUpdate = BatteryState.None;
                 return;
             }
 
@@ -218,7 +218,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                     Logger.Debug(string.Format("Cannot load data from {0}.", XmlUrl), exception);
                 }
                 this.LoadUpdate = Double.NaN;
-                this.StateUpdate = BatteryState.UNDEFINED;
+                this.StateUpdate = BatteryState.None;
                 return;
             }
             Parse(responseDocument);

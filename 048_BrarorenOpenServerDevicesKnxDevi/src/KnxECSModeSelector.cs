@@ -55,14 +55,14 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         #region XML configuration addresses
 
         [RegisterProperty]
-        [DeviceConfiguration("StatusAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfiguration("StatusAddress", AttributeTypeEnum.KnxAddress)]
         public string StatusAddress
         {
             get { return m_StatusAddress; }
             set { m_StatusAddress = value; }
         }
 
-        [DeviceConfiguration("TargetAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfiguration("TargetAddress", AttributeTypeEnum.KnxAddress)]
         public string TargetAddress
         {
             get { return m_TargetAddress; }
@@ -70,14 +70,14 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
 
         [RegisterProperty]
-        [DeviceConfiguration("PriorityAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfiguration("PriorityAddress", AttributeTypeEnum.KnxAddress)]
         public string PriorityTargetAddress
         {
             get { return m_PriorityTargetAddress; }
             set { m_PriorityTargetAddress = value; }
         }
 
-        [DeviceConfiguration("DelayAfterSend", AttributeTypeEnum.Int)]
+        [DeviceConfiguration("DelayAfterSend", AttributeTypeEnum.Integer)]
         public int DelayAfterSend
         {
             get { return m_DelayAfterSend; }
@@ -87,7 +87,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         #endregion
 
         private DeviceReadingIndication m_DeviceReadingIndication;
-        [DeviceConfiguration("DeviceReadingIndication", AttributeTypeEnum.ObjectReadingIndication)]
+        [DeviceConfiguration("DeviceReadingIndication", AttributeTypeEnum.DeviceReadingIndication)]
         public override DeviceReadingIndication DeviceReadingIndication
         {
             get { return m_DeviceReadingIndication; }
@@ -97,7 +97,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         private List<string> m_ListOfAddressToRegister;
 
         [RegisterProperty]
-        [DeviceConfiguration("ECSSystemStateAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfiguration("ECSSystemStateAddress", AttributeTypeEnum.KnxAddress)]
         public string ECSSystemStateAddress
         {
             get { return m_ECSSystemStateAddress; }
@@ -123,9 +123,9 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                     // FORCE and PRIORITY are both sent as NORMAL, and NONE as UNUSED. Any other
                     // value keeps the default-constructed enum value.
                     KnxConverters.PrioState unprio = new KnxConverters.PrioState();
-                    if (value == PriorityState.FORCE || value == PriorityState.PRIORITY)
+                    if (value == PriorityState.BeginPriorityOnOrDown || value == PriorityState.BeginPriorityOffOrUp)
                         unprio = KnxConverters.PrioState.NORMAL;
-                    else if (value == PriorityState.NONE)
+                    else if (value == PriorityState.EndPriority)
                         unprio = KnxConverters.PrioState.UNUSED;
 
                     KnxMessage knxMessage = new KnxMessage(m_PriorityTargetAddress, KnxConverters.PriorityStateToEIS8(unprio), true, m_DelayAfterSend);
@@ -134,7 +134,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                     // the order is sent, without waiting for a bus confirmation.
                     m_PriorityState = value;
                     m_Properties.ModifyPropertyValue("PriorityState", m_PriorityState);
-                    FirePropertyChangedEvent("PriorityState", m_PriorityState, Common.Enumerations.FieldBusMessageType.CLIENT);
+                    FirePropertyChangedEvent("PriorityState", m_PriorityState, Common.Enumerations.FieldBusMessageType.Command);
                     if (logger.IsDebugEnabled) logger.Debug(DateTime.Now + " ECSModeSelector " + FriendlyName + " URN :  " + Urn + " Priority Order : " + value);
                 }
             }

@@ -173,7 +173,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 						m_Properties.ModifyPropertyValue("Energy", EnergyValues);
 						
 						// Update the histories
-						FireEnergyHistoriesDataChangeEvent(GetEnergyHistory(HistoryMode.HourHistoryPerfect));
+						FireEnergyHistoriesDataChangeEvent(GetEnergyHistory(HistoryMode.FromMidnight));
 
 					}
 				}
@@ -200,7 +200,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 		{
 			// Only bus writes with a non-zero value are applied; reads, responses and zeros are
 			// dropped.
-			if (messageType == FieldBusMessageType.Write && value != 0)
+			if (messageType == FieldBusMessageType.Command && value != 0)
 			{
 				Boolean addDataToHistory = false;
 				Double oldValue = 0;
@@ -294,14 +294,14 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         #region XMLMetaData
 
         [RegisterProperty]
-        [DeviceConfiguration("ElectricalEnergyAddress", AttributeTypeEnum.String)]
+        [DeviceConfiguration("ElectricalEnergyAddress", AttributeTypeEnum.KnxAddress)]
         public string ElectricalEnergyAddress
         {
             set { m_ElectricalEnergyAddress = value; }
             get { return m_ElectricalEnergyAddress; }
         }
 
-        [DeviceConfiguration("DynamicBoostAddress", AttributeTypeEnum.String)]
+        [DeviceConfiguration("DynamicBoostAddress", AttributeTypeEnum.KnxAddress)]
         public string DynamicBoostAddress
         {
             set { m_DynamicBoostAddress = value; }
@@ -309,7 +309,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
 
         [RegisterProperty]
-        [DeviceConfiguration("ElectricalTariffAddress", AttributeTypeEnum.String)]
+        [DeviceConfiguration("ElectricalTariffAddress", AttributeTypeEnum.KnxAddress)]
         public string ElectricalTariffAddress
         {
             set { m_ElectricalTariffAddress = value; }
@@ -326,7 +326,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         #endregion XMLMetaData
 
 		#region Virtual methods
-		[DeviceConfiguration("DeviceReadingIndication", AttributeTypeEnum.Enumeration)]
+		[DeviceConfiguration("DeviceReadingIndication", AttributeTypeEnum.DeviceReadingIndication)]
 		public override DeviceReadingIndication DeviceReadingIndication
 		{
 			get{ return m_DeviceReadingIndication; }

@@ -92,7 +92,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// </summary>
         /// <value>The duration of the timer.</value>
         [DeviceConfigurationAttribute("TimerDuration", 
-        AttributeTypeEnum.TIME)]
+        AttributeTypeEnum.TimeSpan)]
         public TimeSpan TimerDuration
         {
             get
@@ -104,7 +104,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             set
             {
                 m_TimerConfiguration.TimerDuration = value;
-                TimerStateTarget = TimerState.NoAction;
+                TimerStateTarget = TimerState.TimerNotRunning;
             }
         }
 
@@ -113,7 +113,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// </summary>
         /// <value>The timer mode.</value>
         [DeviceConfigurationAttribute("TimerActivation", 
-        AttributeTypeEnum.TIMERMODE)]
+        AttributeTypeEnum.TimerMode)]
         public TimerMode TimerMode
         {
             get
@@ -125,7 +125,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             set
             {
                 m_TimerConfiguration.TimerMode = value;
-                TimerStateTarget = TimerState.NoAction;
+                TimerStateTarget = TimerState.TimerNotRunning;
             }
         }
 
@@ -135,7 +135,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <value>
         /// 	<c>true</c> if [group aggregation exclusion]; otherwise, <c>false</c>.
         /// </value>
-        [DeviceConfigurationAttribute("GroupAggregationExclusion", AttributeTypeEnum.BOOLEAN)]
+        [DeviceConfigurationAttribute("GroupAggregationExclusion", AttributeTypeEnum.Boolean)]
         public bool GroupAggregationExclusion
         {
             get { return m_GroupAggregationExclusion; }
@@ -186,17 +186,17 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             {
                 // StartCountdown has no effect when the mode is Deactivated: no order is sent and
                 // the state does not change.
-                if (value == TimerState.StartCountdown)
+                if (value == TimerState.TimerIsRunning)
                 {
-                    if (m_TimerConfiguration.TimerMode != TimerMode.Deactivated)
+                    if (m_TimerConfiguration.TimerMode != TimerMode.Disabled)
                     {
-                        if (m_TimerConfiguration.TimerMode == TimerMode.ActivationTimer)
+                        if (m_TimerConfiguration.TimerMode == TimerMode.TimerON)
                         {
                             // An activation timer switches the light on now and off when the
                             // countdown ends; a deactivation timer does the opposite.
                             SetTarget(true);
                         }
-                        else if (m_TimerConfiguration.TimerMode == TimerMode.DesactivationTimer)
+                        else if (m_TimerConfiguration.TimerMode == TimerMode.TimerOFF)
                         {
                             SetTarget(false);
                         }
@@ -209,26 +209,26 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         m_EndOfTimerMessageGuid = FireStartTimerEvent(m_TimerConfiguration.TimerDuration);
                     }
                 }
-                else if (value == TimerState.StopCountdown)
+                else if (value == TimerState.TimerNotRunning)
                 {
                     // The opposite order is sent only if a countdown is actually running, so a
                     // stray StopCountdown never switches the light.
-                    if (m_TimerState == TimerState.StartCountdown &&
-                        m_TimerConfiguration.TimerMode == TimerMode.ActivationTimer)
+                    if (m_TimerState == TimerState.TimerIsRunning &&
+                        m_TimerConfiguration.TimerMode == TimerMode.TimerON)
                     {
                         SetTarget(false);
                     }
-                    else if (m_TimerState == TimerState.StartCountdown &&
-                        m_TimerConfiguration.TimerMode == TimerMode.DesactivationTimer)
+                    else if (m_TimerState == TimerState.TimerIsRunning &&
+                        m_TimerConfiguration.TimerMode == TimerMode.TimerOFF)
                     {
                         SetTarget(true);
                     }
                     // StopCountdown does not call StopTimer; it only resets the state and forgets
                     // the guid.
-                    m_TimerState = TimerState.NoAction;
+                    m_TimerState = TimerState.TimerNotRunning;
                     m_EndOfTimerMessageGuid = Guid.Empty;
                 }
-                else if (value == TimerState.NoAction)
+                else if (value == TimerState.TimerNotRunning)
                 {
                     m_TimerState = value;
                     StopTimer();
@@ -319,7 +319,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// matching both is handled only as a power status.
         /// </summary>
         [DeviceConfigurationAttribute("StatusAddress",
-        AttributeTypeEnum.STRING)]
+        AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string StatusAddress
         {
@@ -329,7 +329,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 
 
         [DeviceConfigurationAttribute("TargetAddress",
-        AttributeTypeEnum.STRING)]
+        AttributeTypeEnum.KnxAddress)]
         public string TargetAddress
         {
             get { return m_TargetAddress; }
@@ -337,7 +337,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
 
         [DeviceConfigurationAttribute("LoadLevelStatusAddress",
-        AttributeTypeEnum.STRING)]
+        AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string LevelStatusAddress
         {
@@ -346,7 +346,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
 
         [DeviceConfigurationAttribute("DimmingControlAddress",
-        AttributeTypeEnum.STRING)]
+        AttributeTypeEnum.KnxAddress)]
         public string DimmingControlAddress
         {
             get { return m_DimmingControlAddress; }
@@ -354,7 +354,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
 
         [DeviceConfigurationAttribute("DelayAfterSend",
-        AttributeTypeEnum.INT)]
+        AttributeTypeEnum.Integer)]
         public int DelayAfterSend
         {
             get { return m_DelayAfterSend; }
@@ -407,7 +407,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// Gets or sets the device reading indication.
         /// </summary>
         [DeviceConfigurationAttribute("DeviceReadingIndication",
-        AttributeTypeEnum.ENUM)]
+        AttributeTypeEnum.DeviceReadingIndication)]
         public override DeviceReadingIndication DeviceReadingIndication
         {
             get { return m_DeviceReadingIndication; }
