@@ -1,36 +1,24 @@
 using System;
 using System.Collections.Concurrent;
-using System.Runtime.Remoting.Messaging;
-using System.Runtime.Remoting.Proxies;
 using System.Threading;
-using System.Xml;
-using Braroren.Open.Common.BusinessLayer.BusinessObjects;
 using Braroren.Open.Common.Enumerations;
 using Braroren.Open.Server.Controllers.KnxTapkoDriver;
-using Braroren.Open.Server.DAL.DALAccessor;
-using Braroren.Open.Server.DAL.DALInterfaces;
 using Xunit;
 
 namespace HomeAutomation.Tests.Controllers
 {
     /// <summary>
     /// 074's driver (over 063's serial port) against the SIM-KNX stand-in (stubs/knx) on a pseudo-terminal.
-    /// Needs the modem-ioctl shim: LD_PRELOAD=stubs/knx/libptyshim.so (see README).
     /// </summary>
+    [Collection("KNX module")]
     public class KnxTapkoTests : IDisposable
     {
-        private readonly string m_Link = "/tmp/knx-test-" + Guid.NewGuid().ToString("N");
-        private readonly StandIn m_Module;
+        private readonly KnxModule m_Module = new KnxModule();
         private readonly KnxTapko m_Driver;
         private readonly BlockingCollection<IKnxMessage> m_Received = new BlockingCollection<IKnxMessage>();
 
         public KnxTapkoTests()
         {
-            m_Module = new StandIn("knx/knxsim.py", "--link " + m_Link + " --value \"0B01 00 01\"");
-            XmlDocument configuration = new XmlDocument();
-            configuration.LoadXml("<Configuration><DeviceParameters><Parameter id=\"COMPort\"><Value>" + m_Link + "</Value></Parameter></DeviceParameters></Configuration>");
-            DALAccessor.Instance.DataLayer = (IDAL)new ControllerStore(new ControllerBO(1, "KNX", configuration)).GetTransparentProxy();
-
             m_Driver = new KnxTapko(true);
             m_Driver.ReceiveMessage += message => m_Received.Add((IKnxMessage)message);
             Assert.True(m_Driver.IsOpen, "the pseudo-terminal did not open: run with LD_PRELOAD=stubs/knx/libptyshim.so");
@@ -55,7 +43,7 @@ namespace HomeAutomation.Tests.Controllers
         {
             Assert.True(m_Driver.PingTapko());
             Assert.Equal("1.2.16", m_Driver.Version);
-            Assert.True(m_Module.WaitFor("< dts 7") != null && m_Module.WaitFor("> $1203") != null, string.Join(" | ", m_Module.Lines));
+            Assert.True(m_Module.Bus.WaitFor("< dts 7") != null && m_Module.Bus.WaitFor("> $1203") != null, string.Join(" | ", m_Module.Bus.Lines));
             SpinWait.SpinUntil(() => m_Driver.PhysicalAddress != "", 3000);
             Assert.Equal("1.2.3", m_Driver.PhysicalAddress);
         }
@@ -77,8 +65,7 @@ namespace HomeAutomation.Tests.Controllers
         [Fact]
         public void TelegramFromTheBusReachesTheDriver()
         {
-            m_Module.Input.WriteLine("press 0A03 00 01");
-            m_Module.Input.Flush();
+            m_Module.Press("0A03 00 01");
 
             IKnxMessage message = Next();
             Assert.Equal(new object[] { FieldBusMessageType.Command, "0A03", "1102" }, new object[] { message.MessageType, message.GroupAddress, message.PhysicalAddress });
@@ -95,7 +82,7 @@ namespace HomeAutomation.Tests.Controllers
 
             m_Driver.Read("0B01", false);
             Assert.Equal(new byte[] { 0x01 }, Next().MessageObjects);
-            Assert.Single(m_Module.Lines.FindAll(line => line == "< trs($0B01)"));
+            Assert.Single(m_Module.Bus.Lines.FindAll(line => line == "< trs($0B01)"));
         }
 
         [Fact]
@@ -105,26 +92,8 @@ namespace HomeAutomation.Tests.Controllers
 
             IKnxMessage message;
             Assert.False(m_Received.TryTake(out message, 1500));
-            Assert.Equal(3, m_Module.Lines.FindAll(line => line == "< trs($0C01)").Count);
+            Assert.Equal(3, m_Module.Bus.Lines.FindAll(line => line == "< trs($0C01)").Count);
         }
 
-        /// <summary>
-        /// The data layer as far as the driver uses it: GetController gives the KNX row, everything else nothing.
-        /// </summary>
-        private class ControllerStore : RealProxy
-        {
-            private readonly ControllerBO m_Controller;
-
-            public ControllerStore(ControllerBO controller) : base(typeof(IDAL))
-            {
-                m_Controller = controller;
-            }
-
-            public override IMessage Invoke(IMessage message)
-            {
-                IMethodCallMessage call = (IMethodCallMessage)message;
-                return new ReturnMessage(call.MethodName == "GetController" ? m_Controller : null, null, 0, call.LogicalCallContext, call);
-            }
-        }
     }
 }
