@@ -11,6 +11,7 @@ using Braroren.Open.Server.Devices.AbstractDevices.ADataContract;
 using Braroren.Open.Server.Devices.AbstractDevices.AServicesInterfaces;
 using Braroren.Open.Server.Devices.AbstractDevices.ADevicesInterfaces;
 using Braroren.Open.Server.Devices.AbstractDevices.ADevices.Attributes;
+using DevicePropertyNames = Braroren.Open.Server.Devices.AbstractDevices.ADevices.ABasicDevice;
 
 using Braroren.Framework.Validators.UnitsConverter;
 
@@ -55,7 +56,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         protected HeatingCoolingMode m_HeatingCoolingMode = HeatingCoolingMode.Heating;
         protected EncodingHVACMode m_EncodingHVACMode = EncodingHVACMode.Cool0HvacHeat1Hvac;
         protected StateIndication m_StateIndication = StateIndication.Disabled;
-        protected ShiftingRange m_ShiftingRange = ShiftingRange.FiveStepsShift;
+        protected ShiftingRange m_ShiftingRange = ShiftingRange.Range5;
         protected SetPointTemperatureType m_SetPointTemperatureType = SetPointTemperatureType.ThreeTemperatureSetpointShift;
         protected int m_SetpointShifting;
         /// <summary>
@@ -357,7 +358,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                     // the property update.
                     FirePropertyChangedEvent(DevicePropertyNames.HEATINGCOOLINGSTATUS,
                                              (int) m_HeatingCoolingIndication,
-                                             FieldBusMessageType.SystemBroadcast);
+                                             FieldBusMessageType.Period);
                 }
             }
         }
@@ -825,7 +826,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                     {
                         m_Properties.ModifyPropertyValues(new Dictionary<string, object>
                                                       {
-                                                          { "StatusSetpoint", (float)TemperatureConverter.ConvertCelsiusTemperature(m_StatusHeatingSetpoint,  m_Units)}
+                                                          { "StatusSetpoint", (float)TemperatureConverter.ConvertCelsiusTemperature(m_StatusHeatingSetpoint,  (TemperatureUnit)m_Units)}
                                                       });
                     }
                 }
@@ -852,7 +853,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
 					{
 						m_Properties.ModifyPropertyValues(new Dictionary<string, object>
                                                      {
-                                                         { "StatusSetpoint", (float)TemperatureConverter.ConvertCelsiusTemperature(m_StatusCoolingSetpoint,  m_Units)}
+                                                         { "StatusSetpoint", (float)TemperatureConverter.ConvertCelsiusTemperature(m_StatusCoolingSetpoint,  (TemperatureUnit)m_Units)}
                                                      });
 					}
 				}                            
@@ -1032,7 +1033,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
 
         private HeatingCoolingIndication GetHeatingCoolingIndicationStatus()
         {
-            HeatingCoolingIndication hci = HeatingCoolingIndication.Off;
+            HeatingCoolingIndication hci = HeatingCoolingIndication.None;
             // Heating takes precedence. A cooling indication counts only in cooling mode, and any
             // mismatch between indication and mode reports Off.
             if (m_HeatingIndication && HeatingCoolingMode == HeatingCoolingMode.Heating)
@@ -1202,7 +1203,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                                                       "StatusSetpoint",
                                                       (float)
                                                       TemperatureConverter.ConvertCelsiusTemperature(
-                                                          m_StatusCurrentSetpoint, m_Units)
+                                                          m_StatusCurrentSetpoint, (TemperatureUnit)m_Units)
                                                       }
                                               }
                                              );
@@ -1250,7 +1251,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                                         { "StatusSetpoint" ,  GetStatusSetpoint().SetpointValue},
                                         {DevicePropertyNames.STATUSHVACMODE , HVACMode.Standby},
                                         { "SetPointModeAtc" ,this.m_SetPointTemperatureType },                                                                                
-                                        { DevicePropertyNames.HEATINGCOOLINGSTATUS , HeatingCoolingIndication.Off },
+                                        { DevicePropertyNames.HEATINGCOOLINGSTATUS , HeatingCoolingIndication.None },
                                         { "ThermostatType" , this.m_ThermostatType},
                                         { "EncodingHVACMode" , this.m_EncodingHVACMode},
                                         { "StateIndication" , this.m_StateIndication},
@@ -1323,7 +1324,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         public virtual double GetTemperature()
         {
             // Example: 21.34 C shown in Celsius gives 21.3. NaN stays NaN.
-            return Math.Round(TemperatureConverter.ConvertCelsiusTemperature(m_Temperature, m_Units), 1);
+            return Math.Round(TemperatureConverter.ConvertCelsiusTemperature(m_Temperature, (TemperatureUnit)m_Units), 1);
         }
         #endregion
 
@@ -1350,7 +1351,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             return new TargetComfortSetpointData
             {
                 SetpointValue = (float)
-                        TemperatureConverter.ConvertCelsiusTemperature(SetpointTemperature,m_Units),
+                        TemperatureConverter.ConvertCelsiusTemperature(SetpointTemperature,(TemperatureUnit)m_Units),
                 UnitValue = m_Units
             };
         }
@@ -1391,26 +1392,26 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                     statusSetpoint.SetpointValue = 
                         (float)TemperatureConverter.ConvertCelsiusTemperature(
                         HeatingCoolingMode == HeatingCoolingMode.Heating ?
-                        m_StatusHeatingSetpoint : m_StatusCoolingSetpoint, m_Units);
+                        m_StatusHeatingSetpoint : m_StatusCoolingSetpoint, (TemperatureUnit)m_Units);
                 }
                 else
                 {
                     statusSetpoint.SetpointValue =
                         (float)TemperatureConverter.ConvertCelsiusTemperature(
                         m_StatusCurrentSetpoint, 
-                        m_Units);
+                        (TemperatureUnit)m_Units);
                 }
             }
             else if (ThermostatFeature == ThermostatFeature.HeatingCooling2Stages)
             {
                 statusSetpoint.SetpointValue =
-                (float)TemperatureConverter.ConvertCelsiusTemperature(m_StatusCurrentSetpoint, m_Units);
+                (float)TemperatureConverter.ConvertCelsiusTemperature(m_StatusCurrentSetpoint, (TemperatureUnit)m_Units);
             }
             else
             {
                 statusSetpoint.SetpointValue =
                 (float)TemperatureConverter.ConvertCelsiusTemperature(HeatingCoolingMode == HeatingCoolingMode.Heating ?
-                m_StatusHeatingSetpoint : m_StatusCoolingSetpoint, m_Units);
+                m_StatusHeatingSetpoint : m_StatusCoolingSetpoint, (TemperatureUnit)m_Units);
             }
             // The value is already converted to m_Units, so the unit sent with it must match.
             statusSetpoint.UnitValue = m_Units;

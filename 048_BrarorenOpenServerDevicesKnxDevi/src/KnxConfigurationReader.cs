@@ -21,7 +21,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Reading mode used by default; the parse-failure fallback below uses the same value.
         /// </summary>
-        public const DeviceReadingIndication DEFAULT_KNXREADINGINDICATION = DeviceReadingIndication.PollEquipment;
+        public const DeviceReadingIndication DEFAULT_KNXREADINGINDICATION = DeviceReadingIndication.BusConnection;
 
         public static void ReadConfiguration(IKnxDevice knxDevice, XmlDocument xmlDoc)
         {
@@ -58,7 +58,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                                             //We choosed to render all attributes of the parameters well formed => no management of parsing error will be managed
                                             switch (((DeviceConfigurationAttribute)attr).AttributeType)
                                             {
-                                                case AttributeTypeEnum.KNX:
+                                                case AttributeTypeEnum.KnxAddress:
                                                     // Addresses are upper-cased, trimmed of spaces and
                                                     // left-padded with zeros to four characters, for
                                                     // example "1a" becomes "001A".
@@ -107,7 +107,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                                                 case AttributeTypeEnum.DeviceReadingIndication:
                                                     localvarriable = (DeviceReadingIndication)Enum.Parse(typeof(DeviceReadingIndication), node["Value"].InnerText, true);
                                                     break;
-                                                case AttributeTypeEnum.Mode:
+                                                case AttributeTypeEnum.TimerMode:
                                                     localvarriable = (TimerMode)Enum.Parse(typeof(TimerMode), node["Value"].InnerText, true);
                                                     break;
                                                 case AttributeTypeEnum.PriorityMode:
@@ -131,7 +131,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                                                 case AttributeTypeEnum.RoundMode:
                                                     localvarriable = (RoundMode)Enum.Parse(typeof(RoundMode), node["Value"].InnerText, true);
                                                     break;
-                                                case AttributeTypeEnum.Datapoint:
+                                                case AttributeTypeEnum.DatapointType:
                                                     localvarriable = (DatapointType)Enum.Parse(typeof(DatapointType), node["Value"].InnerText, true);
                                                     break;
                                             }
@@ -144,7 +144,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                                             logger.Error("Parsing error in ReadConfiguration for property:" + ((DeviceConfigurationAttribute)attr).AttributeName, ex);
                                             switch (((DeviceConfigurationAttribute)attr).AttributeType)
                                             {
-                                                case AttributeTypeEnum.KNX:
+                                                case AttributeTypeEnum.KnxAddress:
                                                     localvarriable = "";
                                                     break;
                                                 case AttributeTypeEnum.String:
@@ -160,10 +160,10 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                                                     localvarriable = 0.0;
                                                     break;
                                                 case AttributeTypeEnum.DeviceReadingIndication:
-                                                    localvarriable = DeviceReadingIndication.PollEquipment;
+                                                    localvarriable = DeviceReadingIndication.BusConnection;
                                                     break;
-                                                case AttributeTypeEnum.Mode:
-                                                    localvarriable = TimerMode.TimerOff;
+                                                case AttributeTypeEnum.TimerMode:
+                                                    localvarriable = TimerMode.TimerOFF;
                                                     break;
                                                 case AttributeTypeEnum.PriorityMode:
                                                     localvarriable = PriorityMode.Priority_1;
@@ -176,19 +176,19 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                                                     localvarriable = PulseDelay.None;
                                                     break;
                                                 case AttributeTypeEnum.ClientSourceType:
-                                                    localvarriable = ClientSourceType.TPC;
+                                                    localvarriable = ClientSourceType.LocalAndRemote;
                                                     break;
                                                 case AttributeTypeEnum.ReadWriteMode:
-                                                    localvarriable = ReadWriteMode.ReadAndWrite;
+                                                    localvarriable = ReadWriteMode.ReadWrite;
                                                     break;
                                                 case AttributeTypeEnum.CommunicationMode:
-                                                    localvarriable = CommunicationMode.KNX;
+                                                    localvarriable = CommunicationMode.Knx;
                                                     break;
                                                 case AttributeTypeEnum.RoundMode:
                                                     localvarriable = RoundMode.None;
                                                     break;
-                                                case AttributeTypeEnum.Datapoint:
-                                                    localvarriable = DatapointType.BinaryOutput;
+                                                case AttributeTypeEnum.DatapointType:
+                                                    localvarriable = DatapointType.DatapointType1;
                                                     break;
                                             }
                                         }

@@ -62,7 +62,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfigurationAttribute("TimerDuration", AttributeTypeEnum.TypeTimerValue)]
+        [DeviceConfigurationAttribute("TimerDuration", AttributeTypeEnum.TimeSpan)]
         public TimeSpan TimerDuration
         {
             get { return m_TimerConfiguration.TimerDuration; }
@@ -71,11 +71,11 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                 m_TimerConfiguration.TimerDuration = value;
                 // Changing the duration resets the timer to None, which stops any running timer. A
                 // new duration never applies to a countdown already in progress.
-                TimerStateTarget = TimerState.None;
+                TimerStateTarget = TimerState.TimerNotRunning;
             }
         }
 
-        [DeviceConfigurationAttribute("TimerActivation", AttributeTypeEnum.TypeTimerModeValue)]
+        [DeviceConfigurationAttribute("TimerActivation", AttributeTypeEnum.TimerMode)]
         public TimerMode TimerMode
         {
             get { return m_TimerConfiguration.TimerMode; }
@@ -84,11 +84,11 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                 m_TimerConfiguration.TimerMode = value;
                 // Changing the mode also resets to None, so a Canceled issued later will not undo
                 // the earlier mode's switch action.
-                TimerStateTarget = TimerState.None;
+                TimerStateTarget = TimerState.TimerNotRunning;
             }
         }
 
-        [DeviceConfigurationAttribute("GroupAggregationExclusion", AttributeTypeEnum.TypeBool)]
+        [DeviceConfigurationAttribute("GroupAggregationExclusion", AttributeTypeEnum.Boolean)]
         public bool GroupAggregationExclusion
         {
             get { return m_GroupAggregationExclusion; }
@@ -127,15 +127,15 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                 // Started with mode None does nothing, so the state stays as it was. Otherwise Up
                 // switches on and Down switches off, any previous timer is stopped, and a new one
                 // is scheduled. Its guid is kept to recognise the end event.
-                if (value == TimerState.Started)
+                if (value == TimerState.TimerIsRunning)
                 {
-                    if (m_TimerConfiguration.TimerMode != TimerMode.None)
+                    if (m_TimerConfiguration.TimerMode != TimerMode.Disabled)
                     {
-                        if (m_TimerConfiguration.TimerMode == TimerMode.Up)
+                        if (m_TimerConfiguration.TimerMode == TimerMode.TimerON)
                         {
                             SetTarget(true);
                         }
-                        else if (m_TimerConfiguration.TimerMode == TimerMode.Down)
+                        else if (m_TimerConfiguration.TimerMode == TimerMode.TimerOFF)
                         {
                             SetTarget(false);
                         }
@@ -144,22 +144,22 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         m_EndOfTimerMessageGuid = FireStartTimerEvent(m_TimerConfiguration.TimerDuration);
                     }
                 }
-                else if (value == TimerState.Canceled)
+                else if (value == TimerState.TimerNotRunning)
                 {
                     // Canceling reverses the start action only when a timer was actually running.
                     // The guid is cleared instead of calling StopTimer.
-                    if (m_TimerState == TimerState.Started && m_TimerConfiguration.TimerMode == TimerMode.Up)
+                    if (m_TimerState == TimerState.TimerIsRunning && m_TimerConfiguration.TimerMode == TimerMode.TimerON)
                     {
                         SetTarget(false);
                     }
-                    else if (m_TimerState == TimerState.Started && m_TimerConfiguration.TimerMode == TimerMode.Down)
+                    else if (m_TimerState == TimerState.TimerIsRunning && m_TimerConfiguration.TimerMode == TimerMode.TimerOFF)
                     {
                         SetTarget(true);
                     }
-                    m_TimerState = TimerState.None;
+                    m_TimerState = TimerState.TimerNotRunning;
                     m_EndOfTimerMessageGuid = Guid.Empty;
                 }
-                else if (value == TimerState.None)
+                else if (value == TimerState.TimerNotRunning)
                 {
                     m_TimerState = value;
                     StopTimer();
@@ -236,7 +236,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfigurationAttribute("LoadLevelTargetAddress", AttributeTypeEnum.TypeString)]
+        [DeviceConfigurationAttribute("LoadLevelTargetAddress", AttributeTypeEnum.KnxAddress)]
         public string LevelTargetAddress
         {
             get { return m_LoadLevelTargetAddress; }
@@ -246,21 +246,21 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         private String m_LoadLevelTargetAddress;
 
         [RegisterPropertyAttribute]
-        [DeviceConfigurationAttribute("StatusAddress", AttributeTypeEnum.TypeString)]
+        [DeviceConfigurationAttribute("StatusAddress", AttributeTypeEnum.KnxAddress)]
         public String StatusAddress
         {
             get { return m_StatusAddress; }
             set { m_StatusAddress = value; }
         }
 
-        [DeviceConfigurationAttribute("TargetAddress", AttributeTypeEnum.TypeString)]
+        [DeviceConfigurationAttribute("TargetAddress", AttributeTypeEnum.KnxAddress)]
         public String TargetAddress
         {
             get { return m_TargetAddress; }
             set { m_TargetAddress = value; }
         }
 
-        [DeviceConfigurationAttribute("DelayAfterSend", AttributeTypeEnum.TypeInt)]
+        [DeviceConfigurationAttribute("DelayAfterSend", AttributeTypeEnum.Integer)]
         public Int32 DelayAfterSend
         {
             get { return m_DelayAfterSend; }
@@ -268,7 +268,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
 
         [RegisterPropertyAttribute]
-        [DeviceConfigurationAttribute("LoadLevelStatusAddress", AttributeTypeEnum.TypeString)]
+        [DeviceConfigurationAttribute("LoadLevelStatusAddress", AttributeTypeEnum.KnxAddress)]
         public String LevelStatusAddress
         {
             get { return m_LoadLevelStatusAddress; }
@@ -300,7 +300,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             ConfigureDevice(config);
         }
 
-        [DeviceConfigurationAttribute("DeviceReadingIndication", AttributeTypeEnum.TypeDeviceReadingIndication)]
+        [DeviceConfigurationAttribute("DeviceReadingIndication", AttributeTypeEnum.DeviceReadingIndication)]
         public override DeviceReadingIndication DeviceReadingIndication { get { return m_DeviceReadingIndication; } set { m_DeviceReadingIndication = value; } }
 
         public override void UpdateDevice(string friendlyName, XmlDocument config)

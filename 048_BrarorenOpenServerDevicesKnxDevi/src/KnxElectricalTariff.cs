@@ -113,10 +113,10 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         FirePropertyChangedEvent("TariffStatus", m_Tariff, knxMessage.MessageType);
 
                         //send journal for received command (if command sent by system) or for received Feedback (if the value has changed)
-                        if (knxMessage.MessageType == FieldBusMessageType.Feedback && oldTariff != Tariff)
+                        if (knxMessage.MessageType == FieldBusMessageType.Status && oldTariff != Tariff)
                         {
-                            FireAddJournalMessageRequested(new JournalItemData(JournalItemType.Event, DateTime.Now, JournalCategory.SensorState
-                                , Severity.Info, this.m_Urn, string.Empty, JournalTypeID.Tariff, Tariff.ToString(), AlertState.SwitchedFROM1TO0));
+                            FireAddJournalMessageRequested(new JournalItemData(JournalItemType.Status, DateTime.Now, JournalCategory.Sensor
+                                , Severity.Informational, this.m_Urn, string.Empty, JournalTypeID.ElectricalTariffChanged, Tariff.ToString(), AlertState.Inactive));
                         }
                      
                 }
@@ -139,14 +139,14 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Electrical tariff address.
         /// </summary>
-        [DeviceConfigurationAttribute("ElectricalTariffAddress", AttributeTypeEnum.Address)]
+        [DeviceConfigurationAttribute("ElectricalTariffAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty()]
         public string ElectricalTariffAddress { get { return m_ElectricalTariffAddress; } set { m_ElectricalTariffAddress = value; } }
 
         /// <summary>
         /// Target electrical tariff address.
         /// </summary>
-        [DeviceConfigurationAttribute("TargetElectricalTariffAddress", AttributeTypeEnum.Address)]
+        [DeviceConfigurationAttribute("TargetElectricalTariffAddress", AttributeTypeEnum.KnxAddress)]
         public string TargetElectricalTariffAddress { get { return m_TargetElectricalTariffAddress; } set { m_TargetElectricalTariffAddress = value; } }
 
         /// <summary>
@@ -203,7 +203,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// DeviceReadingIndication.
         /// </summary>
-        [DeviceConfigurationAttribute("DeviceReadingIndication", AttributeTypeEnum.List)]
+        [DeviceConfigurationAttribute("DeviceReadingIndication", AttributeTypeEnum.DeviceReadingIndication)]
         public override DeviceReadingIndication DeviceReadingIndication { get { return m_DeviceReadingIndication; } set { m_DeviceReadingIndication = value; } }
 
         /// <summary>

@@ -58,7 +58,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 
         protected int m_DelayAfterSend;
 
-        private DeviceReadingIndication m_DeviceReadingIndication = DeviceReadingIndication.None;
+        private DeviceReadingIndication m_DeviceReadingIndication = DeviceReadingIndication.Never;
 
         #endregion attributes
 
@@ -209,7 +209,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         }
                         else
                         {
-                            CurrentStateUpdate = ShutterState.Stop;
+                            CurrentStateUpdate = ShutterState.Intermediate;
                         }
                         FirePropertyChangedEvent("CurrentStateUpdate", m_CurrentState, knxMessage.MessageType);
                     }
@@ -235,10 +235,10 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                     {
                         switch (PositionInclinationMode)
                         {
-                            case PositionInclinationMode.Percent:
+                            case PositionInclinationMode.PositionInclinationPerCent:
                                 CurrentInclinationUpdate = KnxConverters.CONVERTDIMVALDATAPOINTTOPROD[knxMessage.MessageObjects[0]];
                                 break;
-                            case PositionInclinationMode.Degree:
+                            case PositionInclinationMode.PositionPerCentInclinationDegree:
                                 // In Degree mode the bus byte is turned into an angle and scaled
                                 // so 180 degrees maps to 100 percent; for example 90 degrees gives
                                 // (100/180)*90 = 50, and the int casts truncate rather than round.
@@ -248,7 +248,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         }
                         // With NoInclination neither branch of the switch sets a value, so no
                         // change event is raised for inclination feedback.
-                        if (PositionInclinationMode != PositionInclinationMode.NoInclination)
+                        if (PositionInclinationMode != PositionInclinationMode.None)
                         {
                             FirePropertyChangedEvent("CurrentInclination", m_CurrentInclination, knxMessage.MessageType);
                         }
@@ -301,14 +301,14 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfiguration("AutomationActivationAddress", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("AutomationActivationAddress", AttributeTypeEnum.KnxAddress)]
         public string AutomationActivationTargetAddress
         {
             get { return m_AutomationActivationTargetAddress; }
             set { m_AutomationActivationTargetAddress = value; }
         }
 
-        [DeviceConfiguration("AutomationActivationIndicationAddress", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("AutomationActivationIndicationAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string AutomationActivationStatusAddress
         {
@@ -316,14 +316,14 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             set { m_AutomationActivationStatusAddress = value; }
         }
 
-        [DeviceConfiguration("StopAddress", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("StopAddress", AttributeTypeEnum.KnxAddress)]
         public string StopAddress
         {
             get { return m_StopAddress; }
             set { m_StopAddress = value; }
         }
 
-        [DeviceConfiguration("UpDownAddress", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("UpDownAddress", AttributeTypeEnum.KnxAddress)]
         public string UpDownAddress
         {
             get { return m_UpDownAddress; }
@@ -331,14 +331,14 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
 
         [RegisterProperty]
-        [DeviceConfiguration("StateAddress", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("StateAddress", AttributeTypeEnum.KnxAddress)]
         public string StateAddress
         {
             get { return m_StateAddress; }
             set { m_StateAddress = value; }
         }
 
-        [DeviceConfiguration("OpenStateAddress", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("OpenStateAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string OpenStateAddress
         {
@@ -347,21 +347,21 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
 
         [RegisterProperty]
-        [DeviceConfiguration("CloseStateAddress", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("CloseStateAddress", AttributeTypeEnum.KnxAddress)]
         public string CloseStateAddress
         {
             get { return m_CloseStateAddress; }
             set { m_CloseStateAddress = value; }
         }
 
-        [DeviceConfiguration("PositionTargetAddress", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("PositionTargetAddress", AttributeTypeEnum.KnxAddress)]
         public string PositionTargetAddress
         {
             get { return m_PositionTargetAddress; }
             set { m_PositionTargetAddress = value; }
         }
 
-        [DeviceConfiguration("PositionStatusAddress", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("PositionStatusAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string PositionStatusAddress
         {
@@ -369,14 +369,14 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             set { m_PositionStatusAddress = value; }
         }
 
-        [DeviceConfiguration("InclinationTargetAddress", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("InclinationTargetAddress", AttributeTypeEnum.KnxAddress)]
         public string InclinationTargetAddress
         {
             get { return m_InclinationTargetAddress; }
             set { m_InclinationTargetAddress = value; }
         }
 
-        [DeviceConfiguration("InclinationStatusAddress", AttributeTypeEnum.StringType)]
+        [DeviceConfiguration("InclinationStatusAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterProperty]
         public string InclinationStatusAddress
         {
@@ -384,14 +384,14 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             set { m_InclinationStatusAddress = value; }
         }
 
-        [DeviceConfiguration("DelayAfterSend", AttributeTypeEnum.IntType)]
+        [DeviceConfiguration("DelayAfterSend", AttributeTypeEnum.Integer)]
         public int DelayAfterSend
         {
             get { return m_DelayAfterSend; }
             set { m_DelayAfterSend = value; }
         }
 
-        [DeviceConfiguration("GroupAggregationExclusion", AttributeTypeEnum.BooleanType)]
+        [DeviceConfiguration("GroupAggregationExclusion", AttributeTypeEnum.Boolean)]
         public bool GroupAggregationExclusion
         {
             get
@@ -404,7 +404,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfiguration("UseSunTracking", AttributeTypeEnum.TrackingType)]
+        [DeviceConfiguration("UseSunTracking", AttributeTypeEnum.Front)]
         public Front UseSunTracking
         {
             get { return m_UseSunTracking; }
@@ -416,7 +416,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
 
 
-        [DeviceConfiguration("UseWeatherComfort", AttributeTypeEnum.BooleanType)]
+        [DeviceConfiguration("UseWeatherComfort", AttributeTypeEnum.Boolean)]
         public bool UseWeatherComfort
         {
             get { return m_UseWeatherComfort; }
@@ -427,7 +427,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfiguration("UseWindAlarm", AttributeTypeEnum.BooleanType)]
+        [DeviceConfiguration("UseWindAlarm", AttributeTypeEnum.Boolean)]
         public bool UseWindAlarm
         {
             get { return m_UseWindAlarm; }
@@ -447,7 +447,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfiguration("UseFrostAlarm", AttributeTypeEnum.BooleanType)]
+        [DeviceConfiguration("UseFrostAlarm", AttributeTypeEnum.Boolean)]
         public bool UseFrostAlarm
         {
             get { return m_UseFrostAlarm; }
@@ -486,7 +486,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             )
         {
             //default static value
-            m_CurrentState = ShutterState.Stop;
+            m_CurrentState = ShutterState.Intermediate;
             // Init devices
             InitializeDevice();
             //configuration reading
@@ -510,7 +510,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             )
         {
             //default static value
-            m_CurrentState = ShutterState.Stop;
+            m_CurrentState = ShutterState.Intermediate;
             // Init devices
             InitializeDevice();
             //configuration reading
@@ -546,7 +546,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Read target enable for state command.
         /// </summary>
-        [DeviceConfiguration("DeviceReadingIndication", AttributeTypeEnum.DeviceReadingIndicationType)]
+        [DeviceConfiguration("DeviceReadingIndication", AttributeTypeEnum.DeviceReadingIndication)]
         public override DeviceReadingIndication DeviceReadingIndication
         {
             get
@@ -665,10 +665,10 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                     Byte eis6 = 0x00;
                     switch (PositionInclinationMode)
                     {
-                        case PositionInclinationMode.Percent:
+                        case PositionInclinationMode.PositionInclinationPerCent:
                             eis6 = KnxConverters.PercentToEIS6(inclination);
                             break;
-                        case PositionInclinationMode.Degree:
+                        case PositionInclinationMode.PositionPerCentInclinationDegree:
                             // Percent is scaled to degrees before encoding, so 50 percent becomes
                             // 90 degrees; this is the inverse of the feedback conversion.
                             eis6 = KnxConverters.AngleToEIS6((inclination * 180.0) / 100.0);
@@ -676,7 +676,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                     }
                     // With NoInclination no message is sent even though a target address is
                     // configured.
-                    if (PositionInclinationMode != PositionInclinationMode.NoInclination)
+                    if (PositionInclinationMode != PositionInclinationMode.None)
                     {
                         KnxMessage knxMessage2 = new KnxMessage(m_InclinationTargetAddress, eis6, false, m_DelayAfterSend);
                         FireKnxMessage(knxMessage2);
@@ -702,7 +702,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             if (UseWindAlarm)
             {
                 m_Properties.ModifyPropertyValue("IsWindAlarm", m_IsWindAlarm);
-                FirePropertyChangedEvent("IsWindAlarm", m_IsWindAlarm, FieldBusMessageType.KNX);
+                FirePropertyChangedEvent("IsWindAlarm", m_IsWindAlarm, FieldBusMessageType.Command);
                 if (logger.IsDebugEnabled)
                 {
                     logger.Debug(DateTime.Now + " ####Event " + "KNXMixedShutterBlind IsWindAlarm  : "
@@ -721,7 +721,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             if (UseFrostAlarm)
             {
                 m_Properties.ModifyPropertyValue("IsFrostAlarm", m_IsFrostAlarm);
-                FirePropertyChangedEvent("IsFrostAlarm", m_IsFrostAlarm, FieldBusMessageType.KNX);
+                FirePropertyChangedEvent("IsFrostAlarm", m_IsFrostAlarm, FieldBusMessageType.Command);
                 if (logger.IsDebugEnabled)
                 {
                     logger.Debug(DateTime.Now + " ####Event " + "KNXMixedShutterBlind IsFrostAlarm  : "
@@ -816,11 +816,11 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                 }
                 else if (m_OpenState && !m_CloseState)
                 {
-                    CurrentStateUpdate = ShutterState.Open;
+                    CurrentStateUpdate = ShutterState.Opened;
                 }
                 else
                 {
-                    CurrentStateUpdate = ShutterState.Close;
+                    CurrentStateUpdate = ShutterState.Closed;
                 }
                 FirePropertyChangedEvent("CurrentStateUpdate", m_CurrentState, knxMessage.MessageType);
             }

@@ -36,7 +36,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 
         private List<string> m_ListOfAddressToRegister;
         protected string m_TemperatureAddress = null;
-        private DeviceReadingIndication m_DeviceReadingIndication = DeviceReadingIndication.None;
+        private DeviceReadingIndication m_DeviceReadingIndication = DeviceReadingIndication.Never;
 
         #endregion
 
@@ -92,7 +92,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// RegisterProperty marks this as the address to register for incoming frames.
         /// </summary>
         [RegisterProperty]
-        [DeviceConfigurationAttribute("TemperatureIndicationAddress", AttributeTypeEnum.Address)]
+        [DeviceConfigurationAttribute("TemperatureIndicationAddress", AttributeTypeEnum.KnxAddress)]
         public string TemperatureAddress
         {
             set { m_TemperatureAddress = value; }
@@ -136,7 +136,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             ConfigureDevice(config);
         }
 
-        [DeviceConfigurationAttribute("DeviceReadingIndication", AttributeTypeEnum.Selection)]
+        [DeviceConfigurationAttribute("DeviceReadingIndication", AttributeTypeEnum.DeviceReadingIndication)]
         public override DeviceReadingIndication DeviceReadingIndication
 		{
 			set

@@ -50,7 +50,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         // overall delay for sending of commands 
         protected int m_DelayAfterSend = 0;
 
-        [DeviceConfigurationAttribute("NumberOfFronts", AttributeTypeEnum.Int)]
+        [DeviceConfigurationAttribute("NumberOfFronts", AttributeTypeEnum.Integer)]
         public int NumberOfFronts
         {
             get
@@ -64,7 +64,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                 // needs the old count to know which fronts were dropped.
                 UpdateFrontStates(m_NumberOfFronts, value);
                 m_NumberOfFronts = value;
-                FirePropertyChangedEvent("NumberOfFronts", m_NumberOfFronts);
+                FirePropertyChangedEvent("NumberOfFronts", m_NumberOfFronts, FieldBusMessageType.Status);
                 // The new count is written back into the device metadata so the stored
                 // configuration matches the live value.
                 m_Properties.ModifyMetadataValue("NumberOfFronts", m_NumberOfFronts.ToString());
@@ -191,7 +191,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         // Negating is enough here because the condition above already proved the
                         // flag differs from the recomputed state.
                         m_SunTrackingActivated = !m_SunTrackingActivated;
-                        FirePropertyChangedEvent("SunTracking", m_SunTrackingActivated);
+                        FirePropertyChangedEvent("SunTracking", m_SunTrackingActivated, FieldBusMessageType.Status);
                     }                   
                 }
             }
@@ -216,7 +216,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                     if (m_SunTrackingActivated != GetSunTrackingState().Contains("T"))
                     {
                         m_SunTrackingActivated = !m_SunTrackingActivated;
-                        FirePropertyChangedEvent("SunTracking", m_SunTrackingActivated);
+                        FirePropertyChangedEvent("SunTracking", m_SunTrackingActivated, FieldBusMessageType.Status);
                     }
                 }
             }
@@ -241,7 +241,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                     if (m_SunTrackingActivated != GetSunTrackingState().Contains("T"))
                     {
                         m_SunTrackingActivated = !m_SunTrackingActivated;
-                        FirePropertyChangedEvent("SunTracking", m_SunTrackingActivated);
+                        FirePropertyChangedEvent("SunTracking", m_SunTrackingActivated, FieldBusMessageType.Status);
                     }
                 }
             }
@@ -266,7 +266,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                     if (m_SunTrackingActivated != GetSunTrackingState().Contains("T"))
                     {
                         m_SunTrackingActivated = !m_SunTrackingActivated;
-                        FirePropertyChangedEvent("SunTracking", m_SunTrackingActivated);
+                        FirePropertyChangedEvent("SunTracking", m_SunTrackingActivated, FieldBusMessageType.Status);
                     }   
                 }
             }
@@ -410,7 +410,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// Outgoing address for front 1 orders. An empty or missing value disables sending for that
         /// front.
         /// </summary>
-        [DeviceConfigurationAttribute("SunTrackingFront1TargetAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfigurationAttribute("SunTrackingFront1TargetAddress", AttributeTypeEnum.KnxAddress)]
         public string SunTrackingFront1TargetAddress
         {
             get
@@ -424,7 +424,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfigurationAttribute("SunTrackingFront2TargetAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfigurationAttribute("SunTrackingFront2TargetAddress", AttributeTypeEnum.KnxAddress)]
         public string SunTrackingFront2TargetAddress
         {
             get
@@ -438,7 +438,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfigurationAttribute("SunTrackingFront3TargetAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfigurationAttribute("SunTrackingFront3TargetAddress", AttributeTypeEnum.KnxAddress)]
         public string SunTrackingFront3TargetAddress
         {
             get
@@ -452,7 +452,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfigurationAttribute("SunTrackingFront4TargetAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfigurationAttribute("SunTrackingFront4TargetAddress", AttributeTypeEnum.KnxAddress)]
         public string SunTrackingFront4TargetAddress
         {
             get
@@ -469,7 +469,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Marked for registration so that telegrams on this address reach KNXFieldBusMessage.
         /// </summary>
-        [DeviceConfigurationAttribute("SunTrackingFront1StatusAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfigurationAttribute("SunTrackingFront1StatusAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string SunTrackingFront1StatusAddress
         {
@@ -484,7 +484,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfigurationAttribute("SunTrackingFront2StatusAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfigurationAttribute("SunTrackingFront2StatusAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string SunTrackingFront2StatusAddress
         {
@@ -499,7 +499,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfigurationAttribute("SunTrackingFront3StatusAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfigurationAttribute("SunTrackingFront3StatusAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string SunTrackingFront3StatusAddress
         {
@@ -514,7 +514,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfigurationAttribute("SunTrackingFront4StatusAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfigurationAttribute("SunTrackingFront4StatusAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string SunTrackingFront4StatusAddress
         {
@@ -533,7 +533,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// Outgoing address only. It has no registration attribute, since nothing is read back from
         /// it.
         /// </summary>
-        [DeviceConfigurationAttribute("PresenceAbsenceTargetAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfigurationAttribute("PresenceAbsenceTargetAddress", AttributeTypeEnum.KnxAddress)]
         public string PresenceAbsenceTargetAddress
         {
             get
@@ -547,7 +547,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfigurationAttribute("PresenceAbsenceStatusAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfigurationAttribute("PresenceAbsenceStatusAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string PresenceAbsenceStatusAddress
         {
@@ -562,7 +562,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfigurationAttribute("HeatProtectionStatusAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfigurationAttribute("HeatProtectionStatusAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string HeatProtectionStatusAddress
         {
@@ -577,7 +577,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             }
         }
 
-        [DeviceConfigurationAttribute("HeatRecoveryStatusAddress", AttributeTypeEnum.GroupAddress)]
+        [DeviceConfigurationAttribute("HeatRecoveryStatusAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string HeatRecoveryStatusAddress
         {
@@ -595,7 +595,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Pause applied after each sent order, passed unchanged into every KnxMessage.
         /// </summary>
-        [DeviceConfigurationAttribute("DelayAfterSend", AttributeTypeEnum.Int)]
+        [DeviceConfigurationAttribute("DelayAfterSend", AttributeTypeEnum.Integer)]
         public int DelayAfterSend
         {
             get
@@ -736,17 +736,17 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                             // Going through the STFront setter also re-evaluates the aggregate
                             // SunTracking flag.
                             STFront4 = false;
-                            FirePropertyChangedEvent("STFront4", m_STFront4);
+                            FirePropertyChangedEvent("STFront4", m_STFront4, FieldBusMessageType.Status);
                         }
                         if (newValue <= 2)
                         {
                             STFront3 = false;
-                            FirePropertyChangedEvent("STFront3", m_STFront3);
+                            FirePropertyChangedEvent("STFront3", m_STFront3, FieldBusMessageType.Status);
                         }
                         if (newValue == 1)
                         {
                             STFront2 = false;
-                            FirePropertyChangedEvent("STFront2", m_STFront2);
+                            FirePropertyChangedEvent("STFront2", m_STFront2, FieldBusMessageType.Status);
                         }
                         break;
 
@@ -754,12 +754,12 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         if (newValue <= 2)
                         {
                             STFront3 = false;
-                            FirePropertyChangedEvent("STFront3", m_STFront3);
+                            FirePropertyChangedEvent("STFront3", m_STFront3, FieldBusMessageType.Status);
                         }
                         if (newValue == 1)
                         {
                             STFront2 = false;
-                            FirePropertyChangedEvent("STFront2", m_STFront2);
+                            FirePropertyChangedEvent("STFront2", m_STFront2, FieldBusMessageType.Status);
                         }
                         break;
 
@@ -767,7 +767,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         if (newValue == 1)
                         {
                             STFront2 = false;
-                            FirePropertyChangedEvent("STFront2", m_STFront2);
+                            FirePropertyChangedEvent("STFront2", m_STFront2, FieldBusMessageType.Status);
                         }
                         break;
 

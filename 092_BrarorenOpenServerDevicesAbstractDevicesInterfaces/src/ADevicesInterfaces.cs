@@ -54,6 +54,10 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevicesInterfaces
         string Urn { get; set; }
     }
 
+    public interface IBattery
+    {
+    }
+
     public interface IBinaryLight
     {
     }
@@ -131,6 +135,14 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevicesInterfaces
     public interface IGlobalAlarmControl
     {
         AlarmState GetState();
+    }
+
+    public interface IGlobalModeSelector
+    {
+    }
+
+    public interface IGroup : ISwitchPowerService, ITwoWayMotionService, IElectricalEnergyIndicationService, IVolumeCountIndicationService, IModeSetpointControlService
+    {
     }
 
     public interface IHeatingCoolingThermostat
@@ -338,7 +350,6 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevicesInterfaces
         Dictionary<string, string> GetMetadatas();
         void SetMetadata(string metadataId, string metadataValue);
         void SetMetadatas(Dictionary<string, string> metadatas);
-        void SetMetadatas(List<DeviceMetadata> deviceMetadata);
         event Action<bool> PopulateMetadataDone;
     }
 
@@ -355,6 +366,10 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevicesInterfaces
     }
 
     public interface IMixedShutter
+    {
+    }
+
+    public interface IMixedShutterBlind
     {
     }
 
