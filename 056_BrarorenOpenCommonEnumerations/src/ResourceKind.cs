@@ -9,6 +9,8 @@ namespace Braroren.Open.Common.Enumerations
         Group,
         Device,
         Sequence,
-        All
+        All,
+        UnKnown,
+        None
     }
 }

@@ -9,6 +9,7 @@ using System.Linq;
 using Braroren.Open.Common.Http.BusinessObjects;
 using Braroren.Open.Common.Http.Serializers;
 using Braroren.Open.Common.Http.Tools;
+using ISerializer = Braroren.Open.Common.Http.Serializers.ISerializer;
 
 namespace Braroren.Open.Common.Http.Processors
 {

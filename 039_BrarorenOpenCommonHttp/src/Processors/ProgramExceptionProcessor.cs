@@ -8,6 +8,7 @@ using Braroren.Open.Common.Http.Tools;
 using Braroren.Open.Common.Http.BusinessObjects;
 using Braroren.Open.Common.Http.Serializers;
 using Braroren.Framework.Serialization.GenericSerialization;
+using ISerializer = Braroren.Open.Common.Http.Serializers.ISerializer;
 
 namespace Braroren.Open.Common.Http.Processors {
 	/// <summary>

@@ -9,6 +9,7 @@ namespace Braroren.Open.Common.Http.Processors
     using System;
     using System.Collections.Generic;
     using System.Linq;
+    using ISerializer = Braroren.Open.Common.Http.Serializers.ISerializer;
 
     /// <summary>
     /// Process input and output of time program operation

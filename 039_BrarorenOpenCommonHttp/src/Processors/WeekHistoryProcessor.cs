@@ -8,6 +8,7 @@ namespace Braroren.Open.Common.Http.Processors
     using Braroren.Open.Server.Engine.BusinessObjects.TimeProgramEngineBusinessObjects;
     using Braroren.Open.Server.Engine.EngineInterface;
     using System.Collections.Generic;
+    using ISerializer = Braroren.Open.Common.Http.Serializers.ISerializer;
 
     /// <summary>
     /// Answers the WeekHistories resource; only GET is served, since the POST, PUT and DELETE paths

@@ -8,6 +8,7 @@ using Braroren.Open.Common.Http.Tools;
 using Braroren.Open.Server.Engine.BusinessObjects.TimeProgramEngineBusinessObjects;
 using Braroren.Open.Server.Engine.EngineInterface;
 using log4net;
+using ISerializer = Braroren.Open.Common.Http.Serializers.ISerializer;
 
 namespace Braroren.Open.Common.Http.Processors
 {
