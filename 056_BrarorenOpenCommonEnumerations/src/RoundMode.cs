@@ -8,6 +8,8 @@ namespace Braroren.Open.Common.Enumerations
         Unit = 0,
         Tenth = 1,
         Hundredth = 2,
-        FourthDigit = 4
+        FourthDigit = 4,
+        Thousandth = 3,
+        ZeroTenth = 5
     }
 }

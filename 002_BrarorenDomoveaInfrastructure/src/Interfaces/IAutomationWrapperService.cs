@@ -7,6 +7,7 @@ using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
 using Braroren.Open.Common.Enumerations;
 using Braroren.Open.Common.Scheduling;
+using TriggerException = Braroren.Open.Common.Scheduling.TriggerException;
 
 namespace Braroren.Domovea.Infrastructure.Interfaces
 {

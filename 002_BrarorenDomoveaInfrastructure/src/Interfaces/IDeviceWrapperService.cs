@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Braroren.Domovea.Business.HouseConfig.Models;
+using Braroren.Evtarix.Business.HouseConfig.Models;
 using Braroren.Domovea.Infrastructure.Common.Services;
 using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Braroren.Domovea.Business.History.Enums;
 using Braroren.Domovea.Business.History.Model.History;
+using Braroren.Evtarix.Business.History.Model.History;
 using Braroren.Domovea.Business.Caching.Enums;
 using Braroren.Domovea.Infrastructure.Common.Services;
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Braroren.Domovea.Business.History.Enums;
 using Braroren.Domovea.Business.History.Model.History;
+using Braroren.Evtarix.Business.History.Model.History;
 using Braroren.Domovea.Business.History.Model.Temperature;
 using Braroren.Domovea.Business.History.Model.WithTariff;
 using Braroren.Domovea.Business.History.Model.Extrema;

@@ -1,5 +1,6 @@
 using System.Windows.Media;
 using Braroren.Domovea.Localization;
+using Braroren.Evtarix.Localization;
 
 namespace Braroren.Domovea.Infrastructure.Interfaces
 {

@@ -1,5 +1,6 @@
 using Braroren.Domovea.Business.DialogService;
 using Braroren.Domovea.Business.Notification;
+using Braroren.Evtarix.Business.Notification;
 
 namespace Braroren.Domovea.Infrastructure.Interfaces
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Braroren.Domovea.Business.Notification;
+using Braroren.Evtarix.Business.Notification;
 using Braroren.Domovea.Infrastructure.Common.Services;
 using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
 

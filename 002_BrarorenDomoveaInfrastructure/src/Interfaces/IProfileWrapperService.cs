@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Media;
 using Braroren.Domovea.Business.HouseConfig.Models;
+using Braroren.Evtarix.Business.HouseConfig.Models;
 using Braroren.Domovea.Business.Profiles.Model;
 using Braroren.Domovea.Infrastructure.Common.Services;
 using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;

@@ -1,10 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using Braroren.Domovea.Helpers.WPF.Converters;
-using Braroren.Domovea.Helpers.Logger;
-using Braroren.Open.Common.Helpers.Logger;
-using Braroren.Open.Common.Helpers.Utilities;
-using Braroren.Open.Common.Localizations;
 
 namespace Braroren.Domovea.Infrastructure.UserControls
 {

@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using Braroren.Domovea.Helpers.WPF.Converters;
 
 namespace Braroren.Domovea.Infrastructure.UserControls
 {

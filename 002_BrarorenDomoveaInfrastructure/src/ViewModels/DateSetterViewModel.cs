@@ -2,7 +2,7 @@ using System;
 using Braroren.Domovea.Business.Inputs;
 using Braroren.Domovea.Infrastructure.Interfaces;
 using Microsoft.Practices.Prism.Commands;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Braroren.Domovea.Infrastructure.ViewModels
 {

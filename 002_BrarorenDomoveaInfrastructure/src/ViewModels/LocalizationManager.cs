@@ -6,6 +6,7 @@ using System.Threading;
 using System.Windows.Media;
 using Braroren.Domovea.Infrastructure.Interfaces;
 using Braroren.Domovea.Localization;
+using Braroren.Evtarix.Localization;
 
 namespace Braroren.Domovea.Infrastructure.ViewModels
 {

@@ -3,7 +3,7 @@ using Braroren.Domovea.Infrastructure.Events;
 using Braroren.Open.Common.Enumerations;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Braroren.Domovea.Infrastructure.ViewModels
 {

@@ -2,7 +2,8 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using Braroren.Domovea.Infrastructure.Interfaces;
-using Microsoft.Practices.ServiceLocation;
+using Braroren.Evtarix.Infrastructure.Interfaces;
+using CommonServiceLocator;
 
 namespace Braroren.Domovea.Infrastructure.Views
 {

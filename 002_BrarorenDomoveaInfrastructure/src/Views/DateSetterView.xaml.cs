@@ -1,11 +1,8 @@
 using System.Windows;
 using System.Windows.Controls;
-using Braroren.Domovea.Business.Converter;
 using Braroren.Domovea.Infrastructure.Events;
-using Braroren.Domovea.Infrastructure.Helper;
 using Braroren.Domovea.Infrastructure.Interfaces;
 using Braroren.Domovea.Infrastructure.ViewModels;
-using Braroren.Domovea.Localization.Translate;
 using Braroren.Open.Common.Enumerations;
 using Microsoft.Practices.Prism.Commands;
 

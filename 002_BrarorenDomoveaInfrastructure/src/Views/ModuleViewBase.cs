@@ -1,6 +1,6 @@
 using System.Windows;
 using Braroren.Domovea.Infrastructure.Interfaces;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Braroren.Domovea.Infrastructure.Views
 {

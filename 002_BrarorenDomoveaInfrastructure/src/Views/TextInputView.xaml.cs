@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using Braroren.Domovea.Business.Behaviours;
 using Braroren.Domovea.Infrastructure.Interfaces;
 
 namespace Braroren.Domovea.Infrastructure.Views

@@ -1,7 +1,7 @@
 using System;
 using System.Windows;
 using Braroren.Domovea.Infrastructure.Interfaces;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Braroren.Domovea.Infrastructure.Views
 {

@@ -22,7 +22,7 @@ using Microsoft.Practices.Prism.Logging;
 using FPS.VirtualKeyboard.Common;
 using FPS.VirtualKeyboard.Keyboard;
 using Braroren.Domovea.Infrastructure.Models.Profiles;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Braroren.Domovea.Communication.Keyboard
 {

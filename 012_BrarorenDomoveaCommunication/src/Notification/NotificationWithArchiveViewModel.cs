@@ -11,7 +11,7 @@ using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
 using Microsoft.Practices.Prism.Commands;
 using Braroren.Domovea.Infrastructure.Events.Notification;
 using Braroren.Domovea.Infrastructure.Interfaces;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Braroren.Domovea.Communication.Notification
 {

@@ -10,7 +10,7 @@ using Braroren.Domovea.Business.Sip;
 using Braroren.Domovea.Infrastructure.Events.SIP;
 using Braroren.Domovea.Infrastructure.Interfaces;
 using Microsoft.Practices.Prism.Events;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Braroren.Domovea.Communication.Sip
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Braroren.Domovea.Business.Sip;
 using Braroren.Domovea.Infrastructure.Common;
 using Braroren.Domovea.Infrastructure.Interfaces;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Braroren.Domovea.Communication.Sip
 {

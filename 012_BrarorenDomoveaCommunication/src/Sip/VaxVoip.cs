@@ -1,6 +1,6 @@
 using Braroren.Domovea.Infrastructure.Common;
 using Braroren.Domovea.Infrastructure.Interfaces;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using System;
 using System.Globalization;
 using System.Runtime.InteropServices;

@@ -11,7 +11,7 @@ using Braroren.Domovea.Helpers.Threading;
 using Braroren.Domovea.Infrastructure.Common;
 using Braroren.Domovea.Infrastructure.Interfaces;
 using Braroren.Domovea.Localization;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Braroren.Domovea.Communication.SipRingTone
 {

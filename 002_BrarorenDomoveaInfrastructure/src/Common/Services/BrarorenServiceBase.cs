@@ -1,12 +1,10 @@
 using System;
 using System.ComponentModel;
-using Braroren.Domovea.Helpers.Logger;
-using Braroren.Open.Common.Helpers.Logger;
 using Braroren.Domovea.Infrastructure.Interfaces;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.ViewModel;
-using Microsoft.Practices.ServiceLocation;
-using Microsoft.Practices.Unity;
+using CommonServiceLocator;
+using Unity;
 using Braroren.Domovea.Helpers.Threading;
 using Braroren.Open.Common.CommunicationLayer.Clients.Serializer;
 

@@ -1,4 +1,5 @@
 using Braroren.Domovea.Business.Notification;
+using Braroren.Evtarix.Business.Notification;
 using Microsoft.Practices.Prism.Events;
 
 namespace Braroren.Domovea.Infrastructure.Events.Notification

@@ -1,5 +1,6 @@
 using Microsoft.Practices.Prism.Events;
 using Braroren.Domovea.Business.History.Model.History;
+using Braroren.Evtarix.Business.History.Model.History;
 
 namespace Braroren.Domovea.Infrastructure.Events.Subscription
 {

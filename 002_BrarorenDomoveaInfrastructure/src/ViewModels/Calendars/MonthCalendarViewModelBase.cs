@@ -10,7 +10,6 @@ using Braroren.Domovea.Infrastructure.Events.Session;
 using Braroren.Domovea.Infrastructure.Interfaces;
 using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
 using Braroren.Domovea.Localization;
-using Microsoft.Practices.ObjectBuilder2;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Regions;
@@ -176,7 +175,7 @@ namespace Braroren.Domovea.Infrastructure.ViewModels.Calendars
             // uses a GregorianCalendar. The lookup falls back from the localization culture, to
             // the current culture, to a Gregorian optional calendar of the current culture, and
             // finally to the invariant culture.
-            ILocalizationService localizationService = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<ILocalizationService>();
+            ILocalizationService localizationService = CommonServiceLocator.ServiceLocator.Current.GetInstance<ILocalizationService>();
 
             if (localizationService != null && localizationService.CurrentCulture != null && localizationService.CurrentCulture.Calendar is GregorianCalendar)
             {
@@ -354,7 +353,7 @@ namespace Braroren.Domovea.Infrastructure.ViewModels.Calendars
 
          // Day items are cleaned on every cleanup, partial or full, but they stay in DayList. The
          // grid can still be refreshed afterwards.
-         DayList.ForEach(day => day.Cleanup());
+         DayList.ToList().ForEach(day => day.Cleanup());
       }
       protected virtual DateTime GetMinDate()
       {

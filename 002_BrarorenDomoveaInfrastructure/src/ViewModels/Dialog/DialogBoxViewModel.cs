@@ -4,7 +4,7 @@ using System.Windows.Input;
 using Braroren.Domovea.Business.DialogService;
 using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
 using Microsoft.Practices.Prism.Commands;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Braroren.Domovea.Infrastructure.ViewModels.Dialog
 {

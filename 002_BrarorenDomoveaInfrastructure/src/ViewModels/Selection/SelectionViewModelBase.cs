@@ -1,6 +1,5 @@
 using System;
 using System.Linq.Expressions;
-using Braroren.Domovea.Localization.Translate;
 
 namespace Braroren.Domovea.Infrastructure.ViewModels.Selection
 {

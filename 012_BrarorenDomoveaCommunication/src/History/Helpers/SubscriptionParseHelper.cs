@@ -9,7 +9,7 @@ namespace Braroren.Domovea.Communication.History.Helpers
     using Braroren.Domovea.Infrastructure.Common;
     using Braroren.Domovea.Infrastructure.Interfaces;
 
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
 
     using System.Xml.Linq;
 

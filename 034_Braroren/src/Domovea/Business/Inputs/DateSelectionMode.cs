@@ -28,6 +28,17 @@ namespace Braroren.Domovea.Business.Inputs
         /// <summary>
         /// Selection between two boundaries: a minimum and a maximum
         /// </summary>
-        InBetween
+        InBetween,
+        None,
+        Past,
+        Future,
+        AllowPast,
+        AllowFuture,
+        NoPast,
+        NoFuture,
+        PastAndFutureNoCurrentMonth,
+        MinLimit,
+        MaxLimit,
+        MinMaxLimit
     }
 }

@@ -38,6 +38,9 @@ namespace Braroren.Domovea.Business.Inputs
         /// Only a network address can be used.
         /// Example: 255.255.255.255, 192.168.0.1 (etc...)
         /// </summary>
-        NetworkAddress
+        NetworkAddress,
+        Integer,
+        IntegerWithSign,
+        FloatWithSign
     }
 }

@@ -1,4 +1,5 @@
 using Braroren.Domovea.Business.Sip;
+using Braroren.Domovea.Infrastructure.Interfaces;
 using System.Collections.Generic;
 
 namespace Braroren.Evtarix.Infrastructure.Interfaces

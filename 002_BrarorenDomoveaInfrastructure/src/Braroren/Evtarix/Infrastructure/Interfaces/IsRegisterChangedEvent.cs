@@ -8,6 +8,6 @@ namespace Braroren.Evtarix.Infrastructure.Interfaces
     /// </summary>
     public delegate void IsComingCallEvent(bool status);
     public delegate void IsRegisterChangedEvent(bool status);
-    public delegate void RaiseUpdateRingToneCollectionEvent(Braroren.Evtarix.Business.Sip.ObservableCollectionAction state, Braroren.Evtarix.Business.Sip.RingTone ringTone);
-    public delegate void RaiseUpdateSipUserCollectionEvent(Braroren.Evtarix.Business.Sip.ObservableCollectionAction state, Braroren.Evtarix.Business.Sip.SipUser sipUser);
+    public delegate void RaiseUpdateRingToneCollectionEvent(Braroren.Domovea.Business.Sip.ObservableCollectionAction state, Braroren.Domovea.Business.Sip.RingTone ringTone);
+    public delegate void RaiseUpdateSipUserCollectionEvent(Braroren.Domovea.Business.Sip.ObservableCollectionAction state, Braroren.Domovea.Business.Sip.SipUser sipUser);
 }

@@ -884,7 +884,8 @@ RightPanel,
 Centered, 
  Bottom, 
  Fullscreen, 
-Overlay
+Overlay,
+OkCancel
 }
 }
 namespace Braroren.Domovea.Business.History.Enums{
