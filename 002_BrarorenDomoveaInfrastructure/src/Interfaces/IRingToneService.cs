@@ -1,13 +1,9 @@
 using System.Collections.Generic;
 using Braroren.Domovea.Business.Sip;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 
 namespace Braroren.Domovea.Infrastructure.Interfaces
 {
-    /// <summary>
-    /// Passed the ringtone involved when the ringtone collection changes.
-    /// </summary>
-    public delegate void RaiseUpdateRingToneCollectionEvent(Business.Sip.RingTone ringTone);
-
     /// <summary>
     /// Selects and plays ringtones.
     /// </summary>

@@ -7,7 +7,7 @@ using System.Linq;
 using Braroren.Domovea.Business.HouseConfig.Common;
 using Braroren.Domovea.Business.HouseConfig.Models;
 using Braroren.Domovea.Communication.Common;
-using Braroren.Domovea.Helpers.Operators;
+//TMP using Braroren.Domovea.Helpers.Operators;
 using Braroren.Domovea.Helpers.Threading;
 using Braroren.Domovea.Infrastructure.Common.Services;
 using Braroren.Domovea.Infrastructure.Events.Automation;

@@ -3,12 +3,13 @@ namespace Braroren.Domovea.Communication.Device
     using Braroren.Domovea.Business.Caching.Models;
     using Braroren.Domovea.Business.HouseConfig.Common;
     using Braroren.Domovea.Business.HouseConfig.Models;
+using Braroren.Evtarix.Business.HouseConfig.Models;
     using Braroren.Domovea.Communication.Common;
     using Braroren.Domovea.Infrastructure.Common.Services;
     using Braroren.Domovea.Infrastructure.Events.Device;
     using Braroren.Domovea.Infrastructure.Events.Security;
     using Braroren.Domovea.Infrastructure.Interfaces;
-    using Braroren.Domovea.Localization.Resources;
+    //TMP using Braroren.Domovea.Localization.Resources;
     using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
     using Braroren.Open.Common.CommunicationLayer.Clients.Servants;
     using Braroren.Open.Common.CommunicationLayer.ContractsV2;

@@ -9,9 +9,9 @@ using Braroren.Domovea.Helpers.Threading;
 using Braroren.Domovea.Infrastructure.Common.Services;
 using Braroren.Domovea.Infrastructure.Events.DeviceDiscovery;
 using Braroren.Domovea.Infrastructure.Interfaces;
-using Braroren.Framework.UPnP.UPnPDiscoveryClient;
+//TMP using Braroren.Framework.UPnP.UPnPDiscoveryClient;
 using Microsoft.Practices.Prism.Events;
-using UPNPLib;
+//TMP using UPNPLib;
 
 namespace Braroren.Domovea.Communication.DeviceDiscovery
 {

@@ -3,8 +3,9 @@ namespace Braroren.Domovea.Communication.History
     using System;
 
     using Braroren.Domovea.Business.History.Model.History;
+using Braroren.Evtarix.Business.History.Model.History;
     using Braroren.Open.Common.CommunicationLayer.Clients.Serializer;
-    using Braroren.Open.Common.CommunicationLayer.Contracts.V1.Enums;
+    //TMP using Braroren.Open.Common.CommunicationLayer.Contracts.V1.Enums;
     using Braroren.Open.Common.CommunicationLayer.ContractsV2;
     using Braroren.Open.Common.Enumerations;
 

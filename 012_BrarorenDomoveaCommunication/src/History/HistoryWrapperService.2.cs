@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Braroren.Domovea.Business.History.Enums;
 using Braroren.Domovea.Business.History.Model.History;
+using Braroren.Evtarix.Business.History.Model.History;
 using Braroren.Domovea.Business.History.Model.WithTariff;
 using Braroren.Domovea.Communication.Common;
 using Braroren.Domovea.Communication.History.Helpers;

@@ -4,23 +4,22 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using Braroren.Domovea.Business.Caching.Enums;
 using Braroren.Domovea.Business.History.Enums;
-using Braroren.Domovea.Business.History.Model.Electricity;
+//TMP using Braroren.Domovea.Business.History.Model.Electricity;
 using Braroren.Domovea.Business.History.Model.Extrema;
 using Braroren.Domovea.Business.History.Model.History;
+using Braroren.Evtarix.Business.History.Model.History;
 using Braroren.Domovea.Business.History.Model.Temperature;
-using Braroren.Domovea.Business.History.Model.Usages;
+//TMP using Braroren.Domovea.Business.History.Model.Usages;
 using Braroren.Domovea.Communication.Common;
 using Braroren.Domovea.Communication.History.Helpers;
 using Braroren.Domovea.Helpers.Exceptions;
 using Braroren.Domovea.Infrastructure.Common.Services;
 using Braroren.Domovea.Infrastructure.Events.History;
 using Braroren.Domovea.Infrastructure.Interfaces;
-using Braroren.Domovea.Infrastructure.Resources.Properties;
+//TMP using Braroren.Domovea.Infrastructure.Resources.Properties;
 using Braroren.Open.Common.CommunicationLayer.Clients.Servants;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
 using Microsoft.Practices.Prism.Events;
-using DeviceType = Braroren.Domovea.Business.Supervision.Model.Device.DeviceType;
-using DeviceUrn = Braroren.Domovea.Business.Supervision.Model.Device.DeviceUrn;
 
 namespace Braroren.Domovea.Communication.History
 {
@@ -399,7 +398,7 @@ namespace Braroren.Domovea.Communication.History
 			}
 		}
 
-		private IEnumerable<MeasureHistory> MeasureHistories
+		private IEnumerable<Business.History.Model.History.MeasureHistory> MeasureHistories
 		{
 			get
 			{

@@ -5,6 +5,7 @@ using Braroren.Domovea.Business.Caching.Enums;
 using Braroren.Domovea.Business.History.Enums;
 using Braroren.Domovea.Business.History.Model.Extrema;
 using Braroren.Domovea.Business.History.Model.History;
+using Braroren.Evtarix.Business.History.Model.History;
 using Braroren.Domovea.Business.History.Model.Temperature;
 using Braroren.Domovea.Business.History.Model.WithTariff;
 using Braroren.Domovea.Business.History.Utils;
@@ -58,6 +59,52 @@ namespace Braroren.Domovea.Communication.History
         #endregion
 
         #region Init & update
+
+        /// <summary>
+        /// Initialize the history data: loads the subscriptions, tariffs, measures, measure histories,
+        /// usages and energy gatherings from the server, completed with their history data.
+        /// </summary>
+        public void InitializeHistoryData()
+        {
+            ClearHistoryData();
+
+            var subscriptions = this.HistoryServant.GetAllSubscriptions(false).Select(HistoryObjectConverter.Convert).ToList();
+            var tariffs = this.HistoryServant.GetAllTariffs(false).Select(HistoryObjectConverter.Convert).ToList();
+            var measures = this.HistoryServant.GetAllDeviceProperties(false).Select(HistoryObjectConverter.Convert).ToList();
+            var measureHistories = this.HistoryServant.GetAllMeasureHistories().Select(HistoryObjectConverter.Convert).ToList();
+            var usages = this.HistoryServant.GetAllUsages();
+            var energyGatherings = this.HistoryServant.GetAllEnergyGatherings();
+
+            lock (Locker)
+            {
+                m_Subscriptions = subscriptions;
+                m_Tariffs = new TariffCollection();
+                m_Measures = measures;
+                m_MeasureHistories = measureHistories;
+                m_Usages = usages;
+                m_EnergyGathering = energyGatherings;
+            }
+
+            subscriptions.ForEach(SetSubscriptionData);
+            tariffs.ForEach(tariff =>
+                {
+                    SetTariffData(tariff);
+                    OnTariffAdded(tariff);
+                });
+            subscriptions.ForEach(subscription => subscription.SetCurrentTariff(GetTariff(subscription.CurrentTariffId)));
+            measures.ForEach(measure =>
+                {
+                    measure.SetCurrentSusbcription(subscriptions);
+                    SetMeasureHistoriesInfos(measure);
+                });
+
+            // Cached data of tariffs and measures that no longer exist is dropped.
+            if (this.m_HistoryCacheService.CurrentMode != HistoryCacheMode.Off)
+            {
+                this.m_HistoryCacheService.DeleteOldHistoryTariffItem(tariffs);
+                this.m_HistoryCacheService.DeleteOldHistoryMeasureItem(measures);
+            }
+        }
 
         /// <summary>
         /// Initialize the history data asynchronously.

@@ -8,18 +8,18 @@ using Braroren.Domovea.Business.History.Utils;
 using Braroren.Domovea.Infrastructure.Interfaces;
 using Braroren.Domovea.Business.History.Model.Extrema;
 using Braroren.Domovea.Business.History.Model.Temperature;
-using Braroren.Domovea.Utils.Response;
+//TMP using Braroren.Domovea.Utils.Response;
 using Braroren.Domovea.Helpers.Exceptions;
-using Braroren.Domovea.Business.Measures;
+//TMP using Braroren.Domovea.Business.Measures;
 using Braroren.Domovea.Business.Caching.Enums;
-using Braroren.Domovea.Helpers.Response.Errors;
-using Braroren.Framework.System.Service;
-using Braroren.Framework.System.Service.ResponseModel;
-using Braroren.Domovea.Helpers.Response;
-using Braroren.Domovea.Helpers.Response.Warnings;
-using Braroren.Domovea.Helpers.Service;
-using Braroren.Domovea.Utils.UPnP;
-using Braroren.Domovea.Helpers.Extensions;
+//TMP using Braroren.Domovea.Helpers.Response.Errors;
+//TMP using Braroren.Framework.System.Service;
+//TMP using Braroren.Framework.System.Service.ResponseModel;
+//TMP using Braroren.Domovea.Helpers.Response;
+//TMP using Braroren.Domovea.Helpers.Response.Warnings;
+//TMP using Braroren.Domovea.Helpers.Service;
+//TMP using Braroren.Domovea.Utils.UPnP;
+//TMP using Braroren.Domovea.Helpers.Extensions;
 using Braroren.Domovea.Communication.Common;
 
 namespace Braroren.Domovea.Communication.History

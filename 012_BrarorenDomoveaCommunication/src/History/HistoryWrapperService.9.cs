@@ -1,12 +1,12 @@
 using System.Diagnostics.Contracts;
 using Braroren.Domovea.Business.History.Enums;
 using Braroren.Domovea.Business.History.Model.History;
-using Braroren.Domovea.Business.History.Model.WithoutTariff;
+//TMP using Braroren.Domovea.Business.History.Model.WithoutTariff;
 using Braroren.Domovea.Business.History.Model.WithTariff;
 using Braroren.Domovea.Communication.Common;
 using Braroren.Domovea.Infrastructure.Interfaces;
-using Braroren.Open.Common.CommunicationLayer.Contracts.HDServer;
-using Braroren.Open.Common.Enumerations.General;
+//TMP using Braroren.Open.Common.CommunicationLayer.Contracts.HDServer;
+//TMP using Braroren.Open.Common.Enumerations.General;
 
 namespace Braroren.Domovea.Communication.History
 {

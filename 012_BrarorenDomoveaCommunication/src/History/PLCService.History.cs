@@ -2,18 +2,19 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using Braroren.Domovea.Business.Constants;
+//TMP using Braroren.Domovea.Business.Constants;
 using Braroren.Domovea.Business.HouseConfig.Enums;
 using Braroren.Domovea.Business.History.Enums;
 using Braroren.Domovea.Business.History.Model.Extrema;
 using Braroren.Domovea.Business.History.Model.History;
+using Braroren.Evtarix.Business.History.Model.History;
 using Braroren.Domovea.Business.History.Model.Temperature;
-using Braroren.Domovea.Business.History.Model.WithOneValue;
+//TMP using Braroren.Domovea.Business.History.Model.WithOneValue;
 using Braroren.Domovea.Business.History.Model.WithTariff;
 using Braroren.Domovea.Communication.Common;
 using Braroren.Domovea.Communication.History.Helpers;
 using Braroren.Domovea.Helpers.Calendar;
-using Braroren.Domovea.Helpers.Collections;
+//TMP using Braroren.Domovea.Helpers.Collections;
 using Braroren.Domovea.Helpers.Threading;
 using Braroren.Domovea.Infrastructure.Common.Services;
 using Braroren.Domovea.Infrastructure.Interfaces;
@@ -56,7 +57,7 @@ namespace Braroren.Domovea.Communication.History
         }
 
         private List<Measure> m_Measures;
-        private List<MeasureHistory> m_MeasureHistories;
+        private List<Business.History.Model.History.MeasureHistory> m_MeasureHistories;
         /// <summary>
         /// Each accessor takes the lock only to read the field reference. Enumerating the returned
         /// collection happens outside the lock.

@@ -7,17 +7,18 @@ namespace Braroren.Domovea.Communication.HistoryCache
     using System.IO;
     using System.Globalization;
 
-    using Braroren.Domovea.Infrastructure.Signal.EventArgs;
+    //TMP using Braroren.Domovea.Infrastructure.Signal.EventArgs;
     using Braroren.Domovea.Business.History.Enums;
     using Braroren.Domovea.Business.History.Model.History;
-    using Braroren.Domovea.Helpers.EventHandlers;
+using Braroren.Evtarix.Business.History.Model.History;
+    //TMP using Braroren.Domovea.Helpers.EventHandlers;
     using Braroren.Domovea.Infrastructure.Interfaces;
     using Braroren.Domovea.Helpers.Exceptions;
     using Braroren.Domovea.Business.History.Utils;
     using Braroren.Domovea.Business.Caching.Enums;
     using Braroren.Domovea.Business.Caching.Models;
     using Braroren.Domovea.Infrastructure.Common;
-    using Braroren.Domovea.Helpers.DateTimeHelpers;
+    //TMP using Braroren.Domovea.Helpers.DateTimeHelpers;
     using Braroren.Domovea.Infrastructure.Common.Services;
     using Braroren.Domovea.Helpers.Threading;
 
@@ -401,6 +402,24 @@ namespace Braroren.Domovea.Communication.HistoryCache
                 var subscriptionStoreId = GenerateSubscriptionStoreId(subscriptionId);
 
                 this.m_CachingService.UnStoreObject(subscriptionStoreId);
+            }
+
+            public void DeleteOldHistoryTariffItem(List<TariffItem> tariffs)
+            {
+                ThrowHelper.TryIfNullThrowArgumentNullException(tariffs, "tariffs");
+
+                var familyId = new StoreId()
+                {
+                    FamilyName = "Measures\\"
+                };
+
+                // Only the tariff files of the Measures\ family itself; those of tariffs still in
+                // use are kept.
+                var cachedFiles = this.m_CachingService.GetObjectsByFamily(familyId, false).ToList();
+                cachedFiles.RemoveAll(file => !file.ObjectName.StartsWith("Tariff_"));
+                tariffs.ForEach(tariff => cachedFiles.RemoveAll(file => file.ObjectName == GenerateTariffStoreId(tariff.Id).ObjectName));
+
+                cachedFiles.ForEach(file => this.m_CachingService.UnStoreObject(file));
             }
 
             public void DeleteOldHistoryTariffItemAsync(List<TariffItem> tariffs, Action<GenericAsyncServiceResponse> callback, bool synchronizeToUiThread = false)

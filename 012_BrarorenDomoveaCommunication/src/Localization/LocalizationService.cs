@@ -6,14 +6,14 @@ using System.Linq;
 using System.Threading;
 using System.Windows;
 using System.Windows.Media;
-using Braroren.Domovea.Business.Helpers;
-using Braroren.Domovea.Helpers.Common.Enums;
-using Braroren.Domovea.Helpers.Extensions;
+//TMP using Braroren.Domovea.Business.Helpers;
+//TMP using Braroren.Domovea.Helpers.Common.Enums;
+//TMP using Braroren.Domovea.Helpers.Extensions;
 using Braroren.Domovea.Helpers.Threading;
 using Braroren.Domovea.Infrastructure.Common.Services;
 using Braroren.Domovea.Infrastructure.Interfaces;
 using Braroren.Open.Common.BusinessLayer.XmlMeasureConfiguration;
-using Braroren.Open.Common.Enumerations.General;
+//TMP using Braroren.Open.Common.Enumerations.General;
 using Microsoft.Practices.Prism.Logging;
 
 namespace Braroren.Domovea.Communication.Localization

@@ -4,6 +4,7 @@ using System.Windows.Media;
 using System.Windows.Threading;
 using Braroren.Domovea.Business.DialogService;
 using Braroren.Domovea.Business.Notification;
+using Braroren.Evtarix.Business.Notification;
 using Braroren.Domovea.Helpers.Threading;
 using Braroren.Domovea.Infrastructure.ViewModels;
 using Braroren.Domovea.Localization;

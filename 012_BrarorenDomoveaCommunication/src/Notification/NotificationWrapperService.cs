@@ -7,8 +7,9 @@ using System.Windows.Threading;
 
 using Braroren.Domovea.Business.DialogService;
 using Braroren.Domovea.Business.Notification;
+using Braroren.Evtarix.Business.Notification;
 using Braroren.Domovea.Communication.Common;
-using Braroren.Domovea.Helpers.Focus;
+//TMP using Braroren.Domovea.Helpers.Focus;
 using Braroren.Domovea.Helpers.Threading;
 using Braroren.Domovea.Infrastructure.Common;
 using Braroren.Domovea.Infrastructure.Common.Services;

@@ -2,7 +2,7 @@ using System.Runtime.InteropServices;
 using Braroren.Domovea.Infrastructure.Common.Services;
 using Braroren.Domovea.Infrastructure.Interfaces;
 using Braroren.Open.Client.SystemManagement.Common.Energy;
-using Braroren.Open.Client.SystemManagement.Domotouch.Power;
+//TMP using Braroren.Open.Client.SystemManagement.Domotouch.Power;
 
 namespace Braroren.Domovea.Communication.Power
 {

@@ -9,6 +9,7 @@ using Braroren.Domovea.Infrastructure.Events.Session;
 using Braroren.Domovea.Business.Sip;
 using Braroren.Domovea.Infrastructure.Events.SIP;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Microsoft.Practices.Prism.Events;
 using CommonServiceLocator;
 

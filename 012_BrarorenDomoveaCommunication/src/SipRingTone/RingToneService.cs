@@ -10,6 +10,7 @@ using Braroren.Domovea.Business.Sip;
 using Braroren.Domovea.Helpers.Threading;
 using Braroren.Domovea.Infrastructure.Common;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Localization;
 using CommonServiceLocator;
 

@@ -6,10 +6,11 @@ using Braroren.Domovea.Helpers.Threading;
 using Braroren.Domovea.Infrastructure.Common.Services;
 using Braroren.Domovea.Infrastructure.Events.Sizing;
 using Braroren.Domovea.Infrastructure.Events.Session;
-using Braroren.Domovea.Infrastructure.Events.View;
-using Braroren.Domovea.Infrastructure.Events.Windows;
+//TMP using Braroren.Domovea.Infrastructure.Events.View;
+//TMP using Braroren.Domovea.Infrastructure.Events.Windows;
 using Braroren.Domovea.Infrastructure.Interfaces;
-using Braroren.Domovea.Infrastructure.Interfaces.Notification;
+using Braroren.Evtarix.Infrastructure.Interfaces;
+//TMP using Braroren.Domovea.Infrastructure.Interfaces.Notification;
 using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
 
 namespace Braroren.Domovea.Communication.Sizing

@@ -8,7 +8,7 @@ using Braroren.Domovea.Business.TimeProgrammation.Model;
 using Braroren.Domovea.Helpers.Exceptions;
 using Braroren.Open.Common.CommunicationLayer.Clients.Serializer;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
-using Braroren.Open.Common.CommunicationLayer.ContractsV2.TimeProgrammations;
+//TMP using Braroren.Open.Common.CommunicationLayer.ContractsV2.TimeProgrammations;
 using Braroren.Open.Common.Scheduling;
 using TimeProgram = Braroren.Open.Common.CommunicationLayer.ContractsV2.TimeProgram;
 using TimeProgramItem = Braroren.Domovea.Business.TimeProgrammation.Model.TimeProgramItem;
