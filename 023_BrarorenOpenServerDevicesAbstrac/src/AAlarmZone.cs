@@ -13,14 +13,14 @@ using log4net;
 namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
 {
     /// <summary>Class for Alarm Zones</summary>
-    public abstract class AAlarmZone : ABasicDevice, IAlarmZone
+    public abstract class AAlarmZone : ABasicDevice, IAlarmZone, ISecurityDevice
     {
         #region Constants
 
         /// <summary>AAlarmZone Logger</summary>
         private static readonly ILog LOGGER = LogManager.GetLogger("Server.Core.DeviceEngine");
         /// <summary>Regex to validate the format of a code</summary>
-        private static Regex CODE_FORMAT_REGEX = new Regex(Validator.RegularExpressions.CODE);
+        private static Regex CODE_FORMAT_REGEX = new Regex(Braroren.Framework.Validators.Validator.RegularExpressions.CODE);
 
         #endregion Constants
 
@@ -193,13 +193,13 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             {
                 // A malformed old code is treated as a wrong code, while a malformed new code is
                 // reported as a parameter error.
-                return ChangeCodeResult.WrongCode;
+                return ChangeCodeResult.OldCodeInvalid;
             }
 
             // If the new code format is not allowed, return parameter error
             if (!InternalCheckCodeFormat(newCode))
             {
-                return ChangeCodeResult.ParameterError;
+                return ChangeCodeResult.NewCodeInvalid;
             }
 
             // In global mode the security manager owns both the check and the change, and the
@@ -215,7 +215,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             {
                 // In local mode a mismatch leaves m_Code unchanged and reports nothing to the
                 // security manager, unlike InternalCheckCode.
-                return ChangeCodeResult.WrongCode;
+                return ChangeCodeResult.OldCodeInvalid;
             }
 
             // Change code local value
@@ -244,10 +244,10 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             // remote-control and HMI callers. Every other source value asks all callers for one.
             switch (m_CodeClientSource)
             {
-                case ClientSourceType.SourceHMI:
-                    return client == ClientType.HMI;
-                case ClientSourceType.SourceRemote:
-                    return client == ClientType.RemoteControl || client == ClientType.HMI;
+                case ClientSourceType.Remote:
+                    return client == ClientType.Client;
+                case ClientSourceType.LocalAndRemote:
+                    return client == ClientType.Mobile || client == ClientType.Client;
                 default:
                     return true;
             }
@@ -298,7 +298,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         {
             // The remote action is always tagged RemoteControl as its source, so whether a code is
             // needed follows the RemoteControl rule.
-            return SetAlarmTarget(new AlarmTargetDataContract(stateTarget, ClientType.RemoteControl, userCode));
+            return SetAlarmTarget(new AlarmTargetDataContract(stateTarget, ClientType.Mobile, userCode));
         }
 
         /// <summary>Set the alarm target state</summary>

@@ -161,7 +161,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         { "ElectricalEnergy", electricalEnergyData.ElectricalEnergy }
                     });
 
-                    this.FireEnergyHistoriesDataChangeEvent(GetEnergyHistory(HistoryMode.CURRENT_TODAY));
+                    this.FireEnergyHistoriesDataChangeEvent(GetEnergyHistory(HistoryMode.FromMidnight));
                 }
                 if (((knxMessage.GroupAddress == m_ElectricalPowerAddress) && (knxMessage.MessageObjects != null)))
                 {
@@ -197,7 +197,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         {
             // Only usual bus messages with a non-zero value count; a zero reading is never stored,
             // so it cannot wipe a known total.
-            if ((messageType == FieldBusMessageType.UsualFieldBusMessage) && (value != 0))
+            if ((messageType == FieldBusMessageType.Command) && (value != 0))
             {
                 bool firstValueReceived = false;
                 double previousEnergyValue = 0;
@@ -276,21 +276,21 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         #region properties
  
         [RegisterPropertyAttribute]
-        [DeviceConfigurationAttribute("ElectricalEnergyAddress", AttributeTypeEnum.IsGroupAddress)]
+        [DeviceConfigurationAttribute("ElectricalEnergyAddress", AttributeTypeEnum.KnxAddress)]
         public String ElectricalEnergyAddress
         {
             get { return m_ElectricalEnergyAddress; }
             set { m_ElectricalEnergyAddress = value; }
         }
 
-        [DeviceConfigurationAttribute("DynamicBoostAddress", AttributeTypeEnum.IsGroupAddress)]
+        [DeviceConfigurationAttribute("DynamicBoostAddress", AttributeTypeEnum.KnxAddress)]
         public String DynamicBoostAddress
         {
             get { return m_DynamicBoostAddress; }
             set { m_DynamicBoostAddress = value; }
         }
 
-        [DeviceConfigurationAttribute("DelayAfterSend", AttributeTypeEnum.IsNumeric)]
+        [DeviceConfigurationAttribute("DelayAfterSend", AttributeTypeEnum.Integer)]
         public int DelayAfterSend
         {
             get { return m_DelayAfterSend; }
@@ -308,7 +308,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         protected String m_DynamicBoostAddress;
 
         [RegisterPropertyAttribute]
-        [DeviceConfigurationAttribute("ElectricalPowerAddress", AttributeTypeEnum.IsGroupAddress)]
+        [DeviceConfigurationAttribute("ElectricalPowerAddress", AttributeTypeEnum.KnxAddress)]
         public String ElectricalPowerAddress
         {
             get { return m_ElectricalPowerAddress; }

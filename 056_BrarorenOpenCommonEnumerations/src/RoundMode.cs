@@ -9,7 +9,8 @@ namespace Braroren.Open.Common.Enumerations
         Tenth = 1,
         Hundredth = 2,
         FourthDigit = 4,
+        None,
         Thousandth = 3,
-        ZeroTenth = 5
+        ZeroTenth = 6
     }
 }
