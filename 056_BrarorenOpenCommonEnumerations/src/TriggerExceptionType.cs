@@ -16,6 +16,7 @@ namespace Braroren.Open.Common.Enumerations
         Advanced,
         Planned,
         Moved,
-        MovedDelta
+        MovedDelta,
+        SkippedOnHouseStatusChange
     }
 }

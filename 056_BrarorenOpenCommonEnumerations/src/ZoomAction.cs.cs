@@ -8,6 +8,8 @@ namespace Braroren.Open.Common.Enumerations
         ZoomIn,
         ZoomOut,
         Default,
-        ZOOMOUTMAX
+        ZOOMOUTMAX,
+        More,
+        Less
     }
 }

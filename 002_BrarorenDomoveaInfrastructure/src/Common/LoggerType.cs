@@ -33,6 +33,14 @@ namespace Braroren.Domovea.Infrastructure.Common
         /// <summary>
         /// FileSystem logs
         /// </summary>
-        FileSystem = 5
+        FileSystem = 5,
+        All,
+        Info,
+        HistoryCache,
+        ApplicationLogs,
+        Technical,
+        Application,
+        IceCommunicationLayer,
+        FileOnly
     }
 }

@@ -1,7 +1,7 @@
 using Braroren.Domovea.Communication.Audio.Devices;
 using Braroren.Domovea.Infrastructure.Common.Services;
 using Braroren.Domovea.Infrastructure.Interfaces;
-//TMP using Braroren.Open.Client.SystemManagement.Domotouch.Audio;
+using Braroren.Open.Client.SystemManagement.Domotouch.Audio;
 
 namespace Braroren.Domovea.Communication.Audio
 {

@@ -7,7 +7,6 @@ using System.Linq;
 using Braroren.Domovea.Business.HouseConfig.Common;
 using Braroren.Domovea.Business.HouseConfig.Models;
 using Braroren.Domovea.Communication.Common;
-//TMP using Braroren.Domovea.Helpers.Operators;
 using Braroren.Domovea.Helpers.Threading;
 using Braroren.Domovea.Infrastructure.Common.Services;
 using Braroren.Domovea.Infrastructure.Events.Automation;
@@ -22,6 +21,10 @@ using Braroren.Open.Common.CommunicationLayer.ContractsV2;
 using Braroren.Open.Common.Enumerations;
 using Braroren.Open.Common.Scheduling;
 using TriggerException = Braroren.Open.Common.Scheduling.TriggerException;
+using TriggerExceptionType = Braroren.Open.Common.Enumerations.TriggerExceptionType;
+using RecursivityMode = Braroren.Open.Common.Enumerations.RecursivityMode;
+using RankDay = Braroren.Open.Common.Enumerations.RankDay;
+using Braroren.Evtarix.Business.HouseConfig.Models;
 using ContractTriggerException = Braroren.Open.Common.CommunicationLayer.ContractsV2.TriggerException;
 
 #endregion Using Directives

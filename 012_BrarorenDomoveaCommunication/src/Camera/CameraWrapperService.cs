@@ -275,7 +275,7 @@ namespace Braroren.Domovea.Communication.Camera
                                                                 new GetResourceInfoRequest
                                                                     {
                                                                         Criterias = new List<Criteria>(), 
-                                                                        ResourceType = ResourceType.CameraArchive
+                                                                        ResourceType = (int)ServerResourceType.CameraArchive
                                                                     }
                                                             });
 

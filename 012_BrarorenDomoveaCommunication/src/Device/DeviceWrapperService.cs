@@ -9,7 +9,7 @@ using Braroren.Evtarix.Business.HouseConfig.Models;
     using Braroren.Domovea.Infrastructure.Events.Device;
     using Braroren.Domovea.Infrastructure.Events.Security;
     using Braroren.Domovea.Infrastructure.Interfaces;
-    //TMP using Braroren.Domovea.Localization.Resources;
+    using Braroren.Evtarix.Localization;
     using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
     using Braroren.Open.Common.CommunicationLayer.Clients.Servants;
     using Braroren.Open.Common.CommunicationLayer.ContractsV2;

@@ -9,9 +9,9 @@ using Braroren.Domovea.Helpers.Threading;
 using Braroren.Domovea.Infrastructure.Common.Services;
 using Braroren.Domovea.Infrastructure.Events.DeviceDiscovery;
 using Braroren.Domovea.Infrastructure.Interfaces;
-//TMP using Braroren.Framework.UPnP.UPnPDiscoveryClient;
+using Braroren.Framework.UPnP.UPnPDiscoveryClient;
 using Microsoft.Practices.Prism.Events;
-//TMP using UPNPLib;
+using UPNPLib;
 
 namespace Braroren.Domovea.Communication.DeviceDiscovery
 {

@@ -5,7 +5,7 @@ namespace Braroren.Domovea.Communication.History
     using Braroren.Domovea.Business.History.Model.History;
 using Braroren.Evtarix.Business.History.Model.History;
     using Braroren.Open.Common.CommunicationLayer.Clients.Serializer;
-    //TMP using Braroren.Open.Common.CommunicationLayer.Contracts.V1.Enums;
+    using PropertyDataType = Braroren.Open.Common.CommunicationLayer.Clients.Enumerations.PropertyDataType;
     using Braroren.Open.Common.CommunicationLayer.ContractsV2;
     using Braroren.Open.Common.Enumerations;
 
@@ -24,7 +24,7 @@ using Braroren.Evtarix.Business.History.Model.History;
         /// </summary>
         /// <param name="serverTariff">tariff to convert</param>
         /// <returns>converted tariff</returns>
-        public static TariffItem Convert(Tariff serverTariff)
+        public static TariffItem Convert(this Tariff serverTariff)
         {
             if (serverTariff == null)
             {
@@ -40,7 +40,7 @@ using Braroren.Evtarix.Business.History.Model.History;
         /// </summary>
         /// <param name="serverSubscription">subscription to convert</param>
         /// <returns>converted subscription</returns>
-        public static SubscriptionItem Convert(Subscription serverSubscription)
+        public static SubscriptionItem Convert(this Subscription serverSubscription)
         {
             if (serverSubscription == null)
             {
@@ -58,7 +58,7 @@ using Braroren.Evtarix.Business.History.Model.History;
         /// </summary>
         /// <param name="serverSubscription">subscription to convert</param>
         /// <returns>converted subscription</returns>
-        public static SubscriptionItem Convert(SubscriptionV2 serverSubscription)
+        public static SubscriptionItem Convert(this SubscriptionV2 serverSubscription)
         {
             if (serverSubscription == null)
             {
@@ -75,7 +75,7 @@ using Braroren.Evtarix.Business.History.Model.History;
         /// </summary>
         /// <param name="serverDeviceProperty">device property to convert</param>
         /// <returns>converted device property</returns>
-        public static Measure Convert(DeviceProperty serverDeviceProperty)
+        public static Measure Convert(this DeviceProperty serverDeviceProperty)
         {
             if (serverDeviceProperty == null)
             {
@@ -111,7 +111,7 @@ using Braroren.Evtarix.Business.History.Model.History;
         /// </summary>
         /// <param name="serverDeviceProperty">device property to convert</param>
         /// <returns>converted device property</returns>
-        public static Measure Convert(DevicePropertyV2 serverDeviceProperty)
+        public static Measure Convert(this DevicePropertyV2 serverDeviceProperty)
         {
             if (serverDeviceProperty == null)
             {
@@ -137,7 +137,7 @@ using Braroren.Evtarix.Business.History.Model.History;
                             serverDeviceProperty.MeasureReferenceModes, 
                             serverDeviceProperty.UsageId, 
                             serverDeviceProperty.EnergyGatheringId, 
-                            serverDeviceProperty.MeasureType == (Int32)MeasureType.Undefined);
+                            serverDeviceProperty.MeasureType == (Int32)MeasureType.None);
                     }
 
                 case (Int32)PropertyDataType.Float:
@@ -151,7 +151,7 @@ using Braroren.Evtarix.Business.History.Model.History;
                             serverDeviceProperty.MeasureReferenceModes, 
                             serverDeviceProperty.UsageId, 
                             serverDeviceProperty.EnergyGatheringId, 
-                            serverDeviceProperty.MeasureType == (Int32)MeasureType.Undefined);
+                            serverDeviceProperty.MeasureType == (Int32)MeasureType.None);
                     }
 
                 case (Int32)PropertyDataType.Alarm:
@@ -165,7 +165,7 @@ using Braroren.Evtarix.Business.History.Model.History;
                             serverDeviceProperty.MeasureReferenceModes, 
                             serverDeviceProperty.UsageId, 
                             serverDeviceProperty.EnergyGatheringId, 
-                            serverDeviceProperty.MeasureType == (Int32)MeasureType.Undefined);
+                            serverDeviceProperty.MeasureType == (Int32)MeasureType.None);
                     }
 
                 case (Int32)PropertyDataType.Media:
@@ -179,7 +179,7 @@ using Braroren.Evtarix.Business.History.Model.History;
                             serverDeviceProperty.MeasureReferenceModes, 
                             serverDeviceProperty.UsageId, 
                             serverDeviceProperty.EnergyGatheringId, 
-                            serverDeviceProperty.MeasureType == (Int32)MeasureType.Undefined);
+                            serverDeviceProperty.MeasureType == (Int32)MeasureType.None);
                     }
                 case (Int32)PropertyDataType.Thermostat:
                     {
@@ -192,7 +192,7 @@ using Braroren.Evtarix.Business.History.Model.History;
                             serverDeviceProperty.MeasureReferenceModes, 
                             serverDeviceProperty.UsageId, 
                             serverDeviceProperty.EnergyGatheringId, 
-                            serverDeviceProperty.MeasureType == (Int32)MeasureType.Undefined);
+                            serverDeviceProperty.MeasureType == (Int32)MeasureType.None);
                     }
 
                 case (Int32)PropertyDataType.Counter:
@@ -206,7 +206,7 @@ using Braroren.Evtarix.Business.History.Model.History;
                             serverDeviceProperty.MeasureReferenceModes, 
                             serverDeviceProperty.UsageId, 
                             serverDeviceProperty.EnergyGatheringId, 
-                            serverDeviceProperty.MeasureType == (Int32)MeasureType.Undefined);
+                            serverDeviceProperty.MeasureType == (Int32)MeasureType.None);
                     }
 
                 case (Int32)PropertyDataType.Temperature:
@@ -220,7 +220,7 @@ using Braroren.Evtarix.Business.History.Model.History;
                             serverDeviceProperty.MeasureReferenceModes, 
                             serverDeviceProperty.UsageId, 
                             serverDeviceProperty.EnergyGatheringId, 
-                            serverDeviceProperty.MeasureType == (Int32)MeasureType.Undefined);
+                            serverDeviceProperty.MeasureType == (Int32)MeasureType.None);
                     }
 
                 case (Int32)PropertyDataType.KeyValue:
@@ -234,7 +234,7 @@ using Braroren.Evtarix.Business.History.Model.History;
                             serverDeviceProperty.MeasureReferenceModes, 
                             serverDeviceProperty.UsageId, 
                             serverDeviceProperty.EnergyGatheringId, 
-                            serverDeviceProperty.MeasureType == (Int32)MeasureType.Undefined);
+                            serverDeviceProperty.MeasureType == (Int32)MeasureType.None);
                     }
 
                 // Any data type without a case of its own, including values added on the server
@@ -250,7 +250,7 @@ using Braroren.Evtarix.Business.History.Model.History;
                             serverDeviceProperty.MeasureReferenceModes, 
                             serverDeviceProperty.UsageId, 
                             serverDeviceProperty.EnergyGatheringId, 
-                            serverDeviceProperty.MeasureType == (Int32)MeasureType.Undefined);
+                            serverDeviceProperty.MeasureType == (Int32)MeasureType.None);
                     }
             }
         }
@@ -260,7 +260,7 @@ using Braroren.Evtarix.Business.History.Model.History;
         /// </summary>
         /// <param name="serverMeasureHistory">measure history to convert</param>
         /// <returns>converted measure history</returns>
-        public static Business.History.Model.History.MeasureHistory Convert(Braroren.Open.Common.CommunicationLayer.ContractsV2.MeasureHistory serverMeasureHistory)
+        public static Business.History.Model.History.MeasureHistory Convert(this Braroren.Open.Common.CommunicationLayer.ContractsV2.MeasureHistory serverMeasureHistory)
         {
             if (serverMeasureHistory == null)
             {

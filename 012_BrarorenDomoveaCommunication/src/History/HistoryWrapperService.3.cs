@@ -4,19 +4,16 @@ using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using Braroren.Domovea.Business.Caching.Enums;
 using Braroren.Domovea.Business.History.Enums;
-//TMP using Braroren.Domovea.Business.History.Model.Electricity;
 using Braroren.Domovea.Business.History.Model.Extrema;
 using Braroren.Domovea.Business.History.Model.History;
 using Braroren.Evtarix.Business.History.Model.History;
 using Braroren.Domovea.Business.History.Model.Temperature;
-//TMP using Braroren.Domovea.Business.History.Model.Usages;
 using Braroren.Domovea.Communication.Common;
 using Braroren.Domovea.Communication.History.Helpers;
 using Braroren.Domovea.Helpers.Exceptions;
 using Braroren.Domovea.Infrastructure.Common.Services;
 using Braroren.Domovea.Infrastructure.Events.History;
 using Braroren.Domovea.Infrastructure.Interfaces;
-//TMP using Braroren.Domovea.Infrastructure.Resources.Properties;
 using Braroren.Open.Common.CommunicationLayer.Clients.Servants;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
 using Microsoft.Practices.Prism.Events;
@@ -509,7 +506,7 @@ namespace Braroren.Domovea.Communication.History
 					// empty item is replaced by a full server request. A period with sub items is
 					// first filled from cached sub items, and only the remaining gaps go to the
 					// server.
-					if (!this.HasPeriodSubItems(period))
+					if (!HasPeriodSubItems(period))
 					{
 						// From server
 						historyPeriodItem = this.GetHistoryPeriodItemFromServer<T, TItem>(measure, beginDate, period);

@@ -8,18 +8,8 @@ using Braroren.Domovea.Business.History.Utils;
 using Braroren.Domovea.Infrastructure.Interfaces;
 using Braroren.Domovea.Business.History.Model.Extrema;
 using Braroren.Domovea.Business.History.Model.Temperature;
-//TMP using Braroren.Domovea.Utils.Response;
 using Braroren.Domovea.Helpers.Exceptions;
-//TMP using Braroren.Domovea.Business.Measures;
 using Braroren.Domovea.Business.Caching.Enums;
-//TMP using Braroren.Domovea.Helpers.Response.Errors;
-//TMP using Braroren.Framework.System.Service;
-//TMP using Braroren.Framework.System.Service.ResponseModel;
-//TMP using Braroren.Domovea.Helpers.Response;
-//TMP using Braroren.Domovea.Helpers.Response.Warnings;
-//TMP using Braroren.Domovea.Helpers.Service;
-//TMP using Braroren.Domovea.Utils.UPnP;
-//TMP using Braroren.Domovea.Helpers.Extensions;
 using Braroren.Domovea.Communication.Common;
 
 namespace Braroren.Domovea.Communication.History

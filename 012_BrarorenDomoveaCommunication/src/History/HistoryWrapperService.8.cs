@@ -4,24 +4,18 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Contracts = Braroren.Open.Common.CommunicationLayer.ContractsV2;
-//TMP using FPS.VirtualKeyboard.Dotnet;
 using Braroren.Domovea.Business.Caching.Enums;
-//TMP using Braroren.Domovea.Business.History.AlarmSystem;
-//TMP using Braroren.Domovea.Business.History.EventTimer;
 using Braroren.Domovea.Business.History.Model;
 using Braroren.Domovea.Business.History.Model.History;
 using Braroren.Evtarix.Business.History.Model.History;
-//TMP using Braroren.Domovea.Business.History.Model.WithoutTariff;
 using Braroren.Domovea.Business.History.Model.WithTariff;
 using Braroren.Domovea.Communication.Common;
 using Braroren.Domovea.Helpers.Enumerations;
 using Braroren.Domovea.Helpers.Exceptions;
 using Braroren.Domovea.Helpers.Switch;
 using Braroren.Domovea.Business.History.Enums;
-//TMP using Braroren.Domovea.Business.MeasureTypes;
 using Braroren.Domovea.Infrastructure.Events.History;
 using Braroren.Domovea.Infrastructure.Events.Subscription;
-//TMP using Braroren.Domovea.Infrastructure.Events.WorkingMode;
 using Braroren.Domovea.Infrastructure.Interfaces;
 using Braroren.Framework.IO.Compression;
 using Braroren.Open.Common.BusinessLayer.XmlMeasureConfiguration;
@@ -31,6 +25,7 @@ using Braroren.Open.Common.CommunicationLayer.Clients.Servants;
 using Braroren.Open.Common.CommunicationLayer.Contracts;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
 using Braroren.Open.Common.Enumerations;
+using HistoryItemType = Braroren.Open.Common.Enumerations.HistoryItemType;
 using Braroren.Open.Common.Scheduling;
 using Microsoft.Practices.Prism.Events;
 
@@ -553,13 +548,13 @@ namespace Braroren.Domovea.Communication.History
 			// OnHistoryItemsDataChanged.
 			switch ((HistoryItemType) itemData.Type)
 			{
-				case HistoryItemType.HistoryTariff:
+				case HistoryItemType.Tariff:
 					OnTariffDataChanged(itemData.Id, itemData.Data);
 					break;
-				case HistoryItemType.HistorySubscription:
+				case HistoryItemType.Subscription:
 					OnSubscriptionDataChanged(itemData.Id, itemData.Data);
 					break;
-				case HistoryItemType.HistoryDeviceProperty:
+				case HistoryItemType.DeviceProperty:
 					OnMeasureDataChanged(itemData.Id, itemData.Data);
 					break;
 				default:

@@ -1,12 +1,9 @@
 using System.Diagnostics.Contracts;
 using Braroren.Domovea.Business.History.Enums;
 using Braroren.Domovea.Business.History.Model.History;
-//TMP using Braroren.Domovea.Business.History.Model.WithoutTariff;
 using Braroren.Domovea.Business.History.Model.WithTariff;
 using Braroren.Domovea.Communication.Common;
 using Braroren.Domovea.Infrastructure.Interfaces;
-//TMP using Braroren.Open.Common.CommunicationLayer.Contracts.HDServer;
-//TMP using Braroren.Open.Common.Enumerations.General;
 
 namespace Braroren.Domovea.Communication.History
 {

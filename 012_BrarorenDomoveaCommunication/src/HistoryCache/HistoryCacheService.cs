@@ -7,18 +7,15 @@ namespace Braroren.Domovea.Communication.HistoryCache
     using System.IO;
     using System.Globalization;
 
-    //TMP using Braroren.Domovea.Infrastructure.Signal.EventArgs;
     using Braroren.Domovea.Business.History.Enums;
     using Braroren.Domovea.Business.History.Model.History;
 using Braroren.Evtarix.Business.History.Model.History;
-    //TMP using Braroren.Domovea.Helpers.EventHandlers;
     using Braroren.Domovea.Infrastructure.Interfaces;
     using Braroren.Domovea.Helpers.Exceptions;
     using Braroren.Domovea.Business.History.Utils;
     using Braroren.Domovea.Business.Caching.Enums;
     using Braroren.Domovea.Business.Caching.Models;
     using Braroren.Domovea.Infrastructure.Common;
-    //TMP using Braroren.Domovea.Helpers.DateTimeHelpers;
     using Braroren.Domovea.Infrastructure.Common.Services;
     using Braroren.Domovea.Helpers.Threading;
 

@@ -6,14 +6,10 @@ using System.Linq;
 using System.Threading;
 using System.Windows;
 using System.Windows.Media;
-//TMP using Braroren.Domovea.Business.Helpers;
-//TMP using Braroren.Domovea.Helpers.Common.Enums;
-//TMP using Braroren.Domovea.Helpers.Extensions;
 using Braroren.Domovea.Helpers.Threading;
 using Braroren.Domovea.Infrastructure.Common.Services;
 using Braroren.Domovea.Infrastructure.Interfaces;
 using Braroren.Open.Common.BusinessLayer.XmlMeasureConfiguration;
-//TMP using Braroren.Open.Common.Enumerations.General;
 using Microsoft.Practices.Prism.Logging;
 
 namespace Braroren.Domovea.Communication.Localization

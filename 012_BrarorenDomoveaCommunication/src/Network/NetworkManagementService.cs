@@ -141,7 +141,7 @@ namespace Braroren.Domovea.Communication.Network
                 // and the last server address is kept. If already connected, nothing is done.
                 if (m_ApplicationContextService.IsConnected == false)
                 {
-                    m_ApplicationContextService.RedirectToServerSelector(true, keepCurrentServerUri: true);
+                    m_ApplicationContextService.RedirectToServerSelector(true, true);
                 }
             }
             else

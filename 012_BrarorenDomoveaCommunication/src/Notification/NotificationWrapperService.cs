@@ -9,7 +9,7 @@ using Braroren.Domovea.Business.DialogService;
 using Braroren.Domovea.Business.Notification;
 using Braroren.Evtarix.Business.Notification;
 using Braroren.Domovea.Communication.Common;
-//TMP using Braroren.Domovea.Helpers.Focus;
+using Braroren.Domovea.Helpers.Focus;
 using Braroren.Domovea.Helpers.Threading;
 using Braroren.Domovea.Infrastructure.Common;
 using Braroren.Domovea.Infrastructure.Common.Services;

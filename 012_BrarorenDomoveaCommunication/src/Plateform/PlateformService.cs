@@ -7,9 +7,9 @@ using Braroren.Domovea.Infrastructure.Common.Services;
 using Braroren.Domovea.Infrastructure.Interfaces;
 using Braroren.Open.Client.SystemManagement.Common;
 using Braroren.Open.Client.SystemManagement.Common.Energy;
-//TMP using Braroren.Open.Client.SystemManagement.Domotouch;
-//TMP using Braroren.Open.Client.SystemManagement.Domotouch.Power;
-//TMP using Braroren.Open.Client.SystemManagement.Domotouch.Settings;
+using Braroren.Open.Client.SystemManagement.Domotouch;
+using Braroren.Open.Client.SystemManagement.Domotouch.Power;
+using Braroren.Open.Client.SystemManagement.Domotouch.Settings;
 
 namespace Braroren.Domovea.Communication.Plateform
 {

@@ -2,7 +2,7 @@ using System.Runtime.InteropServices;
 using Braroren.Domovea.Infrastructure.Common.Services;
 using Braroren.Domovea.Infrastructure.Interfaces;
 using Braroren.Open.Client.SystemManagement.Common.Energy;
-//TMP using Braroren.Open.Client.SystemManagement.Domotouch.Power;
+using Braroren.Open.Client.SystemManagement.Domotouch.Power;
 
 namespace Braroren.Domovea.Communication.Power
 {

@@ -116,7 +116,7 @@ namespace Braroren.Domovea.Communication.Session
                 // answer.
                 if (m_IpAddress != null && ComManager.IsServerAvailable(m_IpAddress.ToString()))
                 {
-                    m_Session = ComManager.CreateSession(m_IpAddress.ToString());
+                    m_Session = ComManager.CreateSession(m_IpAddress.ToString(), Braroren.Open.Common.CommunicationLayer.Clients.Enumerations.EventingMode.RealTime, false);
                     // Sets IsConnected to true and publishes the connected event; any exception
                     // before this leaves it false.
                     OnCommunicationConnected();

@@ -6,11 +6,8 @@ using Braroren.Domovea.Helpers.Threading;
 using Braroren.Domovea.Infrastructure.Common.Services;
 using Braroren.Domovea.Infrastructure.Events.Sizing;
 using Braroren.Domovea.Infrastructure.Events.Session;
-//TMP using Braroren.Domovea.Infrastructure.Events.View;
-//TMP using Braroren.Domovea.Infrastructure.Events.Windows;
 using Braroren.Domovea.Infrastructure.Interfaces;
 using Braroren.Evtarix.Infrastructure.Interfaces;
-//TMP using Braroren.Domovea.Infrastructure.Interfaces.Notification;
 using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
 
 namespace Braroren.Domovea.Communication.Sizing

@@ -8,7 +8,6 @@ using Braroren.Domovea.Business.TimeProgrammation.Model;
 using Braroren.Domovea.Helpers.Exceptions;
 using Braroren.Open.Common.CommunicationLayer.Clients.Serializer;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
-//TMP using Braroren.Open.Common.CommunicationLayer.ContractsV2.TimeProgrammations;
 using Braroren.Open.Common.Scheduling;
 using TimeProgram = Braroren.Open.Common.CommunicationLayer.ContractsV2.TimeProgram;
 using TimeProgramItem = Braroren.Domovea.Business.TimeProgrammation.Model.TimeProgramItem;
@@ -31,7 +30,7 @@ namespace Braroren.Domovea.Communication.TimeProgrammation
                 {
                     Id = communicationItem.Id,
                     Name = communicationItem.Name,
-                    Color = Color.FromArgb(communicationItem.WeekColor.Alpha, communicationItem.WeekColor.Red, communicationItem.WeekColor.Green, communicationItem.WeekColor.Blue),
+                    Color = System.Windows.Media.Color.FromArgb(communicationItem.WeekColor.Alpha, communicationItem.WeekColor.Red, communicationItem.WeekColor.Green, communicationItem.WeekColor.Blue),
                     Planning = communicationItem.ProgramIdsByDay != null
                         ? communicationItem.ProgramIdsByDay.ToDictionary(item => (DayOfWeek) item.Day, item => new List<int>(item.ProgramIds))
                         : new Dictionary<DayOfWeek, List<int>>()

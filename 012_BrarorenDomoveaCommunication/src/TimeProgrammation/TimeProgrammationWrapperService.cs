@@ -11,7 +11,7 @@ using Braroren.Open.Common.CommunicationLayer.Clients.Events;
 using Braroren.Open.Common.CommunicationLayer.Clients.Servants;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
 using Braroren.Domovea.Helpers.Calendar;
-//TMP using Braroren.Domovea.Helpers.Collections;
+using Braroren.Domovea.Helpers.Collections;
 using Braroren.Domovea.Helpers.Exceptions;
 using Braroren.Domovea.Infrastructure.Common.Services;
 using Braroren.Framework.NetUtils.Ephemeride;

@@ -14,7 +14,6 @@ using Braroren.Domovea.Infrastructure.Common.Services;
 using Braroren.Domovea.Infrastructure.Events.Update;
 using Braroren.Domovea.Infrastructure.Interfaces;
 using Braroren.Evtarix.Infrastructure.Interfaces;
-//TMP using Braroren.Domovea.Infrastructure.Prism.Events;
 using Braroren.Domovea.Infrastructure.ViewModels.Dialog;
 using Braroren.Domovea.Localization;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
@@ -214,7 +213,7 @@ namespace Braroren.Domovea.Communication.Update {
 				// user-requested check shows a dialog instead.
 				if(!isStartup) {
 					var messageBox = new MessageBoxViewModel(CustomDialogButton.Ok, CustomDialogIcon.Information, OthersResources.UpdateTitle, OthersResources.UpdateNotAvailable);
-					m_DialogBoxService.ShowMessageDialog(messageBox);
+					m_DialogBoxService.ShowMessageDialog(messageBox, null);
 				} else {
 					EventAggregator.GetEvent<UpdateNotAvailableEvent>().Publish(new UpdatePayload {
 						Type = type, IsSilent = isSilent, IsStartup = true

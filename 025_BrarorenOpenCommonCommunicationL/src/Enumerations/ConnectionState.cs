@@ -5,6 +5,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Enumerations
     /// </summary>
     public enum ConnectionState
     {
-        Connected, Disconnected
+        Connected, Disconnected,
+        Running
     }
 }

@@ -64,6 +64,15 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Enumerations
         WeatherComfort,
         MixedAtcThermostat,
         WeatherComfort531,
-        VirtualDevice
+        VirtualDevice,
+        RenewableEnergy,
+        Waterheater,
+        SwellNaoConsting,
+        SwellNao,
+        SwellValenconsulting,
+        Homepilot,
+        Pontellier,
+        RfidRemote,
+        Carolus
     }
 }

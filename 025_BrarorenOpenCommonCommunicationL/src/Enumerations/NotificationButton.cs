@@ -20,6 +20,9 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Enumerations
         /// <summary>
         /// No button
         /// </summary>
-        No
+        No,
+        Close,
+        OK,
+        NoAction
     }
 }

@@ -9,6 +9,8 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Enumerations
         Remove,
         Update,
         Play,
-        Set
+        Set,
+        ChangeValue,
+        Delete
     }
 }

@@ -30,6 +30,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Enumerations
         /// <summary>
         /// A specific type, forward to ETS.
         /// </summary>
-        Common = 4
+        Common = 4,
+        Domotouch
     }
 }

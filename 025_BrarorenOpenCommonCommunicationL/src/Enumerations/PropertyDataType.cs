@@ -53,6 +53,22 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Enumerations
         /// <summary>
         /// The object contains GasQuantity data.
         /// </summary>
-        Gas
+        Gas,
+
+        Integer16,
+
+        String,
+
+        Float,
+
+        Alarm,
+
+        Media,
+
+        Thermostat,
+
+        Counter,
+
+        KeyValue
     }
 }

@@ -14,7 +14,7 @@ namespace Braroren.Domovea.Helpers.Exceptions
         /// </summary>
         /// <param name="value">The value.</param>
         /// <param name="paramName">Name of the parameter.</param>
-        public static void TryIfNullThrowArgumentNullException(this object value, string paramName)
+        public static void TryIfNullThrowArgumentNullException<T>(this T value, string paramName)
         {
             if (value == null)
             {

@@ -14,7 +14,7 @@ namespace Braroren.Domovea.Helpers.Switch
         /// Check the source type and raises the assigned case
         /// </summary>
         [DebuggerStepThrough]
-        public static void Do(object source, params CaseAction[] cases)
+        public static void Do(this object source, params CaseAction[] cases)
         {
             // Get the type of the source
             Type type = source as Type ?? source.GetType();

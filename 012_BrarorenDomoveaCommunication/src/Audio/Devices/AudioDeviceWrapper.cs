@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using Braroren.Domovea.Infrastructure.Common.Services;
 using Braroren.Domovea.Infrastructure.Interfaces;
-//TMP using Braroren.Open.Client.SystemManagement.Domotouch.Audio;
+using Braroren.Open.Client.SystemManagement.Domotouch.Audio;
 
 namespace Braroren.Domovea.Communication.Audio.Devices
 {

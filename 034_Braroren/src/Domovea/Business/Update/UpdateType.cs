@@ -13,6 +13,7 @@ namespace Braroren.Domovea.Business.Update
         /// <summary>
         /// A server, only available in OpenServer mode
         /// </summary>
-        FromServer
+        FromServer,
+        Server
     }
 }

@@ -13,6 +13,8 @@ namespace Braroren.Domovea.Business.Profiles.Enums
         /// <summary>
         /// the white theme.
         /// </summary>
-        White
+        White,
+        Dark,
+        Clear
     }
 }

@@ -17,6 +17,8 @@ namespace Braroren.Domovea.Business.TimeProgrammation.Enums
         /// <summary>
         /// There is a derogation which has been recomputed totally
         /// </summary>
-        Derogate
+        Derogate,
+        Activate,
+        Mixte
     }
 }

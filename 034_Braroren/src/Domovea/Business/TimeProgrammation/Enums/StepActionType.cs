@@ -20,6 +20,10 @@ namespace Braroren.Domovea.Business.TimeProgrammation.Enums
         /// <summary>
         /// The step control a sequence
         /// </summary>
-        Sequence
+        Sequence,
+        Remote,
+        Data,
+        Scene,
+        None
     }
 }

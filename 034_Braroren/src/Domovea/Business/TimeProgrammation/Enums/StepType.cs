@@ -23,6 +23,10 @@ namespace Braroren.Domovea.Business.TimeProgrammation.Enums
         /// <summary>
         /// Define the reference sunrise = 0
         /// </summary>
-        Sunrise
+        Sunrise,
+        Timed,
+        Sync,
+        Random,
+        Fixed
     }
 }

@@ -20,6 +20,11 @@ namespace Braroren.Domovea.Business.TimeProgrammation.Enums
         /// <summary>
         /// The target index is a step action index
         /// </summary>
-        StepAction
+        StepAction,
+        String,
+        Int,
+        DateTime,
+        System,
+        Calendar
     }
 }

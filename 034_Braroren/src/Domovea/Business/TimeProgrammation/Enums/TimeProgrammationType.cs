@@ -25,5 +25,8 @@ namespace Braroren.Domovea.Business.TimeProgrammation.Enums
         /// A house status
         /// </summary>
         HouseStatus,
+        TimePrograms,
+        WeekModels,
+        HouseStatusPrograms
     }
 }

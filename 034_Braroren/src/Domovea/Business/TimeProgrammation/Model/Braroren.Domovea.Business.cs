@@ -826,12 +826,20 @@ public enum CachingPermission
 None=0,
 ReadOnly=1,
 WriteOnly=2,
-Both=3
+Both=3,
+Full
 }
 public enum HistoryCacheMode{
  Disabled=0,
  ReadOnly=1,
- Enabled=2
+ Enabled=2,
+ Local,
+ Read,
+ Default,
+ Off,
+ Active,
+ Temporary,
+ PartialData
 }
 }
 namespace Braroren.Domovea.Business.Connexion{
@@ -876,7 +884,9 @@ Close=1,
 Ok=2,
 Cancel=3,
 Yes=4,
-No=5
+No=5,
+OK,
+OkYes
 }
 public enum DialogType
 {
@@ -885,7 +895,8 @@ Centered,
  Bottom, 
  Fullscreen, 
 Overlay,
-OkCancel
+OkCancel,
+Generic
 }
 }
 namespace Braroren.Domovea.Business.History.Enums{
@@ -897,7 +908,21 @@ Week=2,
 Month=3,
 Year=4,
 Last7Days=5,
-Last30Days=6
+Last30Days=6,
+WeekLast7d,
+Custom,
+XLastDays,
+CalendarWeek,
+Last30days,
+Last60days,
+LastYear,
+LastMonth,
+LastThreeMonth,
+LastTwoMonth,
+LastDay,
+Quarter,
+Semester,
+Sliding
 }
 public enum MeasureType
 {
@@ -909,7 +934,31 @@ CO2=4,
 WindSpeed=5,
 Water=6,
 Gas=7,
-Unknown=8
+Unknown=8,
+Electricity,
+ItemizedConsumption,
+ExternalTemperatureExtrema,
+ExternalHumidityExtrema,
+PowerExtrema,
+InternalTemperatureExtrema,
+Counter,
+PoolExtremeMinimalTemperature,
+PoolExtremeMaximalTemperature,
+MinimalTemperature,
+MaximalTemperature,
+Consumption,
+Production,
+Extrema1,
+Extrema2,
+Extrema3,
+Extrema4,
+Textual,
+Numerical,
+Alarm,
+Media,
+Thermostat,
+KeyValue,
+AlarmExt
 }
 public enum PeriodViewMode
 {
@@ -996,6 +1045,10 @@ Luminosity=5,
 CO2=6,
 WindSpeed=7,
 Water=8,
-Gas=9
+Gas=9,
+Base,
+ElectricMeter,
+Waterheater,
+RenewableEnergy
 }
 }

@@ -1,4 +1,5 @@
 using System;
+using Braroren.Domovea.Helpers.History.Model;
 
 namespace Braroren.Domovea.Business.History.Model.History
 {
@@ -20,6 +21,11 @@ namespace Braroren.Domovea.Business.History.Model.History
     #region Properties
 
     public DateTime BeginDate { get; protected set; }
+
+    /// <summary>
+    /// State of the value (valid unless flagged otherwise).
+    /// </summary>
+    public HistoryValueState State { get; set; }
 
     #endregion
 
