@@ -296,7 +296,7 @@ namespace Braroren.Domovea.Communication.Session
         private void OnSessionStateChanged(object sender, ConnectionStateEventArgs e)
         {
             // Any state other than Running counts as disconnected.
-            IsConnected = e.Data == ConnectionState.Running;
+            IsConnected = e.Data == ConnectionState.Connected;
         }
 
         /// <summary>

@@ -5,7 +5,6 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Enumerations
     /// </summary>
     public enum ConnectionState
     {
-        Connected, Disconnected,
-        Running
+        Connected, Disconnected
     }
 }

@@ -20,9 +20,6 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Enumerations
         /// <summary>
         /// No button
         /// </summary>
-        No,
-        Close,
-        OK,
-        NoAction
+        No
     }
 }

@@ -895,8 +895,7 @@ Centered,
  Bottom, 
  Fullscreen, 
 Overlay,
-OkCancel,
-Generic
+OkCancel
 }
 }
 namespace Braroren.Domovea.Business.History.Enums{
