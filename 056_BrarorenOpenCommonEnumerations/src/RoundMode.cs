@@ -9,6 +9,8 @@ namespace Braroren.Open.Common.Enumerations
         Tenth = 1,
         Hundredth = 2,
         FourthDigit = 4,
-        None
+        None,
+        Thousandth = 3,
+        ZeroTenth = 6
     }
 }
