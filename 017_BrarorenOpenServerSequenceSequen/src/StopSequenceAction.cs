@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using Braroren.Open.Server.Sequence.SequenceWorkflow.SequenceWorkflowInterface;
 using System.Xml.Linq;
-using Common.BusinessLayer.BusinessObjects;
+using Braroren.Open.Common.BusinessLayer.BusinessObjects;
 using Braroren.Framework.Messaging;
 using Braroren.Open.Server.Engine.EngineMessage;
 using Braroren.Open.Common.Enumerations;

@@ -1,6 +1,6 @@
 using System;
 using System.Xml.Linq;
-using Common.BusinessLayer.BusinessObjects;
+using Braroren.Open.Common.BusinessLayer.BusinessObjects;
 using Braroren.Framework.Messaging;
 using Braroren.Open.Common.Enumerations;
 using Braroren.Open.Server.Engine.EngineMessage;

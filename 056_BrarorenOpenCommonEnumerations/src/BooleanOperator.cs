@@ -10,6 +10,12 @@ namespace Braroren.Open.Common.Enumerations
         XOr,
         NAnd,
         NOr,
-        XNOr
+        XNOr,
+        AND = And,
+        OR = Or,
+        XOR = XOr,
+        NAND = NAnd,
+        NOR = NOr,
+        XNOR = XNOr
     }
 }

@@ -14,6 +14,12 @@ namespace Braroren.Open.Common.Enumerations
         SuperiorAndInferior,
         InferiorAndSuperior,
         RisingEdge,
-        FallingEdge
+        FallingEdge,
+        GreaterThan,
+        LessThan,
+        TimeSuperiorOrEqual,
+        TimeInferiorOrEqual,
+        Equality = Equal,
+        NotEquality = NotEqual
     }
 }

@@ -16,6 +16,13 @@ namespace Braroren.Open.Common.Enumerations
         Minute,
         Second,
         DayMonth,
-        Millisecond
+        Millisecond,
+        NA,
+        DayOfYear = DayYear,
+        DayOfWeek = DayWeek,
+        DayOfWeekDate = DayWeek,
+        DayOfMonth = DayMonth,
+        Day = DayMonth,
+        Default = Full
     }
 }

@@ -9,6 +9,7 @@ namespace Braroren.Open.Common.Enumerations
         FieldBusEvent,
         Command,
         Status,
-        Period
+        Period,
+        CACHED
     }
 }

@@ -15,6 +15,18 @@ namespace Braroren.Open.Common.Enumerations
         Tangent,
         Maximum,
         Minimum,
-        Absolute
+        Absolute,
+        Add = Addition,
+        ADD = Addition,
+        Sub = Subtraction,
+        SUBTRACT = Subtraction,
+        Mul = Multiplication,
+        Div = Division,
+        Sin = Sinus,
+        Cos = Cosinus,
+        Tan = Tangent,
+        Max = Maximum,
+        Min = Minimum,
+        Abs = Absolute
     }
 }

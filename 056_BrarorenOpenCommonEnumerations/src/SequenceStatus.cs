@@ -14,6 +14,13 @@ namespace Braroren.Open.Common.Enumerations
         Cancelling,
         Rollbacking,
         AutoEvaluation,
-        Initialization
+        Initialization,
+        Initialize,
+        Error,
+        Failed,
+        Processing = Running,
+        WaitingForProcessing = Waiting,
+        Done = Finished,
+        Terminated = Finished
     }
 }

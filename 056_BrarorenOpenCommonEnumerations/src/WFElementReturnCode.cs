@@ -8,6 +8,19 @@ namespace Braroren.Open.Common.Enumerations
         Done,
         Timeout,
         Error,
-        Other
+        Other,
+        DeviceNotFound,
+        NoRealTimeData,
+        NOK,
+        OK = Done,
+        Success = Done,
+        DONE = Done,
+        TimeOut = Timeout,
+        GENERIC_ERROR = Error,
+        Failed = Error,
+        FAIL = Error,
+        KO = Error,
+        OTHER_ERROR = Other,
+        VALUE_NOT_READ_FROM_DEVICE = NoRealTimeData
     }
 }

@@ -1,5 +1,5 @@
 using Braroren.Open.Server.Sequence.SequenceWorkflow.SequenceWorkflowInterface;
-using Common.BusinessLayer.BusinessObjects;
+using Braroren.Open.Common.BusinessLayer.BusinessObjects;
 using System;
 
 
