@@ -23,6 +23,7 @@ namespace Braroren.Open.Common.Enumerations
         ADD = Add,
         AddLightingDevice = Add,
         RemoveLightingDevice = Remove,
-        ModifyLightingDevice = Update
+        ModifyLightingDevice = Update,
+        Insert = Add
     }
 }

@@ -76,7 +76,7 @@ namespace Braroren.Open.Server.Engine.SchedulerEngine.SchedulerTasks
             if (m_MessageToSend != null)
             {
                 // A one-time trigger is flagged for removal after its single run.
-                if (m_ScheduledTriggerBO.Recursivity == RecursivityMode.Never)
+                if (m_ScheduledTriggerBO.Recursivity == RecursivityMode.OneDay)
                 {
                     m_RemoveTask = true;
                 }
@@ -120,11 +120,11 @@ namespace Braroren.Open.Server.Engine.SchedulerEngine.SchedulerTasks
                 {
                     if (m_NextScheduledInstances.TryGetValue(m_NextStartDateTime, out scheduledTaskInstance))
                     {
-                        // Only Activation and Modification exceptions let this run go ahead. No
+                        // Only Planned and Moved exceptions let this run go ahead. No
                         // exception means it runs. Any other exception type cancels the run.
                         return scheduledTaskInstance.TriggerException == null ? false :
-                            (scheduledTaskInstance.TriggerException.ExceptionType == TriggerExceptionType.Activation
-                           || scheduledTaskInstance.TriggerException.ExceptionType == TriggerExceptionType.Modification) ? false : true;
+                            (scheduledTaskInstance.TriggerException.ExceptionType == TriggerExceptionType.Planned
+                           || scheduledTaskInstance.TriggerException.ExceptionType == TriggerExceptionType.Moved) ? false : true;
                     }
                     return false;
                 }
@@ -186,12 +186,12 @@ namespace Braroren.Open.Server.Engine.SchedulerEngine.SchedulerTasks
                 TriggerExceptionBO triggerExceptionBO = null;
                 if (m_ScheduledTriggerBO.TriggerExceptions != null)
                 {
-                    // An exception matches on either its user date or its exception date. Addition
-                    // and Modification redirect the run to UserDateTime; other types keep the
+                    // An exception matches on either its user date or its exception date. MovedDelta
+                    // and Moved redirect the run to UserDateTime; other types keep the
                     // computed time.
                     triggerExceptionBO = m_ScheduledTriggerBO.TriggerExceptions.Find(tE => tE.UserDateTime == nextStartDateTime || tE.ExceptionDateTime == nextStartDateTime);
 
-                    if (triggerExceptionBO != null && (triggerExceptionBO.ExceptionType == TriggerExceptionType.Addition || triggerExceptionBO.ExceptionType == TriggerExceptionType.Modification))
+                    if (triggerExceptionBO != null && (triggerExceptionBO.ExceptionType == TriggerExceptionType.MovedDelta || triggerExceptionBO.ExceptionType == TriggerExceptionType.Moved))
                     {
                         nextStartDateTime = triggerExceptionBO.UserDateTime;
                     }
@@ -430,8 +430,8 @@ namespace Braroren.Open.Server.Engine.SchedulerEngine.SchedulerTasks
                     // calculate next start date
                     switch (m_ScheduledTriggerBO.Recursivity)
                     {
-                        // Never
-                        case RecursivityMode.Never:
+                        // OneDay
+                        case RecursivityMode.OneDay:
                             startDate = CalculateOneDay(startDate);
                             break;
 
@@ -456,8 +456,8 @@ namespace Braroren.Open.Server.Engine.SchedulerEngine.SchedulerTasks
 
                             break;
 
-                        // Weekly
-                        case RecursivityMode.Weekly:
+                        // EveryWeek
+                        case RecursivityMode.EveryWeek:
                             // start tick time until now
                             if (startDate < now)
                             {
@@ -470,8 +470,8 @@ namespace Braroren.Open.Server.Engine.SchedulerEngine.SchedulerTasks
                             startDate = CalculateEveryWeeks(startDate);
                             break;
 
-                        // Monthly
-                        case RecursivityMode.Monthly:
+                        // EveryMonth
+                        case RecursivityMode.EveryMonth:
                             bool first = true;
                             // The first pass only places the day within the current month; later
                             // passes advance Step months. The loop ends at the first date not
@@ -485,7 +485,7 @@ namespace Braroren.Open.Server.Engine.SchedulerEngine.SchedulerTasks
                                 switch (m_ScheduledTriggerBO.RankDay)
                                 {
                                     // Day X
-                                    case RankDay.Day:
+                                    case RankDay.None:
 
                                         if (startDate.Day != m_ScheduledTriggerBO.BeginDate.Day)
                                         {
@@ -544,8 +544,8 @@ namespace Braroren.Open.Server.Engine.SchedulerEngine.SchedulerTasks
 
                             break;
 
-                        // Yearly
-                        case RecursivityMode.Yearly:
+                        // EveryYear
+                        case RecursivityMode.EveryYear:
                             first = true;
                             // Same loop as monthly, one year per pass.
                             do
@@ -557,7 +557,7 @@ namespace Braroren.Open.Server.Engine.SchedulerEngine.SchedulerTasks
                                 switch (m_ScheduledTriggerBO.RankDay)
                                 {
                                     // Day X
-                                    case RankDay.Day:
+                                    case RankDay.None:
 
                                         if (startDate.Day != m_ScheduledTriggerBO.BeginDate.Day)
                                         {
@@ -604,8 +604,8 @@ namespace Braroren.Open.Server.Engine.SchedulerEngine.SchedulerTasks
 
                             break;
 
-                        // Minutely
-                        case RecursivityMode.Minutely:
+                        // Interval
+                        case RecursivityMode.Interval:
                             // start tick time until now
                             if (startDate < now)
                             {
@@ -643,11 +643,11 @@ namespace Braroren.Open.Server.Engine.SchedulerEngine.SchedulerTasks
                 triggerExceptionBO = m_ScheduledTriggerBO.TriggerExceptions.Find(exception => exception.ExceptionDateTime == m_NextStartDateTime);
             }
             // The instance is stored under the computed date even for a modified run. The
-            // Modification exception then moves only m_NextStartDateTime, to the user's chosen
+            // Moved exception then moves only m_NextStartDateTime, to the user's chosen
             // time.
             AddScheduledInstance(m_NextStartDateTime, triggerExceptionBO);
 
-            if (triggerExceptionBO != null && triggerExceptionBO.ExceptionType == TriggerExceptionType.Modification)
+            if (triggerExceptionBO != null && triggerExceptionBO.ExceptionType == TriggerExceptionType.Moved)
             {
                 m_NextStartDateTime = triggerExceptionBO.UserDateTime;
             }
@@ -774,7 +774,7 @@ namespace Braroren.Open.Server.Engine.SchedulerEngine.SchedulerTasks
             switch (m_ScheduledTriggerBO.RankDay)
             {
                 // Day X
-                case RankDay.Day:
+                case RankDay.None:
 
                     if (startDate.Day != m_ScheduledTriggerBO.BeginDate.Day)
                     {
@@ -841,7 +841,7 @@ namespace Braroren.Open.Server.Engine.SchedulerEngine.SchedulerTasks
             switch (m_ScheduledTriggerBO.RankDay)
             {
                 // Day X
-                case RankDay.Day:
+                case RankDay.None:
 
                     if (startDate.Day != m_ScheduledTriggerBO.BeginDate.Day)
                     {
@@ -904,8 +904,8 @@ namespace Braroren.Open.Server.Engine.SchedulerEngine.SchedulerTasks
                 // given to dt is used.
                 switch (m_ScheduledTriggerBO.Recursivity)
                 {
-                    // Never
-                    case RecursivityMode.Never:
+                    // OneDay
+                    case RecursivityMode.OneDay:
                         dt = DateTime.MaxValue;
                         break;
 
@@ -915,8 +915,8 @@ namespace Braroren.Open.Server.Engine.SchedulerEngine.SchedulerTasks
                         dt = CalculateDaily(dt);
                         break;
 
-                    // Weekly
-                    case RecursivityMode.Weekly:
+                    // EveryWeek
+                    case RecursivityMode.EveryWeek:
 
                         if (startDateTime.DayOfWeek == DayOfWeek.Sunday)
                         {
@@ -931,20 +931,20 @@ namespace Braroren.Open.Server.Engine.SchedulerEngine.SchedulerTasks
                         dt = CalculateEveryWeeks(dt);
                         break;
 
-                    // Monthly
-                    case RecursivityMode.Monthly:
+                    // EveryMonth
+                    case RecursivityMode.EveryMonth:
                         dt = startDateTime;
                         dt = CalculateEveryMonth(dt);
                         break;
 
-                    // Yearly
-                    case RecursivityMode.Yearly:
+                    // EveryYear
+                    case RecursivityMode.EveryYear:
                         dt = startDateTime;
                         dt = CalculateEveryYear(dt);
                         break;
 
-                    // Minutely
-                    case RecursivityMode.Minutely:
+                    // Interval
+                    case RecursivityMode.Interval:
                         dt = startDateTime + m_ScheduledTriggerBO.Interval;
                         break;
                 }
@@ -1091,8 +1091,8 @@ namespace Braroren.Open.Server.Engine.SchedulerEngine.SchedulerTasks
                     foreach (var taskInstance in m_NextScheduledInstances.Values)
                     {
                         if (taskInstance.ScheduledDateTime != DateTime.MaxValue && (taskInstance.TriggerException == null ||
-                            (taskInstance.TriggerException != null && (taskInstance.TriggerException.ExceptionType == TriggerExceptionType.Activation
-                                                                    || taskInstance.TriggerException.ExceptionType == TriggerExceptionType.Modification))))
+                            (taskInstance.TriggerException != null && (taskInstance.TriggerException.ExceptionType == TriggerExceptionType.Planned
+                                                                    || taskInstance.TriggerException.ExceptionType == TriggerExceptionType.Moved))))
                         {
                             nextTaskInstanceBO = taskInstance;
                             break;
@@ -1135,8 +1135,8 @@ namespace Braroren.Open.Server.Engine.SchedulerEngine.SchedulerTasks
                                 // starts after them.
                                 m_NextScheduledInstances.Add(dt, nextTaskInstanceBO);
                                 if (triggerExceptionBO == null || (triggerExceptionBO != null
-                                                                && (triggerExceptionBO.ExceptionType == TriggerExceptionType.Activation
-                                                                || triggerExceptionBO.ExceptionType == TriggerExceptionType.Modification)))
+                                                                && (triggerExceptionBO.ExceptionType == TriggerExceptionType.Planned
+                                                                || triggerExceptionBO.ExceptionType == TriggerExceptionType.Moved)))
                                 {
                                     exist = true;
                                 }
