@@ -7,6 +7,7 @@ namespace Braroren.Open.Server.Engine.SequenceEngine
   using System.Xml.Linq;
 
   using Braroren.Open.Server.Sequence.SequenceWorkflow;
+  using SequenceWorkflowInterface = Braroren.Open.Server.Sequence.SequenceWorkflow.SequenceWorkflowInterface;
   using Braroren.Open.Common.BusinessLayer.BusinessObjects;
   using Braroren.Open.Common.Enumerations;
   using Braroren.Open.Server.Engine.EngineMessage.JournalEngine;

@@ -14,17 +14,13 @@ using Braroren.Open.Server.Sequence.SequenceWorkflow;
 using Braroren.Open.Server.Engine.EngineMessage.SequenceEngine;
 
 using Braroren.Open.Server.Sequence.SequenceWorkflow.SequenceWorkflowInterface;
-using Braroren.Open.Server.Engine.SequenceEngine.Bookmark;
 using Braroren.Open.Server.Engine.SequenceEngine.Trigger;
 using Braroren.Open.Server.Engine.EngineInterface;
 using Braroren.Open.Common.BusinessLayer.BusinessObjects;
 using Braroren.Open.Server.Engine.EngineMessage.DeviceEngine;
-using Braroren.Open.Server.Sequence.SequenceWorkflow.Activities;
 using Braroren.Open.Server.Sequence.SequenceWorkflow.SequenceMessage;
-using Braroren.Open.Server.Sequence.SequenceWorkflow.DataModel;
 using Braroren.Open.Server.Engine.EngineMessage.NotificationEngine;
 
-using Braroren.Open.Server.Engine.SequenceEngine.Notification;
 using Braroren.Open.Server.Engine.EngineMessage.SchedulerEngine;
 using Braroren.Open.Server.Engine.EngineMessage.JournalEngine;
 
@@ -32,8 +28,6 @@ using Braroren.Open.Server.Engine.EngineMessage.JournalEngine;
 
 
 using Braroren.Open.Server.Engine.BusinessObjects.SequenceEngineBusinessObjects;
-using Braroren.Open.Server.Sequence.SequenceWorkflow.Activities.Logic;
-using Braroren.Open.Server.Sequence.SequenceWorkflow.Activities.Basic;
 
 namespace Braroren.Open.Server.Engine.SequenceEngine
 {

@@ -24,6 +24,9 @@ namespace Braroren.Open.Common.Enumerations
         AddLightingDevice = Add,
         RemoveLightingDevice = Remove,
         ModifyLightingDevice = Update,
-        Insert = Add
+        Insert = Add,
+        EVENT_ADD = Add,
+        EVENT_REMOVE = Remove,
+        EVENT_UPDATE = Update
     }
 }

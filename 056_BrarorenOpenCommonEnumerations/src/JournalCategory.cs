@@ -13,6 +13,8 @@ namespace Braroren.Open.Common.Enumerations
         HVAC,
         Camera,
         Hbox,
-        HouseStatus
+        HouseStatus,
+        Sequence_Engine = Automation,
+        Other = None
     }
 }

@@ -60,6 +60,8 @@ namespace Braroren.Open.Common.Enumerations
         GlobalAlarmControlTechnicalAlarm = 48,
         FrostAlarm = 49,
         WindAlarm = 50,
-        DeviceTested
+        DeviceTested,
+        AbortAlarmCancelled = SequenceStateChange,
+        ChangeEnableState = SequenceModeChange
     }
 }

@@ -7,6 +7,8 @@ namespace Braroren.Open.Common.Enumerations
     {
         Auto,
         Manu,
-        NoTrigger
+        NoTrigger,
+        MANUAL_MODE = Manu,
+        AUTOMATIC_MODE = Auto
     }
 }
