@@ -3,8 +3,13 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
 using System.Reflection;
+using System.Threading;
 using Braroren.Framework.Messaging;
 using Braroren.Open.Server.BackupRestore.DatabaseBackupRestore;
+using Braroren.Open.Server.DAL.DALActivationParametersAccessor;
+using Braroren.Open.Server.DAL.DALHistory;
+using Braroren.Open.Server.DAL.DALSqlCE;
+using Braroren.Open.Server.Engine.EngineInterface;
 using log4net;
 
 namespace Braroren.Open.Server.Core
@@ -13,7 +18,7 @@ namespace Braroren.Open.Server.Core
     /// The server's core: creates the data layer, the message gateway, the engines and the hosts,
     /// and starts, pauses and stops them in the order their constructors and Start methods need.
     /// </summary>
-    public class Core
+    public partial class Core : ICore
     {
         private static readonly ILog logger = LogManager.GetLogger("Server.Core");
 
@@ -23,6 +28,9 @@ namespace Braroren.Open.Server.Core
         private readonly object m_StateLock = new object();
         private MessageGateway m_MessageGateway;
         private bool m_IsStarted;
+
+        // Engines by their ENGINEID, in start order; stopped in the reverse order.
+        private readonly List<KeyValuePair<string, IEngine>> m_Engines = new List<KeyValuePair<string, IEngine>>();
 
         private Core()
         {
@@ -57,6 +65,32 @@ namespace Braroren.Open.Server.Core
         public MessageGateway MessageGateway
         {
             get { return m_MessageGateway; }
+        }
+
+        /// <summary>
+        /// The engine registered under this id (its ENGINEID), or null when there is none.
+        /// </summary>
+        public IEngine this[string engineId]
+        {
+            get
+            {
+                lock (m_Engines)
+                {
+                    foreach (KeyValuePair<string, IEngine> engine in m_Engines)
+                    {
+                        if (engine.Key == engineId)
+                        {
+                            return engine.Value;
+                        }
+                    }
+                }
+                return null;
+            }
+        }
+
+        public IPortalManagerEngine PortalManagerEngine
+        {
+            get { return this["PortalManagerEngine"] as IPortalManagerEngine; }
         }
 
         /// <summary>
@@ -101,8 +135,45 @@ namespace Braroren.Open.Server.Core
                 }
                 logger.Info("Starting the server core");
 
+                // 1. The data layer: the engines and controllers read it in their constructors.
+                DALSqlCE dataLayer = new DALSqlCE(HomeAutomationServerDirectory);
+                dataLayer.Configure(DatabaseParameters);
+                DAL.DALAccessor.DALAccessor.Instance.DataLayer = dataLayer;
+                DAL.DALAccessor.DALAccessor.Instance.HistoryDataLayer = new DALHistory();
+                DAL.DALAccessor.DALAccessor.Instance.ActivationParametersAccessor = new DALActivationParametersAccessor();
+
+                // 2. The message gateway: every engine is attached before any starts, since it
+                // drops the messages of engines that are not attached.
                 m_MessageGateway = new MessageGateway();
+                CreateEngines();
+                lock (m_Engines)
+                {
+                    foreach (KeyValuePair<string, IEngine> engine in m_Engines)
+                    {
+                        ISubscriber subscriber = engine.Value as ISubscriber;
+                        if (subscriber != null)
+                        {
+                            m_MessageGateway.Attach(subscriber);
+                        }
+                    }
+                }
                 m_MessageGateway.Start();
+
+                // 3. The engines, in the order they were created.
+                foreach (IEngine engine in EnginesInStartOrder())
+                {
+                    try
+                    {
+                        engine.Start();
+                    }
+                    catch (Exception e)
+                    {
+                        logger.Error("Engine " + engine.Description + " failed to start", e);
+                    }
+                }
+
+                // 4. The hosts last.
+                StartHosts();
 
                 m_IsStarted = true;
                 logger.Info("Server core started");
@@ -119,12 +190,64 @@ namespace Braroren.Open.Server.Core
                 }
                 logger.Info("Stopping the server core");
 
+                StopHosts();
+                StopEngines();
+                lock (m_Engines)
+                {
+                    foreach (KeyValuePair<string, IEngine> engine in m_Engines)
+                    {
+                        ISubscriber subscriber = engine.Value as ISubscriber;
+                        if (subscriber != null)
+                        {
+                            m_MessageGateway.Detach(subscriber);
+                        }
+                    }
+                    m_Engines.Clear();
+                }
                 m_MessageGateway.Stop();
                 m_MessageGateway = null;
+                DAL.DALAccessor.DALAccessor.Instance.CloseDAL();
 
                 m_IsStarted = false;
                 logger.Info("Server core stopped");
             }
+        }
+
+        /// <summary>
+        /// Stops every running engine, the last started first.
+        /// </summary>
+        public void StopEngines()
+        {
+            List<IEngine> engines = EnginesInStartOrder();
+            engines.Reverse();
+            foreach (IEngine engine in engines)
+            {
+                try
+                {
+                    if (engine.IsRunning)
+                    {
+                        engine.Stop();
+                    }
+                }
+                catch (Exception e)
+                {
+                    logger.Error("Engine " + engine.Description + " failed to stop", e);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Stops then starts the whole core on a thread of its own, so a caller inside an engine
+        /// is not stopped under its own feet.
+        /// </summary>
+        public void RestartService()
+        {
+            logger.Info("Restarting the server");
+            ThreadPool.QueueUserWorkItem(state =>
+            {
+                Stop();
+                Start();
+            });
         }
 
         public void Pause()
@@ -138,6 +261,27 @@ namespace Braroren.Open.Server.Core
         public void Shutdown()
         {
             Stop();
+        }
+
+        private void AddEngine(string engineId, IEngine engine)
+        {
+            lock (m_Engines)
+            {
+                m_Engines.Add(new KeyValuePair<string, IEngine>(engineId, engine));
+            }
+        }
+
+        private List<IEngine> EnginesInStartOrder()
+        {
+            List<IEngine> engines = new List<IEngine>();
+            lock (m_Engines)
+            {
+                foreach (KeyValuePair<string, IEngine> engine in m_Engines)
+                {
+                    engines.Add(engine.Value);
+                }
+            }
+            return engines;
         }
     }
 }

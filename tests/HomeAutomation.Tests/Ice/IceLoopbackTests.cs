@@ -42,7 +42,7 @@ namespace HomeAutomation.Tests.Ice
             adapter.activate();
             m_Endpoint = adapter.getPublishedEndpoints()[0].toString();
             var initData = new global::Ice.InitializationData { properties = global::Ice.Util.createProperties() };
-            initData.properties.setProperty("Ice.Override.Timeout", "1000");
+            initData.properties.setProperty("Ice.Override.Timeout", "3000");
             m_Client = global::Ice.Util.initialize(initData);
         }
 

@@ -101,7 +101,7 @@ namespace HomeAutomation.Tests.Updater
                         return launcher.GetUpdateInfo().UpdateAvailable && launcher.CopyUpdater() && launcher.LaunchUpdater() ? 0 : 1; } }").Errors);
 
                 Environment.SetEnvironmentVariable("DISPLAY", site.StartXvfb());
-                Process run = Process.Start(new ProcessStartInfo("mono", options.OutputAssembly + " " + args) { UseShellExecute = false, RedirectStandardError = true, EnvironmentVariables = { { "MONO_IOMAP", "all" } } });
+                Process run = Process.Start(new ProcessStartInfo("mono", options.OutputAssembly + " " + args) { UseShellExecute = false, RedirectStandardError = true, EnvironmentVariables = { ["MONO_IOMAP"] = "all" } });
                 Assert.True(run.WaitForExit(60000));
                 Assert.True(run.ExitCode == 0, run.StandardError.ReadToEnd());
                 Assert.True(File.Exists(Path.Combine(target, "UpdaterHMI.exe")));
