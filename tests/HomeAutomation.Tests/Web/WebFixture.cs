@@ -1,25 +1,55 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Text;
 using Braroren.Open.Common.CommunicationLayer.UPnPDiscoveryHost;
-using OpenNETCF.Web.Server;
+using Braroren.Open.Common.Http;
+using Braroren.Open.Common.Http.Processors;
+using Braroren.Open.Server.DAL.DALAccessor;
+using Braroren.Open.Server.DAL.DALSqlCE;
+using Braroren.Open.Server.Engine.WebServerEngine;
 using Xunit;
 
 namespace HomeAutomation.Tests.Web
 {
     /// <summary>
-    /// Starts the web server (port 2899 on 127.0.0.1, Web/App.config) and the UPnP discovery host once for the Web tests.
+    /// Starts what the server's Core starts for the web (Web/App.config: port 2899 on 127.0.0.1): the data layer on a
+    /// database built from the shipped scripts, the web server engine, the REST API's processors and the UPnP discovery host.
     /// </summary>
     public class WebFixture : IDisposable
     {
         public const string BaseUrl = "http://127.0.0.1:2899/";
-        private readonly WebServer m_WebServer = new WebServer();
+        private readonly string m_Root = Path.Combine(Path.GetTempPath(), "web-" + Guid.NewGuid().ToString("N"));
+        private readonly DALSqlCE m_Dal;
+        private readonly HttpManager m_HttpManager = new HttpManager();
+        public readonly WebServerEngine Engine = new WebServerEngine();
 
         public WebFixture()
         {
-            Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "www"));
-            m_WebServer.Start();
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            Directory.CreateDirectory(Path.Combine(bin, "www"));
+            Directory.CreateDirectory(Path.Combine(bin, "data"));
+            Directory.CreateDirectory(Path.Combine(m_Root, "Data"));
+            foreach (string script in new[] { "DatabaseScripts.xml", "DatabaseScripts.xsd", "DatabaseCreationScripts.xml" })
+                File.Copy(Path.Combine(bin, "Data", script), Path.Combine(m_Root, "Data", script));
+            m_Dal = new DALSqlCE(m_Root);
+            m_Dal.Configure(new Dictionary<string, string> { { "DataSource", m_Root + "\\Data\\DataBase.sdf" }, { "Password", "pw" } });
+            // The home group (ID 1) that imports and groups hang under; the creation scripts do not insert it.
+            using (var connection = new System.Data.SqlServerCe.SqlCeConnection("Data Source='" + m_Root + "\\Data\\DataBase.sdf'; Password='pw'"))
+            using (var insert = new System.Data.SqlServerCe.SqlCeCommand("INSERT INTO Groups (Name, ParentID, IconID, BackgroundID, Description) VALUES ('My home', 0, 'L0_A_A_0001', '', '')", connection))
+            {
+                connection.Open();
+                insert.ExecuteNonQuery();
+            }
+            DALAccessor.Instance.DataLayer = m_Dal;
+
+            Engine.Start();
+            m_HttpManager.Start();
+            // Engines in the order HttpProcessorFactory reads them: time programs, home server, devices, sequences, resources.
+            // None of them is in the build yet, so only the paths that stop before the engine answer.
+            List<object> engines = new List<object> { null, null, null, null, null };
+            m_HttpManager.AddProcessor(HttpVerb.Get | HttpVerb.Post | HttpVerb.Put | HttpVerb.Delete, typeof(TimeProgramProcessor), engines);
             DiscoveryHost.Start();
         }
 
@@ -49,10 +79,14 @@ namespace HomeAutomation.Tests.Web
         public void Dispose()
         {
             DiscoveryHost.Stop();
-            m_WebServer.Stop();
+            m_HttpManager.Stop();
+            Engine.Stop();
+            m_Dal.CloseConnection();
+            Directory.Delete(m_Root, true);
         }
     }
 
-    [CollectionDefinition("Web")]
+    /// <summary>Runs alone: the data layer is process-wide (DALAccessor) and the ports are fixed.</summary>
+    [CollectionDefinition("Web", DisableParallelization = true)]
     public class WebCollection : ICollectionFixture<WebFixture> { }
 }

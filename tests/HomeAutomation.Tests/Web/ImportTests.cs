@@ -1,0 +1,70 @@
+using System.Linq;
+using System.Threading;
+using Braroren.Open.Server.DAL.DALAccessor;
+using Xunit;
+
+namespace HomeAutomation.Tests.Web
+{
+    /// <summary>Map-X and TXA100 configurations posted to the web server create groups and devices in the data layer.</summary>
+    [Collection("Web")]
+    public class ImportTests
+    {
+        private readonly WebFixture m_Fixture;
+
+        public ImportTests(WebFixture fixture)
+        {
+            m_Fixture = fixture;
+            // A first installation each time: no mapping file.
+            m_Fixture.Engine.Clean();
+        }
+
+        private static string Configuration(string room, string lamp)
+        {
+            return "<MapXConfiguration ContractID=\"C-1\" Version=\"1.0\">"
+                + "<Group Id=\"1\" Name=\"My home\" Description=\"\" ParentId=\"0\" />"
+                + "<Group Id=\"2\" Name=\"" + room + "\" Description=\"\" ParentId=\"1\"><DeviceID>10</DeviceID></Group>"
+                + "<Device Id=\"10\" Name=\"" + lamp + "\" Description=\"\" BasicType=\"BinaryLight\"><GroupAddress Name=\"TargetAddress\" Value=\"1/1/1\" /></Device>"
+                + "</MapXConfiguration>";
+        }
+
+        private static void ImportAndWait(string api, string configuration)
+        {
+            int status;
+            Assert.Equal("OK", WebFixture.Send("POST", api + "SendConfiguration", configuration, "text/xml", out status).Trim());
+            Assert.Equal(200, status);
+            // The import runs on its own thread; CheckReady answers OK once it is over.
+            for (int i = 0; i < 100 && WebFixture.Send("GET", "API/MAPX/CheckReady", null, null, out status).Trim() != "OK"; i++)
+                Thread.Sleep(100);
+        }
+
+        [Fact]
+        public void MapXImportCreatesTheGroupAndTheDeviceInIt()
+        {
+            ImportAndWait("API/MAPX/", Configuration("Kitchen", "Kitchen lamp"));
+
+            var group = DALAccessor.Instance.DataLayer.GetGroups().Single(g => g.Name == "Kitchen");
+            var lamp = DALAccessor.Instance.DataLayer.GetDevices().Single(d => d.Name == "Kitchen lamp");
+            Assert.Contains(group.ID, lamp.ListParentID);
+            Assert.Equal("Braroren.Open.Server.Devices.KnxDevices.KnxBinaryLight", lamp.DeviceType);
+            Assert.Contains("1/1/1", lamp.Configuration.OuterXml);
+        }
+
+        [Fact]
+        public void Txa100ImportCreatesTheGroupAndTheDevice()
+        {
+            ImportAndWait("API/TXA100/", Configuration("Garage", "Garage lamp"));
+
+            Assert.Single(DALAccessor.Instance.DataLayer.GetGroups(), g => g.Name == "Garage");
+            Assert.Single(DALAccessor.Instance.DataLayer.GetDevices(), d => d.Name == "Garage lamp");
+        }
+
+        [Fact]
+        public void AConfigurationTheSchemaRefusesIsAnsweredWithBadXmlFormat()
+        {
+            int status;
+            string answer = WebFixture.Send("POST", "API/MAPX/SendConfiguration", "<MapXConfiguration Version=\"1.0\" />", "text/xml", out status);
+            Assert.Equal(400, status);
+            Assert.Contains("<ErrorCode>-101</ErrorCode>", answer);
+        }
+    }
+}
