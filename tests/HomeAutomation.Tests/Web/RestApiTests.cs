@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using Braroren.Open.Common.Enumerations;
+using Braroren.Open.Server.DAL.DALAccessor;
 using Xunit;
 
 namespace HomeAutomation.Tests.Web
@@ -6,6 +9,17 @@ namespace HomeAutomation.Tests.Web
     [Collection("Web")]
     public class RestApiTests
     {
+        [Fact]
+        public void SequencesAreListed()
+        {
+            DALAccessor.Instance.DataLayer.AddSequence("Good night", "L0_S_A_0001", "all off", true, true, string.Empty, string.Empty,
+                new List<int> { 1 }, SequenceMode.Manu, 0);
+            int status;
+            string answer = WebFixture.Send("GET", "API/Config/V1/sequences", null, "application/json", out status);
+            Assert.Equal(200, status);
+            Assert.Contains("\"Good night\"", answer);
+        }
+
         [Fact]
         public void AMalformedTimeProgramBodyIsAnswered400WithTheErrorInJson()
         {

@@ -47,9 +47,11 @@ namespace HomeAutomation.Tests.Web
             Engine.Start();
             m_HttpManager.Start();
             // Engines in the order HttpProcessorFactory reads them: time programs, home server, devices, sequences, resources.
-            // None of them is in the build yet, so only the paths that stop before the engine answer.
-            List<object> engines = new List<object> { null, null, null, null, null };
+            // Of them only the sequence engine is in the build yet, so the other processors answer only where they stop before
+            // their engine.
+            List<object> engines = new List<object> { null, null, null, new Braroren.Open.Server.Engine.SequenceEngine.SequenceEngine(), null };
             m_HttpManager.AddProcessor(HttpVerb.Get | HttpVerb.Post | HttpVerb.Put | HttpVerb.Delete, typeof(TimeProgramProcessor), engines);
+            m_HttpManager.AddProcessor(HttpVerb.Get | HttpVerb.Post | HttpVerb.Put | HttpVerb.Delete, typeof(Braroren.Open.Common.Http.Processors.SequenceProcessor), engines);
             DiscoveryHost.Start();
         }
 
