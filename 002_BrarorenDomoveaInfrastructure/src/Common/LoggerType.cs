@@ -41,6 +41,7 @@ namespace Braroren.Domovea.Infrastructure.Common
         Technical,
         Application,
         IceCommunicationLayer,
-        FileOnly
+        FileOnly,
+        User
     }
 }
