@@ -9,19 +9,14 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
 using System.Windows.Threading;
-using Braroren.Domovea.Business.Helpers;
-using Braroren.Domovea.Business.Profiles.Interfaces;
 using Braroren.Domovea.Helpers.Threading;
 using Braroren.Domovea.Helpers.VisualTree;
 using Braroren.Domovea.Infrastructure.Common.Services;
 using Braroren.Domovea.Infrastructure.Interfaces;
 using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
 using Braroren.Domovea.Infrastructure.Views;
-using Braroren.Open.Client.SystemManagement.Common.Enums;
 using Microsoft.Practices.Prism.Logging;
 using FPS.VirtualKeyboard.Common;
-using FPS.VirtualKeyboard.Keyboard;
-using Braroren.Domovea.Infrastructure.Models.Profiles;
 using CommonServiceLocator;
 
 namespace Braroren.Domovea.Communication.Keyboard
