@@ -23,6 +23,10 @@ namespace Braroren.Open.Common.Enumerations
         ADD = Add,
         AddLightingDevice = Add,
         RemoveLightingDevice = Remove,
-        ModifyLightingDevice = Update
+        ModifyLightingDevice = Update,
+        Insert = Add,
+        EVENT_ADD = Add,
+        EVENT_REMOVE = Remove,
+        EVENT_UPDATE = Update
     }
 }
