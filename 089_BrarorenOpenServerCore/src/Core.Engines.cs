@@ -1,3 +1,9 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Braroren.Open.Common.CommunicationLayer.UPnPDiscoveryHost;
+using Braroren.Open.Common.Http;
+using Braroren.Open.Common.Http.Processors;
 using Braroren.Open.Server.Controllers.CameraDeviceController;
 using Braroren.Open.Server.Controllers.KnxDeviceController;
 using Braroren.Open.Server.Engine.FieldBusControllerEngine;
@@ -14,6 +20,7 @@ namespace Braroren.Open.Server.Core
     {
         private KnxDeviceController m_KnxDeviceController;
         private CameraDeviceController m_CameraDeviceController;
+        private HttpManager m_HttpManager;
 
         private void CreateEngines()
         {
@@ -33,10 +40,31 @@ namespace Braroren.Open.Server.Core
 
         private void StartHosts()
         {
+            // The REST API: its processors get the engines in the order HttpProcessorFactory
+            // reads them (time programs, home server, devices, sequences, resources).
+            m_HttpManager = new HttpManager();
+            m_HttpManager.Start();
+            List<object> engines = new List<object> { this["TimeProgramEngine"], this["HomeServer"], this["DeviceEngine"], this[SequenceEngine.ENGINEID], this["ResourceTransferEngine"] };
+            HttpVerb all = HttpVerb.Get | HttpVerb.Post | HttpVerb.Put | HttpVerb.Delete;
+            foreach (Type processor in new[] { typeof(TimeProgramProcessor), typeof(StepProcessor), typeof(ProgramExceptionProcessor),
+                typeof(ProgramCalendarProcessor), typeof(WeekModelProcessor), typeof(WeekHistoryProcessor), typeof(GroupProcessor),
+                typeof(DeviceProcessor), typeof(CameraProcessor), typeof(Braroren.Open.Common.Http.Processors.SequenceProcessor),
+                typeof(HouseStatusProcessor), typeof(EphemerisProcessor), typeof(ResourceProcessor), typeof(HolidayProcessor) })
+            {
+                m_HttpManager.AddProcessor(all, processor, engines);
+            }
+            m_HttpManager.AddProcessor(HttpVerb.Get, typeof(VersionProcessor), engines);
+
+            // UPnP last: it writes its descriptions into the web site's folder.
+            Directory.CreateDirectory(Path.Combine(HomeAutomationServerDirectory, "www"));
+            DiscoveryHost.Start();
         }
 
         private void StopHosts()
         {
+            DiscoveryHost.Stop();
+            m_HttpManager.Stop();
+            m_HttpManager = null;
         }
 
         public void ConnectVPNAsync(string reason)
