@@ -6,6 +6,8 @@ namespace Braroren.Open.Common.Enumerations
     public enum CameraAction
     {
         TakeSnapshot,
-        CleanArchives
+        CleanArchives,
+        TakeStillImageURL = TakeSnapshot,
+        ClearImageFromArchive = CleanArchives
     }
 }

@@ -10,6 +10,12 @@ namespace Braroren.Open.Common.Enumerations
         ArchiveID,
         Date,
         Name,
-        Count
+        Count,
+        MATCHING_ALARM_AUDIT_ID,
+        MATCHING_ALARM_JOURNAL_ID,
+        NONE = All,
+        ID = ArchiveID,
+        CAMERA_URN = CameraID,
+        DATE = Date
     }
 }

@@ -30,6 +30,25 @@ namespace Braroren.Open.Common.Enumerations
         /// The two variants sit at 16 and 17, after every numbered type.
         /// </summary>
         DatapointType5_Angle,
-        DatapointType5_Percent
+        DatapointType5_Percent,
+        Type01 = DatapointType1,
+        Type02 = DatapointType2,
+        Type03 = DatapointType3,
+        Type04 = DatapointType4,
+        Type05 = DatapointType5,
+        Type06 = DatapointType6,
+        Type07 = DatapointType7,
+        Type08 = DatapointType8,
+        Type09 = DatapointType9,
+        Type10 = DatapointType10,
+        Type11 = DatapointType11,
+        Type12 = DatapointType12,
+        Type13 = DatapointType13,
+        Type14 = DatapointType14,
+        Type16 = DatapointType16,
+        Type19 = DatapointType19,
+        DPT_TimeOfDay = DatapointType10,
+        DPT_Date = DatapointType11,
+        DPT_Combined_Information = DatapointType19
     }
 }

@@ -9,6 +9,8 @@ namespace Braroren.Open.Common.Enumerations
         Connected,
         Disconnected,
         BusError,
-        Unknown
+        Unknown,
+        RUNNING = Connected,
+        Disconnecting = Disconnected
     }
 }

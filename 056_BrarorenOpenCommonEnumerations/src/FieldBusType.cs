@@ -8,6 +8,7 @@ namespace Braroren.Open.Common.Enumerations
         Knx,
         X10,
         IP,
-        KNX = Knx
+        KNX = Knx,
+        CAMERA = IP
     }
 }

@@ -7,6 +7,7 @@ namespace Braroren.Open.Common.Enumerations
     {
         Status = 1,
         System,
-        Update
+        Update,
+        SENSOR = Status
     }
 }

@@ -60,6 +60,7 @@ namespace Braroren.Open.Common.Enumerations
         GlobalAlarmControlTechnicalAlarm = 48,
         FrostAlarm = 49,
         WindAlarm = 50,
-        DeviceTested
+        DeviceTested,
+        MANUAL = ClearCameraArchive
     }
 }

@@ -10,6 +10,11 @@ namespace Braroren.Open.Common.Enumerations
         OneHour,
         SixHours,
         TwelveHours,
-        TwentyFourHours
+        TwentyFourHours,
+        _15Minutes = QuarterHour,
+        HalfAnHour = HalfHour,
+        AnHour = OneHour,
+        SixHour = SixHours,
+        OneDay = TwentyFourHours
     }
 }

@@ -6,6 +6,8 @@ namespace Braroren.Open.Common.Enumerations
     public enum KNXClockSendFormat
     {
         DateTimeTogether,
-        SeparateDateAndTime
+        SeparateDateAndTime,
+        SingleGroupAddress = DateTimeTogether,
+        ASeparate = SeparateDateAndTime
     }
 }

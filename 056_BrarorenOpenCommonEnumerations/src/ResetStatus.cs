@@ -10,6 +10,11 @@ namespace Braroren.Open.Common.Enumerations
         Pending,
         ResetFailed,
         NoModuleFound,
-        UnknownError
+        UnknownError,
+        Running = Pending,
+        Success = Succeeded,
+        Failed = ResetFailed,
+        Aborted = NoModuleFound,
+        Error = UnknownError
     }
 }

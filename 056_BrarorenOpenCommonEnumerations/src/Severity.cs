@@ -8,6 +8,7 @@ namespace Braroren.Open.Common.Enumerations
         Informational = 1,
         Warning,
         Alert,
-        Ring
+        Ring,
+        LOW = Informational
     }
 }
