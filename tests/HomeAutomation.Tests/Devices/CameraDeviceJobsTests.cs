@@ -2,6 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
+using System.IO;
+using System.Xml;
+using Braroren.Open.Common.BusinessLayer.XmlDeviceBuilder;
 using Braroren.Open.Common.BusinessLayer.BusinessObjects;
 using Braroren.Open.Common.Enumerations;
 using Braroren.Open.Server.Devices.AbstractDevices.ADataContract;
@@ -15,6 +18,9 @@ namespace HomeAutomation.Tests.Devices
         [Fact]
         public void PtzMoveRequestsTheUrlBuiltFromTheCameraTemplateAndSnapshotIsAskedOfTheController()
         {
+            XmlDocument devices = new XmlDocument();
+            devices.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "DeviceConfiguration.xml"));
+            XmlDeviceSerializer.InitializeDictionaries(devices);
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
