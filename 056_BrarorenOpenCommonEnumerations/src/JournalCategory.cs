@@ -14,6 +14,8 @@ namespace Braroren.Open.Common.Enumerations
         Camera,
         Hbox,
         HouseStatus,
-        EVENT = Camera
+        EVENT = Camera,
+        Sequence_Engine = Automation,
+        Other = None
     }
 }

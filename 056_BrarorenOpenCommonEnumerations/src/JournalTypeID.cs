@@ -61,6 +61,8 @@ namespace Braroren.Open.Common.Enumerations
         FrostAlarm = 49,
         WindAlarm = 50,
         DeviceTested,
-        MANUAL = ClearCameraArchive
+        MANUAL = ClearCameraArchive,
+        AbortAlarmCancelled = SequenceStateChange,
+        ChangeEnableState = SequenceModeChange
     }
 }

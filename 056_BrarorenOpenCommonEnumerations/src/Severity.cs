@@ -9,6 +9,8 @@ namespace Braroren.Open.Common.Enumerations
         Warning,
         Alert,
         Ring,
-        LOW = Informational
+        LOW = Informational,
+        Information = Informational,
+        Trivial = Informational
     }
 }
