@@ -5,6 +5,7 @@ using System.Resources;
 using System.Text;
 using Braroren.Domovea.Business.DialogService;
 using Braroren.Domovea.Business.Notification;
+using Braroren.Evtarix.Business.Notification;
 using Braroren.Domovea.Business.Notification.NotificationDataInfos;
 using Braroren.Domovea.Communication.Telegram;
 using Braroren.Domovea.Helpers.Session;

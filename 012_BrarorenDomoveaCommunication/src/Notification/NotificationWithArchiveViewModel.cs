@@ -4,6 +4,7 @@ using System.Windows.Media;
 using System.Windows.Threading;
 using Braroren.Domovea.Business.DialogService;
 using Braroren.Domovea.Business.Notification;
+using Braroren.Evtarix.Business.Notification;
 using Braroren.Domovea.Helpers.Threading;
 using Braroren.Domovea.Infrastructure.ViewModels;
 using Braroren.Domovea.Localization;
@@ -11,7 +12,7 @@ using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
 using Microsoft.Practices.Prism.Commands;
 using Braroren.Domovea.Infrastructure.Events.Notification;
 using Braroren.Domovea.Infrastructure.Interfaces;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Braroren.Domovea.Communication.Notification
 {

@@ -13,7 +13,7 @@ using Braroren.Domovea.Infrastructure.Common;
 using Braroren.Domovea.Infrastructure.Common.Services;
 using Braroren.Domovea.Infrastructure.Events.Update;
 using Braroren.Domovea.Infrastructure.Interfaces;
-using Braroren.Domovea.Infrastructure.Prism.Events;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Infrastructure.ViewModels.Dialog;
 using Braroren.Domovea.Localization;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
@@ -213,7 +213,7 @@ namespace Braroren.Domovea.Communication.Update {
 				// user-requested check shows a dialog instead.
 				if(!isStartup) {
 					var messageBox = new MessageBoxViewModel(CustomDialogButton.Ok, CustomDialogIcon.Information, OthersResources.UpdateTitle, OthersResources.UpdateNotAvailable);
-					m_DialogBoxService.ShowMessageDialog(messageBox);
+					m_DialogBoxService.ShowMessageDialog(messageBox, null);
 				} else {
 					EventAggregator.GetEvent<UpdateNotAvailableEvent>().Publish(new UpdatePayload {
 						Type = type, IsSilent = isSilent, IsStartup = true
