@@ -21,7 +21,6 @@ using Braroren.Open.Server.Engine.BusinessObjects.DeviceEngineBusinessObjects;
 using Braroren.Open.Server.Engine.EngineInterface;
 using Braroren.Open.Server.Engine.EngineMessage;
 using Braroren.Open.Server.Engine.EngineMessage.DeviceEngine;
-using Braroren.Open.Server.Engine.EngineMessage.HandlerShell;
 using log4net;
 using CameraBO = Braroren.Open.Common.BusinessLayer.BusinessObjects.CameraBO;
 using Device = Braroren.Open.Server.Engine.BusinessObjects.DeviceEngineBusinessObjects.Device;

@@ -15,8 +15,6 @@ using Braroren.Open.Server.DAL.DALAccessor;
 using Braroren.Open.Server.DAL.DALExceptions;
 using Braroren.Open.Server.DAL.DALInterfaces;
 using Braroren.Open.Server.Devices.AbstractDevices.ADataContract;
-using Braroren.Open.Server.Engine.EngineMessage.EngineMessages.ObjectEngine;
-using Braroren.Open.Server.Engine.EngineMessage.EngineMessages.Requests;
 using Braroren.Open.Server.Engine.EngineMessage.JournalEngine;
 using Braroren.Framework.Serialization.GenericSerialization;
 using log4net;

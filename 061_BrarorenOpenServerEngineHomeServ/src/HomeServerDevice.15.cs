@@ -22,8 +22,6 @@ using Braroren.Open.Server.Devices.AbstractDevices.ADevicesInterfaces;
 using Braroren.Open.Server.Devices.AbstractDevices.AServicesInterfaces;
 using Braroren.Open.Server.Engine.EngineInterface;
 using Braroren.Open.Server.Engine.EngineMessage.JournalEngine;
-using Braroren.Open.Server.Engine.EngineMessage.MonitoringEngine;
-using Braroren.Open.Server.Engine.EngineMessage.SchedulingEngine;
 
 using log4net;
 #endregion

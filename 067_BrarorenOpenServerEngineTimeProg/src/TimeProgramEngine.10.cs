@@ -16,7 +16,6 @@ using log4net;
 using Braroren.Open.Server.Engine.EngineMessage.DeviceEngine;
 using System.Collections;
 using Braroren.Framework.NetUtils.Ephemeride;
-using Braroren.Open.Server.Engine.EngineMessage.CommonEngine;
 using System.Xml.Serialization;
 using Braroren.Framework.NetUtils.Time;
 using System.Linq;

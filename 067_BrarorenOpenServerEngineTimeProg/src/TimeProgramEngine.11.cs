@@ -28,7 +28,6 @@ using Braroren.Open.Common.BusinessLayer.DOFactories.DataServicesDOFactory;
 using System.Threading;
 using Braroren.Framework.Serialization.GenericSerialization;
 using Braroren.Open.Server.DAL.DALAccessor;
-using Braroren.Open.Common.EngineInterface.EngineMessage;
 using Braroren.Open.Server.DAL.DALExceptions;
 using Braroren.Open.Common;
 

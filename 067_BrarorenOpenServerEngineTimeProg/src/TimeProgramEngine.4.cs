@@ -16,7 +16,6 @@ using Braroren.Open.Server.DAL.DALInterfaces.TimeProgram;
 using Braroren.Open.Server.DAL.DALInterfaces.CRUD;
 using Braroren.Open.Server.DAL.DALInterfaces;
 using log4net;
-using Braroren.Open.Server.Engine.EngineInterface.ConfigurationData;
 using System.Linq;
 
 using Braroren.Framework.NetUtils.Ephemeride;
