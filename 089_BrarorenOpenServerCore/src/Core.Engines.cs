@@ -24,6 +24,10 @@ namespace Braroren.Open.Server.Core
 
         private void CreateEngines()
         {
+            // The folder where the web server engine keeps its import state ("data", lower case:
+            // on the box's file system it is the Data folder, here a folder of its own).
+            Directory.CreateDirectory(Path.Combine(HomeAutomationServerDirectory, "data"));
+
             // The controllers read their settings from the data layer in their constructors.
             m_KnxDeviceController = new KnxDeviceController(true);
             m_CameraDeviceController = new CameraDeviceController();

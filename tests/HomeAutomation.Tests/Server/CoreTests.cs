@@ -2,23 +2,25 @@ using Xunit;
 
 namespace HomeAutomation.Tests.Server
 {
+    [Collection("Server")]
     public class CoreTests
     {
         [Fact]
         public void CoreStartsItsEnginesAndStopsCleanly()
         {
             Braroren.Open.Server.Core.Core core = Braroren.Open.Server.Core.Core.Instance;
-            core.Start();
-            try
+            Assert.True(core.IsStarted);
+            foreach (string engine in new[] { "FieldBusControllerEngine", "SchedulerEngine", "SequenceEngine", "WebServerEngine" })
             {
-                Assert.True(core.IsStarted);
-                Assert.NotNull(core.MessageGateway);
+                Assert.True(core[engine].IsRunning, engine);
             }
-            finally
-            {
-                core.Stop();
-            }
+            Assert.Null(core["NoSuchEngine"]);
+
+            core.Stop();
             Assert.False(core.IsStarted);
+            Assert.Null(core["SchedulerEngine"]);
+            core.Start();
+            Assert.True(core["SchedulerEngine"].IsRunning);
         }
     }
 }

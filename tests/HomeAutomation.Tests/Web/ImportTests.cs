@@ -1,3 +1,4 @@
+using Braroren.Open.Server.Engine.WebServerEngine;
 using System.Linq;
 using System.Threading;
 using Braroren.Open.Server.DAL.DALAccessor;
@@ -6,16 +7,13 @@ using Xunit;
 namespace HomeAutomation.Tests.Web
 {
     /// <summary>Map-X and TXA100 configurations posted to the web server create groups and devices in the data layer.</summary>
-    [Collection("Web")]
+    [Collection("Server")]
     public class ImportTests
     {
-        private readonly WebFixture m_Fixture;
-
-        public ImportTests(WebFixture fixture)
+        public ImportTests()
         {
-            m_Fixture = fixture;
             // A first installation each time: no mapping file.
-            m_Fixture.Engine.Clean();
+            ((WebServerEngine)Braroren.Open.Server.Core.Core.Instance["WebServerEngine"]).Clean();
         }
 
         private static string Configuration(string room, string lamp)
@@ -30,7 +28,8 @@ namespace HomeAutomation.Tests.Web
         private static void ImportAndWait(string api, string configuration)
         {
             int status;
-            Assert.Equal("OK", WebFixture.Send("POST", api + "SendConfiguration", configuration, "text/xml", out status).Trim());
+            string answer = WebFixture.Send("POST", api + "SendConfiguration", configuration, "text/xml", out status).Trim();
+            Assert.Equal("OK", answer);
             Assert.Equal(200, status);
             // The import runs on its own thread; CheckReady answers OK once it is over.
             for (int i = 0; i < 100 && WebFixture.Send("GET", "API/MAPX/CheckReady", null, null, out status).Trim() != "OK"; i++)

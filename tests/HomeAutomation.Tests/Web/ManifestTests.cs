@@ -5,7 +5,7 @@ using Xunit;
 
 namespace HomeAutomation.Tests.Web
 {
-    [Collection("Web")]
+    [Collection("Server")]
     public class ManifestTests
     {
         [Fact]

@@ -6,7 +6,7 @@ using Xunit;
 namespace HomeAutomation.Tests.Web
 {
     /// <summary>The REST API under /API/Config/V1/ (HttpManager's processors behind the web server's handlers).</summary>
-    [Collection("Web")]
+    [Collection("Server")]
     public class RestApiTests
     {
         [Fact]

@@ -1,0 +1,28 @@
+using System;
+using System.IO;
+using Xunit;
+
+namespace HomeAutomation.Tests.Server
+{
+    /// <summary>
+    /// The server as the service starts it: Core on a new database built from the shipped scripts in the tests'
+    /// folder, with the test configuration (App.config: every address on loopback).
+    /// </summary>
+    public class ServerFixture : IDisposable
+    {
+        public ServerFixture()
+        {
+            File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "DataBase.sdf"));
+            Braroren.Open.Server.Core.Core.Instance.Start();
+        }
+
+        public void Dispose()
+        {
+            Braroren.Open.Server.Core.Core.Instance.Stop();
+        }
+    }
+
+    /// <summary>Tests that need the server run alone: the data layer is process-wide and the ports are fixed.</summary>
+    [CollectionDefinition("Server", DisableParallelization = true)]
+    public class ServerCollection : ICollectionFixture<ServerFixture> { }
+}
