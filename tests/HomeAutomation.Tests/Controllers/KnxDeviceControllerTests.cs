@@ -11,7 +11,7 @@ namespace HomeAutomation.Tests.Controllers
     /// <summary>
     /// 066's controller, started as the server starts it, against the SIM-KNX stand-in.
     /// </summary>
-    [Collection("KNX module")]
+    [Collection("DALAccessor")]
     public class KnxDeviceControllerTests : IDisposable
     {
         private readonly KnxModule m_Module = new KnxModule();

@@ -1,10 +1,6 @@
 using System;
-using System.Runtime.Remoting.Messaging;
-using System.Runtime.Remoting.Proxies;
 using System.Xml;
 using Braroren.Open.Common.BusinessLayer.BusinessObjects;
-using Braroren.Open.Server.DAL.DALAccessor;
-using Braroren.Open.Server.DAL.DALInterfaces;
 
 namespace HomeAutomation.Tests.Controllers
 {
@@ -20,7 +16,8 @@ namespace HomeAutomation.Tests.Controllers
             Bus = new StandIn("knx/knxsim.py", "--link " + link + " --value \"0B01 00 01\"");
             XmlDocument configuration = new XmlDocument();
             configuration.LoadXml("<Configuration><DeviceParameters><Parameter id=\"COMPort\"><Value>" + link + "</Value></Parameter></DeviceParameters></Configuration>");
-            DALAccessor.Instance.DataLayer = (IDAL)new ControllerStore(new ControllerBO(1, "KNX", configuration)).GetTransparentProxy();
+            ControllerBO knx = new ControllerBO(1, "KNX", configuration);
+            DataLayerFake.Install(method => method == "GetController" ? knx : null);
         }
 
         public StandIn Bus { get; private set; }
@@ -34,25 +31,6 @@ namespace HomeAutomation.Tests.Controllers
         public void Dispose()
         {
             Bus.Dispose();
-        }
-
-        /// <summary>
-        /// The data layer as far as the KNX parts use it: GetController gives the KNX row, everything else nothing.
-        /// </summary>
-        private class ControllerStore : RealProxy
-        {
-            private readonly ControllerBO m_Controller;
-
-            public ControllerStore(ControllerBO controller) : base(typeof(IDAL))
-            {
-                m_Controller = controller;
-            }
-
-            public override IMessage Invoke(IMessage message)
-            {
-                IMethodCallMessage call = (IMethodCallMessage)message;
-                return new ReturnMessage(call.MethodName == "GetController" ? m_Controller : null, null, 0, call.LogicalCallContext, call);
-            }
         }
     }
 }

@@ -10,7 +10,7 @@ namespace HomeAutomation.Tests.Controllers
     /// <summary>
     /// 074's driver (over 063's serial port) against the SIM-KNX stand-in (stubs/knx) on a pseudo-terminal.
     /// </summary>
-    [Collection("KNX module")]
+    [Collection("DALAccessor")]
     public class KnxTapkoTests : IDisposable
     {
         private readonly KnxModule m_Module = new KnxModule();
