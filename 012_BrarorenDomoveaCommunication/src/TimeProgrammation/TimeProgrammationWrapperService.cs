@@ -6,6 +6,7 @@ using Braroren.Domovea.Helpers.Threading;
 using Braroren.Domovea.Infrastructure.Common;
 using Braroren.Domovea.Infrastructure.Events.TimeProgrammation;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Open.Common.CommunicationLayer.Clients.Events;
 using Braroren.Open.Common.CommunicationLayer.Clients.Servants;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
