@@ -13,6 +13,7 @@ import hashlib
 import os
 import re
 import secrets
+import sys
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 
 REALM = 'camera'
@@ -76,6 +77,14 @@ class Camera(BaseHTTPRequestHandler):
             self.answer(200, b'OK', 'text/plain')
 
 
+class Server(ThreadingHTTPServer):
+    daemon_threads = True
+
+    def handle_error(self, request, client_address):
+        if not isinstance(sys.exc_info()[1], ConnectionError):
+            super().handle_error(request, client_address)
+
+
 def main():
     parser = argparse.ArgumentParser(description='IP camera stand-in on loopback HTTP')
     parser.add_argument('--port', type=int, default=8081)
@@ -85,7 +94,7 @@ def main():
     parser.add_argument('--image', default=os.path.join(os.path.dirname(os.path.abspath(__file__)), 'snapshot.jpg'))
     options = parser.parse_args()
 
-    server = ThreadingHTTPServer(('127.0.0.1', options.port), Camera)
+    server = Server(('127.0.0.1', options.port), Camera)
     server.options = options
     server.nonces = set()
     with open(options.image, 'rb') as image:
