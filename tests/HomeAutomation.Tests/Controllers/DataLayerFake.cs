@@ -7,6 +7,15 @@ using Braroren.Open.Server.DAL.DALInterfaces;
 namespace HomeAutomation.Tests.Controllers
 {
     /// <summary>
+    /// The controller tests install their own data layer in the DALAccessor singleton, so they run alone,
+    /// after the tests that run in parallel.
+    /// </summary>
+    [Xunit.CollectionDefinition("DALAccessor", DisableParallelization = true)]
+    public class DALAccessorCollection
+    {
+    }
+
+    /// <summary>
     /// The data layer as far as the controllers use it in a test: each call is answered by the given function
     /// from the method name (null for the rest). Installed as DALAccessor's data layer.
     /// </summary>
