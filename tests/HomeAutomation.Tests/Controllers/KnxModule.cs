@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Xml;
 using Braroren.Open.Common.BusinessLayer.BusinessObjects;
 
@@ -10,12 +11,13 @@ namespace HomeAutomation.Tests.Controllers
     /// </summary>
     public sealed class KnxModule : IDisposable
     {
+        private readonly string m_Link = "/tmp/knx-test-" + Guid.NewGuid().ToString("N");
+
         public KnxModule()
         {
-            string link = "/tmp/knx-test-" + Guid.NewGuid().ToString("N");
-            Bus = new StandIn("knx/knxsim.py", "--link " + link + " --value \"0B01 00 01\"");
+            Bus = new StandIn("knx/knxsim.py", "--link " + m_Link + " --value \"0B01 00 01\"");
             XmlDocument configuration = new XmlDocument();
-            configuration.LoadXml("<Configuration><DeviceParameters><Parameter id=\"COMPort\"><Value>" + link + "</Value></Parameter></DeviceParameters></Configuration>");
+            configuration.LoadXml("<Configuration><DeviceParameters><Parameter id=\"COMPort\"><Value>" + m_Link + "</Value></Parameter></DeviceParameters></Configuration>");
             ControllerBO knx = new ControllerBO(1, "KNX", configuration);
             DataLayerFake.Install(method => method == "GetController" ? knx : null);
         }
@@ -31,6 +33,7 @@ namespace HomeAutomation.Tests.Controllers
         public void Dispose()
         {
             Bus.Dispose();
+            File.Delete(m_Link);
         }
     }
 }

@@ -21,7 +21,11 @@ namespace HomeAutomation.Tests.Controllers
         {
             m_Driver = new KnxTapko(true);
             m_Driver.ReceiveMessage += message => m_Received.Add((IKnxMessage)message);
-            Assert.True(m_Driver.IsOpen, "the pseudo-terminal did not open: run with LD_PRELOAD=stubs/knx/libptyshim.so");
+            if (!m_Driver.IsOpen)
+            {
+                Dispose();
+                Assert.Fail("the pseudo-terminal did not open: run with LD_PRELOAD=stubs/knx/libptyshim.so");
+            }
         }
 
         public void Dispose()
