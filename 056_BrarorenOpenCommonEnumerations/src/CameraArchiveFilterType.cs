@@ -12,6 +12,10 @@ namespace Braroren.Open.Common.Enumerations
         Name,
         Count,
         MATCHING_ALARM_AUDIT_ID,
-        MATCHING_ALARM_JOURNAL_ID
+        MATCHING_ALARM_JOURNAL_ID,
+        NONE = All,
+        ID = ArchiveID,
+        CAMERA_URN = CameraID,
+        DATE = Date
     }
 }

@@ -61,6 +61,7 @@ namespace Braroren.Open.Common.Enumerations
         FrostAlarm = 49,
         WindAlarm = 50,
         DeviceTested,
+        MANUAL = ClearCameraArchive,
         AbortAlarmCancelled = SequenceStateChange,
         ChangeEnableState = SequenceModeChange
     }

@@ -9,6 +9,7 @@ namespace Braroren.Open.Common.Enumerations
         Warning,
         Alert,
         Ring,
+        LOW = Informational,
         Information = Informational,
         Trivial = Informational
     }
