@@ -323,13 +323,32 @@ namespace IceInternal
             Socket s = new Socket(a.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
             try
             {
-                IAsyncResult r = s.BeginConnect(new IPEndPoint(a, e.port), null, null);
-                if (timeout > 0 && !r.AsyncWaitHandle.WaitOne(timeout))
+                // A non-blocking connect polled here: it needs no thread-pool thread, which a busy
+                // process may not hand out within the timeout.
+                s.Blocking = false;
+                try
                 {
+                    s.Connect(new IPEndPoint(a, e.port));
+                }
+                catch (System.Net.Sockets.SocketException ex) when (ex.SocketErrorCode == SocketError.WouldBlock || ex.SocketErrorCode == SocketError.InProgress)
+                {
+                }
+                if (!s.Poll(timeout > 0 ? timeout * 1000 : -1, SelectMode.SelectWrite))
+                {
+                    int error = (int)s.GetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Error);
+                    if (error != 0)
+                    {
+                        throw new System.Net.Sockets.SocketException(error);
+                    }
                     s.Close();
                     throw new Ice.ConnectTimeoutException("connect to " + e + " timed out");
                 }
-                s.EndConnect(r);
+                int failure = (int)s.GetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Error);
+                if (failure != 0)
+                {
+                    throw new System.Net.Sockets.SocketException(failure);
+                }
+                s.Blocking = true;
                 return s;
             }
             catch (System.Net.Sockets.SocketException ex)

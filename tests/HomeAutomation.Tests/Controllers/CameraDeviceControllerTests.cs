@@ -44,7 +44,7 @@ namespace HomeAutomation.Tests.Controllers
             m_Camera.Dispose();
         }
 
-        [Fact(Skip = "023 ABasicDevice.LoadActions: Mono returns an inherited AllowMultiple DeviceAction twice, so the first device of each type fails to build")]
+        [Fact]
         public void PtzMoveReachesTheCamera()
         {
             Assert.True(((PTZCamera)m_Device).Move(PanTiltZoomAction.Left));
@@ -52,7 +52,7 @@ namespace HomeAutomation.Tests.Controllers
             Assert.NotNull(m_Camera.WaitFor("order /ptz?move=left"));
         }
 
-        [Fact(Skip = "023 ABasicDevice.LoadActions: Mono returns an inherited AllowMultiple DeviceAction twice, so the first device of each type fails to build")]
+        [Fact]
         public void SnapshotForTheArchiveComesFromTheCamera()
         {
             m_Controller.TakeCameraSnapshot(m_Device.Urn, Guid.Empty);
