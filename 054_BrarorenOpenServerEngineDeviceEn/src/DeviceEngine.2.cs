@@ -21,8 +21,6 @@ using Braroren.Open.Server.Engine.EngineMessage;
 using Braroren.Open.Server.Engine.EngineMessage.DeviceEngine;
 using log4net;
 using Braroren.Framework.Messaging;
-using Braroren.Framework.Messaging.Messages;
-using Braroren.Framework.Messaging.MessagesHandler;
 using Braroren.Framework.Serialization.GenericSerialization;
 using Newtonsoft.Json;
 
@@ -61,7 +59,7 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
 	                                    TariffBO newTariffBO = tariffsBO.Find(t => t.ID == newSubscription.CurrentTariffId);
 	                                    electricalDevice.TariffsBO = tariffsBO;
 	                                    electricalDevice.SubscriptionId = source.SubscriptionId;
-	                                    this.TrySetDeviceSubscription(electricalDevice, newSubscription);
+	                                    TrySetDeviceSubscription(electricalDevice, newSubscription);
 	                                    // IsUsageTotal is true only when this property's usage is
 	                                    // the total usage for the subscription's data type. When
 	                                    // no such total exists, it is false.
@@ -73,10 +71,10 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
 	                                    {
 	                                        if (usagetotal != null)
 	                                        {
-	                                            ((electricalDevice as IElectricalEnergyIndicationService).IsUsageTotal = (usagetotal.ID == source.UsageId));
+	                                            (electricalDevice as IElectricalEnergyIndicationService).IsUsageTotal = (usagetotal.ID == source.UsageId);
 	                                        }else
 	                                        {
-	                                            ((electricalDevice as IElectricalEnergyIndicationService).IsUsageTotal = false);
+	                                            (electricalDevice as IElectricalEnergyIndicationService).IsUsageTotal = false;
 	                                        }
 	                                        (electricalDevice as IElectricalEnergyIndicationService).IsProduction = newSubscription.IsProduction;
                                         }
@@ -117,7 +115,7 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
 	                                    TariffBO newTariffBO = tariffsBO.Find(t => t.ID == newSubscription.CurrentTariffId);
 	                                    electricalDevice.TariffsBO = tariffsBO;
 	                                    electricalDevice.SubscriptionId = source.SubscriptionId;
-	                                    this.TrySetDeviceSubscription(electricalDevice, newSubscription);
+	                                    TrySetDeviceSubscription(electricalDevice, newSubscription);
 
 	                                    if (newTariffBO != null)
 	                                    {
@@ -249,9 +247,9 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
                 m_SecurityDeviceManager.SecurityStatusChange += OnSecurityDeviceManagerStatusChange;
 
                 // Fire the IDeviceEngine.EngineStarted event
-                if (this.ck != null)
+                if (this.m_EngineStarted != null)
                 {
-                    this.ck(this.HomeServer);
+                    this.m_EngineStarted(this.HomeServer as IHomeServer);
                 }
 
                 ((IMonitoringService)m_HomeServer).ExtendedNotificationResponse += OnExtendedNotificationResponse;
@@ -403,9 +401,9 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
                 m_IsRunning = false;
 
                 // Fire the IDeviceEngine.EngineStopped event
-                if (this.cl != null)
+                if (this.m_EngineStopped != null)
                 {
-                    this.cl();
+                    this.m_EngineStopped();
                 }
 
                 // Stop the controllers
@@ -458,9 +456,9 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
 				}
 
                 // Local listeners are notified before the home server's security service.
-                if (cn != null)
+                if (m_SecurityStatusChanged != null)
                 {
-                    cn(newSecurityStatus);
+                    m_SecurityStatusChanged(newSecurityStatus);
                 }
 
                 // Notify the rest api connection device service

@@ -39,12 +39,12 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
             {
                 #region fire event on new device converted
 
-                // The device's own events are hooked only when ch is non-null. Without it the
+                // The device's own events are hooked only when m_DeviceAdded is non-null. Without it the
                 // device still gets metering, grouping and security setup below, but no journal,
                 // property or timer handlers.
-                if (ch != null)
+                if (m_DeviceAdded != null)
                 {
-                    ch(basicDevice);
+                    m_DeviceAdded(basicDevice);
 
                     basicDevice.AddJournalMessageRequested += OnAddJournalMessageRequested;
 
@@ -479,15 +479,15 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
             {
                 #region SIP
 
-                // SIP cameras are refreshed before ci is invoked, so handlers of ci see the
+                // SIP cameras are refreshed before m_DeviceChanged is invoked, so handlers of m_DeviceChanged see the
                 // refreshed camera state.
                 RefreshSipCamera(basicDevice, deviceBO);
 
                 #region fire event on new device converted
 
-                if (ci != null)
+                if (m_DeviceChanged != null)
                 {
-                    ci(basicDevice);
+                    m_DeviceChanged(basicDevice);
                 }
 
                 #endregion

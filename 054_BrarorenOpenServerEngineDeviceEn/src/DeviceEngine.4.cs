@@ -104,11 +104,11 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
                                 m_GroupedDeviceManager.RemoveDeviceFromGroups(device, absDevice);
                             }
 
-                            // Handlers are detached only when cj is set. Otherwise the device
+                            // Handlers are detached only when m_DeviceRemoved is set. Otherwise the device
                             // keeps its PropertyChanged and timer subscriptions.
-                            if (cj != null)
+                            if (m_DeviceRemoved != null)
                             {
-                                cj(deviceUrn);
+                                m_DeviceRemoved(deviceUrn);
 
                                 // The type checks below are exclusive. A device that implements
                                 // several of these interfaces loses only the handler of the first
@@ -387,7 +387,7 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
                     else if (deviceReadMessage.Parameters.ContainsKey(METHOD) &&
                              deviceReadMessage.Parameters[METHOD].GetType() == typeof(String))
                     {
-                        o = absDevice.Invoke((String)deviceReadMessage.Parameters[METHOD]);
+                        o = absDevice.Invoke((String)deviceReadMessage.Parameters[METHOD], null);
                     }
 
                     // A null value, a missing key or a device that is not an ABasicDevice sends no

@@ -16,12 +16,10 @@ using Braroren.Open.Server.DAL.DALInterfaces;
 using Braroren.Open.Server.Devices.AbstractDevices.ADataContract;
 using Braroren.Open.Server.Devices.AbstractDevices.ADevicesInterfaces;
 using Braroren.Open.Server.Devices.AbstractDevices.AServicesInterfaces;
-using Braroren.Open.Server.Devices.CameraDevices.TargetV4.CameraService;
 using Braroren.Open.Server.Engine.BusinessObjects.DeviceEngineBusinessObjects;
 using Braroren.Open.Server.Engine.EngineInterface;
 using Braroren.Open.Server.Engine.EngineMessage;
 using Braroren.Open.Server.Engine.EngineMessage.DeviceEngine;
-using Braroren.Open.Server.Engine.EngineMessage.HandlerShell;
 using log4net;
 using CameraBO = Braroren.Open.Common.BusinessLayer.BusinessObjects.CameraBO;
 using Device = Braroren.Open.Server.Engine.BusinessObjects.DeviceEngineBusinessObjects.Device;
@@ -44,7 +42,7 @@ public partial class DeviceEngine : ASubscriber, IDeviceEngine
 				    // The tariff list is read again for every matching device, so N devices on one
 				    // subscription cost N data-layer calls.
 				    List<TariffBO> listTariffs =
-					    DALAccessor.Instance.DataLayer.GetTariffsBySubscriptionId(subscriptionId);
+					    DALAccessor.Instance.DataLayer.GetTariffsBySubscriptionId(subscriptionId, false);
 				    electricalDevice.TariffsBO = listTariffs;
 				    // A null tariff clears the current tariff: ID -1 with cost 0.
 				    if (newTariff != null)
@@ -77,7 +75,7 @@ public partial class DeviceEngine : ASubscriber, IDeviceEngine
 				    }
 				    
 				    List<TariffBO> listTariffs =
-					    DALAccessor.Instance.DataLayer.GetTariffsBySubscriptionId(subscriptionId);
+					    DALAccessor.Instance.DataLayer.GetTariffsBySubscriptionId(subscriptionId, false);
 				    electricalDevice.TariffsBO = listTariffs;
 				    if (newTariff != null)
 					    electricalDevice.UpdateTariff(newTariff.ID, newTariff.Cost);
@@ -94,7 +92,7 @@ public partial class DeviceEngine : ASubscriber, IDeviceEngine
 	/// </summary>
 	private void InitializeTariff()
 	{
-		List<SubscriptionBOV2> allSubscriptions = DALAccessor.Instance.DataLayer.GetSubscriptions();
+		List<SubscriptionBOV2> allSubscriptions = DALAccessor.Instance.DataLayer.GetSubscriptions(false);
 		if(allSubscriptions != null)
 		{
 			List<TariffBO> currentTariffs;
@@ -103,7 +101,7 @@ public partial class DeviceEngine : ASubscriber, IDeviceEngine
 			foreach (SubscriptionBOV2 subscription in allSubscriptions)
 			{
 
-				currentTariffs = DALAccessor.Instance.DataLayer.GetTariffsBySubscriptionId(subscription.ID);
+				currentTariffs = DALAccessor.Instance.DataLayer.GetTariffsBySubscriptionId(subscription.ID, false);
 				// This placeholder is always overwritten by one of the three branches below.
 				subscriptionTariff = new TariffBO();
 				// A stored current tariff ID above zero takes precedence. Without one, the first
@@ -112,7 +110,7 @@ public partial class DeviceEngine : ASubscriber, IDeviceEngine
 				if (subscription.CurrentTariffId > 0)
 				{
 					subscriptionTariff =
-						DALAccessor.Instance.DataLayer.GetTariff(subscription.CurrentTariffId);
+						DALAccessor.Instance.DataLayer.GetTariff(subscription.CurrentTariffId, false);
 				}
 				else if ( currentTariffs.Count > 0 )
 				{
@@ -317,12 +315,12 @@ public partial class DeviceEngine : ASubscriber, IDeviceEngine
         [MethodImpl(MethodImplOptions.Synchronized)]
         add
         {
-            cm += value;
+            m_PropertiesChanged += value;
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         remove
         {
-            cm -= value;
+            m_PropertiesChanged -= value;
         }
     }
 
@@ -342,12 +340,12 @@ public partial class DeviceEngine : ASubscriber, IDeviceEngine
         [MethodImpl(MethodImplOptions.Synchronized)]
         add
         {
-            cn += value;
+            m_SecurityStatusChanged += value;
         }
         [MethodImpl(MethodImplOptions.Synchronized)]
         remove
         {
-            cn -= value;
+            m_SecurityStatusChanged -= value;
         }
     }
 
@@ -358,7 +356,7 @@ public partial class DeviceEngine : ASubscriber, IDeviceEngine
     /// <summary>
     /// Get all groups
     /// </summary>
-    public List<Group> GetGroups()
+    public List<Braroren.Open.Server.Engine.BusinessObjects.DeviceEngineBusinessObjects.Group> GetGroups()
     {
         return ConvertGroups(DALAccessor.Instance.DataLayer.GetGroups());
     }
@@ -366,7 +364,7 @@ public partial class DeviceEngine : ASubscriber, IDeviceEngine
     /// <summary>
     /// Get groups filtered by an ID list
     /// </summary>
-    public List<Group> GetGroups(List<int> ids)
+    public List<Braroren.Open.Server.Engine.BusinessObjects.DeviceEngineBusinessObjects.Group> GetGroups(List<int> ids)
     {
         List<GroupBO> groups = new List<GroupBO>();
 
@@ -470,22 +468,22 @@ public partial class DeviceEngine : ASubscriber, IDeviceEngine
 
     #region Convert methods
 
-    private List<Group> ConvertGroups(List<GroupBO> items)
+    private List<Braroren.Open.Server.Engine.BusinessObjects.DeviceEngineBusinessObjects.Group> ConvertGroups(List<GroupBO> items)
     {
         // A null input gives null, not an empty list.
         if (items == null) return null;
-        return items.ConvertAll<Group>(ConvertGroup);
+        return items.ConvertAll<Braroren.Open.Server.Engine.BusinessObjects.DeviceEngineBusinessObjects.Group>(ConvertGroup);
     }
 
-    private Group ConvertGroup(GroupBO item)
+    private Braroren.Open.Server.Engine.BusinessObjects.DeviceEngineBusinessObjects.Group ConvertGroup(GroupBO item)
     {
         // The grouped-device manager is keyed by the group ID as a string. Groups it does not know
         // convert to null, so GetGroups can return lists with null entries.
-        GroupedDevice dato = m_GroupedDeviceManager[item.ID.ToString()];
+        Group dato = m_GroupedDeviceManager[item.ID.ToString()] as Group;
         if (dato == null)
             return null;
 
-        return new Group
+        return new Braroren.Open.Server.Engine.BusinessObjects.DeviceEngineBusinessObjects.Group
         {
             Id = item.ID,
             Description = item.Description,

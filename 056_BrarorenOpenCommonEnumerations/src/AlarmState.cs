@@ -7,6 +7,7 @@ namespace Braroren.Open.Common.Enumerations
     {
         Disabled = 0,
         Enabled = 1,
-        Partial = 2
+        Partial = 2,
+        Disarmed = Disabled
     }
 }

@@ -7,6 +7,7 @@ namespace Braroren.Open.Common.Enumerations
     {
         Inactive = 0,
         Active = 1,
-        Acknowledged = 2
+        Acknowledged = 2,
+        Seen = Acknowledged
     }
 }

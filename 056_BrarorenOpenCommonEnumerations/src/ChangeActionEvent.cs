@@ -23,6 +23,13 @@ namespace Braroren.Open.Common.Enumerations
         ADD = Add,
         AddLightingDevice = Add,
         RemoveLightingDevice = Remove,
-        ModifyLightingDevice = Update
+        ModifyLightingDevice = Update,
+        Modif = Update,
+        Modified = Update,
+        Created = Add,
+        Deleted = Remove,
+        ENews = Add,
+        EMoved = Update,
+        EDeleted = Remove
     }
 }

@@ -7,6 +7,9 @@ namespace Braroren.Open.Common.Enumerations
     {
         Success,
         OldCodeInvalid,
-        NewCodeInvalid
+        NewCodeInvalid,
+        ErrorInSQLExecution,
+        OK = Success,
+        CodeFormerNOK = OldCodeInvalid
     }
 }

@@ -27,6 +27,7 @@ namespace Braroren.Open.Common.Enumerations
         /// <summary>
         /// Read only while a client shows the current state, never by a periodic job.
         /// </summary>
-        CurrentStateScreen = -2
+        CurrentStateScreen = -2,
+        NotAvailable = Never
     }
 }

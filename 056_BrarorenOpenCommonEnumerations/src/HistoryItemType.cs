@@ -10,6 +10,7 @@ namespace Braroren.Open.Common.Enumerations
         DeviceProperty,
         MeasureHistory,
         Usage,
-        EnergyGathering
+        EnergyGathering,
+        Measurement = MeasureHistory
     }
 }

@@ -6,6 +6,7 @@ namespace Braroren.Open.Common.Enumerations
     public enum HistoryMode
     {
         Last24Hours,
-        FromMidnight
+        FromMidnight,
+        Daily = FromMidnight
     }
 }

@@ -9,6 +9,7 @@ namespace Braroren.Open.Common.Enumerations
         Device,
         Sequence,
         Camera,
-        Group
+        Group,
+        DevicesCollection
     }
 }

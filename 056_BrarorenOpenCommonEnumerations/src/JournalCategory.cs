@@ -13,6 +13,7 @@ namespace Braroren.Open.Common.Enumerations
         HVAC,
         Camera,
         Hbox,
-        HouseStatus
+        HouseStatus,
+        UserAction
     }
 }

@@ -60,6 +60,17 @@ namespace Braroren.Open.Common.Enumerations
         GlobalAlarmControlTechnicalAlarm = 48,
         FrostAlarm = 49,
         WindAlarm = 50,
-        DeviceTested
+        DeviceTested,
+        IsAlert = GlobalAlarmControlAlert,
+        IsSilentAlert = GlobalAlarmControlSilentAlert,
+        IsAnomaly = GlobalAlarmControlAnomaly,
+        IsDiscretePreAlarm = GlobalAlarmControlDiscretePreAlarm,
+        IsFullPreAlarm = GlobalAlarmControlFullPreAlarm,
+        IsIntrusion = GlobalAlarmControlIntrusion,
+        IsIntrusionConfirmed = GlobalAlarmControlIntrusionConfirmed,
+        IsTechnicalAlarm = GlobalAlarmControlTechnicalAlarm,
+        IsFireAlarm = GlobalAlarmControlFireAlarm,
+        IsFrostAlarm = FrostAlarm,
+        IsWindAlarm = WindAlarm
     }
 }

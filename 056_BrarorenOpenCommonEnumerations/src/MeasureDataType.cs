@@ -20,6 +20,10 @@ namespace Braroren.Open.Common.Enumerations
         EnergyElec,
         Volume,
         PVProduction,
-        KWO
+        KWO,
+        ActiveEnergyTariff01,
+        ActiveEnergyTariff02,
+        Electricity = ElectricalConsomation,
+        ElectricityProduction = ElectricalProduction
     }
 }

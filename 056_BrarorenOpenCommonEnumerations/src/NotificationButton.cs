@@ -8,6 +8,7 @@ namespace Braroren.Open.Common.Enumerations
         Ok,
         Cancel,
         Yes,
-        No
+        No,
+        Confirm = Ok
     }
 }

@@ -8,6 +8,12 @@ namespace Braroren.Open.Common.Enumerations
         BasicNotification,
         DoorPhoneNotification,
         ExtendedNotification,
-        SecurityNotification
+        SecurityNotification,
+        Undefined,
+        Camera,
+        Alarm = SecurityNotification,
+        Security = SecurityNotification,
+        DoorPhone = DoorPhoneNotification,
+        Doorphone = DoorPhoneNotification
     }
 }

@@ -8,6 +8,8 @@ namespace Braroren.Open.Common.Enumerations
         Informational = 1,
         Warning,
         Alert,
-        Ring
+        Ring,
+        Info = Informational,
+        High = Alert
     }
 }

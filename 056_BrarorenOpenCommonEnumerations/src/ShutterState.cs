@@ -11,6 +11,7 @@ namespace Braroren.Open.Common.Enumerations
         Unknown,
         Opening,
         Closing,
-        ENGAGED_AGAINST_SOLICITATION
+        ENGAGED_AGAINST_SOLICITATION,
+        Open = Opened
     }
 }

@@ -12,6 +12,7 @@ namespace Braroren.Open.Common.Enumerations
         Sequential,
         TIME,
         TwoBytes,
-        TwoWayMotion
+        TwoWayMotion,
+        Normal
     }
 }

@@ -7,6 +7,7 @@ namespace Braroren.Open.Common.Enumerations
     {
         TimerNotRunning = 0,
         TimerIsRunning,
-        EndOfTimer
+        EndOfTimer,
+        TimerOff = TimerNotRunning
     }
 }
