@@ -4,8 +4,6 @@ using System.IO.Compression;
 using System.Threading;
 using Braroren.Framework.System;
 using Braroren.Open.Common.BusinessLayer.BOSerialization;
-using Braroren.Open.Common.BusinessLayer.BusinessObjects.DallasWire;
-using Braroren.Open.Common.BusinessLayer.BusinessObjects.Settings;
 using Braroren.Open.Common.BusinessLayer.XmlDeviceBuilder;
 using Braroren.Open.Common.BusinessLayer.XmlDevicesMetaData;
 using Braroren.Open.Common.DataBaseArchive;
@@ -15,12 +13,9 @@ using Braroren.Open.Server.DAL.DALAccessor;
 using Braroren.Open.Server.DAL.DALExceptions;
 using Braroren.Open.Server.DAL.DALInterfaces;
 using Braroren.Open.Server.Devices.AbstractDevices.ADataContract;
-using Braroren.Open.Server.Engine.EngineMessage.EngineMessages.ObjectEngine;
-using Braroren.Open.Server.Engine.EngineMessage.EngineMessages.Requests;
 using Braroren.Open.Server.Engine.EngineMessage.JournalEngine;
 using Braroren.Framework.Serialization.GenericSerialization;
 using log4net;
-using ExportResources = Braroren.Open.Common.DataBaseArchive.ExportResources;
 
 namespace Braroren.Open.Server.Engine.HomeServer
 {

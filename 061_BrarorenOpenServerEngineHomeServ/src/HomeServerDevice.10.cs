@@ -36,9 +36,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
         /// </summary>
         private ICore m_Core;
 
-        private static readonly ILog logger = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType.Name);
 
-        private static readonly ILog loggerDatabase = LogManager.GetLogger(typeof(HomeServerDevice));
 
         #region Import/Export attributes
 
@@ -46,7 +44,6 @@ namespace Braroren.Open.Server.Engine.HomeServer
 
         private static readonly int m_maxDatabaseSize = 1 << 26; // 2^26 is quite enough for a database
 
-        private static readonly string m_currentMetadataFilePath = Path.Combine(DALAccessor.Instance.DataLayer.RuntimeDirectory, "current.meta");
 
         #endregion
 

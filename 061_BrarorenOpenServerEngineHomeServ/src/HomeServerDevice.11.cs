@@ -12,9 +12,7 @@ using Braroren.Open.Server.Controllers.AbstractDeviceController;
 using Braroren.Open.Server.Controllers.KnxDeviceController;
 using Braroren.Open.Server.Controllers.SerialPortController;
 using Braroren.Framework.NetUtils.Ephemeride;
-using Message = Braroren.Open.Server.Engine.EngineMessage.Message;
 
-using Braroren.Framework.System.Extensions;
 
 using Braroren.Open.Server.Devices.AbstractDevices.ADevicesInterfaces;
 using Braroren.Open.Server.Devices.AbstractDevices.ADataContract;

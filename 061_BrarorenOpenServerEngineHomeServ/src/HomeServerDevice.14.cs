@@ -43,12 +43,10 @@ using Braroren.Open.Server.Engine.EngineMessage.DeviceEngine;
 using Braroren.Open.Server.Devices.AbstractDevices.ADataContract;
 using Braroren.Framework.NetUtils.Ephemeride;
 using Braroren.Open.Server.BackupRestore.DatabaseBackupRestore;
-using Braroren.Open.Server.Devices.AbstractDevices.ADataContract.Video;
 using Braroren.Open.Server.Controllers.CameraDeviceController;
 using Braroren.Framework.NetUtils.IPCameraUtils;
 
 using Braroren.Open.Server.Controllers.SerialPortController;
-using Braroren.Open.Common.BusinessLayer.XmlDevicesMetaData.KnxDevicesReferential;
 using Braroren.Open.Server.Controllers.KnxDeviceController;
 using Braroren.Open.Server.Controllers.KnxTapkoDriver;
 using Braroren.Framework.IO;
@@ -75,12 +73,12 @@ namespace Braroren.Open.Server.Engine.HomeServer
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                dq += value;
+                m_AllCameraArchivesCleared += value;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                dq -= value;
+                m_AllCameraArchivesCleared -= value;
             }
         }
 
@@ -95,12 +93,12 @@ namespace Braroren.Open.Server.Engine.HomeServer
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                dr += value;
+                GetPortalArchiveHasChanged += value;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                dr -= value;
+                GetPortalArchiveHasChanged -= value;
             }
         }
 

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 
 using Braroren.Open.Common.BusinessLayer.BusinessObjects;
 using Braroren.Open.Common.Enumerations;
-using Braroren.Open.Common.XmlDevicesMetaData;
 
 using Braroren.Framework.NetUtils.Ephemeride;
 using Braroren.Framework.Messaging;
@@ -22,8 +21,6 @@ using Braroren.Open.Server.Devices.AbstractDevices.ADevicesInterfaces;
 using Braroren.Open.Server.Devices.AbstractDevices.AServicesInterfaces;
 using Braroren.Open.Server.Engine.EngineInterface;
 using Braroren.Open.Server.Engine.EngineMessage.JournalEngine;
-using Braroren.Open.Server.Engine.EngineMessage.MonitoringEngine;
-using Braroren.Open.Server.Engine.EngineMessage.SchedulingEngine;
 
 using log4net;
 #endregion

@@ -7,7 +7,6 @@ using System.Linq;
 using System.Xml;
 using Braroren.Framework.IO.Compression;
 using Braroren.Framework.Messaging;
-using Braroren.Framework.System.DataSize;
 using Braroren.Framework.Serialization.GenericSerialization;
 using Braroren.Open.Common.Enumerations;
 using Braroren.Open.Server.DAL.DALAccessor;
@@ -225,7 +224,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                     List<MessageItemBO> byDate = DALAccessor.Instance.DataLayer.GetJournalItems();
 
                     // remove messages dated before the filter value
-                    foreach (MessageItemBO messageItem in byDate.FindAll(message => filterValue.CompareTo(message.MessageDate.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture)) > 0)) {
+                    foreach (MessageItemBO messageItem in byDate.FindAll(message => filterValue.CompareTo(message.MessageDate.ToString("yyyy/MM/SubscriptionItemChange HH:mm:ss", CultureInfo.InvariantCulture)) > 0)) {
                         DALAccessor.Instance.DataLayer.RemoveJournalItem(messageItem.MessageID);
                     }
                     break;
@@ -355,9 +354,9 @@ namespace Braroren.Open.Server.Engine.HomeServer
         private void FireAllCameraArchivesClear()
         {
             // Invokes the all-archives handler only when one is attached.
-            if (dq != null)
+            if (m_AllCameraArchivesCleared != null)
             {
-                dq();
+                m_AllCameraArchivesCleared();
             }
         }
 
@@ -368,9 +367,9 @@ namespace Braroren.Open.Server.Engine.HomeServer
         {
             // An empty or null urn raises nothing.
             if(!string.IsNullOrEmpty(urn)) {
-                if (dr != null)
+                if (GetPortalArchiveHasChanged != null)
                 {
-                    dr(urn);
+                    GetPortalArchiveHasChanged(urn);
                 }
             }
         }

@@ -274,32 +274,32 @@ namespace Braroren.Open.Server.Engine.HomeServer
 		/// </summary>
 		public event HouseStatusChangeEventHandler HouseStatusChange
 		{
-			add { ds += value; }
-			remove { ds -= value; }
+			add { m_HouseStatusChange += value; }
+			remove { m_HouseStatusChange -= value; }
 		}
 
 		public event ServerContentChangeEventHandler ServerContentChange
 		{
-			add { dt += value; }
-			remove { dt -= value; }
+			add { m_ServerContentChange += value; }
+			remove { m_ServerContentChange -= value; }
 		}
 
 		public event ServerNotificationEventHandler ServerNotification
 		{
-			add { du += value; }
-			remove { du -= value; }
+			add { m_ServerNotification += value; }
+			remove { m_ServerNotification -= value; }
 		}
 
 		public event ServerExtendedNotificationEventHandler ServerExtendedNotification
 		{
-			add { dv += value; }
-			remove { dv -= value; }
+			add { m_ServerExtendedNotification += value; }
+			remove { m_ServerExtendedNotification -= value; }
 		}
 
 		public event FieldBusConnectionStateChangeEventHandler FieldBusConnectionStateChange
 		{
-			add { dw += value; }
-			remove { dw -= value; }
+			add { m_FieldBusConnectionStateChange += value; }
+			remove { m_FieldBusConnectionStateChange -= value; }
 		}
 
 		/// <summary>
@@ -307,33 +307,33 @@ namespace Braroren.Open.Server.Engine.HomeServer
 		/// </summary>
 		public event ServiceClosingEventHandler ServiceClosing
 		{
-			add { dx += value; }
-			remove { dx -= value; }
+			add { m_ServiceClosing += value; }
+			remove { m_ServiceClosing -= value; }
 		}
 
 		public event ExtendedNotificationResponseEventHandler ExtendedNotificationResponse
 		{
-			add { dy += value; }
-			remove { dy -= value; }
+			add { m_ExtendedNotificationResponse += value; }
+			remove { m_ExtendedNotificationResponse -= value; }
 		}
 
 		public event ExtendedNotificationDoneEventHandler ServerExtendedNotificationDone
 		{
-			add { dz += value; }
-			remove { dz -= value; }
+			add { ExtendedNotificationDone += value; }
+			remove { ExtendedNotificationDone -= value; }
 		}
 
 		public event Action<ChangeActionEvent, ProfileItem> ProfileItemChanged
 		{
-			add { ea += value; }
-			remove { ea -= value; }
+			add { ProfileItemChange += value; }
+			remove { ProfileItemChange -= value; }
 		}
 
 		public void FireClientNotification(DateTime date, string title, string message, string cameraID, TimeSpan timeOut, Severity severity)
 		{
 			// With no subscribers, nothing is built or sent. An exception from a handler
 			// propagates to the caller.
-			if (du != null)
+			if (m_ServerNotification != null)
 			{
 				var nd = new NotificationData();
 				nd.Date = date;
@@ -342,7 +342,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
 				nd.CameraID = cameraID;
 				nd.TimeOut = timeOut;
 				nd.NotificationSeverity = severity;
-				du(nd);
+				m_ServerNotification(nd);
 			}
 		}
 
@@ -360,7 +360,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
 		{
 			// Unlike the plain notification, no TimeOut is set. The extended form carries buttons,
 			// an ID, a type and a destination instead.
-			if (dv != null)
+			if (m_ServerExtendedNotification != null)
 			{
 				var nd = new ExtendedNotificationData();
 				nd.Date = date;
@@ -372,7 +372,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
 				nd.NotificationSeverity = severity;
 				nd.NotificationType = notificationType;
 				nd.Destination = destination;
-				dv(nd);
+				m_ServerExtendedNotification(nd);
 			}
 		}
 
@@ -382,11 +382,11 @@ namespace Braroren.Open.Server.Engine.HomeServer
 		/// <param name="notificationId"></param>
 		public void FireClientExtendedNotificationDone(Guid notificationId)
 		{
-			if (dz != null)
+			if (ExtendedNotificationDone != null)
 			{
 				// Clients use this ID to pair the done signal with the extended notification that
 				// carried the same NotificationId.
-				dz(notificationId);
+				ExtendedNotificationDone(notificationId);
 			}
 		}
 

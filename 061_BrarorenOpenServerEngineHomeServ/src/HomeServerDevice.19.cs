@@ -8,7 +8,6 @@ using Braroren.Open.Common.BusinessLayer.BusinessObjects;
 using Braroren.Open.Common.BusinessLayer.XmlDeviceBuilder;
 using Braroren.Open.Common.BusinessLayer.XmlDevicesMetaData;
 using Braroren.Open.Common.Enumerations;
-using Braroren.Open.Common.Enumerations.Base;
 using Braroren.Open.Server.DAL.DALAccessor;
 using Braroren.Open.Server.DAL.DALExceptions;
 using Braroren.Open.Server.DAL.DALInterfaces;
@@ -198,9 +197,9 @@ namespace Braroren.Open.Server.Engine.HomeServer
         #region IMonitoringService
         public void FireExtendedNotificationResponseEvent(Guid notificationId, NotificationButton response)
         {
-            if (dy != null)
+            if (m_ExtendedNotificationResponse != null)
             {
-                dy(notificationId, response);
+                m_ExtendedNotificationResponse(notificationId, response);
             }
         }
 
@@ -210,13 +209,13 @@ namespace Braroren.Open.Server.Engine.HomeServer
             {
                 loggerMonitoring.Debug("IMonitoring FireFieldBusConnectionStateChange");
             }
-            if (dw != null)
+            if (m_FieldBusConnectionStateChange != null)
             {
                 // The description is a fixed text. Only Status carries the reported state.
                 FieldBusConnectionData result = new FieldBusConnectionData();
                 result.Description = "description";
                 result.Status = fbc;
-                dw(result);
+                m_FieldBusConnectionStateChange(result);
             }
         }
 
@@ -226,9 +225,9 @@ namespace Braroren.Open.Server.Engine.HomeServer
             {
                 loggerMonitoring.Debug("IMonitoring FireServiceClosingEvent");
             }
-            if (dx != null)
+            if (m_ServiceClosing != null)
             {
-                dx();
+                m_ServiceClosing();
             }
 
         }

@@ -452,9 +452,9 @@ namespace Braroren.Open.Server.Engine.HomeServer
          private void FireProfileItemEvent(ChangeActionEvent sourceEvent, ProfileItem source)
          {
              // The handler is optional, so nothing is raised when no subscriber is set.
-             if (source != null && this.ea != null)
+             if (source != null && this.ProfileItemChange != null)
              {
-                 this.ea(sourceEvent, source);
+                 this.ProfileItemChange(sourceEvent, source);
              }
          }
 

@@ -10,9 +10,9 @@ namespace Braroren.Open.Server.Engine.HomeServer
     using Braroren.Open.Common.BusinessLayer.XmlDevicesMetaData;
     using Braroren.Open.Common.Enumerations;
     using Braroren.Open.Server.BackupRestore.DatabaseBackupRestore;
-    using Braroren.Open.Server.Controllers.AbstractDevices;
-    using Braroren.Open.Server.Controllers.CameraDevice;
-    using Braroren.Open.Server.Controllers.KnxDevice;
+    using Braroren.Open.Server.Controllers.AbstractDeviceController;
+    using Braroren.Open.Server.Controllers.CameraDeviceController;
+    using Braroren.Open.Server.Controllers.KnxDeviceController;
     using Braroren.Open.Server.Controllers.KnxTapkoDriver;
     using Braroren.Open.Server.Controllers.SerialPortController;
     using Braroren.Open.Server.DAL.DALAccessor;
@@ -747,49 +747,49 @@ namespace Braroren.Open.Server.Engine.HomeServer
             // Synchronized makes each add and remove lock this instance, so concurrent subscribe
             // and unsubscribe calls cannot lose a handler.
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { eb += value; }
+            add { m_FireSequenceStartTime += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { eb -= value; }
+            remove { m_FireSequenceStartTime -= value; }
         }
 
         public event FireTriggerDoneEventHandler TriggerDoneEvent
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { ec += value; }
+            add { FireTriggerDone += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { ec -= value; }
+            remove { FireTriggerDone -= value; }
         }
 
         public event SequenceStatusChangeEventHandler SequenceStatusChange
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { ed += value; }
+            add { m_SequenceStatusChange += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { ed -= value; }
+            remove { m_SequenceStatusChange -= value; }
         }
 
         public event SequenceModeChangeEventHandler SequenceModeChange
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { ee += value; }
+            add { m_SequenceModeChange += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { ee -= value; }
+            remove { m_SequenceModeChange -= value; }
         }
 
         public event TriggerExceptionChangeEventHandler TriggerExceptionChange
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { ef += value; }
+            add { m_TriggerExceptionChange += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { ef -= value; }
+            remove { m_TriggerExceptionChange -= value; }
         }
 
         public event TriggerChangeEventHandler ScheduledTriggerChange
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { eg += value; }
+            add { TriggerChange += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { eg -= value; }
+            remove { TriggerChange -= value; }
         }
         #endregion
     }

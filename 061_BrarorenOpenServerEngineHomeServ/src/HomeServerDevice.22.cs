@@ -26,7 +26,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
     /// </summary>
     public partial class HomeServerDevice : ASubscriber, IHomeServerDevice
     {
-        #region Implémentation de l'interface IDeviceConfiguration
+        #region Implémentation m_EnergyGatheringChange l'interface IDeviceConfiguration
 
         #region IScheduling
 
@@ -36,8 +36,8 @@ namespace Braroren.Open.Server.Engine.HomeServer
         {
             // Adding and removing handlers take the instance lock, so concurrent subscriptions
             // from several threads are applied one at a time.
-            add { lock (this) { eh += value; } }
-            remove { lock (this) { eh -= value; } }
+            add { lock (this) { TriggerAdded += value; } }
+            remove { lock (this) { TriggerAdded -= value; } }
         }
         /// <summary>
         /// Scheduling Event Triggers
@@ -45,8 +45,8 @@ namespace Braroren.Open.Server.Engine.HomeServer
         public event TriggerAddedEventHandler HouseStatusTriggerAdded
         {
             // Same locking rule as SequenceTriggerAdded.
-            add { lock (this) { ei += value; } }
-            remove { lock (this) { ei -= value; } }
+            add { lock (this) { TriggerRemoved += value; } }
+            remove { lock (this) { TriggerRemoved -= value; } }
         }
         /// <summary>
         /// Scheduling Event Instances
@@ -54,8 +54,8 @@ namespace Braroren.Open.Server.Engine.HomeServer
         public event Action<Instance> ScheduledInstanceChanged
         {
             // Same locking rule as SequenceTriggerAdded.
-            add { lock (this) { ej += value; } }
-            remove { lock (this) { ej -= value; } }
+            add { lock (this) { InstanceChange += value; } }
+            remove { lock (this) { InstanceChange -= value; } }
         }
 
         #endregion
@@ -513,13 +513,13 @@ namespace Braroren.Open.Server.Engine.HomeServer
         {
             // The call below is skipped when ed is null. The automation properties further down
             // are raised in either case.
-            if (ed != null)
+            if (m_SequenceStatusChange != null)
             {
                 // The thread hash code is logged so that status changes raised from different
                 // threads can be told apart.
                 if(loggerScheduling.IsDebugEnabled)
                     loggerScheduling.Debug("Sequence Status Change " + sequenceID + " " + newSequenceState + " " + Thread.CurrentThread.GetHashCode());
-                ed(sequenceID, newSequenceState);
+                m_SequenceStatusChange(sequenceID, newSequenceState);
             }
 
             // Manage automation properties (used to reflect states on the admin UI tester page) 

@@ -79,14 +79,14 @@ namespace Braroren.Open.Server.Engine.HomeServer
         {
             // The handler is checked for null because raising an event with no subscribers would
             // throw.
-            if (ef != null)
+            if (m_TriggerExceptionChange != null)
             {
                 if (loggerScheduling.IsDebugEnabled)
                     loggerScheduling.Debug("Trigger Exception Change " + Thread.CurrentThread.GetHashCode());
 
                 // The scheduled-instance event is raised only when ef has subscribers, and it
                 // always comes after ef.
-                ef(changeActionEvent, triggerExceptionBO);
+                m_TriggerExceptionChange(changeActionEvent, triggerExceptionBO);
                 // Fire an additional event to centralize actions on scheduledInstance
                 FireScheduledInstanceChanged(changeActionEvent, triggerExceptionBO);
             }
@@ -130,12 +130,12 @@ namespace Braroren.Open.Server.Engine.HomeServer
         public void FireSequenceModeChangeEvent(int sequenceID, SequenceMode sequenceMode)
         {
             // Without subscribers the mode change is not reported and nothing is logged.
-            if (ee != null)
+            if (m_SequenceModeChange != null)
             {
                 if (loggerScheduling.IsDebugEnabled)
                     loggerScheduling.Debug("Sequence Mode Change " + sequenceID + " " + sequenceMode + " " + Thread.CurrentThread.GetHashCode());
 
-                ee(sequenceID, sequenceMode);
+                m_SequenceModeChange(sequenceID, sequenceMode);
             }
         }
 
@@ -807,12 +807,12 @@ namespace Braroren.Open.Server.Engine.HomeServer
         public void FireTriggerChangeEvent(ChangeActionEvent changeActionEvent, ScheduledTriggerBO scheduledTriggerBO)
         {
             // Without subscribers the change is dropped silently.
-            if (eg != null)
+            if (TriggerChange != null)
             {
                 if (loggerScheduling.IsDebugEnabled)
                     loggerScheduling.Debug("Scheduled Trigger Change " + Thread.CurrentThread.GetHashCode());
 
-                eg(changeActionEvent, scheduledTriggerBO);
+                TriggerChange(changeActionEvent, scheduledTriggerBO);
             }
         }
 
@@ -824,12 +824,12 @@ namespace Braroren.Open.Server.Engine.HomeServer
         public void FireSequenceTriggerAddedEvent(int sequenceId, ScheduledTriggerBO scheduledTriggerBO)
         {
             // Without subscribers the added trigger is not reported.
-            if (eh != null)
+            if (TriggerAdded != null)
             {
                 if (loggerScheduling.IsDebugEnabled)
                     loggerScheduling.Debug("Sequence Trigger Added " + Thread.CurrentThread.GetHashCode());
 
-                eh(sequenceId, scheduledTriggerBO);
+                TriggerAdded(sequenceId, scheduledTriggerBO);
             }
         }
 
@@ -842,12 +842,12 @@ namespace Braroren.Open.Server.Engine.HomeServer
         public void FireHouseStatusTriggerAddedEvent(int houseStatusId, ScheduledTriggerBO scheduledTriggerBO)
         {
             // Without subscribers the added house status trigger is not reported.
-            if (ei != null)
+            if (TriggerRemoved != null)
             {
                 if (loggerScheduling.IsDebugEnabled)
                     loggerScheduling.Debug("HouseStatus Trigger Added " + Thread.CurrentThread.GetHashCode());
 
-                ei(houseStatusId, scheduledTriggerBO);
+                TriggerRemoved(houseStatusId, scheduledTriggerBO);
             }
         }
         #endregion

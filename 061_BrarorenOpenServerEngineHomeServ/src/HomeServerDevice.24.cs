@@ -6,7 +6,6 @@ using Braroren.Open.Common.BusinessLayer.XmlDevicesMetaData;
 using Braroren.Open.Common.BusinessLayer.XmlDeviceBuilder;
 using Braroren.Open.Common.DataBaseArchive;
 using Braroren.Open.Common.Enumerations;
-using Braroren.Open.Common.ExceptionManagement.Enumerations;
 using Braroren.Open.Server.Controllers.AbstractDeviceController;
 using Braroren.Open.Server.Controllers.CameraDeviceController;
 using Braroren.Open.Server.Controllers.KnxDeviceController;
@@ -405,12 +404,12 @@ namespace Braroren.Open.Server.Engine.HomeServer
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                ek += value;
+                SchedulationDefinitionChange += value;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                ek -= value;
+                SchedulationDefinitionChange -= value;
             }
         }
 
@@ -423,9 +422,9 @@ namespace Braroren.Open.Server.Engine.HomeServer
         {
             // Reading ek and then invoking it is not covered by the accessor lock, so a handler
             // removed in between can still be called once.
-            if (ek != null && source != null)
+            if (SchedulationDefinitionChange != null && source != null)
             {
-                ek(sourceEvent, source);
+                SchedulationDefinitionChange(sourceEvent, source);
             }
         }
         #endregion

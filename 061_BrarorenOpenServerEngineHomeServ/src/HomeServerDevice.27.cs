@@ -675,11 +675,9 @@ namespace Braroren.Open.Server.Engine.HomeServer
       private static readonly String CAMERA_PRESETS = "CameraPresets";
 
       /// <summary>
-      /// 1048576 bytes = 1 MiB, and 20971520 = 20 MiB.
+      /// 1048576 bytes = 1 MiB.
       /// </summary>
-      private static readonly Int32 m_maxChunkSize = 1048576;
       private static readonly Int32 m_maxHeaderLength = 1048576;
-      private static readonly Int32 m_maxDatabaseSize = 20971520;
       private static readonly Int32 m_maxResourceSize = 1048576;
 
       /// <summary>

@@ -34,7 +34,6 @@ using log4net;
 using Braroren.Framework.NetUtils.Ephemeride;
 using Braroren.Open.Server.Engine.EngineMessage;
 
-using InterfaceDefs = Braroren.Open.Server.Engine.EngineInterface.Definitions;
 using Interface = Braroren.Open.Server.Engine.EngineInterface;
 using Device = Braroren.Open.Server.Devices.AbstractDevices;
 using Designer = Braroren.Open.Server.Engine.EngineMessage;

@@ -476,13 +476,13 @@ namespace Braroren.Open.Server.Engine.HomeServer
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.cx += value;
+                this.m_PropertyChanged += value;
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.cx -= value;
+                this.m_PropertyChanged -= value;
             }
         }
 
@@ -494,13 +494,13 @@ namespace Braroren.Open.Server.Engine.HomeServer
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.cy += value;
+                this.m_StartTimer += value;
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.cy -= value;
+                this.m_StartTimer -= value;
             }
         }
 
@@ -512,13 +512,13 @@ namespace Braroren.Open.Server.Engine.HomeServer
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.cz += value;
+                this.m_CancelTimer += value;
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.cz -= value;
+                this.m_CancelTimer -= value;
             }
         }
 
@@ -536,13 +536,13 @@ namespace Braroren.Open.Server.Engine.HomeServer
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.da += value;
+                this.JournalItemAdded += value;
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.da -= value;
+                this.JournalItemAdded -= value;
             }
         }
 
@@ -559,13 +559,13 @@ namespace Braroren.Open.Server.Engine.HomeServer
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.db += value;
+                this.m_DevicePropertyChange += value;
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.db -= value;
+                this.m_DevicePropertyChange -= value;
             }
         }
 
@@ -574,13 +574,13 @@ namespace Braroren.Open.Server.Engine.HomeServer
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.dc += value;
+                this.m_MeasureHistoryChange += value;
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.dc -= value;
+                this.m_MeasureHistoryChange -= value;
             }
         }
 
@@ -589,13 +589,13 @@ namespace Braroren.Open.Server.Engine.HomeServer
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.dd += value;
+                this.SubscriptionItemChange += value;
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.dd -= value;
+                this.SubscriptionItemChange -= value;
             }
         }
 
@@ -604,13 +604,13 @@ namespace Braroren.Open.Server.Engine.HomeServer
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.de += value;
+                this.m_EnergyGatheringChange += value;
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.de -= value;
+                this.m_EnergyGatheringChange -= value;
             }
         }
 
@@ -619,13 +619,13 @@ namespace Braroren.Open.Server.Engine.HomeServer
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.df += value;
+                this.m_TariffChange += value;
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.df -= value;
+                this.m_TariffChange -= value;
             }
         }
 
@@ -637,13 +637,13 @@ namespace Braroren.Open.Server.Engine.HomeServer
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.dg += value;
+                this.CameraPlaylistPositionChange += value;
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.dg -= value;
+                this.CameraPlaylistPositionChange -= value;
             }
         }
 
@@ -652,13 +652,13 @@ namespace Braroren.Open.Server.Engine.HomeServer
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.dh += value;
+                this.CameraPresetResultChange += value;
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.dh -= value;
+                this.CameraPresetResultChange -= value;
             }
         }
 
@@ -675,13 +675,13 @@ namespace Braroren.Open.Server.Engine.HomeServer
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.di += value;
+                this.ExportInformaitionsAvailableChanged += value;
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.di -= value;
+                this.ExportInformaitionsAvailableChanged -= value;
             }
         }
 

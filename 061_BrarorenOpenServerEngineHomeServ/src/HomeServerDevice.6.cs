@@ -21,7 +21,6 @@ using Braroren.Open.Common.BusinessLayer.XmlDeviceBuilder;
 using CameraModel = Braroren.Open.Common.BusinessLayer.BusinessObjects.CameraBO;
 using Braroren.Framework.Messaging;
 using Braroren.Open.Server.Engine.EngineMessage.SchedulerEngine;
-using Braroren.Open.Common.DataBaseArchive.FaultWriter;
 
 namespace Braroren.Open.Server.Engine.HomeServer
 {

@@ -393,9 +393,9 @@ namespace Braroren.Open.Server.Engine.HomeServer
         private void FireAutomationPropertiesChanged(AutomationProperties properties)
         {
             // Launch the automation properties event to clients
-            if (EventAutomationPropertiesChanged != null)
+            if (AutomationPropertiesChange != null)
             {
-                EventAutomationPropertiesChanged(properties);
+                AutomationPropertiesChange(properties);
             }
         }
 
@@ -691,36 +691,36 @@ namespace Braroren.Open.Server.Engine.HomeServer
                 m_ServerInformationData = properties;
             }
             // Launch the ServerProperties event to clients
-            if (EventServerPropertiesChanged != null)
+            if (ServerPropertiesChange != null)
             {
                 var infos = GetServerPropertiesData(m_ServerInformationData);
-                EventServerPropertiesChanged(infos);
+                ServerPropertiesChange(infos);
             }
         }
 
         public event Action<ServerPropertiesData> ServerPropertiesChanged
         {
-            add { EventServerPropertiesChanged += value; }
-            remove { EventServerPropertiesChanged -= value; }
+            add { ServerPropertiesChange += value; }
+            remove { ServerPropertiesChange -= value; }
         }
 
         public event Action<IDeviceProperties> DevicePropertiesChanged
         {
-            add { EventDevicePropertiesChanged += value; }
-            remove { EventDevicePropertiesChanged -= value; }
+            add { DevicePropertiesChange += value; }
+            remove { DevicePropertiesChange -= value; }
 
         }
 
         public event Action<AutomationProperties> AutomationPropertiesChanged
         {
-            add { EventAutomationPropertiesChanged += value; }
-            remove { EventAutomationPropertiesChanged -= value; }
+            add { AutomationPropertiesChange += value; }
+            remove { AutomationPropertiesChange -= value; }
         }
 
         public event Action<List<IDeviceProperties>> DeviceEnginePropertiesChanged
         {
-            add { EventDeviceEnginePropertiesChanged += value; }
-            remove { EventDeviceEnginePropertiesChanged -= value; }
+            add { ListOfDevicePropertiesChange += value; }
+            remove { ListOfDevicePropertiesChange -= value; }
         }
 
         public SendActionsResult SendActions(List<DeviceAction> deviceActions)
@@ -737,9 +737,9 @@ namespace Braroren.Open.Server.Engine.HomeServer
         /// <param name="obj"></param>
         private void HomeServerDevice_DeviceEnginePropertiesChanged(List<IDeviceProperties> obj)
         {
-            if (EventDeviceEnginePropertiesChanged != null)
+            if (ListOfDevicePropertiesChange != null)
             {
-                EventDeviceEnginePropertiesChanged(obj);
+                ListOfDevicePropertiesChange(obj);
             }
         }
 

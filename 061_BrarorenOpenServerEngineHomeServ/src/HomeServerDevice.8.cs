@@ -48,9 +48,9 @@ namespace Braroren.Open.Server.Engine.HomeServer
         public event Action<SecurityStatusDataContract> SecurityStatusChanged
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { dn += value; }
+            add { SecurityStatusChange += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { dn -= value; }
+            remove { SecurityStatusChange -= value; }
         }
         /// <summary>
         /// Fires SecurityStatus change event.
@@ -58,8 +58,8 @@ namespace Braroren.Open.Server.Engine.HomeServer
         /// <param name="newSecurityStatus">new SecurityStatus</param>
         public  void FireSecurityStatusChangeEvent(SecurityStatusDataContract newSecurityStatus)
         {
-            if (dn != null)
-                dn(newSecurityStatus);
+            if (SecurityStatusChange != null)
+                SecurityStatusChange(newSecurityStatus);
         }
 
         public  SecurityStatusDataContract GetSecurityStatus()
@@ -541,9 +541,9 @@ namespace Braroren.Open.Server.Engine.HomeServer
         public event Action<ConfigurationVersions> ConfigurationVersionsChanged
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { dp += value; }
+            add { ConfigurationVersionsChange += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { dp -= value; }
+            remove { ConfigurationVersionsChange -= value; }
         }
 
         public HouseConfigurationResult GetHouseConfiguration(GetHouseConfigurationRequest houseConfigRequest)
@@ -558,12 +558,12 @@ namespace Braroren.Open.Server.Engine.HomeServer
 
         private void OnConfigurationVersionsChanged(ConfigurationVersions obj)
         {
-            if (dp != null)
+            if (ConfigurationVersionsChange != null)
             {
-                dp(obj);
+                ConfigurationVersionsChange(obj);
             }
 
-            ServerContentChangeEventHandler handler = dt;
+            ServerContentChangeEventHandler handler = m_ServerContentChange;
             if (handler != null) handler(new ServerContentChangeData() { ChangeAction = ChangeActionEvent.caeModification, ChangeObjectType = ObjectType.otGroup, ChangeValue = "0" });
         }
         #endregion

@@ -272,7 +272,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             // The notification is only raised when a handler is attached to ej and an exception
             // object is given. Other change kinds leave instance null, so nothing is sent for
             // them.
-            if (triggerExceptionBO != null && ej != null)
+            if (triggerExceptionBO != null && InstanceChange != null)
             {
                 Instance instance = null;
                 switch (changeActionEvent)
@@ -294,7 +294,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                 }
                 if (instance != null)
                 {
-                    ej(instance);
+                    InstanceChange(instance);
                 }
             }
         }

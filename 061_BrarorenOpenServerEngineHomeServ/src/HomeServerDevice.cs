@@ -118,16 +118,16 @@ namespace Braroren.Open.Server.Engine.HomeServer
 
 #pragma warning disable 0067
 // The event 'HomeServer.HomeServerDevice.PropertyChanged' is never used
-		private PropertyChangedEventHandler PropertyChanged;
+		private PropertyChangedEventHandler m_PropertyChanged;
 #pragma warning restore 0067
 
 #pragma warning disable 0067
 // The event 'HomeServer.HomeServerDevice.StartTimer' is never used
-		private StartTimerEventHandler StartTimer;
+		private StartTimerEventHandler m_StartTimer;
 #pragma warning restore 0067
 #pragma warning disable 0067
 // The event 'HomeServer.HomeServerDevice.CancelTimer' is never used
-		private CancelTimerEventHandler CancelTimer;
+		private CancelTimerEventHandler m_CancelTimer;
 #pragma warning restore 0067
 
 #pragma warning disable 0067
@@ -137,12 +137,12 @@ namespace Braroren.Open.Server.Engine.HomeServer
 
 #pragma warning disable 0067
 // The event 'HomeServer.HomeServerDevice.DevicePropertyChange' is never used
-        private Action<ChangeActionEvent, DevicePropertyBO> DevicePropertyChange;
+        private Action<ChangeActionEvent, DevicePropertyBO> m_DevicePropertyChange;
 #pragma warning restore 0067
 
 #pragma warning disable 0067
 // The event 'HomeServer.HomeServerDevice.MeasureHistoryChange' is never used
-        private Action<ChangeActionEvent, MeasureHistoryBO> MeasureHistoryChange;
+        private Action<ChangeActionEvent, MeasureHistoryBO> m_MeasureHistoryChange;
 #pragma warning restore 0067
 
 #pragma warning disable 0067
@@ -152,12 +152,12 @@ namespace Braroren.Open.Server.Engine.HomeServer
 
 #pragma warning disable 0067
 // The event 'HomeServer.HomeServerDevice.EnergyGatheringChange' is never used
-        private Action<ChangeActionEvent, EnergyGatheringBO> EnergyGatheringChange;
+        private Action<ChangeActionEvent, EnergyGatheringBO> m_EnergyGatheringChange;
 #pragma warning restore 0067
 
 #pragma warning disable 0067
 // The event 'HomeServer.HomeServerDevice.TariffChange' is never used
-        private Action<ChangeActionEvent, TariffBO> TariffChange;
+        private Action<ChangeActionEvent, TariffBO> m_TariffChange;
 #pragma warning restore 0067
 
 #pragma warning disable 0067
@@ -179,7 +179,6 @@ namespace Braroren.Open.Server.Engine.HomeServer
 		
 		private string m_FriendlyName;
 
-		private ICore m_Core;
 
 		private ServerBOV4 m_ServerInformationData;
 
@@ -245,31 +244,31 @@ namespace Braroren.Open.Server.Engine.HomeServer
         private Thread m_GetPortalArchiveThread;
         private ExportStatusData m_ExportResult;
 
-        private AllCameraArchivesClearedEventHandler AllCameraArchivesCleared;
+        private AllCameraArchivesClearedEventHandler m_AllCameraArchivesCleared;
 
         // data Service
         private Action<string> GetPortalArchiveHasChanged;
 
         Braroren.Framework.Serialization.GenericSerialization.InvariantCultureStringSerializer m_Serializer = new Braroren.Framework.Serialization.GenericSerialization.InvariantCultureStringSerializer();
 
-        private HouseStatusChangeEventHandler HouseStatusChange;
-        private ServerContentChangeEventHandler ServerContentChange;
-        private ServerNotificationEventHandler ServerNotification;
-        private ServerExtendedNotificationEventHandler ServerExtendedNotification;
-        private FieldBusConnectionStateChangeEventHandler FieldBusConnectionStateChange;
-        private ServiceClosingEventHandler ServiceClosing;
-        private ExtendedNotificationResponseEventHandler ExtendedNotificationResponse;
+        private HouseStatusChangeEventHandler m_HouseStatusChange;
+        private ServerContentChangeEventHandler m_ServerContentChange;
+        private ServerNotificationEventHandler m_ServerNotification;
+        private ServerExtendedNotificationEventHandler m_ServerExtendedNotification;
+        private FieldBusConnectionStateChangeEventHandler m_FieldBusConnectionStateChange;
+        private ServiceClosingEventHandler m_ServiceClosing;
+        private ExtendedNotificationResponseEventHandler m_ExtendedNotificationResponse;
         private ExtendedNotificationDoneEventHandler ExtendedNotificationDone;
         private Action<ChangeActionEvent, ProfileItem> ProfileItemChange;
 
         public string m_backgroundPath;
         public string m_iconPath;
 
-        private FireSequenceStartTimeEventHandler FireSequenceStartTime;
+        private FireSequenceStartTimeEventHandler m_FireSequenceStartTime;
         private FireTriggerDoneEventHandler FireTriggerDone;
-        private SequenceStatusChangeEventHandler SequenceStatusChange;
-        private SequenceModeChangeEventHandler SequenceModeChange;
-        private TriggerExceptionChangeEventHandler TriggerExceptionChange;
+        private SequenceStatusChangeEventHandler m_SequenceStatusChange;
+        private SequenceModeChangeEventHandler m_SequenceModeChange;
+        private TriggerExceptionChangeEventHandler m_TriggerExceptionChange;
         private TriggerChangeEventHandler TriggerChange;
         private TriggerAddedEventHandler TriggerAdded;
         private TriggerAddedEventHandler TriggerRemoved;

@@ -181,6 +181,10 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.AServicesInterfaces
         MemoryStream GetServerLogFile();
     }
 
+    public interface IHomeServerConfiguration
+    {
+    }
+
     public interface IHouseConfigurationService
     {
         void AddHouseStatusSequence(int houseStatusID, int sequenceID, int start, int stop, bool allowed);
