@@ -18,6 +18,11 @@ namespace Braroren.Open.Server.DAL.DALInterfaces
         /// <summary>
         /// Selection.
         /// </summary>
-        Selection = 2
+        Selection = 2,
+        NotABackup = 3,
+        AllProfiles = All,
+        FAProfileIdList = Selection,
+        ProfilesFromIDList = Selection,
+        psmIDs = Selection
     }
 }

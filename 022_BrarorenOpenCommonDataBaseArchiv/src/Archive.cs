@@ -21,6 +21,7 @@ namespace Braroren.Open.Common.DataBaseArchive
         public const string DATABASE_SCRIPT_FILE = "DatabaseCreationScripts.xml";
 
         private readonly DataZipper m_Zip;
+        private readonly string m_FileName;
 
         /// <summary>
         /// A new, empty archive.
@@ -35,12 +36,40 @@ namespace Braroren.Open.Common.DataBaseArchive
         /// </summary>
         public Archive(string fileName)
         {
+            m_FileName = fileName;
             using (FileStream file = File.OpenRead(fileName))
             {
                 var copy = new MemoryStream();
                 file.CopyTo(copy);
                 copy.Position = 0;
                 m_Zip = DataZipper.Read(copy);
+            }
+        }
+
+        /// <summary>
+        /// The archive held in the given stream (read at once).
+        /// </summary>
+        public Archive(Stream stream)
+        {
+            var copy = new MemoryStream();
+            stream.CopyTo(copy);
+            copy.Position = 0;
+            m_Zip = DataZipper.Read(copy);
+        }
+
+        /// <summary>
+        /// Writes the archive back to the file it was read from.
+        /// </summary>
+        public void Save()
+        {
+            Save(m_FileName);
+        }
+
+        public void Save(string fileName)
+        {
+            using (FileStream file = File.Create(fileName))
+            {
+                m_Zip.Save(file);
             }
         }
 

@@ -13,6 +13,7 @@ namespace Braroren.Open.Common.Enumerations
         OK = ActivationParameters_OK,
         WrongActivationCode = PasswordError,
         WrongSerialNumber = SerialNumberError,
-        ActivationFailed = ActivationParametersError
+        ActivationFailed = ActivationParametersError,
+        Unknown = 4
     }
 }

@@ -8,6 +8,13 @@ namespace Braroren.Open.Common.Enumerations
         Inactive = 0,
         Active = 1,
         Acknowledged = 2,
-        Seen = Acknowledged
+        Seen = Acknowledged,
+        NOT_APPLICABLE = 3,
+        amsUndefined = 4,
+        None = Inactive,
+        Off = Inactive,
+        NotAlert = Inactive,
+        Untreated = Active,
+        Validated = Acknowledged
     }
 }

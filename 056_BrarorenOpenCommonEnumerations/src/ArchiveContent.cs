@@ -17,6 +17,8 @@ namespace Braroren.Open.Common.Enumerations
         Journal = 0x10,
         Resources = 0x20,
         Subscriptions = 0x40,
-        CameraPresets = 0x80
+        CameraPresets = 0x80,
+        CAMERA_PRESET = CameraPresets,
+        Database = ConfigurationData
     }
 }

@@ -9,6 +9,11 @@ namespace Braroren.Open.Common.Enumerations
         UnexplainedFailure,
         NoPortal,
         NonexistentArchive,
-        FileSystemError
+        FileSystemError,
+        PortalDeletionFailed,
+        ArchiveNotFound = NonexistentArchive,
+        NoError = Success,
+        PortalNotResponding = NoPortal,
+        ServerError = FileSystemError
     }
 }

@@ -6,6 +6,7 @@ namespace Braroren.Open.Common.Enumerations
     public enum ArchiveSessionOperation
     {
         Commit,
-        Abort
+        Abort,
+        ABORT = Abort
     }
 }

@@ -7,6 +7,8 @@ namespace Braroren.Open.Common.Enumerations
     {
         SendAction,
         GetAutomationItems,
-        SetAutomationItems
+        SetAutomationItems,
+        SEND_ACTION = SendAction,
+        SETPROPERTIES = SetAutomationItems
     }
 }

@@ -6,6 +6,10 @@ namespace Braroren.Open.Common.Enumerations
     public enum AutomationItemType
     {
         HouseStatus = 1,
-        Sequence
+        Sequence,
+        None = 0,
+        SERVER = 3,
+        System = 4,
+        SEQUENCE = Sequence
     }
 }

@@ -11,6 +11,17 @@ namespace Braroren.Open.Common.Enumerations
         ArchiveAlreadyExists,
         FullBuffer,
         FileSystemError,
-        OutOfMemory
+        OutOfMemory,
+        NO_MACHINE_BOX_EXISTING,
+        SYSTEM_NO_FREE_SPACE,
+        COMMUNICATION_ERROR = NoPortal,
+        Error = UnexplainedFailure,
+        IOError = FileSystemError,
+        LABEL_ALREADY_EXISTING = ArchiveAlreadyExists,
+        PortalDoesntRespond = NoPortal,
+        RESULT_OK = Success,
+        SYSTEM_MEMORY_ERROR = OutOfMemory,
+        ServerDatabaseBufferFull = FullBuffer,
+        UNKNOWN_ERROR = UnexplainedFailure
     }
 }

@@ -12,6 +12,12 @@ namespace Braroren.Open.Common.Enumerations
         Name,
         Count,
         MATCHING_ALARM_AUDIT_ID,
-        MATCHING_ALARM_JOURNAL_ID
+        MATCHING_ALARM_JOURNAL_ID,
+        ALL = All,
+        CAMERA_URN = CameraID,
+        CODE = ArchiveID,
+        DATE = Date,
+        LIMIT = Count,
+        NAME = Name
     }
 }

@@ -6,6 +6,8 @@ namespace Braroren.Open.Common.Enumerations
     public enum CameraModelType
     {
         Basic,
-        Ptz
+        Ptz,
+        PTZ = Ptz,
+        Static = Basic
     }
 }

@@ -6,6 +6,7 @@ namespace Braroren.Open.Common.Enumerations
     public enum CameraStreamType
     {
         stilljpeg,
-        motionjpeg
+        motionjpeg,
+        StillImage = stilljpeg
     }
 }

@@ -30,6 +30,11 @@ namespace Braroren.Open.Common.Enumerations
         Deleted = Remove,
         ENews = Add,
         EMoved = Update,
-        EDeleted = Remove
+        EDeleted = Remove,
+        ElementAdded = Add,
+        ElementRemoved = Remove,
+        ElementUpdated = Update,
+        UPDATED = Update,
+        caeModification = Update
     }
 }

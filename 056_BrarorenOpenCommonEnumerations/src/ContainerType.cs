@@ -7,6 +7,8 @@ namespace Braroren.Open.Common.Enumerations
     {
         All,
         None,
-        Group
+        Group,
+        ContainerGroup = Group,
+        Room = Group
     }
 }

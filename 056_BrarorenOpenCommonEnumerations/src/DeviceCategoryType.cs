@@ -25,6 +25,7 @@ namespace Braroren.Open.Common.Enumerations
         Alarm,
         PushButton,
         Outputs,
-        Scenes
+        Scenes,
+        ctServer
     }
 }

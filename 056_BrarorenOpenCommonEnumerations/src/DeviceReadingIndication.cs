@@ -28,6 +28,7 @@ namespace Braroren.Open.Common.Enumerations
         /// Read only while a client shows the current state, never by a periodic job.
         /// </summary>
         CurrentStateScreen = -2,
-        NotAvailable = Never
+        NotAvailable = Never,
+        NONE = Never
     }
 }

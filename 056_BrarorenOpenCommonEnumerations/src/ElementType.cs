@@ -14,6 +14,15 @@ namespace Braroren.Open.Common.Enumerations
         CameraArchive,
         CustomResource,
         Other = 50,
-        None
+        None,
+        ET_HomeServer,
+        Error,
+        General,
+        Journal,
+        Scheduling,
+        ElementType_None = None,
+        NA = None,
+        HOUSE_STATUS = HouseStatus,
+        SEQUENCE = Sequence
     }
 }

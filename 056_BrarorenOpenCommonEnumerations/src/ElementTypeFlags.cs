@@ -34,6 +34,15 @@ namespace Braroren.Open.Common.Enumerations
         Tariffs = Tariff,
         TimePrograms = TimeProgram,
         CAMERA = Camera,
-        SEQUENCE = Sequence
+        SEQUENCE = Sequence,
+        eEngineConfigurationData = 0x200,
+        eCamera = Camera,
+        eDevices = Device,
+        eGroups = Group,
+        eHouseStatuses = HouseStatus,
+        eSequences = Sequence,
+        eServerSetting = ServerSettings,
+        eTariffProfil = Tariff,
+        eTimeProgram = TimeProgram
     }
 }

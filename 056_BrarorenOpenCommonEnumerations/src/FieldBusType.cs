@@ -8,6 +8,10 @@ namespace Braroren.Open.Common.Enumerations
         Knx,
         X10,
         IP,
-        KNX = Knx
+        KNX = Knx,
+        KnxFieldBus = Knx,
+        Wifi = IP,
+        Camera = IP,
+        IpCameraTest = IP
     }
 }

@@ -11,6 +11,15 @@ namespace Braroren.Open.Common.Enumerations
         MeasureHistory,
         Usage,
         EnergyGathering,
-        Measurement = MeasureHistory
+        Measurement = MeasureHistory,
+        SUBSCRIPTION_TARIFF_CHANGES = 6,
+        DEVICE_PROPERTY = DeviceProperty,
+        HIT_DeviceProperty = DeviceProperty,
+        HIT_EnergyGathering = EnergyGathering,
+        HIT_MeasureHistory = MeasureHistory,
+        HIT_Subscription = Subscription,
+        HIT_Tariff = Tariff,
+        HIT_Usage = Usage,
+        TARIFF = Tariff
     }
 }

@@ -9,6 +9,11 @@ namespace Braroren.Open.Common.Enumerations
         InvalidFile,
         FileSystemError,
         AlreadyProcessing,
-        OutOfMemory
+        OutOfMemory,
+        ArchiveMismatch = InvalidFile,
+        ErrorDuringOperation = FileSystemError,
+        InvalidDatabase = InvalidFile,
+        OutOfMemoryError = OutOfMemory,
+        UnableToStart = AlreadyProcessing
     }
 }

@@ -14,6 +14,13 @@ namespace Braroren.Open.Common.Enumerations
         Camera,
         Hbox,
         HouseStatus,
-        UserAction
+        UserAction,
+        Configuration,
+        Database,
+        DevicesEngine,
+        Home,
+        OTHER,
+        jcPassive,
+        Surveillance = Security
     }
 }

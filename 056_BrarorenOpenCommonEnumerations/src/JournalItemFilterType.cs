@@ -12,6 +12,11 @@ namespace Braroren.Open.Common.Enumerations
         Category,
         Source,
         Severity,
-        Count
+        Count,
+        EventType = Type,
+        Id = JournalItemID,
+        ItemID = 9,
+        ItemType = 8,
+        Last = Count
     }
 }

@@ -7,6 +7,13 @@ namespace Braroren.Open.Common.Enumerations
     {
         Status = 1,
         System,
-        Update
+        Update,
+        Action,
+        Camera,
+        DataBaseLog,
+        Global,
+        OperationInformation,
+        jitNotRelatedDevice,
+        Info = Status
     }
 }

@@ -71,6 +71,17 @@ namespace Braroren.Open.Common.Enumerations
         IsTechnicalAlarm = GlobalAlarmControlTechnicalAlarm,
         IsFireAlarm = GlobalAlarmControlFireAlarm,
         IsFrostAlarm = FrostAlarm,
-        IsWindAlarm = WindAlarm
+        IsWindAlarm = WindAlarm,
+        ArchiveChanged = 52,
+        ArchiveRemoved = 53,
+        DeleteBackup = 54,
+        ServerError = 55,
+        SERVER_DATABASE_EXPORT = 56,
+        SERVER_DATABASE_IMPORT = 57,
+        SERVER_DATABASE_RESTORE = 58,
+        Publish = Publication,
+        KNXP_SET_PHYSICAL_ADDRESS = MediaCouplerPhysicalAddressChanged,
+        jtidConnectFieldbus = MediaCouplerConnected,
+        jtidDisconnectFieldbus = MediaCouplerDisconnected
     }
 }

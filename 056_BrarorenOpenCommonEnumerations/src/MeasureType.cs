@@ -10,6 +10,7 @@ namespace Braroren.Open.Common.Enumerations
         Periodically,
         OnEvent,
         HourlyWithMinMax,
-        Extrema
+        Extrema,
+        NONE = None
     }
 }

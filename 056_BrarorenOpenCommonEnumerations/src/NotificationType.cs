@@ -14,6 +14,7 @@ namespace Braroren.Open.Common.Enumerations
         Alarm = SecurityNotification,
         Security = SecurityNotification,
         DoorPhone = DoorPhoneNotification,
-        Doorphone = DoorPhoneNotification
+        Doorphone = DoorPhoneNotification,
+        GENERAL = BasicNotification
     }
 }

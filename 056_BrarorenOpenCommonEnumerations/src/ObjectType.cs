@@ -19,6 +19,12 @@ namespace Braroren.Open.Common.Enumerations
         ProfileExtension,
         None,
         CAMERA = Camera,
-        SEQUENCE = Sequence
+        SEQUENCE = Sequence,
+        SERVER = 13,
+        HOUSESTATUSINSTANCE = HouseStatusInstance,
+        PROFILEEXTENSION = ProfileExtension,
+        otDevice = Device,
+        otGroup = Group,
+        otSequence = Sequence
     }
 }

@@ -11,6 +11,9 @@ namespace Braroren.Open.Common.Enumerations
         All = 3,
         Common = 4,
         Display,
-        Dashboard
+        Dashboard,
+        AllExtensions = All,
+        NONE = None,
+        petNone = None
     }
 }

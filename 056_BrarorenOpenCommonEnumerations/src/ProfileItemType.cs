@@ -7,6 +7,7 @@ namespace Braroren.Open.Common.Enumerations
     {
         Profile,
         ProfileExtension,
-        Favorite
+        Favorite,
+        Extension = ProfileExtension
     }
 }

@@ -7,6 +7,8 @@ namespace Braroren.Open.Common.Enumerations
     {
         Name,
         Icon,
-        GroupID
+        GroupID,
+        IconID = Icon,
+        ParentID = GroupID
     }
 }

@@ -7,6 +7,7 @@ namespace Braroren.Open.Common.Enumerations
     {
         Never = -1,
         LocalAccess = 0,
-        LocalAndRemoteAccess
+        LocalAndRemoteAccess,
+        eFromServer
     }
 }

@@ -7,6 +7,7 @@ namespace Braroren.Open.Common.Enumerations
     {
         None,
         Waiting,
-        Recording
+        Recording,
+        PORTAL
     }
 }

@@ -10,6 +10,7 @@ namespace Braroren.Open.Common.Enumerations
         Pending,
         ResetFailed,
         NoModuleFound,
-        UnknownError
+        UnknownError,
+        Unknown = UnknownError
     }
 }

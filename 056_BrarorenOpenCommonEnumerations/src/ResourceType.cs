@@ -7,6 +7,7 @@ namespace Braroren.Open.Common.Enumerations
     {
         Background,
         Icon,
-        All
+        All,
+        eBackground = Background
     }
 }

@@ -10,6 +10,10 @@ namespace Braroren.Open.Common.Enumerations
         NoPortal,
         NonexistentArchive,
         FileSystemError,
-        OutOfMemory
+        OutOfMemory,
+        ErrorDuringOperation = UnexplainedFailure,
+        NoResponse = NoPortal,
+        ReadingError = FileSystemError,
+        UnableToFindingArchive = NonexistentArchive
     }
 }

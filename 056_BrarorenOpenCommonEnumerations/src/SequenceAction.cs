@@ -10,6 +10,13 @@ namespace Braroren.Open.Common.Enumerations
         Stop,
         Record,
         Skipnext,
-        UndefinedAction
+        UndefinedAction,
+        BEGIN = Play,
+        Execute = Play,
+        ON = Play,
+        START = Play,
+        REACTIVATE = 6,
+        SKIP = Skipnext,
+        STOP = Stop
     }
 }

@@ -7,6 +7,7 @@ namespace Braroren.Open.Common.Enumerations
     {
         Auto,
         Manu,
-        NoTrigger
+        NoTrigger,
+        Normal = Auto
     }
 }

@@ -14,6 +14,11 @@ namespace Braroren.Open.Common.Enumerations
         Cancelling,
         Rollbacking,
         AutoEvaluation,
-        Initialization
+        Initialization,
+        EXTERNAL_EMERGENCY,
+        SKIP,
+        TEST,
+        EXECUTING = Running,
+        STOP = Finished
     }
 }

@@ -6,6 +6,7 @@ namespace Braroren.Open.Common.Enumerations
     public enum ServerOperationalStatus
     {
         Idle,
-        Error
+        Error,
+        osNormal = Idle
     }
 }

@@ -10,6 +10,11 @@ namespace Braroren.Open.Common.Enumerations
         Alert,
         Ring,
         Info = Informational,
-        High = Alert
+        High = Alert,
+        Error = 5,
+        Critical = 6,
+        ERROR = Error,
+        Information = Informational,
+        severity4 = Ring
     }
 }

@@ -9,6 +9,13 @@ namespace Braroren.Open.Common.Enumerations
         Server,
         Portal,
         Local,
-        Memory
+        Memory,
+        Device,
+        File,
+        Metadata,
+        MemoryCard,
+        OS,
+        PORTAL = Portal,
+        SERVER = Server
     }
 }

@@ -16,6 +16,10 @@ namespace Braroren.Open.Common.Enumerations
         Advanced,
         Planned,
         Moved,
-        MovedDelta
+        MovedDelta,
+        MOVE = Move,
+        MOVEDONE = Moved,
+        NONE = None,
+        SKIP = Skipped
     }
 }

@@ -7,6 +7,7 @@ namespace Braroren.Open.Common.Enumerations
     {
         NoUpdate = 0,
         UpdateAvailable,
-        Unknown
+        Unknown,
+        uaNone = NoUpdate
     }
 }

@@ -163,7 +163,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                             // Each entry is laid out as a 16-byte Guid, a 4-byte little-endian
                             // length on typical platforms, then the raw file bytes. LoadArchive
                             // reads entries in this same order.
-                            archive.Write(resource.ID.ToByteArray(), 0, 16);
+                            archive.Write(resource.GUID.ToByteArray(), 0, 16);
                             archive.Write(BitConverter.GetBytes((int)input.Length), 0, 4);
                         }
                         while (input.Position < input.Length)
@@ -601,7 +601,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                             resourceLength = BitConverter.ToInt32(resourceLengthBytes, 0);
                             ResourceBO resource = resources.Find(delegate (ResourceBO candidate)
                             {
-                                return candidate.ID == resourceIdentifier;
+                                return candidate.GUID == resourceIdentifier;
                             });
                             // Search for the resource on DB matching the specified resource GUID
                             if(resource != null)

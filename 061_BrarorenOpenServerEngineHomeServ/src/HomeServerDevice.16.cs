@@ -9,6 +9,7 @@ using Braroren.Framework.IO.Compression;
 using Braroren.Framework.Messaging;
 using Braroren.Framework.Serialization.GenericSerialization;
 using Braroren.Open.Common.Enumerations;
+using Braroren.Open.Common.ExceptionManagement.Enumerations;
 using Braroren.Open.Server.DAL.DALAccessor;
 using Braroren.Open.Server.Devices.AbstractDevices.ADataContract;
 using Braroren.Open.Common.BusinessLayer.BusinessObjects;

@@ -8,6 +8,7 @@ using Braroren.Open.Common.BusinessLayer.BusinessObjects;
 using Braroren.Open.Common.BusinessLayer.XmlDeviceBuilder;
 using Braroren.Open.Common.BusinessLayer.XmlDevicesMetaData;
 using Braroren.Open.Common.Enumerations;
+using Braroren.Open.Common.ExceptionManagement.Enumerations;
 using Braroren.Open.Server.DAL.DALAccessor;
 using Braroren.Open.Server.DAL.DALExceptions;
 using Braroren.Open.Server.DAL.DALInterfaces;
@@ -411,8 +412,8 @@ namespace Braroren.Open.Server.Engine.HomeServer
             else
             {
                 logger.Error("GetProfileItems, The request is null");
-                result.RequestResult.ErrorCode = (int?)ErrorManager.ErrorCodes.E_INVALIDARG;
-                result.RequestResult.ResultSet.Add(new ResultData("GetProfileItems", ElementType.General, "The request is null", (int?)ErrorManager.ErrorCodes.E_INVALIDARG));
+                result.RequestResult.ErrorCode = (int)ErrorManager.ErrorCodes.E_INVALIDARG;
+                result.RequestResult.ResultSet.Add(new ResultData("GetProfileItems", ElementType.General, "The request is null", (int)ErrorManager.ErrorCodes.E_INVALIDARG));
             }
 
             return result;

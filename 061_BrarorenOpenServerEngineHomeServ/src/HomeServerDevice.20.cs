@@ -6,6 +6,7 @@ using System.Diagnostics.CodeAnalysis;
 using log4net;
 
 using Braroren.Open.Common.Enumerations;
+using Braroren.Open.Common.ExceptionManagement.Enumerations;
 using Braroren.Framework.Messaging;
 using Braroren.Open.Server.Engine.EngineInterface;
 using Braroren.Open.Server.Engine.EngineMessage;

@@ -735,7 +735,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             List<ResourceBO> listResources = ((IDALResource)DALAccessor.Instance.DataLayer).GetResources();
             if (listResources != null)
             {
-                listResources.ForEach(r => size += r.Size);
+                listResources.ForEach(r => size += r.Hash);
             }
 
             return size;

@@ -51,7 +51,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
          if (cameraBOobj == null)
          {
             throw new InvalidParameterException(
-                  "HomeServerDevice VideoCameraSetDeviceThread, invalid cameraBOobj is null");
+                  "HomeServerDevice VideoCameraSetDeviceThread, invalid cameraBOobj is null", null);
          }
          // A non-CameraBOV4 argument throws InvalidCastException here, outside the try, so it
          // reaches the caller unlogged.
@@ -68,7 +68,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             List<CameraPresetBO> presetList = ((IDALCamera)DALAccessor.Instance.DataLayer).GetCameraPresets(cameraBO.ID);
             if (presetList != null)
             {
-               // Stored presets take Position and Icon from the incoming preset of the same name.
+               // Stored presets take Order and PreviewImage from the incoming preset of the same name.
                // Only the copies in this list change, and nothing here writes them back, because
                // the list is fetched again below.
                presetList.ForEach(delegate(CameraPresetBO preset)
@@ -77,8 +77,8 @@ namespace Braroren.Open.Server.Engine.HomeServer
                   {
                      if (preset.Name == cameraPreset.Name)
                      {
-                        preset.Position = cameraPreset.Position;
-                        preset.Icon = cameraPreset.Icon;
+                        preset.Order = cameraPreset.Order;
+                        preset.PreviewImage = cameraPreset.PreviewImage;
                      }
                   }
                });
@@ -95,7 +95,8 @@ namespace Braroren.Open.Server.Engine.HomeServer
                      });
                   if (existingPreset == null)
                   {
-                     ((IDALCamera)DALAccessor.Instance.DataLayer).AddCameraPreset(cameraBO.ID, preset);
+                     preset.CameraID = cameraBO.ID.ToString();
+                     ((IDALCamera)DALAccessor.Instance.DataLayer).AddCameraPreset(preset);
                   }
                });
                // Fetched again so the list has the presets just added, including any identifiers
@@ -103,12 +104,11 @@ namespace Braroren.Open.Server.Engine.HomeServer
                presetList = ((IDALCamera)DALAccessor.Instance.DataLayer).GetCameraPresets(cameraBO.ID);
                presetList = presetList.ConvertAll(new Converter<CameraPresetBO, CameraPresetBO>(delegate(CameraPresetBO preset)
                {
-                  // A preset that lacks Position or Icon is filled in by the data layer from other
-                  // camera presets. Complete presets are returned unchanged.
-                  if (preset.Position == null ||
-                        preset.Icon == null)
+                  // A preset that lacks its preview image is filled in from another stored preset
+                  // of the same name. Complete presets are returned unchanged.
+                  if (preset.PreviewImage == null)
                   {
-                     return ((IDALCamera)DALAccessor.Instance.DataLayer).UpdateCameraPresetWithOtherCameraPresets(preset);
+                     return UpdateCameraPresetWithOtherCameraPresets(preset);
                   }
                   return preset;
                }));
@@ -226,6 +226,18 @@ namespace Braroren.Open.Server.Engine.HomeServer
             throw;
          }
          return URL;
+      }
+
+      /// <summary>
+      /// Copies the preview image of another stored preset of the same name into this one.
+      /// </summary>
+      private CameraPresetBO UpdateCameraPresetWithOtherCameraPresets(CameraPresetBO preset)
+      {
+         CameraPresetBO other = ((IDALCamera)DALAccessor.Instance.DataLayer).GetAllCameraPresets(true).Find(
+            p => p.ID != preset.ID && p.PresetName == preset.PresetName && p.PreviewImage != null);
+         if (other != null)
+            preset.PreviewImage = other.PreviewImage;
+         return preset;
       }
 
       public List<CameraPresetBO> VideoCameraGetPresetsList(int cameraID)

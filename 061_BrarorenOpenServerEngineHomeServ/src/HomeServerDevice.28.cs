@@ -59,6 +59,10 @@ namespace Braroren.Open.Server.Engine.HomeServer
 		/// </summary>
 		private sealed partial class AddResourceToArchiveDelegate
 		{
+			public HomeServerDevice homeServer;
+			public Stream archive;
+			public byte[] buffer;
+
             /// <summary>
 			/// Method used to store the resource and its information in a buffer
 			/// </summary>
@@ -70,7 +74,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
 				{
 					// Icons and backgrounds live in different subfolders of the server directory;
 					// resource.Path is relative to the folder chosen by the resource type.
-					string filePath = (resource.Type == ResourceType.eBackground ? ki.kh.m_Core.HomeAutomationServerDirectory + ki.kh.m_backgroundPath : ki.kh.m_Core.HomeAutomationServerDirectory + ki.kh.m_iconPath) + resource.Path;
+					string filePath = (resource.Type == ResourceType.eBackground ? homeServer.m_Core.HomeAutomationServerDirectory + homeServer.m_backgroundPath : homeServer.m_Core.HomeAutomationServerDirectory + homeServer.m_iconPath) + resource.Path;
 					FileStream fs = null;
 					try
 					{
@@ -82,23 +86,23 @@ namespace Braroren.Open.Server.Engine.HomeServer
 						// repeated buffer doubling while the file is copied in chunks. For
 						// example, a 1000-byte archive and a 500-byte file give 1000 + 16 + 4 +
 						// 500 = 1520 bytes.
-						if (ki.archive is MemoryStream)
+						if (archive is MemoryStream)
 						{
-							lock (ki.archive)
+							lock (archive)
 							{
-								((MemoryStream)ki.archive).Capacity = (int)ki.archive.Length + Marshal.SizeOf(typeof(Guid)) + 4 + (int)fs.Length;
+								((MemoryStream)archive).Capacity = (int)archive.Length + Marshal.SizeOf(typeof(Guid)) + 4 + (int)fs.Length;
 							}
 						}
-						lock (ki.archive)
+						lock (archive)
 						{
 							// Each record is laid out as a 16-byte GUID, then a 4-byte Int32 file
 							// length, then the raw file bytes. A reader depends on this order to
 							// split the archive, so the two header writes must stay together and
 							// stay first.
-							ki.archive.Write(resource.GUID.ToByteArray(), 0, Marshal.SizeOf(typeof(Guid)));
+							archive.Write(resource.GUID.ToByteArray(), 0, Marshal.SizeOf(typeof(Guid)));
 							// The length is cast to Int32, so the format holds only files smaller
 							// than 2 GB.
-							ki.archive.Write(BitConverter.GetBytes((Int32)fs.Length), 0, 4);
+							archive.Write(BitConverter.GetBytes((Int32)fs.Length), 0, 4);
 						}
 						int iSouceBytesRead;
 						// The copy loop is driven by the file position rather than the read count,
@@ -106,9 +110,9 @@ namespace Braroren.Open.Server.Engine.HomeServer
 						while (fs.Position < fs.Length)
 						{
 							iSouceBytesRead = fs.Read(buffer, 0, buffer.Length);
-							lock (ki.archive)
+							lock (archive)
 							{
-								ki.archive.Write(buffer, 0, iSouceBytesRead);
+								archive.Write(buffer, 0, iSouceBytesRead);
 							}
 						}
 					}

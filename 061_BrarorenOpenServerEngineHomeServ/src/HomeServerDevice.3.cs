@@ -6,6 +6,7 @@ using System.Linq;
 using System.Data;
 
 using Braroren.Open.Common.Enumerations;
+using Braroren.Open.Common.ExceptionManagement.Enumerations;
 using Braroren.Open.Common.BusinessLayer.BusinessObjects;
 using Braroren.Open.Common.BusinessLayer.BOSerialization;
 

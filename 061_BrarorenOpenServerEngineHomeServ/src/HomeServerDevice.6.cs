@@ -112,15 +112,15 @@ namespace Braroren.Open.Server.Engine.HomeServer
         private void DataLayer_SequenceStartTimeChange(int sequenceID, DateTime nextStartTime)
         {
             // Null check on the event, so a start time change with no listeners is dropped.
-            if (SequenceStartTimeChange != null)
+            if (m_FireSequenceStartTime != null)
             {
-                SequenceStartTimeChange(sequenceID, nextStartTime);
+                m_FireSequenceStartTime(sequenceID, nextStartTime);
             }
         }
         private void DataLayer_SequenceChanged(ChangeActionEvent sourceEvent, Braroren.Open.Common.BusinessLayer.BusinessObjects.SequenceBO source)
         {
             //Send internal event (triggering configuration update)
-            if (ServerContentChangeEvent != null)
+            if (m_ServerContentChange != null)
             {
                 var serverContentChangeData = new ServerContentChangeData();
                 serverContentChangeData.ChangeAction = sourceEvent;
@@ -128,7 +128,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                 // Sequences are identified by numeric ID as text, while cameras and devices use
                 // their Urn.
                 serverContentChangeData.ChangeValue = source.ID.ToString();
-                ServerContentChangeEvent(serverContentChangeData);
+                m_ServerContentChange(serverContentChangeData);
             }
 
             // The configuration update runs whether or not listeners exist.
@@ -157,13 +157,13 @@ namespace Braroren.Open.Server.Engine.HomeServer
         private void DataLayer_CameraChanged(ChangeActionEvent sourceEvent, Braroren.Open.Common.BusinessLayer.BusinessObjects.CameraBO source)
         {
             //Send internal event (triggering configuration update)
-            if (ServerContentChangeEvent != null)
+            if (m_ServerContentChange != null)
             {
                 var serverContentChangeData = new ServerContentChangeData();
                 serverContentChangeData.ChangeAction = sourceEvent;
                 serverContentChangeData.ChangeObjectType = ObjectType.Camera;
                 serverContentChangeData.ChangeValue = source.Urn;
-                ServerContentChangeEvent(serverContentChangeData);
+                m_ServerContentChange(serverContentChangeData);
             }
 
             m_SerializedConfigurationManager.UpdateConfiguration(source, sourceEvent);
@@ -175,9 +175,9 @@ namespace Braroren.Open.Server.Engine.HomeServer
         private void DataLayer_CameraArchiveChanged(ChangeActionEvent sourceEvent, Braroren.Open.Common.BusinessLayer.BusinessObjects.CameraArchiveBOV4 source)
         {
             //Notify core for Archive modifications
-            if (ServerContentChangeEvent != null)
+            if (m_ServerContentChange != null)
             {
-                // The journal entry is written only when a ServerContentChangeEvent listener is
+                // The journal entry is written only when a m_ServerContentChange listener is
                 // attached, because it sits inside the listener check; with no listener, archive
                 // changes leave no journal trace.
                 FireMessage(new Braroren.Open.Server.Engine.EngineMessage.JournalEngine.AddEventActionMessage(JournalItemType.Camera, DateTime.Now, JournalCategory.Camera, Severity.Information, source.CameraUrn, source.ID.ToString(), JournalTypeID.ArchiveChanged, sourceEvent.ToString(), AlertState.NotAlert));
@@ -187,7 +187,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                 serverContentChangeData.ChangeAction = sourceEvent;
                 serverContentChangeData.ChangeObjectType = ObjectType.CameraArchive;
                 serverContentChangeData.ChangeValue = source.ID.ToString();
-                ServerContentChangeEvent(serverContentChangeData);
+                m_ServerContentChange(serverContentChangeData);
             }
         }
 
@@ -197,21 +197,21 @@ namespace Braroren.Open.Server.Engine.HomeServer
         private void DataLayer_CameraPresetChanged(ChangeActionEvent sourceEvent, Braroren.Open.Common.BusinessLayer.BusinessObjects.CameraPresetBO source)
         {
             //Notify core for Preset modifications
-            if (ServerContentChangeEvent != null)
+            if (m_ServerContentChange != null)
             {
                 //Send internal event (triggering configuration update)
                 var serverContentChangeData = new ServerContentChangeData();
                 serverContentChangeData.ChangeAction = sourceEvent;
                 serverContentChangeData.ChangeObjectType = ObjectType.CameraPreset;
                 serverContentChangeData.ChangeValue = source.ID.ToString();
-                ServerContentChangeEvent(serverContentChangeData);
+                m_ServerContentChange(serverContentChangeData);
             }
         }
 
         private void DataLayer_DeviceChanged(ChangeActionEvent sourceEvent, Braroren.Open.Common.BusinessLayer.BusinessObjects.DeviceBO source)
         {
             //Send internal event (triggering configuration update)
-            if (ServerContentChangeEvent != null)
+            if (m_ServerContentChange != null)
             {
                 var serverContentChangeData = new ServerContentChangeData();
                 serverContentChangeData.ChangeAction = sourceEvent;
@@ -220,7 +220,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                 // alone.
                 serverContentChangeData.ChangeObjectType = ObjectType.Camera;
                 serverContentChangeData.ChangeValue = source.Urn;
-                ServerContentChangeEvent(serverContentChangeData);
+                m_ServerContentChange(serverContentChangeData);
             }
             m_SerializedConfigurationManager.UpdateConfiguration(source, sourceEvent);
         }
@@ -236,12 +236,12 @@ namespace Braroren.Open.Server.Engine.HomeServer
         private void DataLayer_HouseStatusChanged(ChangeActionEvent sourceEvent, Braroren.Open.Common.BusinessLayer.BusinessObjects.HouseStatusBO source)
         {
             //Send internal event (triggering configuration update)
-            if (HouseStatusChangeEvent != null)
+            if (m_HouseStatusChange != null)
             {
                 // The house status event is raised before the journal entry and the automation
                 // update, and the journal and automation steps run even when no listener is
                 // attached.
-                HouseStatusChangeEvent(source.HouseStatus);
+                m_HouseStatusChange(source.HouseStatus);
             }
             
             // The journal value is the numeric house status, for example "2" for an enum value of
@@ -263,13 +263,13 @@ namespace Braroren.Open.Server.Engine.HomeServer
         private void DataLayer_ResourceChanged(ChangeActionEvent sourceEvent, Braroren.Open.Common.BusinessLayer.BusinessObjects.ResourceBO source)
         {
             //Send internal event (triggering configuration update)
-            if (ServerContentChangeEvent != null)
+            if (m_ServerContentChange != null)
             {
                 var serverContentChangeData = new ServerContentChangeData();
                 serverContentChangeData.ChangeAction = sourceEvent;
                 serverContentChangeData.ChangeObjectType = ObjectType.Resource;
                 serverContentChangeData.ChangeValue = source.ID.ToString();
-                ServerContentChangeEvent(serverContentChangeData);                
+                m_ServerContentChange(serverContentChangeData);                
             }
         }
                 
@@ -279,7 +279,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             // the other handlers, which notify first; a listener reading configuration sees the
             // new shortcut state.
             m_SerializedConfigurationManager.UpdateConfiguration(source, sourceEvent);
-            if (ServerContentChangeEvent != null)
+            if (m_ServerContentChange != null)
             {
                 var serverContentChangeData = new ServerContentChangeData();
                 serverContentChangeData.ChangeAction = sourceEvent;
@@ -287,7 +287,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                 // Shortcut changes are reported as a change of the owning group, using
                 // OwnerGroupId rather than the shortcut's own ID.
                 serverContentChangeData.ChangeValue = source.OwnerGroupId.ToString();
-                ServerContentChangeEvent(serverContentChangeData);
+                m_ServerContentChange(serverContentChangeData);
             }
         }
         
@@ -301,14 +301,14 @@ namespace Braroren.Open.Server.Engine.HomeServer
         private void DataLayer_GroupChanged(ChangeActionEvent sourceEvent, Braroren.Open.Common.BusinessLayer.BusinessObjects.GroupBO source)
         {
             //Send internal event (triggering configuration update)
-            if (ServerContentChangeEvent != null)
+            if (m_ServerContentChange != null)
             {
                 var serverContentChangeData = new ServerContentChangeData();
                 serverContentChangeData.ChangeAction = sourceEvent;
                 serverContentChangeData.ChangeObjectType = ObjectType.Group;
                 // The group ID is sent as text, for example 12 becomes "12".
                 serverContentChangeData.ChangeValue = source.ID.ToString(); ;
-                ServerContentChangeEvent(serverContentChangeData);
+                m_ServerContentChange(serverContentChangeData);
             }
 
             m_SerializedConfigurationManager.UpdateConfiguration(source, sourceEvent);
@@ -321,13 +321,13 @@ namespace Braroren.Open.Server.Engine.HomeServer
             if (source != null)
             {
                 //Send internal event (triggering configuration update)
-                if (ServerContentChangeEvent != null)
+                if (m_ServerContentChange != null)
                 {
                     var serverContentChangeData = new ServerContentChangeData();
                     serverContentChangeData.ChangeAction = sourceEvent;
                     serverContentChangeData.ChangeObjectType = ObjectType.Profile;
                     serverContentChangeData.ChangeValue = source.ID.ToString();
-                    ServerContentChangeEvent(serverContentChangeData);
+                    m_ServerContentChange(serverContentChangeData);
                 }
 
                 // Only profiles with a non-zero Version, or deletions, raise the profile item

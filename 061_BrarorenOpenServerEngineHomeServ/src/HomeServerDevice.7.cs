@@ -11,6 +11,7 @@ using Braroren.Open.Server.DAL.DALInterfaces.TimeProgram;
 using Braroren.Open.Server.Engine.EngineInterface;
 using Braroren.Open.Common.BusinessLayer.BusinessObjects;
 using Braroren.Open.Common.Enumerations;
+using Braroren.Open.Common.ExceptionManagement.Enumerations;
 using log4net;
 using Braroren.Open.Server.Devices.AbstractDevices.ADataContract;
 using Braroren.Framework.NetUtils.Ephemeride;
@@ -40,15 +41,15 @@ namespace Braroren.Open.Server.Engine.HomeServer
             {
                 ServerContentChangeData serverContentChange;
                 // Send notification to the server
-                if (FireServerContentChanged != null)
+                if (m_ServerContentChange != null)
                 {
                     serverContentChange = new ServerContentChangeData();
                     serverContentChange.ChangeAction = sourceEvent;
                     serverContentChange.ChangeObjectType = ObjectType.PROFILEEXTENSION;
                     serverContentChange.ChangeValue = source.ID.ToString();
-                    if (FireServerContentChanged != null)
+                    if (m_ServerContentChange != null)
                     {
-                        FireServerContentChanged(serverContentChange);
+                        m_ServerContentChange(serverContentChange);
                     }
                 }
 
@@ -67,9 +68,9 @@ namespace Braroren.Open.Server.Engine.HomeServer
                 serverContentChange.ChangeObjectType = ObjectType.HOUSESTATUSINSTANCE;
                 serverContentChange.ChangeValue = source.ID.ToString();
 
-                if (FireServerContentChanged != null)
+                if (m_ServerContentChange != null)
                 {
-                    FireServerContentChanged(serverContentChange);
+                    m_ServerContentChange(serverContentChange);
                 }
             }
             // This is outside the null check, so the serialized configuration manager also
@@ -84,67 +85,67 @@ namespace Braroren.Open.Server.Engine.HomeServer
 
         private void DataLayer_DevicePropertyChanged(Common.Enumerations.ChangeActionEvent sourceEvent, DevicePropertyBO source)
         {
-            if (source != null && EventDevicePropertyChanged != null)
+            if (source != null && m_DevicePropertyChange != null)
             {
-                EventDevicePropertyChanged(sourceEvent, source);
+                m_DevicePropertyChange(sourceEvent, source);
             }
         }
 
         private void DataLayer_TariffHistoryChanged(int id, byte[] data)
         {
-            if (EventHistoryChanged != null)
+            if (CameraPresetResultChange != null)
             {
                 // Tariff history has no sub-property, so an empty name is sent; device property
                 // history uses the name to tell which field changed.
-                EventHistoryChanged(id, String.Empty, Common.Enumerations.HistoryItemType.TARIFF, data);
+                CameraPresetResultChange(id, String.Empty, Common.Enumerations.HistoryItemType.TARIFF, data);
             }
         }
 
         private void DataLayer_SubscriptionTariffChangesHistoryChanged(int id, byte[] data)
         {
-            if (EventHistoryChanged != null)
+            if (CameraPresetResultChange != null)
             {
-                EventHistoryChanged(id, String.Empty, Common.Enumerations.HistoryItemType.SUBSCRIPTION_TARIFF_CHANGES, data);
+                CameraPresetResultChange(id, String.Empty, Common.Enumerations.HistoryItemType.SUBSCRIPTION_TARIFF_CHANGES, data);
             }
         }
 
         private void DataLayer_DevicePropertyMeasureReferenceModesChanged(int id, byte[] data)
         {
-            if (EventHistoryChanged != null)
+            if (CameraPresetResultChange != null)
             {
-                EventHistoryChanged(id, "MeasureReferenceModes", Common.Enumerations.HistoryItemType.DEVICE_PROPERTY, data);
+                CameraPresetResultChange(id, "MeasureReferenceModes", Common.Enumerations.HistoryItemType.DEVICE_PROPERTY, data);
             }
         }
 
         private void DataLayer_DevicePropertySchedulationDefinitionChanged(int id, byte[] data)
         {
-            if (EventHistoryChanged != null)
+            if (CameraPresetResultChange != null)
             {
-                EventHistoryChanged(id, "SchedulationDefinition", Common.Enumerations.HistoryItemType.DEVICE_PROPERTY, data);
+                CameraPresetResultChange(id, "SchedulationDefinition", Common.Enumerations.HistoryItemType.DEVICE_PROPERTY, data);
             }
         }
 
         void DataLayer_MeasureHistoryRemoved(int devicePropertyId, DateTime firstHistoryDate)
         {
-            if (EventMeasureHistoryRemoved != null)
+            if (CameraPlaylistPositionChange != null)
             {
-                EventMeasureHistoryRemoved(devicePropertyId, firstHistoryDate);
+                CameraPlaylistPositionChange(devicePropertyId, firstHistoryDate);
             }
         }
 
         private void DataLayer_MeasureHistoryChanged(Common.Enumerations.ChangeActionEvent sourceEvent, MeasureHistoryBO source)
         {
-            if (source != null && EventMeasureHistoryChanged != null)
+            if (source != null && m_MeasureHistoryChange != null)
             {
-                EventMeasureHistoryChanged(sourceEvent, source);
+                m_MeasureHistoryChange(sourceEvent, source);
             }
         }
 
         private void DataLayer_TariffChanged(Common.Enumerations.ChangeActionEvent sourceEvent, TariffBO source)
         {
-            if (source != null && EventTariffChanged != null)
+            if (source != null && m_TariffChange != null)
             {
-                EventTariffChanged(sourceEvent, source);
+                m_TariffChange(sourceEvent, source);
             }
 
             // This is outside the null check, so the serialized configuration is updated even when
@@ -154,17 +155,17 @@ namespace Braroren.Open.Server.Engine.HomeServer
 
         private void DataLayer_SubscriptionChanged(ChangeActionEvent sourceEvent, SubscriptionBOV2 source)
         {
-            if (source != null && EventSubscriptionChanged != null)
+            if (source != null && SubscriptionItemChange != null)
             {
-                EventSubscriptionChanged(sourceEvent, source);
+                SubscriptionItemChange(sourceEvent, source);
             }
         }
 
         private void DataLayer_EnergyGatheringChanged(Common.Enumerations.ChangeActionEvent sourceEvent, EnergyGatheringBO source)
         {
-            if (source != null && EventEnergyGatheringChanged != null)
+            if (source != null && m_EnergyGatheringChange != null)
             {
-                EventEnergyGatheringChanged(sourceEvent, source);
+                m_EnergyGatheringChange(sourceEvent, source);
             }
         }
 
@@ -184,9 +185,9 @@ namespace Braroren.Open.Server.Engine.HomeServer
                 // The currency symbol travels with the change so clients can refresh displayed
                 // amounts without requesting the server record again.
                 serverContentChange.CurrencySymbol = source.CurrencySymbol;
-                if (FireServerContentChanged != null)
+                if (m_ServerContentChange != null)
                 {
-                    FireServerContentChanged(serverContentChange);
+                    m_ServerContentChange(serverContentChange);
                 }
                 // This stores the new server record before notifying, so later property requests
                 // (for example after a system time change) use these values instead of re-reading
@@ -358,9 +359,9 @@ namespace Braroren.Open.Server.Engine.HomeServer
                         Type type = gatewayMessage.GetType();
                         if (type == typeof(EngineMessage.SchedulerEngine.SequenceTaskDoneScheduledMessage))
                         {
-                            if (EventSequenceTaskDone != null)
+                            if (FireTriggerDone != null)
                             {
-                                EventSequenceTaskDone(((EngineMessage.SchedulerEngine.SequenceTaskDoneScheduledMessage)gatewayMessage).TaskId);
+                                FireTriggerDone(((EngineMessage.SchedulerEngine.SequenceTaskDoneScheduledMessage)gatewayMessage).TaskId);
                             }
                         }
                         else if (type == typeof(EngineMessage.SchedulerEngine.SystemTimeHasChangedMessage))

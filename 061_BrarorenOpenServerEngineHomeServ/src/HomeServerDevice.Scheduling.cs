@@ -14,6 +14,8 @@ using Braroren.Open.Common.BusinessLayer.XmlDeviceBuilder;
 using Braroren.Open.Common.BusinessLayer.XmlDevicesMetaData;
 using Braroren.Open.Common.DataBaseArchive;
 using Braroren.Open.Common.Enumerations;
+using Braroren.Open.Common.ExceptionManagement.Enumerations;
+using ErrorCodes = Braroren.Open.Common.ExceptionManagement.Enumerations.ErrorManager.ErrorCodes;
 using Braroren.Open.Server.BackupRestore.DatabaseBackupRestore;
 using Braroren.Open.Server.Controllers.AbstractDeviceController;
 using Braroren.Open.Server.Controllers.CameraDeviceController;
