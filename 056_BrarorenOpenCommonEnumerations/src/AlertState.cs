@@ -8,6 +8,7 @@ namespace Braroren.Open.Common.Enumerations
         Inactive = 0,
         Active = 1,
         Acknowledged = 2,
+<<<<<<< HEAD
         Seen = Acknowledged,
         NOT_APPLICABLE = 3,
         amsUndefined = 4,
@@ -16,5 +17,8 @@ namespace Braroren.Open.Common.Enumerations
         NotAlert = Inactive,
         Untreated = Active,
         Validated = Acknowledged
+=======
+        NotActive = Inactive
+>>>>>>> main
     }
 }

@@ -24,6 +24,7 @@ namespace Braroren.Open.Common.Enumerations
         AddLightingDevice = Add,
         RemoveLightingDevice = Remove,
         ModifyLightingDevice = Update,
+<<<<<<< HEAD
         Modif = Update,
         Modified = Update,
         Created = Add,
@@ -36,5 +37,11 @@ namespace Braroren.Open.Common.Enumerations
         ElementUpdated = Update,
         UPDATED = Update,
         caeModification = Update
+=======
+        Insert = Add,
+        EVENT_ADD = Add,
+        EVENT_REMOVE = Remove,
+        EVENT_UPDATE = Update
+>>>>>>> main
     }
 }

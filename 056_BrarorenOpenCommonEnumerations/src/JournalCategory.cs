@@ -14,6 +14,7 @@ namespace Braroren.Open.Common.Enumerations
         Camera,
         Hbox,
         HouseStatus,
+<<<<<<< HEAD
         UserAction,
         Configuration,
         Database,
@@ -22,5 +23,9 @@ namespace Braroren.Open.Common.Enumerations
         OTHER,
         jcPassive,
         Surveillance = Security
+=======
+        Sequence_Engine = Automation,
+        Other = None
+>>>>>>> main
     }
 }

@@ -8,6 +8,7 @@ namespace Braroren.Open.Common.Enumerations
         Status = 1,
         System,
         Update,
+<<<<<<< HEAD
         Action,
         Camera,
         DataBaseLog,
@@ -15,5 +16,8 @@ namespace Braroren.Open.Common.Enumerations
         OperationInformation,
         jitNotRelatedDevice,
         Info = Status
+=======
+        Event = Status
+>>>>>>> main
     }
 }

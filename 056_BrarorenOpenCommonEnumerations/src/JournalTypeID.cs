@@ -61,6 +61,7 @@ namespace Braroren.Open.Common.Enumerations
         FrostAlarm = 49,
         WindAlarm = 50,
         DeviceTested,
+<<<<<<< HEAD
         IsAlert = GlobalAlarmControlAlert,
         IsSilentAlert = GlobalAlarmControlSilentAlert,
         IsAnomaly = GlobalAlarmControlAnomaly,
@@ -83,5 +84,9 @@ namespace Braroren.Open.Common.Enumerations
         KNXP_SET_PHYSICAL_ADDRESS = MediaCouplerPhysicalAddressChanged,
         jtidConnectFieldbus = MediaCouplerConnected,
         jtidDisconnectFieldbus = MediaCouplerDisconnected
+=======
+        AbortAlarmCancelled = SequenceStateChange,
+        ChangeEnableState = SequenceModeChange
+>>>>>>> main
     }
 }

@@ -8,6 +8,10 @@ namespace Braroren.Open.Common.Enumerations
         Background,
         Icon,
         All,
+<<<<<<< HEAD
         eBackground = Background
+=======
+        None
+>>>>>>> main
     }
 }

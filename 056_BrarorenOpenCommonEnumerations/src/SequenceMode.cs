@@ -8,6 +8,11 @@ namespace Braroren.Open.Common.Enumerations
         Auto,
         Manu,
         NoTrigger,
+<<<<<<< HEAD
         Normal = Auto
+=======
+        MANUAL_MODE = Manu,
+        AUTOMATIC_MODE = Auto
+>>>>>>> main
     }
 }

@@ -15,10 +15,38 @@ namespace Braroren.Open.Common.Enumerations
         Rollbacking,
         AutoEvaluation,
         Initialization,
+<<<<<<< HEAD
         EXTERNAL_EMERGENCY,
         SKIP,
         TEST,
         EXECUTING = Running,
         STOP = Finished
+=======
+        Error,
+        Failed,
+        SEQUENCE_CANCELED,
+        SEQUENCEABORTED,
+        SEQUENCEALARM,
+        SEQUENCER,
+        Initialize = Idle,
+        WaitingForProcessing = Idle,
+        SEQUENCE_IDLE = Idle,
+        SEQUENCE_START = Idle,
+        WAITINGFORTRIGGERSR = Idle,
+        Triggered = Idle,
+        Processing = Running,
+        SEQUENCE_PROCESS = Running,
+        SEQUENCERUNNING = Running,
+        Done = Finished,
+        Terminated = Finished,
+        SEQUENCEDONE = Finished,
+        UNKNOWN = Finished,
+        SEQUENCE_WAITING = Waiting,
+        Pending = Paused,
+        SEQUENCE_STOPPING = Cancelling,
+        SEQUENCECANCELLED = SEQUENCE_CANCELED,
+        Rollback = Rollbacking,
+        SEQUENCE_LAUNCHING = Initialization
+>>>>>>> main
     }
 }

@@ -9,6 +9,7 @@ namespace Braroren.Open.Common.Enumerations
         Warning,
         Alert,
         Ring,
+<<<<<<< HEAD
         Info = Informational,
         High = Alert,
         Error = 5,
@@ -16,5 +17,9 @@ namespace Braroren.Open.Common.Enumerations
         ERROR = Error,
         Information = Informational,
         severity4 = Ring
+=======
+        Information = Informational,
+        Trivial = Informational
+>>>>>>> main
     }
 }

@@ -17,6 +17,7 @@ namespace Braroren.Open.Common.Enumerations
         Planned,
         Moved,
         MovedDelta,
+        SkippedOnHouseStatusChange,
         MOVE = Move,
         MOVEDONE = Moved,
         NONE = None,
