@@ -8,17 +8,14 @@ namespace Braroren.Open.Common.Enumerations
         Inactive = 0,
         Active = 1,
         Acknowledged = 2,
-<<<<<<< HEAD
-        Seen = Acknowledged,
         NOT_APPLICABLE = 3,
         amsUndefined = 4,
+        NotActive = Inactive,
+        Seen = Acknowledged,
         None = Inactive,
         Off = Inactive,
         NotAlert = Inactive,
         Untreated = Active,
         Validated = Acknowledged
-=======
-        NotActive = Inactive
->>>>>>> main
     }
 }

@@ -24,24 +24,21 @@ namespace Braroren.Open.Common.Enumerations
         AddLightingDevice = Add,
         RemoveLightingDevice = Remove,
         ModifyLightingDevice = Update,
-<<<<<<< HEAD
+        Created = Add,
+        ENews = Add,
+        ElementAdded = Add,
+        Insert = Add,
+        EVENT_ADD = Add,
+        EVENT_REMOVE = Remove,
+        EVENT_UPDATE = Update,
         Modif = Update,
         Modified = Update,
-        Created = Add,
         Deleted = Remove,
-        ENews = Add,
         EMoved = Update,
         EDeleted = Remove,
-        ElementAdded = Add,
         ElementRemoved = Remove,
         ElementUpdated = Update,
         UPDATED = Update,
         caeModification = Update
-=======
-        Insert = Add,
-        EVENT_ADD = Add,
-        EVENT_REMOVE = Remove,
-        EVENT_UPDATE = Update
->>>>>>> main
     }
 }

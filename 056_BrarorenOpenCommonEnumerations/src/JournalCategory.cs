@@ -14,7 +14,6 @@ namespace Braroren.Open.Common.Enumerations
         Camera,
         Hbox,
         HouseStatus,
-<<<<<<< HEAD
         UserAction,
         Configuration,
         Database,
@@ -22,10 +21,8 @@ namespace Braroren.Open.Common.Enumerations
         Home,
         OTHER,
         jcPassive,
-        Surveillance = Security
-=======
         Sequence_Engine = Automation,
-        Other = None
->>>>>>> main
+        Other = None,
+        Surveillance = Security
     }
 }

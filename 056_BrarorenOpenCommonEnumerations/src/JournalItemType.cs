@@ -8,16 +8,13 @@ namespace Braroren.Open.Common.Enumerations
         Status = 1,
         System,
         Update,
-<<<<<<< HEAD
         Action,
         Camera,
         DataBaseLog,
         Global,
         OperationInformation,
         jitNotRelatedDevice,
+        Event = Status,
         Info = Status
-=======
-        Event = Status
->>>>>>> main
     }
 }

@@ -61,7 +61,15 @@ namespace Braroren.Open.Common.Enumerations
         FrostAlarm = 49,
         WindAlarm = 50,
         DeviceTested,
-<<<<<<< HEAD
+        ArchiveChanged = 52,
+        ArchiveRemoved = 53,
+        DeleteBackup = 54,
+        ServerError = 55,
+        SERVER_DATABASE_EXPORT = 56,
+        SERVER_DATABASE_IMPORT = 57,
+        SERVER_DATABASE_RESTORE = 58,
+        AbortAlarmCancelled = SequenceStateChange,
+        ChangeEnableState = SequenceModeChange,
         IsAlert = GlobalAlarmControlAlert,
         IsSilentAlert = GlobalAlarmControlSilentAlert,
         IsAnomaly = GlobalAlarmControlAnomaly,
@@ -73,20 +81,9 @@ namespace Braroren.Open.Common.Enumerations
         IsFireAlarm = GlobalAlarmControlFireAlarm,
         IsFrostAlarm = FrostAlarm,
         IsWindAlarm = WindAlarm,
-        ArchiveChanged = 52,
-        ArchiveRemoved = 53,
-        DeleteBackup = 54,
-        ServerError = 55,
-        SERVER_DATABASE_EXPORT = 56,
-        SERVER_DATABASE_IMPORT = 57,
-        SERVER_DATABASE_RESTORE = 58,
         Publish = Publication,
         KNXP_SET_PHYSICAL_ADDRESS = MediaCouplerPhysicalAddressChanged,
         jtidConnectFieldbus = MediaCouplerConnected,
         jtidDisconnectFieldbus = MediaCouplerDisconnected
-=======
-        AbortAlarmCancelled = SequenceStateChange,
-        ChangeEnableState = SequenceModeChange
->>>>>>> main
     }
 }

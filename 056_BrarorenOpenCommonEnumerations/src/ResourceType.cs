@@ -8,10 +8,7 @@ namespace Braroren.Open.Common.Enumerations
         Background,
         Icon,
         All,
-<<<<<<< HEAD
+        None,
         eBackground = Background
-=======
-        None
->>>>>>> main
     }
 }

@@ -8,11 +8,8 @@ namespace Braroren.Open.Common.Enumerations
         Auto,
         Manu,
         NoTrigger,
-<<<<<<< HEAD
-        Normal = Auto
-=======
         MANUAL_MODE = Manu,
-        AUTOMATIC_MODE = Auto
->>>>>>> main
+        AUTOMATIC_MODE = Auto,
+        Normal = Auto
     }
 }

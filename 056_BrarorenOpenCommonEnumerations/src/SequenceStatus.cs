@@ -15,19 +15,15 @@ namespace Braroren.Open.Common.Enumerations
         Rollbacking,
         AutoEvaluation,
         Initialization,
-<<<<<<< HEAD
-        EXTERNAL_EMERGENCY,
-        SKIP,
-        TEST,
-        EXECUTING = Running,
-        STOP = Finished
-=======
         Error,
         Failed,
         SEQUENCE_CANCELED,
         SEQUENCEABORTED,
         SEQUENCEALARM,
         SEQUENCER,
+        EXTERNAL_EMERGENCY,
+        SKIP,
+        TEST,
         Initialize = Idle,
         WaitingForProcessing = Idle,
         SEQUENCE_IDLE = Idle,
@@ -46,7 +42,8 @@ namespace Braroren.Open.Common.Enumerations
         SEQUENCE_STOPPING = Cancelling,
         SEQUENCECANCELLED = SEQUENCE_CANCELED,
         Rollback = Rollbacking,
-        SEQUENCE_LAUNCHING = Initialization
->>>>>>> main
+        SEQUENCE_LAUNCHING = Initialization,
+        EXECUTING = Running,
+        STOP = Finished
     }
 }

@@ -9,17 +9,13 @@ namespace Braroren.Open.Common.Enumerations
         Warning,
         Alert,
         Ring,
-<<<<<<< HEAD
-        Info = Informational,
-        High = Alert,
         Error = 5,
         Critical = 6,
+        Information = Informational,
+        Trivial = Informational,
+        Info = Informational,
+        High = Alert,
         ERROR = Error,
-        Information = Informational,
         severity4 = Ring
-=======
-        Information = Informational,
-        Trivial = Informational
->>>>>>> main
     }
 }
