@@ -10,15 +10,20 @@ namespace HomeAutomation.Tests.Devices.Engine
 {
     /// <summary>
     /// A data layer holding nothing, for the engine tests: it is every IDAL* interface, answers empty lists,
-    /// empty strings and default values, and accepts event subscriptions.
+    /// empty strings, default values, such empty stores for its sub-stores (or the answer a test set for a method name), and accepts event subscriptions.
     /// </summary>
     public sealed class EmptyDataLayer : RealProxy, IRemotingTypeInfo
     {
-        private EmptyDataLayer() : base(typeof(IDAL)) { }
+        private readonly System.Collections.Generic.Dictionary<string, object> m_Answers;
 
-        public static void Install()
+        private EmptyDataLayer(System.Collections.Generic.Dictionary<string, object> answers, Type type = null) : base(type ?? typeof(IDAL))
         {
-            DALAccessor.Instance.DataLayer = (IDAL)new EmptyDataLayer().GetTransparentProxy();
+            m_Answers = answers;
+        }
+
+        public static void Install(System.Collections.Generic.Dictionary<string, object> answers = null)
+        {
+            DALAccessor.Instance.DataLayer = (IDAL)new EmptyDataLayer(answers ?? new System.Collections.Generic.Dictionary<string, object>()).GetTransparentProxy();
         }
 
         public string TypeName { get; set; }
@@ -33,10 +38,15 @@ namespace HomeAutomation.Tests.Devices.Engine
             IMethodCallMessage call = (IMethodCallMessage)message;
             Type type = ((System.Reflection.MethodInfo)call.MethodBase).ReturnType;
             object value = null;
-            if (type == typeof(string))
+            if (m_Answers.TryGetValue(call.MethodName, out value))
+            {
+            }
+            else if (type == typeof(string))
                 value = string.Empty;
             else if (typeof(IList).IsAssignableFrom(type) && !type.IsArray && !type.IsInterface)
                 value = Activator.CreateInstance(type);
+            else if (type.IsInterface)
+                value = new EmptyDataLayer(m_Answers, type).GetTransparentProxy();
             else if (type.IsValueType && type != typeof(void))
                 value = Activator.CreateInstance(type);
             return new ReturnMessage(value, null, 0, call.LogicalCallContext, call);
