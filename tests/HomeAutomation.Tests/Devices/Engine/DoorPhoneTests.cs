@@ -13,9 +13,11 @@ using Xunit;
 namespace HomeAutomation.Tests.Devices.Engine
 {
     /// <summary>
+    /// Shares the KNX module collection: the tests that set the global data layer run one at a time.
     /// A door-phone event published over MQTT (mosquitto on 127.0.0.1:1883) reaches DeviceEngine, which registers at
     /// the broker of its SIP door-phone camera as soon as the camera controller reports the camera.
     /// </summary>
+    [Collection("KNX module")]
     public class DoorPhoneTests : IDisposable
     {
         private readonly Process m_Broker;
