@@ -9,6 +9,14 @@ namespace Braroren.Open.Common.Enumerations
         Active = 1,
         Acknowledged = 2,
         NONE = Inactive,
-        NotActive = Inactive
+        NotActive = Inactive,
+        NOT_APPLICABLE = 3,
+        amsUndefined = 4,
+        Seen = Acknowledged,
+        None = Inactive,
+        Off = Inactive,
+        NotAlert = Inactive,
+        Untreated = Active,
+        Validated = Acknowledged
     }
 }

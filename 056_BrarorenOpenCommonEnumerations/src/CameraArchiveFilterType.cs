@@ -16,6 +16,10 @@ namespace Braroren.Open.Common.Enumerations
         NONE = All,
         ID = ArchiveID,
         CAMERA_URN = CameraID,
-        DATE = Date
+        DATE = Date,
+        ALL = All,
+        CODE = ArchiveID,
+        LIMIT = Count,
+        NAME = Name
     }
 }

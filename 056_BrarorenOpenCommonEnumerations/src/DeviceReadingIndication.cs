@@ -29,6 +29,8 @@ namespace Braroren.Open.Common.Enumerations
         /// </summary>
         CurrentStateScreen = -2,
         None = Never,
-        OnConnection = BusConnection
+        OnConnection = BusConnection,
+        NotAvailable = Never,
+        NONE = Never
     }
 }

@@ -13,6 +13,16 @@ namespace Braroren.Open.Common.Enumerations
         Group,
         CameraArchive,
         CustomResource,
-        Other = 50
+        Other = 50,
+        None,
+        ET_HomeServer,
+        Error,
+        General,
+        Journal,
+        Scheduling,
+        ElementType_None = None,
+        NA = None,
+        HOUSE_STATUS = HouseStatus,
+        SEQUENCE = Sequence
     }
 }

@@ -10,6 +10,16 @@ namespace Braroren.Open.Common.Enumerations
         DeviceProperty,
         MeasureHistory,
         Usage,
-        EnergyGathering
+        EnergyGathering,
+        Measurement = MeasureHistory,
+        SUBSCRIPTION_TARIFF_CHANGES = 6,
+        DEVICE_PROPERTY = DeviceProperty,
+        HIT_DeviceProperty = DeviceProperty,
+        HIT_EnergyGathering = EnergyGathering,
+        HIT_MeasureHistory = MeasureHistory,
+        HIT_Subscription = Subscription,
+        HIT_Tariff = Tariff,
+        HIT_Usage = Usage,
+        TARIFF = Tariff
     }
 }

@@ -9,6 +9,13 @@ namespace Braroren.Open.Common.Enumerations
         System,
         Update,
         SENSOR = Status,
-        Event = Status
+        Event = Status,
+        Action,
+        Camera,
+        DataBaseLog,
+        Global,
+        OperationInformation,
+        jitNotRelatedDevice,
+        Info = Status
     }
 }

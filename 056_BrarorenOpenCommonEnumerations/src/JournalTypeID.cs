@@ -62,7 +62,29 @@ namespace Braroren.Open.Common.Enumerations
         WindAlarm = 50,
         DeviceTested,
         MANUAL = ClearCameraArchive,
+        ArchiveChanged = 52,
+        ArchiveRemoved = 53,
+        DeleteBackup = 54,
+        ServerError = 55,
+        SERVER_DATABASE_EXPORT = 56,
+        SERVER_DATABASE_IMPORT = 57,
+        SERVER_DATABASE_RESTORE = 58
         AbortAlarmCancelled = SequenceStateChange,
-        ChangeEnableState = SequenceModeChange
+        ChangeEnableState = SequenceModeChange,
+        IsAlert = GlobalAlarmControlAlert,
+        IsSilentAlert = GlobalAlarmControlSilentAlert,
+        IsAnomaly = GlobalAlarmControlAnomaly,
+        IsDiscretePreAlarm = GlobalAlarmControlDiscretePreAlarm,
+        IsFullPreAlarm = GlobalAlarmControlFullPreAlarm,
+        IsIntrusion = GlobalAlarmControlIntrusion,
+        IsIntrusionConfirmed = GlobalAlarmControlIntrusionConfirmed,
+        IsTechnicalAlarm = GlobalAlarmControlTechnicalAlarm,
+        IsFireAlarm = GlobalAlarmControlFireAlarm,
+        IsFrostAlarm = FrostAlarm,
+        IsWindAlarm = WindAlarm,
+        Publish = Publication,
+        KNXP_SET_PHYSICAL_ADDRESS = MediaCouplerPhysicalAddressChanged,
+        jtidConnectFieldbus = MediaCouplerConnected,
+        jtidDisconnectFieldbus = MediaCouplerDisconnected
     }
 }

@@ -8,6 +8,13 @@ namespace Braroren.Open.Common.Enumerations
         BasicNotification,
         DoorPhoneNotification,
         ExtendedNotification,
-        SecurityNotification
+        SecurityNotification,
+        Undefined,
+        Camera,
+        Alarm = SecurityNotification,
+        Security = SecurityNotification,
+        DoorPhone = DoorPhoneNotification,
+        Doorphone = DoorPhoneNotification,
+        GENERAL = BasicNotification
     }
 }

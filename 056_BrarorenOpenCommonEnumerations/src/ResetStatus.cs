@@ -15,6 +15,7 @@ namespace Braroren.Open.Common.Enumerations
         Success = Succeeded,
         Failed = ResetFailed,
         Aborted = NoModuleFound,
-        Error = UnknownError
+        Error = UnknownError,
+        Unknown = UnknownError
     }
 }

@@ -21,6 +21,9 @@ namespace Braroren.Open.Common.Enumerations
         SEQUENCEABORTED,
         SEQUENCEALARM,
         SEQUENCER,
+        EXTERNAL_EMERGENCY,
+        SKIP,
+        TEST,
         Initialize = Idle,
         WaitingForProcessing = Idle,
         SEQUENCE_IDLE = Idle,
@@ -39,6 +42,8 @@ namespace Braroren.Open.Common.Enumerations
         SEQUENCE_STOPPING = Cancelling,
         SEQUENCECANCELLED = SEQUENCE_CANCELED,
         Rollback = Rollbacking,
-        SEQUENCE_LAUNCHING = Initialization
+        SEQUENCE_LAUNCHING = Initialization,
+        EXECUTING = Running,
+        STOP = Finished
     }
 }

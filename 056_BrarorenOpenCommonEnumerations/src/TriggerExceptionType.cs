@@ -17,6 +17,10 @@ namespace Braroren.Open.Common.Enumerations
         Planned,
         Moved,
         MovedDelta,
-        SkippedOnHouseStatusChange
+        SkippedOnHouseStatusChange,
+        MOVE = Move,
+        MOVEDONE = Moved,
+        NONE = None,
+        SKIP = Skipped
     }
 }

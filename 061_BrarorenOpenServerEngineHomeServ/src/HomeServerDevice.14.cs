@@ -43,12 +43,10 @@ using Braroren.Open.Server.Engine.EngineMessage.DeviceEngine;
 using Braroren.Open.Server.Devices.AbstractDevices.ADataContract;
 using Braroren.Framework.NetUtils.Ephemeride;
 using Braroren.Open.Server.BackupRestore.DatabaseBackupRestore;
-using Braroren.Open.Server.Devices.AbstractDevices.ADataContract.Video;
 using Braroren.Open.Server.Controllers.CameraDeviceController;
 using Braroren.Framework.NetUtils.IPCameraUtils;
 
 using Braroren.Open.Server.Controllers.SerialPortController;
-using Braroren.Open.Common.BusinessLayer.XmlDevicesMetaData.KnxDevicesReferential;
 using Braroren.Open.Server.Controllers.KnxDeviceController;
 using Braroren.Open.Server.Controllers.KnxTapkoDriver;
 using Braroren.Framework.IO;
@@ -75,12 +73,12 @@ namespace Braroren.Open.Server.Engine.HomeServer
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                dq += value;
+                m_AllCameraArchivesCleared += value;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                dq -= value;
+                m_AllCameraArchivesCleared -= value;
             }
         }
 
@@ -95,12 +93,12 @@ namespace Braroren.Open.Server.Engine.HomeServer
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                dr += value;
+                GetPortalArchiveHasChanged += value;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                dr -= value;
+                GetPortalArchiveHasChanged -= value;
             }
         }
 
@@ -165,7 +163,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                             // Each entry is laid out as a 16-byte Guid, a 4-byte little-endian
                             // length on typical platforms, then the raw file bytes. LoadArchive
                             // reads entries in this same order.
-                            archive.Write(resource.ID.ToByteArray(), 0, 16);
+                            archive.Write(resource.GUID.ToByteArray(), 0, 16);
                             archive.Write(BitConverter.GetBytes((int)input.Length), 0, 4);
                         }
                         while (input.Position < input.Length)
@@ -603,7 +601,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                             resourceLength = BitConverter.ToInt32(resourceLengthBytes, 0);
                             ResourceBO resource = resources.Find(delegate (ResourceBO candidate)
                             {
-                                return candidate.ID == resourceIdentifier;
+                                return candidate.GUID == resourceIdentifier;
                             });
                             // Search for the resource on DB matching the specified resource GUID
                             if(resource != null)

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 
 using Braroren.Open.Common.BusinessLayer.BusinessObjects;
 using Braroren.Open.Common.Enumerations;
-using Braroren.Open.Common.XmlDevicesMetaData;
 
 using Braroren.Framework.NetUtils.Ephemeride;
 using Braroren.Framework.Messaging;
