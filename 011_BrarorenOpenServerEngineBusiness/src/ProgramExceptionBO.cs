@@ -19,6 +19,8 @@ namespace Braroren.Open.Server.Engine.BusinessObjects.TimeProgramEngineBusinessO
 
         public string Target { get; set; }
 
+        public ExceptionState State { get; set; }
+
         public ProgramExceptionBO()
         { }
 
@@ -32,6 +34,7 @@ namespace Braroren.Open.Server.Engine.BusinessObjects.TimeProgramEngineBusinessO
             EndDate = programException.EndDate;
             Type = programException.Type;
             Target = programException.Target;
+            State = programException.State;
         }
     }
 }

@@ -7,6 +7,8 @@ namespace Braroren.Open.Common.Enumerations
     {
         None = 0,
         Enabled = 1,
-        Disabled = 2
+        Disabled = 2,
+        Enable = Enabled,
+        Active = Enabled
     }
 }

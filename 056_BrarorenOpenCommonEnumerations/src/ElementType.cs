@@ -13,6 +13,7 @@ namespace Braroren.Open.Common.Enumerations
         Group,
         CameraArchive,
         CustomResource,
-        Other = 50
+        Other = 50,
+        TimeProgram
     }
 }

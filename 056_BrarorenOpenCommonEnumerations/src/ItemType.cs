@@ -9,6 +9,9 @@ namespace Braroren.Open.Common.Enumerations
         Device,
         Sequence,
         Camera,
-        Group
+        Group,
+        Scene,
+        Undefined = None,
+        Regular = Device
     }
 }

@@ -9,6 +9,8 @@ namespace Braroren.Open.Common.Enumerations
         PositionInclinationPerCent,
         PositionPerCentInclinationDegree,
         DependentAtStop,
-        IndependentBlockable
+        IndependentBlockable,
+        Percent = PositionInclinationPerCent,
+        Degree = PositionPerCentInclinationDegree
     }
 }

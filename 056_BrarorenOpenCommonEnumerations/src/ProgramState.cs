@@ -7,6 +7,13 @@ namespace Braroren.Open.Common.Enumerations
     {
         None = 0,
         Enabled = 1,
-        Disabled = 2
+        Disabled = 2,
+        SUSPENDED = Disabled,
+        Forced,
+        Forbidden,
+        Anticipated,
+        Default = None,
+        NORMAL = None,
+        Active = Enabled
     }
 }

@@ -7,6 +7,12 @@ namespace Braroren.Open.Common.Enumerations
     {
         None,
         Waiting,
-        Recording
+        Recording,
+        TerminateProgram,
+        Automatic = None,
+        UnRecording = None,
+        NowRecording = Recording,
+        NowDelayed = Waiting,
+        ToRecord = Waiting
     }
 }

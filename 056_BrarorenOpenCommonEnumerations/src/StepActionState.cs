@@ -7,6 +7,10 @@ namespace Braroren.Open.Common.Enumerations
     {
         None = 0,
         Enabled = 1,
-        Disabled = 2
+        Disabled = 2,
+        ALL,
+        Enable = Enabled,
+        Disable = Disabled,
+        Active = Enabled
     }
 }

@@ -10,6 +10,10 @@ namespace Braroren.Open.Common.Enumerations
         Sunset,
         Sunrise,
         OnEntry,
-        OnExit
+        OnExit,
+        Daylight = Sunrise,
+        Nightlight = Sunset,
+        Static = Hour,
+        DoNothing = None
     }
 }

@@ -7,6 +7,7 @@ namespace Braroren.Open.Common.Enumerations
     {
         Celsius,
         Fahrenheit,
-        None
+        None,
+        Celcius = Celsius
     }
 }

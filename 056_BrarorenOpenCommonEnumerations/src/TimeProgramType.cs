@@ -13,6 +13,15 @@ namespace Braroren.Open.Common.Enumerations
         WeekHistory,
         HouseStatus,
         ProgramException,
-        ProgramCalendar
+        ProgramCalendar,
+        Channel,
+        Group,
+        MultiApplication,
+        AnyTimeType = None,
+        Program = TimeProgram,
+        Action = StepAction,
+        Week = WeekModel,
+        Exception = ProgramException,
+        Calendar = ProgramCalendar
     }
 }

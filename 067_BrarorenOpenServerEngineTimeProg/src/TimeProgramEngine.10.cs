@@ -7,18 +7,14 @@ using Braroren.Framework.Serialization.GenericSerialization;
 using Braroren.Open.Server.Engine.BusinessObjects.TimeProgramEngineBusinessObjects;
 using Braroren.Open.Common.BusinessLayer.BusinessObjects;
 using Braroren.Open.Common.Enumerations;
-using Braroren.Open.Server.DAL.DALInterfaces.Store;
 using Braroren.Open.Server.DAL.DALInterfaces.TimeProgram;
-using Braroren.Open.Server.DAL.DALInterfaces.SupportTable;
 using Braroren.Open.Server.DAL.DALInterfaces;
 using Braroren.Open.Server.Devices.AbstractDevices.ADataContract;
 using log4net;
 using Braroren.Open.Server.Engine.EngineMessage.DeviceEngine;
 using System.Collections;
 using Braroren.Framework.NetUtils.Ephemeride;
-using Braroren.Open.Server.Engine.EngineMessage.CommonEngine;
 using System.Xml.Serialization;
-using Braroren.Framework.NetUtils.Time;
 using System.Linq;
 using Braroren.Open.Server.Engine.TimeProgramEngine.Tools;
 using Braroren.Open.Server.Engine.EngineMessage.SequenceEngine;
@@ -151,7 +147,7 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
                     continue;
 
                 // A step that is already waiting in m_StepsSent is not queued a second time.
-                if (m_StepsSent.Count(sentStep => sentStep.NextStepID == step.Id) != 0)
+                if (m_StepsSent.Count(sentStep => sentStep.Id == step.Id) != 0)
                     continue;
 
                 if (programState == ProgramState.Default && step.State != StepActionState.Enable)
@@ -181,14 +177,15 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
             var dateToWait = new DateTime(currentDate.Year, currentDate.Month, currentDate.Day, currentTime.Hours, currentTime.Minutes, currentTime.Seconds);
 
             
+            var toSend = stepsToSend;
             nextStepsId.ForEach(next =>
                                     {
                                         // Skips ids already in stepsToSend, so several programs
                                         // sharing a step id queue it once.
-                                        if (stepsToSend.Count(sended => sended.NextStepID == next) != 0)
+                                        if (toSend.Count(sended => sended.Id == next) != 0)
                                             return;
 
-                                        stepsToSend.Add(new StepSent(next, dateToWait));
+                                        toSend.Add(new StepSent(next, dateToWait));
                                     });
         }
         
@@ -314,6 +311,26 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
         private void RemoveProgramException(TimeProgramType type, List<string> items)
         {
             items.ForEach(target => RemoveProgramExceptionByTypeAndTarget(type, target));
+        }
+
+        private void CleanProgramExceptionsByTimeProgramFilter(List<TimeProgramDO> items)
+        {
+            RemoveProgramException(TimeProgramType.Program, items.ConvertAll(item => item.Id.ToString()));
+        }
+
+        private void CleanProgramExceptionsByStepFilter(List<StepDO> items)
+        {
+            RemoveProgramException(TimeProgramType.Step, items.ConvertAll(item => item.Id.ToString()));
+        }
+
+        private void CleanProgramExceptionByActionFilter(List<StepActionDO> items)
+        {
+            RemoveProgramException(TimeProgramType.Action, items.ConvertAll(item => item.Id.ToString()));
+        }
+
+        private void CleanProgramExceptionByWeekModelFilter(List<WeekModelDO> items)
+        {
+            RemoveProgramException(TimeProgramType.Week, items.ConvertAll(item => item.Id.ToString()));
         }
 
         /// <summary>

@@ -437,7 +437,7 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
                     timeProgramsWithData.Add(program, new List<int>());
                 }
             });
-            return timeProgramsWithData.ConvertFromListTimeProgramDO();
+            return ObjectConverter.ConvertFromListTimeProgramDO(timeProgramsWithData);
         }
 
         /// <summary>
@@ -485,7 +485,7 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
             return TryCatch(() =>
                 {
                     var programs = DALAccessor.Instance.DataLayer.TimeProgramCRUD.GetByIds(ids);
-                    return programs.ConvertFromListTimeProgramDO();
+                    return ObjectConverter.ConvertFromListTimeProgramDO(programs);
                 });
         }
     }

@@ -1,14 +1,9 @@
 using System;
 using System.Collections.Generic;
 using Braroren.Open.Server.Engine.EngineInterface;
-using Braroren.Open.Server.Engine.TimeProgramEngine.DataClasses;
 using Braroren.Open.Server.Engine.BusinessObjects.TimeProgramEngineBusinessObjects;
-using Braroren.Open.Server.Engine.DataInterfaces;
-using Braroren.Open.Server.Engine.AAggregator;
-using Braroren.Open.Server.Engine.AChannelInterface;
 using Braroren.Open.Server.Engine.EngineMessage.TimeProgramEngine;
 using Braroren.Open.Server.Engine.BusinessObjects.TimeProgramEngineBusinessObjects.Exceptions;
-using Braroren.Open.Server.Engine.HelperClasses.TimeProgram;
 using Braroren.Framework.Messaging;
 using Braroren.Open.Common.Enumerations;
 using Braroren.Open.Server.DAL.DALExceptions;
@@ -16,14 +11,12 @@ using Braroren.Open.Server.DAL.DALInterfaces.TimeProgram;
 using Braroren.Open.Server.DAL.DALInterfaces.CRUD;
 using Braroren.Open.Server.DAL.DALInterfaces;
 using log4net;
-using Braroren.Open.Server.Engine.EngineInterface.ConfigurationData;
 using System.Linq;
 
 using Braroren.Framework.NetUtils.Ephemeride;
 using Braroren.Open.Server.DAL.DALAccessor;
 using Braroren.Open.Server.Devices.AbstractDevices.ADataContract;
 using Braroren.Framework.NetUtils;
-using Braroren.Open.Server.Engine.TimeProgramEngine.DataInterface;
 
 using Braroren.Open.Server.Engine.TimeProgramEngine.Tools;
 using Braroren.Open.Server.Engine.EngineMessage.SchedulerEngine;
@@ -35,7 +28,6 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
     /// </summary>
     public partial class TimeProgramEngine : ASubscriber, IEngine, ITimeProgramEngine, ITimeProgramConfiguration, ITimeProgramRuntime
     {
-        private const int STEP_ACTIONS_MAX_ITEMS = 5000;
 
 
 

@@ -5,7 +5,7 @@ using Braroren.Framework.Messaging;
 using Braroren.Framework.NetUtils.Ephemeride;
 using Braroren.Open.Common.BusinessLayer.BusinessObjects;
 using Braroren.Open.Common.Enumerations;
-using Braroren.Open.Server.DAL.DALAccessor;
+using DALAccessor = Braroren.Open.Server.DAL.DALAccessor;
 using Braroren.Open.Server.DAL.DALExceptions;
 using Braroren.Open.Server.DAL.DALInterfaces.TimeProgram;
 using Braroren.Open.Server.Devices.AbstractDevices.ADataContract;

@@ -8,16 +8,12 @@ using Braroren.Open.Common.BusinessLayer.BusinessObjects;
 using Braroren.Open.Server.DAL.DALAccessor;
 using Braroren.Open.Server.Engine.BusinessObjects;
 using log4net;
-using Braroren.Open.Server.Engine.BusinessObjects.TimeProgramBusinessObjects;
 using Braroren.Open.Server.DAL.DALInterfaces;
-using Braroren.Open.Server.DAL.DALInterfaces.EventInterface;
 using Braroren.Open.Server.DAL.DALInterfaces.TimeProgram;
 using Braroren.Open.Server.Devices.AbstractDevices.ADataContract;
 using Braroren.Open.Common.Enumerations;
-using im = Braroren.Framework.Messaging.Impl;
 using mbos = Braroren.Open.Server.Engine.BusinessObjects;
 using dao = Braroren.Open.Server.DAL.DALInterfaces;
-using xml = Braroren.Open.Server.Engine.TimeProgramEngine.XmlNodes;
 using System.Runtime.CompilerServices;
 using Braroren.Open.Server.Engine.BusinessObjects.TimeProgramEngineBusinessObjects;
 
@@ -305,6 +301,8 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
         #endregion
 
         #region Steps Search
+        private Action<StepBO> li;
+
         public event Action<StepBO> StepPlayed
         {
             // Adding and removing handlers is synchronized so that concurrent subscribers do not

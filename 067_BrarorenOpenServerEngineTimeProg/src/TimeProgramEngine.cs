@@ -1,19 +1,15 @@
 using System;
 using System.Collections.Generic;
-using Braroren.Open.Server.Devices.AbstractDevices.DataContract.EventDataSource;
 using log4net;
 using Braroren.Framework.Messaging;
 using Braroren.Framework.Serialization.GenericSerialization;
 using Braroren.Open.Common.BusinessLayer.BusinessObjects;
-using Braroren.Open.Common.BusinessLayer.DataAccessLayer.DALExceptions;
 using Braroren.Open.Common.Enumerations;
-using Braroren.Open.Common.Enumerations.DevicesInstallation;
 using Braroren.Open.Server.DAL.DALAccessor;
 using Braroren.Open.Server.DAL.DALExceptions;
 using Braroren.Open.Server.DAL.DALInterfaces;
 using Braroren.Open.Server.DAL.DALInterfaces.TimeProgram;
-using Braroren.Open.Server.Devices.AbstractDevices.DataContract;
-using Braroren.Open.Server.Devices.AbstractDevices.DataContract.TimeProgram;
+using Braroren.Open.Server.Devices.AbstractDevices.ADataContract;
 using Braroren.Open.Server.Engine.BusinessObjects.TimeProgramEngineBusinessObjects;
 using Braroren.Open.Server.Engine.EngineInterface;
 using Braroren.Open.Server.Engine.EngineMessage.DeviceEngine;
@@ -30,7 +26,6 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
                                      ITimeProgramRuntime
     {
         private readonly InvariantCultureStringSerializer m_Serializer = new InvariantCultureStringSerializer();
-        private readonly static ILog logger  = LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
 
         #region Constants
 

@@ -139,7 +139,7 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
                     {
                         case "LoadLevel":
                             // switch sur le type, pour envoyer pas dimmerlevel pour les VDS
-                            if (GetDeviceType(message.DeviceId) != BasicType.SwitchingActuatorDimming.ToString())
+                            if (GetDeviceType(message.DeviceId) != BasicType.DimmableLight.ToString())
                             {
                                 method = "SetLoadLevelTarget";
                                 param = message.Parameters["value"].ToString();
@@ -162,10 +162,10 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
                             // Opened or Closed leave method null, and no action is produced.
                             switch (int.Parse(message.Parameters["value"].ToString()))
                             {
-                                case (int) CurrentState.Opened:
+                                case (int) ShutterState.Opened:
                                     method = "Open";
                                     break;
-                                case (int) CurrentState.Closed:
+                                case (int) ShutterState.Closed:
                                     method = "Close";
                                     break;
                             }
