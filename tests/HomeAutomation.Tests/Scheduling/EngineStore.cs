@@ -16,14 +16,19 @@ namespace HomeAutomation.Tests.Scheduling
     {
         private readonly Dictionary<string, Func<object[], object>> m_Answers;
 
-        private EngineStore(Dictionary<string, Func<object[], object>> answers) : base(typeof(IDAL))
+        private EngineStore(Type store, Dictionary<string, Func<object[], object>> answers) : base(store)
         {
             m_Answers = answers;
         }
 
         public static IDAL Create(Dictionary<string, Func<object[], object>> answers)
         {
-            return (IDAL)new EngineStore(answers).GetTransparentProxy();
+            return Create<IDAL>(answers);
+        }
+
+        public static T Create<T>(Dictionary<string, Func<object[], object>> answers)
+        {
+            return (T)new EngineStore(typeof(T), answers).GetTransparentProxy();
         }
 
         public override IMessage Invoke(IMessage message)
