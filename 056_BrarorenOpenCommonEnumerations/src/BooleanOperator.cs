@@ -1,7 +1,7 @@
 namespace Braroren.Open.Common.Enumerations
 {
     /// <summary>
-    /// Numbered from 0. The last three members are the negations of the first three.
+    /// Numbered from 0. NAnd, NOr and XNOr are the negations of the first three; the upper-case names after them are other names the callers use.
     /// </summary>
     public enum BooleanOperator
     {

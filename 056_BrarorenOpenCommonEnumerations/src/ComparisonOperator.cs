@@ -1,7 +1,7 @@
 namespace Braroren.Open.Common.Enumerations
 {
     /// <summary>
-    /// Numbered from 0. The two edge members come last, as 8 and 9.
+    /// Numbered from 0. The two edge members are 8 and 9; the members after them are the sequence engine's own operators and other names.
     /// </summary>
     public enum ComparisonOperator
     {

@@ -1,7 +1,7 @@
 namespace Braroren.Open.Common.Enumerations
 {
     /// <summary>
-    /// Full is 0. DayMonth is appended last as 10, apart from the other day parts.
+    /// Full is 0. DayMonth is 10, apart from the other day parts; NA and other names the callers use follow Millisecond.
     /// </summary>
     public enum DateTimeComponent
     {

@@ -1,7 +1,7 @@
 namespace Braroren.Open.Common.Enumerations
 {
     /// <summary>
-    /// Running is 0. Initialization is last, with the value 9.
+    /// Running is 0. Initialization is 9; the sequence engine's own states follow, then the other names the workflow and the engine use for these values.
     /// </summary>
     public enum SequenceStatus
     {
