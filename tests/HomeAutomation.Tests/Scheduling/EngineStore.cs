@@ -9,8 +9,9 @@ using Braroren.Open.Server.DAL.DALInterfaces;
 namespace HomeAutomation.Tests.Scheduling
 {
     /// <summary>
-    /// Test data layer for the engines: answers the IDAL calls a test names, an empty list for the
-    /// other list-returning calls, and nothing for the rest (events included).
+    /// Test data layer for the engines: answers the IDAL calls a test names (its CRUD accessors
+    /// are stores too), an empty collection for the other collection-returning calls, and nothing
+    /// for the rest (events included).
     /// </summary>
     internal class EngineStore : RealProxy
     {
@@ -39,8 +40,10 @@ namespace HomeAutomation.Tests.Scheduling
             Type returned = ((System.Reflection.MethodInfo)call.MethodBase).ReturnType;
             if (m_Answers.TryGetValue(call.MethodName, out answer))
                 result = answer(call.InArgs);
-            else if (typeof(IList).IsAssignableFrom(returned) && !returned.IsInterface)
+            else if (typeof(IEnumerable).IsAssignableFrom(returned) && returned.IsClass && !returned.IsAbstract && returned != typeof(string))
                 result = Activator.CreateInstance(returned);
+            else if (returned.IsInterface && returned.Namespace.StartsWith("Braroren"))
+                result = new EngineStore(returned, m_Answers).GetTransparentProxy();
             else if (returned.IsValueType && returned != typeof(void))
                 result = Activator.CreateInstance(returned);
             return new ReturnMessage(result, null, 0, call.LogicalCallContext, call);
