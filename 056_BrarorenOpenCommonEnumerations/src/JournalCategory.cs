@@ -14,6 +14,7 @@ namespace Braroren.Open.Common.Enumerations
         Camera,
         Hbox,
         HouseStatus,
+        EVENT = Camera,
         Sequence_Engine = Automation,
         Other = None
     }

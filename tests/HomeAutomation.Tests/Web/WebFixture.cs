@@ -1,27 +1,15 @@
-using System;
 using System.IO;
 using System.Net;
 using System.Text;
-using Braroren.Open.Common.CommunicationLayer.UPnPDiscoveryHost;
-using OpenNETCF.Web.Server;
-using Xunit;
 
 namespace HomeAutomation.Tests.Web
 {
     /// <summary>
-    /// Starts the web server (port 2899 on 127.0.0.1, Web/App.config) and the UPnP discovery host once for the Web tests.
+    /// Requests to the web server that Core starts (App.config: port 2899 on 127.0.0.1).
     /// </summary>
-    public class WebFixture : IDisposable
+    public static class WebFixture
     {
         public const string BaseUrl = "http://127.0.0.1:2899/";
-        private readonly WebServer m_WebServer = new WebServer();
-
-        public WebFixture()
-        {
-            Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "www"));
-            m_WebServer.Start();
-            DiscoveryHost.Start();
-        }
 
         /// <summary>Sends a request and returns the status code and the body.</summary>
         public static string Send(string method, string path, string body, string contentType, out int status)
@@ -34,7 +22,7 @@ namespace HomeAutomation.Tests.Web
             {
                 byte[] bytes = Encoding.UTF8.GetBytes(body);
                 using (Stream stream = request.GetRequestStream()) stream.Write(bytes, 0, bytes.Length);
-            }
+                            }
             HttpWebResponse response;
             try { response = (HttpWebResponse)request.GetResponse(); }
             catch (WebException e) when (e.Response != null) { response = (HttpWebResponse)e.Response; }
@@ -45,14 +33,5 @@ namespace HomeAutomation.Tests.Web
                 return reader.ReadToEnd();
             }
         }
-
-        public void Dispose()
-        {
-            DiscoveryHost.Stop();
-            m_WebServer.Stop();
-        }
     }
-
-    [CollectionDefinition("Web")]
-    public class WebCollection : ICollectionFixture<WebFixture> { }
 }
