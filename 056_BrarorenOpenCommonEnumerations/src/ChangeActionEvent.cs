@@ -39,6 +39,7 @@ namespace Braroren.Open.Common.Enumerations
         ElementRemoved = Remove,
         ElementUpdated = Update,
         UPDATED = Update,
-        caeModification = Update
+        caeModification = Update,
+        RemoveEvent = Remove
     }
 }

@@ -23,6 +23,7 @@ namespace Braroren.Open.Common.Enumerations
         ElementType_None = None,
         NA = None,
         HOUSE_STATUS = HouseStatus,
-        SEQUENCE = Sequence
+        SEQUENCE = Sequence,
+        TimeProgram
     }
 }

@@ -10,6 +10,9 @@ namespace Braroren.Open.Common.Enumerations
         Sequence,
         Camera,
         Group,
-        DevicesCollection
+        DevicesCollection,
+        Scene,
+        Undefined = None,
+        Regular = Device
     }
 }

@@ -8,6 +8,12 @@ namespace Braroren.Open.Common.Enumerations
         None,
         Waiting,
         Recording,
-        PORTAL
+        PORTAL,
+        TerminateProgram,
+        Automatic = None,
+        UnRecording = None,
+        NowRecording = Recording,
+        NowDelayed = Waiting,
+        ToRecord = Waiting
     }
 }
