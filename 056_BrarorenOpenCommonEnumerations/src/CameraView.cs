@@ -10,6 +10,8 @@ namespace Braroren.Open.Common.Enumerations
         List,
         Thumbnails,
         LiveView,
-        Snapshot
+        Snapshot,
+        FullScreen,
+        picture = Snapshot
     }
 }

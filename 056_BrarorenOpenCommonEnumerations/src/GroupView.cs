@@ -9,6 +9,8 @@ namespace Braroren.Open.Common.Enumerations
         Ribbon,
         List,
         BigButtons,
-        Lines
+        Lines,
+        Icons = Mosaic,
+        iconLabel = Mosaic
     }
 }

@@ -8,6 +8,8 @@ namespace Braroren.Open.Common.Enumerations
         Automatic,
         Normal,
         Large,
-        Small
+        Small,
+        Medium = Normal,
+        medium = Normal
     }
 }

@@ -8,6 +8,7 @@ namespace Braroren.Open.Common.Enumerations
         CategoryAlpha = 0,
         Priority,
         Alpha,
-        Households
+        Households,
+        Name = Alpha
     }
 }

@@ -8,6 +8,9 @@ namespace Braroren.Open.Common.Enumerations
         Simple,
         TouchScreen,
         Normal,
-        Small
+        Small,
+        Size_1600x1200,
+        Desktop = Normal,
+        default_ = Normal
     }
 }

@@ -8,6 +8,8 @@ namespace Braroren.Open.Common.Enumerations
         Ribbon = 1,
         Calendar,
         BigButtons,
-        Lines
+        Lines,
+        Icons,
+        iconLabel = Icons
     }
 }

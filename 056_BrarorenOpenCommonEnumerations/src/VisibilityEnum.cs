@@ -9,6 +9,8 @@ namespace Braroren.Open.Common.Enumerations
         Hidden,
         Invisible,
         Hide,
-        AlwaysVisible
+        AlwaysVisible,
+        Open = Visible,
+        visible = Visible
     }
 }
