@@ -29,6 +29,19 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketVirtualDeviceHost
             {
                 m_deviceUrn = attributes[0].AttributeType.Name;
             }
+            StartDeviceHost();
+        }
+
+        /// <summary>
+        /// The registered device of the urn answers the calls addressed to it.
+        /// </summary>
+        /// <param name="urn">The urn of the device.</param>
+        protected override object GetServiceTarget(string urn)
+        {
+            lock (m_deviceList)
+            {
+                return m_deviceList[urn];
+            }
         }
 
         /// <summary>

@@ -4,6 +4,7 @@ using Braroren.Open.Common.CommunicationLayer.Contract.VirtualDevicesContract;
 using Braroren.Open.Common.CommunicationLayer.Socket.SocketAbstractHost;
 using Braroren.Open.Server.Devices.AbstractDevices.ADevicesInterfaces;
 using System.Collections.Generic;
+using Braroren.Open.Server.Devices.AbstractDevices.ADevices;
 
 namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketVirtualDeviceHost
 {

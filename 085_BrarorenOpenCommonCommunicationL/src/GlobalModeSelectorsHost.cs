@@ -5,6 +5,7 @@ using Braroren.Open.Common.CommunicationLayer.Socket.SocketAbstractHost;
 using Braroren.Open.Server.Devices.AbstractDevices.ADevicesInterfaces;
 using System;
 using System.Collections.Generic;
+using Braroren.Open.Server.Devices.AbstractDevices.ADevices;
 
 namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketVirtualDeviceHost
 {

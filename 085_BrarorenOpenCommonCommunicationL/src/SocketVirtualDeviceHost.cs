@@ -2,7 +2,6 @@ using Braroren.Open.Server.Devices.AbstractDevices.ADevicesInterfaces;
 using Braroren.Open.Common.CommunicationLayer.Socket.SocketAbstractHost;
 using Braroren.Open.Common.CommunicationLayer.Contract.DevicesContract;
 using Braroren.Open.Common.CommunicationLayer.Contract.VirtualDevicesContract;
-using Braroren.Open.Common.CommunicationLayer.Contract.VirtualDevicesContract.Service;
 
 namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketVirtualDeviceHost
 {

@@ -204,7 +204,9 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketAbstractHost
             t_currentClient = client;
             try
             {
-                MethodInfo method = FindMethod(contract, operation, args.Length);
+                // The aggregate contracts list no operations: their hosts' own batch operations answer.
+                MethodInfo method = FindMethod(contract, operation, args.Length)
+                    ?? (urn == null ? GetType().GetMethods().FirstOrDefault(m => m.Name == operation && m.DeclaringType != typeof(ASocketHost) && m.GetParameters().Length == args.Length) : null);
                 if (method != null)
                 {
                     return method.Invoke(target, args);
