@@ -195,11 +195,8 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketAbstractHost
             {
                 target = GetServiceTarget(urn);
                 string serviceName = "I" + contractName.Substring(contractName.StartsWith("IAggregate") ? 10 : 1).Replace("ServiceContract", "Service");
-                contract = target.GetType().GetInterfaces().FirstOrDefault(i => string.Equals(i.Name, serviceName, StringComparison.OrdinalIgnoreCase));
-                if (contract == null)
-                {
-                    throw new InvalidOperationException("Device " + urn + " has no " + serviceName);
-                }
+                // A device class that has the service's methods without naming the interface answers itself.
+                contract = target.GetType().GetInterfaces().FirstOrDefault(i => string.Equals(i.Name, serviceName, StringComparison.OrdinalIgnoreCase)) ?? target.GetType();
             }
             t_currentClient = client;
             try
