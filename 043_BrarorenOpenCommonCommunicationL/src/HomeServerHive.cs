@@ -1,7 +1,7 @@
 namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketDeviceHost
 {
     using Braroren.Open.Common.CommunicationLayer.Socket.SocketAbstractHost;
-    using Braroren.Open.Server.Devices.AbstractDevices;
+    using ADevicesInterfaces = Braroren.Open.Server.Devices.AbstractDevices.ADevicesInterfaces;
     using log4net;
     using System;
     using System.Reflection;

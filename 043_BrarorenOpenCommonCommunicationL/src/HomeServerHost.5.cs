@@ -9,7 +9,7 @@ using System.ServiceModel;
 using Braroren.Open.Server.Devices.AbstractDevices.ADevicesInterfaces;
 using Braroren.Open.Common.CommunicationLayer.Socket.SocketAbstractHost;
 using log4net;
-using Braroren.Framework.Serialization.Generic;
+using Braroren.Framework.Serialization.GenericSerialization;
 using Braroren.Open.Common.Enumerations;
 using Braroren.Open.Common.BusinessLayer.BusinessObjects;
 

@@ -13,6 +13,7 @@ using Braroren.Open.Server.Devices.AbstractDevices.ADevicesInterfaces;
 using ExtensionDataContract = Braroren.Open.Common.CommunicationLayer.Contract.DevicesContract.ExtensionDataContract;
 using SendActionsResult = Braroren.Open.Common.CommunicationLayer.Contract.DevicesContract.SendActionsResult;
 using SecurityStatusDataContract = Braroren.Open.Common.CommunicationLayer.Contract.DevicesContract.SecurityStatusDataContract;
+using DeviceAction = Braroren.Open.Server.Devices.AbstractDevices.ADataContract.DeviceAction;
 
 namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketdeviceHost
 {

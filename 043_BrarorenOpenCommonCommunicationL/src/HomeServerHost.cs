@@ -9,6 +9,8 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketdeviceHost
     using Braroren.Open.Common.BusinessLayer.XmlDevicesMetaData;
     using Braroren.Open.Server.Devices.AbstractDevices.ADevicesInterfaces;
     using Braroren.Open.Server.Devices.AbstractDevices.ADataContract;
+    using Braroren.Open.Server.DAL.DALInterfaces;
+    using SecurityStatusDataContract = Braroren.Open.Server.Devices.AbstractDevices.ADataContract.SecurityStatusDataContract;
     using Braroren.Open.Server.Devices.AbstractDevices.AServicesInterfaces;
     using System;
     using System.Collections.Generic;

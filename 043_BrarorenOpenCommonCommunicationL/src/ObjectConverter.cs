@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Braroren.Open.Common.CommunicationLayer.Contract.DevicesContract;
 using Braroren.Open.Server.Devices.AbstractDevices.ADataContract;
 using CameraPresetDataContractMod = Braroren.Open.Common.CommunicationLayer.Contract.DevicesContract.CameraPresetDataContract;
+using SecurityStatusDataContract = Braroren.Open.Common.CommunicationLayer.Contract.DevicesContract.SecurityStatusDataContract;
 using ElectricalDeviceTariffDataContractMod = Braroren.Open.Common.CommunicationLayer.Contract.DevicesContract.ElectricalDeviceTariffDataContract;
 using EnergyHistoryDataContractMod = Braroren.Open.Common.CommunicationLayer.Contract.DevicesContract.EnergyHistoryDataContract;
 

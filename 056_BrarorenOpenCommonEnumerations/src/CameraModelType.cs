@@ -6,6 +6,7 @@ namespace Braroren.Open.Common.Enumerations
     public enum CameraModelType
     {
         Basic,
-        Ptz
+        Ptz,
+        IPCamera = Basic
     }
 }

@@ -11,6 +11,11 @@ namespace Braroren.Open.Common.Enumerations
         None = 0,
         HomeServer = 1,
         Device = 2,
-        All = 3
+        All = 3,
+        history = 4,
+        SchedulingEvent = 5,
+        MonitoringEvent = 6,
+        MeasuringEvent = 7,
+        ConfigurationVersionsChanged = 8
     }
 }

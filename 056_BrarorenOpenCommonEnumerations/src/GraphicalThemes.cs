@@ -12,6 +12,7 @@ namespace Braroren.Open.Common.Enumerations
         HGR,
         Default,
         Classic,
-        Blue
+        Blue,
+        BrarorenLight
     }
 }

@@ -10,6 +10,7 @@ namespace Braroren.Open.Common.Enumerations
         Group = 6,
         Type = 3,
         ID = 4,
-        Name = 5
+        Name = 5,
+        WithoutFilter = All
     }
 }

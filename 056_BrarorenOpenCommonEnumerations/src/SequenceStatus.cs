@@ -39,6 +39,7 @@ namespace Braroren.Open.Common.Enumerations
         SEQUENCE_STOPPING = Cancelling,
         SEQUENCECANCELLED = SEQUENCE_CANCELED,
         Rollback = Rollbacking,
-        SEQUENCE_LAUNCHING = Initialization
+        SEQUENCE_LAUNCHING = Initialization,
+        Activated = 16
     }
 }

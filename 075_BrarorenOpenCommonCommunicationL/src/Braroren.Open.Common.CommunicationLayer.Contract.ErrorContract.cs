@@ -178,7 +178,23 @@ namespace Braroren.Open.Common.CommunicationLayer.Contract.ErrorContract
 
         NotImplementedOnThisBSP = -38,
         NotImplementedOnPC = -39,
-        ResetPending = -40
+        ResetPending = -40,
+        InvalidParameter = -41,
+        ObjectNotFound = -42,
+        ProfileGetFailed = -43,
+        ObjectNull = -44,
+        ServerBusinessError = -45,
+        DescriptionDataError = -46,
+
+        OK = NoError,
+        None = NoError,
+        _Ok = NoError,
+        NotDefine = NoError,
+        _InvalidParameter = InvalidParameter,
+        INVALID_PARAMETER = InvalidParameter,
+        ObjectNotFoundError = ObjectNotFound,
+        NOT_FOUND = ObjectNotFound,
+        CONTRACT_PROFILE_PROFILE_NOT_EXIST = ObjectNotFound
 
     }
 }
