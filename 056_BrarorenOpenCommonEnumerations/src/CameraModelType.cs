@@ -7,6 +7,8 @@ namespace Braroren.Open.Common.Enumerations
     {
         Basic,
         Ptz,
+        PTZ = Ptz,
+        Static = Basic,
         IPCamera = Basic
     }
 }

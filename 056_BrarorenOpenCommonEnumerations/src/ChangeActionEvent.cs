@@ -24,10 +24,22 @@ namespace Braroren.Open.Common.Enumerations
         AddLightingDevice = Add,
         RemoveLightingDevice = Remove,
         ModifyLightingDevice = Update,
+        Created = Add,
+        ENews = Add,
+        ElementAdded = Add,
         Insert = Add,
         EVENT_ADD = Add,
         EVENT_REMOVE = Remove,
         EVENT_UPDATE = Update,
+        Modif = Update,
+        Modified = Update,
+        Deleted = Remove,
+        EMoved = Update,
+        EDeleted = Remove,
+        ElementRemoved = Remove,
+        ElementUpdated = Update,
+        UPDATED = Update,
+        caeModification = Update,
         NONE = 3
     }
 }

@@ -11,6 +11,10 @@ namespace Braroren.Open.Common.Enumerations
         Type = 3,
         ID = 4,
         Name = 5,
+        Urn = 7,
+        DeviceType = Type,
+        GROUP = Group,
+        Room = Group,
         WithoutFilter = All
     }
 }

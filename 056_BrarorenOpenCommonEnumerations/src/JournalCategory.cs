@@ -14,7 +14,15 @@ namespace Braroren.Open.Common.Enumerations
         Camera,
         Hbox,
         HouseStatus,
+        UserAction,
+        Configuration,
+        Database,
+        DevicesEngine,
+        Home,
+        OTHER,
+        jcPassive,
         Sequence_Engine = Automation,
-        Other = None
+        Other = None,
+        Surveillance = Security
     }
 }

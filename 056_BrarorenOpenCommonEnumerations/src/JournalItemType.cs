@@ -8,6 +8,13 @@ namespace Braroren.Open.Common.Enumerations
         Status = 1,
         System,
         Update,
-        Event = Status
+        Action,
+        Camera,
+        DataBaseLog,
+        Global,
+        OperationInformation,
+        jitNotRelatedDevice,
+        Event = Status,
+        Info = Status
     }
 }

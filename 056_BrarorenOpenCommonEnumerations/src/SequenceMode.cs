@@ -9,6 +9,7 @@ namespace Braroren.Open.Common.Enumerations
         Manu,
         NoTrigger,
         MANUAL_MODE = Manu,
-        AUTOMATIC_MODE = Auto
+        AUTOMATIC_MODE = Auto,
+        Normal = Auto
     }
 }

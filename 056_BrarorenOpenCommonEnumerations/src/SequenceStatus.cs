@@ -21,6 +21,9 @@ namespace Braroren.Open.Common.Enumerations
         SEQUENCEABORTED,
         SEQUENCEALARM,
         SEQUENCER,
+        EXTERNAL_EMERGENCY,
+        SKIP,
+        TEST,
         Initialize = Idle,
         WaitingForProcessing = Idle,
         SEQUENCE_IDLE = Idle,
@@ -40,6 +43,8 @@ namespace Braroren.Open.Common.Enumerations
         SEQUENCECANCELLED = SEQUENCE_CANCELED,
         Rollback = Rollbacking,
         SEQUENCE_LAUNCHING = Initialization,
+        EXECUTING = Running,
+        STOP = Finished,
         Activated = 16
     }
 }

@@ -9,7 +9,13 @@ namespace Braroren.Open.Common.Enumerations
         Warning,
         Alert,
         Ring,
+        Error = 5,
+        Critical = 6,
         Information = Informational,
-        Trivial = Informational
+        Trivial = Informational,
+        Info = Informational,
+        High = Alert,
+        ERROR = Error,
+        severity4 = Ring
     }
 }

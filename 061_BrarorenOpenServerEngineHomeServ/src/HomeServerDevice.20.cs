@@ -6,6 +6,7 @@ using System.Diagnostics.CodeAnalysis;
 using log4net;
 
 using Braroren.Open.Common.Enumerations;
+using Braroren.Open.Common.ExceptionManagement.Enumerations;
 using Braroren.Framework.Messaging;
 using Braroren.Open.Server.Engine.EngineInterface;
 using Braroren.Open.Server.Engine.EngineMessage;
@@ -452,9 +453,9 @@ namespace Braroren.Open.Server.Engine.HomeServer
          private void FireProfileItemEvent(ChangeActionEvent sourceEvent, ProfileItem source)
          {
              // The handler is optional, so nothing is raised when no subscriber is set.
-             if (source != null && this.ea != null)
+             if (source != null && this.ProfileItemChange != null)
              {
-                 this.ea(sourceEvent, source);
+                 this.ProfileItemChange(sourceEvent, source);
              }
          }
 

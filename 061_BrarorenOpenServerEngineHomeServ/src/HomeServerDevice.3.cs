@@ -6,6 +6,7 @@ using System.Linq;
 using System.Data;
 
 using Braroren.Open.Common.Enumerations;
+using Braroren.Open.Common.ExceptionManagement.Enumerations;
 using Braroren.Open.Common.BusinessLayer.BusinessObjects;
 using Braroren.Open.Common.BusinessLayer.BOSerialization;
 
@@ -34,7 +35,6 @@ using log4net;
 using Braroren.Framework.NetUtils.Ephemeride;
 using Braroren.Open.Server.Engine.EngineMessage;
 
-using InterfaceDefs = Braroren.Open.Server.Engine.EngineInterface.Definitions;
 using Interface = Braroren.Open.Server.Engine.EngineInterface;
 using Device = Braroren.Open.Server.Devices.AbstractDevices;
 using Designer = Braroren.Open.Server.Engine.EngineMessage;

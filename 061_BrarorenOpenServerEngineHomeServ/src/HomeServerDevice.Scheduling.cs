@@ -14,6 +14,8 @@ using Braroren.Open.Common.BusinessLayer.XmlDeviceBuilder;
 using Braroren.Open.Common.BusinessLayer.XmlDevicesMetaData;
 using Braroren.Open.Common.DataBaseArchive;
 using Braroren.Open.Common.Enumerations;
+using Braroren.Open.Common.ExceptionManagement.Enumerations;
+using ErrorCodes = Braroren.Open.Common.ExceptionManagement.Enumerations.ErrorManager.ErrorCodes;
 using Braroren.Open.Server.BackupRestore.DatabaseBackupRestore;
 using Braroren.Open.Server.Controllers.AbstractDeviceController;
 using Braroren.Open.Server.Controllers.CameraDeviceController;
@@ -272,7 +274,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             // The notification is only raised when a handler is attached to ej and an exception
             // object is given. Other change kinds leave instance null, so nothing is sent for
             // them.
-            if (triggerExceptionBO != null && ej != null)
+            if (triggerExceptionBO != null && InstanceChange != null)
             {
                 Instance instance = null;
                 switch (changeActionEvent)
@@ -294,7 +296,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                 }
                 if (instance != null)
                 {
-                    ej(instance);
+                    InstanceChange(instance);
                 }
             }
         }
