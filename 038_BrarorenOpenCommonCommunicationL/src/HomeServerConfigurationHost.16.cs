@@ -14,13 +14,8 @@ using Braroren.Open.Server.Devices.AbstractDevices.AServicesInterfaces;
 using Braroren.Open.Common.BusinessLayer.XmlDevicesMetaData;
 using System.Xml.Schema;
 
-using Braroren.Open.Common.Enumerations.TemplateFiles;
 using Braroren.Open.Server.Devices.AbstractDevices.ADataContract;
-using Braroren.Framework.Shared.BusinessObject;
 using Braroren.Open.Server.Portal.PortalConnection;
-using Braroren.Framework.Shared.BusinessEnumeration;
-using Braroren.Framework.Shared.BusinessLayer;
-using Braroren.Framework.Shared.Exceptions;
 
 using Braroren.Open.Server.DAL.DALExceptions;
 

@@ -11,7 +11,6 @@ using Braroren.Open.Server.Devices.AbstractDevices.AServicesInterfaces;
 using Braroren.Open.Server.Devices.AbstractDevices.ADataContract;
 using Braroren.Open.Common.BusinessLayer.BusinessObjects;
 using Braroren.Open.Common.BusinessLayer.XmlDevicesMetaData;
-using Braroren.Open.Common.DataBaseArchive.DataBaseArchive;
 using System.Xml;
 using Braroren.Open.Common.Enumerations;
 using log4net;
