@@ -345,7 +345,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketConfigurationHost
                 // of being mapped to NONE or UNDEFINED. The caller therefore sees the specific
                 // host name failure.
                 HostNameErrorCode newHostNameError = ((ISystemConfigurationServiceV3)m_DeviceEngine.HomeServer).SetHostName(newHostName);
-                return new ErrorDataContract(newHostNameError);
+                return new ErrorDataContract((ErrorCode)newHostNameError);
             }
             catch (Exception ex)
             {

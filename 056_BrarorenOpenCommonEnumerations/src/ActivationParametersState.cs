@@ -14,6 +14,10 @@ namespace Braroren.Open.Common.Enumerations
         WrongActivationCode = PasswordError,
         WrongSerialNumber = SerialNumberError,
         ActivationFailed = ActivationParametersError,
-        Unknown = 4
+        Unknown = 4,
+        ACTIVATED = ActivationParameters_OK,
+        BADACTIVATIONCODE = PasswordError,
+        BADSERIALNUMBER = SerialNumberError,
+        BADMATCH = ActivationParametersError
     }
 }

@@ -14,6 +14,11 @@ namespace Braroren.Open.Common.Enumerations
         ArchiveNotFound = NonexistentArchive,
         NoError = Success,
         PortalNotResponding = NoPortal,
-        ServerError = FileSystemError
+        ServerError = FileSystemError,
+        NO_ERROR = Success,
+        ERROR_ARCHIVE_NOT_FOUND = NonexistentArchive,
+        ERROR_UNKNOWN = UnexplainedFailure,
+        ERROR_BDD = 6,
+        ERROR_NOT_ALLOWED = 7
     }
 }

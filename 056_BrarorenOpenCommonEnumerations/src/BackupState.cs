@@ -22,6 +22,13 @@ namespace Braroren.Open.Common.Enumerations
         RESULT_OK = Success,
         SYSTEM_MEMORY_ERROR = OutOfMemory,
         ServerDatabaseBufferFull = FullBuffer,
-        UNKNOWN_ERROR = UnexplainedFailure
+        UNKNOWN_ERROR = UnexplainedFailure,
+        OK = Success,
+        GENERAL_ERROR = UnexplainedFailure,
+        FILE_ACCESS_ERROR = FileSystemError,
+        READ_FILE_ACCESS_ERROR = FileSystemError,
+        BACKUP_IN_PROGRESS = 9,
+        HEADER_ACCESS_ERROR = 10,
+        PATCH_IN_PROGRESS = 11
     }
 }

@@ -40,6 +40,8 @@ namespace Braroren.Open.Common.Enumerations
         ElementUpdated = Update,
         UPDATED = Update,
         caeModification = Update,
-        NONE = 3
+        NONE = 3,
+        ADDED = Add,
+        REMOVED = Remove
     }
 }

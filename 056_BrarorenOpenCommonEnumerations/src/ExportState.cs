@@ -49,6 +49,25 @@ namespace Braroren.Open.Common.Enumerations
         UNEXPECTED_EXCEPTION = UnexplainedFailure,
         UNKNOWN_ERROR = UnexplainedFailure,
         UnableToFindingArchive = NonexistentArchive,
-        UnableToStart = AlreadyProcessing
+        UnableToStart = AlreadyProcessing,
+        OK = Success,
+        NO_ERROR = Success,
+        BADSESSION = BadSessionId,
+        ERROR_WRONG_SESSION = BadSessionId,
+        ERROR_ARCHIVE_NOT_FOUND = NonexistentArchive,
+        UNKNOWN_ID_ARCHIVE = NonexistentArchive,
+        NOFILE = NonexistentArchive,
+        ERROR_BACKUP = UnexplainedFailure,
+        ERROR_FATAL_BACKUP = UnexplainedFailure,
+        ERROR_RESTORE = UnexplainedFailure,
+        ERROR_IN_PROGRESS = AlreadyProcessing,
+        SESSIONLOCKED = SessionAlreadyCreated,
+        ERROR_SIZE = PortalArchiveTooBig,
+        ERROR_INFO_NOT_EQUAL = 18,
+        ERROR_MISSING_TAG = 19,
+        ERROR_UNHANDLED_TAG = 20,
+        IGNORED_ERROR = 21,
+        SQLEXCEPTION = 22,
+        ERROR_NOT_ALLOWED = 23
     }
 }

@@ -14,6 +14,11 @@ namespace Braroren.Open.Common.Enumerations
         ErrorDuringOperation = FileSystemError,
         InvalidDatabase = InvalidFile,
         OutOfMemoryError = OutOfMemory,
-        UnableToStart = AlreadyProcessing
+        UnableToStart = AlreadyProcessing,
+        OK = Success,
+        UNKNOWN_ERROR = FileSystemError,
+        IMPORT_IN_PROGRESS = AlreadyProcessing,
+        CHECK_FILE_ERROR = InvalidFile,
+        ERROR_COPY_INSTALLERLOGO = 5
     }
 }

@@ -24,6 +24,7 @@ namespace Braroren.Open.Common.Enumerations
         ActiveEnergyTariff01,
         ActiveEnergyTariff02,
         Electricity = ElectricalConsomation,
-        ElectricityProduction = ElectricalProduction
+        ElectricityProduction = ElectricalProduction,
+        Counter = 18
     }
 }

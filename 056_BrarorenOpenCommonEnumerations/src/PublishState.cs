@@ -8,6 +8,10 @@ namespace Braroren.Open.Common.Enumerations
         Failed = -1,
         Succeeded = 0,
         Pending = 1,
-        AlreadyDone = 2
+        AlreadyDone = 2,
+        NO_ERROR_STARTED = Pending,
+        NO_ERROR_ENDED = Succeeded,
+        ERROR_PUBLISH = Failed,
+        ERROR_PUBLISH_DBLOCKED = 3
     }
 }

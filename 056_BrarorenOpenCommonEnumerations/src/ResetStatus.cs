@@ -11,6 +11,7 @@ namespace Braroren.Open.Common.Enumerations
         ResetFailed,
         NoModuleFound,
         UnknownError,
-        Unknown = UnknownError
+        Unknown = UnknownError,
+        Error = ResetFailed
     }
 }

@@ -14,6 +14,12 @@ namespace Braroren.Open.Common.Enumerations
         ErrorDuringOperation = UnexplainedFailure,
         NoResponse = NoPortal,
         ReadingError = FileSystemError,
-        UnableToFindingArchive = NonexistentArchive
+        UnableToFindingArchive = NonexistentArchive,
+        OK = Success,
+        GENERAL_ERROR = UnexplainedFailure,
+        PORTAL_ERROR = NoPortal,
+        FILE_ACCESS_ERROR = FileSystemError,
+        SQL_ERROR = 6,
+        PATCH_IN_PROGRESS = 7
     }
 }
