@@ -365,7 +365,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketConfigurationHost
                 // Restoring the host name reports its result the same way as SetHostName, by
                 // passing the service code through.
                 HostNameErrorCode restoreHostNameError = ((ISystemConfigurationServiceV3)m_DeviceEngine.HomeServer).RestoreHostName();
-                return new ErrorDataContract(restoreHostNameError);
+                return new ErrorDataContract((ErrorCode)restoreHostNameError);
             }
             catch (Exception ex)
             {

@@ -26,9 +26,9 @@ namespace Braroren.Open.Common.Enumerations
         OK = Success,
         GENERAL_ERROR = UnexplainedFailure,
         FILE_ACCESS_ERROR = FileSystemError,
-        READ_FILE_ACCESS_ERROR = FileSystemError,
         BACKUP_IN_PROGRESS = 9,
         HEADER_ACCESS_ERROR = 10,
-        PATCH_IN_PROGRESS = 11
+        PATCH_IN_PROGRESS = 11,
+        READ_FILE_ACCESS_ERROR = 12
     }
 }

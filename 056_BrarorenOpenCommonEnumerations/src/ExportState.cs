@@ -58,7 +58,6 @@ namespace Braroren.Open.Common.Enumerations
         UNKNOWN_ID_ARCHIVE = NonexistentArchive,
         NOFILE = NonexistentArchive,
         ERROR_BACKUP = UnexplainedFailure,
-        ERROR_FATAL_BACKUP = UnexplainedFailure,
         ERROR_RESTORE = UnexplainedFailure,
         ERROR_IN_PROGRESS = AlreadyProcessing,
         SESSIONLOCKED = SessionAlreadyCreated,
@@ -68,6 +67,7 @@ namespace Braroren.Open.Common.Enumerations
         ERROR_UNHANDLED_TAG = 20,
         IGNORED_ERROR = 21,
         SQLEXCEPTION = 22,
-        ERROR_NOT_ALLOWED = 23
+        ERROR_NOT_ALLOWED = 23,
+        ERROR_FATAL_BACKUP = 24
     }
 }
