@@ -10,6 +10,7 @@ namespace Braroren.Open.Common.Enumerations
         IPCAMERA = Basic,
         PTZCAMERA = Ptz,
         PTZ = Ptz,
-        Static = Basic
+        Static = Basic,
+        IPCamera = Basic
     }
 }

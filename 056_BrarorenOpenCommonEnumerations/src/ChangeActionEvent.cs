@@ -40,6 +40,9 @@ namespace Braroren.Open.Common.Enumerations
         ElementUpdated = Update,
         UPDATED = Update,
         caeModification = Update,
-        RemoveEvent = Remove
+        RemoveEvent = Remove,
+        NONE = 3,
+        ADDED = Add,
+        REMOVED = Remove
     }
 }

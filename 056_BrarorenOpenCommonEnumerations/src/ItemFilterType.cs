@@ -14,6 +14,7 @@ namespace Braroren.Open.Common.Enumerations
         Urn = 7,
         DeviceType = Type,
         GROUP = Group,
-        Room = Group
+        Room = Group,
+        WithoutFilter = All
     }
 }

@@ -44,6 +44,7 @@ namespace Braroren.Open.Common.Enumerations
         Rollback = Rollbacking,
         SEQUENCE_LAUNCHING = Initialization,
         EXECUTING = Running,
-        STOP = Finished
+        STOP = Finished,
+        Activated = 16
     }
 }

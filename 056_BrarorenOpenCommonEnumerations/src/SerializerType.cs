@@ -8,6 +8,7 @@ namespace Braroren.Open.Common.Enumerations
         XML,
         JSON,
         XmlSerializerExtended,
-        Client
+        Client,
+        Xml = XML
     }
 }
