@@ -11,6 +11,11 @@ namespace Braroren.Open.Common.Enumerations
         ArchiveAlreadyExists,
         FullBuffer,
         FileSystemError,
-        OutOfMemory
+        OutOfMemory,
+        // Other names the callers use for the values above.
+        Error = UnexplainedFailure,
+        FAILED = UnexplainedFailure,
+        NameAlreadyUsed = ArchiveAlreadyExists,
+        PortalFull = FullBuffer
     }
 }

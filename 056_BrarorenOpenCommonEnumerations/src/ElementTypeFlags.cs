@@ -34,6 +34,7 @@ namespace Braroren.Open.Common.Enumerations
         Tariffs = Tariff,
         TimePrograms = TimeProgram,
         CAMERA = Camera,
-        SEQUENCE = Sequence
+        SEQUENCE = Sequence,
+        ALL = All
     }
 }

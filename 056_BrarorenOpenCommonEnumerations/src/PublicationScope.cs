@@ -7,6 +7,8 @@ namespace Braroren.Open.Common.Enumerations
     {
         Never = -1,
         LocalAccess = 0,
-        LocalAndRemoteAccess
+        LocalAndRemoteAccess,
+        // Other names the callers use for the values above.
+        ExD = LocalAndRemoteAccess
     }
 }

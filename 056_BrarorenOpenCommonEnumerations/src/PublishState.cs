@@ -8,6 +8,8 @@ namespace Braroren.Open.Common.Enumerations
         Failed = -1,
         Succeeded = 0,
         Pending = 1,
-        AlreadyDone = 2
+        AlreadyDone = 2,
+        // Other names the callers use for the values above.
+        INPROGRESS = Pending
     }
 }
