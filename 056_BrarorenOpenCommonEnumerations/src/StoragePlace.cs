@@ -9,6 +9,8 @@ namespace Braroren.Open.Common.Enumerations
         Server,
         Portal,
         Local,
-        Memory
+        Memory,
+        // Other names the callers use for the values above.
+        ExternalServer = Portal
     }
 }
