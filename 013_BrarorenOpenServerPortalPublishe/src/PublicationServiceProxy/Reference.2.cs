@@ -7,16 +7,12 @@ namespace Braroren.Open.Server.Portal.Publisher.PublicationServiceProxy {
     public partial class PublishRequest {
         
         [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
-        public string serialNumber;
-        
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=1)]
         public string content;
         
         public PublishRequest() {
         }
         
-        public PublishRequest(string serialNumber, string content) {
-            this.serialNumber = serialNumber;
+        public PublishRequest(string content) {
             this.content = content;
         }
     }
@@ -53,8 +49,8 @@ namespace Braroren.Open.Server.Portal.Publisher.PublicationServiceProxy {
             return base.Channel.Publish(request);
         }
         
-        public bool Publish(string serialNumber, string content, out Braroren.Open.Server.Portal.Publisher.PublicationServiceProxy.WebServiceErrorCode errorCode) {
-            Braroren.Open.Server.Portal.Publisher.PublicationServiceProxy.PublishRequest inValue = new Braroren.Open.Server.Portal.Publisher.PublicationServiceProxy.PublishRequest(serialNumber, content);
+        public bool Publish(string content, out Braroren.Open.Server.Portal.Publisher.PublicationServiceProxy.WebServiceErrorCode errorCode) {
+            Braroren.Open.Server.Portal.Publisher.PublicationServiceProxy.PublishRequest inValue = new Braroren.Open.Server.Portal.Publisher.PublicationServiceProxy.PublishRequest(content);
             Braroren.Open.Server.Portal.Publisher.PublicationServiceProxy.PublishResponse retVal = ((Braroren.Open.Server.Portal.Publisher.PublicationServiceProxy.IPublication)(this)).Publish(inValue);
             errorCode = retVal.errorCode;
             return retVal.PublishResult;
