@@ -207,6 +207,7 @@ namespace Braroren.Open.Server.Portal.Archive
         {
             ArchiveServiceProxy.BackupClient proxy = null;
             FileStream fileStream = null;
+            bool locked = false;
 
             try
             {
@@ -240,6 +241,7 @@ namespace Braroren.Open.Server.Portal.Archive
                     ///////////////////////////////////////////
                     // Now, writes files on HBox
                     DALAccessor.Instance.DataLayer.LockConnection(true);
+                    locked = true;
                     fileStream = new FileStream(Path.Combine(DALAccessor.Instance.DataLayer.DatabaseDirectory, DALAccessor.Instance.DataLayer.DatabaseName), FileMode.Truncate, FileAccess.Write, FileShare.Read);
                     fileStream.Write(unchunkedData, 0, unchunkedData.Length);
 
@@ -266,7 +268,8 @@ namespace Braroren.Open.Server.Portal.Archive
                 {
                     fileStream.Close();
                 }
-                DALAccessor.Instance.DataLayer.UnlockConnection();
+                if (locked)
+                    DALAccessor.Instance.DataLayer.UnlockConnection();
 
                 if (proxy != null && proxy.State == CommunicationState.Opened)
                 {
