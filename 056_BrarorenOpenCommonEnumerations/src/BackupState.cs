@@ -29,6 +29,10 @@ namespace Braroren.Open.Common.Enumerations
         BACKUP_IN_PROGRESS = 9,
         HEADER_ACCESS_ERROR = 10,
         PATCH_IN_PROGRESS = 11,
-        READ_FILE_ACCESS_ERROR = 12
+        READ_FILE_ACCESS_ERROR = 12,
+        // Other names the callers use for the values above.
+        FAILED = UnexplainedFailure,
+        NameAlreadyUsed = ArchiveAlreadyExists,
+        PortalFull = FullBuffer
     }
 }

@@ -43,6 +43,7 @@ namespace Braroren.Open.Common.Enumerations
         eSequences = Sequence,
         eServerSetting = ServerSettings,
         eTariffProfil = Tariff,
-        eTimeProgram = TimeProgram
+        eTimeProgram = TimeProgram,
+        ALL = All
     }
 }

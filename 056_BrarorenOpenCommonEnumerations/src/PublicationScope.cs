@@ -8,6 +8,8 @@ namespace Braroren.Open.Common.Enumerations
         Never = -1,
         LocalAccess = 0,
         LocalAndRemoteAccess,
-        eFromServer
+        eFromServer,
+        // Other names the callers use for the values above.
+        ExD = LocalAndRemoteAccess
     }
 }

@@ -12,6 +12,8 @@ namespace Braroren.Open.Common.Enumerations
         NO_ERROR_STARTED = Pending,
         NO_ERROR_ENDED = Succeeded,
         ERROR_PUBLISH = Failed,
-        ERROR_PUBLISH_DBLOCKED = 3
+        ERROR_PUBLISH_DBLOCKED = 3,
+        // Other names the callers use for the values above.
+        INPROGRESS = Pending
     }
 }

@@ -16,6 +16,8 @@ namespace Braroren.Open.Common.Enumerations
         MemoryCard,
         OS,
         PORTAL = Portal,
-        SERVER = Server
+        SERVER = Server,
+        // Other names the callers use for the values above.
+        ExternalServer = Portal
     }
 }
