@@ -8,6 +8,14 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADataContract
     /// </summary>
     public class Result
     {
+        // Result codes: success is zero, errors negative, warnings (per element) positive.
+        public const int RES_OK = 0;
+        public const int RES_E_INTERNAL_ERROR = -1;
+        public const int RES_E_NOT_ALLOWED = -2;
+        public const int RES_E_FILENOTOPEN = -3;
+        public const int WRN_INVALID_VALUE = 1;
+        public const int WRN_NOT_EXIST = 2;
+
         public int ErrorCode { get; set; }
 
         public List<ResultData> ResultSet { get; set; }

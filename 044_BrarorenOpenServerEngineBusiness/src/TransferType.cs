@@ -6,6 +6,10 @@ namespace Braroren.Open.Server.Engine.BusinessObjects.ResourceTransferEngineBusi
     public enum TransferType
     {
         Download,
-        Upload
+        Upload,
+        Request = Upload,
+        Response = Download,
+        GetResource = Download,
+        Push = Download
     }
 }

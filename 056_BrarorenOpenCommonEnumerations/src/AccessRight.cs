@@ -10,6 +10,7 @@ namespace Braroren.Open.Common.Enumerations
     {
         Read = 1,
         Write = 2,
-        Delete = 4
+        Delete = 4,
+        ReadOnly = Read
     }
 }

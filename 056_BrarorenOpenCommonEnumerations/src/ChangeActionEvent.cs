@@ -27,6 +27,11 @@ namespace Braroren.Open.Common.Enumerations
         Insert = Add,
         EVENT_ADD = Add,
         EVENT_REMOVE = Remove,
-        EVENT_UPDATE = Update
+        EVENT_UPDATE = Update,
+        DataAdded = Add,
+        DataDeleted = Remove,
+        ElementAdded = Add,
+        ElementUpdated = Update,
+        ElementDeleted = Remove
     }
 }

@@ -13,6 +13,11 @@ namespace Braroren.Open.Common.Enumerations
         Group,
         CameraArchive,
         CustomResource,
-        Other = 50
+        Other = 50,
+        Resource,
+        Parameter,
+        UrnError,
+        Request,
+        CameraPreset
     }
 }

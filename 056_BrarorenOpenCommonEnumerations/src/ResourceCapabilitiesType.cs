@@ -9,6 +9,9 @@ namespace Braroren.Open.Common.Enumerations
         CustomResources = 1,
         Full = 0x2,
         CameraPresets = 0x3,
-        All = 255
+        All = 255,
+        Normal = CameraArchives,
+        SupportReadingAndDeliveringFromStorageLocation = CameraPresets,
+        Custom = CustomResources
     }
 }

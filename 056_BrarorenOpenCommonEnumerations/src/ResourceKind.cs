@@ -11,6 +11,7 @@ namespace Braroren.Open.Common.Enumerations
         Sequence,
         All,
         UnKnown,
-        None
+        None,
+        User = Custom
     }
 }

@@ -8,6 +8,7 @@ namespace Braroren.Open.Common.Enumerations
     {
         CameraArchive,
         CustomResource,
-        CameraPreset = 3
+        CameraPreset = 3,
+        CameraArchives = CameraArchive
     }
 }

@@ -204,9 +204,9 @@ namespace Braroren.Open.Server.Engine.ResourceTransferEngine
 
             // The stream stays open in the shared Resources list until CloseResource finds it by
             // GUID, closes it and removes it; the database row is only written then.
-            lock (Resources.SyncRoot)
+            lock (((System.Collections.ICollection)_openResources).SyncRoot)
             {
-                Resources.Add(resource);
+                _openResources.Add(resource);
             }
 
             resResult.Resource = resource;
@@ -247,11 +247,11 @@ namespace Braroren.Open.Server.Engine.ResourceTransferEngine
                 // sits outside the try below, so it leaves the method.
                 string fullPathFile = GetCompleteFilePath((CustomResourceInfo)resInfo);
 
-                lock (Resources.SyncRoot)
+                lock (((System.Collections.ICollection)_openResources).SyncRoot)
                 {
                     // A resource still listed in Resources has an open transfer stream, so it is
                     // refused here rather than removing its file under the transfer.
-                    if (Resources.Find(r => r.ResourceInfo.Id == resInfo.Id) != null)
+                    if (_openResources.Find(r => r.ResourceInfo.Id == resInfo.Id) != null)
                     {
                         logger.ErrorFormat(@"DeleteResources with ID '{0}': Unable to delete this resource, it is currently in use.", string.IsNullOrEmpty(resInfo.Id) ? "NullOrEmpty" : resInfo.Id);
                         result.ErrorCode = (int)ErrorCode.GenericError;
@@ -367,9 +367,9 @@ namespace Braroren.Open.Server.Engine.ResourceTransferEngine
 
                 resResult.Resource = res;
 
-                lock (Resources.SyncRoot)
+                lock (((System.Collections.ICollection)_openResources).SyncRoot)
                 {
-                    Resources.Add(res);
+                    _openResources.Add(res);
                 }
             }
             catch (Exception ex)
@@ -457,11 +457,11 @@ namespace Braroren.Open.Server.Engine.ResourceTransferEngine
             // Find resource by its GUID
             Resource res;
 
-            lock (Resources.SyncRoot)
+            lock (((System.Collections.ICollection)_openResources).SyncRoot)
             {
                 // Only the lookup is locked; the stream is closed and the file handled outside the
                 // lock, and the entry is removed under a second lock at the end.
-                res = Resources.Find(r => r.GUID == state.Resource.GUID);
+                res = _openResources.Find(r => r.GUID == state.Resource.GUID);
             }
 
             if (res == null)
@@ -524,9 +524,9 @@ namespace Braroren.Open.Server.Engine.ResourceTransferEngine
 
             // Removal runs for every outcome above, so a closed transfer no longer blocks
             // DeleteResources for that ID.
-            lock (Resources.SyncRoot)
+            lock (((System.Collections.ICollection)_openResources).SyncRoot)
             {
-                Resources.Remove(res);
+                _openResources.Remove(res);
             }
         }
 
