@@ -8,6 +8,7 @@ namespace Braroren.Open.Common.Enumerations
         Inactive = 0,
         Active = 1,
         Acknowledged = 2,
-        NotActive = Inactive
+        NotActive = Inactive,
+        Raise = Active
     }
 }

@@ -8,6 +8,9 @@ namespace Braroren.Open.Common.Enumerations
         None = 0,
         SSL,
         TLS,
-        Automatic
+        Automatic,
+        DtlsEncryption = Automatic,
+        SavePasswordEncryption = SSL,
+        TlsEncryption = TLS
     }
 }

@@ -15,6 +15,7 @@ namespace Braroren.Open.Common.Enumerations
         Hbox,
         HouseStatus,
         Sequence_Engine = Automation,
-        Other = None
+        Other = None,
+        Gateway = Hbox
     }
 }

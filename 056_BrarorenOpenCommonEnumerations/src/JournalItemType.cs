@@ -8,6 +8,7 @@ namespace Braroren.Open.Common.Enumerations
         Status = 1,
         System,
         Update,
-        Event = Status
+        Event = Status,
+        MachineJournalItem = System
     }
 }

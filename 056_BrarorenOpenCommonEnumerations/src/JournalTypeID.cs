@@ -62,6 +62,7 @@ namespace Braroren.Open.Common.Enumerations
         WindAlarm = 50,
         DeviceTested,
         AbortAlarmCancelled = SequenceStateChange,
-        ChangeEnableState = SequenceModeChange
+        ChangeEnableState = SequenceModeChange,
+        GatewayMailErrorFailedSend = MailSendError
     }
 }

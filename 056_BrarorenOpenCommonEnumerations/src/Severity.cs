@@ -10,6 +10,8 @@ namespace Braroren.Open.Common.Enumerations
         Alert,
         Ring,
         Information = Informational,
-        Trivial = Informational
+        Trivial = Informational,
+        Critical = Alert,
+        Normal = Informational
     }
 }
