@@ -32,6 +32,8 @@ namespace Braroren.Open.Common.Enumerations
         DataDeleted = Remove,
         ElementAdded = Add,
         ElementUpdated = Update,
-        ElementDeleted = Remove
+        ElementDeleted = Remove,
+        Modified = Update,
+        Deleted = Remove
     }
 }

@@ -20,6 +20,7 @@ namespace Braroren.Open.Common.Enumerations
         EnergyElec,
         Volume,
         PVProduction,
-        KWO
+        KWO,
+        ElectricalTariff
     }
 }

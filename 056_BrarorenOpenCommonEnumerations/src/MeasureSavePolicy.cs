@@ -9,6 +9,7 @@ namespace Braroren.Open.Common.Enumerations
         Basic,
         Cumulation,
         HourlyWithMinMax,
-        Extrema
+        Extrema,
+        HourlyMinMax = HourlyWithMinMax
     }
 }

@@ -10,6 +10,11 @@ namespace Braroren.Open.Common.Enumerations
         Periodically,
         OnEvent,
         HourlyWithMinMax,
-        Extrema
+        Extrema,
+        NoMeasure = None,
+        File = Periodically,
+        SlowCounter,
+        QuickCounter,
+        QuickCounterManual
     }
 }
