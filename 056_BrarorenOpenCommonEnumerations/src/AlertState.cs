@@ -17,6 +17,7 @@ namespace Braroren.Open.Common.Enumerations
         Off = Inactive,
         NotAlert = Inactive,
         Untreated = Active,
-        Validated = Acknowledged
+        Validated = Acknowledged,
+        Raise = Active
     }
 }

@@ -43,6 +43,10 @@ namespace Braroren.Open.Common.Enumerations
         RemoveEvent = Remove,
         NONE = 3,
         ADDED = Add,
-        REMOVED = Remove
+        REMOVED = Remove,
+        DataAdded = Add,
+        DataDeleted = Remove,
+        ElementAdded = Add,
+        ElementDeleted = Remove
     }
 }

@@ -24,6 +24,11 @@ namespace Braroren.Open.Common.Enumerations
         NA = None,
         HOUSE_STATUS = HouseStatus,
         SEQUENCE = Sequence,
-        TimeProgram
+        TimeProgram,
+        Resource,
+        Parameter,
+        UrnError,
+        Request,
+        CameraPreset
     }
 }

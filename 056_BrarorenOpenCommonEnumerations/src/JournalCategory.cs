@@ -24,6 +24,7 @@ namespace Braroren.Open.Common.Enumerations
         jcPassive
         Sequence_Engine = Automation,
         Other = None,
-        Surveillance = Security
+        Surveillance = Security,
+        Gateway = Hbox
     }
 }

@@ -16,6 +16,7 @@ namespace Braroren.Open.Common.Enumerations
         Global,
         OperationInformation,
         jitNotRelatedDevice,
-        Info = Status
+        Info = Status,
+        MachineJournalItem = System
     }
 }

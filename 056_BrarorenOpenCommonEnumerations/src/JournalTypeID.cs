@@ -85,6 +85,7 @@ namespace Braroren.Open.Common.Enumerations
         Publish = Publication,
         KNXP_SET_PHYSICAL_ADDRESS = MediaCouplerPhysicalAddressChanged,
         jtidConnectFieldbus = MediaCouplerConnected,
-        jtidDisconnectFieldbus = MediaCouplerDisconnected
+        jtidDisconnectFieldbus = MediaCouplerDisconnected,
+        GatewayMailErrorFailedSend = MailSendError
     }
 }

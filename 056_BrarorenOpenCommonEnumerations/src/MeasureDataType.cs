@@ -25,6 +25,7 @@ namespace Braroren.Open.Common.Enumerations
         ActiveEnergyTariff02,
         Electricity = ElectricalConsomation,
         ElectricityProduction = ElectricalProduction,
-        Counter = 18
+        Counter = 18,
+        ElectricalTariff
     }
 }

@@ -11,6 +11,11 @@ namespace Braroren.Open.Common.Enumerations
         OnEvent,
         HourlyWithMinMax,
         Extrema,
-        NONE = None
+        NONE = None,
+        NoMeasure = None,
+        File = Periodically,
+        SlowCounter,
+        QuickCounter,
+        QuickCounterManual
     }
 }

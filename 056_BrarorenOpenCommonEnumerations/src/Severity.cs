@@ -17,6 +17,8 @@ namespace Braroren.Open.Common.Enumerations
         Info = Informational,
         High = Alert,
         ERROR = Error,
-        severity4 = Ring
+        severity4 = Ring,
+        Critical = Alert,
+        Normal = Informational
     }
 }
