@@ -6,9 +6,9 @@ using System.Windows;
 using Braroren.Domovea.Business.Navigation;
 using Braroren.Domovea.Infrastructure.Common;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Microsoft.Shell;
-using IUnityContainer = Microsoft.Practices.Unity.IUnityContainer;
+using IUnityContainer = Unity.IUnityContainer;
 
 namespace Braroren.Domovea
 {

@@ -3,7 +3,7 @@ using System.Globalization;
 using Microsoft.Practices.Prism.Logging;
 using Microsoft.Practices.Prism.Modularity;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
 using Braroren.Domovea.Communication.Audio;
 using Braroren.Domovea.Communication.Network;
 using Braroren.Domovea.Communication.Power;

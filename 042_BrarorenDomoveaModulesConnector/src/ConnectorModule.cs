@@ -8,7 +8,7 @@ using Braroren.Domovea.Modules.Connector.ViewModels;
 using Braroren.Domovea.Modules.Connector.Views;
 using Microsoft.Practices.Prism.Logging;
 using Microsoft.Practices.Prism.Modularity;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Braroren.Domovea.Modules.Connector
 {

@@ -5,7 +5,7 @@ using Braroren.Domovea.Modules.Dashboard.ViewModels;
 using Braroren.Domovea.Modules.Dashboard.Views;
 using Microsoft.Practices.Prism.Logging;
 using Microsoft.Practices.Prism.Modularity;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Braroren.Domovea.Modules.Dashboard
 {

@@ -9,7 +9,7 @@ using Braroren.Domovea.Modules.MenuBar.Views;
 using Microsoft.Practices.Prism.Logging;
 using Microsoft.Practices.Prism.Modularity;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Braroren.Domovea.Modules.MenuBar
 {

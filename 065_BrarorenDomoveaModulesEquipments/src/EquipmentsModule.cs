@@ -4,7 +4,7 @@ namespace Braroren.Domovea.Modules.Equipments
 	using System.Globalization;
 	using Microsoft.Practices.Prism;
 	using Microsoft.Practices.Prism.Logging;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Microsoft.Practices.Prism.Modularity;
     using Microsoft.Practices.Prism.Regions;
     using Braroren.Domovea.Modules.Equipments.Tools;

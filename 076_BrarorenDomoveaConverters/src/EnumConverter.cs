@@ -2,7 +2,7 @@ using System;
 using System.Windows.Data;
 using System.Globalization;
 using Braroren.Domovea.Infrastructure.Interfaces;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Braroren.Domovea.Helpers.Design;
 
 namespace Braroren.Domovea.Converters

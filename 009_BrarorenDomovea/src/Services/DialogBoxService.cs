@@ -16,7 +16,7 @@ namespace Braroren.Domovea.Services
     using Braroren.Domovea.Views;
     using Microsoft.Practices.Prism.Regions;
     using Microsoft.Practices.Prism.ViewModel;
-    using Microsoft.Practices.Unity;
+    using Unity;
 
     /// <summary>
     /// The main class implementing <see cref="IDialogBoxService" />

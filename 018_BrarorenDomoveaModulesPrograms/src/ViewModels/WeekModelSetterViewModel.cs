@@ -11,7 +11,7 @@ namespace Braroren.Domovea.Modules.Programs.ViewModels
     using Braroren.Domovea.Modules.Programs.ViewModels.Calendar;
     using Braroren.Domovea.Infrastructure.Interfaces;
     using Microsoft.Practices.Prism.Commands;
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
     using System.Globalization;
     #endregion NameSpaces
 

@@ -3,7 +3,7 @@ namespace Braroren.Domovea.Modules.Programs.Views
     using System.Windows.Controls;
     using Microsoft.Practices.Prism.Commands;
     using Microsoft.Practices.Prism.Regions;
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
 
     using Braroren.Domovea.Infrastructure.Events;
     using Braroren.Domovea.Infrastructure.Views;

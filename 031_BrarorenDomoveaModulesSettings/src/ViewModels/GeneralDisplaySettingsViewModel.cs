@@ -7,7 +7,7 @@ namespace Braroren.Domovea.Modules.Settings.ViewModels
 
     using Microsoft.Practices.Prism.Commands;
     using Microsoft.Practices.Prism.Regions;
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
 
     using Braroren.Domovea.Business.DialogService;
     using Braroren.Domovea.Business.HouseConfig.Models;

@@ -18,7 +18,7 @@ using Braroren.Domovea.Themes;
 
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 #endregion
 
 namespace Braroren.Domovea.Modules.Settings.ViewModels

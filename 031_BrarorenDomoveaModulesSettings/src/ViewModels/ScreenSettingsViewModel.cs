@@ -9,7 +9,7 @@ using Braroren.Domovea.Localization;
 using Braroren.Domovea.Modules.Settings.Events;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Braroren.Domovea.Modules.Settings.ViewModels
 {

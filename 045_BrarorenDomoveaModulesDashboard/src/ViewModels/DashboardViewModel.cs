@@ -11,7 +11,7 @@ using Braroren.Domovea.Infrastructure.Interfaces.Sizing;
 using Braroren.Domovea.Infrastructure.ViewModels;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Braroren.Domovea.Modules.Dashboard.ViewModels
 {

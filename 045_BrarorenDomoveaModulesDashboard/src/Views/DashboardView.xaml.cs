@@ -1,8 +1,8 @@
 using System.Windows.Controls;
 using Braroren.Domovea.Modules.Dashboard.ViewModels;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.ServiceLocation;
-using Microsoft.Practices.Unity;
+using CommonServiceLocator;
+using Unity;
 
 namespace Braroren.Domovea.Modules.Dashboard.Views
 {

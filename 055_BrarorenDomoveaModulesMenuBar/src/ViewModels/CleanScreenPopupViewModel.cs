@@ -3,7 +3,7 @@ using System.Windows.Threading;
 using Braroren.Domovea.Business.DialogService;
 using Braroren.Domovea.Infrastructure.Interfaces;
 using Braroren.Domovea.Infrastructure.ViewModels;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Braroren.Domovea.Modules.MenuBar.ViewModels
 {

@@ -5,7 +5,7 @@ using Braroren.Domovea.Infrastructure.Interfaces.Sizing;
 using Braroren.Domovea.Infrastructure.ViewModels;
 using Braroren.Domovea.Localization;
 using Microsoft.Practices.Prism.Commands;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Braroren.Domovea.Modules.MenuBar.ViewModels
 {

@@ -41,7 +41,7 @@ using Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Sockets;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Groups;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Sequences;
 using Braroren.Open.Common.BusinessLayer.XmlMeasureConfiguration.Helpers;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
 using LoggerType = Braroren.Domovea.Infrastructure.Common.LoggerType;
 

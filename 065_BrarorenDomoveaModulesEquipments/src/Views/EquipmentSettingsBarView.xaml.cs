@@ -8,7 +8,7 @@ using System.Windows.Controls.Primitives;
 using Braroren.Domovea.Controls.Buttons;
 using Braroren.Domovea.Localization.Equipments;
 using Braroren.Domovea.Modules.Equipments.ViewModels;
-using Microsoft.Practices.Unity;
+using Unity;
 
 #endregion
 

@@ -7,7 +7,7 @@ using Braroren.Domovea.Modules.Equipments.ViewModels;
 using Braroren.Open.Common.CommunicationLayer.Contracts.BaseDevice;
 using Braroren.Open.Common.CommunicationLayer.Contracts.Devices.Commands;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
 
 #endregion
 

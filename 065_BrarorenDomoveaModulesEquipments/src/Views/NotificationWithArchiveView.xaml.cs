@@ -6,7 +6,7 @@ using Braroren.Domovea.Infrastructure.Views;
 using Braroren.Domovea.Localization.Equipments;
 using Braroren.Domovea.Modules.Equipments.ViewModels;
 using Braroren.Open.Common.CommunicationLayer.Contracts.Notifications.Archives;
-using Microsoft.Practices.Unity;
+using Unity;
 
 #endregion
 

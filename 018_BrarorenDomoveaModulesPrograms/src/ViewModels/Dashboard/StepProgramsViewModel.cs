@@ -9,7 +9,7 @@ using Braroren.Domovea.Infrastructure.ViewModels;
 using Braroren.Domovea.Localization;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Braroren.Domovea.Modules.Programs.ViewModels.Dashboard
 {

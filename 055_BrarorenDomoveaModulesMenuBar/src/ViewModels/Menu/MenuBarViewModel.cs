@@ -27,7 +27,7 @@ using Braroren.Domovea.Modules.MenuBar.Views.Menu;
 using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Braroren.Domovea.Modules.MenuBar.ViewModels.Menu
 {

@@ -12,7 +12,7 @@ using Braroren.Domovea.Localization;
 using Braroren.Open.Common.CommunicationLayer.Clients.Serializer;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
 using Microsoft.Practices.Prism.Commands;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Cameras
 {

@@ -10,7 +10,7 @@ using Braroren.Domovea.Modules.Equipments.Models;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Cameras;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Base;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Cameras;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Cameras
 {

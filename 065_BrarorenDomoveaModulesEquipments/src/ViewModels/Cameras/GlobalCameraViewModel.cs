@@ -20,8 +20,8 @@ using Braroren.Domovea.Modules.Equipments.ViewModels.DashboardEnergy;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Cameras;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
-using Microsoft.Practices.ServiceLocation;
-using Microsoft.Practices.Unity;
+using CommonServiceLocator;
+using Unity;
 
 #endregion
 

@@ -6,7 +6,7 @@ using Braroren.Domovea.Modules.Equipments.Models;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Common;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Base;
 using Microsoft.Practices.Prism.Commands;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.GlobalCommand

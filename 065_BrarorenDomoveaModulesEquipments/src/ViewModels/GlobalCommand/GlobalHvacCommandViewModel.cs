@@ -10,7 +10,7 @@ using Microsoft.Practices.Prism.Regions;
 using Braroren.Domovea.Helpers.Conversions;
 using Braroren.Domovea.Modules.Equipments.Models;
 
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
 
 #endregion

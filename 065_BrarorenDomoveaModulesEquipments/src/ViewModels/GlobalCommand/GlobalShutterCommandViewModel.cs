@@ -11,7 +11,7 @@ using Microsoft.Practices.Prism.Regions;
 using Braroren.Domovea.Helpers.Conversions;
 using Braroren.Domovea.Modules.Equipments.Models;
 
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
 using Braroren.Domovea.Business.HouseConfig.Enums;
 

@@ -12,7 +12,7 @@ using Braroren.Domovea.Modules.Equipments.Models;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Common;
 using Braroren.Domovea.Helpers.Exceptions;
 
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Regions;
 

@@ -24,7 +24,7 @@ using Braroren.Domovea.Modules.Equipments.Helpers;
 using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
 using Microsoft.Practices.ObjectBuilder2;
 using Microsoft.Practices.Prism.Commands;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.HomeStatus
 {

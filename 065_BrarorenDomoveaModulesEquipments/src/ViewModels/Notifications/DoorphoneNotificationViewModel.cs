@@ -8,7 +8,7 @@ using Braroren.Domovea.Modules.Equipments.Events;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Cameras;
 using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
 using Microsoft.Practices.Prism.Commands;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using System.Linq;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Notifications

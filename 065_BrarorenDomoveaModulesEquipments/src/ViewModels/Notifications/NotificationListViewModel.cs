@@ -9,7 +9,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Notifications
     using Microsoft.Practices.Prism.Commands;
     using Microsoft.Practices.Prism.Events;
     using Microsoft.Practices.Prism.Regions;
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
     using Open.Common.CommunicationLayer.Clients.Enumerations;
     using Domovea.Business.DialogService;
     using Domovea.Business.Notification;

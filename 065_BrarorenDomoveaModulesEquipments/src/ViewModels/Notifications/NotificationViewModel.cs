@@ -15,7 +15,7 @@ using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
 
 using Microsoft.Practices.Prism.Commands;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using System.Reflection;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Notifications

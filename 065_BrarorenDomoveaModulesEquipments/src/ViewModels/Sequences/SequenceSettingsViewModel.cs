@@ -16,7 +16,7 @@ using Braroren.Open.Common.Enumerations;
 using Braroren.Open.Common.Scheduling;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Sequences
 {

@@ -19,7 +19,7 @@ using Braroren.Open.Common.Scheduling;
 
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Sequences
 {

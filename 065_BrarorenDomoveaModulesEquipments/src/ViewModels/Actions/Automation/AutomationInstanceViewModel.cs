@@ -14,7 +14,7 @@ using Braroren.Open.Common.Scheduling;
 using Microsoft.Practices.Prism.Commands;
 using Braroren.Domovea.Infrastructure.Factories;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Braroren.Domovea.Controls.BindableTreeView;
 using Braroren.Domovea.Infrastructure.Helpers;
 using Braroren.Open.Common.Enumerations;

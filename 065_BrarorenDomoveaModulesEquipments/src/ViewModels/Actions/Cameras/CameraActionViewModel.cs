@@ -16,7 +16,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Cameras
     using Braroren.Domovea.Modules.Equipments.ViewModels.Cameras;
     using Braroren.Open.Common.CommunicationLayer.ContractsV2;
     using Microsoft.Practices.Prism.Commands;
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
     using System;
     using System.Collections.Generic;
     using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;

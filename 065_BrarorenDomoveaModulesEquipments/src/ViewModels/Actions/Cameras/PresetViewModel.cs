@@ -6,7 +6,7 @@ using Braroren.Domovea.Infrastructure.Common.Services;
 using Braroren.Domovea.Infrastructure.Interfaces;
 using Braroren.Domovea.Infrastructure.ViewModels;
 using Microsoft.Practices.Prism.Commands;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 #endregion
 

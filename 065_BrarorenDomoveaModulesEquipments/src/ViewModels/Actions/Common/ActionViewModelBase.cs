@@ -3,7 +3,7 @@ using Braroren.Domovea.Infrastructure.ViewModels;
 using Braroren.Domovea.Modules.Equipments.Models;
 using Braroren.Open.Common.CommunicationLayer.Clients.Serializer;
 using Braroren.Domovea.Infrastructure.ViewModels.Behavior;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using System;
 using System.Globalization;
 

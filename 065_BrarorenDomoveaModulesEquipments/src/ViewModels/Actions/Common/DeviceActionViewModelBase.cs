@@ -1,7 +1,7 @@
 using Braroren.Domovea.Infrastructure.Interfaces;
 using Braroren.Domovea.Business.HouseConfig.Models;
 using Braroren.Domovea.Modules.Equipments.Models;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Common

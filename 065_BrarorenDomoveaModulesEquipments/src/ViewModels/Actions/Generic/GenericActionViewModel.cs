@@ -12,7 +12,7 @@ using Braroren.Open.Common.CommunicationLayer.Clients;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
 using Braroren.Open.Common.Enumerations;
 using Microsoft.Practices.Prism.Commands;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Braroren.Domovea.Business.DialogService;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Generic

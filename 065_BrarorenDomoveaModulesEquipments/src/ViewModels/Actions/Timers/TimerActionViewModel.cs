@@ -11,7 +11,7 @@ using Braroren.Open.Common.CommunicationLayer.ContractsV2;
 using Braroren.Open.Common.Enumerations;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Braroren.Domovea.Modules.Equipments.Models;
 using Braroren.Domovea.Business.HouseConfig.Models;
 using Braroren.Domovea.Business.DialogService;

@@ -17,7 +17,7 @@ using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Base;
 using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
 using Microsoft.Practices.ObjectBuilder2;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using DeviceType = Braroren.Open.Common.CommunicationLayer.Clients.Enumerations.DeviceType;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Base

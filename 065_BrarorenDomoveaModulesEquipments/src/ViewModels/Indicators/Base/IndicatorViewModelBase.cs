@@ -4,7 +4,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Base
 	using Braroren.Domovea.Infrastructure.Interfaces.Sizing;
 	using Braroren.Domovea.Infrastructure.ViewModels;
 	using Braroren.Domovea.Modules.Equipments.Models;
-	using Microsoft.Practices.ServiceLocation;
+	using CommonServiceLocator;
 
 	#region Usings
 

@@ -11,7 +11,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Consumption
 	using Braroren.Domovea.Modules.Equipments.Models;
 	using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Base;
 	using Braroren.Open.Common.CommunicationLayer.ContractsV2;
-	using Microsoft.Practices.ServiceLocation;
+	using CommonServiceLocator;
 
 	/// <summary>
 	/// The base consumption indicator view model

@@ -14,7 +14,7 @@ using Braroren.Open.Common.Enumerations.Consumption.Sensors;
 using Braroren.Domovea.Business.HouseConfig.Models;
 using Braroren.Domovea.Localization.Properties;
 
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Microsoft.Practices.Prism.Commands;
 using Braroren.Domovea.Infrastructure.Interfaces;
 using Braroren.Domovea.Helpers.Exceptions;

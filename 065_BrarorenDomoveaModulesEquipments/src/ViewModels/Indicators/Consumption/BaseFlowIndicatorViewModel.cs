@@ -8,7 +8,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Consumption
 	using Braroren.Domovea.Modules.Equipments.Models;
 	using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Thresholds;
 	using Braroren.Open.Common.CommunicationLayer.ContractsV2;
-	using Microsoft.Practices.ServiceLocation;
+	using CommonServiceLocator;
 
 	/// <summary>
 	/// The base flow indicator view model

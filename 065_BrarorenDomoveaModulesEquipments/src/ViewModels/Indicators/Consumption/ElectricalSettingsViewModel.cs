@@ -27,7 +27,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Consumption
 
     using Microsoft.Practices.Prism.Commands;
     using Microsoft.Practices.Prism.ViewModel;
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
 
     public class ElectricalSettingsViewModel : DeviceIndicatorViewModelBase
     {

@@ -18,7 +18,7 @@ using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.Series
 using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
 
 using Microsoft.Practices.ObjectBuilder2;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
 using Braroren.Domovea.Business.HouseConfig.Models;

@@ -6,7 +6,7 @@ using Braroren.Evtarix.Modules.Programs.ViewModels.Timeline;
 using Microsoft.Practices.Prism.Logging;
 using Microsoft.Practices.Prism.Modularity;
 using Microsoft.Practices.Prism.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
 using Braroren.Evtarix.Modules.Programs.Views;
 using Braroren.Evtarix.Modules.Programs.Views.PopUps;
 using Braroren.Evtarix.Helpers.Exceptions;

@@ -5,7 +5,7 @@ using Braroren.Domovea.Infrastructure.Interfaces;
 using Braroren.Domovea.Localization;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Shutter;
 using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Braroren.Domovea.Modules.Programs.ViewModels.Timeline.StepActions.Devices
 {

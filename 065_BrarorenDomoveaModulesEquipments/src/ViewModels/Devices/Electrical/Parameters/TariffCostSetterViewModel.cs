@@ -9,7 +9,7 @@ using Braroren.Domovea.Infrastructure.ViewModels.Setters;
 using Braroren.Domovea.Localization;
 using Braroren.Open.Common.Enumerations;
 using Microsoft.Practices.Prism.Commands;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Electrical.Parameters
 {

@@ -4,7 +4,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Sensors.Weat
     using System;
     using System.Linq.Expressions;
 
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
     using Microsoft.Practices.Prism.Commands;
     using Microsoft.Practices.Prism.Events;
     

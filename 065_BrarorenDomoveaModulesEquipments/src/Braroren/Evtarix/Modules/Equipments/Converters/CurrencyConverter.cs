@@ -3,7 +3,7 @@ using System.Globalization;
 using System.Windows.Data;
 using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Evtarix.Localization;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace Braroren.Evtarix.Modules.Equipments.Converters
 {

@@ -233,7 +233,7 @@ namespace Braroren.Evtarix.Modules.Equipments.ViewModels.DashboardEnergy
             {
                 if (m_CurrentEquipmentsViewModel == null)
                 {
-                    m_CurrentEquipmentsViewModel = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<EquipmentsViewModel>();
+                    m_CurrentEquipmentsViewModel = CommonServiceLocator.ServiceLocator.Current.GetInstance<EquipmentsViewModel>();
                 }
                 return m_CurrentEquipmentsViewModel;
             }
