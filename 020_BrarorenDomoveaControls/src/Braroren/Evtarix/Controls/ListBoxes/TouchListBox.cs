@@ -6,7 +6,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
 using Braroren.Evtarix.Controls.Panels;
-using Braroren.Evtarix.Helpers.VisualTree;
+using Braroren.Domovea.Helpers.VisualTree;
 using Microsoft.Practices.Prism.Commands;
 using Orientation = System.Windows.Controls.Orientation;
 
