@@ -37,6 +37,7 @@ using Microsoft.Practices.Prism.Regions;
 using Microsoft.Practices.Prism.Regions.Behaviors;
 using Microsoft.Practices.Prism.UnityExtensions;
 using Unity;
+using Unity.Lifetime;
 
 namespace Braroren.Domovea
 {

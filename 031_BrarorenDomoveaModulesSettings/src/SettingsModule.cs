@@ -4,6 +4,7 @@ using Microsoft.Practices.Prism.Logging;
 using Microsoft.Practices.Prism.Modularity;
 using Microsoft.Practices.Prism.Regions;
 using Unity;
+using Unity.Lifetime;
 using Braroren.Domovea.Communication.Audio;
 using Braroren.Domovea.Communication.Network;
 using Braroren.Domovea.Communication.Power;

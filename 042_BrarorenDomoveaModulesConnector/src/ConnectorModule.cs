@@ -9,6 +9,7 @@ using Braroren.Domovea.Modules.Connector.Views;
 using Microsoft.Practices.Prism.Logging;
 using Microsoft.Practices.Prism.Modularity;
 using Unity;
+using Unity.Lifetime;
 
 namespace Braroren.Domovea.Modules.Connector
 {

@@ -6,6 +6,7 @@ using Braroren.Domovea.Modules.Dashboard.Views;
 using Microsoft.Practices.Prism.Logging;
 using Microsoft.Practices.Prism.Modularity;
 using Unity;
+using Unity.Lifetime;
 
 namespace Braroren.Domovea.Modules.Dashboard
 {

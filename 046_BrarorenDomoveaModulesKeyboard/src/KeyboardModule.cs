@@ -8,6 +8,7 @@ using Microsoft.Practices.Prism.Logging;
 using Microsoft.Practices.Prism.Modularity;
 using Microsoft.Practices.Prism.Regions;
 using Unity;
+using Unity.Lifetime;
 
 namespace Braroren.Domovea.Modules.Keyboard
 {

@@ -10,6 +10,8 @@ using Microsoft.Practices.Prism.Logging;
 using Microsoft.Practices.Prism.Modularity;
 using Microsoft.Practices.Prism.Regions;
 using Unity;
+using Unity.Injection;
+using Unity.Lifetime;
 
 namespace Braroren.Domovea.Modules.MenuBar
 {

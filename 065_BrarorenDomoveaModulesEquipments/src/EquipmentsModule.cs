@@ -5,6 +5,7 @@ namespace Braroren.Domovea.Modules.Equipments
 	using Microsoft.Practices.Prism;
 	using Microsoft.Practices.Prism.Logging;
     using Unity;
+    using Unity.Lifetime;
     using Microsoft.Practices.Prism.Modularity;
     using Microsoft.Practices.Prism.Regions;
     using Braroren.Domovea.Modules.Equipments.Tools;

@@ -7,6 +7,7 @@ using Microsoft.Practices.Prism.Logging;
 using Microsoft.Practices.Prism.Modularity;
 using Microsoft.Practices.Prism.Regions;
 using Unity;
+using Unity.Lifetime;
 using Braroren.Evtarix.Modules.Programs.Views;
 using Braroren.Evtarix.Modules.Programs.Views.PopUps;
 using Braroren.Evtarix.Helpers.Exceptions;
