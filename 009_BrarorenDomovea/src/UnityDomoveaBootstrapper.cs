@@ -27,7 +27,7 @@ using Braroren.Domovea.Communication.TimeProgrammation;
 using Braroren.Domovea.Communication.Update;
 using Braroren.Domovea.Infrastructure.Adapters;
 using Braroren.Domovea.Infrastructure.Interfaces;
-using Braroren.Domovea.Infrastructure.Interfaces.Sizing;
+using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
 using Braroren.Domovea.Services;
 using Braroren.Domovea.Services.LogServices;
 using Braroren.Domovea.Themes;

@@ -7,7 +7,7 @@ using Braroren.Domovea.Helpers.Exceptions;
 using Braroren.Domovea.Infrastructure.Events.Profile;
 using Braroren.Domovea.Infrastructure.Events.Sizing;
 using Braroren.Domovea.Infrastructure.Interfaces;
-using Braroren.Domovea.Infrastructure.Interfaces.Sizing;
+using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
 using Braroren.Domovea.Infrastructure.ViewModels;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Regions;
@@ -95,7 +95,7 @@ namespace Braroren.Domovea.Modules.Dashboard.ViewModels
         /// <value><c>true</c> if this instance is sixteen nineth; otherwise, <c>false</c>.</value>
         public Boolean IsSixteenNineth
         {
-            get { return CurrentRatio == Ratio.SIXTEEN_NINTH; }
+            get { return CurrentRatio == Ratio.SixteenNine; }
         }
 
         /// <summary>
@@ -104,7 +104,7 @@ namespace Braroren.Domovea.Modules.Dashboard.ViewModels
         /// <value><c>true</c> if this instance is four third; otherwise, <c>false</c>.</value>
         public Boolean IsFourThird
         {
-            get { return CurrentRatio == Ratio.FOUR_THIRD; }
+            get { return CurrentRatio == Ratio.FourThree; }
         }
 
         /// <summary>

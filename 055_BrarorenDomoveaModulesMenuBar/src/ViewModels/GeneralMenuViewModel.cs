@@ -1,7 +1,7 @@
 using System;
 using Braroren.Domovea.Business.DialogService;
 using Braroren.Domovea.Infrastructure.Interfaces;
-using Braroren.Domovea.Infrastructure.Interfaces.Sizing;
+using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
 using Braroren.Domovea.Infrastructure.ViewModels;
 using Braroren.Domovea.Localization;
 using Microsoft.Practices.Prism.Commands;

@@ -19,7 +19,7 @@ using Braroren.Domovea.Infrastructure.Common.Events;
 using Braroren.Domovea.Infrastructure.Common.Services;
 using Braroren.Domovea.Infrastructure.Interfaces;
 using Braroren.Domovea.Infrastructure.Events;
-using Braroren.Domovea.Infrastructure.Interfaces.Sizing;
+using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
 using Braroren.Domovea.Localization;
 using Braroren.Domovea.Modules.Equipments.Localization;
 using Braroren.Domovea.Modules.Equipments.Models;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Braroren.Domovea.Business.HouseConfig.Common;
-using Braroren.Domovea.Business.HouseConfig.Sorting;
+using Braroren.Evtarix.Business.HouseConfig.Sorting;
 using Braroren.Domovea.Helpers.Collections;
 using Braroren.Domovea.Helpers.Exceptions;
 using Braroren.Domovea.Infrastructure.Interfaces;

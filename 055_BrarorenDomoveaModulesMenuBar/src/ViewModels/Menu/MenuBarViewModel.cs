@@ -19,7 +19,7 @@ using Braroren.Domovea.Infrastructure.Events.Profile;
 using Braroren.Domovea.Infrastructure.Events.Server;
 using Braroren.Domovea.Infrastructure.Events.Session;
 using Braroren.Domovea.Infrastructure.Interfaces;
-using Braroren.Domovea.Infrastructure.Interfaces.Sizing;
+using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
 using Braroren.Domovea.Infrastructure.ViewModels;
 using Braroren.Domovea.Infrastructure.ViewModels.Dialog;
 using Braroren.Domovea.Localization;

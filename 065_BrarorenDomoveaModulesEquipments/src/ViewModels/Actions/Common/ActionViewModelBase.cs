@@ -1,4 +1,4 @@
-using Braroren.Domovea.Infrastructure.Interfaces.Sizing;
+using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
 using Braroren.Domovea.Infrastructure.ViewModels;
 using Braroren.Domovea.Modules.Equipments.Models;
 using Braroren.Open.Common.CommunicationLayer.Clients.Serializer;

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Braroren.Domovea.Controls;
 using Braroren.Domovea.Helpers.Exceptions;
-using Braroren.Domovea.Infrastructure.Interfaces.Sizing;
+using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
 using Braroren.Domovea.Infrastructure.ViewModels;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Common;
 using Microsoft.Practices.ObjectBuilder2;

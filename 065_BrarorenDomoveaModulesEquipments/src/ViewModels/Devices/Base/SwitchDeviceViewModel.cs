@@ -4,7 +4,7 @@ using Braroren.Domovea.Modules.Equipments.Models;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Common;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Actions.OnOff;
 using Braroren.Domovea.Infrastructure.Interfaces;
-using Braroren.Domovea.Infrastructure.Interfaces.Sizing;
+using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Base;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.OnOff;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;

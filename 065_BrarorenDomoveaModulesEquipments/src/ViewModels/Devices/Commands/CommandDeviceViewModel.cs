@@ -1,6 +1,6 @@
 using Braroren.Domovea.Business.HouseConfig.Common;
 using Braroren.Domovea.Infrastructure.Interfaces;
-using Braroren.Domovea.Infrastructure.Interfaces.Sizing;
+using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
 using Braroren.Domovea.Modules.Equipments.Models;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Actions.OnOff;
 using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;

@@ -1,7 +1,7 @@
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Base
 {
 	using System.Globalization;
-	using Braroren.Domovea.Infrastructure.Interfaces.Sizing;
+	using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
 	using Braroren.Domovea.Infrastructure.ViewModels;
 	using Braroren.Domovea.Modules.Equipments.Models;
 	using CommonServiceLocator;

@@ -7,7 +7,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Consumption
 	using System.Linq;
 	using System.Windows.Threading;
 
-	using Braroren.Domovea.Behaviors.Telerik;
+	using Braroren.Evtarix.Behaviors.Telerik;
 	using Braroren.Domovea.Business.DialogService;
 	using Braroren.Domovea.Business.History.Enums;
 	using Braroren.Domovea.Business.History.Model.History;

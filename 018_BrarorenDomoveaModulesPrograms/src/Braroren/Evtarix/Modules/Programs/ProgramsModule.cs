@@ -1,16 +1,16 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
 using Braroren.Evtarix.Modules.Programs.ViewModels.Calendar;
-using Braroren.Evtarix.Modules.Programs.ViewModels.Dashboard;
-using Braroren.Evtarix.Modules.Programs.ViewModels.Timeline;
+using Braroren.Domovea.Modules.Programs.ViewModels.Dashboard;
+using Braroren.Domovea.Modules.Programs.ViewModels.Timeline;
 using Microsoft.Practices.Prism.Logging;
 using Microsoft.Practices.Prism.Modularity;
 using Microsoft.Practices.Prism.Regions;
 using Unity;
 using Unity.Lifetime;
-using Braroren.Evtarix.Modules.Programs.Views;
-using Braroren.Evtarix.Modules.Programs.Views.PopUps;
-using Braroren.Evtarix.Helpers.Exceptions;
+using Braroren.Domovea.Modules.Programs.Views;
+using Braroren.Domovea.Modules.Programs.Views.PopUps;
+using Braroren.Domovea.Helpers.Exceptions;
 using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Evtarix.Localization;
 

@@ -2,7 +2,7 @@ using System;
 using System.Globalization;
 using System.Windows;
 using System.Windows.Data;
-using Braroren.Evtarix.Business.TimeProgrammation.Enums;
+using Braroren.Domovea.Business.TimeProgrammation.Enums;
 
 namespace Braroren.Evtarix.Modules.Programs.Converters
 {

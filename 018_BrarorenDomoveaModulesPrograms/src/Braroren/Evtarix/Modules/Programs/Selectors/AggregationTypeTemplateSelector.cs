@@ -1,8 +1,8 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using Braroren.Evtarix.Business.HouseConfig.Enums;
-using Braroren.Evtarix.Business.TimeProgrammation.Enums;
+using Braroren.Domovea.Business.HouseConfig.Enums;
+using Braroren.Domovea.Business.TimeProgrammation.Enums;
 
 namespace Braroren.Evtarix.Modules.Programs.Selectors
 {

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Braroren.Evtarix.Modules.Equipments.ViewModels.Common;
+using Braroren.Domovea.Modules.Equipments.ViewModels.Common;
 
 namespace Braroren.Evtarix.Modules.Equipments.Comparer
 {

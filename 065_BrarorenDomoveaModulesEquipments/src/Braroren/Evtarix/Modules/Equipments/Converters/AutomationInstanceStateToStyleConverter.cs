@@ -2,8 +2,8 @@ using System;
 using System.Windows;
 using System.Windows.Data;
 
-using Braroren.Evtarix.Business.HouseConfig.Enums;
-using Braroren.Evtarix.Helpers.Design;
+using Braroren.Domovea.Business.HouseConfig.Enums;
+using Braroren.Domovea.Helpers.Design;
 
 namespace Braroren.Evtarix.Modules.Equipments.Converters
 {

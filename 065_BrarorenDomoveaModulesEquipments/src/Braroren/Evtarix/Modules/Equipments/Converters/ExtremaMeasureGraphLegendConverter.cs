@@ -1,7 +1,7 @@
 using System;
 using System.Windows;
 using System.Windows.Data;
-using Braroren.Evtarix.Business.History.Enums;
+using Braroren.Domovea.Business.History.Enums;
 using Braroren.Evtarix.Modules.Equipments.ViewModels.Indicators.Measuring.DataItems;
 
 namespace Braroren.Evtarix.Modules.Equipments.Converters

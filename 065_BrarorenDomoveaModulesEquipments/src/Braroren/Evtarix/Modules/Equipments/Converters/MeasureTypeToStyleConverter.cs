@@ -2,7 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Data;
 
-using Braroren.Evtarix.Business.History.Enums;
+using Braroren.Domovea.Business.History.Enums;
 
 namespace Braroren.Evtarix.Modules.Equipments.Converters
 {

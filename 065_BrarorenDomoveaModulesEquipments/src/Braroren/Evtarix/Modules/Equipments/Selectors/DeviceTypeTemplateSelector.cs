@@ -1,5 +1,5 @@
-using Braroren.Evtarix.Helpers.Design;
-using Braroren.Evtarix.Modules.Equipments.ViewModels.Cameras;
+using Braroren.Domovea.Helpers.Design;
+using Braroren.Domovea.Modules.Equipments.ViewModels.Cameras;
 using System.Windows;
 using System.Windows.Controls;
 

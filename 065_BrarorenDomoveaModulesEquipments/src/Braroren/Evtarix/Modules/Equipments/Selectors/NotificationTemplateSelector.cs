@@ -2,8 +2,8 @@
 
 using System.Windows;
 using System.Windows.Controls;
-using Braroren.Evtarix.Communication.Notification;
-using Braroren.Evtarix.Modules.Equipments.ViewModels.Notifications;
+using Braroren.Domovea.Communication.Notification;
+using Braroren.Domovea.Modules.Equipments.ViewModels.Notifications;
 
 #endregion
 

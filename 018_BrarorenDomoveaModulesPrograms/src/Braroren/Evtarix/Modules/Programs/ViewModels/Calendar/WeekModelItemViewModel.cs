@@ -1,6 +1,6 @@
 using System.Globalization;
-using Braroren.Evtarix.Business.TimeProgrammation.Model;
-using Braroren.Evtarix.Infrastructure.ViewModels;
+using Braroren.Domovea.Business.TimeProgrammation.Model;
+using Braroren.Domovea.Infrastructure.ViewModels;
 using Braroren.Evtarix.Localization;
 
 namespace Braroren.Evtarix.Modules.Programs.ViewModels.Calendar

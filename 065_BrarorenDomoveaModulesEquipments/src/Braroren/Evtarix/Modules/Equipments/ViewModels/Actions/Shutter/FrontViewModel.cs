@@ -1,4 +1,4 @@
-using Braroren.Evtarix.Infrastructure.ViewModels;
+using Braroren.Domovea.Infrastructure.ViewModels;
 
 namespace Braroren.Evtarix.Modules.Equipments.ViewModels.Actions.Shutter
 {

@@ -1,6 +1,6 @@
 using Braroren.Evtarix.Localization;
-using Braroren.Evtarix.Modules.Equipments.Models;
-using Braroren.Evtarix.Modules.Equipments.ViewModels.Actions.Common;
+using Braroren.Domovea.Modules.Equipments.Models;
+using Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Common;
 using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
 using Microsoft.Practices.Prism.Commands;

@@ -1,9 +1,9 @@
 using Braroren.Evtarix.Business;
 using Braroren.Evtarix.Infrastructure;
-using Braroren.Evtarix.Infrastructure.Common;
+using Braroren.Domovea.Infrastructure.Common;
 using Braroren.Evtarix.Localization;
-using Braroren.Evtarix.Modules.Equipments.Models;
-using Braroren.Evtarix.Modules.Equipments.ViewModels.Actions.Common;
+using Braroren.Domovea.Modules.Equipments.Models;
+using Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Common;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
 using Microsoft.Practices.Prism.Commands;
 using System;

@@ -2,13 +2,13 @@ using System;
 using System.Collections.Generic;
 using Microsoft.Practices.Prism.Commands;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
-using Braroren.Evtarix.Modules.Equipments.Models;
-using Braroren.Evtarix.Modules.Equipments.ViewModels.Actions.Common;
+using Braroren.Domovea.Modules.Equipments.Models;
+using Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Common;
 using Braroren.Evtarix.Infrastructure;
-using Braroren.Evtarix.Infrastructure.Common;
+using Braroren.Domovea.Infrastructure.Common;
 using Braroren.Evtarix.Localization;
 using Braroren.Evtarix.Helpers;
-using Braroren.Evtarix.Business.DialogService;
+using Braroren.Domovea.Business.DialogService;
 using Braroren.Evtarix.Modules.Equipments.ViewModels;
 using Braroren.Evtarix.Business.HouseConfig.Models;
 

@@ -1,4 +1,4 @@
-using Braroren.Evtarix.Modules.Equipments.Models;
+using Braroren.Domovea.Modules.Equipments.Models;
 
 namespace Braroren.Evtarix.Modules.Equipments.ViewModels.Indicators.Consumption
 {

@@ -1,5 +1,5 @@
-using Braroren.Evtarix.Modules.Equipments.Models;
-using Braroren.Evtarix.Modules.Equipments.ViewModels.Indicators.Base;
+using Braroren.Domovea.Modules.Equipments.Models;
+using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Base;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
 
 namespace Braroren.Evtarix.Modules.Equipments.ViewModels.Indicators.Consumption

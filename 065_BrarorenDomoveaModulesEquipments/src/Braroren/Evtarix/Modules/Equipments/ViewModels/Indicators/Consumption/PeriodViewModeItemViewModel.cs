@@ -1,6 +1,6 @@
 using System.Globalization;
-using Braroren.Evtarix.Business.History.Enums;
-using Braroren.Evtarix.Infrastructure.ViewModels;
+using Braroren.Domovea.Business.History.Enums;
+using Braroren.Domovea.Infrastructure.ViewModels;
 using Braroren.Evtarix.Localization;
 
 namespace Braroren.Evtarix.Modules.Equipments.ViewModels.Indicators.Consumption

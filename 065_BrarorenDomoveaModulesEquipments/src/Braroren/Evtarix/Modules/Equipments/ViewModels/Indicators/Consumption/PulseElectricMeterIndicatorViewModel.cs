@@ -1,5 +1,5 @@
 using Braroren.Evtarix.Localization;
-using Braroren.Evtarix.Modules.Equipments.Models;
+using Braroren.Domovea.Modules.Equipments.Models;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
 
 namespace Braroren.Evtarix.Modules.Equipments.ViewModels.Indicators.Consumption

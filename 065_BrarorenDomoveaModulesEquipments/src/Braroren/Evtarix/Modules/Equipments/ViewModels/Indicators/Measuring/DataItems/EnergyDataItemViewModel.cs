@@ -3,12 +3,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Braroren.Evtarix.Business.History.Enums;
+using Braroren.Domovea.Business.History.Enums;
 using Braroren.Evtarix.Business.History.Model.History;
 using Braroren.Evtarix.Infrastructure.Interfaces;
-using Braroren.Evtarix.Infrastructure.ViewModels;
+using Braroren.Domovea.Infrastructure.ViewModels;
 using Braroren.Evtarix.Modules.Equipments.Converters;
-using Braroren.Evtarix.Modules.Equipments.Helpers;
+using Braroren.Domovea.Modules.Equipments.Helpers;
 
 #endregion
 

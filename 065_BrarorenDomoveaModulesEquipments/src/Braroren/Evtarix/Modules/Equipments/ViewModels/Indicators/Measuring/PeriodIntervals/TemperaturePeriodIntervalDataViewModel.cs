@@ -1,8 +1,8 @@
 #region Usings
 
-using Braroren.Evtarix.Business.History.Enums;
+using Braroren.Domovea.Business.History.Enums;
 using Braroren.Evtarix.Business.History.Model.History;
-using Braroren.Evtarix.Modules.Equipments.Helpers;
+using Braroren.Domovea.Modules.Equipments.Helpers;
 using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
 
 #endregion

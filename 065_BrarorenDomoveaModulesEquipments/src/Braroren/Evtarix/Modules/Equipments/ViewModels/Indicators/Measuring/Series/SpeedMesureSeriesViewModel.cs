@@ -2,13 +2,13 @@
 
 using System;
 using System.Linq;
-using Braroren.Evtarix.Business.History.Enums;
-using Braroren.Evtarix.Business.History.Model.Extrema;
+using Braroren.Domovea.Business.History.Enums;
+using Braroren.Domovea.Business.History.Model.Extrema;
 using Braroren.Evtarix.Business.History.Model.History;
 using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Evtarix.Localization;
-using Braroren.Evtarix.Modules.Equipments.Helpers;
-using Braroren.Evtarix.Modules.Equipments.Models.Measuring;
+using Braroren.Domovea.Modules.Equipments.Helpers;
+using Braroren.Domovea.Modules.Equipments.Models.Measuring;
 using Braroren.Evtarix.Modules.Equipments.ViewModels.Indicators.Measuring.DataItems;
 using Braroren.Evtarix.Modules.Equipments.ViewModels.Indicators.Measuring.Series.Common;
 using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;

@@ -1,6 +1,6 @@
-using Braroren.Evtarix.Infrastructure.ViewModels;
+using Braroren.Domovea.Infrastructure.ViewModels;
 using Braroren.Evtarix.Localization;
-using Braroren.Evtarix.Modules.Equipments.Models.Measuring;
+using Braroren.Domovea.Modules.Equipments.Models.Measuring;
 using System.Globalization;
 
 namespace Braroren.Evtarix.Modules.Equipments.ViewModels.Indicators.Measuring.Series.Common

@@ -1,7 +1,7 @@
 using System.Collections.ObjectModel;
-using Braroren.Evtarix.Business.DialogService;
-using Braroren.Evtarix.Infrastructure.ViewModels;
-using Braroren.Evtarix.Modules.Equipments.Models.Measuring;
+using Braroren.Domovea.Business.DialogService;
+using Braroren.Domovea.Infrastructure.ViewModels;
+using Braroren.Domovea.Modules.Equipments.Models.Measuring;
 using Microsoft.Practices.ObjectBuilder2;
 using System.Globalization;
 
