@@ -142,6 +142,23 @@ namespace Microsoft.Practices.Prism.Regions
         IRegionNavigationJournal Journal { get; }
 
         void RequestNavigate(Uri target, Action<NavigationResult> navigationCallback);
+
+        event EventHandler<RegionNavigationEventArgs> Navigated;
+    }
+
+    public class RegionNavigationEventArgs : EventArgs
+    {
+        public RegionNavigationEventArgs(NavigationContext navigationContext)
+        {
+            NavigationContext = navigationContext;
+        }
+
+        public NavigationContext NavigationContext { get; private set; }
+
+        public Uri Uri
+        {
+            get { return NavigationContext.Uri; }
+        }
     }
 
     public interface IViewsCollection : IEnumerable<object>, INotifyCollectionChanged
@@ -315,6 +332,8 @@ namespace Microsoft.Practices.Prism.Regions
 
         public IRegion Region { get; private set; }
 
+        public event EventHandler<RegionNavigationEventArgs> Navigated;
+
         public IRegionNavigationJournal Journal
         {
             get { return m_Journal; }
@@ -396,6 +415,12 @@ namespace Microsoft.Practices.Prism.Regions
             if (to != null)
             {
                 to.OnNavigatedTo(context);
+            }
+
+            EventHandler<RegionNavigationEventArgs> navigated = Navigated;
+            if (navigated != null)
+            {
+                navigated(this, new RegionNavigationEventArgs(context));
             }
 
             callback(new NavigationResult(context, true));

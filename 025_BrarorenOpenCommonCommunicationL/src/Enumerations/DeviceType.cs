@@ -73,6 +73,9 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Enumerations
         Homepilot,
         Pontellier,
         RfidRemote,
-        Carolus
+        Carolus,
+        SWITCHBOARD_RADIO_BOUTON_SECURITY,
+        SECURITY_BUTTON_COVER,
+        SECURITY_TECHNICAL_CONTACT
     }
 }

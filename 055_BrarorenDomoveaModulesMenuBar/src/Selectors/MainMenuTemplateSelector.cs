@@ -63,7 +63,7 @@ namespace Braroren.Domovea.Modules.MenuBar.Selectors
 				MainMenuItemType itemType = menuItemViewModel.ItemType;
 				switch (itemType)
 				{
-				case MainMenuItemType.Dashboards:
+				case MainMenuItemType.Dashboard:
 					result = DashboardTemplate;
 					break;
 				case MainMenuItemType.Equipments:
@@ -72,7 +72,7 @@ namespace Braroren.Domovea.Modules.MenuBar.Selectors
 				case MainMenuItemType.Sequences:
 					result = SequenceTemplate;
 					break;
-				case MainMenuItemType.Cameras:
+				case MainMenuItemType.Camera:
 					result = CameraTemplate;
 					break;
 				case MainMenuItemType.Favorites:

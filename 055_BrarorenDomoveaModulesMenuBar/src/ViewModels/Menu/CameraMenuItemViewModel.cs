@@ -8,7 +8,7 @@ namespace Braroren.Domovea.Modules.MenuBar.ViewModels.Menu
 	/// </summary>
 	public class CameraMenuItemViewModel : MenuItemViewModel
 	{
-		public CameraMenuItemViewModel() : base(MainMenuItemType.Cameras, new Uri(string.Format("{0}?{1}={2}&{3}={4}&{5}={6}", new object[]
+		public CameraMenuItemViewModel() : base(MainMenuItemType.Camera, new Uri(string.Format("{0}?{1}={2}&{3}={4}&{5}={6}", new object[]
 		{
 			"CameraListView",
 			"equipmentViewMode",

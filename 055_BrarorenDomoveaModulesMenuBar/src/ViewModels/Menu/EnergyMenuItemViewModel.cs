@@ -21,7 +21,7 @@ namespace Braroren.Domovea.Modules.MenuBar.ViewModels.Menu
 		/// Initializes a new instance of the EnergyMenuItemViewModel class.
 		/// </summary>
 		public EnergyMenuItemViewModel()
-			: base(MainMenuItemType.MainMenu7, new Uri(String.Format("DashboardEnergyView?EnergyType={0}", String.Empty), UriKind.Relative))
+			: base(MainMenuItemType.Energy, new Uri(String.Format("DashboardEnergyView?EnergyType={0}", String.Empty), UriKind.Relative))
 		{
 			// The flag starts false, so until this event is received the energy item opens the
 			// dashboard rather than the equipment list.

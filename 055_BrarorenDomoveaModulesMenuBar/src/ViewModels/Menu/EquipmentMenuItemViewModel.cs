@@ -15,7 +15,7 @@ namespace Braroren.Domovea.Modules.MenuBar.ViewModels.Menu
 		/// Initializes a new instance of the EquipmentMenuItemViewModel class.
 		/// </summary>
 		public EquipmentMenuItemViewModel()
-			: base(MainMenuItemType.MainMenu1, new Uri("EquipmentsView?equipmentViewMode=Default&Categories=None&pageIndex={0}", UriKind.Relative))
+			: base(MainMenuItemType.Equipments, new Uri("EquipmentsView?equipmentViewMode=Default&Categories=None&pageIndex={0}", UriKind.Relative))
 		{
 		}
 		#endregion Constructor

@@ -15,7 +15,7 @@ namespace Braroren.Domovea.Modules.MenuBar.ViewModels.Menu
 		/// Initializes a new instance of the FavoriteMenuItemViewModel class.
 		/// </summary>
 		public FavoriteMenuItemViewModel()
-			: base(MainMenuItemType.MainMenu4, new Uri(String.Format("EquipmentsView?equipmentViewMode=Favorites&Categories={0}&pageIndex={1}", DeviceCategory.None, 0), UriKind.Relative))
+			: base(MainMenuItemType.Favorites, new Uri(String.Format("EquipmentsView?equipmentViewMode=Favorites&Categories={0}&pageIndex={1}", DeviceCategory.None, 0), UriKind.Relative))
 		{
 		}
 		#endregion Constructor

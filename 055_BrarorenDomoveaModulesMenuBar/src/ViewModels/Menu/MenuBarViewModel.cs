@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using Braroren.Domovea.Business.Devices;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Business.DialogService;
 using Braroren.Domovea.Business.HouseConfig.Models;
 using Braroren.Domovea.Business.Navigation;
@@ -23,9 +23,10 @@ using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
 using Braroren.Domovea.Infrastructure.ViewModels;
 using Braroren.Domovea.Infrastructure.ViewModels.Dialog;
 using Braroren.Domovea.Localization;
-using Braroren.Domovea.Modules.MenuBar.Views.Menu;
+using Braroren.Domovea.Modules.MenuBar.Views;
 using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
 using Microsoft.Practices.Prism.Commands;
+using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Regions;
 using CommonServiceLocator;
 
@@ -55,7 +56,7 @@ namespace Braroren.Domovea.Modules.MenuBar.ViewModels.Menu
     private string m_CurrentPageTitle = string.Empty;
     private bool m_informUser;
 
-    public bool IsControllerStatusConnected { get { return (m_FieldBusConnectionState == FieldBusConnectionState.CONNECTED); } }
+    public bool IsControllerStatusConnected { get { return (m_FieldBusConnectionState == FieldBusConnectionState.Connected); } }
 
     public bool IsNavigationAllowed
     {
@@ -251,7 +252,7 @@ namespace Braroren.Domovea.Modules.MenuBar.ViewModels.Menu
       // Settings can be opened only in Normal shell mode, with no user connected and no connection
       // in progress.
       return (!m_ApplicationContextService.IsConnectionInProgress)
-        && (m_ApplicationContextService.ShellMode == DomoveaShellMode.Normal)
+        && (m_ApplicationContextService.ShellMode == DomoveaShellMode.Domovea)
         && (!m_ApplicationContextService.IsConnected);
     }
 
@@ -358,20 +359,20 @@ namespace Braroren.Domovea.Modules.MenuBar.ViewModels.Menu
               m.IsVisible = ((loggedUserProfile != null) && (loggedUserProfile.IsDashboardDisplayed));
               break;
 
-            case MainMenuItemType.Equipment:
+            case MainMenuItemType.Equipments:
               m.IsVisible = ((loggedUserProfile != null) && (loggedUserProfile.IsDevicesDisplayed));
               break;
 
-            case MainMenuItemType.Automation:
+            case MainMenuItemType.Sequences:
               m.IsVisible = ((loggedUserProfile != null) && (loggedUserProfile.IsSequencesDisplayed));
               break;
 
-            case MainMenuItemType.Cameras:
+            case MainMenuItemType.Camera:
               m.IsVisible = ((loggedUserProfile != null) && (loggedUserProfile.IsCamerasDisplayed));
               break;
 
             case MainMenuItemType.QuickControl:
-              m.IsVisible = ((loggedUserProfile != null) && (loggedUserProfile.DisplayFavoritesButtonsMode != DisplayFavoritesButtonsMode.None));
+              m.IsVisible = ((loggedUserProfile != null) && (loggedUserProfile.DisplayFavoritesButtonsMode != DisplayFavoritesButtonsMode.Nothing));
               break;
 
             case MainMenuItemType.Security:
@@ -548,7 +549,7 @@ namespace Braroren.Domovea.Modules.MenuBar.ViewModels.Menu
         var journal = NavigationService.GetCurrentEntry("MainRegion");
         if (journal != null)
         {
-          NavigationService.RefreshRegion("MainRegion", new Uri(journal.Uri.OriginalString, UriKind.Relative));
+          NavigationService.RefreshRegion("MainRegion", new Uri(journal.Uri.OriginalString, UriKind.Relative), null);
         }
       }
       else
@@ -559,7 +560,7 @@ namespace Braroren.Domovea.Modules.MenuBar.ViewModels.Menu
       if (themeChanged)
       {
         // After a theme change, the menu bar view itself is reloaded so it picks up the new theme.
-        NavigationService.RefreshRegion("MenuBarRegion", new Uri("MenuBarView", UriKind.Relative));
+        NavigationService.RefreshRegion("MenuBarRegion", new Uri("MenuBarView", UriKind.Relative), null);
       }
     }
 

@@ -15,7 +15,7 @@ namespace Braroren.Domovea.Modules.MenuBar.ViewModels.Menu
 		/// Initializes a new instance of the SecurityMenuItemViewModel class.
 		/// </summary>
 		public SecurityMenuItemViewModel()
-			: base(MainMenuItemType.MainMenu6, new Uri(String.Format("EquipmentDetailsView?equipmentViewMode=Security&Categories=Security&equipmentId={0}", String.Empty), UriKind.Relative))
+			: base(MainMenuItemType.Security, new Uri(String.Format("EquipmentDetailsView?equipmentViewMode=Security&Categories=Security&equipmentId={0}", String.Empty), UriKind.Relative))
 		{
 		}
 		#endregion Constructor

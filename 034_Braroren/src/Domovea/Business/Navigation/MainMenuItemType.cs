@@ -43,6 +43,10 @@ namespace Braroren.Domovea.Business.Navigation
         /// <summary>
         /// The view which contains all information about energy.
         /// </summary>
-        Energy
+        Energy,
+
+        EnergySequence,
+
+        QuickControl
     }
 }

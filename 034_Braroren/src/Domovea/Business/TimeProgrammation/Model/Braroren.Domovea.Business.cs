@@ -895,7 +895,10 @@ Centered,
  Bottom, 
  Fullscreen, 
 Overlay,
-OkCancel
+OkCancel,
+Information,
+Warning,
+Custom
 }
 }
 namespace Braroren.Domovea.Business.History.Enums{
@@ -1019,7 +1022,8 @@ Security=512,
 Other=1024,
 Sequence=2048,
 Camera=4096,
-Archive=8192
+Archive=8192,
+Power=EnergyManagement
 }
 public enum NodeType
 {
