@@ -27,7 +27,7 @@ using Braroren.Domovea.Communication.TimeProgrammation;
 using Braroren.Domovea.Communication.Update;
 using Braroren.Domovea.Infrastructure.Adapters;
 using Braroren.Domovea.Infrastructure.Interfaces;
-using Braroren.Domovea.Infrastructure.Interfaces.Sizing;
+using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
 using Braroren.Domovea.Services;
 using Braroren.Domovea.Services.LogServices;
 using Braroren.Domovea.Themes;
@@ -36,7 +36,8 @@ using Microsoft.Practices.Prism.Modularity;
 using Microsoft.Practices.Prism.Regions;
 using Microsoft.Practices.Prism.Regions.Behaviors;
 using Microsoft.Practices.Prism.UnityExtensions;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
 
 namespace Braroren.Domovea
 {

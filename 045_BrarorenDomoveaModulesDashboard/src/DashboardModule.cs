@@ -5,7 +5,8 @@ using Braroren.Domovea.Modules.Dashboard.ViewModels;
 using Braroren.Domovea.Modules.Dashboard.Views;
 using Microsoft.Practices.Prism.Logging;
 using Microsoft.Practices.Prism.Modularity;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
 
 namespace Braroren.Domovea.Modules.Dashboard
 {

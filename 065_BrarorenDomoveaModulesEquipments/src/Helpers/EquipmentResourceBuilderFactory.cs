@@ -19,7 +19,7 @@ using Braroren.Domovea.Infrastructure.Common.Events;
 using Braroren.Domovea.Infrastructure.Common.Services;
 using Braroren.Domovea.Infrastructure.Interfaces;
 using Braroren.Domovea.Infrastructure.Events;
-using Braroren.Domovea.Infrastructure.Interfaces.Sizing;
+using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
 using Braroren.Domovea.Localization;
 using Braroren.Domovea.Modules.Equipments.Localization;
 using Braroren.Domovea.Modules.Equipments.Models;
@@ -41,7 +41,7 @@ using Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Sockets;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Groups;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Sequences;
 using Braroren.Open.Common.BusinessLayer.XmlMeasureConfiguration.Helpers;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
 using LoggerType = Braroren.Domovea.Infrastructure.Common.LoggerType;
 

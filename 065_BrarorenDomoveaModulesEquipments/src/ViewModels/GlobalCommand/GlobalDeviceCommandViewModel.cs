@@ -1,12 +1,12 @@
 using Braroren.Domovea.Helpers.Exceptions;
 using Braroren.Domovea.Infrastructure.Interfaces;
-using Braroren.Domovea.Infrastructure.Interfaces.Sizing;
+using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
 using Braroren.Domovea.Infrastructure.ViewModels;
 using Braroren.Domovea.Modules.Equipments.Models;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Common;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Base;
 using Microsoft.Practices.Prism.Commands;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.GlobalCommand

@@ -1,10 +1,10 @@
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Base
 {
 	using System.Globalization;
-	using Braroren.Domovea.Infrastructure.Interfaces.Sizing;
+	using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
 	using Braroren.Domovea.Infrastructure.ViewModels;
 	using Braroren.Domovea.Modules.Equipments.Models;
-	using Microsoft.Practices.ServiceLocation;
+	using CommonServiceLocator;
 
 	#region Usings
 

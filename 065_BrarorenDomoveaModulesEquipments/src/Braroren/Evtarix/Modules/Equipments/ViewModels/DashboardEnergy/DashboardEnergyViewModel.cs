@@ -8,23 +8,23 @@ using System.Windows.Threading;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Regions;
 
-using Braroren.Evtarix.Business.DialogService;
-using Braroren.Evtarix.Business.History.Enums;
+using Braroren.Domovea.Business.DialogService;
+using Braroren.Domovea.Business.History.Enums;
 using Braroren.Evtarix.Business.History.Model.History;
-using Braroren.Evtarix.Business.HouseConfig.Enums;
+using Braroren.Domovea.Business.HouseConfig.Enums;
 using Braroren.Evtarix.Business.HouseConfig.Models;
-using Braroren.Evtarix.Business.Navigation;
-using Braroren.Evtarix.Helpers.Calendar;
-using Braroren.Evtarix.Helpers.Threading;
-using Braroren.Evtarix.Infrastructure.Events.Connexion;
-using Braroren.Evtarix.Infrastructure.Events.Device;
-using Braroren.Evtarix.Infrastructure.Events.History;
-using Braroren.Evtarix.Infrastructure.Events.Navigation;
+using Braroren.Domovea.Business.Navigation;
+using Braroren.Domovea.Helpers.Calendar;
+using Braroren.Domovea.Helpers.Threading;
+using Braroren.Domovea.Infrastructure.Events.Connexion;
+using Braroren.Domovea.Infrastructure.Events.Device;
+using Braroren.Domovea.Infrastructure.Events.History;
+using Braroren.Domovea.Infrastructure.Events.Navigation;
 using Braroren.Evtarix.Infrastructure.Interfaces;
-using Braroren.Evtarix.Infrastructure.ViewModels;
+using Braroren.Domovea.Infrastructure.ViewModels;
 using Braroren.Evtarix.Localization;
-using Braroren.Evtarix.Modules.Equipments.Events;
-using Braroren.Evtarix.Modules.Equipments.ViewModels.Groups;
+using Braroren.Domovea.Modules.Equipments.Events;
+using Braroren.Domovea.Modules.Equipments.ViewModels.Groups;
 using Braroren.Evtarix.Modules.Equipments.ViewModels.Indicators.Consumption;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
 
@@ -233,7 +233,7 @@ namespace Braroren.Evtarix.Modules.Equipments.ViewModels.DashboardEnergy
             {
                 if (m_CurrentEquipmentsViewModel == null)
                 {
-                    m_CurrentEquipmentsViewModel = Microsoft.Practices.ServiceLocation.ServiceLocator.Current.GetInstance<EquipmentsViewModel>();
+                    m_CurrentEquipmentsViewModel = CommonServiceLocator.ServiceLocator.Current.GetInstance<EquipmentsViewModel>();
                 }
                 return m_CurrentEquipmentsViewModel;
             }
