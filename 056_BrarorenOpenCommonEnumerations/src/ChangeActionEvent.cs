@@ -27,6 +27,7 @@ namespace Braroren.Open.Common.Enumerations
         Insert = Add,
         EVENT_ADD = Add,
         EVENT_REMOVE = Remove,
-        EVENT_UPDATE = Update
+        EVENT_UPDATE = Update,
+        eDELETE = Remove
     }
 }

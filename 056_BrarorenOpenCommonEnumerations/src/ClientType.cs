@@ -8,6 +8,7 @@ namespace Braroren.Open.Common.Enumerations
         Client,
         Configurator,
         Portal,
-        Mobile
+        Mobile,
+        USER = Client
     }
 }

@@ -6,6 +6,7 @@ namespace Braroren.Open.Common.Enumerations
     public enum EventingMode
     {
         RealTime,
-        Batch
+        Batch,
+        Immediate = RealTime
     }
 }

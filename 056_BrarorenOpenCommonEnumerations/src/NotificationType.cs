@@ -8,6 +8,7 @@ namespace Braroren.Open.Common.Enumerations
         BasicNotification,
         DoorPhoneNotification,
         ExtendedNotification,
-        SecurityNotification
+        SecurityNotification,
+        Unknown
     }
 }

@@ -7,6 +7,9 @@ namespace Braroren.Open.Common.Enumerations
     {
         Never = -1,
         LocalAccess = 0,
-        LocalAndRemoteAccess
+        LocalAndRemoteAccess,
+        USER = LocalAccess,
+        ALL = Never,
+        ForConfiguration = Never
     }
 }

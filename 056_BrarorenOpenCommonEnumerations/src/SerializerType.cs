@@ -7,6 +7,7 @@ namespace Braroren.Open.Common.Enumerations
     {
         XML,
         JSON,
-        XmlSerializerExtended
+        XmlSerializerExtended,
+        Native
     }
 }

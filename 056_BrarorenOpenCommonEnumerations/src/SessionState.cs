@@ -6,6 +6,7 @@ namespace Braroren.Open.Common.Enumerations
     public enum SessionState
     {
         Connected,
-        Disconnected
+        Disconnected,
+        OpenOnEventError = Disconnected
     }
 }

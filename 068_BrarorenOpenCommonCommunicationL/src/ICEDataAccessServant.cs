@@ -1,3 +1,4 @@
+using Braroren.Open.Common.CommunicationLayer.Contracts.Enumerations;
 using System;
 using System.Collections.Generic;
 using Ice;
@@ -85,14 +86,14 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
             // is made.
             if (houseConfigRequest == null)
             {
-                result = new HouseConfigurationResult(null, new ResultContainer((int)EnumResultCodes.REQUEST_FAILED, null));
+                result = new HouseConfigurationResult(null, new ResultContainer((int)ICEErrorCode.UnknownError, null));
             }
             else
             {
                 if (logger.IsInfoEnabled)
                 {
                     // The serializer type logged is always NONE, whatever the request carries.
-                    logger.InfoFormat("GetHouseConfiguration (ElementTypeFlags: {0}, SerializerType: {1}, Compressed: {2})", houseConfigRequest.ElementTypes, EnumHouseConfigurationSerializerType.NONE, houseConfigRequest.Compressed);
+                    logger.InfoFormat("GetHouseConfiguration (ElementTypeFlags: {0}, SerializerType: {1}, Compressed: {2})", houseConfigRequest.ElementTypes, "NONE", houseConfigRequest.Compressed);
                 }
 
                 // The session is resolved from this servant's identity string and the Ice identity
@@ -117,7 +118,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
                 {
                     // no session
                     if (logger.IsInfoEnabled) { logger.InfoFormat("No session has been found when calling GetHouseConfiguration"); }
-                    result = new HouseConfigurationResult(null, new ResultContainer((int)EnumResultCodes.NOT_LOGGED_IN, null));
+                    result = new HouseConfigurationResult(null, new ResultContainer((int)ICEErrorCode.InvalidSessionId, null));
                 }
             }
 
@@ -144,7 +145,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
             {
                 // no session
                 if (logger.IsInfoEnabled) { logger.InfoFormat("No session has been found when calling GetHouseConfigurationVersions"); }
-                result = new HouseConfigurationVersionsResult(null, new ResultContainer((int)EnumResultCodes.NOT_LOGGED_IN, null));
+                result = new HouseConfigurationVersionsResult(null, new ResultContainer((int)ICEErrorCode.InvalidSessionId, null));
             }
 
             return result;

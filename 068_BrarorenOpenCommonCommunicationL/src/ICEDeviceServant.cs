@@ -1,6 +1,7 @@
 namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
 {
     #region Using Directives
+    using Braroren.Open.Common.CommunicationLayer.Contracts.Enumerations;
     using System;
     using System.Collections.Generic;
     using System.Linq;
@@ -123,7 +124,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
                 if (logger.IsInfoEnabled) logger.Info("No session has been found when calling GetProperties");
                 // A missing session is reported inside the result with SessionIdNotFound rather
                 // than thrown to the client.
-                retVal = new Communication.DevicesPropertiesResult(null, new Communication.ResultContainer((int)Communication.EnumResult.SessionIdNotFound, null));
+                retVal = new Communication.DevicesPropertiesResult(null, new Communication.ResultContainer((int)ICEErrorCode.InvalidSessionId, null));
             }
 
             return retVal;
@@ -145,7 +146,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
             if (request == null)
             {
                 // An empty result set is returned here, unlike the null set in the list variant.
-                retVal = new Communication.DevicePropertiesResult(null, new Communication.ResultContainer((int)Communication.EnumResult.ParameterIsMissing, new List<Communication.ResultContent>()));
+                retVal = new Communication.DevicePropertiesResult(null, new Communication.ResultContainer((int)ICEErrorCode.InvalidArgument, new List<Communication.ResultContent>()));
             }
             else
             {
@@ -191,7 +192,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
             // goes through to the engine.
             if (request == null || request.DeviceIds == null)
             {
-                retVal = new Communication.DevicesPropertiesResult(null, new Communication.ResultContainer((int)Communication.EnumResult.ParameterIsMissing, null));
+                retVal = new Communication.DevicesPropertiesResult(null, new Communication.ResultContainer((int)ICEErrorCode.InvalidArgument, null));
             }
             else
             {
@@ -219,7 +220,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
                 else
                 {
                     if (logger.IsInfoEnabled) logger.Info("No session has been found when calling GetProperties");
-                    retVal = new Communication.DevicesPropertiesResult(null, new Communication.ResultContainer((int)Communication.EnumResult.SessionIdNotFound, null));
+                    retVal = new Communication.DevicesPropertiesResult(null, new Communication.ResultContainer((int)ICEErrorCode.InvalidSessionId, null));
                 }
             }
 
@@ -273,7 +274,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
             // A null request or list is a missing parameter; an empty list reaches the engine.
             if (actionList == null || actionList.DeviceActions == null)
             {
-                retVal = new Communication.SendActionsResult(null, new Communication.ResultContainer((int)Communication.EnumResult.ParameterIsMissing, new List<Communication.ResultContent>()));
+                retVal = new Communication.SendActionsResult(null, new Communication.ResultContainer((int)ICEErrorCode.InvalidArgument, new List<Communication.ResultContent>()));
             }
             else
             {
@@ -291,7 +292,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
                 else
                 {
                     if (logger.IsInfoEnabled) logger.Info("No session has been found when calling SendAction");
-                    retVal = new Communication.SendActionsResult(null, new Communication.ResultContainer((int)Communication.EnumResult.SessionIdNotFound, null));
+                    retVal = new Communication.SendActionsResult(null, new Communication.ResultContainer((int)ICEErrorCode.InvalidSessionId, null));
                 }
             }
 
@@ -320,11 +321,11 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
                    SecurityStatusDataContract securityStatusDataContract = m_DeviceEngine.GetSecurityStatus();
                     retVal = new Communication.SecurityStatusResult(
                         ConvertSecurityStatusData(securityStatusDataContract),
-                        new Communication.ResultContainer((int)Communication.EnumResult.Success, null));
+                        new Communication.ResultContainer((int)ICEErrorCode.NoError, null));
                 }
                 catch (Exception ex)
                 {
-                    retVal = new Communication.SecurityStatusResult(null, new Communication.ResultContainer((int)Communication.EnumResult.InternalSoftwareException, new List<Communication.ResultContent>() { new Communication.ResultContent((int)Communication.ExceptionCode.InternalSoftware, "ICEServerServant", 0, ex.Message) }));
+                    retVal = new Communication.SecurityStatusResult(null, new Communication.ResultContainer((int)ICEErrorCode.UnknownError, new List<Communication.ResultContent>() { new Communication.ResultContent((int)ICEErrorCode.UnknownError, "ICEServerServant", 0, ex.Message) }));
                 }
             }
             else
@@ -332,7 +333,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
                 // Unlike the other operations, a missing session here is logged as an error and
                 // always logged.
                 logger.Error("No session has been found when calling GetSecurityStatus");
-                retVal = new Communication.SecurityStatusResult(null, new Communication.ResultContainer((int)Communication.EnumResult.SessionIdNotFound, null));
+                retVal = new Communication.SecurityStatusResult(null, new Communication.ResultContainer((int)ICEErrorCode.InvalidSessionId, null));
             }
 
             return retVal;

@@ -1,5 +1,5 @@
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
-using Braroren.Open.Common.CommunicationLayer.Enumerations;
+using Braroren.Open.Common.CommunicationLayer.Contracts.Enumerations;
 using Braroren.Open.Common.Enumerations;
 using Braroren.Framework.Serialization.GenericSerialization;
 using Braroren.Open.Server.Devices.AbstractDevices.ADevicesInterfaces;
@@ -218,14 +218,14 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
           // null through.
           result = ConvertToGetHistoryItemsResult(result2);
         }
-        catch (Exception exc)
+        catch (System.Exception exc)
         {
           result = new GetHistoryItemsResult();
           result.RequestResult = new ResultContainer(
-              (int)WCFErrorCode.UndefinedError,
+              (int)ICEErrorCode.UnknownError,
               new List<ResultContent>
               {
-                  new ResultContent((int)ResultContentCode.Unknown, IdentityString, 0, exc.Message)
+                  new ResultContent((int)ICEErrorCode.UnknownError, IdentityString, 0, exc.Message)
               });
           LOGGER.Error("Undefined error occurred", exc);
         }
@@ -240,7 +240,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
         // list.
         result = new GetHistoryItemsResult(
             null,
-            new ResultContainer((int)WCFErrorCode.InvalidSessionToken, null));
+            new ResultContainer((int)ICEErrorCode.InvalidSessionId, null));
       }
       return result;
     }
@@ -254,7 +254,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
       {
         result = new GetHistoryItemDataResult(
             null,
-            new ResultContainer((int)WCFErrorCode.BadRequestData, new List<ResultContent>())
+            new ResultContainer((int)ICEErrorCode.InvalidArgument, new List<ResultContent>())
             );
       }
       else
@@ -268,14 +268,14 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
             Open.Server.Devices.AbstractDevices.ADataContract.GetHistoryItemDataResult result2 = m_HomeServer.GetHistoryItemData(request2);
             result = ConvertToGetHistoryItemDataResult(result2);
           }
-          catch (Exception exc)
+          catch (System.Exception exc)
           {
             result = new GetHistoryItemDataResult();
             result.RequestResult = new ResultContainer(
-                (int)WCFErrorCode.UndefinedError,
+                (int)ICEErrorCode.UnknownError,
                 new List<ResultContent>
                 {
-                    new ResultContent((int)ResultContentCode.Unknown, IdentityString, 0, exc.Message)
+                    new ResultContent((int)ICEErrorCode.UnknownError, IdentityString, 0, exc.Message)
                 });
             LOGGER.Error("Undefined error occurred", exc);
           }
@@ -288,7 +288,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
           }
           result = new GetHistoryItemDataResult(
               null,
-              new ResultContainer((int)WCFErrorCode.InvalidSessionToken, null));
+              new ResultContainer((int)ICEErrorCode.InvalidSessionId, null));
         }
       }
       return result;
@@ -303,7 +303,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
       ResultContainer result = null;
       if ((request == null) || (request.Item == null))
       {
-        result = new ResultContainer((int)WCFErrorCode.BadRequestData, new List<ResultContent>());
+        result = new ResultContainer((int)ICEErrorCode.InvalidArgument, new List<ResultContent>());
       }
       else
       {
@@ -327,7 +327,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
       // A null item list is rejected, but an empty list is passed on to the home server.
       if ((request == null) || (request.Items == null))
       {
-        result = new ResultContainer((int)WCFErrorCode.BadRequestData, new List<ResultContent>());
+        result = new ResultContainer((int)ICEErrorCode.InvalidArgument, new List<ResultContent>());
       }
       else
       {
@@ -343,13 +343,13 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
             // caught below.
             result = (ResultContainer)ObjectConverter.ConvertTo(result2);
           }
-          catch (Exception exc)
+          catch (System.Exception exc)
           {
             result = new ResultContainer(
-                (int)WCFErrorCode.UndefinedError,
+                (int)ICEErrorCode.UnknownError,
                 new List<ResultContent>
                 {
-                    new ResultContent((int)ResultContentCode.Unknown, IdentityString, 0, exc.Message)
+                    new ResultContent((int)ICEErrorCode.UnknownError, IdentityString, 0, exc.Message)
                 });
             LOGGER.Error("Undefined error occurred", exc);
           }
@@ -360,7 +360,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
           {
             LOGGER.Info("No session has been found when calling GetHistoryItemDataResult");
           }
-          result = new ResultContainer((int)WCFErrorCode.InvalidSessionToken, null);
+          result = new ResultContainer((int)ICEErrorCode.InvalidSessionId, null);
         }
       }
       return result;
@@ -374,7 +374,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
       if ((request == null) || (request.ItemData == null))
       {
         result = new ResultContainer(
-            (int)WCFErrorCode.BadRequestData,
+            (int)ICEErrorCode.InvalidArgument,
             new List<ResultContent>()
             );
       }
@@ -389,13 +389,13 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
             Open.Server.Devices.AbstractDevices.ADataContract.Result result2 = m_HomeServer.SetHistoryItemData(request2);
             result = (ResultContainer)ObjectConverter.ConvertTo(result2);
           }
-          catch (Exception exc)
+          catch (System.Exception exc)
           {
             result = new ResultContainer(
-                (int)WCFErrorCode.UndefinedError,
+                (int)ICEErrorCode.UnknownError,
                 new List<ResultContent>
                 {
-                    new ResultContent((int)ResultContentCode.Unknown, IdentityString, 0, exc.Message)
+                    new ResultContent((int)ICEErrorCode.UnknownError, IdentityString, 0, exc.Message)
                 });
             LOGGER.Error("Undefined error occurred", exc);
           }
@@ -406,7 +406,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
           {
             LOGGER.Info("No session has been found when calling GetHistoryItemDataResult");
           }
-          result = new ResultContainer((int)WCFErrorCode.InvalidSessionToken, null);
+          result = new ResultContainer((int)ICEErrorCode.InvalidSessionId, null);
         }
       }
       return result;

@@ -189,7 +189,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
                 logger.Error("Ice Runtime Error during Start IceManager",ile);
                 throw;
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 logger.Error("Unknown error during start IceManager", ex);
                 throw;
@@ -211,7 +211,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
                 m_ICECommunicator.destroy();
                 if (logger.IsInfoEnabled) logger.Info("The ICE server is now stopped.");
             }
-            catch (Exception e)
+            catch (System.Exception e)
             {
                 logger.Error("Error during Stop IceManager", e);
                 // Rethrowing with "throw e" resets the stack trace, and the cleaning below is

@@ -1,3 +1,4 @@
+using Braroren.Open.Common.CommunicationLayer.Contracts.Enumerations;
 using log4net;
 using System;
 using System.Collections.Generic;
@@ -86,7 +87,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
             GetProfileItemsResult ret = null;
             if(profileItemsRequest == null)
             {
-                ret = new GetProfileItemsResult(null, new ResultContainer((int)MethodResultEnum.MissingArgument, new List<ResultContent>()));
+                ret = new GetProfileItemsResult(null, new ResultContainer((int)ICEErrorCode.InvalidArgument, new List<ResultContent>()));
             }
             else
             {
@@ -100,15 +101,15 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
 
                         ret = this.ConvertTo(getProfileItemResult);
                     }
-                    catch (Exception ex)
+                    catch (System.Exception ex)
                     {
-                        ret = new GetProfileItemsResult(null, new ResultContainer((int)MethodResultEnum.Error, new List<ResultContent>() { new ResultContent((int)MethodResultEnum.Error, "ProfileServant", 0, ex.Message) }));
+                        ret = new GetProfileItemsResult(null, new ResultContainer((int)ICEErrorCode.UnknownError, new List<ResultContent>() { new ResultContent((int)ICEErrorCode.UnknownError, "ProfileServant", 0, ex.Message) }));
                     }
                 }
                 else
                 {
                     if(logger.IsInfoEnabled) logger.Info("No session has been found when calling GetProfileItems");
-                    ret = new GetProfileItemsResult(null, new ResultContainer((int)MethodResultEnum.BadSessionId, null));
+                    ret = new GetProfileItemsResult(null, new ResultContainer((int)ICEErrorCode.InvalidSessionId, null));
                 }
             }
 
@@ -125,7 +126,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
             ResultContainer ret = null;
             if (profilesRequest == null)
             {
-                ret = new ResultContainer((int)MethodResultEnum.MissingArgument, new List<ResultContent>());
+                ret = new ResultContainer((int)ICEErrorCode.InvalidArgument, new List<ResultContent>());
             }
             else
             {
@@ -139,15 +140,15 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
 
                         ret = (ResultContainer)ObjectConverter.ConvertTo(result);
                     }
-                    catch (Exception ex)
+                    catch (System.Exception ex)
                     {
-                        ret = new ResultContainer((int)MethodResultEnum.Error, new List<ResultContent>() { new ResultContent((int)MethodResultEnum.Error, "ProfileServant", 0, ex.Message) });
+                        ret = new ResultContainer((int)ICEErrorCode.UnknownError, new List<ResultContent>() { new ResultContent((int)ICEErrorCode.UnknownError, "ProfileServant", 0, ex.Message) });
                     }
                 }
                 else
                 {
                     if (logger.IsInfoEnabled) logger.Info("No session has been found when calling UpdateProfiles");
-                    ret = new ResultContainer((int)MethodResultEnum.BadSessionId, null);
+                    ret = new ResultContainer((int)ICEErrorCode.InvalidSessionId, null);
                 }
             }
 
@@ -181,7 +182,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
             SendActionsResult ret = null;
             if (profileActionsRequest == null || profileActionsRequest.Actions == null)
             {
-                ret = new SendActionsResult(null, new ResultContainer((int)MethodResultEnum.MissingArgument, new List<ResultContent>()));
+                ret = new SendActionsResult(null, new ResultContainer((int)ICEErrorCode.InvalidArgument, new List<ResultContent>()));
             }
             else
             {
@@ -195,15 +196,15 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
 
                         ret = (SendActionsResult)ObjectConverter.ConvertTo(result);
                     }
-                    catch (Exception ex)
+                    catch (System.Exception ex)
                     {
-                        ret = new SendActionsResult(null, new ResultContainer((int)MethodResultEnum.Error, new List<ResultContent>() { new ResultContent((int)MethodResultEnum.Error, "ProfileServant", 0, ex.Message) }));
+                        ret = new SendActionsResult(null, new ResultContainer((int)ICEErrorCode.UnknownError, new List<ResultContent>() { new ResultContent((int)ICEErrorCode.UnknownError, "ProfileServant", 0, ex.Message) }));
                     }
                 }
                 else
                 {
                     if (logger.IsInfoEnabled) logger.Info("No session has been found when calling SendActions");
-                    ret = new SendActionsResult(null, new ResultContainer((int)MethodResultEnum.BadSessionId, new List<ResultContent>()));
+                    ret = new SendActionsResult(null, new ResultContainer((int)ICEErrorCode.InvalidSessionId, new List<ResultContent>()));
                 }
             }
 

@@ -14,7 +14,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
     using Braroren.Open.Server.Engine.BusinessObjects.ResourceTransferEngineBusinessObjects;
     using Braroren.Open.Server.Engine.EngineInterface;
     using Ice;
-    using TransferType = Braroren.Open.Common.Enumerations.TransferType;
+    using TransferType = Braroren.Open.Server.Engine.BusinessObjects.ResourceTransferEngineBusinessObjects.TransferType;
     using AResourceInfo = Braroren.Open.Common.CommunicationLayer.ContractsV2.AResourceInfo;
     using AResourceMetadata = Braroren.Open.Common.CommunicationLayer.ContractsV2.AResourceMetadata;
     using DeleteResourcesRequest = Braroren.Open.Common.CommunicationLayer.ContractsV2.DeleteResourcesRequest;
@@ -23,6 +23,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
     using ResourceState = Braroren.Open.Server.Engine.BusinessObjects.ResourceTransferEngineBusinessObjects.ResourceState;
     using ServerCapabilities = Braroren.Open.Common.CommunicationLayer.ContractsV2.ServerCapabilities;
     using SetResourcesMetadataRequest = Braroren.Open.Common.CommunicationLayer.ContractsV2.SetResourcesMetadataRequest;
+    using SetResourceMetadataRequest = Braroren.Open.Common.CommunicationLayer.ContractsV2.SetResourceMetadataRequest;
 
     /// <summary>
     /// Defines the <see cref="ICEResourceTransferServant" />

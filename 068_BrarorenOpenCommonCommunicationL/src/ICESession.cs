@@ -1,5 +1,6 @@
 namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
 {
+    using Braroren.Open.Common.CommunicationLayer.Contracts.Enumerations;
     using Braroren.Framework.Serialization.GenericSerialization;
     using Braroren.Open.Common.CommunicationLayer.ContractsV2;
     using Braroren.Open.Common.Enumerations;
@@ -311,7 +312,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
                 sessionDetails = new SessionDetails(this.m_SessionId.ToString(), this.m_Serializer.Serialize(DateTimeNow));
                 resultContainer = new ResultContainer()
                 {
-                    ErrorCode = (int)RequestSystemErrorCodeType.ClientSessionExpiredCode
+                    ErrorCode = (int)ICEErrorCode.InvalidSessionId
                 };
             }
             else
@@ -319,7 +320,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
                 sessionDetails = new SessionDetails(this.m_SessionId.ToString(), this.m_Serializer.Serialize(DateTimeNow));
                 resultContainer = new ResultContainer()
                 {
-                    ErrorCode = (int)RequestSystemErrorCodeType.NoneCode
+                    ErrorCode = (int)ICEErrorCode.NoError
                 };
                 // A successful ping pushes the expiration LEASE_DURATION seconds past now. For
                 // example, a ping at 10:00:00 gives an expiration of 10:01:00. It also restores
@@ -415,7 +416,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
             GetServantProxyResult getServantProxyResult = new GetServantProxyResult();
             getServantProxyResult.RequestResult = new ResultContainer()
             {
-                ErrorCode = (int)RequestSystemErrorCodeType.NoneCode,
+                ErrorCode = (int)ICEErrorCode.NoError,
                 ResultSet = new List<ResultContent>()
             };
 
@@ -426,13 +427,13 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
                 //
 
                 if (logger.IsErrorEnabled) logger.ErrorFormat("GetServantProxy The session id is invalid", (object)string.Empty);
-                getServantProxyResult.RequestResult.ErrorCode = (int)RequestSystemErrorCodeType.ClientSessionExpiredCode;
+                getServantProxyResult.RequestResult.ErrorCode = (int)ICEErrorCode.InvalidSessionId;
                 getServantProxyResult.RequestResult.ResultSet.Add(new ResultContent()
                 {
-                    ErrorCode = (int)RequestSystemErrorCodeType.ClientSessionExpiredCode,
-                    ErroredObjectId = "SessionServant",
-                    ObjectType = (int)EnumSystemFeature.Session,
-                    FreeContents = string.Format("The session id is invalid", (object)string.Empty)
+                    ErrorCode = (int)ICEErrorCode.InvalidSessionId,
+                    Source = "SessionServant",
+                    SourceType = 50, // the client reads it as ErrorSourceType.Other
+                    InnerSource = string.Format("The session id is invalid", (object)string.Empty)
                 });
             }
             else if (request != null)
@@ -448,26 +449,26 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
                 else
                 {
                     if (logger.IsErrorEnabled) logger.ErrorFormat("GetServantProxy The requested servant do not exist: {0}", request.ProxyName);
-                    getServantProxyResult.RequestResult.ErrorCode = (int)RequestSystemErrorCodeType.ServantNameNotFoundCode;
+                    getServantProxyResult.RequestResult.ErrorCode = (int)ICEErrorCode.InvalidArgument;
                     getServantProxyResult.RequestResult.ResultSet.Add(new ResultContent()
                     {
-                        ErrorCode = (int)RequestSystemErrorCodeType.ServantNameNotFoundCode,
-                        ErroredObjectId = "SessionServant",
-                        ObjectType = (int)EnumSystemFeature.Session,
-                        FreeContents = string.Format("GetServantProxy The servant name is unknown {0}", request.ProxyName)
+                        ErrorCode = (int)ICEErrorCode.InvalidArgument,
+                        Source = "SessionServant",
+                        SourceType = 50, // the client reads it as ErrorSourceType.Other
+                        InnerSource = string.Format("GetServantProxy The servant name is unknown {0}", request.ProxyName)
                     });
                 }
             }
             else
             {
                 if (logger.IsErrorEnabled) logger.Error("GetServantProxy The request is null");
-                getServantProxyResult.RequestResult.ErrorCode = (int)RequestSystemErrorCodeType.ServantNameNotFoundCode;
+                getServantProxyResult.RequestResult.ErrorCode = (int)ICEErrorCode.InvalidArgument;
                 getServantProxyResult.RequestResult.ResultSet.Add(new ResultContent()
                 {
-                    ErrorCode = (int)RequestSystemErrorCodeType.ServantNameNotFoundCode,
-                    ErroredObjectId = "SessionServant",
-                    ObjectType = (int)EnumSystemFeature.Session,
-                    FreeContents = "GetServantProxy The request is null"
+                    ErrorCode = (int)ICEErrorCode.InvalidArgument,
+                    Source = "SessionServant",
+                    SourceType = 50, // the client reads it as ErrorSourceType.Other
+                    InnerSource = "GetServantProxy The request is null"
                 });
             }
 
@@ -487,7 +488,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
             result.Proxies = new Dictionary<string, ObjectPrx>();
             result.RequestResult = new ResultContainer()
             {
-                ErrorCode = (int)RequestSystemErrorCodeType.NoneCode,
+                ErrorCode = (int)ICEErrorCode.NoError,
                 ResultSet = new List<ResultContent>()
             };
 
@@ -497,13 +498,13 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
                 // The session has changed, it's not our first instance anymore (dispose old instance)
                 //
                 if (logger.IsErrorEnabled) logger.ErrorFormat("GetServantProxy The session id is invalid", (object)string.Empty);
-                result.RequestResult.ErrorCode = (int)RequestSystemErrorCodeType.ClientSessionExpiredCode;
+                result.RequestResult.ErrorCode = (int)ICEErrorCode.InvalidSessionId;
                 result.RequestResult.ResultSet.Add(new ResultContent()
                 {
-                    ErrorCode = (int)RequestSystemErrorCodeType.ClientSessionExpiredCode,
-                    ErroredObjectId = "SessionServant",
-                    ObjectType = (int)EnumSystemFeature.Session,
-                    FreeContents = string.Format("The session id is invalid", (object)string.Empty)
+                    ErrorCode = (int)ICEErrorCode.InvalidSessionId,
+                    Source = "SessionServant",
+                    SourceType = 50, // the client reads it as ErrorSourceType.Other
+                    InnerSource = string.Format("The session id is invalid", (object)string.Empty)
                 });
             }
             else if (request != null)
@@ -540,13 +541,13 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
                         if (logger.IsErrorEnabled) logger.ErrorFormat("GetServantProxies The requested servant do not exist: {0}", servantName);
                         // A single unknown name marks the whole result as ServantNameNotFoundCode,
                         // while the names that were found are still returned in Proxies.
-                        result.RequestResult.ErrorCode = (int)RequestSystemErrorCodeType.ServantNameNotFoundCode;
+                        result.RequestResult.ErrorCode = (int)ICEErrorCode.InvalidArgument;
                         result.RequestResult.ResultSet.Add(new ResultContent()
                         {
-                            ErrorCode = (int)RequestSystemErrorCodeType.ServantNameNotFoundCode,
-                            ErroredObjectId = "SessionServant",
-                            ObjectType = (int)EnumSystemFeature.Session,
-                            FreeContents = string.Format("GetServantProxy The servant name is unknown {0}", servantName)
+                            ErrorCode = (int)ICEErrorCode.InvalidArgument,
+                            Source = "SessionServant",
+                            SourceType = 50, // the client reads it as ErrorSourceType.Other
+                            InnerSource = string.Format("GetServantProxy The servant name is unknown {0}", servantName)
                         });
                     }
                 });
@@ -554,13 +555,13 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
             else
             {
                 if (logger.IsErrorEnabled) logger.ErrorFormat("GetServantProxies The request is null", (object)string.Empty);
-                result.RequestResult.ErrorCode = (int)RequestSystemErrorCodeType.ServantNameNotFoundCode;
+                result.RequestResult.ErrorCode = (int)ICEErrorCode.InvalidArgument;
                 result.RequestResult.ResultSet.Add(new ResultContent()
                 {
-                    ErrorCode = (int)RequestSystemErrorCodeType.ServantNameNotFoundCode,
-                    ErroredObjectId = "SessionServant",
-                    ObjectType = (int)EnumSystemFeature.Session,
-                    FreeContents = "GetServantProxies The request is null"
+                    ErrorCode = (int)ICEErrorCode.InvalidArgument,
+                    Source = "SessionServant",
+                    SourceType = 50, // the client reads it as ErrorSourceType.Other
+                    InnerSource = "GetServantProxies The request is null"
                 });
             }
 
@@ -749,7 +750,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
 
             pendingEventsResult = new GetPendingEventsResult(serverEvents, new ResultContainer()
             {
-                ErrorCode = (int)RequestSystemErrorCodeType.NoneCode
+                ErrorCode = (int)ICEErrorCode.NoError
             });
 
             return pendingEventsResult;
@@ -776,7 +777,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
         {
             GetSessionDataResult getSessionDataResult = new GetSessionDataResult(GetData(), new ResultContainer()
             {
-                ErrorCode = (int)RequestSystemErrorCodeType.NoneCode
+                ErrorCode = (int)ICEErrorCode.NoError
             });
 
             return getSessionDataResult;
@@ -796,7 +797,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
 
             ResultContainer resultContainer = new ResultContainer()
             {
-                ErrorCode = (int)RequestSystemErrorCodeType.NoneCode
+                ErrorCode = (int)ICEErrorCode.NoError
             };
 
             return resultContainer;

@@ -104,7 +104,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
       GetCalendarDefinitionResult calendarDefinitionResult = new GetCalendarDefinitionResult();
       // Every remote call first resolves the caller's session from this servant's identity and the
       // Ice object id. Without a session, the engine is never called and the reply carries
-      // SessionNotFound.
+      // InvalidSessionId.
       if (this.m_SessionServant.GetSession(this.IdentityString, iceCurrent.id) != null)
       {
         try
@@ -125,7 +125,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
       {
         if (ICETimeProgramServant.LOGGER.IsInfoEnabled)
           ICETimeProgramServant.LOGGER.Info((object) "No session has been found when calling GetCalendarDefinition");
-        calendarDefinitionResult.RequestResult = this.CreateErrorResult(ICEErrorCode.SessionNotFound);
+        calendarDefinitionResult.RequestResult = this.CreateErrorResult(ICEErrorCode.InvalidSessionId);
       }
       return calendarDefinitionResult;
     }
@@ -134,7 +134,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
     {
       GetTimeProgramItemsResult programItemsResult = new GetTimeProgramItemsResult();
       // A null request or list is rejected before the session check, so a malformed call from an
-      // unauthenticated client gets InvalidArgument, not SessionNotFound.
+      // unauthenticated client gets InvalidArgument, not InvalidSessionId.
       if (request == null || request.Items == null)
       {
         programItemsResult.RequestResult = this.CreateErrorResult(ICEErrorCode.InvalidArgument);
@@ -161,7 +161,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
         {
           if (ICETimeProgramServant.LOGGER.IsInfoEnabled)
             ICETimeProgramServant.LOGGER.Info((object) "No session has been found when calling GetTimeProgramItems");
-          programItemsResult.RequestResult = this.CreateErrorResult(ICEErrorCode.SessionNotFound);
+          programItemsResult.RequestResult = this.CreateErrorResult(ICEErrorCode.InvalidSessionId);
         }
       }
       return programItemsResult;
@@ -217,7 +217,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
         {
           if (ICETimeProgramServant.LOGGER.IsInfoEnabled)
             ICETimeProgramServant.LOGGER.Info((object) "No session has been found when calling UpdateTimeProgramItems");
-          programItemsResult.RequestResult = this.CreateErrorResult(ICEErrorCode.SessionNotFound);
+          programItemsResult.RequestResult = this.CreateErrorResult(ICEErrorCode.InvalidSessionId);
         }
       }
       return programItemsResult;
@@ -270,7 +270,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
         {
           if (ICETimeProgramServant.LOGGER.IsInfoEnabled)
             ICETimeProgramServant.LOGGER.Info((object) "No session has been found when calling SendActions");
-          actionsResult.ActionResult = this.CreateErrorResult(ICEErrorCode.SessionNotFound);
+          actionsResult.ActionResult = this.CreateErrorResult(ICEErrorCode.InvalidSessionId);
         }
       }
       return actionsResult;

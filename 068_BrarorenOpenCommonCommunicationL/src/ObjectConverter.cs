@@ -3,7 +3,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using Braroren.Open.Common.CommunicationLayer.Contracts.ContractBusinessObjects;
 using Braroren.Open.Server.Devices.AbstractDevices.ADataContract;
 using Braroren.Open.Server.Engine.BusinessObjects.ResourceTransferEngineBusinessObjects;
 using Braroren.Framework.Serialization.GenericSerialization;
