@@ -47,6 +47,7 @@ namespace Braroren.Open.Common.Enumerations
         DataAdded = Add,
         DataDeleted = Remove,
         ElementAdded = Add,
-        ElementDeleted = Remove
+        ElementDeleted = Remove,
+        eDELETE = Remove
     }
 }

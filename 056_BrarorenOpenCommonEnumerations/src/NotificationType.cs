@@ -15,6 +15,7 @@ namespace Braroren.Open.Common.Enumerations
         Security = SecurityNotification,
         DoorPhone = DoorPhoneNotification,
         Doorphone = DoorPhoneNotification,
-        GENERAL = BasicNotification
+        GENERAL = BasicNotification,
+        Unknown
     }
 }

@@ -10,6 +10,9 @@ namespace Braroren.Open.Common.Enumerations
         LocalAndRemoteAccess,
         eFromServer,
         // Other names the callers use for the values above.
-        ExD = LocalAndRemoteAccess
+        ExD = LocalAndRemoteAccess,
+        USER = LocalAccess,
+        ALL = Never,
+        ForConfiguration = Never
     }
 }

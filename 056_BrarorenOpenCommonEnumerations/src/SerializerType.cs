@@ -9,6 +9,7 @@ namespace Braroren.Open.Common.Enumerations
         JSON,
         XmlSerializerExtended,
         Client,
-        Xml = XML
+        Xml = XML,
+        Native
     }
 }
