@@ -4,7 +4,15 @@ using System.IO;
 using Braroren.Open.Common.CommunicationLayer.UPnPDiscoveryHost;
 using Braroren.Open.Common.Http;
 using Braroren.Open.Common.Http.Processors;
+using Braroren.Open.Common.CommunicationLayer.ICEHosts;
 using Braroren.Open.Server.Controllers.CameraDeviceController;
+using Braroren.Open.Server.Engine.DeviceEngine;
+using Braroren.Open.Server.Engine.HomeServer;
+using Braroren.Open.Server.Engine.MeasuringEngine;
+using Braroren.Open.Server.Engine.NotifierEngine;
+using PortalManager = Braroren.Open.Server.Engine.PortalManagerEngine.PortalManagerEngine;
+using Braroren.Open.Server.Engine.ResourceTransferEngine;
+using Braroren.Open.Server.Engine.TimeProgramEngine;
 using Braroren.Open.Server.Controllers.KnxDeviceController;
 using Braroren.Open.Server.Engine.FieldBusControllerEngine;
 using Braroren.Open.Server.Engine.SchedulerEngine;
@@ -21,6 +29,7 @@ namespace Braroren.Open.Server.Core
         private KnxDeviceController m_KnxDeviceController;
         private CameraDeviceController m_CameraDeviceController;
         private HttpManager m_HttpManager;
+        private ICEManager m_ICEManager;
 
         private void CreateEngines()
         {
@@ -28,22 +37,51 @@ namespace Braroren.Open.Server.Core
             // on the box's file system it is the Data folder, here a folder of its own).
             Directory.CreateDirectory(Path.Combine(HomeAutomationServerDirectory, "data"));
 
-            // The controllers read their settings from the data layer in their constructors.
+            // The home server reads the data layer in its constructor; the device engine is in the
+            // engine table before the home server starts, which looks it up there.
+            HomeServerDevice homeServer = new HomeServerDevice("urn:HomeServer", "Home server", this);
+            DeviceEngine deviceEngine = new DeviceEngine(homeServer);
+            AddEngine(DeviceEngine.ENGINEID, deviceEngine);
+
+            // The controllers read their settings from the data layer in their constructors; the
+            // device engine starts them and creates the stored devices in them.
             m_KnxDeviceController = new KnxDeviceController(true);
             m_CameraDeviceController = new CameraDeviceController();
+            deviceEngine.AddContoller(m_KnxDeviceController);
+            deviceEngine.AddContoller(m_CameraDeviceController);
             FieldBusControllerEngine fieldBusControllerEngine = new FieldBusControllerEngine();
             fieldBusControllerEngine.AddFieldBusController(m_KnxDeviceController);
             fieldBusControllerEngine.AddFieldBusController(m_CameraDeviceController);
             AddEngine(FieldBusControllerEngine.ENGINEID, fieldBusControllerEngine);
+            AddEngine(HomeServerDevice.ENGINEID, homeServer);
 
             // The scheduler comes early: the other engines send it messages in their Start.
             AddEngine(SchedulerEngine.ENGINEID, new SchedulerEngine());
             AddEngine(SequenceEngine.ENGINEID, new SequenceEngine());
+            AddEngine(TimeProgramEngine.ENGINEID, new TimeProgramEngine());
+            AddEngine(MeasuringEngine.ENGINEID, new MeasuringEngine());
+            AddEngine(ResourceTransferEngine.ENGINEID, new ResourceTransferEngine());
+            NotifierEngine notifierEngine = new NotifierEngine();
+            notifierEngine.RegisterNotifier(new MailNotifierHandler());
+            notifierEngine.RegisterNotifier(new ClientNotifierHandler());
+            AddEngine(NotifierEngine.ENGINEID, notifierEngine);
+            AddEngine(PortalManager.ENGINEID, new PortalManager());
             AddEngine(WebServerEngine.ENGINEID, new WebServerEngine());
         }
 
         private void StartHosts()
         {
+            // The clients' Ice host on port 4505, with the servants over their engines.
+            m_ICEManager = new ICEManager();
+            m_ICEManager.Start();
+            m_ICEManager.Add("DeviceServant", this["DeviceEngine"]);
+            foreach (string servant in new[] { "AutomationServant", "DataAccessServant", "ServerServant", "HistoryServant", "ProfileServant" })
+            {
+                m_ICEManager.Add(servant, this["HomeServer"]);
+            }
+            m_ICEManager.Add("ResourceTransferServant", this["ResourceTransferEngine"]);
+            m_ICEManager.Add("TimeProgramServant", this["TimeProgramEngine"]);
+
             // The REST API: its processors get the engines in the order HttpProcessorFactory
             // reads them (time programs, home server, devices, sequences, resources).
             m_HttpManager = new HttpManager();
@@ -66,6 +104,8 @@ namespace Braroren.Open.Server.Core
 
         private void StopHosts()
         {
+            m_ICEManager.Stop();
+            m_ICEManager = null;
             DiscoveryHost.Stop();
             m_HttpManager.Stop();
             m_HttpManager = null;
