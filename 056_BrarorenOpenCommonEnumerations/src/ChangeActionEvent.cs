@@ -46,7 +46,6 @@ namespace Braroren.Open.Common.Enumerations
         REMOVED = Remove,
         DataAdded = Add,
         DataDeleted = Remove,
-        ElementAdded = Add,
         ElementDeleted = Remove,
         eDELETE = Remove
     }

@@ -21,7 +21,7 @@ namespace Braroren.Open.Common.Enumerations
         DevicesEngine,
         Home,
         OTHER,
-        jcPassive
+        jcPassive,
         Sequence_Engine = Automation,
         Other = None,
         Surveillance = Security,

@@ -68,7 +68,7 @@ namespace Braroren.Open.Common.Enumerations
         ServerError = 55,
         SERVER_DATABASE_EXPORT = 56,
         SERVER_DATABASE_IMPORT = 57,
-        SERVER_DATABASE_RESTORE = 58
+        SERVER_DATABASE_RESTORE = 58,
         AbortAlarmCancelled = SequenceStateChange,
         ChangeEnableState = SequenceModeChange,
         IsAlert = GlobalAlarmControlAlert,

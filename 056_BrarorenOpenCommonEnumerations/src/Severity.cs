@@ -11,14 +11,13 @@ namespace Braroren.Open.Common.Enumerations
         Ring,
         LOW = Informational,
         Error = 5,
-        Critical = 6
+        Critical = 6,
         Information = Informational,
         Trivial = Informational,
         Info = Informational,
         High = Alert,
         ERROR = Error,
         severity4 = Ring,
-        Critical = Alert,
         Normal = Informational
     }
 }
