@@ -8,8 +8,9 @@ namespace HomeAutomation.Tests.IceHosts
 {
     /// <summary>
     /// 068's ICEManager on port 4505 serving 025's client over loopback, as a client application uses it.
-    /// Both tests use the fixed port 4505, so they stay in this one class (run one after the other).
+    /// The fixed port 4505 is also used by IceDeviceJobTests, so both classes share one collection (never run at once).
     /// </summary>
+    [Collection("KNX module")]
     public class IceManagerSessionTests
     {
         [Fact]
