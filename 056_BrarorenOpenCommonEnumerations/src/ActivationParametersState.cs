@@ -13,6 +13,11 @@ namespace Braroren.Open.Common.Enumerations
         OK = ActivationParameters_OK,
         WrongActivationCode = PasswordError,
         WrongSerialNumber = SerialNumberError,
-        ActivationFailed = ActivationParametersError
+        ActivationFailed = ActivationParametersError,
+        Unknown = 4,
+        ACTIVATED = ActivationParameters_OK,
+        BADACTIVATIONCODE = PasswordError,
+        BADSERIALNUMBER = SerialNumberError,
+        BADMATCH = ActivationParametersError
     }
 }

@@ -9,6 +9,16 @@ namespace Braroren.Open.Common.Enumerations
         UnexplainedFailure,
         NoPortal,
         NonexistentArchive,
-        FileSystemError
+        FileSystemError,
+        PortalDeletionFailed,
+        ArchiveNotFound = NonexistentArchive,
+        NoError = Success,
+        PortalNotResponding = NoPortal,
+        ServerError = FileSystemError,
+        NO_ERROR = Success,
+        ERROR_ARCHIVE_NOT_FOUND = NonexistentArchive,
+        ERROR_UNKNOWN = UnexplainedFailure,
+        ERROR_BDD = 6,
+        ERROR_NOT_ALLOWED = 7
     }
 }

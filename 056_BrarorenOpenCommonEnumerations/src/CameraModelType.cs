@@ -8,6 +8,9 @@ namespace Braroren.Open.Common.Enumerations
         Basic,
         Ptz,
         IPCAMERA = Basic,
-        PTZCAMERA = Ptz
+        PTZCAMERA = Ptz,
+        PTZ = Ptz,
+        Static = Basic,
+        IPCamera = Basic
     }
 }

@@ -13,6 +13,22 @@ namespace Braroren.Open.Common.Enumerations
         Group,
         CameraArchive,
         CustomResource,
-        Other = 50
+        Other = 50,
+        None,
+        ET_HomeServer,
+        Error,
+        General,
+        Journal,
+        Scheduling,
+        ElementType_None = None,
+        NA = None,
+        HOUSE_STATUS = HouseStatus,
+        SEQUENCE = Sequence,
+        TimeProgram,
+        Resource,
+        Parameter,
+        UrnError,
+        Request,
+        CameraPreset
     }
 }

@@ -9,6 +9,10 @@ namespace Braroren.Open.Common.Enumerations
         X10,
         IP,
         KNX = Knx,
-        CAMERA = IP
+        CAMERA = IP,
+        KnxFieldBus = Knx,
+        Wifi = IP,
+        Camera = IP,
+        IpCameraTest = IP
     }
 }

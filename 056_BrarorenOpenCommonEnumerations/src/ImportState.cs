@@ -9,6 +9,16 @@ namespace Braroren.Open.Common.Enumerations
         InvalidFile,
         FileSystemError,
         AlreadyProcessing,
-        OutOfMemory
+        OutOfMemory,
+        ArchiveMismatch = InvalidFile,
+        ErrorDuringOperation = FileSystemError,
+        InvalidDatabase = InvalidFile,
+        OutOfMemoryError = OutOfMemory,
+        UnableToStart = AlreadyProcessing,
+        OK = Success,
+        UNKNOWN_ERROR = FileSystemError,
+        IMPORT_IN_PROGRESS = AlreadyProcessing,
+        CHECK_FILE_ERROR = InvalidFile,
+        ERROR_COPY_INSTALLERLOGO = 5
     }
 }

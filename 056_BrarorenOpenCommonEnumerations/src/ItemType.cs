@@ -9,6 +9,10 @@ namespace Braroren.Open.Common.Enumerations
         Device,
         Sequence,
         Camera,
-        Group
+        Group,
+        DevicesCollection,
+        Scene,
+        Undefined = None,
+        Regular = Device
     }
 }

@@ -15,7 +15,16 @@ namespace Braroren.Open.Common.Enumerations
         Hbox,
         HouseStatus,
         EVENT = Camera,
+        UserAction,
+        Configuration,
+        Database,
+        DevicesEngine,
+        Home,
+        OTHER,
+        jcPassive,
         Sequence_Engine = Automation,
-        Other = None
+        Other = None,
+        Surveillance = Security,
+        Gateway = Hbox
     }
 }

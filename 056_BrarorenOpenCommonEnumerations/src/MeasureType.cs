@@ -10,6 +10,12 @@ namespace Braroren.Open.Common.Enumerations
         Periodically,
         OnEvent,
         HourlyWithMinMax,
-        Extrema
+        Extrema,
+        NONE = None,
+        NoMeasure = None,
+        File = Periodically,
+        SlowCounter,
+        QuickCounter,
+        QuickCounterManual
     }
 }

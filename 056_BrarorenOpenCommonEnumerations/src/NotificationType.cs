@@ -9,6 +9,13 @@ namespace Braroren.Open.Common.Enumerations
         DoorPhoneNotification,
         ExtendedNotification,
         SecurityNotification,
+        Undefined,
+        Camera,
+        Alarm = SecurityNotification,
+        Security = SecurityNotification,
+        DoorPhone = DoorPhoneNotification,
+        Doorphone = DoorPhoneNotification,
+        GENERAL = BasicNotification,
         Unknown
     }
 }

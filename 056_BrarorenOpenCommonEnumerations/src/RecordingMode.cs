@@ -7,6 +7,13 @@ namespace Braroren.Open.Common.Enumerations
     {
         None,
         Waiting,
-        Recording
+        Recording,
+        PORTAL,
+        TerminateProgram,
+        Automatic = None,
+        UnRecording = None,
+        NowRecording = Recording,
+        NowDelayed = Waiting,
+        ToRecord = Waiting
     }
 }

@@ -8,6 +8,7 @@ namespace Braroren.Open.Common.Enumerations
         Background,
         Icon,
         All,
-        None
+        None,
+        eBackground = Background
     }
 }

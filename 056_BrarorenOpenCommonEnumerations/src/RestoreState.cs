@@ -10,6 +10,16 @@ namespace Braroren.Open.Common.Enumerations
         NoPortal,
         NonexistentArchive,
         FileSystemError,
-        OutOfMemory
+        OutOfMemory,
+        ErrorDuringOperation = UnexplainedFailure,
+        NoResponse = NoPortal,
+        ReadingError = FileSystemError,
+        UnableToFindingArchive = NonexistentArchive,
+        OK = Success,
+        GENERAL_ERROR = UnexplainedFailure,
+        PORTAL_ERROR = NoPortal,
+        FILE_ACCESS_ERROR = FileSystemError,
+        SQL_ERROR = 6,
+        PATCH_IN_PROGRESS = 7
     }
 }

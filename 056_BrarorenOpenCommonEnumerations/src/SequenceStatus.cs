@@ -1,7 +1,7 @@
 namespace Braroren.Open.Common.Enumerations
 {
     /// <summary>
-    /// Running is 0. Initialization is last, with the value 9.
+    /// Running is 0. Initialization is 9; the sequence engine's own states follow, then the other names the workflow and the engine use for these values.
     /// </summary>
     public enum SequenceStatus
     {
@@ -21,6 +21,9 @@ namespace Braroren.Open.Common.Enumerations
         SEQUENCEABORTED,
         SEQUENCEALARM,
         SEQUENCER,
+        EXTERNAL_EMERGENCY,
+        SKIP,
+        TEST,
         Initialize = Idle,
         WaitingForProcessing = Idle,
         SEQUENCE_IDLE = Idle,
@@ -39,6 +42,9 @@ namespace Braroren.Open.Common.Enumerations
         SEQUENCE_STOPPING = Cancelling,
         SEQUENCECANCELLED = SEQUENCE_CANCELED,
         Rollback = Rollbacking,
-        SEQUENCE_LAUNCHING = Initialization
+        SEQUENCE_LAUNCHING = Initialization,
+        EXECUTING = Running,
+        STOP = Finished,
+        Activated = 16
     }
 }

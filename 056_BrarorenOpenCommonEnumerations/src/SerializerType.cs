@@ -8,6 +8,8 @@ namespace Braroren.Open.Common.Enumerations
         XML,
         JSON,
         XmlSerializerExtended,
+        Client,
+        Xml = XML,
         Native
     }
 }

@@ -10,7 +10,14 @@ namespace Braroren.Open.Common.Enumerations
         Alert,
         Ring,
         LOW = Informational,
+        Error = 5,
+        Critical = 6,
         Information = Informational,
-        Trivial = Informational
+        Trivial = Informational,
+        Info = Informational,
+        High = Alert,
+        ERROR = Error,
+        severity4 = Ring,
+        Normal = Informational
     }
 }

@@ -9,6 +9,15 @@ namespace Braroren.Open.Common.Enumerations
         Server,
         Portal,
         Local,
-        Memory
+        Memory,
+        Device,
+        File,
+        Metadata,
+        MemoryCard,
+        OS,
+        PORTAL = Portal,
+        SERVER = Server,
+        // Other names the callers use for the values above.
+        ExternalServer = Portal
     }
 }

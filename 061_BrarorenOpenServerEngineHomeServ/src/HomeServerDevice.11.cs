@@ -13,7 +13,6 @@ using Braroren.Open.Server.Controllers.KnxDeviceController;
 using Braroren.Open.Server.Controllers.SerialPortController;
 using Braroren.Framework.NetUtils.Ephemeride;
 
-using Braroren.Framework.System.Extensions;
 
 using Braroren.Open.Server.Devices.AbstractDevices.ADevicesInterfaces;
 using Braroren.Open.Server.Devices.AbstractDevices.ADataContract;

@@ -4,7 +4,8 @@ namespace Braroren.Domovea.Modules.Equipments
 	using System.Globalization;
 	using Microsoft.Practices.Prism;
 	using Microsoft.Practices.Prism.Logging;
-    using Microsoft.Practices.Unity;
+    using Unity;
+    using Unity.Lifetime;
     using Microsoft.Practices.Prism.Modularity;
     using Microsoft.Practices.Prism.Regions;
     using Braroren.Domovea.Modules.Equipments.Tools;
