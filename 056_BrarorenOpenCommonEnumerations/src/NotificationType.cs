@@ -16,6 +16,6 @@ namespace Braroren.Open.Common.Enumerations
         DoorPhone = DoorPhoneNotification,
         Doorphone = DoorPhoneNotification,
         GENERAL = BasicNotification,
-        Unknown
+        Unknown = Undefined
     }
 }
