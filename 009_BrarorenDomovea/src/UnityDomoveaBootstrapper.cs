@@ -27,6 +27,7 @@ using Braroren.Domovea.Communication.TimeProgrammation;
 using Braroren.Domovea.Communication.Update;
 using Braroren.Domovea.Infrastructure.Adapters;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
 using Braroren.Domovea.Services;
 using Braroren.Domovea.Services.LogServices;

@@ -11,6 +11,7 @@ using Braroren.Domovea.Communication.Power;
 using Braroren.Domovea.Communication.Sip;
 using Braroren.Domovea.Communication.SipRingTone;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Infrastructure.ViewModels;
 using Braroren.Domovea.Infrastructure.Views;
 using Braroren.Domovea.Localization;

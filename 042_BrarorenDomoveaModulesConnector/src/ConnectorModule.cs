@@ -3,6 +3,7 @@ using System.Globalization;
 using Braroren.Domovea.Communication.DeviceDiscovery;
 using Braroren.Domovea.Communication.DomoveaServiceFinder;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Localization;
 using Braroren.Domovea.Modules.Connector.ViewModels;
 using Braroren.Domovea.Modules.Connector.Views;

@@ -17,6 +17,7 @@ namespace Braroren.Domovea.Modules.Equipments
     using Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Roller;
     using Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Thermostat;
 	using Braroren.Domovea.Infrastructure.Interfaces;
+	using Braroren.Evtarix.Infrastructure.Interfaces;
     using Braroren.Domovea.Modules.Equipments.ViewModels.Cameras;
     using Braroren.Domovea.Modules.Equipments.ViewModels.DashboardEnergy;
     using Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Indicators;

@@ -10,6 +10,7 @@ namespace Braroren.Domovea.Services
     using Braroren.Domovea.Business.DialogService;
     using Braroren.Domovea.Helpers.Threading;
     using Braroren.Domovea.Infrastructure.Interfaces;
+    using Braroren.Evtarix.Infrastructure.Interfaces;
     using Braroren.Domovea.Infrastructure.ViewModels;
     using Braroren.Domovea.Infrastructure.ViewModels.Dialog;
     using Braroren.Domovea.Infrastructure.Views;

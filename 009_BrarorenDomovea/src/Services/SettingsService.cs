@@ -4,6 +4,7 @@ using System.Globalization;
 using System.IO;
 using System.Xml.Linq;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Properties;
 
 namespace Braroren.Domovea.Services

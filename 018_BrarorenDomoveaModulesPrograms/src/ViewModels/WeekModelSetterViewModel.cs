@@ -10,6 +10,7 @@ namespace Braroren.Domovea.Modules.Programs.ViewModels
     using Braroren.Domovea.Localization;
     using Braroren.Domovea.Modules.Programs.ViewModels.Calendar;
     using Braroren.Domovea.Infrastructure.Interfaces;
+    using Braroren.Evtarix.Infrastructure.Interfaces;
     using Microsoft.Practices.Prism.Commands;
     using CommonServiceLocator;
     using System.Globalization;

@@ -17,6 +17,7 @@ using Braroren.Domovea.Localization;
 using Braroren.Domovea.Infrastructure.ViewModels;
 using Braroren.Domovea.Communication.Server;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Infrastructure.Common;
 
 using Microsoft.Practices.Prism.Commands;

@@ -19,6 +19,7 @@ namespace Braroren.Domovea.Modules.Settings.ViewModels
     using Braroren.Domovea.Infrastructure.Events.MainMenu;
     using Braroren.Domovea.Infrastructure.Events.Profile;
     using Braroren.Domovea.Infrastructure.Interfaces;
+    using Braroren.Evtarix.Infrastructure.Interfaces;
     using Braroren.Domovea.Infrastructure.ViewModels;
     using Braroren.Domovea.Infrastructure.ViewModels.Setters;
     using Braroren.Domovea.Localization;

@@ -10,6 +10,7 @@ using Braroren.Domovea.Controls;
 using Braroren.Domovea.Infrastructure.Events.Locale;
 using Braroren.Domovea.Infrastructure.Events.Profile;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Infrastructure.ViewModels;
 using Braroren.Domovea.Localization;
 using Braroren.Domovea.Modules.Settings.Events;

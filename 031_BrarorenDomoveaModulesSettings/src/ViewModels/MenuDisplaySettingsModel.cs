@@ -9,6 +9,7 @@ namespace Braroren.Domovea.Modules.Settings.ViewModels
     using Braroren.Domovea.Infrastructure.Events.MainMenu;
     using Braroren.Domovea.Infrastructure.Events.Profile;
     using Braroren.Domovea.Infrastructure.Interfaces;
+    using Braroren.Evtarix.Infrastructure.Interfaces;
     using Braroren.Domovea.Infrastructure.ViewModels;
     using Braroren.Domovea.Localization;
     using Braroren.Domovea.Modules.Settings.Events;

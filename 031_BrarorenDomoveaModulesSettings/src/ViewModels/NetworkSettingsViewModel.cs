@@ -14,6 +14,7 @@ using Braroren.Domovea.Infrastructure;
 using Braroren.Domovea.Infrastructure.Common.Services;
 using Braroren.Domovea.Infrastructure.Events.Locale;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Infrastructure.Metier;
 using Braroren.Domovea.Infrastructure.Services;
 using Braroren.Domovea.Infrastructure.ViewModels;

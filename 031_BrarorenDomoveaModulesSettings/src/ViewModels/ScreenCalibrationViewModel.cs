@@ -1,6 +1,7 @@
 using System;
 
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Infrastructure.ViewModels;
 
 using Microsoft.Practices.Prism.Commands;

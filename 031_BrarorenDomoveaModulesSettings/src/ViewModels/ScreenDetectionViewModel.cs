@@ -5,6 +5,7 @@ namespace Braroren.Domovea.Modules.Settings.ViewModels
     using Braroren.Domovea.Business.Profiles.Enums;
     using Braroren.Domovea.Infrastructure.Events;
     using Braroren.Domovea.Infrastructure.Interfaces;
+    using Braroren.Evtarix.Infrastructure.Interfaces;
     using Braroren.Domovea.Infrastructure.Events.Profile;
     using Braroren.Domovea.Infrastructure.ViewModels;
     using Microsoft.Practices.Prism.Regions;

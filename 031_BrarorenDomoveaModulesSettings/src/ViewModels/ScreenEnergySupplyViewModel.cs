@@ -8,6 +8,7 @@ using Braroren.Domovea.Business.Profiles.Model;
 using Braroren.Domovea.Helpers.Enumerations;
 using Braroren.Domovea.Infrastructure.Events.Profile;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Infrastructure.ViewModels;
 using Braroren.Domovea.Localization;
 using Braroren.Domovea.Modules.Settings.Events;

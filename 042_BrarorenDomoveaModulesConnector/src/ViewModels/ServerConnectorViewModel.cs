@@ -10,9 +10,9 @@ namespace Braroren.Domovea.Modules.Connector.ViewModels
     using Braroren.Domovea.Business.Navigation;
     using Braroren.Domovea.Business.Profiles.Model;
     using Braroren.Domovea.Business.Update;
-    using Braroren.Domovea.Infrastructure.Common.Navigation;
     using Braroren.Domovea.Infrastructure.Events.Update;
     using Braroren.Domovea.Infrastructure.Interfaces;
+    using Braroren.Evtarix.Infrastructure.Interfaces;
     using Braroren.Domovea.Infrastructure.ViewModels;
     using Braroren.Domovea.Localization;
     using Braroren.Domovea.Modules.Equipments.ViewModels.GlobalCommand;
@@ -20,6 +20,7 @@ namespace Braroren.Domovea.Modules.Connector.ViewModels
     using Microsoft.Practices.Prism.Commands;
     using Microsoft.Practices.Prism.Events;
     using Microsoft.Practices.Prism.Logging;
+    using Category = Microsoft.Practices.Prism.Logging.Category;
     using Microsoft.Practices.Prism.Regions;
     using Braroren.Domovea.Business.DialogService;
     using Braroren.Domovea.Infrastructure.Common.Services;
@@ -521,7 +522,7 @@ namespace Braroren.Domovea.Modules.Connector.ViewModels
             this.ChangeCurrentStepIndicator(OthersResources.LoadingStepStart, ServerConnexionStep.Start);
 
             // Connexion au serveur hote
-            if (!this.m_SessionWrapperService.Start(this.ServerHostName))
+            if (!this.m_SessionWrapperService.Start(this.ServerHostName, Braroren.Evtarix.Infrastructure.Names.GlobalConsts.EvtarixServerPortNumber))
             {
                 // A failed session start disconnects, and the returned flag then stops the queue.
                 this.CancelConnexion(true, true);

@@ -10,6 +10,7 @@ namespace Braroren.Domovea.Modules.Connector.ViewModels
     using Braroren.Domovea.Controls;
     using Braroren.Domovea.Infrastructure.Events.DeviceDiscovery;
     using Braroren.Domovea.Infrastructure.Interfaces;
+    using Braroren.Evtarix.Infrastructure.Interfaces;
     using Braroren.Domovea.Infrastructure.ViewModels;
     using Braroren.Domovea.Localization;
 

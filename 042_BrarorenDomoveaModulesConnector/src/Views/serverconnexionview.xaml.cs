@@ -2,7 +2,6 @@ using System.Windows.Media.Animation;
 
 namespace Braroren.Domovea.Modules.Connector.Views
 {
-    using Braroren.Domovea.Infrastructure.Helpers;
     using Braroren.Domovea.Infrastructure.Views;
     using Braroren.Domovea.Modules.Connector.ViewModels;
 

@@ -18,6 +18,7 @@ using Braroren.Domovea.Infrastructure.Common;
 using Braroren.Domovea.Infrastructure.Common.Events;
 using Braroren.Domovea.Infrastructure.Common.Services;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Infrastructure.Events;
 using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
 using Braroren.Domovea.Localization;

@@ -5,6 +5,7 @@ using System.Linq;
 using Braroren.Domovea.Business.HouseConfig.Enums;
 using Braroren.Domovea.Helpers.Exceptions;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Evtarix.Modules.Equipments.Comparer;
 using Braroren.Domovea.Modules.Equipments.ViewModels;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Common;

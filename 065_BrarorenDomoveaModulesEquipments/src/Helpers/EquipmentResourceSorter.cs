@@ -6,6 +6,7 @@ using Braroren.Evtarix.Business.HouseConfig.Sorting;
 using Braroren.Domovea.Helpers.Collections;
 using Braroren.Domovea.Helpers.Exceptions;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Cameras;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Common;
 using Braroren.Domovea.Modules.Equipments.Models;

@@ -1,6 +1,7 @@
 using System;
 using Braroren.Domovea.Infrastructure.Common;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Microsoft.Practices.Prism.Logging;
 using ILog = log4net.ILog;
 

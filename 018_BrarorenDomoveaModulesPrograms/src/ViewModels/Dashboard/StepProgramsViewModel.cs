@@ -5,6 +5,7 @@ using Braroren.Domovea.Business.TimeProgrammation.Model;
 using Braroren.Domovea.Helpers.Exceptions;
 using Braroren.Domovea.Infrastructure.Common.Services;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Infrastructure.ViewModels;
 using Braroren.Domovea.Localization;
 using Microsoft.Practices.Prism.Commands;

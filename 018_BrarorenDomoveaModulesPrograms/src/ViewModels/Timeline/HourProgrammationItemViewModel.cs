@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Threading;
 using Braroren.Domovea.Helpers.Exceptions;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Infrastructure.ViewModels;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.ObjectBuilder2;

@@ -4,6 +4,7 @@ namespace Braroren.Domovea.Modules.Programs.ViewModels.Timeline
 
     using Braroren.Domovea.Helpers.Exceptions;
     using Braroren.Domovea.Infrastructure.Interfaces;
+    using Braroren.Evtarix.Infrastructure.Interfaces;
     using Braroren.Domovea.Infrastructure.ViewModels;
     using Microsoft.Practices.Prism.Commands;
 

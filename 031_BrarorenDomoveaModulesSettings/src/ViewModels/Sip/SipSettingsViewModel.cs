@@ -5,6 +5,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using Braroren.Domovea.Business.Sip;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Infrastructure.ViewModels;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Regions;

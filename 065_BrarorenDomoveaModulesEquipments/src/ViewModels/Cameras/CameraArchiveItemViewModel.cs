@@ -7,6 +7,7 @@ using Braroren.Domovea.Business.DialogService;
 using Braroren.Domovea.Infrastructure;
 using Braroren.Domovea.Infrastructure.Behaviors;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Infrastructure.ViewModels;
 using Braroren.Domovea.Localization;
 using Braroren.Open.Common.CommunicationLayer.Clients.Serializer;

@@ -4,6 +4,7 @@ using Braroren.Domovea.Business.Notification;
 using Braroren.Domovea.Infrastructure.Common.Services;
 using Braroren.Domovea.Infrastructure.Events.Notification;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
 using Braroren.Domovea.Helpers.Exceptions;
 using Braroren.Domovea.Modules.Equipments.Models;

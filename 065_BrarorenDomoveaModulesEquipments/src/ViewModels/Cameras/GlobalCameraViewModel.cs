@@ -15,6 +15,7 @@ using Braroren.Domovea.Infrastructure.Events.Device;
 using Braroren.Domovea.Infrastructure.Events.History;
 using Braroren.Domovea.Infrastructure.Events.Profile;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Infrastructure.ViewModels;
 using Braroren.Domovea.Modules.Equipments.ViewModels.DashboardEnergy;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Cameras;

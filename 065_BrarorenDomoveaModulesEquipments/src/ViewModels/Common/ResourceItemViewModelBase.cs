@@ -11,6 +11,7 @@ using Braroren.Domovea.Business.HouseConfig.Common;
 using Braroren.Domovea.Helpers.Exceptions;
 using Braroren.Domovea.Infrastructure.Common.Services;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
 using Braroren.Domovea.Infrastructure.ViewModels;
 using Braroren.Domovea.Modules.Equipments.Models;

@@ -4,6 +4,7 @@ using System.Linq;
 using Braroren.Domovea.Business.History.Enums;
 using Braroren.Domovea.Business.HouseConfig.Models;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Infrastructure.ViewModels;
 using Braroren.Domovea.Infrastructure.Extensions;
 using Braroren.Domovea.Modules.Equipments.ViewModels.DashboardEnergy.Interfaces;

@@ -8,6 +8,7 @@ using Braroren.Domovea.Business.History.Utils;
 using Braroren.Domovea.Business.HouseConfig.Models;
 using Braroren.Domovea.Helpers.Threading;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Infrastructure.ViewModels;
 using Braroren.Domovea.Localization;
 using Braroren.Domovea.Modules.Equipments.Converters;

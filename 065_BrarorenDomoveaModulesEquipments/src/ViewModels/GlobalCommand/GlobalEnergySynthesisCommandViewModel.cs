@@ -2,6 +2,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.GlobalCommand
 {
 	using Braroren.Domovea.Business.HouseConfig.Enums;
 	using Braroren.Domovea.Infrastructure.Interfaces;
+	using Braroren.Evtarix.Infrastructure.Interfaces;
 	using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
 	using Braroren.Domovea.Modules.Equipments.Models;
 	using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Consumption;

@@ -3,6 +3,7 @@
 using System;
 using Braroren.Domovea.Business.HouseConfig.Common;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
 using Braroren.Domovea.Localization.Properties;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Shutter;

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Braroren.Domovea.Business.HouseConfig.Models;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
 using Braroren.Domovea.Localization.Properties;
 using Braroren.Domovea.Modules.Equipments.Models;

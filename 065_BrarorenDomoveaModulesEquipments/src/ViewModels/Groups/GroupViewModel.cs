@@ -19,6 +19,7 @@ using Braroren.Domovea.Business.Profiles.Model;
 using Braroren.Domovea.Controls;
 using Braroren.Domovea.Infrastructure.Events.Profile;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
 using Braroren.Domovea.Modules.Equipments.Events;
 using Braroren.Domovea.Modules.Equipments.Helpers;

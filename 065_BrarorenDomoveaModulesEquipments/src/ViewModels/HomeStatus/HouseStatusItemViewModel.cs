@@ -4,6 +4,7 @@ using Braroren.Domovea.Business.Caching.Models;
 using Braroren.Domovea.Business.HouseConfig.Models;
 using Braroren.Domovea.Helpers.Exceptions;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Infrastructure.ViewModels;
 using Braroren.Domovea.Localization;
 using Braroren.Domovea.Modules.Equipments.Helpers;

@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Threading;
 using Braroren.Domovea.Business.Notification;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Localization;
 using Braroren.Domovea.Modules.Equipments.Events;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Cameras;

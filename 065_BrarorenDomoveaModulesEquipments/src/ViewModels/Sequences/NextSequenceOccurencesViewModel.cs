@@ -7,6 +7,7 @@ using Braroren.Domovea.Infrastructure.Events.Connexion;
 using Braroren.Domovea.Infrastructure.Events.Device;
 using Braroren.Domovea.Infrastructure.Events.Locale;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
 using Braroren.Domovea.Infrastructure.ViewModels;
 using Braroren.Domovea.Modules.Equipments.Models.Automation;

@@ -2,6 +2,7 @@ using System.Globalization;
 using Braroren.Domovea.Business.HouseConfig.Common;
 using Braroren.Domovea.Helpers.Exceptions;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Infrastructure.ViewModels;
 using Braroren.Open.Common.Scheduling;
 

@@ -7,6 +7,7 @@ using Braroren.Domovea.Business.DialogService;
 using Braroren.Domovea.Business.Inputs;
 using Braroren.Domovea.Infrastructure.Events.Automation;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Infrastructure.ViewModels;
 using Braroren.Domovea.Localization;
 using Braroren.Domovea.Modules.Equipments.Models;

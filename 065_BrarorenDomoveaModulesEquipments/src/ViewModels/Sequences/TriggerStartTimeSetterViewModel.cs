@@ -4,6 +4,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Sequences
 
     using Braroren.Domovea.Business.DialogService;
     using Braroren.Domovea.Infrastructure.Interfaces;
+    using Braroren.Evtarix.Infrastructure.Interfaces;
     using Braroren.Domovea.Infrastructure.ViewModels;
     using Braroren.Domovea.Modules.Equipments.Models.Automation;
 

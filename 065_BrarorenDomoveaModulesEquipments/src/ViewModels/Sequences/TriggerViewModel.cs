@@ -7,6 +7,7 @@ using Braroren.Domovea.Helpers.Exceptions;
 using Braroren.Domovea.Helpers.Guards;
 using Braroren.Domovea.Infrastructure.Events.Locale;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Infrastructure.ViewModels;
 using Braroren.Domovea.Localization;
 using Braroren.Domovea.Modules.Equipments.Models.Automation;

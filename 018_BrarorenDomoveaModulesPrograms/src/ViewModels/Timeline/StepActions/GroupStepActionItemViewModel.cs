@@ -3,6 +3,7 @@ using Braroren.Domovea.Business.HouseConfig.Enums;
 using Braroren.Domovea.Business.HouseConfig.Models;
 using Braroren.Domovea.Business.TimeProgrammation.Model;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Localization;
 
 namespace Braroren.Domovea.Modules.Programs.ViewModels.Timeline.StepActions

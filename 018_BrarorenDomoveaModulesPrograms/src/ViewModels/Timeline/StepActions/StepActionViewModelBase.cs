@@ -14,6 +14,7 @@ using Braroren.Domovea.Infrastructure.ViewModels;
 using Braroren.Domovea.Business.HouseConfig.Common;
 using Braroren.Domovea.Helpers.Exceptions;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Microsoft.Practices.Prism.Commands;
 
 namespace Braroren.Domovea.Modules.Programs.ViewModels.Timeline.StepActions

@@ -18,6 +18,12 @@ namespace Braroren.Domovea.Business.Navigation
         /// <summary>
         /// Easytool mode.
         /// </summary>
-        EasyTool
+        EasyTool,
+
+        Normal = Domovea,
+
+        Discover = WebConfigurator,
+
+        Connect = EasyTool
     }
 }

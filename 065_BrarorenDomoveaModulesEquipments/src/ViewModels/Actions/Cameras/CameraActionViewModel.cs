@@ -10,6 +10,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Cameras
     using Braroren.Domovea.Infrastructure.Events.Camera;
     using Braroren.Domovea.Infrastructure.Events.SIP;
     using Braroren.Domovea.Infrastructure.Interfaces;
+    using Braroren.Evtarix.Infrastructure.Interfaces;
     using Braroren.Domovea.Modules.Equipments.Events;
     using Braroren.Domovea.Modules.Equipments.Models;
     using Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Common;

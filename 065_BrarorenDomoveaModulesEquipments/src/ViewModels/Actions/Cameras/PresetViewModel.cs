@@ -4,6 +4,7 @@ using System.Windows.Media;
 using Braroren.Domovea.Business.Camera;
 using Braroren.Domovea.Infrastructure.Common.Services;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Infrastructure.ViewModels;
 using Microsoft.Practices.Prism.Commands;
 using CommonServiceLocator;

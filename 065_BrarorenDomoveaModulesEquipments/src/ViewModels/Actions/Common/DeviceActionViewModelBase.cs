@@ -1,4 +1,5 @@
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Business.HouseConfig.Models;
 using Braroren.Domovea.Modules.Equipments.Models;
 using CommonServiceLocator;

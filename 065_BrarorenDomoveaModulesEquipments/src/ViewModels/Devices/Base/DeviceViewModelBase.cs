@@ -7,6 +7,7 @@ using Braroren.Domovea.Business.HouseConfig.Enums;
 using Braroren.Domovea.Business.HouseConfig.Models;
 using Braroren.Domovea.Infrastructure;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
 using Braroren.Domovea.Infrastructure.Util;
 using Braroren.Domovea.Modules.Equipments.Events;

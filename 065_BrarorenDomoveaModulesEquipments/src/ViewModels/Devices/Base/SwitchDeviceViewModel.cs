@@ -4,6 +4,7 @@ using Braroren.Domovea.Modules.Equipments.Models;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Common;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Actions.OnOff;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Base;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.OnOff;

@@ -13,6 +13,7 @@ using Braroren.Domovea.Infrastructure.Common.Services;
 using Braroren.Domovea.Infrastructure.Events.Subscription;
 using Braroren.Domovea.Infrastructure.Events.Tile;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
 using Braroren.Domovea.Localization;
 using Braroren.Domovea.Modules.Equipments.Converters;

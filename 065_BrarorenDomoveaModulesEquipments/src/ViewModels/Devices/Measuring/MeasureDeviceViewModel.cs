@@ -8,6 +8,7 @@ using Braroren.Domovea.Helpers.Exceptions;
 using Braroren.Domovea.Helpers.Threading;
 using Braroren.Domovea.Infrastructure.Events.History;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
 using Braroren.Domovea.Modules.Equipments.Models;
 using Braroren.Domovea.Modules.Equipments.Models.Measuring;

@@ -2,6 +2,7 @@ using System;
 using Braroren.Domovea.Business.HouseConfig.Common;
 using Braroren.Domovea.Business.HouseConfig.Models;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
 using Braroren.Domovea.Modules.Equipments.Events;
 using Braroren.Domovea.Modules.Equipments.Models;

@@ -7,6 +7,7 @@ using Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Base;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Base;
 using  Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Shutter;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
 using  Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
 

@@ -4,6 +4,7 @@ using Braroren.Domovea.Helpers.Exceptions;
 using Braroren.Domovea.Helpers.Threading;
 using Braroren.Domovea.Infrastructure.Common.Services;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Base;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
 using System.Windows.Threading;

@@ -7,6 +7,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Consumption
 	using Braroren.Domovea.Business.HouseConfig.Models;
 	using Braroren.Domovea.Helpers.Threading;
 	using Braroren.Domovea.Infrastructure.Interfaces;
+	using Braroren.Evtarix.Infrastructure.Interfaces;
 	using Braroren.Domovea.Modules.Equipments.Converters;
 	using Braroren.Domovea.Modules.Equipments.Models;
 	using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Base;

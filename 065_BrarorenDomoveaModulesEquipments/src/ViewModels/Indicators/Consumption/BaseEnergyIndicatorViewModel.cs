@@ -17,6 +17,7 @@ using Braroren.Domovea.Localization.Properties;
 using CommonServiceLocator;
 using Microsoft.Practices.Prism.Commands;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Helpers.Exceptions;
 
 #endregion

@@ -5,6 +5,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Consumption
 	using Braroren.Domovea.Business.History.Model.History;
 	using Braroren.Domovea.Business.HouseConfig.Enums;
 	using Braroren.Domovea.Infrastructure.Interfaces;
+	using Braroren.Evtarix.Infrastructure.Interfaces;
 	using Braroren.Domovea.Modules.Equipments.Models;
 	using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Thresholds;
 	using Braroren.Open.Common.CommunicationLayer.ContractsV2;

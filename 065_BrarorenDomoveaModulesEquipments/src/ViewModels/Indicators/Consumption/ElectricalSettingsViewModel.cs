@@ -15,6 +15,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Consumption
     using Braroren.Domovea.Infrastructure.Events.History;
     using Braroren.Domovea.Infrastructure.Events.Subscription;
     using Braroren.Domovea.Infrastructure.Interfaces;
+    using Braroren.Evtarix.Infrastructure.Interfaces;
     using Braroren.Domovea.Infrastructure.ViewModels;
     using Braroren.Domovea.Infrastructure.ViewModels.Setters;
     using Braroren.Domovea.Localization;

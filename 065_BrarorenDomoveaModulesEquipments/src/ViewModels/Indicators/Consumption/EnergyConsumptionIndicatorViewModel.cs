@@ -19,6 +19,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Consumption
 	using Braroren.Domovea.Infrastructure.Events.History;
 	using Braroren.Domovea.Infrastructure.Events.Subscription;
 	using Braroren.Domovea.Infrastructure.Interfaces;
+	using Braroren.Evtarix.Infrastructure.Interfaces;
 	using Braroren.Domovea.Localization;
 	using Braroren.Domovea.Modules.Equipments.Controls;
 	using Braroren.Domovea.Modules.Equipments.Converters;

@@ -5,6 +5,7 @@ using Braroren.Domovea.Business.History.Model.WithTariff;
 using Braroren.Domovea.Helpers.Calendar;
 using Braroren.Domovea.Helpers.Switch;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Modules.Equipments.Converters;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.DataItems;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.Series;

@@ -6,6 +6,7 @@ using Braroren.Domovea.Business.Generic.Models.Serializer;
 using Braroren.Domovea.Business.History.Enums;
 using Braroren.Domovea.Controls;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Localization;
 using Braroren.Domovea.Modules.Equipments.Helpers;
 using Braroren.Domovea.Modules.Equipments.Models;

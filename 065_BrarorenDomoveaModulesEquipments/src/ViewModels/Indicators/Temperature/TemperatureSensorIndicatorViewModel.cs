@@ -24,6 +24,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Temperature
   using Braroren.Domovea.Helpers.Threading;
   using Braroren.Domovea.Infrastructure.Events.History;
   using Braroren.Domovea.Infrastructure.Interfaces;
+  using Braroren.Evtarix.Infrastructure.Interfaces;
   using Braroren.Domovea.Localization;
   using Braroren.Domovea.Modules.Equipments.Events;
   using Braroren.Domovea.Modules.Equipments.Helpers;

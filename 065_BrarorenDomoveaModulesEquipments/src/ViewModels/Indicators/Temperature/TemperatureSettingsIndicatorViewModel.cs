@@ -1,6 +1,7 @@
 using Braroren.Domovea.Business.History.Enums;
 using Braroren.Domovea.Business.HouseConfig.Models;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Modules.Equipments.Models;
 using Braroren.Domovea.Modules.Equipments.Models.Measuring;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.Settings;

@@ -2,6 +2,7 @@ using System;
 using Braroren.Domovea.Business.HouseConfig.Models;
 using Braroren.Domovea.Business.TimeProgrammation.Model;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Localization;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Generic;
 

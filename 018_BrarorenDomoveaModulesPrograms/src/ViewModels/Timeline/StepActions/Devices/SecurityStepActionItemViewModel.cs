@@ -4,6 +4,7 @@ using Braroren.Domovea.Business.HouseConfig.Models;
 using Braroren.Domovea.Business.TimeProgrammation.Model;
 using Braroren.Domovea.Infrastructure.Common.Services;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Localization;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Security;
 using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;

@@ -2,6 +2,7 @@ using System;
 using Braroren.Domovea.Business.HouseConfig.Models;
 using Braroren.Domovea.Business.TimeProgrammation.Model;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Actions.OnOff;
 using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
 

@@ -857,7 +857,14 @@ HouseConfiguration=4,
 CurrentProfile=5,
 Sequences=6,
 Favorites=7,
-Complete=8
+Complete=8,
+SettingsLoaded=Settings,
+CheckingForUpdate=CheckUpdate,
+DeviceLoaded=HouseConfiguration,
+ProfilesLoaded=CurrentProfile,
+SequencesLoaded=Sequences,
+FavoritesLoaded=Favorites,
+LoadingComplete=Complete
 }
 }
 namespace Braroren.Domovea.Business.DialogService{
@@ -898,7 +905,8 @@ Overlay,
 OkCancel,
 Information,
 Warning,
-Custom
+Custom,
+Normal
 }
 }
 namespace Braroren.Domovea.Business.History.Enums{

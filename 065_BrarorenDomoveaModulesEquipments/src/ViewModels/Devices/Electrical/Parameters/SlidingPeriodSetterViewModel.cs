@@ -6,6 +6,7 @@ using System.Windows;
 using Braroren.Domovea.Business.DialogService;
 using Braroren.Domovea.Business.Services;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Infrastructure.ViewModels;
 using Braroren.Domovea.Localization;
 using Braroren.Open.Common.BusinessLayer.XmlMeasureConfiguration;

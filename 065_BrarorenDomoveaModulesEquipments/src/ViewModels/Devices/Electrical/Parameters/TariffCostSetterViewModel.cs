@@ -4,6 +4,7 @@ using Braroren.Domovea.Business.DialogService;
 using Braroren.Domovea.Business.History.Enums;
 using Braroren.Domovea.Business.History.Model.History;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Infrastructure.ViewModels;
 using Braroren.Domovea.Infrastructure.ViewModels.Setters;
 using Braroren.Domovea.Localization;

@@ -2,6 +2,7 @@ using System;
 using Braroren.Domovea.Business.History.Enums;
 using Braroren.Domovea.Helpers.Exceptions;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.DataItems
 {

@@ -1,4 +1,5 @@
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.DataItems
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Localization;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.DataItems

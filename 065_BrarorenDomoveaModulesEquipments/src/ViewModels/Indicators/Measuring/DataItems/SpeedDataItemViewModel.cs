@@ -1,5 +1,6 @@
 using System.Linq.Expressions;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.DataItems

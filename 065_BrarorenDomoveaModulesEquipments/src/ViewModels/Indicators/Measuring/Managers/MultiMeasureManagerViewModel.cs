@@ -16,6 +16,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.Ma
     using Braroren.Domovea.Helpers.Threading;
     using Braroren.Domovea.Infrastructure.Events.History;
     using Braroren.Domovea.Infrastructure.Interfaces;
+    using Braroren.Evtarix.Infrastructure.Interfaces;
     using Braroren.Domovea.Infrastructure.Security;
     using Braroren.Domovea.Localization;
     using Braroren.Domovea.Modules.Equipments.Events;

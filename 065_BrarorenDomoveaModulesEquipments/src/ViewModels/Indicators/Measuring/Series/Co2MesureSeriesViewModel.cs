@@ -4,6 +4,7 @@ using Braroren.Domovea.Business.History.Enums;
 using Braroren.Domovea.Business.History.Model.Extrema;
 using Braroren.Domovea.Localization;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Modules.Equipments.Helpers;
 using Braroren.Domovea.Modules.Equipments.Models.Measuring;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.DataItems;

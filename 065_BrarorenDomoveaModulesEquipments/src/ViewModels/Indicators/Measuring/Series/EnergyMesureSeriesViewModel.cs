@@ -13,6 +13,7 @@ using Braroren.Domovea.Helpers.Switch;
 using Braroren.Domovea.Helpers.Threading;
 using Braroren.Domovea.Infrastructure.Extensions;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Modules.Equipments.Converters;
 using Braroren.Domovea.Modules.Equipments.Events;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.DataItems;

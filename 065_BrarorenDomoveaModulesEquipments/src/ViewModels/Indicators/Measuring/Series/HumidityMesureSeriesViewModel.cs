@@ -3,6 +3,7 @@ using Braroren.Domovea.Business.History.Enums;
 using Braroren.Domovea.Business.History.Model.Extrema;
 using Braroren.Domovea.Business.History.Model.History;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Localization;
 using Braroren.Domovea.Modules.Equipments.Helpers;
 using Braroren.Domovea.Modules.Equipments.Models.Measuring;

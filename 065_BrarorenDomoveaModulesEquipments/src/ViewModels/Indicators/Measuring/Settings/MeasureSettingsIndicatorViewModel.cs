@@ -12,6 +12,7 @@ using Braroren.Domovea.Business.HouseConfig.Models;
 using Braroren.Domovea.Business.Inputs;
 using Braroren.Domovea.Localization;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Infrastructure.ViewModels;
 using Braroren.Domovea.Infrastructure.ViewModels.Dialog;
 using Braroren.Open.Common.BusinessLayer.XmlMeasureConfiguration;

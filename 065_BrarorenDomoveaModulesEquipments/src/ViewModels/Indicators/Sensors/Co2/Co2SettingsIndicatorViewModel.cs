@@ -5,6 +5,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Sensors.Co2
 
     using Braroren.Domovea.Business.History.Enums;
     using Braroren.Domovea.Infrastructure.Interfaces;
+    using Braroren.Evtarix.Infrastructure.Interfaces;
     using Braroren.Domovea.Modules.Equipments.Models;
     using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.Settings;
     using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;

@@ -6,6 +6,7 @@ using Braroren.Domovea.Business.History.Model.Extrema;
 using Braroren.Domovea.Business.History.Model.History;
 using Braroren.Domovea.Helpers.Threading;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Modules.Equipments.Events;
 using Braroren.Domovea.Modules.Equipments.Models.Measuring;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.DataItems;

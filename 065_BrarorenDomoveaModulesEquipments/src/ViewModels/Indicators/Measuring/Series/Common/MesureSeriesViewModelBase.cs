@@ -7,6 +7,7 @@ using Braroren.Domovea.Controls;
 using Braroren.Domovea.Helpers.Exceptions;
 using Braroren.Domovea.Helpers.Threading;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.DataItems;
 using System.Linq;
 

@@ -4,6 +4,7 @@ using Braroren.Domovea.Business.History.Enums;
 using Braroren.Domovea.Business.History.Model.History;
 using Braroren.Domovea.Helpers.Exceptions;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Infrastructure.ViewModels;
 using Braroren.Domovea.Modules.Equipments.Models.Measuring;
 using Microsoft.Practices.Prism.Commands;
