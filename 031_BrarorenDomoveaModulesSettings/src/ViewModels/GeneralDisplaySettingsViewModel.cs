@@ -24,7 +24,6 @@ namespace Braroren.Domovea.Modules.Settings.ViewModels
     using Braroren.Domovea.Infrastructure.ViewModels.Setters;
     using Braroren.Domovea.Localization;
     using Braroren.Domovea.Modules.Settings.Events;
-    using Braroren.Open.Common.Enumerations;
 
     /// <summary>
     /// View model for the current profile's display settings. Edits stay local until an apply

@@ -6,7 +6,6 @@ using System.Windows;
 using System.Windows.Threading;
 
 using Braroren.Domovea.Business.DialogService;
-using Braroren.Domovea.Communication.CommunicationLayer.Contracts;
 using Braroren.Domovea.Helpers.Exceptions;
 using Braroren.Domovea.Helpers.Network;
 using Braroren.Domovea.Helpers.Threading;
@@ -15,13 +14,10 @@ using Braroren.Domovea.Infrastructure.Common.Services;
 using Braroren.Domovea.Infrastructure.Events.Locale;
 using Braroren.Domovea.Infrastructure.Interfaces;
 using Braroren.Evtarix.Infrastructure.Interfaces;
-using Braroren.Domovea.Infrastructure.Metier;
-using Braroren.Domovea.Infrastructure.Services;
 using Braroren.Domovea.Infrastructure.ViewModels;
 using Braroren.Domovea.Infrastructure.ViewModels.Setters;
 using Braroren.Domovea.Localization;
 using Braroren.Domovea.Modules.Settings.Views;
-using Braroren.Domovea.Modules.Settings.Views.Sections;
 
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;

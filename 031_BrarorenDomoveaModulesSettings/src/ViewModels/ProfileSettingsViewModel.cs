@@ -5,6 +5,7 @@ using System.Globalization;
 using System.Linq;
 
 using Braroren.Domovea.Business.HouseConfig.Models;
+using Braroren.Evtarix.Business.HouseConfig.Models;
 using Braroren.Domovea.Business.Profiles.Enums;
 using Braroren.Domovea.Controls;
 using Braroren.Domovea.Helpers.Threading;

@@ -1,5 +1,3 @@
-using Braroren.Domovea.Infrastructure.Localization;
-using Braroren.Domovea.Infrastructure.Models;
 using Braroren.Domovea.Infrastructure.Views;
 using Braroren.Domovea.Modules.Settings.ViewModels;
 

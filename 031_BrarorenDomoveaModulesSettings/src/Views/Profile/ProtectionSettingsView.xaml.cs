@@ -1,8 +1,5 @@
-using Braroren.Domovea.Infrastructure.Localization;
-using Braroren.Domovea.Infrastructure.Models;
 using Braroren.Domovea.Infrastructure.Views;
 using Braroren.Domovea.Modules.Settings.ViewModels;
-using Braroren.Framework.System.Applicative;
 using System.Windows;
 using System.Windows.Controls;
 

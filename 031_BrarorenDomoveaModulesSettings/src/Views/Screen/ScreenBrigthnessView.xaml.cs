@@ -2,7 +2,6 @@ using Braroren.Domovea.Infrastructure.Views;
 using cM = Braroren.Domovea.Controls;
 
 using System.Windows.Controls;
-using Braroren.Framework.System.Applicative;
 using System.Windows;
 using Braroren.Domovea.Modules.Settings.ViewModels;
 
