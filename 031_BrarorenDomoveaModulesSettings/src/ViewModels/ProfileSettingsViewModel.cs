@@ -5,12 +5,14 @@ using System.Globalization;
 using System.Linq;
 
 using Braroren.Domovea.Business.HouseConfig.Models;
+using Braroren.Evtarix.Business.HouseConfig.Models;
 using Braroren.Domovea.Business.Profiles.Enums;
 using Braroren.Domovea.Controls;
 using Braroren.Domovea.Helpers.Threading;
 using Braroren.Domovea.Infrastructure.Common.Services;
 using Braroren.Domovea.Infrastructure.Events.Locale;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Infrastructure.ViewModels;
 using Braroren.Domovea.Localization;
 using Braroren.Domovea.Modules.Settings.Events;
