@@ -12,6 +12,8 @@ namespace HomeAutomation.Tests.Server
     {
         public ServerFixture()
         {
+            // The server's engines keep many pool threads busy; Mono grows the pool slowly.
+            System.Threading.ThreadPool.SetMinThreads(64, 64);
             File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "DataBase.sdf"));
             Braroren.Open.Server.Core.Core.Instance.Start();
         }
