@@ -5,6 +5,9 @@ using Braroren.Open.Common.CommunicationLayer.UPnPDiscoveryHost;
 using Braroren.Open.Common.Http;
 using Braroren.Open.Common.Http.Processors;
 using Braroren.Open.Common.CommunicationLayer.ICEHosts;
+using Braroren.Open.Common.CommunicationLayer.Socket.SocketConfigurationHost;
+using Braroren.Open.Common.CommunicationLayer.Socket.SocketDeviceHost;
+using Braroren.Open.Common.CommunicationLayer.Socket.SocketVirtualDeviceHost;
 using Braroren.Open.Server.Controllers.CameraDeviceController;
 using Braroren.Open.Server.Engine.DeviceEngine;
 using Braroren.Open.Server.Engine.HomeServer;
@@ -30,6 +33,10 @@ namespace Braroren.Open.Server.Core
         private CameraDeviceController m_CameraDeviceController;
         private HttpManager m_HttpManager;
         private ICEManager m_ICEManager;
+        private HomeServerHive m_HomeServerHive;
+        private VirtualDeviceHive m_VirtualDeviceHive;
+        private HomeServerConfigurationHost m_ConfigurationHost;
+        private DeviceEngine m_DeviceEngine;
 
         private void CreateEngines()
         {
@@ -42,6 +49,15 @@ namespace Braroren.Open.Server.Core
             HomeServerDevice homeServer = new HomeServerDevice("urn:HomeServer", "Home server", this);
             DeviceEngine deviceEngine = new DeviceEngine(homeServer);
             AddEngine(DeviceEngine.ENGINEID, deviceEngine);
+            m_DeviceEngine = deviceEngine;
+
+            // The hives hear of the devices the engine builds at its start and later.
+            m_HomeServerHive = new HomeServerHive();
+            m_VirtualDeviceHive = new VirtualDeviceHive();
+            deviceEngine.EngineStarted += m_HomeServerHive.ServicesStart;
+            deviceEngine.DeviceAdded += m_VirtualDeviceHive.DeviceServiceAdded;
+            deviceEngine.DeviceChanged += m_VirtualDeviceHive.DeviceServiceChanged;
+            deviceEngine.DeviceRemoved += m_VirtualDeviceHive.DeviceServiceRemoved;
 
             // The controllers read their settings from the data layer in their constructors; the
             // device engine starts them and creates the stored devices in them.
@@ -97,6 +113,9 @@ namespace Braroren.Open.Server.Core
             }
             m_HttpManager.AddProcessor(HttpVerb.Get, typeof(VersionProcessor), engines);
 
+            // The configurator's host.
+            m_ConfigurationHost = new HomeServerConfigurationHost(m_DeviceEngine);
+
             // UPnP last: it writes its descriptions into the web site's folder.
             Directory.CreateDirectory(Path.Combine(HomeAutomationServerDirectory, "www"));
             DiscoveryHost.Start();
@@ -106,6 +125,10 @@ namespace Braroren.Open.Server.Core
         {
             m_ICEManager.Stop();
             m_ICEManager = null;
+            m_ConfigurationHost.Dispose();
+            m_HomeServerHive.ServicesStop();
+            m_HomeServerHive.Dispose();
+            m_VirtualDeviceHive.Dispose();
             DiscoveryHost.Stop();
             m_HttpManager.Stop();
             m_HttpManager = null;
