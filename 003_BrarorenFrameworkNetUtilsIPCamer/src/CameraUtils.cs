@@ -96,6 +96,7 @@ namespace Braroren.Framework.NetUtils.IPCameraUtils
             {
                 if ( ( m_SendOrderThread == null ) || ( m_SendOrderThread.Join( 0 ) ) )
                 {
+                    m_Run = true;
                     m_SendOrderThread = new Thread( SendOrderToCameraAction );
                     m_SendOrderThread.IsBackground = true;
                     m_SendOrderThread.Priority = ThreadPriority.Lowest;

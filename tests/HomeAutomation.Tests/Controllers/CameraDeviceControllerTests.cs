@@ -44,7 +44,7 @@ namespace HomeAutomation.Tests.Controllers
             m_Camera.Dispose();
         }
 
-        [Fact(Skip = "passes alone; after the in-process server's tests the move request does not reach the stand-in within the wait (open question)")]
+        [Fact]
         public void PtzMoveReachesTheCamera()
         {
             Assert.True(((PTZCamera)m_Device).Move(PanTiltZoomAction.Left));

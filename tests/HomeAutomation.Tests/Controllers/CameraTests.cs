@@ -37,7 +37,7 @@ namespace HomeAutomation.Tests.Controllers
             Assert.Empty(CameraUtils.GetSnapShot(m_Url + "image.jpg", "admin", "wrong", 3000));
         }
 
-        [Fact(Skip = "passes alone; in the full run an earlier camera order holds 003's single order thread (open question)")]
+        [Fact]
         public void PtzMoveReachesTheCamera()
         {
             Assert.True(CameraUtils.SendOrderToCamera(m_Url + "ptz?move=left", "admin", "secret"));

@@ -43,10 +43,10 @@ namespace HomeAutomation.Tests.Controllers
 
         public TextWriter Input { get { return m_Process.StandardInput; } }
 
-        /// <summary>The first printed line starting with the prefix, waited for up to 30 s (camera orders share one sending thread with earlier ones); null if none came.</summary>
+        /// <summary>The first printed line starting with the prefix, waited for up to 10 s; null if none came.</summary>
         public string WaitFor(string prefix)
         {
-            DateTime end = DateTime.Now.AddSeconds(30);
+            DateTime end = DateTime.Now.AddSeconds(10);
             lock (m_Lines)
             {
                 while (true)

@@ -15,7 +15,7 @@ namespace HomeAutomation.Tests.Devices
 {
     public class CameraDeviceJobsTests
     {
-        [Fact(Skip = "passes alone; in the full run an earlier camera order holds 003's single order thread (open question)")]
+        [Fact]
         public void PtzMoveRequestsTheUrlBuiltFromTheCameraTemplateAndSnapshotIsAskedOfTheController()
         {
             XmlDocument devices = new XmlDocument();
@@ -47,7 +47,7 @@ namespace HomeAutomation.Tests.Devices
 
                 var pending = camera.BeginGetContext(null, null);
                 Assert.True(ptz.Move(PanTiltZoomAction.Up));
-                Assert.True(pending.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(30)), "no PTZ request reached the camera");
+                Assert.True(pending.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(10)), "no PTZ request reached the camera");
                 HttpListenerContext request = camera.EndGetContext(pending);
                 Assert.Equal("/ptz?move=up", request.Request.RawUrl);
                 request.Response.Close();
