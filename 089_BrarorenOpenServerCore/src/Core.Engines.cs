@@ -1,6 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Threading;
+using Braroren.Open.Common.BusinessLayer.BusinessObjects;
+using Braroren.Open.Common.Enumerations;
+using Braroren.Open.Server.Portal.PortalConnection;
 using Braroren.Open.Common.CommunicationLayer.UPnPDiscoveryHost;
 using Braroren.Open.Common.Http;
 using Braroren.Open.Common.Http.Processors;
@@ -134,16 +138,63 @@ namespace Braroren.Open.Server.Core
             m_HttpManager = null;
         }
 
+        /// <summary>The VPN line to the portal, dialled with the box's activation parameters (none until activated).</summary>
+        private VPN m_VPN;
+
         public void ConnectVPNAsync(string reason)
         {
+            ThreadPool.QueueUserWorkItem(delegate
+            {
+                logger.Info(reason);
+                try
+                {
+                    if (m_VPN == null)
+                    {
+                        ActivationParametersBO activation = DAL.DALAccessor.DALAccessor.Instance.ActivationParametersAccessor.Read();
+                        if (activation == null) return;
+                        m_VPN = new VPN(activation.SerialNumber, activation.ActivationCode);
+                        PortalManager portal = (PortalManager)PortalManagerEngine;
+                        m_VPN.Connected += (date, fullAccess) => portal.VpnState = VPNState.Connected;
+                        m_VPN.Disconnected += (date, fullAccess) => portal.VpnState = VPNState.Disconnected;
+                        m_VPN.ConnectionFailed += (date, error, fullAccess, code) => portal.VpnState = VPNState.ConnectionError;
+                    }
+                    m_VPN.Connect();
+                }
+                catch (Exception e)
+                {
+                    logger.Error("The VPN could not be connected", e);
+                }
+            });
         }
 
         public void DisconnectVPNAsync(string reason, bool userRequest)
         {
+            ThreadPool.QueueUserWorkItem(delegate
+            {
+                logger.Info(reason);
+                DisconnectVPN(userRequest);
+            });
         }
 
         public void ResetVPNConnectionAsync(string reason, bool deleteCertificate)
         {
+            ThreadPool.QueueUserWorkItem(delegate
+            {
+                logger.Info(reason);
+                DisconnectVPN(false);
+                ActivationParametersBO activation = DAL.DALAccessor.DALAccessor.Instance.ActivationParametersAccessor.Read();
+                if (deleteCertificate && activation != null) CertificateManager.DeleteCertificate(activation.SerialNumber);
+            });
+        }
+
+        private void DisconnectVPN(bool userRequest)
+        {
+            VPN vpn = m_VPN;
+            m_VPN = null;
+            if (vpn == null) return;
+            vpn.StopReconnectionThread();
+            vpn.Disconnect();
+            if (userRequest) ((PortalManager)PortalManagerEngine).VpnState = VPNState.DisabledByUser;
         }
     }
 }
