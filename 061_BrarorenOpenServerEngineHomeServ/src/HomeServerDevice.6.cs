@@ -251,7 +251,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             AutomationProperties automationProperties = new AutomationProperties();
 
             // System-wide properties carry no Id, so the default Id is kept.
-            automationProperties.Type = AutomationItemType.System;
+            automationProperties.Type = AutomationItemType.HouseStatus;
             automationProperties.Properties.Add("HouseStatus", ((int)source.HouseStatus).ToString());
 
             FireAutomationPropertiesChanged(automationProperties);

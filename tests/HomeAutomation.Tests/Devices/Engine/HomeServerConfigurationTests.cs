@@ -47,7 +47,8 @@ namespace HomeAutomation.Tests.Devices.Engine
             Assert.Contains(m_Dal.GetGroups(), g => g.Name == "Kitchen");
 
             ProfileData created = m_HomeServer.CreateProfile("Family");
-            Assert.Equal("Family", m_HomeServer.GetProfilesList()[created.Profile.ID]);
+            // Read with the sort and cameras columns, as the clients read profiles.
+            Assert.Contains(m_HomeServer.GetProfiles().Profiles, p => p.ID == created.Profile.ID && p.Name == "Family");
         }
     }
 }

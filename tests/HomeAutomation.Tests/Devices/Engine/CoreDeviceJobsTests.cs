@@ -1,0 +1,99 @@
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Linq;
+using Braroren.Open.Common.CommunicationLayer.Clients;
+using Braroren.Open.Common.Enumerations;
+using EventingMode = Braroren.Open.Common.CommunicationLayer.Clients.Enumerations.EventingMode;
+using HouseStatus = Braroren.Open.Common.CommunicationLayer.Clients.Enumerations.HouseStatus;
+using Braroren.Open.Server.Devices.AbstractDevices.ADataContract;
+using Xunit;
+
+namespace HomeAutomation.Tests.Devices.Engine
+{
+    /// <summary>
+    /// DeviceEngine and HomeServerDevice as Core creates them, with KNX devices on the SIM-KNX stand-in.
+    /// </summary>
+    [Collection("Server")]
+    public class CoreDeviceJobsTests : IClassFixture<CoreKnx>
+    {
+        private readonly CoreKnx m_Knx;
+
+        public CoreDeviceJobsTests(CoreKnx knx)
+        {
+            m_Knx = knx;
+        }
+
+        private static SendActionsResult Send(string urn, string method, params string[] parameters)
+        {
+            var values = new Dictionary<int, string>();
+            for (int i = 0; i < parameters.Length; i++)
+                values[i] = parameters[i];
+            return CoreKnx.Engine.SendActions(new List<DeviceAction> { new DeviceAction(urn, method, values) });
+        }
+
+        [Fact]
+        public void DimmerShutterAndHeatingActionsReachTheBus()
+        {
+            m_Knx.Add("urn:dimmer", "KnxDimmableLight", BasicType.DimmableLight, new List<int>(), "LoadLevelTargetAddress", "0A02");
+            m_Knx.Add("urn:shutter", "KnxShutter", BasicType.Shutter, new List<int>(), "UpDownAddress", "0A03");
+            m_Knx.Add("urn:heating", "KnxHeatingCoolingThermostat", BasicType.HeatingCoolingThermostat, new List<int>(), "TargetComfortSetpointAddress", "0A04");
+
+            Assert.Equal(0, Send("urn:dimmer", "SetLoadLevelTarget", "50").ActionResult.ErrorCode);
+            Assert.Equal(0, Send("urn:shutter", "Close").ActionResult.ErrorCode);
+            Assert.Equal(0, Send("urn:heating", "SetTargetComfortSetpoint", ((int)TemperatureUnits.Celsius).ToString(), "21.5").ActionResult.ErrorCode);
+
+            Assert.NotNull(m_Knx.Bus.WaitFor("> tdc($1203 $0A02 $01) $80"));
+            Assert.NotNull(m_Knx.Bus.WaitFor("> tdc($1203 $0A03 $00) $01"));
+            Assert.NotNull(m_Knx.Bus.WaitFor("> tdc($1203 $0A04 $02) $0C $33"));
+        }
+
+        [Fact]
+        public void AnActionOnAGroupReachesTheDevicesInIt()
+        {
+            CoreKnx.HomeServer.CreateContainer("Living room", "L0_A_A_0001", "", ContainerType.Group);
+            int room = CoreKnx.HomeServer.GetAllGroups().Single(g => g.Group.Name == "Living room").Group.ID;
+            m_Knx.Add("urn:room-heating", "KnxHeatingCoolingThermostat", BasicType.HeatingCoolingThermostat, new List<int> { room }, "TargetHVACModeAddress", "0A06");
+
+            Assert.Contains(CoreKnx.Engine.GetDevicesByGroup(room), d => d.Urn == "urn:room-heating");
+            Assert.Equal(0, Send(room.ToString(), "SetTargetMode", ((int)HVACMode.Economy).ToString()).ActionResult.ErrorCode);
+
+            Assert.NotNull(m_Knx.Bus.WaitFor("> tdc($1203 $0A06 $01) $03"));
+        }
+
+        [Fact]
+        public void AlarmActionsPassOnlyWithTheServerCodeAndWrongCodesCountDown()
+        {
+            m_Knx.Add("urn:alarm", "KnxGlobalAlarmControl", BasicType.GlobalAlarmControl, new List<int>(), "AlarmOnOffG1", "0A05", "AlarmStateG1", "True", "CodeClientSource", "LocalAndRemote");
+            var statuses = new BlockingCollection<SecurityStatusDataContract>();
+            CoreKnx.Engine.SecurityStatusChanged += statuses.Add;
+            // The first code of a new database is set through the settings service.
+            CoreKnx.HomeServer.SetServerSecurityGlobalCode("1234");
+
+            Send("urn:alarm", "SetAlarmTarget", "9999", "1");
+            SecurityStatusDataContract status;
+            Assert.True(statuses.TryTake(out status, 10000), "no SecurityStatusChanged");
+            Assert.Equal(4, CoreKnx.Engine.GetSecurityStatus().NumberOfAttempts);
+
+            Send("urn:alarm", "SetAlarmTarget", "1234", "1");
+            Assert.NotNull(m_Knx.Bus.WaitFor("> tdc($1203 $0A05 $00) $01"));
+            Assert.Equal(5, CoreKnx.Engine.GetSecurityStatus().NumberOfAttempts);
+        }
+
+        [Fact]
+        public void HouseStatusChangeReachesTheIceClients()
+        {
+            using (var client = new CommunicationManager())
+            {
+                ClientSession session = client.CreateSession("127.0.0.1", EventingMode.RealTime, false);
+                var statuses = new BlockingCollection<HouseStatus>();
+                session.AutomationServant.HouseStatusChanged += (s, e) => statuses.Add(e.Data);
+
+                CoreKnx.HomeServer.SetHouseStatus((int)HouseStatusState.Night);
+
+                HouseStatus status;
+                Assert.True(statuses.TryTake(out status, 10000), "no HouseStatusChanged pushed to the client");
+                Assert.Equal(HouseStatus.Night, status);
+            }
+        }
+    }
+}
