@@ -1,0 +1,79 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using Braroren.Open.Common.BusinessLayer.BusinessObjects;
+using Braroren.Open.Common.CommunicationLayer.Clients;
+using Braroren.Open.Common.CommunicationLayer.ContractsV2;
+using Braroren.Open.Server.DAL.DALAccessor;
+using Braroren.Open.Server.Engine.BusinessObjects.ResourceTransferEngineBusinessObjects;
+using Braroren.Open.Server.Engine.EngineInterface;
+using HomeAutomation.Tests.Controllers;
+using Xunit;
+using EventingMode = Braroren.Open.Common.CommunicationLayer.Clients.Enumerations.EventingMode;
+using ResourceType = Braroren.Open.Common.Enumerations.ResourceType;
+
+namespace HomeAutomation.Tests.Resources
+{
+    /// <summary>
+    /// The server's resources (087) as a client sees them over Ice (025): a custom icon stored through the engine, then
+    /// listed, fetched and deleted; camera snapshots archived and listed.
+    /// </summary>
+    [Collection("Server")]
+    public class ResourceTests : IDisposable
+    {
+        private readonly CommunicationManager m_Client = new CommunicationManager();
+        private readonly ClientSession m_Session;
+
+        public ResourceTests()
+        {
+            m_Session = m_Client.CreateSession("127.0.0.1", EventingMode.RealTime, false);
+        }
+
+        public void Dispose()
+        {
+            m_Client.Dispose();
+        }
+
+        [Fact]
+        public void ACustomIconIsAddedListedFetchedAndDeleted()
+        {
+            var engine = (IResourceTransferEngine)Braroren.Open.Server.Core.Core.Instance["ResourceTransferEngine"];
+            byte[] icon = { 1, 2, 3, 4, 5 };
+            var info = new Braroren.Open.Server.Engine.BusinessObjects.ResourceTransferEngineBusinessObjects.CustomResourceInfo
+                { FriendlyName = "lamp.png", Guid = Guid.NewGuid().ToString(), ResourceType = ResourceType.Icon, Size = icon.Length };
+            var created = engine.CreateResource(info);
+            Assert.Equal(0, created.Result.ErrorCode);
+            created.Resource.Data.Write(icon, 0, icon.Length);
+            engine.CloseResource(new ResourceState(TransferType.Request, true, created.Resource));
+
+            var listed = m_Session.ResourceTransferServant.GetAllIcons().Single(r => r.FriendlyName == "lamp.png");
+            Assert.Equal(icon, m_Session.ResourceTransferServant.GetResource(listed).Data);
+
+            m_Session.ResourceTransferServant.DeleteResource(listed);
+            Assert.DoesNotContain(m_Session.ResourceTransferServant.GetAllIcons(), r => r.FriendlyName == "lamp.png");
+        }
+
+        [Fact]
+        public void ACameraSnapshotIsArchivedAndListed()
+        {
+            using (var camera = new StandIn("camera/camerasim.py", "--port 0"))
+            {
+                int port = new Uri(camera.Ready.Substring("ready ".Length)).Port;
+                string urn = "urn:garden" + port;
+                DALAccessor.Instance.DataLayer.AddCamera("Garden", "", "1", urn, "127.0.0.1", port, "", "", false, new List<int> { 1 }, "", "", "", "", "",
+                    false, false, false, 0, false, false, "", "", "http://127.0.0.1:" + port + "/image.jpg", "", 0, new List<CameraPresetBO>(),
+                    "", "IPCamera", false, Guid.Empty, "", 0, 0, 0, 0);
+
+                m_Session.DeviceServant.SendAction(new DeviceAction(urn, "TakeCameraSnapshot", new Dictionary<int, string>()));
+
+                List<Braroren.Open.Common.CommunicationLayer.ContractsV2.CameraArchiveInfo> archives = null;
+                for (int i = 0; i < 100 && (archives == null || archives.Count == 0); i++, Thread.Sleep(200))
+                    archives = m_Session.ResourceTransferServant.GetCameraArchivesFromCamera(urn, 1);
+                var archive = Assert.Single(archives);
+                Assert.Equal(urn, archive.CameraURN);
+                Assert.Equal(0xFF, m_Session.ResourceTransferServant.GetResource(archive).Data[0]);
+            }
+        }
+    }
+}
