@@ -93,6 +93,7 @@ namespace HomeAutomation.Tests.Devices.Engine
                 HouseStatus status;
                 Assert.True(statuses.TryTake(out status, 10000), "no HouseStatusChanged pushed to the client");
                 Assert.Equal(HouseStatus.Night, status);
+                Assert.Equal(HouseStatus.Night, session.AutomationServant.GetHouseStatus());
             }
         }
     }
