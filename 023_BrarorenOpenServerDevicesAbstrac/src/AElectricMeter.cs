@@ -924,7 +924,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         {
             var dataObject = new Dictionary<string, object>
                 {
-                    { ENERGY , 0d },
+                    { "ElectricalEnergy", 0d },
                     { AElectricMeter.ENERGY, 0d } ,
                     { "InstantCost", InstantCost},
                     { AElectricMeter.POWER, Power },

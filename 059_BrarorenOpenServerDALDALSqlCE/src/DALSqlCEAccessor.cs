@@ -654,8 +654,8 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                                     getTariffHistory
                                         ? GetColumnValue<byte[]>(reader, "tariffchanges", null)
                                         : null,
-                                    new Guid(GetColumnValue(reader, "templateid",
-                                        Guid.Empty.ToString())),
+                                    GetColumnValue(reader, "templateid",
+                                        Guid.Empty),
                                         GetColumnValue(reader, "isProduction", false),
                                         GetColumnValue(reader, "isDefault", false)));
                             }
