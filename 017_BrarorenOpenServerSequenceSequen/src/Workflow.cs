@@ -100,6 +100,11 @@ namespace Braroren.Open.Server.Sequence.SequenceWorkflow
                     // The start element is only created here; the next ProcessStep moves on from
                     // it to its next state.
                     m_currentWFItem = new StartState(m_SequenceId, startPoint);
+                    // A run leaving its start reports the sequence as Processing.
+                    if ((m_CurrentStatus == SequenceStatus.Initialize) && (ChangeWorkflowStatus != null))
+                    {
+                        ChangeWorkflowStatus(SequenceStatus.Processing);
+                    }
                     return;
                 }
                 FinishWorkflow();

@@ -23,7 +23,6 @@ namespace Braroren.Open.Common.Enumerations
         SEQUENCER,
         EXTERNAL_EMERGENCY,
         SKIP,
-        TEST,
         Initialize = Idle,
         WaitingForProcessing = Idle,
         SEQUENCE_IDLE = Idle,
@@ -43,8 +42,9 @@ namespace Braroren.Open.Common.Enumerations
         SEQUENCECANCELLED = SEQUENCE_CANCELED,
         Rollback = Rollbacking,
         SEQUENCE_LAUNCHING = Initialization,
-        EXECUTING = Running,
-        STOP = Finished,
+        EXECUTING = SEQUENCE_START,
+        TEST = SEQUENCE_START,
+        STOP = SEQUENCE_STOPPING,
         Activated = 16
     }
 }

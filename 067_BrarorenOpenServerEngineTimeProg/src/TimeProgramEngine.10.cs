@@ -243,7 +243,7 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
 
         /// <summary>
         /// Unsubscribes every registered scheduler task while holding the list's SyncRoot, then
-        /// empties the list. The list is empty afterwards even if no message was fired.
+        /// empties the list and forgets the steps those tasks were waiting to play.
         /// </summary>
         private void RemoveAllSchedulerTimeTasks()
         {
@@ -258,6 +258,8 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
                                                                 FireMessage(unsubscription);
                                                             });
                 m_RegisteredSchedulerTimeTasks.Clear();
+                // Steps whose tasks were still ahead are no longer waiting, so the next plan takes them again.
+                m_StepsSent.RemoveAll(step => step.Date > DateTime.Now);
             }
         }
 
