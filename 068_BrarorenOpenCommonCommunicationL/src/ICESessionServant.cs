@@ -227,6 +227,9 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
 					// Join(0) returns immediately: true only if the previous sending thread has
 					// ended, so at most one sending thread runs at a time and a new one is started
 					// after an earlier one died or stopped.
+					// Callers come from several threads: one starts the thread before another joins it
+					// (Mono crashes joining a thread that is being started).
+					lock (((ICollection)m_ServerEventsBuffer).SyncRoot)
 					if (m_EventSendingThread == null || m_EventSendingThread.Join(0)) //we wait 0 ms 
 					{
 						//the thread does not even exist (not yet created) or has reach its end 

@@ -6,7 +6,6 @@ namespace Braroren.Open.Common.CommunicationLayer.Contract.DevicesContract
     /// <summary>
     /// Base shape for device properties; the subclasses add data specific to each kind of device.
     /// </summary>
-    [DataContract]
     public class DevicePropertiesDataContract
     {
         public string DeviceId;

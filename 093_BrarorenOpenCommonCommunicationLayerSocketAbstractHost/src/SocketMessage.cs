@@ -1,14 +1,16 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Runtime.Serialization;
-using System.Xml;
+using System.Text;
 
 namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketAbstractHost
 {
     /// <summary>
     /// One message between a socket host and its clients: a request, its response or an event.
-    /// On the wire each message is a 4-byte length followed by the message as DataContractSerializer XML.
+    /// On the wire each message is a 4-byte length, then a line naming the types of its arguments and result,
+    /// then the message as DataContractSerializer XML.
     /// </summary>
     [DataContract]
     public class SocketMessage
@@ -30,14 +32,17 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketAbstractHost
         /// <summary>Message of the exception the operation threw; null on success.</summary>
         [DataMember] public string Fault;
 
-        private static readonly DataContractSerializer s_serializer = new DataContractSerializer(typeof(SocketMessage), null, int.MaxValue, false, false, null, new TypeNameResolver());
-
         /// <summary>Writes the message to the stream (the caller serializes writers).</summary>
         public void WriteTo(Stream stream)
         {
+            // The runtime types of the arguments and the result go first, on one line: the reader
+            // passes them as known types (Mono's serializer writes contract names, never asking a resolver).
+            Type[] types = (Arguments ?? new object[0]).Concat(new[] { Result }).Where(a => a != null).Select(a => a.GetType()).Distinct().ToArray();
+            byte[] head = Encoding.UTF8.GetBytes(string.Join("|", types.Select(t => t.AssemblyQualifiedName)) + "\n");
             MemoryStream buffer = new MemoryStream();
             buffer.Write(new byte[4], 0, 4);
-            s_serializer.WriteObject(buffer, this);
+            buffer.Write(head, 0, head.Length);
+            new DataContractSerializer(typeof(SocketMessage), types).WriteObject(buffer, this);
             byte[] frame = buffer.ToArray();
             BitConverter.GetBytes(frame.Length - 4).CopyTo(frame, 0);
             stream.Write(frame, 0, frame.Length);
@@ -53,7 +58,13 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketAbstractHost
                 return null;
             }
             byte[] body = ReadExactly(stream, BitConverter.ToInt32(head, 0));
-            return body == null ? null : (SocketMessage)s_serializer.ReadObject(new MemoryStream(body));
+            if (body == null)
+            {
+                return null;
+            }
+            int split = Array.IndexOf(body, (byte)'\n');
+            IEnumerable<Type> types = Encoding.UTF8.GetString(body, 0, split).Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries).Select(name => Type.GetType(name, true));
+            return (SocketMessage)new DataContractSerializer(typeof(SocketMessage), types).ReadObject(new MemoryStream(body, split + 1, body.Length - split - 1));
         }
 
         private static byte[] ReadExactly(Stream stream, int count)
@@ -68,38 +79,6 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketAbstractHost
                 }
             }
             return data;
-        }
-
-        /// <summary>
-        /// Names every argument type by its CLR name and assembly, so any data contract of the
-        /// contracts travels without a list of known types.
-        /// </summary>
-        private class TypeNameResolver : DataContractResolver
-        {
-            public override bool TryResolveType(Type type, Type declaredType, DataContractResolver knownTypeResolver, out XmlDictionaryString typeName, out XmlDictionaryString typeNamespace)
-            {
-                if (knownTypeResolver.TryResolveType(type, declaredType, null, out typeName, out typeNamespace))
-                {
-                    return true;
-                }
-                XmlDictionary dictionary = new XmlDictionary();
-                typeName = dictionary.Add(XmlConvert.EncodeLocalName(type.FullName));
-                typeNamespace = dictionary.Add("clr:" + type.Assembly.GetName().Name);
-                return true;
-            }
-
-            public override Type ResolveName(string typeName, string typeNamespace, Type declaredType, DataContractResolver knownTypeResolver)
-            {
-                Type type = knownTypeResolver.ResolveName(typeName, typeNamespace, declaredType, null);
-                if (type == null && typeNamespace.StartsWith("clr:"))
-                {
-                    string assemblyName = typeNamespace.Substring(4);
-                    string fullName = XmlConvert.DecodeName(typeName);
-                    System.Reflection.Assembly assembly = AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(a => a.GetName().Name == assemblyName);
-                    type = assembly != null ? assembly.GetType(fullName) : Type.GetType(fullName + ", " + assemblyName);
-                }
-                return type;
-            }
         }
     }
 }

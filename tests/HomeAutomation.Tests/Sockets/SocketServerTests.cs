@@ -1,0 +1,132 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+using System.Xml;
+using Braroren.Open.Common.BusinessLayer.BusinessObjects;
+using Braroren.Open.Common.CommunicationLayer.Contract.ConfigurationContract;
+using Braroren.Open.Common.CommunicationLayer.Contract.DevicesContract;
+using Braroren.Open.Common.CommunicationLayer.Contract.ErrorContract;
+using DeviceDataContract = Braroren.Open.Common.CommunicationLayer.Contract.ConfigurationContract.DeviceDataContract;
+using Braroren.Open.Common.CommunicationLayer.Socket.SocketAbstractHost;
+using Braroren.Open.Common.Enumerations;
+using HomeAutomation.Tests.Controllers;
+using HomeAutomation.Tests.Server;
+using Xunit;
+
+namespace HomeAutomation.Tests.Sockets
+{
+    /// <summary>
+    /// The socket hosts Core starts, used as a client does: the configurator's host, the home server's host
+    /// and the virtual device hosts, through SocketClient on 127.0.0.1:4506.
+    /// </summary>
+    [Collection("Server")]
+    public class SocketServerTests
+    {
+        private const string Configurator = "HomeServerConfiguration/configurateur";
+        private const string HomeServer = "HomeServer/urn:HomeServer";
+
+        public SocketServerTests(ServerFixture server) { }
+
+        private static XmlElement KnxSwitch()
+        {
+            XmlDocument config = new XmlDocument();
+            config.LoadXml("<Configuration><DeviceParameters><Parameter id=\"TargetAddress\"><Value>0A01</Value></Parameter>"
+                + "<Parameter id=\"StatusAddress\"><Value>0B01</Value></Parameter></DeviceParameters></Configuration>");
+            return config.DocumentElement;
+        }
+
+        private static DeviceBO AddSwitch(IKnxDevicesServiceContract knx, string urn)
+        {
+            DeviceDataContract added = knx.KnxAddDevice("Switch", "", urn, KnxSwitch(), "Braroren.Open.Server.Devices.KnxDevices.KnxBinaryOutput", new List<int> { 1 }, BasicType.BinaryOutput, "", 0);
+            Assert.Equal(ErrorCode.OK, added.Error.ErrorCode);
+            return added.Device;
+        }
+
+        [Fact]
+        public void ConfiguratorReadsTheHouse()
+        {
+            using (SocketClient client = new SocketClient("127.0.0.1", 4506))
+            {
+                GroupsDataContract groups = client.CreateChannel<IContainerServiceContract>(Configurator).GetGroups();
+                HouseConfigurationDataContract house = client.CreateChannel<IConfigurationServiceContractV4>(HomeServer).GetHouseConfiguration(ElementTypeFlags.All, PublicationScope.LocalAccess, false);
+
+                Assert.Equal("Home", groups.Groups.Find(g => g.ID == 1).Name);
+                Assert.Equal(ErrorCode.OK, house.Error.ErrorCode);
+                Assert.Contains("<Group Id=\"1\" Name=\"Home\"", Encoding.UTF8.GetString(house.Data));
+            }
+        }
+
+        [Fact]
+        public void ConfiguratorAddsChangesAndRemovesAKnxDeviceAndAGroup()
+        {
+            using (SocketClient client = new SocketClient("127.0.0.1", 4506))
+            {
+                IKnxDevicesServiceContract knx = client.CreateChannel<IKnxDevicesServiceContract>(Configurator);
+                IContainerServiceContract containers = client.CreateChannel<IContainerServiceContract>(Configurator);
+
+                DeviceBO device = AddSwitch(knx, "urn:socket-config");
+                GroupBO group = containers.AddGroup("Kitchen", 1, "icon", "", "").Group;
+                DeviceDataContract duplicate = knx.KnxAddDevice("Other", "", "urn:socket-config", KnxSwitch(), "Braroren.Open.Server.Devices.KnxDevices.KnxBinaryOutput", new List<int>(), BasicType.BinaryOutput, "", 0);
+                device.Name = "Kitchen switch";
+                group.Name = "Kitchen 2";
+                Assert.Equal(ErrorCode.OK, knx.KnxSetDevice(device).ErrorCode);
+                Assert.Equal(ErrorCode.OK, containers.SetGroup(group).ErrorCode);
+
+                Assert.Equal(ErrorCode.DuplicateValue, duplicate.Error.ErrorCode);
+                Assert.Equal("Kitchen switch", knx.KnxGetDeviceById(device.ID).Device.Name);
+                Assert.Equal("Kitchen 2", containers.GetGroupByID(group.ID).Group.Name);
+
+                Assert.Equal(ErrorCode.OK, knx.KnxRemove(device.ID).ErrorCode);
+                Assert.Equal(ErrorCode.OK, containers.RemoveGroup(group.ID).ErrorCode);
+                Assert.DoesNotContain(knx.KnxGetDevices().ListOfDevices, d => d.ID == device.ID);
+                Assert.DoesNotContain(containers.GetGroups().Groups, g => g.ID == group.ID);
+            }
+        }
+
+        [Fact]
+        public void SwitchPowerReachesTheBusAndItsStatusReachesASubscribedClient()
+        {
+            string link = "/tmp/knx-socket-" + Guid.NewGuid().ToString("N");
+            using (StandIn bus = new StandIn("knx/knxsim.py", "--link " + link))
+            using (SocketClient client = new SocketClient("127.0.0.1", 4506))
+            {
+                BlockingCollection<DevicePropertiesDataContract> changes = new BlockingCollection<DevicePropertiesDataContract>();
+                client.EventReceived += (address, contract, name, args) =>
+                {
+                    if (name == "DevicePropertiesChanged") ((DevicePropertiesResponseDataContract)args[0]).DeviceProperties.ForEach(changes.Add);
+                };
+                IKnxDevicesServiceContract knx = client.CreateChannel<IKnxDevicesServiceContract>(Configurator);
+                IEventedDeviceServiceContract homeServer = client.CreateChannel<IEventedDeviceServiceContract>(HomeServer);
+                Assert.Equal(ErrorCode.OK, knx.KnxConnect(link).ErrorCode);
+                DeviceBO device = AddSwitch(knx, "urn:socket-switch");
+                try
+                {
+                    // The virtual device host of binary outputs answers the switch's power contract.
+                    client.Invoke("IBinaryOutput", "IAggregateSwitchPowerServiceContract", "SetTarget", "urn:socket-switch", new object[] { true });
+                    Assert.Contains("$0A01 $00) $01", bus.WaitFor("> tdc("));
+
+                    homeServer.SubscribeClientToEvent(EventKind.Device);
+                    bus.Input.WriteLine("press 0B01 00 01");
+                    bus.Input.Flush();
+                    DevicePropertiesDataContract change;
+                    Assert.True(changes.TryTake(out change, 10000), "no device event");
+                    Assert.Equal("urn:socket-switch", change.DeviceId);
+
+                    homeServer.UnsubscribeClientToEvent(EventKind.Device);
+                    System.Threading.Thread.Sleep(500);
+                    bus.Input.WriteLine("press 0B01 00 00");
+                    bus.Input.Flush();
+                    Assert.False(changes.TryTake(out change, 2000), "event after unsubscribing");
+                }
+                finally
+                {
+                    knx.KnxRemove(device.ID);
+                    knx.KnxDisconnect();
+                    File.Delete(link);
+                }
+            }
+        }
+    }
+}
