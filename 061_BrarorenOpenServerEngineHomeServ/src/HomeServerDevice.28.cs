@@ -479,7 +479,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
 																																							  ElementTypeFlags.eTimeProgram, PublicationScope.eFromServer);
 			// Sections are serialized with the client serializer and are held in memory until the
 			// next rebuild.
-			Dictionary<ElementTypeFlags, XElement> xmlSerializedConfigurationSections = m_BOSerializer.SerializeSections(SerializerType.Client, houseconfiguration);
+			Dictionary<ElementTypeFlags, XElement> xmlSerializedConfigurationSections = m_BOSerializer.SerializeSections(SerializerType.XmlSerializerExtended, houseconfiguration);
 			lock (((ICollection)m_ConfigurationSections).SyncRoot)
 			{
 				foreach (ElementTypeFlags elementType in xmlSerializedConfigurationSections.Keys)
