@@ -415,7 +415,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
 
                         deviceURNs.ForEach(addItem = item =>
                         {
-
+                            command += (paramCount == 0 ? " SELECT " : " UNION ALL SELECT ") + "@param" + paramCount + ", @param" + (paramCount + 1);
                             requestParams[i++] = new SqlCeParameter((@"param" + paramCount.ToString()), DbType.String) { Value = item ?? System.DBNull.Value as Object };
                             requestParams[i++] = new SqlCeParameter((@"param" + (paramCount+1).ToString()), DbType.Int32) { Value = favoriteID };
                             paramCount = paramCount + 2;
@@ -481,7 +481,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
 
                         cameraURNs.ForEach(addCameraItem = item =>
                         {
-
+                            command += (paramCount == 0 ? " SELECT " : " UNION ALL SELECT ") + "@param" + paramCount + ", @param" + (paramCount + 1);
                             requestParams[i++] = new SqlCeParameter(@"param" + paramCount.ToString(), DbType.String) { Value = item ?? System.DBNull.Value as Object };
                             requestParams[i++] = new SqlCeParameter((@"param" + (paramCount+1).ToString()), DbType.Int32) { Value = favoriteID };
                             paramCount = paramCount + 2;
@@ -544,7 +544,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
 
                         sequenceURNs.ForEach(addSequenceItem = item =>
                         {
-
+                            command += (paramCount == 0 ? " SELECT " : " UNION ALL SELECT ") + "@param" + paramCount + ", @param" + (paramCount + 1);
                             requestParams[i++] = new SqlCeParameter(@"param" + paramCount.ToString(), DbType.String) { Value = item ?? System.DBNull.Value as Object };
                             requestParams[i++] = new SqlCeParameter(@"param" + (paramCount+1).ToString(), DbType.Int32) { Value = favoriteID };
                             paramCount = paramCount + 2;

@@ -59,7 +59,7 @@ namespace Braroren.Open.Common.ExceptionManagement.Enumerations
     public enum ResultType
     {
         ACTION_SEND_OK = 0,
-        PROPERTIES_GET_OK = 1,
+        PROPERTIES_GET_OK = 0,
         ACTION_SEND_ERROR = -1,
         UNKNOWN_METHOD = -2,
         BAD_NUMBER_OF_PARAMETERS = -3,
