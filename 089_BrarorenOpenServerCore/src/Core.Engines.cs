@@ -36,6 +36,10 @@ namespace Braroren.Open.Server.Core
         private KnxDeviceController m_KnxDeviceController;
         private CameraDeviceController m_CameraDeviceController;
         private HttpManager m_HttpManager;
+        private static readonly Type[] HttpProcessors = { typeof(TimeProgramProcessor), typeof(StepProcessor), typeof(ProgramExceptionProcessor),
+            typeof(ProgramCalendarProcessor), typeof(WeekModelProcessor), typeof(WeekHistoryProcessor), typeof(GroupProcessor),
+            typeof(DeviceProcessor), typeof(CameraProcessor), typeof(Braroren.Open.Common.Http.Processors.SequenceProcessor),
+            typeof(HouseStatusProcessor), typeof(EphemerisProcessor), typeof(ResourceProcessor), typeof(HolidayProcessor), typeof(VersionProcessor) };
         private ICEManager m_ICEManager;
         private HomeServerHive m_HomeServerHive;
         private VirtualDeviceHive m_VirtualDeviceHive;
@@ -108,14 +112,10 @@ namespace Braroren.Open.Server.Core
             m_HttpManager.Start();
             List<object> engines = new List<object> { this["TimeProgramEngine"], this["HomeServer"], this["DeviceEngine"], this[SequenceEngine.ENGINEID], this["ResourceTransferEngine"] };
             HttpVerb all = HttpVerb.Get | HttpVerb.Post | HttpVerb.Put | HttpVerb.Delete;
-            foreach (Type processor in new[] { typeof(TimeProgramProcessor), typeof(StepProcessor), typeof(ProgramExceptionProcessor),
-                typeof(ProgramCalendarProcessor), typeof(WeekModelProcessor), typeof(WeekHistoryProcessor), typeof(GroupProcessor),
-                typeof(DeviceProcessor), typeof(CameraProcessor), typeof(Braroren.Open.Common.Http.Processors.SequenceProcessor),
-                typeof(HouseStatusProcessor), typeof(EphemerisProcessor), typeof(ResourceProcessor), typeof(HolidayProcessor) })
+            foreach (Type processor in HttpProcessors)
             {
-                m_HttpManager.AddProcessor(all, processor, engines);
+                m_HttpManager.AddProcessor(processor == typeof(VersionProcessor) ? HttpVerb.Get : all, processor, engines);
             }
-            m_HttpManager.AddProcessor(HttpVerb.Get, typeof(VersionProcessor), engines);
 
             // The configurator's host.
             m_ConfigurationHost = new HomeServerConfigurationHost(m_DeviceEngine);
@@ -134,6 +134,11 @@ namespace Braroren.Open.Server.Core
             m_HomeServerHive.Dispose();
             m_VirtualDeviceHive.Dispose();
             DiscoveryHost.Stop();
+            // Stop leaves the processors routed: they are removed, so a restart routes to the new engines.
+            foreach (Type processor in HttpProcessors)
+            {
+                m_HttpManager.RemoveProcessor(processor);
+            }
             m_HttpManager.Stop();
             m_HttpManager = null;
         }
