@@ -652,8 +652,9 @@ namespace Braroren.Open.Server.Controllers.AbstractDeviceController
         }
         private void AddDeviceInMessageList(DeviceReadingIndication id, string device)
         {
-            // no indication -> not refreshed
+            // no indication (or read on bus connection only) -> not refreshed
             if(id == DeviceReadingIndication.Never
+                || id == DeviceReadingIndication.BusConnection
                 || id == DeviceReadingIndication.CurrentStateScreen)
             {
                 return;
