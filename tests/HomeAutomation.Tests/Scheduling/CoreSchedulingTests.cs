@@ -124,6 +124,37 @@ namespace HomeAutomation.Tests.Scheduling
             }
         }
 
+        [Fact]
+        public void ScenarioStartsAtSunriseAtTheServersCoordinates()
+        {
+            string srml = "<Sequence id=\"wf-auto\"><AutomaticSequence><Start id=\"s1\" target=\"n1\" type=\"State\"/>" +
+                "<State id=\"n1\"><Notification><Param name=\"Message\" expr=\"Sunrise\"/></Notification><Transition target=\"f1\" type=\"Final\"/></State><Final id=\"f1\"/></AutomaticSequence></Sequence>";
+            int id = DALAccessor.Instance.DataLayer.AddSequence("Auto", "", "", true, true, srml, "", new List<int>(), SequenceMode.Manu, 0).ID;
+            ServerBOV4 server = DALAccessor.Instance.DataLayer.GetExDServer();
+            DateTime sunrise = Braroren.Framework.NetUtils.Ephemeride.TimeExtendedInfo.GetTimeInfo(DateTime.Today, server.Longitude, server.Latitude).SunriseTime;
+            int minutes = (int)Math.Floor((DateTime.Now.AddSeconds(3) - sunrise).TotalMinutes) + 1; // due within a minute
+            var trigger = DALAccessor.Instance.DataLayer.AddScheduledTrigger(new ScheduledTriggerBO(Guid.NewGuid(), DateTime.Today.AddDays(-1).Ticks, DateTime.MaxValue.Ticks,
+                (int)Braroren.Open.Server.Engine.EngineInterface.EphemerideMode.Sunrise, RecursivityMode.Daily, 1, RankDay.None, 0, 0, true, DateTimeComponent.Full, "", 0, minutes, 0, new List<TriggerExceptionBO>()));
+            DALAccessor.Instance.DataLayer.AddScheduledAction(trigger.Id, id, SequenceAction.START);
+            var probe = new Probe(typeof(NotificationActionMessage));
+            Core.Instance.MessageGateway.Attach(probe);
+            try
+            {
+                DateTime due = sunrise.AddMinutes(minutes);
+                for (int i = 0; i < 700 && probe.Received.Count == 0; i++)
+                    Thread.Sleep(100);
+                Assert.NotEmpty(probe.Received);
+                Assert.InRange(((Braroren.Framework.Messaging.AGatewayMessageBase)probe.Received[0]).CreationDate, due.AddSeconds(-1), due.AddSeconds(5));
+            }
+            finally
+            {
+                Core.Instance.MessageGateway.Detach(probe);
+                probe.Stop();
+                DALAccessor.Instance.DataLayer.RemoveScheduledTriggers(new List<Guid> { trigger.Id });
+                DALAccessor.Instance.DataLayer.RemoveSequence(id);
+            }
+        }
+
         private static int NewProgram(string name, TimeSpan hour, out int stepId)
         {
             TimeProgramBO program = Programs.AddTimePrograms(new List<TimeProgramBO> { new TimeProgramBO
