@@ -23,6 +23,8 @@ namespace Braroren.Open.Common.Enumerations
         Alert0180Minutes = 180,
         Alert0300Minutes = 300,
         Alert0720Minutes = 720,
-        Alert1440Minutes = 1440
+        Alert1440Minutes = 1440,
+        None,
+        Unknown
     }
 }

@@ -9,6 +9,12 @@ namespace Braroren.Open.Common.Enumerations
         NotInUse = 0,
         Loading = 1,
         Loaded = 2,
-        InUse = 3
+        InUse = 3,
+        Disconected,
+        DriveBattery,
+        Driving,
+        NotConnected,
+        NotDefined,
+        Unknown
     }
 }

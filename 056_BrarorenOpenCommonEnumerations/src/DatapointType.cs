@@ -49,6 +49,18 @@ namespace Braroren.Open.Common.Enumerations
         Type19 = DatapointType19,
         DPT_TimeOfDay = DatapointType10,
         DPT_Date = DatapointType11,
-        DPT_Combined_Information = DatapointType19
+        DPT_Combined_Information = DatapointType19,
+        Atm,
+        Counter,
+        Datetime,
+        EnergyRate,
+        Frequency,
+        Heating,
+        Int16,
+        Int8,
+        Kelvin,
+        Percentage,
+        StateControl,
+        String
     }
 }

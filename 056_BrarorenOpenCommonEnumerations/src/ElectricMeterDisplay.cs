@@ -7,6 +7,8 @@ namespace Braroren.Open.Common.Enumerations
     {
         Power,
         Energy,
-        PowerAndEnergy
+        PowerAndEnergy,
+        Digital,
+        None
     }
 }

@@ -26,6 +26,9 @@ namespace Braroren.Open.Common.Enumerations
         Electricity = ElectricalConsomation,
         ElectricityProduction = ElectricalProduction,
         Counter = 18,
-        ElectricalTariff
+        ElectricalTariff,
+        ENERGY_ELECTRICAL,
+        ENERGY_GAS,
+        ENERGY_WATER
     }
 }

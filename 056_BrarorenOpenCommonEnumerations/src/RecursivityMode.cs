@@ -10,6 +10,13 @@ namespace Braroren.Open.Common.Enumerations
         EveryMonth,
         EveryYear,
         Interval,
-        Daily
+        Daily,
+        Day,
+        Month,
+        NoMode,
+        OneShot,
+        Week,
+        Weekly,
+        Year
     }
 }

@@ -11,6 +11,7 @@ namespace Braroren.Open.Common.Enumerations
         FourthDigit = 4,
         None,
         Thousandth = 3,
-        ZeroTenth = 6
+        ZeroTenth = 6,
+        Round2Significative
     }
 }

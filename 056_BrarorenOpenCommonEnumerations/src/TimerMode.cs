@@ -7,6 +7,7 @@ namespace Braroren.Open.Common.Enumerations
     {
         Disabled = 0,
         TimerON,
-        TimerOFF
+        TimerOFF,
+        Inactive
     }
 }

@@ -8,6 +8,7 @@ namespace Braroren.Open.Common.Enumerations
         TimerNotRunning = 0,
         TimerIsRunning,
         EndOfTimer,
-        TimerOff = TimerNotRunning
+        TimerOff = TimerNotRunning,
+        Start
     }
 }

@@ -21,6 +21,8 @@ namespace Braroren.Open.Common.Enumerations
         MOVE = Move,
         MOVEDONE = Moved,
         NONE = None,
-        SKIP = Skipped
+        SKIP = Skipped,
+        MoveForward,
+        Remove
     }
 }

@@ -7,6 +7,11 @@ namespace Braroren.Open.Common.Enumerations
     {
         OnlyCountValue,
         OnlyFlowValue,
-        CountAndFlowValue
+        CountAndFlowValue,
+        Both,
+        Consumption,
+        Digital,
+        Flow,
+        None
     }
 }

@@ -13,7 +13,12 @@ namespace Braroren.Open.Common.BusinessLayer.XmlMeasureConfiguration
     {
         None,
         Reference,
-        Comparison
+        Comparison,
+        ComparisonMinMax,
+        Comparisons,
+        Default,
+        TimeComparison,
+        ValueComparison
     }
 
     public class XmlMeasureConfiguration : ISerializableElement

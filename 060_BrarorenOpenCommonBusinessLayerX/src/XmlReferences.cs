@@ -12,7 +12,10 @@ namespace Braroren.Open.Common.BusinessLayer.XmlMeasureConfiguration
         None = 0,
         Fixed,
         Sliding,
-        CurrentPeriod
+        CurrentPeriod,
+        Disabled,
+        Manual,
+        NoReference
     }
 
     /// <summary>

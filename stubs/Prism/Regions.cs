@@ -246,8 +246,24 @@ namespace Microsoft.Practices.Prism.Regions
         public IRegionManager Add(object view, string viewName)
         {
             m_Names[view] = viewName ?? view.GetType().Name;
-            m_Views.Add(view);
+            // As Prism's default sort: views with a ViewSortHint come first, in ordinal order of their hints.
+            int index = m_Views.Count;
+            while (index > 0 && SortHintCompare(view, m_Views[index - 1]) < 0)
+            {
+                index--;
+            }
+            m_Views.Insert(index, view);
             return RegionManager;
+        }
+
+        private static int SortHintCompare(object x, object y)
+        {
+            string hx = ViewSortHintAttribute.HintOf(x), hy = ViewSortHintAttribute.HintOf(y);
+            if (hx == null || hy == null)
+            {
+                return hx != null ? -1 : hy != null ? 1 : 0;
+            }
+            return string.CompareOrdinal(hx, hy);
         }
 
         public void Remove(object view)
@@ -630,6 +646,23 @@ namespace Microsoft.Practices.Prism.Regions
             }
 
             throw new KeyNotFoundException(string.Format("No region adapter is registered for {0}.", controlType));
+        }
+    }
+
+    [AttributeUsage(AttributeTargets.Class)]
+    public sealed class ViewSortHintAttribute : Attribute
+    {
+        public ViewSortHintAttribute(string hint)
+        {
+            Hint = hint;
+        }
+
+        public string Hint { get; private set; }
+
+        internal static string HintOf(object view)
+        {
+            var attribute = (ViewSortHintAttribute)GetCustomAttribute(view.GetType(), typeof(ViewSortHintAttribute));
+            return attribute == null ? null : attribute.Hint;
         }
     }
 }

@@ -42,6 +42,8 @@ namespace Braroren.Domovea.Infrastructure.Common
         Application,
         IceCommunicationLayer,
         FileOnly,
-        User
+        User,
+        Applicative,
+        Error
     }
 }

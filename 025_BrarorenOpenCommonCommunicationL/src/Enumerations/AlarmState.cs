@@ -7,6 +7,8 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Enumerations
     {
         Disabled,
         Enabled,
-        Partial
+        Partial,
+        Activated,
+        Desactivated
     }
 }

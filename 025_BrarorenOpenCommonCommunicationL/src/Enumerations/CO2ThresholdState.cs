@@ -5,6 +5,11 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Enumerations
     /// </summary>
     public enum CO2ThresholdState
     {
-        Green1, Green2, Orange, Red1, Red2
+        Green1, Green2, Orange, Red1, Red2,
+        Disable,
+        Level1,
+        Level2,
+        Level3,
+        Level4
     }
 }

@@ -13,6 +13,8 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Enumerations
         /// <summary>
         /// This event is trigger by this client only
         /// </summary>
-        LocalAndRemote
+        LocalAndRemote,
+        None,
+        Unknown
     }
 }

@@ -5,6 +5,9 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Enumerations
     /// </summary>
     public enum ECSState
     {
-        Automatic, SkippedOn, PriorityOff
+        Automatic, SkippedOn, PriorityOff,
+        Auto,
+        ECSStateAuto,
+        ECSStateRethrow
     }
 }

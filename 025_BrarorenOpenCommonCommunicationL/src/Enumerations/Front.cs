@@ -5,6 +5,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Enumerations
     /// </summary>
     public enum Front
     {
-        None, Front1, Front2, Front3, Front4
+        None, Front1, Front2, Front3, Front4,
+        No
     }
 }

@@ -23,6 +23,9 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Enumerations
         /// <summary>
         /// The building protection HVAC mode.
         /// </summary>
-        BuildingProtection
+        BuildingProtection,
+        Normal,
+        Protection,
+        StandBy
     }
 }

@@ -7,6 +7,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Enumerations
     {
         None,
         Cooling, 
-        Heating
+        Heating,
+        Off
     }
 }

@@ -43,6 +43,14 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Enumerations
         /// <summary>
         /// The manual house status.
         /// </summary>
-        Manual
+        Manual,
+        HsAtHome,
+        HsDoNotDisturb,
+        HsGuest,
+        HsLongAbsent,
+        HsManual,
+        HsNight,
+        HsShortAbsent,
+        HsWatching
     }
 }

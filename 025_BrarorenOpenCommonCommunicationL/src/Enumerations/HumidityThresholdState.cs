@@ -5,6 +5,11 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Enumerations
     /// </summary>
     public enum HumidityThresholdState
     {
-        NoHumidity, FewHumidity, Humidity, StrongHumidity, VeryStrongHumidity
+        NoHumidity, FewHumidity, Humidity, StrongHumidity, VeryStrongHumidity,
+        HSL1,
+        HSL2,
+        HSL3,
+        HSL4,
+        HSL5
     }
 }

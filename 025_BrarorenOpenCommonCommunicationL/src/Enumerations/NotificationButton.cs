@@ -20,6 +20,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Enumerations
         /// <summary>
         /// No button
         /// </summary>
-        No
+        No,
+        Skipped
     }
 }

@@ -63,6 +63,9 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Enumerations
         /// <summary>
         /// The profile extension.
         /// </summary>
-        ProfileExtension
+        ProfileExtension,
+        ActionCamera,
+        ActionDevice,
+        ActionScenario
     }
 }

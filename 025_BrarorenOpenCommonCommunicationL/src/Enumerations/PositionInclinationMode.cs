@@ -5,6 +5,10 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Enumerations
     /// </summary>
     public enum PositionInclinationMode
     {
-        None, PositionInclinationPerCent, PositionPerCentInclinationDegree
+        None, PositionInclinationPerCent, PositionPerCentInclinationDegree,
+        PositionInclinationIn360,
+        PositionInclinationInPercentages,
+        PositionOnly,
+        StateOrPosition
     }
 }

@@ -5,6 +5,8 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Enumerations
     /// </summary>
     public enum RainThresholdState
     {
-        NoRain, Rain
+        NoRain, Rain,
+        Off,
+        On
     }
 }

@@ -11,6 +11,11 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Enumerations
         StandbyHolidays,
         BuildingProtectionHolidays,
         BuildingProtectionPriority,
-        Stopped
+        Stopped,
+        Abscence,
+        AbscencePlus,
+        AutomaticState,
+        Shutdown,
+        Stopping
     }
 }

@@ -28,6 +28,8 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Enumerations
         /// <summary>
         /// The skip next sequence action.
         /// </summary>
-        Skipnext
+        Skipnext,
+        Launch,
+        TogglePause
     }
 }

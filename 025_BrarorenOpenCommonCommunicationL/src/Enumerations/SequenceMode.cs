@@ -18,6 +18,8 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Enumerations
         /// <summary>
         /// The sequence is driven to stop, as soon as all the devices are in the expected state.
         /// </summary>
-        NoTrigger
+        NoTrigger,
+        Manual,
+        Unknown
     }
 }

@@ -5,6 +5,10 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Enumerations
     /// </summary>
     public enum SequenceState
     {
-        Play, Pause, Stop, Record, Skipnext
+        Play, Pause, Stop, Record, Skipnext,
+        Paused,
+        Playing,
+        SkipNext,
+        Stopped
     }
 }

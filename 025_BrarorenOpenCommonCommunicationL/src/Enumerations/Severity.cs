@@ -23,6 +23,10 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Enumerations
         /// <summary>
         /// The ring severity.
         /// </summary>
-        Ring
+        Ring,
+        High,
+        Informal,
+        Low,
+        Medium
     }
 }

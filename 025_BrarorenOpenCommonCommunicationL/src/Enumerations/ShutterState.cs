@@ -27,5 +27,10 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Enumerations
         /// Added in API v2.0.
         /// </remarks>
         Unknown,
+        Error,
+        Level,
+        Off,
+        PositionAndInclination,
+        PositionOnly
     }
 }

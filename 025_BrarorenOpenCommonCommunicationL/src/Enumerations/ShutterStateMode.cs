@@ -5,6 +5,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Enumerations
     /// </summary>
     public enum ShutterStateMode
     {
-        None, OneByte, TwoBits
+        None, OneByte, TwoBits,
+        State
     }
 }

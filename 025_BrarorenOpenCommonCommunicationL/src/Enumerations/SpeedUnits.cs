@@ -5,6 +5,10 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Enumerations
     /// </summary>
     public enum SpeedUnits
     {
-        Kmh, MS
+        Kmh, MS,
+        KilometersPerHour,
+        KmPerHour,
+        Kph,
+        Meter_Second
     }
 }

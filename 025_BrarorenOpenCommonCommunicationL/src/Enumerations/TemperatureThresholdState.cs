@@ -5,6 +5,11 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Enumerations
     /// </summary>
     public enum TemperatureThresholdState
     {
-        LessThanZero, Cold, Middle, Hot, VeryHot
+        LessThanZero, Cold, Middle, Hot, VeryHot,
+        High,
+        Low1,
+        Low2,
+        Normal,
+        Unavailable
     }
 }

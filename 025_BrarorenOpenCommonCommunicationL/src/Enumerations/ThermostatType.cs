@@ -5,6 +5,8 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Enumerations
     /// </summary>
     public enum ThermostatType
     {
-        Heating, HeatingCooling, Cooling
+        Heating, HeatingCooling, Cooling,
+        DoubleSetpoint,
+        Heat
     }
 }

@@ -16,6 +16,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Enumerations
         /// <summary>
         /// Timer OFF : Priority OFF during some time, then automatic mode
         /// </summary>
-        TimerOFF
+        TimerOFF,
+        None
     }
 }

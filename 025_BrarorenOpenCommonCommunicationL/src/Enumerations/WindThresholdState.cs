@@ -5,6 +5,10 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Enumerations
     /// </summary>
     public enum WindThresholdState
     {
-        NoWind, FewWind, Wind, StrongWind, VeryStrongWind
+        NoWind, FewWind, Wind, StrongWind, VeryStrongWind,
+        WindLevel01,
+        WindLevel02,
+        WindLevel03,
+        WindLevel04
     }
 }

@@ -11,6 +11,10 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Enumerations
         PIRAbsence,
         TariffDown,
         Priority,
-        OpenedWindow
+        OpenedWindow,
+        AutomaticState,
+        DemandResponseMildShed,
+        DemandResponseSevereShed,
+        Undefined
     }
 }

@@ -8,28 +8,21 @@ using Braroren.Domovea.Business.Caching.Models;
 using Braroren.Domovea.Business.History.Enums;
 
 using Braroren.Domovea.Business.HouseConfig.Models;
-using Braroren.Domovea.Business.Profile.Models;
-using Braroren.Domovea.Controls.Enums;
-using Braroren.Domovea.Controls.Interfaces.Events;
-using Braroren.Domovea.Controls.ViewModels.Helpers;
 using Braroren.Domovea.Helpers;
 using Braroren.Domovea.Helpers.Exceptions;
 using Braroren.Domovea.Infrastructure.Common;
-using Braroren.Domovea.Infrastructure.Common.Events;
 using Braroren.Domovea.Infrastructure.Common.Services;
 using Braroren.Domovea.Infrastructure.Interfaces;
 using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Infrastructure.Events;
 using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
 using Braroren.Domovea.Localization;
-using Braroren.Domovea.Modules.Equipments.Localization;
 using Braroren.Domovea.Modules.Equipments.Models;
 using Braroren.Domovea.Modules.Equipments.ViewModels;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Cameras;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Devices;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Base;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Commands;
-using Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Common;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Electrical;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Hvac;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Lights;
@@ -41,10 +34,10 @@ using Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Shutter;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Sockets;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Groups;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Sequences;
-using Braroren.Open.Common.BusinessLayer.XmlMeasureConfiguration.Helpers;
 using CommonServiceLocator;
 using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
 using LoggerType = Braroren.Domovea.Infrastructure.Common.LoggerType;
+using Braroren.Evtarix.Business.HouseConfig.Models;
 
 namespace Braroren.Domovea.Modules.Equipments.Helpers
 {

@@ -17,7 +17,6 @@ using Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Lights;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Electrical;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Cameras;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Sequences;
-using Braroren.Open.Common.Scheduling.Enumerations;
 
 namespace Braroren.Domovea.Modules.Equipments.Helpers
 {

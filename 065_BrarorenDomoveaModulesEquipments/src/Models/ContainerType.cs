@@ -24,6 +24,9 @@ namespace Braroren.Domovea.Modules.Equipments.Models
     WeatherDevice,
     RgbLightDevice,
     VentilationDevice,
-    BatteryDevice
+    BatteryDevice,
+    CameraSubUnit,
+    CameraHomeSubUnit,
+    CameraHome
   }
 }

@@ -60,6 +60,7 @@ namespace Braroren.Domovea.Modules.Equipments.Models
     /// <summary>
     /// Distinct from WeatherComfort, matching the separate member of the same name in ActionType.
     /// </summary>
-    WeatherComfort531
+    WeatherComfort531,
+    ThermostatWithHeatAndCold
   }
 }

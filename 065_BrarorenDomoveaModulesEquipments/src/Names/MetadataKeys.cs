@@ -1,8 +1,5 @@
 namespace Braroren.Domovea.Modules.Equipments.Names
 {
-  using Braroren.Domovea.Business.Models;
-  using Braroren.Domovea.Controls.Pickers.TimePicker;
-  using Braroren.Domovea.Helpers.Common;
   using Braroren.Open.Common.BusinessLayer.XmlMeasureConfiguration;
 
   /// <summary>

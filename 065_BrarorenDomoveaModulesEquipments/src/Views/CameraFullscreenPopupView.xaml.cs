@@ -2,7 +2,6 @@
 
 using System.Windows;
 using System.Windows.Controls;
-using Braroren.Domovea.Controls.Buttons;
 using Braroren.Domovea.Infrastructure.Views;
 using Braroren.Domovea.Modules.Equipments.ViewModels;
 

@@ -1,7 +1,6 @@
 #region
 
 using System.Windows.Controls;
-using Braroren.Domovea.Controls.Buttons;
 using Braroren.Domovea.Infrastructure.Views;
 
 #endregion

@@ -5,6 +5,7 @@ using Braroren.Domovea.Modules.Equipments.ViewModels.DashboardEnergy;
 using System.Windows.Controls.Primitives;
 
 using Braroren.Domovea.Modules.Equipments.ViewModels;
+using Braroren.Evtarix.Modules.Equipments.ViewModels.DashboardEnergy;
 
 namespace Braroren.Domovea.Modules.Equipments.Views
 {

@@ -2,6 +2,7 @@ using System.Windows;
 
 using Braroren.Domovea.Infrastructure.Views;
 using Braroren.Domovea.Modules.Equipments.ViewModels.DashboardEnergy;
+using Braroren.Evtarix.Modules.Equipments.ViewModels.DashboardEnergy;
 
 
 namespace Braroren.Domovea.Modules.Equipments.Views

@@ -2,10 +2,7 @@
 
 using System.Windows;
 using System.Windows.Controls;
-using Braroren.Domovea.Controls.Buttons;
 using Braroren.Domovea.Controls.ListBoxes;
-using Braroren.Domovea.Infrastructure.Converters;
-using Braroren.Domovea.Infrastructure.Primitives;
 using Braroren.Domovea.Infrastructure.Views;
 using Braroren.Domovea.Modules.Equipments.ViewModels;
 

@@ -5,8 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 
-using Braroren.Domovea.Controls.Buttons;
-using Braroren.Domovea.Localization.Equipments;
 using Braroren.Domovea.Modules.Equipments.ViewModels;
 using Unity;
 

@@ -1,11 +1,8 @@
 #region
 
 using System.Windows;
-using Braroren.Domovea.Controls.Buttons;
 using Braroren.Domovea.Infrastructure.Views;
 using Braroren.Domovea.Modules.Equipments.ViewModels;
-using Braroren.Open.Common.CommunicationLayer.Contracts.BaseDevice;
-using Braroren.Open.Common.CommunicationLayer.Contracts.Devices.Commands;
 using Microsoft.Practices.Prism.Regions;
 using Unity;
 

@@ -1,7 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using Braroren.Domovea.Infrastructure.Regions;
-using Braroren.Domovea.Infrastructure.Regions.Constants;
 using Braroren.Domovea.Infrastructure.Views;
 
 namespace Braroren.Domovea.Modules.Equipments.Views

@@ -1,11 +1,7 @@
 #region
 
 using System.Windows;
-using Braroren.Domovea.Controls.Buttons;
 using Braroren.Domovea.Infrastructure.Views;
-using Braroren.Domovea.Localization.Equipments;
-using Braroren.Open.Common.CommunicationLayer.Contracts.BaseDevice;
-using Braroren.Open.Common.CommunicationLayer.Contracts.Devices.Commands;
 
 #endregion
 

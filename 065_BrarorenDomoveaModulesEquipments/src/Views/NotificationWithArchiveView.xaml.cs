@@ -3,9 +3,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using Braroren.Domovea.Infrastructure.Views;
-using Braroren.Domovea.Localization.Equipments;
 using Braroren.Domovea.Modules.Equipments.ViewModels;
-using Braroren.Open.Common.CommunicationLayer.Contracts.Notifications.Archives;
 using Unity;
 
 #endregion

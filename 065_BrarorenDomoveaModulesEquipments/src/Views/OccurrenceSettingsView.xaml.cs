@@ -2,7 +2,6 @@ namespace Braroren.Domovea.Modules.Equipments.Views
 {
   using System.Windows;
   using System.Windows.Controls;
-  using Braroren.Domovea.Behaviors.Autonomy;
   using Braroren.Domovea.Infrastructure.Views;
 
   /// <summary>

@@ -2,11 +2,8 @@
 
 using System.Windows;
 using System.Windows.Controls;
-using Braroren.Domovea.Controls.Buttons;
 using Braroren.Domovea.Infrastructure.Views;
-using Braroren.Domovea.Localization.Calendar;
 using Braroren.Domovea.Modules.Equipments.ViewModels;
-using Braroren.Open.Common.Enumerations.Rfls;
 
 #endregion
 

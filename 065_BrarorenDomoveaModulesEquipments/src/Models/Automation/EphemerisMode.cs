@@ -10,6 +10,7 @@ namespace Braroren.Domovea.Modules.Equipments.Models.Automation
     /// </summary>
     NoEphemeride,
     Sunrise,
-    Sunset
+    Sunset,
+    FixedDateTime
   }
 }

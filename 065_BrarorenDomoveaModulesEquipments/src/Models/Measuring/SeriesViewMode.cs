@@ -13,6 +13,7 @@ namespace Braroren.Domovea.Modules.Equipments.Models.Measuring
     /// <summary>
     /// Bar chart serie.
     /// </summary>
-    RangeBarSeries
+    RangeBarSeries,
+    Array
   }
 }

@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Media;
 using Braroren.Domovea.Business.DialogService;
 using Braroren.Domovea.Infrastructure;
-using Braroren.Domovea.Infrastructure.Behaviors;
 using Braroren.Domovea.Infrastructure.Interfaces;
 using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Infrastructure.ViewModels;

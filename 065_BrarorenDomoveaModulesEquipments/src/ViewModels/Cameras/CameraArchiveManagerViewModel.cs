@@ -16,11 +16,11 @@ using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
 using Braroren.Domovea.Infrastructure.ViewModels;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
-using Microsoft.Practices.ObjectBuilder2;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Regions;
 using CommonServiceLocator;
+using Microsoft.Practices.ObjectBuilder2;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Cameras
 {

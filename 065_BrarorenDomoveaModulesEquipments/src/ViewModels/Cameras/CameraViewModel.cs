@@ -18,7 +18,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Cameras
     #region Imports
     using System;
     using System.Windows.Media;
-    using Braroren.Domovea.Infrastructure.Common.Models;
+    using Braroren.Evtarix.Business.Notification;
     #endregion
 
     /// <summary>

@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Threading;
-using Braroren.Domovea.Business.Camera;
 using Braroren.Domovea.Business.HouseConfig.Models;
 using Braroren.Domovea.Business.History.Model.History;
 using Braroren.Domovea.Business.Profiles.Model;
@@ -23,6 +22,7 @@ using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
 using CommonServiceLocator;
 using Unity;
+using Braroren.Evtarix.Modules.Equipments.ViewModels.DashboardEnergy;
 
 #endregion
 

@@ -6,10 +6,9 @@ using Braroren.Domovea.Business.HouseConfig.Models;
 using Braroren.Domovea.Infrastructure.Interfaces;
 using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Infrastructure.ViewModels;
-using Braroren.Domovea.Infrastructure.Extensions;
-using Braroren.Domovea.Modules.Equipments.ViewModels.DashboardEnergy.Interfaces;
 using Microsoft.Practices.Prism.Commands;
 using Braroren.Open.Common.Enumerations;
+using MeasureType = Braroren.Domovea.Business.History.Enums.MeasureType;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.DashboardEnergy
 {

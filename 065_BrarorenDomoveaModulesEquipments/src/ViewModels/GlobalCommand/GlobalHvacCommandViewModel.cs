@@ -2,13 +2,11 @@
 
 using System;
 using Braroren.Domovea.Business.HouseConfig.Common;
-using Braroren.Domovea.Localization.Properties;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Hvac;
 using Braroren.Domovea.Infrastructure.Interfaces;
 using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
 using Microsoft.Practices.Prism.Regions;
-using Braroren.Domovea.Helpers.Conversions;
 using Braroren.Domovea.Modules.Equipments.Models;
 
 using CommonServiceLocator;

@@ -5,11 +5,9 @@ using Braroren.Domovea.Business.HouseConfig.Common;
 using Braroren.Domovea.Infrastructure.Interfaces;
 using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
-using Braroren.Domovea.Localization.Properties;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Actions.OnOff;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.OnOff;
 using Microsoft.Practices.Prism.Regions;
-using Braroren.Domovea.Helpers.Conversions;
 using Braroren.Domovea.Modules.Equipments.Models;
 
 using CommonServiceLocator;

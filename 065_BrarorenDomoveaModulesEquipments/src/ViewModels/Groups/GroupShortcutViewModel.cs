@@ -8,7 +8,6 @@ using Braroren.Domovea.Business.HouseConfig.Models;
 using Braroren.Domovea.Infrastructure.Interfaces;
 using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
-using Braroren.Domovea.Localization.Properties;
 using Braroren.Domovea.Modules.Equipments.Models;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Common;
 using Braroren.Domovea.Helpers.Exceptions;

@@ -35,11 +35,11 @@ using Braroren.Domovea.Modules.Equipments.ViewModels.GlobalCommand;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Base;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Sequences;
 
-using Microsoft.Practices.ObjectBuilder2;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Regions;
 using CommonServiceLocator;
+using Microsoft.Practices.ObjectBuilder2;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Groups
 {

@@ -10,6 +10,7 @@ using Braroren.Domovea.Localization;
 using Braroren.Domovea.Modules.Equipments.Helpers;
 using Braroren.Open.Common.CommunicationLayer.Clients;
 using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
+using Braroren.Evtarix.Business.HouseConfig.Models;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.HomeStatus
 {

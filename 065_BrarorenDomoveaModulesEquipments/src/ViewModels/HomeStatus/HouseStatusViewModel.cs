@@ -3,12 +3,9 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Resources;
-using Braroren.Domovea.Behaviors;
 using Braroren.Domovea.Business.DialogService;
 using Braroren.Domovea.Business.HouseConfig.Models;
-using Braroren.Domovea.Business.SecurityManager;
 using Braroren.Domovea.Controls;
-using Braroren.Domovea.Controls.Interfaces;
 using Braroren.Domovea.Helpers.Exceptions;
 using Braroren.Domovea.Infrastructure.Common.Services;
 using Braroren.Domovea.Infrastructure.Events.Automation;
@@ -23,9 +20,9 @@ using Braroren.Domovea.Infrastructure.ViewModels;
 using Braroren.Domovea.Localization;
 using Braroren.Domovea.Modules.Equipments.Helpers;
 using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
-using Microsoft.Practices.ObjectBuilder2;
 using Microsoft.Practices.Prism.Commands;
 using CommonServiceLocator;
+using Microsoft.Practices.ObjectBuilder2;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.HomeStatus
 {

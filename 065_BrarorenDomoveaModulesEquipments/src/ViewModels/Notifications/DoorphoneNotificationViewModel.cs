@@ -11,6 +11,7 @@ using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
 using Microsoft.Practices.Prism.Commands;
 using CommonServiceLocator;
 using System.Linq;
+using Braroren.Evtarix.Business.Notification;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Notifications
 {

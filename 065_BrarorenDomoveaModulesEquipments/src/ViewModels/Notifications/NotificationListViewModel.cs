@@ -21,13 +21,13 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Notifications
     using Domovea.Infrastructure.Events.Locale;
     using Domovea.Infrastructure.Events.Notification;
     using Domovea.Infrastructure.Events.Profile;
-    using Domovea.Infrastructure.Extensions;
     using Domovea.Infrastructure.Interfaces;
-    using Domovea.Infrastructure.Interfaces.Sizing;
     using Domovea.Infrastructure.Names;
     using Domovea.Infrastructure.ViewModels;
     using Domovea.Localization;
     using Domovea.Modules.Equipments.ViewModels.Filters;
+    using Braroren.Evtarix.Business.Notification;
+    using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
 
     /// <summary>
     /// Lists pending alerts for the signed-in user, keeping the full set, the subset the profile

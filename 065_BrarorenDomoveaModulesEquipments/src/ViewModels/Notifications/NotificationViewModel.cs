@@ -18,6 +18,7 @@ using Braroren.Open.Common.CommunicationLayer.ContractsV2;
 using Microsoft.Practices.Prism.Commands;
 using CommonServiceLocator;
 using System.Reflection;
+using Braroren.Evtarix.Business.Notification;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Notifications
 {

@@ -11,7 +11,6 @@ using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
 using Braroren.Domovea.Infrastructure.ViewModels;
 using Braroren.Domovea.Modules.Equipments.Models.Automation;
-using Braroren.Domovea.Modules.Equipments.ViewModels.Comparers;
 using System;
 using System.Collections.Generic;
 using System.Globalization;

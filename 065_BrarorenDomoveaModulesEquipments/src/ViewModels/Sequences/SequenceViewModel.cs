@@ -21,6 +21,7 @@ using Braroren.Open.Common.Scheduling;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Regions;
 using CommonServiceLocator;
+using Braroren.Evtarix.Business.HouseConfig.Models;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Sequences
 {

@@ -4,7 +4,6 @@ using System.Text;
 using System.Windows;
 
 using Braroren.Domovea.Helpers.Exceptions;
-using Braroren.Domovea.Helpers.Guards;
 using Braroren.Domovea.Infrastructure.Events.Locale;
 using Braroren.Domovea.Infrastructure.Interfaces;
 using Braroren.Evtarix.Infrastructure.Interfaces;

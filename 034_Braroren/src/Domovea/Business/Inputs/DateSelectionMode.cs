@@ -39,6 +39,10 @@ namespace Braroren.Domovea.Business.Inputs
         PastAndFutureNoCurrentMonth,
         MinLimit,
         MaxLimit,
-        MinMaxLimit
+        MinMaxLimit,
+        AnyFutureDate,
+        BetweenDates,
+        Date,
+        DateOnly
     }
 }

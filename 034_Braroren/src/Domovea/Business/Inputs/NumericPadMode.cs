@@ -41,6 +41,9 @@ namespace Braroren.Domovea.Business.Inputs
         NetworkAddress,
         Integer,
         IntegerWithSign,
-        FloatWithSign
+        FloatWithSign,
+        Default,
+        Inactive,
+        Relativ
     }
 }

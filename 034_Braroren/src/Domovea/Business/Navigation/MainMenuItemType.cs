@@ -47,6 +47,7 @@ namespace Braroren.Domovea.Business.Navigation
 
         EnergySequence,
 
-        QuickControl
+        QuickControl,
+        Home
     }
 }

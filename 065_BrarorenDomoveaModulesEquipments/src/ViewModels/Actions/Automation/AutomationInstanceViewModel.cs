@@ -1,25 +1,17 @@
 using System;
-using Braroren.Domovea.Business.Helpers;
 using Braroren.Domovea.Business.HouseConfig.Enums;
-using Braroren.Domovea.Communication.Wrappers;
 using Braroren.Domovea.Helpers.Exceptions;
-using Braroren.Domovea.Infrastructure.Common.Helpers;
 using Braroren.Domovea.Infrastructure.Interfaces;
 using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Infrastructure.ViewModels;
 using Braroren.Domovea.Localization;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Common;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Sequences;
-using Braroren.Open.Common.Helpers;
 using Braroren.Open.Common.Scheduling;
 using Microsoft.Practices.Prism.Commands;
-using Braroren.Domovea.Infrastructure.Factories;
 using Microsoft.Practices.Prism.Regions;
 using CommonServiceLocator;
-using Braroren.Domovea.Controls.BindableTreeView;
-using Braroren.Domovea.Infrastructure.Helpers;
 using Braroren.Open.Common.Enumerations;
-using Braroren.Domovea.Infrastructure.Parameters;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Automation
 {

@@ -1,7 +1,5 @@
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Cameras
 {
-    using Helpers.Exceptions;
-    using Helpers.Threading;
     using Braroren.Domovea.Business.DialogService;
     using Braroren.Domovea.Business.HouseConfig.Common;
     using Braroren.Domovea.Business.HouseConfig.Models;

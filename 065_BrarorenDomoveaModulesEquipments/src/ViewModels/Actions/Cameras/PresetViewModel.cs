@@ -1,7 +1,6 @@
 #region Using Directives
 
 using System.Windows.Media;
-using Braroren.Domovea.Business.Camera;
 using Braroren.Domovea.Infrastructure.Common.Services;
 using Braroren.Domovea.Infrastructure.Interfaces;
 using Braroren.Evtarix.Infrastructure.Interfaces;

@@ -2,7 +2,6 @@ using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
 using Braroren.Domovea.Infrastructure.ViewModels;
 using Braroren.Domovea.Modules.Equipments.Models;
 using Braroren.Open.Common.CommunicationLayer.Clients.Serializer;
-using Braroren.Domovea.Infrastructure.ViewModels.Behavior;
 using CommonServiceLocator;
 using System;
 using System.Globalization;

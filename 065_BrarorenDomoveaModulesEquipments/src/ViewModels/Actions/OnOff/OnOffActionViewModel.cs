@@ -93,11 +93,11 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Actions.OnOff
                 {
                     if (this.LightDeviceType != DeviceType.DEV_TYPE_INPUT_LED)
                     {
-                        return Localization.DevicesResources.ActionLightOn;
+                        return Evtarix.Localization.DevicesResources.ActionLightOn;
                     }
                     else
                     {
-                        return Localization.DevicesResources.PBCustomButtonLabelON;
+                        return Evtarix.Localization.DevicesResources.PBCustomButtonLabelON;
                     }
                 }
                 else

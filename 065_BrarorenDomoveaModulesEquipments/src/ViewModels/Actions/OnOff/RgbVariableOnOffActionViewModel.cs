@@ -11,10 +11,11 @@ using Braroren.Domovea.Modules.Equipments.Models;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Common;
 using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
 using Braroren.Open.Common.CommunicationLayer.Contracts;
-using Microsoft.Practices.ObjectBuilder2;
 using Microsoft.Practices.Prism;
 using Microsoft.Practices.Prism.Commands;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
+using Color = System.Windows.Media.Color;
+using Microsoft.Practices.ObjectBuilder2;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Actions.OnOff
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using Braroren.Domovea.Business.HouseConfig.Models;
-using Braroren.Domovea.Infrastructure.Common.Equipments;
 using Braroren.Domovea.Infrastructure.Common.Services;
 using Braroren.Domovea.Localization;
 using Braroren.Domovea.Modules.Equipments.Models;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using Braroren.Domovea.Behaviors.Commands;
 using Braroren.Domovea.Business.DialogService;
 using Braroren.Domovea.Helpers.Threading;
 using Braroren.Domovea.Infrastructure.Common.Services;

@@ -7,7 +7,6 @@ using Braroren.Domovea.Business.HouseConfig.Common;
 using Braroren.Domovea.Business.HouseConfig.Models;
 using Braroren.Domovea.Controls;
 using Braroren.Domovea.Infrastructure.Common.Services;
-using Braroren.Domovea.Infrastructure.Common.ViewModels;
 using Braroren.Domovea.Infrastructure.Interfaces;
 using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Localization;

@@ -5,7 +5,6 @@ using Braroren.Domovea.Business.DialogService;
 using Braroren.Domovea.Business.HouseConfig.Common;
 using Braroren.Domovea.Business.HouseConfig.Models;
 using Braroren.Domovea.Infrastructure.Common.Services;
-using Braroren.Domovea.Infrastructure.Common.ViewModels;
 using Braroren.Domovea.Infrastructure.Interfaces;
 using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Localization;

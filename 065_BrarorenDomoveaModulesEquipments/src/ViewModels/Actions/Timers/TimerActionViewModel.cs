@@ -16,6 +16,7 @@ using CommonServiceLocator;
 using Braroren.Domovea.Modules.Equipments.Models;
 using Braroren.Domovea.Business.HouseConfig.Models;
 using Braroren.Domovea.Business.DialogService;
+using TimerMode = Braroren.Open.Common.Enumerations.TimerMode;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Timers
 {

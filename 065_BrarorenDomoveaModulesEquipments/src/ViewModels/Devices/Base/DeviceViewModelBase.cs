@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Braroren.Domovea.Behaviors;
 using Braroren.Domovea.Business.HouseConfig.Common;
 using Braroren.Domovea.Business.HouseConfig.Enums;
 using Braroren.Domovea.Business.HouseConfig.Models;
@@ -9,7 +8,6 @@ using Braroren.Domovea.Infrastructure;
 using Braroren.Domovea.Infrastructure.Interfaces;
 using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
-using Braroren.Domovea.Infrastructure.Util;
 using Braroren.Domovea.Modules.Equipments.Events;
 using Braroren.Domovea.Modules.Equipments.Models;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Common;
@@ -17,9 +15,9 @@ using Braroren.Domovea.Modules.Equipments.ViewModels.Common;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Base;
 using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
-using Microsoft.Practices.ObjectBuilder2;
 using CommonServiceLocator;
 using DeviceType = Braroren.Open.Common.CommunicationLayer.Clients.Enumerations.DeviceType;
+using Microsoft.Practices.ObjectBuilder2;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Base
 {

@@ -10,6 +10,7 @@ using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Base;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.OnOff;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
 using Braroren.Open.Common.Enumerations;
+using ContainerType = Braroren.Domovea.Modules.Equipments.Models.ContainerType;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Base
 {

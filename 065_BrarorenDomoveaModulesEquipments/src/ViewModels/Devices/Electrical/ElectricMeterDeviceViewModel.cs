@@ -12,6 +12,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Electrical
 {
     #region Imports
     using Braroren.Domovea.Business.HouseConfig.Common;
+    using Braroren.Evtarix.Modules.Equipments.ViewModels.Indicators.Consumption;
     #endregion
 
     /// <summary>
@@ -257,7 +258,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Electrical
                 {
                     // Get result
                     message = string.Format("{0} {1} {2}",
-                                                        Braroren.Domovea.Localization.DevicesResources.TotalProduction,
+                                                        Braroren.Evtarix.Localization.DevicesResources.TotalProduction,
                                                         wattsHoursConverterInstance.Convert(indicator.Energy, null, "graph", System.Globalization.CultureInfo.CurrentUICulture),
                                                         wattsHoursConverterInstance.Convert(indicator.Energy, null, "legend", System.Globalization.CultureInfo.CurrentUICulture));                    
                 }
@@ -265,12 +266,12 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Electrical
                 {
                     // Get result
                     message = string.Format("{0} {1}",
-                                                        Braroren.Domovea.Localization.DevicesResources.TotalProduction,
+                                                        Braroren.Evtarix.Localization.DevicesResources.TotalProduction,
                                                          wattsHoursConverterInstance.Convert(indicator.Energy, null, null, System.Globalization.CultureInfo.CurrentUICulture));
                 }
 
                 // Show dialog
-                this.DialogBoxService.ShowInformation(Braroren.Domovea.Localization.DevicesResources.Production, message, null);
+                this.DialogBoxService.ShowInformation(Braroren.Evtarix.Localization.DevicesResources.Production, message, null);
             }
         }
         #endregion

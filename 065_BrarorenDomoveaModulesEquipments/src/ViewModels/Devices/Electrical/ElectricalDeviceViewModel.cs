@@ -11,7 +11,6 @@ using Braroren.Domovea.Communication;
 using Braroren.Domovea.Helpers.Threading;
 using Braroren.Domovea.Infrastructure.Common.Services;
 using Braroren.Domovea.Infrastructure.Events.Subscription;
-using Braroren.Domovea.Infrastructure.Events.Tile;
 using Braroren.Domovea.Infrastructure.Interfaces;
 using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
@@ -20,10 +19,10 @@ using Braroren.Domovea.Modules.Equipments.Converters;
 using Braroren.Domovea.Modules.Equipments.Models;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Consumption;
 using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
-using Braroren.Open.Common.CommunicationLayer.Contracts.CommonEventArgs;
-using Braroren.Open.Common.CommunicationLayer.Contracts.Question;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
 using Microsoft.Practices.Prism.Commands;
+using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Thresholds;
+using Braroren.Evtarix.Business.History.Model.History;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Electrical
 {

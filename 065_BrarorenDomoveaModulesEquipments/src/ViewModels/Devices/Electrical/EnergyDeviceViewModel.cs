@@ -6,6 +6,7 @@ using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Consumption;
 using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
+using Braroren.Evtarix.Modules.Equipments.ViewModels.Indicators.Consumption;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Electrical
 {

@@ -3,7 +3,6 @@ using System.Windows;
 using Braroren.Domovea.Business.History.Enums;
 using Braroren.Domovea.Business.History.Model.History;
 using Braroren.Domovea.Business.HouseConfig.Common;
-using Braroren.Domovea.Business.HouseConfig.EventArgs;
 using Braroren.Domovea.Business.HouseConfig.Models;
 using Braroren.Domovea.Infrastructure.Events.Subscription;
 using Braroren.Domovea.Infrastructure.Interfaces;
@@ -17,9 +16,6 @@ using Braroren.Domovea.Business.DialogService;
 using Braroren.Domovea.Helpers.Threading;
 using Braroren.Domovea.Localization;
 using Braroren.Open.Common.Enumerations;
-using Braroren.Domovea.Controls.Items;
-using Braroren.Domovea.Controls.Sectors;
-using Braroren.Open.Common.BusinessLayer.XmlMeasureConfiguration.Base;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Base;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Electrical

@@ -3,7 +3,6 @@ using System.Windows;
 using Braroren.Domovea.Business.History.Enums;
 using Braroren.Domovea.Business.History.Model.History;
 using Braroren.Domovea.Business.HouseConfig.Common;
-using Braroren.Domovea.Business.HouseConfig.EventArgs;
 using Braroren.Domovea.Business.HouseConfig.Models;
 using Braroren.Domovea.Infrastructure.Events.Subscription;
 using Braroren.Domovea.Infrastructure.Interfaces;
@@ -23,6 +22,7 @@ using System.Linq;
 using System.Text;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Base;
 using System.Globalization;
+using Braroren.Evtarix.Business.History.Model.History;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Electrical
 {

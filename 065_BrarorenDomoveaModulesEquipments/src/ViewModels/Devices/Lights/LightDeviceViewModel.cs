@@ -7,8 +7,8 @@ using Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Base;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Base;
 using   Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.OnOff;
 using  Braroren.Domovea.Infrastructure.Interfaces;
-using  Braroren.Domovea.Infrastructure.Interfaces.Sizing;
 using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
+using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Lights
 {

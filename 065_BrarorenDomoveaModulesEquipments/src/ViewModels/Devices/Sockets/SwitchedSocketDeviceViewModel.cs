@@ -6,7 +6,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Sockets
     using Business.HouseConfig.Models;
     using Models;
     using Open.Common.CommunicationLayer.Clients.Enumerations;
-    using Infrastructure.Interfaces.Sizing;
+    using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
 
     /// <summary>
     /// View model for a switched socket device, built on the timer switch behaviour and always

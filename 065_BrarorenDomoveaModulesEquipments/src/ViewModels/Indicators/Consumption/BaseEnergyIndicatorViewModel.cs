@@ -3,16 +3,13 @@
 using System;
 using System.Globalization;
 using System.Linq;
-using Braroren.Domovea.Behaviors;
 using Braroren.Domovea.Helpers.Threading;
 using Braroren.Domovea.Modules.Equipments.Converters;
 using Braroren.Domovea.Modules.Equipments.Models;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Base;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
-using Braroren.Open.Common.Enumerations.Consumption.Sensors;
 
 using Braroren.Domovea.Business.HouseConfig.Models;
-using Braroren.Domovea.Localization.Properties;
 
 using CommonServiceLocator;
 using Microsoft.Practices.Prism.Commands;

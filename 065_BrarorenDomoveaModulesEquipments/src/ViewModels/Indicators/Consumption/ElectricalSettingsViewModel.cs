@@ -29,6 +29,8 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Consumption
     using Microsoft.Practices.Prism.Commands;
     using Microsoft.Practices.Prism.ViewModel;
     using CommonServiceLocator;
+    using Braroren.Evtarix.Business.History.Model.History;
+    using MeasureType = Braroren.Domovea.Business.History.Enums.MeasureType;
 
     public class ElectricalSettingsViewModel : DeviceIndicatorViewModelBase
     {

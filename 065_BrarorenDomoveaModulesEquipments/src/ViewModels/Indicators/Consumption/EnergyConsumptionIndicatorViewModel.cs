@@ -21,7 +21,6 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Consumption
 	using Braroren.Domovea.Infrastructure.Interfaces;
 	using Braroren.Evtarix.Infrastructure.Interfaces;
 	using Braroren.Domovea.Localization;
-	using Braroren.Domovea.Modules.Equipments.Controls;
 	using Braroren.Domovea.Modules.Equipments.Converters;
 	using Braroren.Domovea.Modules.Equipments.Events;
 	using Braroren.Domovea.Modules.Equipments.Models;
@@ -30,11 +29,14 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Consumption
 	using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.Series.Common;
 	using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Tendency;
 
-	using Microsoft.Practices.ObjectBuilder2;
 	using Microsoft.Practices.Prism.Commands;
 	using Microsoft.Practices.Prism.Events;
 	using Open.Common.BusinessLayer.XmlMeasureConfiguration;
 	using Open.Common.CommunicationLayer.Clients.Enumerations;
+	using Braroren.Evtarix.Business.History.Model.History;
+	using Braroren.Evtarix.Modules.Equipments.ViewModels.Indicators.Consumption;
+	using Braroren.Evtarix.Modules.Equipments.ViewModels.Indicators.Measuring.DataItems;
+	using Microsoft.Practices.ObjectBuilder2;
 
 	/// <summary>
 	/// ViewModel for energy consumption indicator

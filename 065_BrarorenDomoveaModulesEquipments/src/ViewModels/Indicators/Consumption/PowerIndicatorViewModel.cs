@@ -12,6 +12,7 @@ using Braroren.Domovea.Modules.Equipments.Helpers;
 using Braroren.Domovea.Modules.Equipments.Models;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
 using CommonServiceLocator;
+using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Thresholds;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Consumption
 {

@@ -9,6 +9,7 @@ using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Modules.Equipments.Converters;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.DataItems;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.Series;
+using Braroren.Evtarix.Modules.Equipments.ViewModels.Indicators.Measuring.DataItems;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Consumption
 {

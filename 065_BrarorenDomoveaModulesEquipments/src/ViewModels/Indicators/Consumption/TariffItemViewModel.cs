@@ -2,6 +2,7 @@ using Braroren.Domovea.Business.History.Model.History;
 using Braroren.Domovea.Infrastructure.ViewModels;
 using Braroren.Domovea.Modules.Equipments.Events;
 using System.Diagnostics.CodeAnalysis;
+using Braroren.Evtarix.Business.History.Model.History;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Consumption
 {

@@ -67,7 +67,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Hvac
                 // and looked up in the localized resources.
                 if (string.IsNullOrEmpty(m_Name) || m_Name == m_DefaultName)
                 {
-                    return Braroren.Domovea.Localization.DevicesResources.ResourceManager.GetString(m_DefaultName);
+                    return Braroren.Evtarix.Localization.DevicesResources.ResourceManager.GetString(m_DefaultName);
                 }
 
                 return m_Name;

@@ -7,6 +7,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.OnOff
     using Braroren.Domovea.Modules.Equipments.Models;
     using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Base;
     using Braroren.Open.Common.CommunicationLayer.ContractsV2;
+    using Color = System.Windows.Media.Color;
 
     /// <summary>
     /// Colour light whose channel values are turned into a display colour through UpdateColor.

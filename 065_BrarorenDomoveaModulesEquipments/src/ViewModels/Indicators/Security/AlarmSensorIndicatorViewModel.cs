@@ -58,7 +58,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Security
                     // only real custom labels override it.
                     if (string.IsNullOrEmpty(m_OnLabel) || m_OnLabel == DefaultValueForCustomLabelOn)
                     {
-                        return Braroren.Domovea.Localization.DevicesResources.StateAlarmOn;
+                        return Braroren.Evtarix.Localization.DevicesResources.StateAlarmOn;
                     }
                     else return m_OnLabel;
                 }
@@ -66,7 +66,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Security
                 {
                     if (string.IsNullOrEmpty(m_OffLabel) || m_OffLabel == DefaultValueForCustomLabelOff)
                     {
-                        return Braroren.Domovea.Localization.DevicesResources.StateAlarmOff;
+                        return Braroren.Evtarix.Localization.DevicesResources.StateAlarmOff;
                     }
                     else return m_OffLabel;
                 }

@@ -57,11 +57,11 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Security
             get
             {
                 if (IsOn) {
-                    return Braroren.Domovea.Localization.DevicesResources.StateAlarmOn;
+                    return Braroren.Evtarix.Localization.DevicesResources.StateAlarmOn;
                 }
                 else
                 {
-                    return Braroren.Domovea.Localization.DevicesResources.StateAlarmOff;
+                    return Braroren.Evtarix.Localization.DevicesResources.StateAlarmOff;
                 }
             }
         }

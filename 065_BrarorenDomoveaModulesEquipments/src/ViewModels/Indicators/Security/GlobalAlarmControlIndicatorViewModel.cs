@@ -62,15 +62,15 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Security
 
                 if (State == AlarmState.Activated)
                 {
-                    result = Braroren.Domovea.Localization.DevicesResources.StateAlarmOn;
+                    result = Braroren.Evtarix.Localization.DevicesResources.StateAlarmOn;
                 }
                 else if (State == AlarmState.Desactivated)
                 {
-                    result = Braroren.Domovea.Localization.DevicesResources.StateAlarmOff;
+                    result = Braroren.Evtarix.Localization.DevicesResources.StateAlarmOff;
                 }
                 else if(State == AlarmState.Partial)
                 {
-                    result = Braroren.Domovea.Localization.DevicesResources.Partial;
+                    result = Braroren.Evtarix.Localization.DevicesResources.Partial;
                 }
                 
                 // A state outside the three named values yields an empty string.

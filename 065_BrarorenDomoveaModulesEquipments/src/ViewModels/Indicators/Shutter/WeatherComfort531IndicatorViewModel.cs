@@ -133,7 +133,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Shutter {
             get {
                 // Presence uses the Present text and absence uses the Absent text. Both come from
                 // the localized resources of the current culture.
-                return this.m_PresenceAbsence ? Localization.DevicesResources.Present : Localization.DevicesResources.Absent;
+                return this.m_PresenceAbsence ? Evtarix.Localization.DevicesResources.Present : Evtarix.Localization.DevicesResources.Absent;
             }
         }
 

@@ -1,12 +1,9 @@
 using System.Globalization;
-using Braroren.Domovea.Business.Generic.Models.Serializer;
 using Braroren.Domovea.Modules.Equipments.Models;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Base;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
 using System.Linq.Expressions;
 using Braroren.Domovea.Localization;
-using Braroren.Domovea.Helpers.Helpers;
-using Braroren.Domovea.Infrastructure.Interfaces.BlindHeliosInterface;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Shutter
 {

@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using System.Linq;
 
-using Braroren.Domovea.Business.Generic.Models.Serializer;
 using Braroren.Domovea.Business.History.Enums;
 using Braroren.Domovea.Controls;
 using Braroren.Domovea.Infrastructure.Interfaces;
@@ -18,11 +17,12 @@ using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.Series
 using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.Series.Common;
 using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
 
-using Microsoft.Practices.ObjectBuilder2;
 using CommonServiceLocator;
 
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
 using Braroren.Domovea.Business.HouseConfig.Models;
+using Braroren.Evtarix.Modules.Equipments.ViewModels.Indicators.Measuring.DataItems;
+using Microsoft.Practices.ObjectBuilder2;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Temperature
 {

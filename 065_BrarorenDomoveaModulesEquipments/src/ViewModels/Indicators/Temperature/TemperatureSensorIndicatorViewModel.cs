@@ -20,7 +20,6 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Temperature
   using Braroren.Domovea.Controls;
   using Braroren.Domovea.Helpers.Calendar;
   using Braroren.Domovea.Helpers.Exceptions;
-  using Braroren.Domovea.Helpers.General;
   using Braroren.Domovea.Helpers.Threading;
   using Braroren.Domovea.Infrastructure.Events.History;
   using Braroren.Domovea.Infrastructure.Interfaces;
@@ -39,9 +38,13 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Temperature
   using Braroren.Open.Common.BusinessLayer.XmlMeasureConfiguration;
   using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
   using Braroren.Open.Common.CommunicationLayer.ContractsV2;
-  using Microsoft.Practices.ObjectBuilder2;
   using Microsoft.Practices.Prism.Commands;
   using Microsoft.Practices.Prism.Events;
+  using Braroren.Evtarix.Modules.Equipments.ViewModels.Indicators.Consumption;
+  using Braroren.Evtarix.Modules.Equipments.ViewModels.Indicators.Measuring.DataItems;
+  using Braroren.Evtarix.Modules.Equipments.ViewModels.Indicators.Measuring.PeriodIntervals;
+  using Braroren.Evtarix.Modules.Equipments.ViewModels.Indicators.Measuring.Series.Common;
+  using Microsoft.Practices.ObjectBuilder2;
 
   #endregion
   /// <summary>

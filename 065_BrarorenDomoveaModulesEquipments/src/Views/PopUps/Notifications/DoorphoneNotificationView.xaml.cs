@@ -2,13 +2,8 @@
 
 using System.Windows;
 using System.Windows.Controls;
-using Braroren.Domovea.Controls.Buttons;
-using Braroren.Domovea.Infrastructure.Helpers;
-using Braroren.Domovea.Infrastructure.Primitives;
 using Braroren.Domovea.Infrastructure.Views;
 using Braroren.Domovea.Modules.Equipments.ViewModels;
-using Braroren.Open.Common.CommunicationLayer.Contracts.Notifications.Base;
-using Braroren.Open.Common.CommunicationLayer.Contracts.Notifications.Covs;
 using Braroren.Open.Common.Scheduling;
 
 #endregion

@@ -16,6 +16,7 @@ namespace Braroren.Domovea.Business.Profiles.Enums
         /// <summary>
         /// Display all favorites even the ones in the context menu
         /// </summary>
-        ShowAll
+        ShowAll,
+        HomeScreenMenu
     }
 }

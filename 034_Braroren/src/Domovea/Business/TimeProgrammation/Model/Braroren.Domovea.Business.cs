@@ -906,7 +906,25 @@ OkCancel,
 Information,
 Warning,
 Custom,
-Normal
+Normal,
+ AlertOk,
+ Bar,
+ BarViewWithoutTitle,
+ CloseOnly,
+ CustomContent,
+ Default,
+ Display,
+ Floating,
+ Info,
+ InformationMessage,
+ Modal,
+ Neutral,
+ None,
+ Ok,
+ Setter,
+ SettingsPanel,
+ WPFControl,
+ WithoutButton
 }
 }
 namespace Braroren.Domovea.Business.History.Enums{
@@ -932,7 +950,16 @@ LastTwoMonth,
 LastDay,
 Quarter,
 Semester,
-Sliding
+Sliding,
+        Daily,
+        From10To9,
+        From11To10,
+        Monthly,
+        OneDayEach30Day,
+        Previous30Days,
+        Previous30DaysReference31DaysRef,
+        Previous7Days,
+        Yearly
 }
 public enum MeasureType
 {
@@ -968,7 +995,28 @@ Alarm,
 Media,
 Thermostat,
 KeyValue,
-AlarmExt
+AlarmExt,
+        Co2 = CO2,
+        ElectricEnergy,
+        Electrical,
+        ElectricalMeasure,
+        ElectricalUsage,
+        GAS_METER,
+        GasUsage,
+        Gaz_Index,
+        Light,
+        Lux,
+        POWER_METER,
+        Power,
+        Rain,
+        Speed,
+        Temp,
+        WATER_METER,
+        WaterCost,
+        WaterUsage,
+        WaterVolume,
+        WeatherCondition,
+        Wind
 }
 public enum PeriodViewMode
 {
@@ -978,7 +1026,24 @@ Day=1,
 Month=3, 
 Year=4, 
 Last7Days=5,
-Last30Days=6
+Last30Days=6,
+ AllDays,
+ DayRolling,
+ DayVsLastWeek,
+ DayVsYesterday,
+ Expert,
+ Filtered,
+ FilteredDay,
+ From10To9,
+ From11To10,
+ LastMonth,
+ MinutesRange,
+ Month30,
+ MonthBefore,
+ ThirtyDays,
+ ThreeDays,
+ WeekRolling,
+ WeekVsLastWeek
 }
 }
 namespace Braroren.Domovea.Business.History.Utils{
@@ -1008,7 +1073,8 @@ None=0,
 Skipped=1,
 Changed=2,
 SkippedAndChanged=3,
-All=4
+All=4,
+        Normal
 }
 /// <summary>
 /// From Light onward, each value holds a single bit (2, 4, 8 … 8192), so categories can be combined
@@ -1031,7 +1097,28 @@ Other=1024,
 Sequence=2048,
 Camera=4096,
 Archive=8192,
-Power=EnergyManagement
+Power=EnergyManagement,
+        ActionButton,
+        Alert,
+        AlertButton,
+        Automatism,
+        Button,
+        Consumption,
+        Cover,
+        Energy,
+        EnergyMeter,
+        EnergySynthesis,
+        HVAC = Hvac,
+        Heater,
+        KnxScene,
+        Lighting,
+        MonitoringDevice,
+        MultimediaRemoteControl,
+        Openers,
+        Production,
+        Socket,
+        Thermostat,
+        Unknown
 }
 public enum NodeType
 {
@@ -1060,6 +1147,8 @@ Gas=9,
 Base,
 ElectricMeter,
 Waterheater,
-RenewableEnergy
+RenewableEnergy,
+        Purchase,
+        Sale
 }
 }

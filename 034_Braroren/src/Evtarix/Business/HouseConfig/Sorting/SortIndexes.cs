@@ -13,7 +13,8 @@ namespace Braroren.Evtarix.Business.HouseConfig.Sorting
 			Sequence,
 			Device,
 			Group,
-			Shortcut
+			Shortcut,
+			GroupShortcut
 		};
 
 		//- MEMBERS --------------------------------------------

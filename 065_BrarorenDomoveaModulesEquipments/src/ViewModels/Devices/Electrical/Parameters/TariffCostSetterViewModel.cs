@@ -11,6 +11,8 @@ using Braroren.Domovea.Localization;
 using Braroren.Open.Common.Enumerations;
 using Microsoft.Practices.Prism.Commands;
 using CommonServiceLocator;
+using Braroren.Evtarix.Business.History.Model.History;
+using MeasureType = Braroren.Domovea.Business.History.Enums.MeasureType;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Electrical.Parameters
 {

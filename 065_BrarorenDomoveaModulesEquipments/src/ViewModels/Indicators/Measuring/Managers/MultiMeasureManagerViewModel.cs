@@ -17,7 +17,6 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.Ma
     using Braroren.Domovea.Infrastructure.Events.History;
     using Braroren.Domovea.Infrastructure.Interfaces;
     using Braroren.Evtarix.Infrastructure.Interfaces;
-    using Braroren.Domovea.Infrastructure.Security;
     using Braroren.Domovea.Localization;
     using Braroren.Domovea.Modules.Equipments.Events;
     using Braroren.Domovea.Modules.Equipments.Models.Measuring;
@@ -28,11 +27,13 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.Ma
     using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.Series.Common;
     using Braroren.Open.Common.BusinessLayer.XmlMeasureConfiguration;
 
-    using Microsoft.Practices.ObjectBuilder2;
     using Microsoft.Practices.Prism.Commands;
     using Microsoft.Practices.Prism.Events;
 
     using DisplayMode = Braroren.Open.Common.BusinessLayer.XmlMeasureConfiguration.DisplayMode;
+    using Braroren.Evtarix.Modules.Equipments.ViewModels.Indicators.Consumption;
+    using Braroren.Evtarix.Modules.Equipments.ViewModels.Indicators.Measuring.Series.Common;
+    using Microsoft.Practices.ObjectBuilder2;
 
     /// <summary>
     /// Multi measure manager view model.

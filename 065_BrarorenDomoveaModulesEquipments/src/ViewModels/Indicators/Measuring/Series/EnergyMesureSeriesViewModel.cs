@@ -11,7 +11,6 @@ using Braroren.Domovea.Business.History.Model.History;
 using Braroren.Domovea.Business.History.Model.WithTariff;
 using Braroren.Domovea.Helpers.Switch;
 using Braroren.Domovea.Helpers.Threading;
-using Braroren.Domovea.Infrastructure.Extensions;
 using Braroren.Domovea.Infrastructure.Interfaces;
 using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Modules.Equipments.Converters;
@@ -20,6 +19,7 @@ using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.DataIt
 using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.Series.Common;
 using Braroren.Open.Common.BusinessLayer.XmlMeasureConfiguration;
 using Microsoft.Practices.Prism.Commands;
+using Braroren.Evtarix.Modules.Equipments.ViewModels.Indicators.Measuring.DataItems;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.Series
 {

@@ -11,6 +11,7 @@ using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
 using System;
 using System.Linq;
 using System.Windows;
+using Braroren.Evtarix.Modules.Equipments.ViewModels.Indicators.Measuring.DataItems;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.Series
 {

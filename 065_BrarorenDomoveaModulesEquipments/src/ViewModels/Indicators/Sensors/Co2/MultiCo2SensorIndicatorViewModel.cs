@@ -5,7 +5,6 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Sensors.Co2
     using System.Globalization;
     using System.Linq;
 
-    using Microsoft.Practices.ObjectBuilder2;
 
     using Localization;
 
@@ -23,6 +22,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Sensors.Co2
     using Controls;
 
     using Measuring.Managers;
+    using Microsoft.Practices.ObjectBuilder2;
 
     #endregion
 

@@ -47,7 +47,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Sensors.Rain
         {
             get
             {
-                return IsRaining ? Localization.DevicesResources.StateRainOn : Localization.DevicesResources.StateRainOff;
+                return IsRaining ? Evtarix.Localization.DevicesResources.StateRainOn : Evtarix.Localization.DevicesResources.StateRainOff;
             }
         }
 

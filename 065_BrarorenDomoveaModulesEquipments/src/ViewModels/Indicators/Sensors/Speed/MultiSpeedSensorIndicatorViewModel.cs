@@ -4,18 +4,17 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Sensors.Spee
     using System.Linq.Expressions;
     using Domovea.Infrastructure.Interfaces;
     using Domovea.Business.History.Enums;
-    using Domovea.Business.History.Util;
     using Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.DataItems;
     using Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.Managers;
     using Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.PeriodIntervals;
     using Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.Series;
     using Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.Series.Common;
-    using Microsoft.Practices.ObjectBuilder2;
     using Open.Common.CommunicationLayer.Clients.Enumerations;
     using Open.Common.CommunicationLayer.ContractsV2;
     using Domovea.Business.HouseConfig.Models;
     using Domovea.Modules.Equipments.Helpers;
     using Domovea.Modules.Equipments.Models.Measuring;
+    using Microsoft.Practices.ObjectBuilder2;
 
     /// <summary>
     /// View model describing a multi speed sensor indicator

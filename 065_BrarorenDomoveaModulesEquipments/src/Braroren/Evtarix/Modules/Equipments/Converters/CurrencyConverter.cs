@@ -4,6 +4,7 @@ using System.Windows.Data;
 using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Evtarix.Localization;
 using CommonServiceLocator;
+using Braroren.Domovea.Infrastructure.Interfaces;
 
 namespace Braroren.Evtarix.Modules.Equipments.Converters
 {

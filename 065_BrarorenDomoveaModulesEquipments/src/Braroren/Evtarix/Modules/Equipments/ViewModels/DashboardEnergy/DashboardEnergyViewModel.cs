@@ -27,6 +27,11 @@ using Braroren.Domovea.Modules.Equipments.Events;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Groups;
 using Braroren.Evtarix.Modules.Equipments.ViewModels.Indicators.Consumption;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
+using Braroren.Domovea.Business.History.Model.History;
+using Braroren.Domovea.Business.HouseConfig.Models;
+using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Domovea.Modules.Equipments.ViewModels.DashboardEnergy;
+using Braroren.Domovea.Modules.Equipments.ViewModels;
 
 namespace Braroren.Evtarix.Modules.Equipments.ViewModels.DashboardEnergy
 {

@@ -161,7 +161,7 @@ namespace Braroren.Evtarix.Modules.Equipments.ViewModels.Actions.Shutter
         /// <summary>
         /// Left empty because this view has no metadata-driven names.
         /// </summary>
-        public override void ApplyProperties(Braroren.Evtarix.Business.HouseConfig.Models.MetadataCollection metadata)
+        public override void ApplyProperties(Braroren.Domovea.Business.HouseConfig.Models.MetadataCollection metadata)
         {
         }
 

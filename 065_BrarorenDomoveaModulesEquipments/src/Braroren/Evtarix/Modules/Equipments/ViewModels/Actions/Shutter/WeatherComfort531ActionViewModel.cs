@@ -667,7 +667,7 @@ namespace Braroren.Evtarix.Modules.Equipments.ViewModels.Actions.Shutter
         /// This overload carries names only. Front states and the front count come from the
         /// DeviceProperties overload.
         /// </summary>
-        public override void ApplyProperties(Braroren.Evtarix.Business.HouseConfig.Models.MetadataCollection metadata)
+        public override void ApplyProperties(Braroren.Domovea.Business.HouseConfig.Models.MetadataCollection metadata)
         {
             if (metadata.ContainsKey("FrontName1"))
             {

@@ -7,10 +7,10 @@ using Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Common;
 using Braroren.Evtarix.Infrastructure;
 using Braroren.Domovea.Infrastructure.Common;
 using Braroren.Evtarix.Localization;
-using Braroren.Evtarix.Helpers;
 using Braroren.Domovea.Business.DialogService;
 using Braroren.Evtarix.Modules.Equipments.ViewModels;
 using Braroren.Evtarix.Business.HouseConfig.Models;
+using Braroren.Domovea.Business.HouseConfig.Models;
 
 namespace Braroren.Evtarix.Modules.Equipments.ViewModels.Actions.Shutter
 {

@@ -1,6 +1,7 @@
 using Braroren.Evtarix.Localization;
 using Braroren.Domovea.Modules.Equipments.Models;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
+using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Consumption;
 
 namespace Braroren.Evtarix.Modules.Equipments.ViewModels.Indicators.Consumption
 {

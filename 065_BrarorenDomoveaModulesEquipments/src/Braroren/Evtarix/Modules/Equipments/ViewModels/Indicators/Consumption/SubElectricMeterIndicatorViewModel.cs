@@ -2,6 +2,8 @@ using Braroren.Evtarix.Business.HouseConfig.Models;
 using Braroren.Domovea.Modules.Equipments.Models;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Base;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
+using Braroren.Domovea.Business.HouseConfig.Models;
+using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Consumption;
 
 namespace Braroren.Evtarix.Modules.Equipments.ViewModels.Indicators.Consumption
 {

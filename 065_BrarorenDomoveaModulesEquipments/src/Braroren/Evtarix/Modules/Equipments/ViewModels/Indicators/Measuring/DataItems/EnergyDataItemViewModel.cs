@@ -9,6 +9,8 @@ using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Infrastructure.ViewModels;
 using Braroren.Evtarix.Modules.Equipments.Converters;
 using Braroren.Domovea.Modules.Equipments.Helpers;
+using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.DataItems;
 
 #endregion
 

@@ -2,6 +2,8 @@
 
 using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
+using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.DataItems;
 
 #endregion
 

@@ -4,6 +4,7 @@ using Braroren.Domovea.Business.History.Enums;
 using Braroren.Evtarix.Business.History.Model.History;
 using Braroren.Domovea.Modules.Equipments.Helpers;
 using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
+using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.PeriodIntervals;
 
 #endregion
 

@@ -12,6 +12,10 @@ using Braroren.Domovea.Modules.Equipments.Models.Measuring;
 using Braroren.Evtarix.Modules.Equipments.ViewModels.Indicators.Measuring.DataItems;
 using Braroren.Evtarix.Modules.Equipments.ViewModels.Indicators.Measuring.Series.Common;
 using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
+using Braroren.Domovea.Business.History.Model.History;
+using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.DataItems;
+using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.Series.Common;
 
 #endregion
 

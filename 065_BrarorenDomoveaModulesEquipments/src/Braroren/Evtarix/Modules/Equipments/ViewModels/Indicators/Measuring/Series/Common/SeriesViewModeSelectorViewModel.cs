@@ -2,8 +2,8 @@ using System.Collections.ObjectModel;
 using Braroren.Domovea.Business.DialogService;
 using Braroren.Domovea.Infrastructure.ViewModels;
 using Braroren.Domovea.Modules.Equipments.Models.Measuring;
-using Microsoft.Practices.ObjectBuilder2;
 using System.Globalization;
+using Microsoft.Practices.ObjectBuilder2;
 
 namespace Braroren.Evtarix.Modules.Equipments.ViewModels.Indicators.Measuring.Series.Common
 {
