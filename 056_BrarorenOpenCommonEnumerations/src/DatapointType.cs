@@ -50,7 +50,7 @@ namespace Braroren.Open.Common.Enumerations
         DPT_TimeOfDay = DatapointType10,
         DPT_Date = DatapointType11,
         DPT_Combined_Information = DatapointType19,
-        Atm,
+        Atm = DatapointType5_Percent + 1,
         Counter,
         Datetime,
         EnergyRate,

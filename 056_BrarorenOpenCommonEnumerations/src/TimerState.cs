@@ -9,6 +9,6 @@ namespace Braroren.Open.Common.Enumerations
         TimerIsRunning,
         EndOfTimer,
         TimerOff = TimerNotRunning,
-        Start
+        Start = EndOfTimer + 1
     }
 }

@@ -22,7 +22,7 @@ namespace Braroren.Open.Common.Enumerations
         MOVEDONE = Moved,
         NONE = None,
         SKIP = Skipped,
-        MoveForward,
+        MoveForward = SkippedOnHouseStatusChange + 1,
         Remove
     }
 }

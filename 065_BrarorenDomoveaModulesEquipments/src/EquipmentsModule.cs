@@ -27,6 +27,7 @@ namespace Braroren.Domovea.Modules.Equipments
     using Braroren.Domovea.Modules.Equipments.Views.PopUps.Notifications;
     using Braroren.Domovea.Modules.Equipments.Views.Sequences;
     using Braroren.Domovea.Infrastructure.Views;
+    using Braroren.Evtarix.Modules.Equipments.ViewModels.DashboardEnergy;
 
 	/// <summary>
 	/// Equipments module.

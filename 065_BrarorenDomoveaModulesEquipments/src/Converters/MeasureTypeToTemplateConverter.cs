@@ -68,7 +68,7 @@ namespace Braroren.Domovea.Modules.Equipments.Converters
                     case MeasureType.Energy:
                         template = EnergyTemplate;
                         break;
-                    case MeasureType.Co2:
+                    case MeasureType.CO2:
                         template = Co2Template;
                         break;
                     case MeasureType.Humidity:

@@ -1,4 +1,5 @@
 using Braroren.Domovea.Localization;
+using Braroren.Evtarix.Localization;
 
 namespace Braroren.Domovea.Modules.Equipments.Helpers
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Controls;
 using Braroren.Domovea.Localization;
+using Braroren.Evtarix.Localization;
 
 namespace Braroren.Domovea.Modules.Equipments.Helpers
 {

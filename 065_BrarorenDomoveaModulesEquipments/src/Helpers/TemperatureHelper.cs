@@ -1,6 +1,7 @@
 using Braroren.Domovea.Localization;
 using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
 using System;
+using Braroren.Evtarix.Localization;
 
 namespace Braroren.Domovea.Modules.Equipments.Helpers
 {

@@ -3,6 +3,7 @@ using System.Windows.Controls;
 using Braroren.Domovea.Business.History.Enums;
 using Braroren.Domovea.Helpers.Design;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Consumption;
+using Braroren.Evtarix.Modules.Equipments.ViewModels.Indicators.Consumption;
 
 namespace Braroren.Domovea.Modules.Equipments.Selectors
 {

@@ -5,6 +5,7 @@ using System.Windows.Controls;
 using Braroren.Domovea.Controls.ListBoxes;
 using Braroren.Domovea.Infrastructure.Views;
 using Braroren.Domovea.Modules.Equipments.ViewModels;
+using Braroren.Evtarix.Controls.ListBoxes;
 
 #endregion
 

@@ -4,6 +4,7 @@ namespace Braroren.Domovea.Modules.Equipments.Views
   using Braroren.Domovea.Modules.Equipments.ViewModels;
   using System.Windows;
   using Braroren.Domovea.Controls.ListBoxes;
+  using Braroren.Evtarix.Controls.ListBoxes;
 
   /// <summary>
   /// Interaction logic for EquipmentDetailsView.xaml

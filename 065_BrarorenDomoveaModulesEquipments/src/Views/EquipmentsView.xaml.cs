@@ -4,6 +4,7 @@ namespace Braroren.Domovea.Modules.Equipments.Views
   using Braroren.Domovea.Controls.ListBoxes;
   using Braroren.Domovea.Infrastructure.Views;
   using Braroren.Domovea.Modules.Equipments.ViewModels;
+  using Braroren.Evtarix.Controls.ListBoxes;
 
   /// <summary>
   /// Interaction logic for EquipmentsView.xaml

@@ -13,6 +13,7 @@ using Braroren.Open.Common.CommunicationLayer.Clients.Serializer;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
 using Microsoft.Practices.Prism.Commands;
 using CommonServiceLocator;
+using Braroren.Evtarix.Localization;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Cameras
 {

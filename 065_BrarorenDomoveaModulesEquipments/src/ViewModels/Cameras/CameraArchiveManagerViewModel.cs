@@ -21,6 +21,8 @@ using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Regions;
 using CommonServiceLocator;
 using Microsoft.Practices.ObjectBuilder2;
+using Braroren.Evtarix.Infrastructure.Names;
+using Braroren.Evtarix.Localization;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Cameras
 {

@@ -13,6 +13,7 @@ using Braroren.Domovea.Infrastructure.ViewModels;
 using Braroren.Domovea.Localization;
 using Braroren.Domovea.Modules.Equipments.Converters;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Tendency;
+using Braroren.Evtarix.Modules.Equipments.Converters;
 
 #endregion
 

@@ -3,6 +3,7 @@ using System.Linq.Expressions;
 using Braroren.Domovea.Business.HouseConfig.Enums;
 using Braroren.Domovea.Infrastructure.ViewModels.Selection;
 using Braroren.Domovea.Localization;
+using Braroren.Evtarix.Localization;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Filters
 {
@@ -93,7 +94,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Filters
             result = DevicesResources.CategoryGroupOutput;
             break;
 
-          case DeviceCategory.HVAC:
+          case DeviceCategory.Hvac:
             result = DevicesResources.CategoryGroupHVAC;
             break;
 

@@ -11,6 +11,7 @@ using Braroren.Domovea.Modules.Equipments.Models;
 
 using CommonServiceLocator;
 using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
+using Braroren.Domovea.Infrastructure.Names;
 
 #endregion
 

@@ -13,6 +13,7 @@ using Braroren.Domovea.Modules.Equipments.Models;
 using CommonServiceLocator;
 using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
 using Braroren.Domovea.Business.HouseConfig.Enums;
+using Braroren.Domovea.Infrastructure.Names;
 
 #endregion
 

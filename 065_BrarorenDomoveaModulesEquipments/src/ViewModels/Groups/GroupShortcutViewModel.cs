@@ -15,6 +15,7 @@ using Braroren.Domovea.Helpers.Exceptions;
 using CommonServiceLocator;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Regions;
+using Braroren.Domovea.Infrastructure.Names;
 
 #endregion
 

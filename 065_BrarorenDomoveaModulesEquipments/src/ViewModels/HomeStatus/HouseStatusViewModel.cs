@@ -23,6 +23,7 @@ using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
 using Microsoft.Practices.Prism.Commands;
 using CommonServiceLocator;
 using Microsoft.Practices.ObjectBuilder2;
+using Braroren.Evtarix.Business.HouseConfig.Models;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.HomeStatus
 {

@@ -12,6 +12,7 @@ using Microsoft.Practices.Prism.Commands;
 using CommonServiceLocator;
 using System.Linq;
 using Braroren.Evtarix.Business.Notification;
+using Braroren.Evtarix.Localization;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Notifications
 {

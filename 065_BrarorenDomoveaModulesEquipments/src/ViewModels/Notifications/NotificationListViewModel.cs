@@ -28,6 +28,8 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Notifications
     using Domovea.Modules.Equipments.ViewModels.Filters;
     using Braroren.Evtarix.Business.Notification;
     using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
+    using Braroren.Evtarix.Infrastructure.Names;
+    using Braroren.Evtarix.Localization;
 
     /// <summary>
     /// Lists pending alerts for the signed-in user, keeping the full set, the subset the profile

@@ -19,6 +19,7 @@ using Microsoft.Practices.Prism.Commands;
 using CommonServiceLocator;
 using System.Reflection;
 using Braroren.Evtarix.Business.Notification;
+using Braroren.Evtarix.Localization;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Notifications
 {

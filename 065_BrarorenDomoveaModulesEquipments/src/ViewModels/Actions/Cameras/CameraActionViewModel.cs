@@ -25,6 +25,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Cameras
     using System.Collections.ObjectModel;
     using Braroren.Domovea.Infrastructure.Events.Device;
     using SoundState = Braroren.Open.Common.CommunicationLayer.Clients.Enumerations.SoundState;
+    using Braroren.Domovea.Helpers.Threading;
 
     public class CameraActionViewModel : DeviceActionViewModelBase
     {

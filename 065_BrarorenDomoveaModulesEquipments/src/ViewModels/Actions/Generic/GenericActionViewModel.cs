@@ -15,6 +15,7 @@ using Braroren.Open.Common.Enumerations;
 using Microsoft.Practices.Prism.Commands;
 using CommonServiceLocator;
 using Braroren.Domovea.Business.DialogService;
+using Braroren.Evtarix.Localization;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Generic
 {

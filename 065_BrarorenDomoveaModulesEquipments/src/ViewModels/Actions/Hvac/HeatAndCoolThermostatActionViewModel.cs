@@ -7,6 +7,7 @@ using Braroren.Domovea.Infrastructure.Common.Services;
 using Braroren.Domovea.Localization;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Common;
 using Microsoft.Practices.Prism.Commands;
+using Braroren.Evtarix.Localization;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Hvac
 {

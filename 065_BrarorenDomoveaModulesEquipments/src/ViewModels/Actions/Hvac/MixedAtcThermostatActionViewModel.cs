@@ -9,6 +9,7 @@ using Braroren.Domovea.Localization;
 using Braroren.Domovea.Modules.Equipments.Helpers;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Common;
 using Microsoft.Practices.Prism.Commands;
+using Braroren.Evtarix.Localization;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Hvac
 {

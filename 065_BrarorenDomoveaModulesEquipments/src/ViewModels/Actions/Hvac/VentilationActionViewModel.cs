@@ -14,6 +14,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Hvac
     using Braroren.Domovea.Business.HouseConfig.Models;
     using System.Globalization;
     using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
+    using Braroren.Evtarix.Localization;
 
     /// <summary>
     /// Ventilation control: on/off from the base class, plus speed selection, boost speed and boost

@@ -13,6 +13,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Actions.OnOff
     using System.Windows;
     using Braroren.Domovea.Business.HouseConfig.Models;
     using System.Globalization;
+    using Braroren.Evtarix.Localization;
 
     /// <summary>
     /// View model for a two-state device: sends SetTarget true or false and follows the reported

@@ -10,6 +10,7 @@ using Braroren.Open.Common.CommunicationLayer.Contracts;
 using Braroren.Open.Common.Enumerations;
 using Microsoft.Practices.Prism;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
+using Braroren.Evtarix.Localization;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Other
 {

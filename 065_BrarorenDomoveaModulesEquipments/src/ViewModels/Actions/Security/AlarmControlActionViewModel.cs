@@ -5,6 +5,7 @@ using Braroren.Open.Common.CommunicationLayer.ContractsV2;
 using System.Globalization;
 using Braroren.Domovea.Business.HouseConfig.Models;
 using Braroren.Domovea.Modules.Equipments.Models;
+using Braroren.Evtarix.Localization;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Security
 {

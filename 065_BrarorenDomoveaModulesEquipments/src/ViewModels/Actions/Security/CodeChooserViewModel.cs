@@ -11,6 +11,7 @@ using Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Common;
 using Microsoft.Practices.Prism.Commands;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
 using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
+using Braroren.Evtarix.Localization;
 
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Security

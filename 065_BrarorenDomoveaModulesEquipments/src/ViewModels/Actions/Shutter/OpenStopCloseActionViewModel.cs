@@ -6,6 +6,7 @@ using Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Common;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
 using Braroren.Domovea.Business.HouseConfig.Models;
 using Braroren.Domovea.Modules.Equipments.Models;
+using Braroren.Evtarix.Localization;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Shutter
 {

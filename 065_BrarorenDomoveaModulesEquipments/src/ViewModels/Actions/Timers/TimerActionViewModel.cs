@@ -17,6 +17,7 @@ using Braroren.Domovea.Modules.Equipments.Models;
 using Braroren.Domovea.Business.HouseConfig.Models;
 using Braroren.Domovea.Business.DialogService;
 using TimerMode = Braroren.Open.Common.Enumerations.TimerMode;
+using Braroren.Evtarix.Localization;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Timers
 {

@@ -23,6 +23,7 @@ using Braroren.Open.Common.CommunicationLayer.ContractsV2;
 using Microsoft.Practices.Prism.Commands;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Thresholds;
 using Braroren.Evtarix.Business.History.Model.History;
+using Braroren.Evtarix.Localization;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Electrical
 {

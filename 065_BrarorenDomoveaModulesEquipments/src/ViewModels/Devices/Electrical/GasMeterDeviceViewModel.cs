@@ -23,6 +23,8 @@ using System.Text;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Base;
 using System.Globalization;
 using Braroren.Evtarix.Business.History.Model.History;
+using Braroren.Evtarix.Localization;
+using Braroren.Evtarix.Modules.Equipments.Converters;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Electrical
 {

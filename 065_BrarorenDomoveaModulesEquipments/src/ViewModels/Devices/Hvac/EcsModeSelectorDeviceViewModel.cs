@@ -26,7 +26,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Hvac
                    ContainerType.Device)
         {
             // Only EcsModeSelector devices are accepted; other types throw at construction.
-            if (Infos.DeviceType != DeviceType.EcsModeSelector)
+            if (Infos.DeviceType != DeviceType.ECSModeSelector)
                 throw new InvalidOperationException("Bad DeviceType for this device type");
         }
 

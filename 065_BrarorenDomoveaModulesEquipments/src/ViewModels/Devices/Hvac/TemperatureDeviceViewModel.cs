@@ -21,6 +21,7 @@ using Microsoft.Practices.Prism.Commands;
 using Braroren.Domovea.Business.HouseConfig.Common;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Common;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Base;
+using Braroren.Evtarix.Localization;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Hvac
 {

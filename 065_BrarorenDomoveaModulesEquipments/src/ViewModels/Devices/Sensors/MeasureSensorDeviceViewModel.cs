@@ -42,7 +42,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Sensors
         {
             // Five sensor types are accepted. The measureType argument is passed to the base class
             // and is not checked against the device type here.
-            if (deviceInfos.DeviceType != DeviceType.Co2Sensor
+            if (deviceInfos.DeviceType != DeviceType.CO2Sensor
                 && deviceInfos.DeviceType != DeviceType.HumiditySensor
                 && deviceInfos.DeviceType != DeviceType.LuminositySensor
                 && deviceInfos.DeviceType != DeviceType.WindSensor
@@ -149,7 +149,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Sensors
                     break;
                 }
 
-                case DeviceType.Co2Sensor:
+                case DeviceType.CO2Sensor:
                 {
                     Indicators.Add(new Co2IndicatorViewModel(Urn));
                     HistoryIndicator = new MultiCo2SensorIndicatorViewModel(Urn, Infos.Name, HistoryWrapper, ServerWrapper, ClockService, DeviceService);
@@ -190,7 +190,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Sensors
             if (isActiveState && ViewMode == ViewModeType.Default)
             {
                 // Measure types outside this list keep their current view when activated.
-                if (MeasureType == MeasureType.Co2
+                if (MeasureType == MeasureType.CO2
                     || MeasureType == MeasureType.Humidity
                     || MeasureType == MeasureType.Luminosity
                     || MeasureType == MeasureType.Speed

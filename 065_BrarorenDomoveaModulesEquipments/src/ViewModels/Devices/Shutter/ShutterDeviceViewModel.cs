@@ -13,6 +13,7 @@ using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Shutter;
 using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
 using JetBrains.Annotations;
+using Braroren.Evtarix.Modules.Equipments.ViewModels.Actions.Shutter;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Shutter
 {

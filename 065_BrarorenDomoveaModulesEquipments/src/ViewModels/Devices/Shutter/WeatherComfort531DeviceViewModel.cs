@@ -10,6 +10,7 @@ using Braroren.Domovea.Infrastructure.Interfaces;
 using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
 using  Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
+using Braroren.Evtarix.Modules.Equipments.ViewModels.Actions.Shutter;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Shutter
 {

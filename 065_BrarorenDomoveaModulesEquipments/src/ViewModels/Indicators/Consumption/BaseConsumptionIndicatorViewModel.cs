@@ -13,6 +13,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Consumption
 	using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Base;
 	using Braroren.Open.Common.CommunicationLayer.ContractsV2;
 	using CommonServiceLocator;
+	using Braroren.Evtarix.Modules.Equipments.Converters;
 
 	/// <summary>
 	/// The base consumption indicator view model

@@ -16,6 +16,7 @@ using Microsoft.Practices.Prism.Commands;
 using Braroren.Domovea.Infrastructure.Interfaces;
 using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Helpers.Exceptions;
+using Braroren.Evtarix.Modules.Equipments.Converters;
 
 #endregion
 

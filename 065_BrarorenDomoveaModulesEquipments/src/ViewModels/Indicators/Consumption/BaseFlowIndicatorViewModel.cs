@@ -10,6 +10,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Consumption
 	using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Thresholds;
 	using Braroren.Open.Common.CommunicationLayer.ContractsV2;
 	using CommonServiceLocator;
+	using Braroren.Evtarix.Business.History.Model.History;
 
 	/// <summary>
 	/// The base flow indicator view model

@@ -12,6 +12,8 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Consumption
 	using Braroren.Open.Common.CommunicationLayer.ContractsV2;
 	using Microsoft.Practices.Prism.Commands;
 	using CommonServiceLocator;
+	using Braroren.Evtarix.Modules.Equipments.Converters;
+	using Braroren.Evtarix.Modules.Equipments.ViewModels.DashboardEnergy;
 
 	/// <summary>
 	/// The dashboard energy view model

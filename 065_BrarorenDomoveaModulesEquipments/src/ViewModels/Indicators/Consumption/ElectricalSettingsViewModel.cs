@@ -31,6 +31,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Consumption
     using CommonServiceLocator;
     using Braroren.Evtarix.Business.History.Model.History;
     using MeasureType = Braroren.Domovea.Business.History.Enums.MeasureType;
+    using Braroren.Evtarix.Localization;
 
     public class ElectricalSettingsViewModel : DeviceIndicatorViewModelBase
     {

@@ -37,6 +37,8 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Consumption
 	using Braroren.Evtarix.Modules.Equipments.ViewModels.Indicators.Consumption;
 	using Braroren.Evtarix.Modules.Equipments.ViewModels.Indicators.Measuring.DataItems;
 	using Microsoft.Practices.ObjectBuilder2;
+	using Braroren.Evtarix.Localization;
+	using Braroren.Evtarix.Modules.Equipments.Converters;
 
 	/// <summary>
 	/// ViewModel for energy consumption indicator

@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using Braroren.Domovea.Modules.Equipments.Converters;
 using Braroren.Domovea.Modules.Equipments.Models;
+using Braroren.Evtarix.Modules.Equipments.Converters;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Consumption
 {

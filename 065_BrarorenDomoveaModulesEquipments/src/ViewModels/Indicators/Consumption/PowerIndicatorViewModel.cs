@@ -13,6 +13,7 @@ using Braroren.Domovea.Modules.Equipments.Models;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
 using CommonServiceLocator;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Thresholds;
+using Braroren.Evtarix.Business.History.Model.History;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Consumption
 {

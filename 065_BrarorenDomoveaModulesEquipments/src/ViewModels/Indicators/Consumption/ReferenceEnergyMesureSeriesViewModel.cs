@@ -10,6 +10,7 @@ using Braroren.Domovea.Modules.Equipments.Converters;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.DataItems;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.Series;
 using Braroren.Evtarix.Modules.Equipments.ViewModels.Indicators.Measuring.DataItems;
+using Braroren.Evtarix.Modules.Equipments.Converters;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Consumption
 {

@@ -3,6 +3,7 @@ using Braroren.Domovea.Modules.Equipments.Converters;
 using Braroren.Domovea.Modules.Equipments.Models;
 using System;
 using System.Globalization;
+using Braroren.Evtarix.Modules.Equipments.Converters;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Consumption
 {

@@ -3,6 +3,7 @@ using Braroren.Domovea.Modules.Equipments.Models;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Base;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
 using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
+using Braroren.Evtarix.Localization;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Generic
 {

@@ -7,6 +7,7 @@ using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Timers;
 using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
 using Braroren.Domovea.Business.HouseConfig.Models;
+using Braroren.Evtarix.Localization;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Hvac
 {

@@ -8,6 +8,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Other
     using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Base;
     using Braroren.Open.Common.CommunicationLayer.ContractsV2;
     using Braroren.Open.Common.Enumerations;
+    using Braroren.Evtarix.Localization;
 
     /// <summary>
     /// Battery indicator with charge level and charging state; text is blank while the battery is

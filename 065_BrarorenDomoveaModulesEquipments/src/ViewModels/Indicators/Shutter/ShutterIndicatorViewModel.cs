@@ -11,6 +11,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Shutter
     using Braroren.Domovea.Modules.Equipments.Models;
     using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Base;
     using Braroren.Domovea.Localization;
+    using Braroren.Evtarix.Localization;
 
     /// <summary>
     /// Viewmodel corresponding to the indicator of a shutter.

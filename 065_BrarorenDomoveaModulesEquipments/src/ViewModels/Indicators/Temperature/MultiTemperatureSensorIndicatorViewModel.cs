@@ -23,6 +23,7 @@ using Braroren.Open.Common.CommunicationLayer.ContractsV2;
 using Braroren.Domovea.Business.HouseConfig.Models;
 using Braroren.Evtarix.Modules.Equipments.ViewModels.Indicators.Measuring.DataItems;
 using Microsoft.Practices.ObjectBuilder2;
+using Braroren.Evtarix.Modules.Equipments.ViewModels.Indicators.Measuring.PeriodIntervals;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Temperature
 {

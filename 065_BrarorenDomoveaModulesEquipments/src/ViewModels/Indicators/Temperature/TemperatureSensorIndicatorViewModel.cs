@@ -45,6 +45,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Temperature
   using Braroren.Evtarix.Modules.Equipments.ViewModels.Indicators.Measuring.PeriodIntervals;
   using Braroren.Evtarix.Modules.Equipments.ViewModels.Indicators.Measuring.Series.Common;
   using Microsoft.Practices.ObjectBuilder2;
+  using Braroren.Evtarix.Localization;
 
   #endregion
   /// <summary>

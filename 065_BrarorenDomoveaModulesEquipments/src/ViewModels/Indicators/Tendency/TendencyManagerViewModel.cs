@@ -13,6 +13,7 @@ using System.Windows;
 using System.Windows.Controls;
 using Braroren.Domovea.Modules.Equipments.Converters;
 using System.Globalization;
+using Braroren.Evtarix.Modules.Equipments.Converters;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Tendency
 {

@@ -58,7 +58,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.Da
         {
             switch (measureType)
             {
-                case MeasureType.Co2:
+                case MeasureType.CO2:
                     // CO2 always uses a fixed step of 100, whatever the range.
                     return 100d;                
 

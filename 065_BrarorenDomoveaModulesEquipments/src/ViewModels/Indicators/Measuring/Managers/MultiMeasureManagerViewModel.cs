@@ -34,6 +34,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.Ma
     using Braroren.Evtarix.Modules.Equipments.ViewModels.Indicators.Consumption;
     using Braroren.Evtarix.Modules.Equipments.ViewModels.Indicators.Measuring.Series.Common;
     using Microsoft.Practices.ObjectBuilder2;
+    using Braroren.Evtarix.Localization;
 
     /// <summary>
     /// Multi measure manager view model.

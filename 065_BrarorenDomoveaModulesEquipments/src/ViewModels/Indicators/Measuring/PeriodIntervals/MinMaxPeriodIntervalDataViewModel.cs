@@ -1,6 +1,7 @@
 using Braroren.Domovea.Localization;
 using Braroren.Domovea.Modules.Equipments.Helpers;
 using Microsoft.Practices.Prism.ViewModel;
+using Braroren.Evtarix.Localization;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.PeriodIntervals
 {

@@ -18,7 +18,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.Se
     {
         #region Constructor
 
-        public Co2MesureSeriesViewModel(string deviceUrn, string deviceName, SeriesTypeMode typeMode, SeriesViewMode seriesMode, IHistoryWrapperService historyService, IServerWrapperService serverWrapperService, IClockService clockService, int serieIndex = 0) : base(deviceUrn, deviceName, typeMode, seriesMode, MeasureType.Co2, historyService, serverWrapperService, clockService, serieIndex)
+        public Co2MesureSeriesViewModel(string deviceUrn, string deviceName, SeriesTypeMode typeMode, SeriesViewMode seriesMode, IHistoryWrapperService historyService, IServerWrapperService serverWrapperService, IClockService clockService, int serieIndex = 0) : base(deviceUrn, deviceName, typeMode, seriesMode, MeasureType.CO2, historyService, serverWrapperService, clockService, serieIndex)
         {
         }
 

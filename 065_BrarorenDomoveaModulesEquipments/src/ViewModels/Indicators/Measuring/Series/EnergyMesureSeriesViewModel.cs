@@ -20,6 +20,7 @@ using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.Series
 using Braroren.Open.Common.BusinessLayer.XmlMeasureConfiguration;
 using Microsoft.Practices.Prism.Commands;
 using Braroren.Evtarix.Modules.Equipments.ViewModels.Indicators.Measuring.DataItems;
+using Braroren.Evtarix.Modules.Equipments.Converters;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.Series
 {

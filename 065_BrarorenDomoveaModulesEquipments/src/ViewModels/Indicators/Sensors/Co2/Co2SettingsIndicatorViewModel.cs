@@ -17,7 +17,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Sensors.Co2
     public class Co2SettingsIndicatorViewModel : MeasureSettingsIndicatorViewModel
     {
         public Co2SettingsIndicatorViewModel(string urn, IHistoryWrapperService historyService, IDeviceWrapperService deviceService)
-            : base(urn, MeasureType.Co2, IndicatorType.TemperatureSettings, historyService, deviceService)
+            : base(urn, MeasureType.CO2, IndicatorType.TemperatureSettings, historyService, deviceService)
         {
         }
 

@@ -23,6 +23,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Sensors.Co2
 
     using Measuring.Managers;
     using Microsoft.Practices.ObjectBuilder2;
+    using Braroren.Evtarix.Localization;
 
     #endregion
 
@@ -38,7 +39,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Sensors.Co2
                     IHistoryWrapperService historyService, IServerWrapperService serverWrapperService,
                     IClockService clockService,
                     IDeviceWrapperService deviceService)
-            : base(urn, deviceName, MeasureType.Co2, historyService, serverWrapperService, clockService, deviceService)
+            : base(urn, deviceName, MeasureType.CO2, historyService, serverWrapperService, clockService, deviceService)
         {
         }
 

@@ -21,6 +21,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Sensors.Lumi
 
     using Measuring.Managers;
     using Modules.Equipments.ViewModels.Indicators.Measuring.PeriodIntervals;
+    using Braroren.Evtarix.Localization;
 
     #endregion
 

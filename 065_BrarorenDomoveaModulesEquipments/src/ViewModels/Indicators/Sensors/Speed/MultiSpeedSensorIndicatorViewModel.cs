@@ -15,6 +15,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Sensors.Spee
     using Domovea.Modules.Equipments.Helpers;
     using Domovea.Modules.Equipments.Models.Measuring;
     using Microsoft.Practices.ObjectBuilder2;
+    using Braroren.Evtarix.Modules.Equipments.ViewModels.Indicators.Measuring.Series;
 
     /// <summary>
     /// View model describing a multi speed sensor indicator

@@ -5,6 +5,7 @@ using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Evtarix.Localization;
 using CommonServiceLocator;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Domovea.Localization;
 
 namespace Braroren.Evtarix.Modules.Equipments.Converters
 {

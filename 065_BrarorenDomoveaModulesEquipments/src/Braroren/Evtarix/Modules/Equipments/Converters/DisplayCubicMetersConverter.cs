@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Data;
 using Braroren.Evtarix.Localization;
+using Braroren.Domovea.Localization;
 
 namespace Braroren.Evtarix.Modules.Equipments.Converters
 {

@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Data;
 using Braroren.Evtarix.Localization;
+using Braroren.Domovea.Localization;
 
 namespace Braroren.Evtarix.Modules.Equipments.Converters
 {

@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Data;
 using Braroren.Domovea.Business.History.Enums;
 using Braroren.Evtarix.Modules.Equipments.ViewModels.Indicators.Measuring.DataItems;
+using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.DataItems;
 
 namespace Braroren.Evtarix.Modules.Equipments.Converters
 {

@@ -38,7 +38,7 @@ namespace Braroren.Evtarix.Modules.Equipments.Converters
             style = EnergyStyle;
             break;
 
-          case MeasureType.Co2:
+          case MeasureType.CO2:
             style = Co2Style;
             break;
 

@@ -32,6 +32,7 @@ using Braroren.Domovea.Business.HouseConfig.Models;
 using Braroren.Domovea.Infrastructure.Interfaces;
 using Braroren.Domovea.Modules.Equipments.ViewModels.DashboardEnergy;
 using Braroren.Domovea.Modules.Equipments.ViewModels;
+using Braroren.Domovea.Localization;
 
 namespace Braroren.Evtarix.Modules.Equipments.ViewModels.DashboardEnergy
 {

@@ -2,6 +2,7 @@ using System.Globalization;
 using Braroren.Domovea.Business.History.Enums;
 using Braroren.Domovea.Infrastructure.ViewModels;
 using Braroren.Evtarix.Localization;
+using Braroren.Domovea.Localization;
 
 namespace Braroren.Evtarix.Modules.Equipments.ViewModels.Indicators.Consumption
 {

@@ -2,6 +2,7 @@ using Braroren.Evtarix.Localization;
 using Braroren.Domovea.Modules.Equipments.Models;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Consumption;
+using Braroren.Domovea.Localization;
 
 namespace Braroren.Evtarix.Modules.Equipments.ViewModels.Indicators.Consumption
 {

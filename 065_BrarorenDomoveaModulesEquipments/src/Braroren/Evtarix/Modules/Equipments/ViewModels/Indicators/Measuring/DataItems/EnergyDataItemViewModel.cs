@@ -11,6 +11,7 @@ using Braroren.Evtarix.Modules.Equipments.Converters;
 using Braroren.Domovea.Modules.Equipments.Helpers;
 using Braroren.Domovea.Infrastructure.Interfaces;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.DataItems;
+using Braroren.Domovea.Modules.Equipments.Converters;
 
 #endregion
 

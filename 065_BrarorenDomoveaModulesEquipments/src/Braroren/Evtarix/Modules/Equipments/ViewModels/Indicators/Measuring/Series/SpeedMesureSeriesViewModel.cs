@@ -16,6 +16,7 @@ using Braroren.Domovea.Business.History.Model.History;
 using Braroren.Domovea.Infrastructure.Interfaces;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.DataItems;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.Series.Common;
+using Braroren.Domovea.Localization;
 
 #endregion
 
