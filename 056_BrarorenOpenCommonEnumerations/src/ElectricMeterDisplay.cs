@@ -9,6 +9,7 @@ namespace Braroren.Open.Common.Enumerations
         Energy,
         PowerAndEnergy,
         Digital,
-        None
+        None,
+        Both
     }
 }

@@ -14,6 +14,7 @@ namespace Braroren.Open.Common.Enumerations
         HeatingWinter,
         KNX_DPT_20_102,
         KNX_EIS_14,
-        NotDefined
+        NotDefined,
+        Off
     }
 }

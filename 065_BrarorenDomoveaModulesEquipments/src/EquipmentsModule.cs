@@ -87,7 +87,7 @@ namespace Braroren.Domovea.Modules.Equipments
             if (m_Container != null)
             {
                 //Parcours les enregistrements et cherche les enrgistrements d'objets anonymes enregistrés via RegisterInstance, avec un cycle de vie Thread
-                var registrations = m_Container.Registrations.Where(p => p.RegisteredType == typeof(object) && p.LifetimeManagerType == typeof(PerThreadLifetimeManager));
+                var registrations = m_Container.Registrations.Where(p => p.RegisteredType == typeof(object) && p.LifetimeManager is PerThreadLifetimeManager);
 
                 // The sequence is enumerated lazily while the body calls RegisterType on the same
                 // container. Only registrations with RegisteredType object and a per-thread

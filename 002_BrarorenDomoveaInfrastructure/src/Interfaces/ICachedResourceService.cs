@@ -27,7 +27,7 @@ namespace Braroren.Domovea.Infrastructure.Interfaces
         ImageSource GetCameraArchiveResource(string cameraUrn, string archiveFileName, Size? thumbnailSize);
         ImageSource GetCameraPresetResource(string cameraUrn, int presetId, Size? thumbnailSize);
         ImageSource GetIconImageResource(string iconId);
-        void DeleteCameraArchiveAsync(string cameraUrn, string archiveFileName, Action<GenericAsyncServiceResponse> callback, bool synchronizeToUiThread = false);
+        void DeleteCameraArchiveAsync(string cameraUrn, string archiveFileName, Action<GenericAsyncServiceResponse> callback = null, bool synchronizeToUiThread = false);
         void DeleteCameraArchive(string cameraUrn, string archiveFileName);        
     }
 }

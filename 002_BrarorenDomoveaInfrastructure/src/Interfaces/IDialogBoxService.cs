@@ -27,8 +27,8 @@ namespace Braroren.Domovea.Infrastructure.Interfaces
         /// This overload takes secondsToWait.
         /// </summary>
         Guid ShowInformation(string caption, string content, int secondsToWait, Action<CustomDialogResult> callback);
-        Guid ShowInformation(string caption, string content, Action<CustomDialogResult> callback);
-        Guid ShowWarning(string caption, string content, Action<CustomDialogResult> callback);
+        Guid ShowInformation(string caption, string content, Action<CustomDialogResult> callback = null);
+        Guid ShowWarning(string caption, string content, Action<CustomDialogResult> callback = null);
         Guid ShowYesNo(string caption, string content, Action<CustomDialogResult> callback);
         Guid ShowOkCancel(string caption, string content, Action<CustomDialogResult> callback);
         Guid ShowMessageDialog(MessageBoxViewModel messageBox, Action<CustomDialogResult> callback);

@@ -83,7 +83,7 @@ namespace Braroren.Domovea.Infrastructure.Interfaces
         /// </summary>
         void SetMeasureConfiguration(int measureId, XmlMeasureConfiguration configuration);
 
-        void SetMeasureConfigurationAsync(int measureId, XmlMeasureConfiguration configuration, Action<GenericAsyncServiceResponse> callback, bool synchronizeToUiThread = false);
+        void SetMeasureConfigurationAsync(int measureId, XmlMeasureConfiguration configuration, Action<GenericAsyncServiceResponse> callback = null, bool synchronizeToUiThread = false);
 
         Measure GetMeasure(int measureId);
 

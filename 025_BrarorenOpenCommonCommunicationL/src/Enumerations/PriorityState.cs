@@ -5,6 +5,9 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Enumerations
     /// </summary>
     public enum PriorityState
     {
-        EndPriority, BeginPriorityOnOrDown, BeginPriorityOffOrUp
+        EndPriority, BeginPriorityOnOrDown, BeginPriorityOffOrUp,
+        Free,
+        PriorityOff,
+        PriorityOn
     }
 }

@@ -83,6 +83,22 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Enumerations
         /// <summary>
         /// Sound level 15
         /// </summary>
-        SoundLevel15
+        SoundLevel15,
+        SoundWithWave1,
+        SoundWithWave10,
+        SoundWithWave11,
+        SoundWithWave12,
+        SoundWithWave13,
+        SoundWithWave14,
+        SoundWithWave15,
+        SoundWithWave2,
+        SoundWithWave3,
+        SoundWithWave4,
+        SoundWithWave5,
+        SoundWithWave6,
+        SoundWithWave7,
+        SoundWithWave8,
+        SoundWithWave9,
+        SoundWithoutWave
     }
 }

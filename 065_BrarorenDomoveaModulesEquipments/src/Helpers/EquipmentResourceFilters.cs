@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -17,6 +17,7 @@ using Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Lights;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Electrical;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Cameras;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Sequences;
+using Braroren.Domovea.Modules.Equipments.Models.Automation;
 
 namespace Braroren.Domovea.Modules.Equipments.Helpers
 {
@@ -308,6 +309,21 @@ namespace Braroren.Domovea.Modules.Equipments.Helpers
             var filteredItems = EquipmentsViewModel.SequencesItemsMap.Values.OrderBy(s => s.Name).ToList();
 
             return filteredItems;
+        }
+
+        /// <summary>
+        /// Gets the ordered sequences of the period: all for None, those never triggered again for
+        /// NoTrigger, else those whose next run falls before the end of the day, of the next seven
+        /// days or of the next month.
+        /// </summary>
+        public List<SequenceViewModel> GetAllSortedSequenceItems(SequencePeriodFilterMode mode)
+        {
+            var today = m_ClockService.CurrentTime.Date;
+            var end = mode == SequencePeriodFilterMode.Day ? today.AddDays(1) : mode == SequencePeriodFilterMode.Week ? today.AddDays(7) : today.AddMonths(1);
+            return GetAllSortedSequenceItems().Where(s => mode == SequencePeriodFilterMode.None
+                || (mode == SequencePeriodFilterMode.NoTrigger
+                    ? s.Action.NextInstance == null
+                    : s.Action.NextInstance != null && s.Action.NextInstance.InstanceInfos.ScheduledDateTime < end)).ToList();
         }
 
         /// <summary>

@@ -15,6 +15,7 @@ using Braroren.Domovea.Modules.Equipments.ViewModels.Sequences;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Groups;
 
 using Braroren.Domovea.Business.HouseConfig.Enums;
+using Braroren.Domovea.Business.Profiles.Enums;
 namespace Braroren.Domovea.Modules.Equipments.Helpers
 {
     /// <summary>

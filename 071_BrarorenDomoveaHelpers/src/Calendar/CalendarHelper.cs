@@ -14,7 +14,7 @@ namespace Braroren.Domovea.Helpers.Calendar
         /// <summary>
         /// Gets the monday of the week of the date.
         /// </summary>
-        public static DateTime StartOfWeek(DateTime date)
+        public static DateTime StartOfWeek(this DateTime date)
         {
             return date.Date.AddDays(-(((int)date.DayOfWeek + 6) % 7));
         }
@@ -30,7 +30,7 @@ namespace Braroren.Domovea.Helpers.Calendar
         /// <summary>
         /// Gets the number of days of the month of the date.
         /// </summary>
-        public static int DaysInMonth(DateTime date)
+        public static int DaysInMonth(this DateTime date)
         {
             return DateTime.DaysInMonth(date.Year, date.Month);
         }

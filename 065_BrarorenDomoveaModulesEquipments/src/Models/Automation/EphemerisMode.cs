@@ -11,6 +11,6 @@ namespace Braroren.Domovea.Modules.Equipments.Models.Automation
     NoEphemeride,
     Sunrise,
     Sunset,
-    FixedDateTime
+    FixedDateTime = NoEphemeride
   }
 }

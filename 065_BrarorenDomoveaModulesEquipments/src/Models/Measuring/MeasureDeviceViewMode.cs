@@ -18,6 +18,9 @@ namespace Braroren.Domovea.Modules.Equipments.Models.Measuring
     /// <summary>
     /// Setting mode.
     /// </summary>
-    Settings
+    Settings,
+    Dynamic,
+    None,
+    Default
   }
 }

@@ -19,7 +19,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.GlobalCommand
 	public class GlobalEnergySynthesisCommandViewModel : GlobalDeviceCommandViewModel
 	{
 		public GlobalEnergySynthesisCommandViewModel(ISizeService sizeService, IProfileWrapperService profileWrapperService, string groupId)
-			: base(sizeService, profileWrapperService, groupId, GlobalCommandType.EnergySynthesis, new DashboardEnergyIndicatorViewModel(groupId))
+			: base(sizeService, profileWrapperService, groupId, GlobalCommandType.EnergySynthesis, new DashboardEnergyIndicatorViewModel(groupId), null)
 		{
 		}
 

@@ -40,6 +40,8 @@ using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Regions;
 using CommonServiceLocator;
 using Microsoft.Practices.ObjectBuilder2;
+using EncodingHVACMode = Braroren.Open.Common.Enumerations.EncodingHVACMode;
+using ContainerType = Braroren.Domovea.Modules.Equipments.Models.ContainerType;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Groups
 {

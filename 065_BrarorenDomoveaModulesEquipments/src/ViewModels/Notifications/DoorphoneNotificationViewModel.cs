@@ -127,7 +127,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Notifications
             // Opens the last recorded image full screen, then Validate sends the skipped answer
             // and closes the notification.
             CameraArchiveItemViewModel camera = new CameraArchiveItemViewModel(m_NotificationData.Archive, SessionWrapperService, CameraWrapperService, CachedResourceService, ClockService);
-            camera.DisplayFullscreenArchivePopUpKey = DialogBoxService.ShowDialog("CameraArchiveFullscreenPopupView", DialogService.DialogType.UserControlView, string.Empty, camera, null);
+            camera.DisplayFullscreenArchivePopUpKey = DialogBoxService.ShowDialog("CameraArchiveFullscreenPopupView", Business.DialogService.DialogType.UserControlView, string.Empty, camera, null);
             Validate();
         }
 
@@ -166,7 +166,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Notifications
         {
             // CloseNotificationDialog is passed as the close callback so the timer and camera link
             // are cleared however the dialog closes.
-            m_DialogId = DialogBoxService.ShowDialog("DoorphoneNotificationView", DialogService.DialogType.Notification, DevicesResources.DoorPhoneTitleNotification, this, CloseNotificationDialog);
+            m_DialogId = DialogBoxService.ShowDialog("DoorphoneNotificationView", Business.DialogService.DialogType.Notification, DevicesResources.DoorPhoneTitleNotification, this, CloseNotificationDialog);
         }
 
 
@@ -251,7 +251,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Notifications
                     // This overwrites any id stored by ShowNotification, so
                     // CloseNotificationDialog then closes the alert dialog rather than the
                     // notification dialog.
-                    m_DialogId = DialogBoxService.ShowDialog("DoorphoneAlertView", DialogService.DialogType.Notification, DevicesResources.DoorPhoneTitleNotification, CameraViewModel, showNotificationDialogCallBackAction);
+                    m_DialogId = DialogBoxService.ShowDialog("DoorphoneAlertView", Business.DialogService.DialogType.Notification, DevicesResources.DoorPhoneTitleNotification, CameraViewModel, showNotificationDialogCallBackAction);
                 }
             }
         }

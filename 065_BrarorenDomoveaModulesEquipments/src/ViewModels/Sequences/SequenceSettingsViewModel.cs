@@ -18,6 +18,7 @@ using Braroren.Open.Common.Scheduling;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Events;
 using CommonServiceLocator;
+using TriggerException = Braroren.Open.Common.Scheduling.TriggerException;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Sequences
 {
@@ -531,7 +532,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Sequences
                         // Only the values for the chosen mode are copied back. A fixed time leaves
                         // the old offsets in place, and an ephemeris mode leaves the old fixed
                         // time in place.
-                        if (CurrentTrigger.EphemerisMode == EphemerideMode.Fixed)
+                        if (CurrentTrigger.EphemerisMode == EphemerisMode.FixedDateTime)
                         {
                             CurrentTrigger.FixedTime = StartTimeSetterManager.FixedTime;
                         }

@@ -90,7 +90,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Automation
                 // exception's own type is the state.
                 if (m_Instance.TriggerException != null)
                 {
-                    return m_Instance.TriggerException.ExceptionType;
+                    return (AutomationInstanceState)m_Instance.TriggerException.ExceptionType;
                 }
 
                 return AutomationInstanceState.Normal;

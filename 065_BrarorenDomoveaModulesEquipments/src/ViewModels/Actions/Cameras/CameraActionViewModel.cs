@@ -26,6 +26,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Cameras
     using Braroren.Domovea.Infrastructure.Events.Device;
     using SoundState = Braroren.Open.Common.CommunicationLayer.Clients.Enumerations.SoundState;
     using Braroren.Domovea.Helpers.Threading;
+    using Braroren.Domovea.Helpers.Exceptions;
 
     public class CameraActionViewModel : DeviceActionViewModelBase
     {

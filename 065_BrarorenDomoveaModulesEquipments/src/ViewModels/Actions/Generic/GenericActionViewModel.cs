@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;
 using Braroren.Domovea.Infrastructure.Interfaces;
@@ -146,7 +146,8 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Generic
             }
             else if (m_DataFormat == DatapointType.String)
             {
-                var vm = new TextInputViewModel(DatapointType.String);
+                // The argument is the maximum length: a KNX string datapoint (DPT 16) carries 14 characters.
+                var vm = new TextInputViewModel(14);
                 m_PopUpId = DialogBoxService.ShowDialog("TextInputView",
                                                        DialogType.Ok,
                                                        DevicesResources.ActionSendValue,

@@ -363,7 +363,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Electrical
             base.OnIsActiveChanged(isActiveState);
 
             // Refresh history data
-            if (isActiveState && (this.ViewMode == Braroren.Domovea.Modules.Equipments.Models.ViewMode.None))
+            if (isActiveState && (this.ViewMode == Braroren.Domovea.Modules.Equipments.Models.Measuring.MeasureDeviceViewMode.None))
                 this.SetViewMode(this.ViewMode, true);
         }
         #endregion

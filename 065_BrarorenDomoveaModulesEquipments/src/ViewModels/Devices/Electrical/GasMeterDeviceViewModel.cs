@@ -25,6 +25,7 @@ using System.Globalization;
 using Braroren.Evtarix.Business.History.Model.History;
 using Braroren.Evtarix.Localization;
 using Braroren.Evtarix.Modules.Equipments.Converters;
+using MeasureType = Braroren.Domovea.Business.History.Enums.MeasureType;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Electrical
 {
@@ -250,7 +251,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Electrical
 			}
 
 			base.OnIsActiveChanged(isActiveState);
-			if (isActiveState && ViewMode == ViewMode.Dynamic)
+			if (isActiveState && ViewMode == Models.Measuring.MeasureDeviceViewMode.Dynamic)
 			{
 				// Coming back active in Dynamic mode applies the view mode again, with the second
 				// argument set to true.

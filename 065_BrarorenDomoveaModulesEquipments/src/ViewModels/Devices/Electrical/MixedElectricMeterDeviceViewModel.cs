@@ -17,6 +17,7 @@ using Braroren.Domovea.Helpers.Threading;
 using Braroren.Domovea.Localization;
 using Braroren.Open.Common.Enumerations;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Base;
+using MeasureType = Braroren.Domovea.Business.History.Enums.MeasureType;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Electrical
 {

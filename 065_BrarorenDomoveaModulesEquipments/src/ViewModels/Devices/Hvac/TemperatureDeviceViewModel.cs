@@ -22,6 +22,8 @@ using Braroren.Domovea.Business.HouseConfig.Common;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Common;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Base;
 using Braroren.Evtarix.Localization;
+using MeasureType = Braroren.Domovea.Business.History.Enums.MeasureType;
+using ContainerType = Braroren.Domovea.Modules.Equipments.Models.ContainerType;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Hvac
 {
@@ -223,7 +225,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Hvac
             switch (Infos.DeviceType)
             {
                 case DeviceType.Thermostat:
-                    m_TemperatureIndicator = new ThermostatIndicatorViewModel(Infos.Urn);
+                    m_TemperatureIndicator = new ThermostatIndicatorViewModel(Infos.Urn, false);
                     Indicators.Add(m_TemperatureIndicator);
 
                     Actions.Add(new HeatThermostatActionViewModel(Urn));

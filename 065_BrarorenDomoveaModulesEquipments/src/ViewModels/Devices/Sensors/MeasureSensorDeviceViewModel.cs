@@ -187,7 +187,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Sensors
 
             // Only when the view becomes active and is in Default mode is the view mode applied
             // again, with the extra argument set to true.
-            if (isActiveState && ViewMode == ViewModeType.Default)
+            if (isActiveState && ViewMode == Models.Measuring.MeasureDeviceViewMode.Default)
             {
                 // Measure types outside this list keep their current view when activated.
                 if (MeasureType == MeasureType.CO2

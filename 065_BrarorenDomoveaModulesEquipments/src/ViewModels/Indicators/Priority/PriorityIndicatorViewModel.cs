@@ -4,7 +4,7 @@ using Braroren.Open.Common.CommunicationLayer.ContractsV2;
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Priority
 {
     /// <summary>
-    /// Shows whether a priority is in force for a device; any state other than PriorityOFF counts
+    /// Shows whether a priority is in force for a device; any state other than PriorityOff counts
     /// as on.
     /// </summary>
     public class PriorityIndicatorViewModel : Base.DeviceIndicatorViewModelBase
@@ -24,7 +24,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Priority
         {
             get
             {
-                return m_PriorityState != PriorityState.PriorityOFF;
+                return m_PriorityState != PriorityState.PriorityOff;
             }
         }
         public PriorityState PriorityState

@@ -24,6 +24,8 @@ namespace Braroren.Domovea.Business.Profiles.Enums
         /// <summary>
         /// Manual order set with drag, or edit sort file
         /// </summary>
-        Custom = 4
+        Custom = 4,
+        CustomSort,
+        DevicesCategorySort
     }
 }

@@ -924,7 +924,10 @@ Normal,
  Setter,
  SettingsPanel,
  WPFControl,
- WithoutButton
+ WithoutButton,
+ Confirm,
+ Notification,
+ UserControlView
 }
 }
 namespace Braroren.Domovea.Business.History.Enums{
@@ -1015,7 +1018,18 @@ AlarmExt,
         WaterUsage,
         WaterVolume,
         WeatherCondition,
-        Wind
+        Wind,
+        BathWaterTemperature,
+        Brightness,
+        CombustionGas,
+        Gaz,
+        None,
+        SwimmingPoolWaterTemperature,
+        VariationTemperature,
+        Voltage,
+        WaterTemperature,
+        Gaz_Consomme,
+        Eau_Consommee
 }
 public enum PeriodViewMode
 {
@@ -1042,7 +1056,18 @@ Last30Days=6,
  ThirtyDays,
  ThreeDays,
  WeekRolling,
- WeekVsLastWeek
+ WeekVsLastWeek,
+ Backwards,
+ CurentMonth,
+ CurrentDay,
+ CurrentWeek,
+ CurrentYear,
+ DayLive,
+ Hour,
+ LastDay,
+ LastWeek,
+ None,
+ TodayVsYesterday
 }
 }
 namespace Braroren.Domovea.Business.History.Utils{

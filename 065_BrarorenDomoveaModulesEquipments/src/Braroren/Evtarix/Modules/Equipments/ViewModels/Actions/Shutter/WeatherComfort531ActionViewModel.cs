@@ -505,7 +505,7 @@ namespace Braroren.Evtarix.Modules.Equipments.ViewModels.Actions.Shutter
             // New rows are invisible by default, so visibility must be applied before the dialog
             // is shown.
             UpdateFrontsVisibility();
-            m_DialogId = DialogBoxService.ShowDialog("ChooseFrontsView", DialogService.DialogType.Confirm, string.Empty, this, () => { });
+            m_DialogId = DialogBoxService.ShowDialog("ChooseFrontsView", Braroren.Domovea.Business.DialogService.DialogType.Confirm, string.Empty, this, () => { });
         }
 
         /// <summary>
