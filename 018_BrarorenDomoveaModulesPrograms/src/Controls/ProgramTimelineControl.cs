@@ -7,8 +7,8 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
 using Braroren.Domovea.Controls;
-using Braroren.Domovea.Helpers.ItemsControls;
 using Braroren.Domovea.Helpers.VisualTree;
+using Braroren.Domovea.Helpers.ItemsControls;
 
 namespace Braroren.Domovea.Modules.Programs.Controls
 {

@@ -4,7 +4,7 @@ using System.Windows;
 using System.Windows.Data;
 using Braroren.Domovea.Business.HouseConfig.Enums;
 using Braroren.Domovea.Business.TimeProgrammation.Enums;
-using DevicesResources = Braroren.Domovea.Localization.DevicesResources;
+using Braroren.Evtarix.Localization;
 
 namespace Braroren.Domovea.Modules.Programs.Converters
 {

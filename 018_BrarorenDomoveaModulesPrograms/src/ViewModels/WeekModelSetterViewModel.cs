@@ -5,7 +5,6 @@ namespace Braroren.Domovea.Modules.Programs.ViewModels
     using System;
     using System.Collections.Generic;
     using Braroren.Domovea.Business.Inputs;
-    using Braroren.Domovea.Controls.Calendar;
     using Braroren.Domovea.Infrastructure.ViewModels;
     using Braroren.Domovea.Localization;
     using Braroren.Domovea.Modules.Programs.ViewModels.Calendar;
@@ -14,6 +13,7 @@ namespace Braroren.Domovea.Modules.Programs.ViewModels
     using Microsoft.Practices.Prism.Commands;
     using CommonServiceLocator;
     using System.Globalization;
+    using Braroren.Evtarix.Modules.Programs.ViewModels.Calendar;
     #endregion NameSpaces
 
     /// <summary>

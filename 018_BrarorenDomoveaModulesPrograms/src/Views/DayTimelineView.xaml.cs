@@ -7,8 +7,6 @@ namespace Braroren.Domovea.Modules.Programs.Views
 
     using Braroren.Domovea.Infrastructure.Events;
     using Braroren.Domovea.Infrastructure.Views;
-    using Braroren.Domovea.Modules.Programs.ViewModels.Results;
-    using Braroren.Domovea.Modules.Programs.Events;
     using Braroren.Domovea.Modules.Programs.ViewModels.Timeline;
     using Braroren.Domovea.Infrastructure;
     using System.Windows;

@@ -9,6 +9,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Enumerations
         PositionInclinationIn360,
         PositionInclinationInPercentages,
         PositionOnly,
-        StateOrPosition
+        StateOrPosition,
+        FineTuningPercentageMode
     }
 }

@@ -13,6 +13,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Enumerations
         /// <summary>
         /// The fahrenheit temperature unit.
         /// </summary>
-        Fahrenheit
+        Fahrenheit,
+        Celcius
     }
 }

@@ -30,5 +30,20 @@ namespace Braroren.Domovea.Helpers.VisualTree
                 }
             }
         }
+
+        /// <summary>
+        /// Gets the ancestors of the element of the given type, nearest first.
+        /// </summary>
+        public static IEnumerable<T> Ancestors<T>(this DependencyObject element) where T : DependencyObject
+        {
+            for (DependencyObject parent = VisualTreeHelper.GetParent(element); parent != null; parent = VisualTreeHelper.GetParent(parent))
+            {
+                T typed = parent as T;
+                if (typed != null)
+                {
+                    yield return typed;
+                }
+            }
+        }
     }
 }

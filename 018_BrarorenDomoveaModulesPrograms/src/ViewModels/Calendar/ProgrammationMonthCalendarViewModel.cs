@@ -21,6 +21,7 @@ using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Regions;
 using Braroren.Domovea.Business.TimeProgrammation.Enums;
 using Braroren.Domovea.Business.TimeProgrammation.Model;
+using Braroren.Evtarix.Modules.Programs.ViewModels.Calendar;
 
 namespace Braroren.Domovea.Modules.Programs.ViewModels.Calendar
 {

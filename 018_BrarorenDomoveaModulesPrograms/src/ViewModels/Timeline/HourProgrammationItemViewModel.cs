@@ -15,7 +15,6 @@ using System.Globalization;
 using StepItem = Braroren.Domovea.Business.TimeProgrammation.Model.StepItem;
 using Braroren.Domovea.Business.TimeProgrammation.Enums;
 using DeviceItem = Braroren.Domovea.Business.HouseConfig.Models.DeviceItem;
-using SequenceItem = Braroren.Domovea.Business.HouseConfig.Models.SequenceItem;
 using Braroren.Domovea.Modules.Programs.ViewModels.Timeline.StepActions.Devices;
 using Braroren.Domovea.Business.HouseConfig.Enums;
 using GroupItem = Braroren.Domovea.Business.HouseConfig.Models.GroupItem;
@@ -23,6 +22,8 @@ using System.Windows;
 
 using Braroren.Domovea.Infrastructure.Common.Services;
 using Braroren.Domovea.Localization;
+using Braroren.Evtarix.Business.HouseConfig.Models;
+using Braroren.Evtarix.Localization;
 
 namespace Braroren.Domovea.Modules.Programs.ViewModels.Timeline
 {
@@ -382,7 +383,7 @@ namespace Braroren.Domovea.Modules.Programs.ViewModels.Timeline
                 {
                     case Open.Common.CommunicationLayer.Clients.Enumerations.DeviceType.LightCircuit:
                     case Open.Common.CommunicationLayer.Clients.Enumerations.DeviceType.LightVariator:
-                    case Open.Common.CommunicationLayer.Clients.Enumerations.DeviceType.LightRGB:
+                    case Open.Common.CommunicationLayer.Clients.Enumerations.DeviceType.LightRgb:
                     case Open.Common.CommunicationLayer.Clients.Enumerations.DeviceType.LightTrilite:
                         result = new LightStepActionItemViewModel(device, stepActionItem, m_TimeDate, m_TimeProgrammationWrapperService, m_DeviceWraperService, m_ClockService);
                         break;

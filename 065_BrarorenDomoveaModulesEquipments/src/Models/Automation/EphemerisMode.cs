@@ -10,7 +10,6 @@ namespace Braroren.Domovea.Modules.Equipments.Models.Automation
     /// </summary>
     NoEphemeride,
     Sunrise,
-    Sunset,
-    FixedDateTime = NoEphemeride
+    Sunset
   }
 }

@@ -532,7 +532,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Sequences
                         // Only the values for the chosen mode are copied back. A fixed time leaves
                         // the old offsets in place, and an ephemeris mode leaves the old fixed
                         // time in place.
-                        if (CurrentTrigger.EphemerisMode == EphemerisMode.FixedDateTime)
+                        if (CurrentTrigger.EphemerisMode == EphemerisMode.NoEphemeride)
                         {
                             CurrentTrigger.FixedTime = StartTimeSetterManager.FixedTime;
                         }

@@ -57,7 +57,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Sequences
 
             m_TimeManager = new TimeSetterViewModel(m_ClockService);
 
-            if (mode == EphemerisMode.FixedDateTime)
+            if (mode == EphemerisMode.NoEphemeride)
             {
                 FixedTime = fixedTime;
             }
@@ -113,7 +113,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Sequences
         {
             get
             {
-                if (SelectedEphemerisMode == EphemerisMode.FixedDateTime)
+                if (SelectedEphemerisMode == EphemerisMode.NoEphemeride)
                 {
                     return true;
                 }
@@ -125,7 +125,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Sequences
         {
             get
             {
-                if (SelectedEphemerisMode == EphemerisMode.FixedDateTime)
+                if (SelectedEphemerisMode == EphemerisMode.NoEphemeride)
                 {
                     return false;
                 }
@@ -221,7 +221,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Sequences
         /// </summary>
         private void InitTimeManager()
         {
-            if (SelectedEphemerisMode == EphemerisMode.FixedDateTime)
+            if (SelectedEphemerisMode == EphemerisMode.NoEphemeride)
             {
                 if (m_MinimalTime != TimeSpan.Zero)
                 {
@@ -260,7 +260,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Sequences
 
         private void Apply()
         {
-            if (SelectedEphemerisMode == EphemerisMode.FixedDateTime)
+            if (SelectedEphemerisMode == EphemerisMode.NoEphemeride)
             {
                 FixedTime = TimeManager.TimeToSet;
             }
@@ -284,7 +284,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Sequences
             {
                 return true;
             }
-            if (SelectedEphemerisMode == EphemerisMode.FixedDateTime)
+            if (SelectedEphemerisMode == EphemerisMode.NoEphemeride)
             {
                 if (FixedTime != m_OriginalFixedTime)
                 {

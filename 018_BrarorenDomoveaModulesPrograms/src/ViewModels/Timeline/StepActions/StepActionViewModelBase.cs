@@ -8,8 +8,6 @@ using Braroren.Domovea.Business.HouseConfig.Enums;
 using Braroren.Domovea.Business.TimeProgrammation.Enums;
 using Braroren.Domovea.Business.TimeProgrammation.Model;
 using Braroren.Domovea.Infrastructure.Common.Services;
-using Braroren.Domovea.Infrastructure.Extensions;
-using Braroren.Domovea.Infrastructure.SchedulerHelper;
 using Braroren.Domovea.Infrastructure.ViewModels;
 using Braroren.Domovea.Business.HouseConfig.Common;
 using Braroren.Domovea.Helpers.Exceptions;

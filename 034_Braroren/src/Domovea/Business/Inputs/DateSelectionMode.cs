@@ -43,6 +43,8 @@ namespace Braroren.Domovea.Business.Inputs
         AnyFutureDate,
         BetweenDates,
         Date,
-        DateOnly
+        DateOnly,
+        Day,
+        Month
     }
 }

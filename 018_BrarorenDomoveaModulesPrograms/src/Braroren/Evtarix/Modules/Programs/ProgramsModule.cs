@@ -13,6 +13,9 @@ using Braroren.Domovea.Modules.Programs.Views.PopUps;
 using Braroren.Domovea.Helpers.Exceptions;
 using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Evtarix.Localization;
+using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Domovea.Localization;
+using Braroren.Domovea.Modules.Programs.ViewModels.Calendar;
 
 namespace Braroren.Evtarix.Modules.Programs
 {

@@ -5,6 +5,7 @@ using Braroren.Domovea.Infrastructure.Interfaces;
 using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Localization;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Generic;
+using Braroren.Evtarix.Localization;
 
 namespace Braroren.Domovea.Modules.Programs.ViewModels.Timeline.StepActions.Devices
 {

@@ -4,6 +4,7 @@ using Braroren.Domovea.Business.TimeProgrammation.Model;
 using Braroren.Domovea.Infrastructure.Interfaces;
 using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Localization;
+using Braroren.Evtarix.Localization;
 
 namespace Braroren.Domovea.Modules.Programs.ViewModels.Timeline.StepActions.Devices
 {

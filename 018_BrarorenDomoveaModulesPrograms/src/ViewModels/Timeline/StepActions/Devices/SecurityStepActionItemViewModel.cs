@@ -8,6 +8,7 @@ using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Localization;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Security;
 using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
+using Braroren.Evtarix.Localization;
 
 namespace Braroren.Domovea.Modules.Programs.ViewModels.Timeline.StepActions.Devices
 {

@@ -7,6 +7,8 @@ using Braroren.Domovea.Localization;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Shutter;
 using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
 using Unity;
+using Braroren.Evtarix.Modules.Equipments.ViewModels.Actions.Shutter;
+using Braroren.Evtarix.Localization;
 
 namespace Braroren.Domovea.Modules.Programs.ViewModels.Timeline.StepActions.Devices
 {

@@ -6,6 +6,7 @@ using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Localization;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Actions.OnOff;
 using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
+using Braroren.Evtarix.Localization;
 
 namespace Braroren.Domovea.Modules.Programs.ViewModels.Timeline.StepActions.Devices
 {

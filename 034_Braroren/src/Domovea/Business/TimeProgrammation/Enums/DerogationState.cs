@@ -19,6 +19,8 @@ namespace Braroren.Domovea.Business.TimeProgrammation.Enums
         /// </summary>
         Derogate,
         Activate,
-        Mixte
+        Mixte,
+        IndividualDerogation,
+        NotDerogated
     }
 }

@@ -17,6 +17,7 @@ namespace Braroren.Domovea.Business.TimeProgrammation.Enums
         /// <summary>
         /// Disabled
         /// </summary>
-        Disabled
+        Disabled,
+        Blocked
     }
 }

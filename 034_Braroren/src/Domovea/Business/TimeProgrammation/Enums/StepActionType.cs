@@ -24,6 +24,7 @@ namespace Braroren.Domovea.Business.TimeProgrammation.Enums
         Remote,
         Data,
         Scene,
-        None
+        None,
+        House
     }
 }

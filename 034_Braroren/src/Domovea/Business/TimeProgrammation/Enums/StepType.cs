@@ -27,6 +27,8 @@ namespace Braroren.Domovea.Business.TimeProgrammation.Enums
         Timed,
         Sync,
         Random,
-        Fixed
+        Fixed,
+        RelativeTime,
+        UTCTime
     }
 }

@@ -27,6 +27,7 @@ namespace Braroren.Domovea.Business.TimeProgrammation.Enums
         HouseStatus,
         TimePrograms,
         WeekModels,
-        HouseStatusPrograms
+        HouseStatusPrograms,
+        Period
     }
 }

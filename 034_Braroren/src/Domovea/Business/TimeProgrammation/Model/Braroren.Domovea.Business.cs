@@ -927,7 +927,10 @@ Normal,
  WithoutButton,
  Confirm,
  Notification,
- UserControlView
+ UserControlView,
+ AcceptCancel,
+ DisplayOnly,
+ Other
 }
 }
 namespace Braroren.Domovea.Business.History.Enums{
@@ -1141,7 +1144,12 @@ Power=EnergyManagement,
         Production,
         Socket,
         Thermostat,
-        Unknown
+        Unknown,
+        Electricity,
+        Header,
+        MyCommand,
+        Patio,
+        Structure
 }
 public enum NodeType
 {

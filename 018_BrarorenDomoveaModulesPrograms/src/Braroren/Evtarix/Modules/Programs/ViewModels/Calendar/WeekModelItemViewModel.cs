@@ -2,6 +2,7 @@ using System.Globalization;
 using Braroren.Domovea.Business.TimeProgrammation.Model;
 using Braroren.Domovea.Infrastructure.ViewModels;
 using Braroren.Evtarix.Localization;
+using Braroren.Domovea.Localization;
 
 namespace Braroren.Evtarix.Modules.Programs.ViewModels.Calendar
 {
