@@ -12,6 +12,7 @@ namespace Braroren.Open.Common.Enumerations
         None,
         Thousandth = 3,
         ZeroTenth = 6,
-        Round2Significative
+        Round2Significative,
+        Integer
     }
 }

@@ -58,7 +58,7 @@ namespace Braroren.Domovea.Infrastructure.Interfaces
         /// </summary>
         /// <param name="profile">The user profile.</param>
         /// <param name="isFirstLoad">Is it first profile load sent.</param>
-        void SetCurrentProfile(ProfileExtended profile, bool isFirstLoad);
+        void SetCurrentProfile(ProfileExtended profile, bool isFirstLoad = false);
        
         /// <summary>
         /// Save the current user profile.

@@ -401,6 +401,12 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Enumerations
         Swich,
         VerticalPositionableShutter,
         VerticalPositionableShutterCommand,
-        YKK531
+        YKK531,
+        DMC_TempSensor,
+        DMV_TempSensor,
+        Temperature,
+        WLC_TempSensor,
+        WTH_TempSensor,
+        xAP_TempSensor
     }
 }

@@ -24,6 +24,8 @@ namespace Braroren.Domovea.Modules.Settings.ViewModels
     using Braroren.Domovea.Infrastructure.ViewModels.Setters;
     using Braroren.Domovea.Localization;
     using Braroren.Domovea.Modules.Settings.Events;
+    using Braroren.Evtarix.Localization;
+    using RoundMode = Braroren.Open.Common.Enumerations.RoundMode;
 
     /// <summary>
     /// View model for the current profile's display settings. Edits stay local until an apply

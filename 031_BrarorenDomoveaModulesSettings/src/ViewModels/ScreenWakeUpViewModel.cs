@@ -144,7 +144,7 @@ namespace Braroren.Domovea.Modules.Settings.ViewModels
             var tsvm = new TimeSetterViewModel(m_ClockService) { OriginalTime = AutoWakeValue };
             // The callback runs only when the dialog is confirmed. It goes through the property
             // setter, so the new time is flagged as pending and broadcast like a manual edit.
-            var dialogId = DialogBoxService.ShowDialog("TimeSetterView", DialogService.DialogType.ConfirmCancel, SettingsResources.ProfileSettingsSettings, tsvm, delegate { AutoWakeValue = tsvm.TimeToSet; });
+            var dialogId = DialogBoxService.ShowDialog("TimeSetterView", Business.DialogService.DialogType.ConfirmCancel, SettingsResources.ProfileSettingsSettings, tsvm, delegate { AutoWakeValue = tsvm.TimeToSet; });
             // The dialog id is only known once ShowDialog returns, so it is passed to the dialog's
             // view model afterwards.
             tsvm.SetGuid(dialogId);

@@ -103,7 +103,7 @@ namespace Braroren.Domovea.Modules.Settings.ViewModels
 
             // Show password dialog box
             var passwordChooserViewModel = new PasswordChooserViewModel(profileExtended.ProtectionCode);
-            ServiceLocator.Current.GetInstance<IDialogBoxService>().ShowDialog("PasswordChooserView", DialogService.DialogType.ConfirmCancel, OthersResources.ServerLockedTitle,
+            ServiceLocator.Current.GetInstance<IDialogBoxService>().ShowDialog("PasswordChooserView", Business.DialogService.DialogType.ConfirmCancel, OthersResources.ServerLockedTitle,
                                                                                passwordChooserViewModel,
                                                                                delegate
                                                                                {

@@ -44,6 +44,7 @@ namespace Braroren.Domovea.Business.Inputs
         FloatWithSign,
         Default,
         Inactive,
-        Relativ
+        Relativ,
+        None
     }
 }

@@ -48,6 +48,9 @@ namespace Braroren.Domovea.Business.Navigation
         EnergySequence,
 
         QuickControl,
-        Home
+        Home,
+        Cameras,
+        Devices,
+        FavoriteButton
     }
 }

@@ -18,6 +18,7 @@ namespace Braroren.Domovea.Business.Profiles.Enums
         /// <summary>
         /// The list of states.
         /// </summary>
-        List
+        List,
+        Ribon
     }
 }

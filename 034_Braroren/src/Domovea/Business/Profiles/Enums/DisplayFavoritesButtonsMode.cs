@@ -17,6 +17,12 @@ namespace Braroren.Domovea.Business.Profiles.Enums
         /// Display all favorites even the ones in the context menu
         /// </summary>
         ShowAll,
-        HomeScreenMenu
+        HomeScreenMenu,
+        Both,
+        Disable,
+        Enable,
+        Favorites,
+        Forced,
+        None
     }
 }

@@ -15,6 +15,10 @@ namespace Braroren.Domovea.Business.Profiles.Enums
         /// </summary>
         White,
         Dark,
-        Clear
+        Clear,
+        Blue,
+        Light,
+        NoTheme,
+        Red
     }
 }

@@ -18,6 +18,8 @@ namespace Braroren.Domovea.Business.Profiles.Enums
         /// <summary>
         /// The list of states.
         /// </summary>
-        List
+        List,
+        Ribon,
+        Tile
     }
 }

@@ -26,6 +26,7 @@ namespace Braroren.Domovea.Business.Profiles.Enums
         /// </summary>
         Custom = 4,
         CustomSort,
-        DevicesCategorySort
+        DevicesCategorySort,
+        OrderByReadableState
     }
 }

@@ -18,6 +18,8 @@ namespace Braroren.Domovea.Business.Profiles.Enums
         /// <summary>
         /// The calendar representation.
         /// </summary>
-        Calendar
+        Calendar,
+        List,
+        Ribon
     }
 }

@@ -88,6 +88,8 @@ namespace Braroren.Domovea.Business.Profiles.Enums
         /// <summary>
         /// The event will occur after ten hours of inactivity.
         /// </summary>
-        Delay10Hours = 600
+        Delay10Hours = 600,
+        Always,
+        Never
     }
 }

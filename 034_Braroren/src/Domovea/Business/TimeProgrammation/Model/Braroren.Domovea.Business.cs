@@ -930,7 +930,10 @@ Normal,
  UserControlView,
  AcceptCancel,
  DisplayOnly,
- Other
+ Other,
+ PopUp,
+ StandardCustomDialog,
+ ConfirmCancel
 }
 }
 namespace Braroren.Domovea.Business.History.Enums{
