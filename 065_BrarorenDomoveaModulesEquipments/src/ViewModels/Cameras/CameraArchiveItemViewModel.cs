@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Media;
 using Braroren.Domovea.Business.DialogService;
 using Braroren.Domovea.Infrastructure;
-using Braroren.Domovea.Infrastructure.Behaviors;
 using Braroren.Domovea.Infrastructure.Interfaces;
 using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Infrastructure.ViewModels;
@@ -14,6 +13,7 @@ using Braroren.Open.Common.CommunicationLayer.Clients.Serializer;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
 using Microsoft.Practices.Prism.Commands;
 using CommonServiceLocator;
+using Braroren.Evtarix.Localization;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Cameras
 {

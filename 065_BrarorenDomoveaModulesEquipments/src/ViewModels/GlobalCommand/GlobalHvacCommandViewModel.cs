@@ -2,17 +2,16 @@
 
 using System;
 using Braroren.Domovea.Business.HouseConfig.Common;
-using Braroren.Domovea.Localization.Properties;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Hvac;
 using Braroren.Domovea.Infrastructure.Interfaces;
 using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
 using Microsoft.Practices.Prism.Regions;
-using Braroren.Domovea.Helpers.Conversions;
 using Braroren.Domovea.Modules.Equipments.Models;
 
 using CommonServiceLocator;
 using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
+using Braroren.Domovea.Infrastructure.Names;
 
 #endregion
 

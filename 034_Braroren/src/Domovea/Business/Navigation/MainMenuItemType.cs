@@ -47,6 +47,10 @@ namespace Braroren.Domovea.Business.Navigation
 
         EnergySequence,
 
-        QuickControl
+        QuickControl,
+        Home,
+        Cameras,
+        Devices,
+        FavoriteButton
     }
 }

@@ -13,6 +13,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Actions.OnOff
     using System.Windows;
     using Braroren.Domovea.Business.HouseConfig.Models;
     using System.Globalization;
+    using Braroren.Evtarix.Localization;
 
     /// <summary>
     /// View model for a two-state device: sends SetTarget true or false and follows the reported
@@ -93,11 +94,11 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Actions.OnOff
                 {
                     if (this.LightDeviceType != DeviceType.DEV_TYPE_INPUT_LED)
                     {
-                        return Localization.DevicesResources.ActionLightOn;
+                        return Evtarix.Localization.DevicesResources.ActionLightOn;
                     }
                     else
                     {
-                        return Localization.DevicesResources.PBCustomButtonLabelON;
+                        return Evtarix.Localization.DevicesResources.PBCustomButtonLabelON;
                     }
                 }
                 else

@@ -29,6 +29,9 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Consumption
     using Microsoft.Practices.Prism.Commands;
     using Microsoft.Practices.Prism.ViewModel;
     using CommonServiceLocator;
+    using Braroren.Evtarix.Business.History.Model.History;
+    using MeasureType = Braroren.Domovea.Business.History.Enums.MeasureType;
+    using Braroren.Evtarix.Localization;
 
     public class ElectricalSettingsViewModel : DeviceIndicatorViewModelBase
     {

@@ -16,6 +16,13 @@ namespace Braroren.Domovea.Business.Profiles.Enums
         /// <summary>
         /// Display all favorites even the ones in the context menu
         /// </summary>
-        ShowAll
+        ShowAll,
+        HomeScreenMenu,
+        Both,
+        Disable,
+        Enable,
+        Favorites,
+        Forced,
+        None
     }
 }
