@@ -60,11 +60,15 @@ namespace HomeAutomation.Tests.Measures
                 TimeSpan.Zero, 1048576, true, TimeSpan.FromDays(365), DateTime.Now, null, policy, 0, 0);
         }
 
-        private void Press(string telegram)
+        /// <summary>Sends the telegrams from a wall switch until the server shows their effect (its subscriptions are taken on its own threads).</summary>
+        private void PressUntil(Func<int, string> telegram, Func<bool> done)
         {
-            m_Bus.Input.WriteLine("press " + telegram);
-            m_Bus.Input.Flush();
-            Thread.Sleep(300);
+            for (int i = 0; i < 60 && !done(); i++)
+            {
+                m_Bus.Input.WriteLine("press " + telegram(i));
+                m_Bus.Input.Flush();
+                Thread.Sleep(500);
+            }
         }
 
         /// <summary>The stored history data of the property for today, as the client reads it ("" while none is stored).</summary>
@@ -88,17 +92,17 @@ namespace HomeAutomation.Tests.Measures
             dal.SetSubscription(new SubscriptionBOV2(subscription.ID, "Home", "", "urn:tariff", 0, 0, subscription.SubscriptionDataType, Guid.Empty, false, false), true);
             DevicePropertyBO energy = Measure("urn:meter", "Energy", MeasureDataType.ElectricalConsomation, MeasureSavePolicy.Cumulation);
             DevicePropertyBO temperature = Measure("urn:living", "Temperature", MeasureDataType.Temperature, MeasureSavePolicy.Basic);
-            Thread.Sleep(1000); // the device engine takes the engine's subscriptions on its own thread
+            var engine = (MeasuringEngine)Braroren.Open.Server.Core.Core.Instance[MeasuringEngine.ENGINEID];
+            Func<DevicePropertyBO, bool> cached = p => engine.GetCachedMeasures(p.ID, DateTime.Today, DateTime.Now.AddHours(1), false) != null;
 
-            Press("0C03 01 02");            // tariff 2 (peak)
-            Press("0C01 04 00 00 03 E8");   // 1000 Wh
-            Press("0C01 04 00 00 05 DC");   // 1500 Wh: 500 consumed
-            Press("0C02 02 0C 33");         // 21.5 °C
-            ((MeasuringEngine)Braroren.Open.Server.Core.Core.Instance[MeasuringEngine.ENGINEID]).FlushAndCheck();
+            PressUntil(i => "0C03 01 02", () => dal.GetSubscription(subscription.ID, false).CurrentTariffId == peak.ID);   // tariff 2 (peak)
+            PressUntil(i => "0C01 04 00 00 " + (1000 + 500 * i).ToString("X4").Insert(2, " "), () => cached(energy));   // 1000, 1500, ... Wh
+            PressUntil(i => "0C02 02 0C 33", () => cached(temperature));   // 21.5 °C
+            engine.FlushAndCheck();
 
             ClientSession session = m_Client.CreateSession("127.0.0.1", EventingMode.RealTime, false);
             string energyHistory = "", temperatureHistory = "";
-            for (int i = 0; i < 50 && (energyHistory == "" || temperatureHistory == ""); i++, Thread.Sleep(200))
+            for (int i = 0; i < 100 && (energyHistory == "" || temperatureHistory == ""); i++, Thread.Sleep(200))
             {
                 energyHistory = History(session, energy.ID);
                 temperatureHistory = History(session, temperature.ID);
