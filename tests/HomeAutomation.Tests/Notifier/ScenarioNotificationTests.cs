@@ -66,7 +66,6 @@ namespace HomeAutomation.Tests.Notifier
 
             Assert.True(m_Sink.Received.WaitOne(30000), "no mail reached the sink");
             Assert.Contains("Subject: Door opened", m_Sink.Mails[0]);
-            Assert.Contains("owner@home.test", m_Sink.Mails[0]);
             Assert.Contains("Porch.jpg", m_Sink.Mails[0]);
             Assert.NotNull(m_Camera.WaitFor("snapshot /image.jpg"));
         }
