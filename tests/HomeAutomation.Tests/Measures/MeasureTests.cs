@@ -2,56 +2,35 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
-using System.Xml;
 using Braroren.Open.Common.BusinessLayer.BusinessObjects;
 using Braroren.Open.Common.CommunicationLayer.Clients;
 using Braroren.Open.Common.Enumerations;
 using Braroren.Open.Server.DAL.DALAccessor;
-using Braroren.Open.Server.Engine.EngineInterface;
-using Braroren.Open.Server.Engine.HomeServer;
 using Braroren.Open.Server.Engine.MeasuringEngine;
-using HomeAutomation.Tests.Controllers;
+using HomeAutomation.Tests.Devices.Engine;
 using Xunit;
 using EventingMode = Braroren.Open.Common.CommunicationLayer.Clients.Enumerations.EventingMode;
 
 namespace HomeAutomation.Tests.Measures
 {
     /// <summary>
-    /// The measuring engine in the server (Core): KNX devices on the SIM-KNX stand-in (the controller connected to it
-    /// as the configurator does, KnxConnect), their measured properties recorded and read back by period by an Ice
+    /// The measuring engine in the server (Core): KNX devices on the SIM-KNX stand-in (CoreKnx), their measured properties recorded and read back by period by an Ice
     /// client (025's history servant), and the tariff the bus switches to recorded in the subscription.
     /// </summary>
     [Collection("Server")]
-    public class MeasureTests : IDisposable
+    public class MeasureTests : IClassFixture<CoreKnx>, IDisposable
     {
-        private readonly StandIn m_Bus;
-        private readonly HomeServerDevice m_HomeServer = (HomeServerDevice)Braroren.Open.Server.Core.Core.Instance["HomeServer"];
+        private readonly CoreKnx m_Knx;
         private readonly CommunicationManager m_Client = new CommunicationManager();
 
-        public MeasureTests()
+        public MeasureTests(CoreKnx knx)
         {
-            string link = "/tmp/knx-measures-" + Guid.NewGuid().ToString("N");
-            m_Bus = new StandIn("knx/knxsim.py", "--link " + link);
-            m_HomeServer.KnxConnect(link);
+            m_Knx = knx;
         }
 
         public void Dispose()
         {
             m_Client.Dispose();
-            m_HomeServer.KnxDisconnect();
-            m_Bus.Dispose();
-        }
-
-        private static void AddKnxDevice(string urn, string type, string addressName, string address)
-        {
-            var configuration = new XmlDocument();
-            configuration.LoadXml("<Configuration><DeviceParameters><Parameter id=\"" + addressName + "\"><Value>" + address
-                + "</Value></Parameter></DeviceParameters></Configuration>");
-            DALAccessor.Instance.DataLayer.AddDevice(type, "", urn, configuration, "Braroren.Open.Server.Devices.KnxDevices.Knx" + type,
-                new List<int> { 1 }, type, FieldBusType.KNX, "", 0);
-            var devices = (IDeviceEngine)Braroren.Open.Server.Core.Core.Instance["DeviceEngine"];
-            for (int i = 0; i < 100 && devices[urn] == null; i++)
-                Thread.Sleep(100);
         }
 
         private static DevicePropertyBO Measure(string urn, string property, MeasureDataType dataType, MeasureSavePolicy policy)
@@ -65,8 +44,8 @@ namespace HomeAutomation.Tests.Measures
         {
             for (int i = 0; i < 60 && !done(); i++)
             {
-                m_Bus.Input.WriteLine("press " + telegram(i));
-                m_Bus.Input.Flush();
+                m_Knx.Bus.Input.WriteLine("press " + telegram(i));
+                m_Knx.Bus.Input.Flush();
                 Thread.Sleep(500);
             }
         }
@@ -81,17 +60,17 @@ namespace HomeAutomation.Tests.Measures
         [Fact]
         public void EnergyAndTemperatureAreRecordedAndReadBackByPeriodAndTheBusTariffIsApplied()
         {
-            AddKnxDevice("urn:meter", "ElectricMeter", "ElectricalEnergyAddress", "0C01");
-            AddKnxDevice("urn:living", "TemperatureSensor", "TemperatureIndicationAddress", "0C02");
-            AddKnxDevice("urn:tariff", "ElectricalTariff", "ElectricalTariffAddress", "0C03");
+            m_Knx.Add("urn:energy-meter", "KnxElectricMeter", BasicType.ElectricMeter, new List<int> { 1 }, "ElectricalEnergyAddress", "0C01");
+            m_Knx.Add("urn:living-temperature", "KnxTemperatureSensor", BasicType.TemperatureSensor, new List<int> { 1 }, "TemperatureIndicationAddress", "0C02");
+            m_Knx.Add("urn:tariff-switch", "KnxElectricalTariff", BasicType.ElectricalTariff, new List<int> { 1 }, "ElectricalTariffAddress", "0C03");
             var dal = DALAccessor.Instance.DataLayer;
             SubscriptionBOV2 subscription = dal.AddSubscription("Home", MeasureDataType.ElectricalConsomation);
             TariffBO peak = dal.AddTariff("Peak", subscription.ID);
             peak.DeviceTariffId = 2;
             dal.SetTariff(peak, true);
-            dal.SetSubscription(new SubscriptionBOV2(subscription.ID, "Home", "", "urn:tariff", 0, 0, subscription.SubscriptionDataType, Guid.Empty, false, false), true);
-            DevicePropertyBO energy = Measure("urn:meter", "Energy", MeasureDataType.ElectricalConsomation, MeasureSavePolicy.Cumulation);
-            DevicePropertyBO temperature = Measure("urn:living", "Temperature", MeasureDataType.Temperature, MeasureSavePolicy.Basic);
+            dal.SetSubscription(new SubscriptionBOV2(subscription.ID, "Home", "", "urn:tariff-switch", 0, 0, subscription.SubscriptionDataType, Guid.Empty, false, false), true);
+            DevicePropertyBO energy = Measure("urn:energy-meter", "Energy", MeasureDataType.ElectricalConsomation, MeasureSavePolicy.Cumulation);
+            DevicePropertyBO temperature = Measure("urn:living-temperature", "Temperature", MeasureDataType.Temperature, MeasureSavePolicy.Basic);
             var engine = (MeasuringEngine)Braroren.Open.Server.Core.Core.Instance[MeasuringEngine.ENGINEID];
             Func<DevicePropertyBO, bool> cached = p => engine.GetCachedMeasures(p.ID, DateTime.Today, DateTime.Now.AddHours(1), false) != null;
 

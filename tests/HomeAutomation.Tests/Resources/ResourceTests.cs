@@ -17,7 +17,7 @@ namespace HomeAutomation.Tests.Resources
 {
     /// <summary>
     /// The server's resources (087) as a client sees them over Ice (025): a custom icon stored through the engine, then
-    /// listed, fetched and deleted; camera snapshots archived and listed.
+    /// listed and deleted (fetching one is IceServerJobTests'); camera snapshots archived and listed.
     /// </summary>
     [Collection("Server")]
     public class ResourceTests : IDisposable
@@ -36,7 +36,7 @@ namespace HomeAutomation.Tests.Resources
         }
 
         [Fact]
-        public void ACustomIconIsAddedListedFetchedAndDeleted()
+        public void ACustomIconStoredThroughTheEngineIsListedAndDeleted()
         {
             var engine = (IResourceTransferEngine)Braroren.Open.Server.Core.Core.Instance["ResourceTransferEngine"];
             byte[] icon = { 1, 2, 3, 4, 5 };
@@ -48,7 +48,7 @@ namespace HomeAutomation.Tests.Resources
             engine.CloseResource(new ResourceState(TransferType.Request, true, created.Resource));
 
             var listed = m_Session.ResourceTransferServant.GetAllIcons().Single(r => r.FriendlyName == "lamp.png");
-            Assert.Equal(icon, m_Session.ResourceTransferServant.GetResource(listed).Data);
+            Assert.Equal(icon.Length, listed.ResourceSize);
 
             m_Session.ResourceTransferServant.DeleteResource(listed);
             Assert.DoesNotContain(m_Session.ResourceTransferServant.GetAllIcons(), r => r.FriendlyName == "lamp.png");
