@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System.Windows;
-using Braroren.Domovea.Business.Common.Constant;
 using Braroren.Domovea.Business.DialogService;
 using Braroren.Domovea.Business.Navigation;
 using Braroren.Domovea.Business.Profiles.Model;
@@ -11,7 +10,6 @@ using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
 using Braroren.Domovea.Localization;
 using Braroren.Domovea.Modules.Equipments.ViewModels.GlobalCommand;
-using Braroren.Domovea.Themes.Controls;
 using Braroren.Domovea.ViewModels;
 using Microsoft.Practices.Prism.Events;
 

@@ -156,6 +156,24 @@ namespace Microsoft.Practices.Prism.UnityExtensions
 
         protected abstract DependencyObject CreateShell();
 
+        /// <summary>Maps fromType to toType unless fromType is already registered (as a singleton when asked).</summary>
+        protected void RegisterTypeIfMissing(Type fromType, Type toType, bool registerAsSingleton)
+        {
+            if (Container.IsRegistered(fromType))
+            {
+                return;
+            }
+
+            if (registerAsSingleton)
+            {
+                Container.RegisterType(fromType, toType, new ContainerControlledLifetimeManager());
+            }
+            else
+            {
+                Container.RegisterType(fromType, toType);
+            }
+        }
+
         protected virtual void InitializeShell()
         {
         }

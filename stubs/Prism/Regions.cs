@@ -587,10 +587,21 @@ namespace Microsoft.Practices.Prism.Regions
 
     public interface IRegionBehaviorFactory
     {
+        void AddIfMissing(string behaviorKey, Type behaviorType);
     }
 
+    /// <summary>The region behaviour types by key; a key already there keeps its type.</summary>
     public class RegionBehaviorFactory : IRegionBehaviorFactory
     {
+        private readonly Dictionary<string, Type> m_Behaviors = new Dictionary<string, Type>();
+
+        public void AddIfMissing(string behaviorKey, Type behaviorType)
+        {
+            if (!m_Behaviors.ContainsKey(behaviorKey))
+            {
+                m_Behaviors.Add(behaviorKey, behaviorType);
+            }
+        }
     }
 
     public interface IRegionAdapter
@@ -664,5 +675,13 @@ namespace Microsoft.Practices.Prism.Regions
             var attribute = (ViewSortHintAttribute)GetCustomAttribute(view.GetType(), typeof(ViewSortHintAttribute));
             return attribute == null ? null : attribute.Hint;
         }
+    }
+}
+
+namespace Microsoft.Practices.Prism.Regions.Behaviors
+{
+    /// <summary>Prism's behaviour that clears the region manager of a region's child views when the region leaves its manager (registered by type only).</summary>
+    public class ClearChildViewsRegionBehavior
+    {
     }
 }

@@ -150,7 +150,7 @@ namespace Braroren.Domovea.Services
         /// <returns>The pop up window identifier.</returns>
         public Guid ShowError(string caption, string content, Action<CustomDialogResult> callback)
         {
-            return this.ShowMessage(caption, content, CustomDialogButton.Ok, CustomDialogIcon.Error, callback);
+            return this.ShowMessage(caption, content, CustomDialogButton.Ok, CustomDialogIcon.Stop, callback);
         }
 
         /// <summary>
@@ -163,7 +163,7 @@ namespace Braroren.Domovea.Services
         /// <returns>The pop up window identifier.</returns>
         public Guid ShowInformation(string caption, string content, int secondsToWait, Action<CustomDialogResult> callback)
         {
-            return this.ShowMessage(caption, content, CustomDialogButton.Ok, CustomDialogIcon.Info, callback, secondsToWait);
+            return this.ShowMessage(caption, content, CustomDialogButton.Ok, CustomDialogIcon.Information, callback, secondsToWait);
         }
 
         /// <summary>
@@ -175,7 +175,7 @@ namespace Braroren.Domovea.Services
         /// <returns>The pop up window identifier.</returns>
         public Guid ShowInformation(string caption, string content, Action<CustomDialogResult> callback)
         {
-            return this.ShowMessage(caption, content, CustomDialogButton.Ok, CustomDialogIcon.Info, callback);
+            return this.ShowMessage(caption, content, CustomDialogButton.Ok, CustomDialogIcon.Information, callback);
         }
         
         /// <summary>
@@ -199,7 +199,7 @@ namespace Braroren.Domovea.Services
         /// <returns>The pop up window identifier.</returns>
         public Guid ShowYesNo(string caption, string content, Action<CustomDialogResult> callback)
         {
-            return this.ShowMessage(caption, content, CustomDialogButton.YesNo, CustomDialogIcon.Info, callback);
+            return this.ShowMessage(caption, content, CustomDialogButton.YesNo, CustomDialogIcon.Information, callback);
         }
 
         /// <summary>
@@ -211,7 +211,7 @@ namespace Braroren.Domovea.Services
         /// <returns>The pop up window identifier.</returns>
         public Guid ShowOkCancel(string caption, string content, Action<CustomDialogResult> callback)
         {
-            return this.ShowMessage(caption, content, CustomDialogButton.OkCancel, CustomDialogIcon.Info, callback);
+            return this.ShowMessage(caption, content, CustomDialogButton.OkCancel, CustomDialogIcon.Information, callback);
         }
 
         /// <summary>
@@ -260,7 +260,7 @@ namespace Braroren.Domovea.Services
                     // DataContext so it can be found by view model id.
                     switch (dialogType)
                     {
-                        case DialogType.CenteredPanel:
+                        case DialogType.Centered:
                             popUp = new CenteredContentPopUpView
                             {
                                 Tag = callback,
@@ -271,7 +271,7 @@ namespace Braroren.Domovea.Services
                                 }
                             };
                             break;
-                        case DialogType.OverlayWindow:
+                        case DialogType.Overlay:
                             popUp = new OverlayContentPopUpView
                             {
                                 Tag = callback,
@@ -282,7 +282,7 @@ namespace Braroren.Domovea.Services
                                 }
                             };
                             break;
-                        case DialogType.SidePanel:
+                        case DialogType.RightPanel:
                             popUp = new PanelContentPopUpView
                             {
                                 Tag = callback,
@@ -293,7 +293,7 @@ namespace Braroren.Domovea.Services
                                 }
                             };
                             break;
-                        case DialogType.BottomBar:
+                        case DialogType.Bottom:
                             popUp = new BottomPanelContentPopUpView
                             {
                                 Tag = callback,
@@ -306,7 +306,7 @@ namespace Braroren.Domovea.Services
                             break;
                         // Only this case builds a window. Every other case builds a popup in the
                         // popup region.
-                        case DialogType.ModalWindow:
+                        case DialogType.Fullscreen:
                             modalWindow = new FullscreenContentWindowView
                             {
                                 Tag = callback,

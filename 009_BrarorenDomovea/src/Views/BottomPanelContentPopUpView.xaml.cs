@@ -1,6 +1,5 @@
 using Braroren.Domovea.Business.Navigation;
 using Braroren.Domovea.Infrastructure.Views;
-using Braroren.Domovea.Themes.Controls;
 
 namespace Braroren.Domovea.Views
 {

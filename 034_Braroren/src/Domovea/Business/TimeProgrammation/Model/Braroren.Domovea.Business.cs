@@ -933,7 +933,8 @@ Normal,
  Other,
  PopUp,
  StandardCustomDialog,
- ConfirmCancel
+ ConfirmCancel,
+ MessageBox
 }
 }
 namespace Braroren.Domovea.Business.History.Enums{
