@@ -35,7 +35,7 @@ namespace Braroren.Open.Common.Enumerations
         TimePrograms = TimeProgram,
         CAMERA = Camera,
         SEQUENCE = Sequence,
-        eEngineConfigurationData = 0x200,
+        eEngineConfigurationData = Profile,
         eCamera = Camera,
         eDevices = Device,
         eGroups = Group,
