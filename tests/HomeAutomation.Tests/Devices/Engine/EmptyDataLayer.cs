@@ -10,7 +10,7 @@ namespace HomeAutomation.Tests.Devices.Engine
 {
     /// <summary>
     /// A data layer holding nothing, for the engine tests: it is every IDAL* interface, answers empty lists,
-    /// empty strings, default values, such empty stores for its sub-stores (or the answer a test set for a method name), and accepts event subscriptions.
+    /// empty strings, an empty house configuration, default values, such empty stores for its sub-stores (or the answer a test set for a method name), and accepts event subscriptions.
     /// </summary>
     public sealed class EmptyDataLayer : RealProxy, IRemotingTypeInfo
     {
@@ -47,6 +47,8 @@ namespace HomeAutomation.Tests.Devices.Engine
                 value = Activator.CreateInstance(type);
             else if (type.IsInterface)
                 value = new EmptyDataLayer(m_Answers, type).GetTransparentProxy();
+            else if (type == typeof(Braroren.Open.Common.BusinessLayer.BusinessObjects.HouseConfigurationBO))
+                value = new Braroren.Open.Common.BusinessLayer.BusinessObjects.HouseConfigurationBO();
             else if (type.IsValueType && type != typeof(void))
                 value = Activator.CreateInstance(type);
             return new ReturnMessage(value, null, 0, call.LogicalCallContext, call);
