@@ -95,7 +95,7 @@ namespace HomeAutomation.Tests.Sockets
                 BlockingCollection<DevicePropertiesDataContract> changes = new BlockingCollection<DevicePropertiesDataContract>();
                 client.EventReceived += (address, contract, name, args) =>
                 {
-                    if (name == "DevicePropertiesChanged") ((DevicePropertiesResponseDataContract)args[0]).DeviceProperties.ForEach(changes.Add);
+                    if (name == "DevicePropertiesChanged") ((DevicePropertiesResponseDataContract)args[0]).DeviceProperties.FindAll(p => p.DeviceId == "urn:socket-switch").ForEach(changes.Add);
                 };
                 IKnxDevicesServiceContract knx = client.CreateChannel<IKnxDevicesServiceContract>(Configurator);
                 IEventedDeviceServiceContract homeServer = client.CreateChannel<IEventedDeviceServiceContract>(HomeServer);
@@ -112,7 +112,6 @@ namespace HomeAutomation.Tests.Sockets
                     bus.Input.Flush();
                     DevicePropertiesDataContract change;
                     Assert.True(changes.TryTake(out change, 10000), "no device event");
-                    Assert.Equal("urn:socket-switch", change.DeviceId);
 
                     homeServer.UnsubscribeClientToEvent(EventKind.Device);
                     System.Threading.Thread.Sleep(500);
