@@ -8,7 +8,7 @@ namespace Braroren.Open.Common.Enumerations
         XML,
         JSON,
         XmlSerializerExtended,
-        Client,
+        Client = XmlSerializerExtended,
         Xml = XML,
         Native
     }

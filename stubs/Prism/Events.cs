@@ -106,20 +106,25 @@ namespace Microsoft.Practices.Prism.Events
                         Task.Factory.StartNew(() => action(payload));
                         break;
                     case ThreadOption.UIThread:
-                        if (Application.Current != null && Application.Current.Dispatcher.Thread != Thread.CurrentThread)
-                        {
-                            Application.Current.Dispatcher.BeginInvoke(action, payload);
-                        }
-                        else
-                        {
-                            action(payload);
-                        }
-
+                        PublishOnUiThread(action, payload);
                         break;
                     default:
                         action(payload);
                         break;
                 }
+            }
+        }
+
+        /// <summary>Apart from Publish, so that a publish without UI subscribers runs where WPF is absent (Mono).</summary>
+        private static void PublishOnUiThread(Action<TPayload> action, TPayload payload)
+        {
+            if (Application.Current != null && Application.Current.Dispatcher.Thread != Thread.CurrentThread)
+            {
+                Application.Current.Dispatcher.BeginInvoke(action, payload);
+            }
+            else
+            {
+                action(payload);
             }
         }
 

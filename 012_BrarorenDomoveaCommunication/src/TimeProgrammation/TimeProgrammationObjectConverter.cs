@@ -207,7 +207,7 @@ namespace Braroren.Domovea.Communication.TimeProgrammation
         }
 
         /// <summary>
-        /// The mapping 2 String, 3 Int, 4 DateTime must stay the exact inverse of
+        /// The mapping 2 Step, 3 StepAction, 4 WeekModel must stay the exact inverse of
         /// ConvertFromItemType, or exceptions will not round-trip.
         /// </summary>
         private static TargetType ConvertToItemType(int itemType)
@@ -215,11 +215,11 @@ namespace Braroren.Domovea.Communication.TimeProgrammation
             switch (itemType)
             {
                 case 2:
-                    return TargetType.String;
+                    return TargetType.Step;
                 case 3:
-                    return TargetType.Int;
+                    return TargetType.StepAction;
                 case 4:
-                    return TargetType.DateTime;
+                    return TargetType.WeekModel;
                 default:
                     return TargetType.Unknown;
             }
@@ -248,11 +248,11 @@ namespace Braroren.Domovea.Communication.TimeProgrammation
         {
             switch (targetType)
             {
-                case TargetType.String:
+                case TargetType.Step:
                     return 2;
-                case TargetType.Int:
+                case TargetType.StepAction:
                     return 3;
-                case TargetType.DateTime:
+                case TargetType.WeekModel:
                     return 4;
                 default:
                     return -1;

@@ -25,6 +25,6 @@ namespace Braroren.Domovea.Business.TimeProgrammation.Enums
         Int,
         DateTime,
         System,
-        Calendar
+        Calendar = WeekModel
     }
 }

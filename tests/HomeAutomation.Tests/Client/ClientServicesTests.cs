@@ -1,0 +1,145 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using System.Threading;
+using System.Xml;
+using Braroren.Domovea.Business.HouseConfig.Models;
+using Braroren.Domovea.Business.TimeProgrammation.Model;
+using Braroren.Domovea.Communication.Server;
+using Braroren.Domovea.Communication.Session;
+using Braroren.Domovea.Communication.TimeProgrammation;
+using Braroren.Domovea.Infrastructure.Common.Services;
+using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Open.Common.CommunicationLayer.ContractsV2;
+using Braroren.Open.Common.Enumerations;
+using Braroren.Open.Server.DAL.DALAccessor;
+using CommonServiceLocator;
+using HomeAutomation.Tests.Server;
+using Microsoft.Practices.Prism.Events;
+using Microsoft.Practices.Prism.UnityExtensions;
+using Unity;
+using Xunit;
+using ClientEnums = Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
+
+namespace HomeAutomation.Tests.Client
+{
+    /// <summary>
+    /// 012's wrapper services as the client app's view models call them (no UI), through 025 and Ice to Core.
+    /// </summary>
+    [Collection("Server")]
+    public class ClientServicesTests : IDisposable
+    {
+        /// <summary>Stands in for the app's logger and clock: every call answers the default value.</summary>
+        private sealed class Quiet : RealProxy
+        {
+            public Quiet(Type type) : base(type) { }
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                var call = (IMethodCallMessage)msg;
+                Type type = ((MethodInfo)call.MethodBase).ReturnType;
+                return new ReturnMessage(type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null, null, 0, call.LogicalCallContext, call);
+            }
+
+            public static T Of<T>()
+            {
+                return (T)new Quiet(typeof(T)).GetTransparentProxy();
+            }
+        }
+
+        /// <summary>The app's container as its bootstrapper fills it for these services.</summary>
+        private static readonly IUnityContainer Container = CreateContainer();
+
+        private readonly SessionWrapperService m_Session = new SessionWrapperService();
+
+        private static IUnityContainer CreateContainer()
+        {
+            var container = new UnityContainer();
+            container.RegisterInstance<IEventAggregator>(new EventAggregator());
+            container.RegisterInstance(Quiet.Of<ILoggerService>());
+            ServiceLocator.SetLocatorProvider(() => new UnityServiceLocatorAdapter(container));
+            return container;
+        }
+
+        public ClientServicesTests(ServerFixture server)
+        {
+            Assert.True(m_Session.Start("127.0.0.1", 4505));
+        }
+
+        public void Dispose()
+        {
+            m_Session.Stop();
+        }
+
+        private static void AddLight(string urn)
+        {
+            var configuration = new XmlDocument();
+            configuration.LoadXml("<Configuration><DeviceParameters><Parameter id=\"TargetAddress\"><Value>0A01</Value></Parameter>"
+                + "<Parameter id=\"StatusAddress\"><Value>0B01</Value></Parameter></DeviceParameters></Configuration>");
+            DALAccessor.Instance.DataLayer.AddDevice("Light", "", urn, configuration, "Braroren.Open.Server.Devices.KnxDevices.KnxBinaryOutput", new List<int> { 1 },
+                "BinaryLight", FieldBusType.KNX, "", 0);
+        }
+
+        [Fact]
+        public void SessionServiceOpensAndClosesTheSession()
+        {
+            Assert.Equal(ClientEnums.ConnectionState.Connected, m_Session.Session.SessionState);
+
+            m_Session.Stop();
+
+            Assert.False(m_Session.IsConnected);
+            Assert.Null(m_Session.Session);
+        }
+
+        [Fact]
+        public void HouseConfigurationIsLoadedIntoTheModel()
+        {
+            // As DeviceWrapperService loads it (its ICachingService names WPF's BitmapImage, which Mono lacks).
+            var house = new HouseConfiguration();
+            house.Load(m_Session.Session.GetHouseConfiguration((ClientEnums.ElementType)511));
+
+            Assert.Equal(m_Session.Session.GetCurrentHouseConfigurationVersions().HouseConfigurationVersion, house.ConfigurationVersion);
+            Assert.Equal("L0_A_A_0001", Assert.Single(house.Groups, g => g.Name == "Home").IconId);
+        }
+
+        [Fact]
+        public void DeviceStateIsReadAndAnActionSent()
+        {
+            AddLight("urn:client:porch");
+            var devices = m_Session.Session.DeviceServant;
+
+            DeviceProperties properties = devices.GetDeviceProperties("urn:client:porch", false);
+            devices.SendAction(new DeviceAction("urn:client:porch", "SetTarget", new Dictionary<int, string> { { 0, "1" } }));
+
+            Assert.Equal("urn:client:porch", properties.DeviceId);
+        }
+
+        [Fact]
+        public void AStepActionDerogatedOnTheServerIsSeenAndActivatedAgain()
+        {
+            var serializer = new Braroren.Open.Common.CommunicationLayer.Clients.Serializer.GenericSerializer();
+            m_Session.Session.TimeProgramServant.AddProgramExceptions(new List<ProgramException> { new ProgramException
+            {
+                Type = (int)ClientEnums.TimeProgramType.StepAction, Target = serializer.Serialize(41),
+                BeginDate = serializer.Serialize(DateTime.Today), EndDate = serializer.Serialize(DateTime.Today)
+            } });
+            // Made before the connection, as the app's container makes it: it takes the server's events once connected.
+            m_Session.Stop();
+            IClockService clock = Quiet.Of<IClockService>();
+            var service = new TimeProgrammationWrapperService(m_Session, new ServerWrapperService(m_Session, clock), clock, Quiet.Of<IDeviceWrapperService>());
+            Assert.True(m_Session.Start("127.0.0.1", 4505));
+            var action = new StepActionItem { Id = 41, StepId = 40 };
+
+            Assert.True(service.IsStepActionDerogate(DateTime.Today, action));
+            Assert.False(service.IsStepActionDerogate(DateTime.Today.AddDays(1), action));
+
+            service.ActivateStepAction(DateTime.Today, action);
+            for (int i = 0; i < 50 && service.IsStepActionDerogate(DateTime.Today, action); i++)
+                Thread.Sleep(100);
+            Assert.False(service.IsStepActionDerogate(DateTime.Today, action));
+        }
+    }
+}
