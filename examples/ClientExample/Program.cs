@@ -37,8 +37,20 @@ internal static class Program
             {
                 parameters.Add(i - 3, args[i]);
             }
-            session.DeviceServant.SendAction(new DeviceAction(args[1], args[2], parameters));
-            Console.WriteLine("Action {0} sent to {1}", args[2], args[1]);
+            try
+            {
+                session.DeviceServant.SendAction(new DeviceAction(args[1], args[2], parameters));
+                Console.WriteLine("Action {0} sent to {1}", args[2], args[1]);
+            }
+            catch (Braroren.Open.Common.CommunicationLayer.Clients.Exceptions.MethodException e)
+            {
+                // The server refused the action (e.g. no such device): its error code and sources.
+                Console.WriteLine("Action {0} refused for {1}: {2}", args[2], args[1], e.ErrorCode);
+                foreach (ResultContent result in e.ResultSets ?? new List<ResultContent>())
+                {
+                    Console.WriteLine("  {0} {1}: {2}", result.Source, result.InnerSource, result.ErrorCode);
+                }
+            }
 
             communicationManager.CloseSession(session);
         }
