@@ -71,7 +71,7 @@ namespace Braroren.Domovea.Communication.Power
         {
             // Restart goes through the shared EnergyManager singleton, not through m_PowerManager
             // like the other power actions.
-            EnergyManager.Instance.ExecuteSystemAction(ESystemActionTypes.Restart);
+            EnergyManager.Instance.ExecuteSystemAction(ESystemActionTypes.ActionReboot);
         }
 
         /// <summary>

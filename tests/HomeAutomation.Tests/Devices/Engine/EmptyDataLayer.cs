@@ -10,7 +10,7 @@ namespace HomeAutomation.Tests.Devices.Engine
 {
     /// <summary>
     /// A data layer holding nothing, for the engine tests: it is every IDAL* interface, answers empty lists,
-    /// empty strings, default values, such empty stores for its sub-stores (or the answer a test set for a method name), and accepts event subscriptions.
+    /// empty strings, default values, an empty house configuration, such empty stores for its sub-stores (or the answer a test set for a method name), and accepts event subscriptions.
     /// </summary>
     public sealed class EmptyDataLayer : RealProxy, IRemotingTypeInfo
     {
@@ -48,6 +48,8 @@ namespace HomeAutomation.Tests.Devices.Engine
             else if (type.IsInterface)
                 value = new EmptyDataLayer(m_Answers, type).GetTransparentProxy();
             else if (type.IsValueType && type != typeof(void))
+                value = Activator.CreateInstance(type);
+            else if (type == typeof(Braroren.Open.Common.BusinessLayer.BusinessObjects.HouseConfigurationBO))
                 value = Activator.CreateInstance(type);
             return new ReturnMessage(value, null, 0, call.LogicalCallContext, call);
         }
