@@ -7,6 +7,9 @@ namespace Braroren.Open.Common.Enumerations
     {
         Power,
         Energy,
-        PowerAndEnergy
+        PowerAndEnergy,
+        Digital,
+        None,
+        Both
     }
 }

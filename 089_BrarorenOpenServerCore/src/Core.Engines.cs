@@ -1,6 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Threading;
+using Braroren.Open.Common.BusinessLayer.BusinessObjects;
+using Braroren.Open.Common.Enumerations;
+using Braroren.Open.Server.Portal.PortalConnection;
 using Braroren.Open.Common.CommunicationLayer.UPnPDiscoveryHost;
 using Braroren.Open.Common.Http;
 using Braroren.Open.Common.Http.Processors;
@@ -32,6 +36,10 @@ namespace Braroren.Open.Server.Core
         private KnxDeviceController m_KnxDeviceController;
         private CameraDeviceController m_CameraDeviceController;
         private HttpManager m_HttpManager;
+        private static readonly Type[] HttpProcessors = { typeof(TimeProgramProcessor), typeof(StepProcessor), typeof(ProgramExceptionProcessor),
+            typeof(ProgramCalendarProcessor), typeof(WeekModelProcessor), typeof(WeekHistoryProcessor), typeof(GroupProcessor),
+            typeof(DeviceProcessor), typeof(CameraProcessor), typeof(Braroren.Open.Common.Http.Processors.SequenceProcessor),
+            typeof(HouseStatusProcessor), typeof(EphemerisProcessor), typeof(ResourceProcessor), typeof(HolidayProcessor), typeof(VersionProcessor) };
         private ICEManager m_ICEManager;
         private HomeServerHive m_HomeServerHive;
         private VirtualDeviceHive m_VirtualDeviceHive;
@@ -104,14 +112,10 @@ namespace Braroren.Open.Server.Core
             m_HttpManager.Start();
             List<object> engines = new List<object> { this["TimeProgramEngine"], this["HomeServer"], this["DeviceEngine"], this[SequenceEngine.ENGINEID], this["ResourceTransferEngine"] };
             HttpVerb all = HttpVerb.Get | HttpVerb.Post | HttpVerb.Put | HttpVerb.Delete;
-            foreach (Type processor in new[] { typeof(TimeProgramProcessor), typeof(StepProcessor), typeof(ProgramExceptionProcessor),
-                typeof(ProgramCalendarProcessor), typeof(WeekModelProcessor), typeof(WeekHistoryProcessor), typeof(GroupProcessor),
-                typeof(DeviceProcessor), typeof(CameraProcessor), typeof(Braroren.Open.Common.Http.Processors.SequenceProcessor),
-                typeof(HouseStatusProcessor), typeof(EphemerisProcessor), typeof(ResourceProcessor), typeof(HolidayProcessor) })
+            foreach (Type processor in HttpProcessors)
             {
-                m_HttpManager.AddProcessor(all, processor, engines);
+                m_HttpManager.AddProcessor(processor == typeof(VersionProcessor) ? HttpVerb.Get : all, processor, engines);
             }
-            m_HttpManager.AddProcessor(HttpVerb.Get, typeof(VersionProcessor), engines);
 
             // The configurator's host.
             m_ConfigurationHost = new HomeServerConfigurationHost(m_DeviceEngine);
@@ -130,20 +134,72 @@ namespace Braroren.Open.Server.Core
             m_HomeServerHive.Dispose();
             m_VirtualDeviceHive.Dispose();
             DiscoveryHost.Stop();
+            // Stop leaves the processors routed: they are removed, so a restart routes to the new engines.
+            foreach (Type processor in HttpProcessors)
+            {
+                m_HttpManager.RemoveProcessor(processor);
+            }
             m_HttpManager.Stop();
             m_HttpManager = null;
         }
 
+        /// <summary>The VPN line to the portal, dialled with the box's activation parameters (none until activated).</summary>
+        private VPN m_VPN;
+
         public void ConnectVPNAsync(string reason)
         {
+            ThreadPool.QueueUserWorkItem(delegate
+            {
+                logger.Info(reason);
+                try
+                {
+                    if (m_VPN == null)
+                    {
+                        ActivationParametersBO activation = DAL.DALAccessor.DALAccessor.Instance.ActivationParametersAccessor.Read();
+                        if (activation == null) return;
+                        m_VPN = new VPN(activation.SerialNumber, activation.ActivationCode);
+                        PortalManager portal = (PortalManager)PortalManagerEngine;
+                        m_VPN.Connected += (date, fullAccess) => portal.VpnState = VPNState.Connected;
+                        m_VPN.Disconnected += (date, fullAccess) => portal.VpnState = VPNState.Disconnected;
+                        m_VPN.ConnectionFailed += (date, error, fullAccess, code) => portal.VpnState = VPNState.ConnectionError;
+                    }
+                    m_VPN.Connect();
+                }
+                catch (Exception e)
+                {
+                    logger.Error("The VPN could not be connected", e);
+                }
+            });
         }
 
         public void DisconnectVPNAsync(string reason, bool userRequest)
         {
+            ThreadPool.QueueUserWorkItem(delegate
+            {
+                logger.Info(reason);
+                DisconnectVPN(userRequest);
+            });
         }
 
         public void ResetVPNConnectionAsync(string reason, bool deleteCertificate)
         {
+            ThreadPool.QueueUserWorkItem(delegate
+            {
+                logger.Info(reason);
+                DisconnectVPN(false);
+                ActivationParametersBO activation = DAL.DALAccessor.DALAccessor.Instance.ActivationParametersAccessor.Read();
+                if (deleteCertificate && activation != null) CertificateManager.DeleteCertificate(activation.SerialNumber);
+            });
+        }
+
+        private void DisconnectVPN(bool userRequest)
+        {
+            VPN vpn = m_VPN;
+            m_VPN = null;
+            if (vpn == null) return;
+            vpn.StopReconnectionThread();
+            vpn.Disconnect();
+            if (userRequest) ((PortalManager)PortalManagerEngine).VpnState = VPNState.DisabledByUser;
         }
     }
 }

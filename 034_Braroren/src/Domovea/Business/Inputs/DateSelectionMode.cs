@@ -39,6 +39,12 @@ namespace Braroren.Domovea.Business.Inputs
         PastAndFutureNoCurrentMonth,
         MinLimit,
         MaxLimit,
-        MinMaxLimit
+        MinMaxLimit,
+        AnyFutureDate,
+        BetweenDates,
+        Date,
+        DateOnly,
+        Day,
+        Month
     }
 }

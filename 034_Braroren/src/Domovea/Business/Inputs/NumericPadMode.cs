@@ -41,6 +41,10 @@ namespace Braroren.Domovea.Business.Inputs
         NetworkAddress,
         Integer,
         IntegerWithSign,
-        FloatWithSign
+        FloatWithSign,
+        Default,
+        Inactive,
+        Relativ,
+        None
     }
 }

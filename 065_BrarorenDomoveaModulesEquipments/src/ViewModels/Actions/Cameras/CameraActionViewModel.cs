@@ -1,7 +1,5 @@
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Cameras
 {
-    using Helpers.Exceptions;
-    using Helpers.Threading;
     using Braroren.Domovea.Business.DialogService;
     using Braroren.Domovea.Business.HouseConfig.Common;
     using Braroren.Domovea.Business.HouseConfig.Models;
@@ -27,6 +25,8 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Cameras
     using System.Collections.ObjectModel;
     using Braroren.Domovea.Infrastructure.Events.Device;
     using SoundState = Braroren.Open.Common.CommunicationLayer.Clients.Enumerations.SoundState;
+    using Braroren.Domovea.Helpers.Threading;
+    using Braroren.Domovea.Helpers.Exceptions;
 
     public class CameraActionViewModel : DeviceActionViewModelBase
     {

@@ -5,7 +5,6 @@ using Braroren.Domovea.Business.DialogService;
 using Braroren.Domovea.Business.HouseConfig.Common;
 using Braroren.Domovea.Business.HouseConfig.Models;
 using Braroren.Domovea.Infrastructure.Common.Services;
-using Braroren.Domovea.Infrastructure.Common.ViewModels;
 using Braroren.Domovea.Infrastructure.Interfaces;
 using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Domovea.Localization;
@@ -13,6 +12,7 @@ using Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Common;
 using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
 using Microsoft.Practices.Prism.Commands;
+using Braroren.Evtarix.Localization;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Security
 {

@@ -3,7 +3,6 @@ using System.Windows;
 using Braroren.Domovea.Business.History.Enums;
 using Braroren.Domovea.Business.History.Model.History;
 using Braroren.Domovea.Business.HouseConfig.Common;
-using Braroren.Domovea.Business.HouseConfig.EventArgs;
 using Braroren.Domovea.Business.HouseConfig.Models;
 using Braroren.Domovea.Infrastructure.Events.Subscription;
 using Braroren.Domovea.Infrastructure.Interfaces;
@@ -23,6 +22,10 @@ using System.Linq;
 using System.Text;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Base;
 using System.Globalization;
+using Braroren.Evtarix.Business.History.Model.History;
+using Braroren.Evtarix.Localization;
+using Braroren.Evtarix.Modules.Equipments.Converters;
+using MeasureType = Braroren.Domovea.Business.History.Enums.MeasureType;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Electrical
 {
@@ -248,7 +251,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Electrical
 			}
 
 			base.OnIsActiveChanged(isActiveState);
-			if (isActiveState && ViewMode == ViewMode.Dynamic)
+			if (isActiveState && ViewMode == Models.Measuring.MeasureDeviceViewMode.Dynamic)
 			{
 				// Coming back active in Dynamic mode applies the view mode again, with the second
 				// argument set to true.

@@ -4,6 +4,8 @@ using System.Windows.Data;
 using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Evtarix.Localization;
 using CommonServiceLocator;
+using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Domovea.Localization;
 
 namespace Braroren.Evtarix.Modules.Equipments.Converters
 {

@@ -505,7 +505,7 @@ namespace Braroren.Evtarix.Modules.Equipments.ViewModels.Actions.Shutter
             // New rows are invisible by default, so visibility must be applied before the dialog
             // is shown.
             UpdateFrontsVisibility();
-            m_DialogId = DialogBoxService.ShowDialog("ChooseFrontsView", DialogService.DialogType.Confirm, string.Empty, this, () => { });
+            m_DialogId = DialogBoxService.ShowDialog("ChooseFrontsView", Braroren.Domovea.Business.DialogService.DialogType.Confirm, string.Empty, this, () => { });
         }
 
         /// <summary>
@@ -667,7 +667,7 @@ namespace Braroren.Evtarix.Modules.Equipments.ViewModels.Actions.Shutter
         /// This overload carries names only. Front states and the front count come from the
         /// DeviceProperties overload.
         /// </summary>
-        public override void ApplyProperties(Braroren.Evtarix.Business.HouseConfig.Models.MetadataCollection metadata)
+        public override void ApplyProperties(Braroren.Domovea.Business.HouseConfig.Models.MetadataCollection metadata)
         {
             if (metadata.ContainsKey("FrontName1"))
             {
