@@ -125,6 +125,38 @@ namespace HomeAutomation.Tests.Scheduling
         }
 
         [Fact]
+        public void APressedSwitchStartsTheScenarioTriggeredOnTheLightOnceOnly()
+        {
+            string srml = "<Sequence id=\"wf-trig\"><SequenceTriggers><EventTriggers><EventPending><Cond><ComparisonOperation type=\"2\"><Op><DeviceEvent deviceID=\"" + KnxLightOnCore.Light +
+                "\"><Param name=\"Property\" expr=\"Powerstate\"/></DeviceEvent></Op><Op><LocalData type=\"Boolean\" expr=\"True\"/></Op></ComparisonOperation></Cond></EventPending></EventTriggers></SequenceTriggers>" +
+                "<AutomaticSequence><Start id=\"s1\" target=\"n1\" type=\"State\"/><State id=\"n1\"><Notification><Param name=\"Message\" expr=\"Switched\"/></Notification>" +
+                "<Transition target=\"f1\" type=\"Final\"/></State><Final id=\"f1\"/></AutomaticSequence></Sequence>";
+            int id = DALAccessor.Instance.DataLayer.AddSequence("Switched", "", "", true, true, srml, "", new List<int>(), SequenceMode.Manu, 0).ID;
+            var probe = new Probe(typeof(NotificationActionMessage));
+            Core.Instance.MessageGateway.Attach(probe);
+            try
+            {
+                foreach (string state in new[] { "00", "01" }) // off, then on: one change to True
+                {
+                    m_Knx.Bus.Input.WriteLine("press 0B01 00 " + state);
+                    m_Knx.Bus.Input.Flush();
+                    Thread.Sleep(1000);
+                }
+                for (int i = 0; i < 100 && probe.Received.Count == 0; i++)
+                    Thread.Sleep(100);
+                Thread.Sleep(4000); // a re-read of the light's status must not start it again
+                lock (probe.Received)
+                    Assert.Single(probe.Received.Cast<NotificationActionMessage>(), m => (string)m.Parameters["Message"] == "Switched");
+            }
+            finally
+            {
+                Core.Instance.MessageGateway.Detach(probe);
+                probe.Stop();
+                DALAccessor.Instance.DataLayer.RemoveSequence(id);
+            }
+        }
+
+        [Fact]
         public void ScenarioStartsAtSunriseAtTheServersCoordinates()
         {
             string srml = "<Sequence id=\"wf-auto\"><AutomaticSequence><Start id=\"s1\" target=\"n1\" type=\"State\"/>" +
