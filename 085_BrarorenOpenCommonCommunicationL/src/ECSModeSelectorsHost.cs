@@ -26,10 +26,10 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketVirtualDeviceHost
                     // An unknown urn throws KeyNotFoundException and aborts the whole batch; a
                     // registered device that is not an ECSModeSelector yields null and throws on
                     // the next line.
-                    ECSModeSelector ecsModeSelector = m_deviceList[urn] as ECSModeSelector;
+                    AECSModeSelector ecsModeSelector = m_deviceList[urn] as AECSModeSelector;
                     // A urn listed twice makes Add throw, so each urn may appear only once in the
                     // request.
-                    ret.Add(urn, ecsModeSelector.PriorityStateTarget);
+                    ret.Add(urn, new PriorityTargetDataContract { TargetState = ecsModeSelector.PriorityStateTarget });
                 });
                 return ret;
             }
@@ -49,8 +49,8 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketVirtualDeviceHost
                 {
                     // Same lookup rules as the priority query: every urn must be registered, hold
                     // an ECSModeSelector and be unique in the list.
-                    ECSModeSelector ecsModeSelector = m_deviceList[urn] as ECSModeSelector;
-                    ret.Add(urn, ecsModeSelector.StateStatus);
+                    AECSModeSelector ecsModeSelector = m_deviceList[urn] as AECSModeSelector;
+                    ret.Add(urn, new ECSModeSelectorDataContract { State = ecsModeSelector.GetStatus() });
                 });
                 return ret;
             }
@@ -67,10 +67,10 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketVirtualDeviceHost
                 Dictionary<string, ECSStateDataContract> ret = new Dictionary<string, ECSStateDataContract>();
                 deviceUrnList.ForEach(delegate(string urn)
                 {
-                    var modeSelector = m_deviceList[urn] as ECSModeSelector;
+                    var modeSelector = m_deviceList[urn] as AECSModeSelector;
                     // Each device's own ECS system state is copied into the answer; one failing
                     // urn loses the answers already gathered.
-                    ret.Add(urn, modeSelector.ECSSystemStateStatus);
+                    ret.Add(urn, new ECSStateDataContract { SystemState = modeSelector.ECSSystemState });
                 });
                 return ret;
             }

@@ -5,6 +5,7 @@ using Braroren.Open.Common.CommunicationLayer.Socket.SocketAbstractHost;
 using Braroren.Open.Server.Devices.AbstractDevices.ADevicesInterfaces;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Braroren.Open.Server.Devices.AbstractDevices.ADevices;
 
 namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketVirtualDeviceHost
@@ -35,7 +36,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketVirtualDeviceHost
                     AGlobalModeSelector globalModeSelector = m_deviceList[urn] as AGlobalModeSelector;
                     // Duplicate urns in the request make Add throw, so the caller must send each
                     // urn once.
-                    ret.Add(urn, globalModeSelector.Zones);
+                    ret.Add(urn, new GlobalModeSelectorDataContract { ZoneStatus = globalModeSelector.GetZones().ToDictionary(zone => zone.Key, zone => new ZoneStatusContract { Temperature = zone.Value.Temperature, HvacMode = zone.Value.HvacMode, CurrentState = zone.Value.CurrentState, IsActive = zone.Value.IsActve }), TemperatureUnit = globalModeSelector.GetTemperatureUnit() });
                 });
                 return ret;
             }
@@ -54,12 +55,11 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketVirtualDeviceHost
                 Dictionary<string, SelectorStateDataContract> ret = new Dictionary<string, SelectorStateDataContract>();
                 deviceUrnList.ForEach(delegate(string urn)
                 {
-                    // Each selector hands back all of its zone states as one value; the host does
-                    // not split or check the comma separated list.
+                    // Each selector hands back its system state as one value.
                     AGlobalModeSelector globalModeSelector = m_deviceList[urn] as AGlobalModeSelector;
                     // The result has one entry per requested urn, in request order of insertion,
                     // with no entry for skipped devices since none are skipped.
-                    ret.Add(urn, globalModeSelector.SelectorStates);
+                    ret.Add(urn, new SelectorStateDataContract { SystemState = globalModeSelector.GetSelectorState() });
                 });
                 return ret;
             }
@@ -81,7 +81,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketVirtualDeviceHost
                     // AGlobalModeSelector type, no duplicates.
                     AGlobalModeSelector globalModeSelector = m_deviceList[urn] as AGlobalModeSelector;
                     // The power cut state is passed through as the device's BooleanDataContract.
-                    ret.Add(urn, globalModeSelector.PowerCutState);
+                    ret.Add(urn, new BooleanDataContract { boolean = globalModeSelector.GetPowerCutState() });
                 });
                 return ret;
             }
