@@ -316,9 +316,9 @@ namespace Braroren.Open.Server.Engine.ResourceTransferEngine
                     try
                     {
                         long filterTicks = long.Parse(crit.Value);
-                        // Keeps archives dated at or before the given tick count. For example, a
-                        // value of 100 keeps an archive with 100 ticks and drops one with 101.
-                        resultList.RemoveAll(c => c.Date.Ticks > filterTicks);
+                        // Keeps archives dated at or after the given tick count. For example, a
+                        // value of 100 keeps an archive with 100 ticks and drops one with 99.
+                        resultList.RemoveAll(c => c.Date.Ticks < filterTicks);
                     }
                     catch (Exception)
                     {

@@ -145,7 +145,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Servants
                         new List<Criteria>
                                 {
                                     new Criteria("CameraUrn", cameraId),
-                                    new Criteria("Ticks", SERIALIZER.Serialize(DateTime.SpecifyKind(date, DateTimeKind.Local)))
+                                    new Criteria("Ticks", date.Ticks.ToString())
                                 },
                         RESOURCE_TYPE_ARCHIVE)
                 };

@@ -17,7 +17,7 @@ namespace HomeAutomation.Tests.Resources
 {
     /// <summary>
     /// The server's resources (087) as a client sees them over Ice (025): a custom icon stored through the engine, then
-    /// listed and deleted (fetching one is IceServerJobTests'); camera snapshots archived and listed.
+    /// listed and deleted (fetching one is IceServerJobTests'); camera snapshots archived and listed (all, or those since a date).
     /// </summary>
     [Collection("Server")]
     public class ResourceTests : IDisposable
@@ -72,6 +72,8 @@ namespace HomeAutomation.Tests.Resources
                     archives = m_Session.ResourceTransferServant.GetCameraArchivesFromCamera(urn, 1);
                 var archive = Assert.Single(archives);
                 Assert.Equal(urn, archive.CameraURN);
+                Assert.Equal(archive.Id, Assert.Single(m_Session.ResourceTransferServant.GetCameraArchivesSince(urn, DateTime.Now.AddHours(-1))).Id);
+                Assert.Empty(m_Session.ResourceTransferServant.GetCameraArchivesSince(urn, DateTime.Now.AddHours(1)));
                 Assert.Equal(0xFF, m_Session.ResourceTransferServant.GetResource(archive).Data[0]);
             }
         }
