@@ -3,6 +3,8 @@ using Braroren.Open.Common.Enumerations;
 using Braroren.Open.Server.Engine.WebServerEngine.MapX.DataObjects;
 using log4net;
 using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
 using System.Xml;
 
 namespace Braroren.Open.Server.Engine.WebServerEngine.MapX.DeviceConverters
@@ -82,7 +84,9 @@ namespace Braroren.Open.Server.Engine.WebServerEngine.MapX.DeviceConverters
 				Dictionary<string, string> domoveaParameters = new Dictionary<string, string>(m_Properties);
 
 				// Fill collection with addresses and properties values
-				this.FillDictionary(domoveaAddresses, device.Addresses);
+				// Group addresses written in 3-level notation (main/middle/sub, 5/3/8 bits) are
+				// stored as the 4 hex digits the KNX devices read, e.g. "1/2/2" as "0A02".
+				this.FillDictionary(domoveaAddresses, device.Addresses.ToDictionary(a => a.Key, a => a.Value == null ? null : Regex.Replace(a.Value, @"^(\d+)/(\d+)/(\d+)$", m => ((int.Parse(m.Groups[1].Value) << 11) | (int.Parse(m.Groups[2].Value) << 8) | int.Parse(m.Groups[3].Value)).ToString("X4"))));
 				// Keys from the device that are not among the defaults are dropped without a
 				// message. For example, a "Foo" entry in Metadata adds nothing to the output.
 				this.FillDictionary(domoveaParameters, device.Metadata);

@@ -2,6 +2,9 @@ using Braroren.Open.Server.Engine.WebServerEngine;
 using System.Linq;
 using System.Threading;
 using Braroren.Open.Server.DAL.DALAccessor;
+using Braroren.Open.Server.Devices.AbstractDevices.ADataContract;
+using HomeAutomation.Tests.Devices.Engine;
+using System.Collections.Generic;
 using Xunit;
 
 namespace HomeAutomation.Tests.Web
@@ -21,7 +24,7 @@ namespace HomeAutomation.Tests.Web
             return "<MapXConfiguration ContractID=\"C-1\" Version=\"1.0\">"
                 + "<Group Id=\"1\" Name=\"My home\" Description=\"\" ParentId=\"0\" />"
                 + "<Group Id=\"2\" Name=\"" + room + "\" Description=\"\" ParentId=\"1\"><DeviceID>10</DeviceID></Group>"
-                + "<Device Id=\"10\" Name=\"" + lamp + "\" Description=\"\" BasicType=\"BinaryLight\"><GroupAddress Name=\"TargetAddress\" Value=\"1/1/1\" /></Device>"
+                + "<Device Id=\"10\" Name=\"" + lamp + "\" Description=\"\" BasicType=\"BinaryLight\"><GroupAddress Name=\"TargetAddress\" Value=\"1/2/2\" /></Device>"
                 + "</MapXConfiguration>";
         }
 
@@ -45,7 +48,17 @@ namespace HomeAutomation.Tests.Web
             var lamp = DALAccessor.Instance.DataLayer.GetDevices().Single(d => d.Name == "Kitchen lamp");
             Assert.Contains(group.ID, lamp.ListParentID);
             Assert.Equal("Braroren.Open.Server.Devices.KnxDevices.KnxBinaryLight", lamp.DeviceType);
-            Assert.Contains("1/1/1", lamp.Configuration.OuterXml);
+            Assert.Contains("0A02", lamp.Configuration.OuterXml);
+
+            // After the restart Map-X asks for, the light switches on the bus at 1/2/2.
+            using (var knx = new CoreKnx())
+            {
+                Braroren.Open.Server.Core.Core.Instance.Stop();
+                Braroren.Open.Server.Core.Core.Instance.Start();
+                string urn = DALAccessor.Instance.DataLayer.GetDeviceByID(lamp.ID).Urn;
+                CoreKnx.Engine.SendActions(new List<DeviceAction> { new DeviceAction(urn, "SetTarget", new Dictionary<int, string> { { 0, "1" } }) });
+                Assert.NotNull(knx.Bus.WaitFor("> tdc($1203 $0A02 $00) $01"));
+            }
         }
 
         [Fact]
