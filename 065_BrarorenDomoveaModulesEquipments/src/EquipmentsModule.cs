@@ -8,22 +8,16 @@ namespace Braroren.Domovea.Modules.Equipments
     using Unity.Lifetime;
     using Microsoft.Practices.Prism.Modularity;
     using Microsoft.Practices.Prism.Regions;
-    using Braroren.Domovea.Modules.Equipments.Tools;
     using Braroren.Domovea.Modules.Equipments.Helpers;
     using Braroren.Domovea.Helpers.Exceptions;
 	using Braroren.Domovea.Modules.Equipments.ViewModels;
     using Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Common;
-    using Braroren.Domovea.Modules.Equipments.ViewModels.Actions.ColorLight;
-    using Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Roller;
-    using Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Thermostat;
 	using Braroren.Domovea.Infrastructure.Interfaces;
 	using Braroren.Evtarix.Infrastructure.Interfaces;
     using Braroren.Domovea.Modules.Equipments.ViewModels.Cameras;
     using Braroren.Domovea.Modules.Equipments.ViewModels.DashboardEnergy;
-    using Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Indicators;
     using Braroren.Domovea.Modules.Equipments.ViewModels.HomeStatus;
     using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Base;
-    using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Binary;
     using Braroren.Domovea.Modules.Equipments.ViewModels.Notifications;
     using Braroren.Domovea.Modules.Equipments.ViewModels.Sequences;
     using Braroren.Domovea.Modules.Equipments.Views;
@@ -33,6 +27,7 @@ namespace Braroren.Domovea.Modules.Equipments
     using Braroren.Domovea.Modules.Equipments.Views.PopUps.Notifications;
     using Braroren.Domovea.Modules.Equipments.Views.Sequences;
     using Braroren.Domovea.Infrastructure.Views;
+    using Braroren.Evtarix.Modules.Equipments.ViewModels.DashboardEnergy;
 
 	/// <summary>
 	/// Equipments module.
@@ -92,7 +87,7 @@ namespace Braroren.Domovea.Modules.Equipments
             if (m_Container != null)
             {
                 //Parcours les enregistrements et cherche les enrgistrements d'objets anonymes enregistrés via RegisterInstance, avec un cycle de vie Thread
-                var registrations = m_Container.Registrations.Where(p => p.RegisteredType == typeof(object) && p.LifetimeManagerType == typeof(PerThreadLifetimeManager));
+                var registrations = m_Container.Registrations.Where(p => p.RegisteredType == typeof(object) && p.LifetimeManager is PerThreadLifetimeManager);
 
                 // The sequence is enumerated lazily while the body calls RegisterType on the same
                 // container. Only registrations with RegisteredType object and a per-thread

@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using Braroren.Domovea.Business.HouseConfig.Models;
-using Braroren.Domovea.Infrastructure.Common.Equipments;
 using Braroren.Domovea.Infrastructure.Common.Services;
 using Braroren.Domovea.Localization;
 using Braroren.Domovea.Modules.Equipments.Models;
@@ -11,6 +10,7 @@ using Braroren.Open.Common.CommunicationLayer.Contracts;
 using Braroren.Open.Common.Enumerations;
 using Microsoft.Practices.Prism;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
+using Braroren.Evtarix.Localization;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Other
 {

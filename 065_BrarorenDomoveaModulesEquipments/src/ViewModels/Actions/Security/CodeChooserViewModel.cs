@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using Braroren.Domovea.Behaviors.Commands;
 using Braroren.Domovea.Business.DialogService;
 using Braroren.Domovea.Helpers.Threading;
 using Braroren.Domovea.Infrastructure.Common.Services;
@@ -12,6 +11,7 @@ using Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Common;
 using Microsoft.Practices.Prism.Commands;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
 using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
+using Braroren.Evtarix.Localization;
 
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Security

@@ -4,16 +4,12 @@ using Braroren.Domovea.Business.History.Model.History;
 using Braroren.Domovea.Business.HouseConfig.Enums;
 using Braroren.Domovea.Business.HouseConfig.Models;
 using Braroren.Domovea.Helpers.Exceptions;
-using Braroren.Domovea.Infrastructure.Enums;
 using Braroren.Domovea.Infrastructure.Interfaces;
 using Braroren.Evtarix.Infrastructure.Interfaces;
 using Braroren.Evtarix.Infrastructure.Interfaces.Sizing;
 using Braroren.Domovea.Localization;
 using Braroren.Domovea.Modules.Equipments.Models;
-using Braroren.Domovea.Modules.Equipments.Models.Hvac;
-using Braroren.Domovea.Modules.Equipments.Models.Hypocaust;
 using Braroren.Domovea.Modules.Equipments.Models.Measuring;
-using Braroren.Domovea.Modules.Equipments.Resources.DataTemplates.Devices.Hvac;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Hvac;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Measuring;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Hvac;
@@ -21,14 +17,13 @@ using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Temperature;
 using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
 using Braroren.Open.Common.Enumerations;
-using Braroren.Open.Common.Helpers;
 using Microsoft.Practices.Prism.Commands;
 using Braroren.Domovea.Business.HouseConfig.Common;
-using Braroren.Domovea.Controls.Constants;
-using Braroren.Domovea.Infrastructure.Common.Helpers;
-using Braroren.Domovea.Modules.Equipments.Helpers.Hvac;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Common;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Base;
+using Braroren.Evtarix.Localization;
+using MeasureType = Braroren.Domovea.Business.History.Enums.MeasureType;
+using ContainerType = Braroren.Domovea.Modules.Equipments.Models.ContainerType;
 
 namespace Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Hvac
 {
@@ -230,7 +225,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Hvac
             switch (Infos.DeviceType)
             {
                 case DeviceType.Thermostat:
-                    m_TemperatureIndicator = new ThermostatIndicatorViewModel(Infos.Urn);
+                    m_TemperatureIndicator = new ThermostatIndicatorViewModel(Infos.Urn, false);
                     Indicators.Add(m_TemperatureIndicator);
 
                     Actions.Add(new HeatThermostatActionViewModel(Urn));
