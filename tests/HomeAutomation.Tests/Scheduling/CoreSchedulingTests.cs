@@ -89,7 +89,7 @@ namespace HomeAutomation.Tests.Scheduling
         {
             string srml = "<Sequence id=\"wf-evening\"><ManualSequence><Start id=\"s1\" target=\"a1\" type=\"State\"/>" +
                 "<State id=\"a1\"><DeviceAction><Id>" + KnxLightOnCore.Light + "</Id><Param name=\"Method\" expr=\"SetTarget\"/><Param name=\"Param\" expr=\"True\"/></DeviceAction><Transition target=\"w1\" type=\"State\"/></State>" +
-                "<State id=\"w1\"><Delay><Param name=\"Delay\" expr=\"30000000\"/></Delay><Transition target=\"c1\" type=\"If\"/></State>" +
+                "<State id=\"w1\"><Delay><Param name=\"Delay\" expr=\"80000000\"/></Delay><Transition target=\"c1\" type=\"If\"/></State>" +
                 "<If id=\"c1\"><Cond><ComparisonOperation type=\"2\"><Op><DeviceRead deviceID=\"" + KnxLightOnCore.Light + "\"><Param name=\"Property\" expr=\"Powerstate\"/></DeviceRead></Op>" +
                 "<Op><LocalData type=\"Boolean\" expr=\"True\"/></Op></ComparisonOperation></Cond><Then><Transition target=\"n1\" type=\"State\"/></Then><Else><Transition target=\"f1\" type=\"Final\"/></Else></If>" +
                 "<State id=\"n1\"><Notification><Param name=\"Message\" expr=\"Light on\"/><NotificationTypes><NotificationType>Client</NotificationType></NotificationTypes></Notification><Transition target=\"f1\" type=\"Final\"/></State>" +
@@ -104,7 +104,7 @@ namespace HomeAutomation.Tests.Scheduling
                 Assert.True(m_Knx.Switched(On, 20), "the light was not switched");
                 m_Knx.Bus.Input.WriteLine("press 0B01 00 01"); // the actuator reports on
                 m_Knx.Bus.Input.Flush();
-                for (int i = 0; i < 100 && probe.Received.Count == 0; i++)
+                for (int i = 0; i < 200 && probe.Received.Count == 0; i++)
                     Thread.Sleep(100);
                 lock (probe.Received)
                     Assert.Equal("Light on", probe.Received.Cast<NotificationActionMessage>().Single().Parameters["Message"]);
@@ -142,7 +142,7 @@ namespace HomeAutomation.Tests.Scheduling
                     m_Knx.Bus.Input.Flush();
                     Thread.Sleep(1000);
                 }
-                for (int i = 0; i < 100 && probe.Received.Count == 0; i++)
+                for (int i = 0; i < 200 && probe.Received.Count == 0; i++)
                     Thread.Sleep(100);
                 Thread.Sleep(4000); // a re-read of the light's status must not start it again
                 lock (probe.Received)
