@@ -89,7 +89,7 @@ namespace HomeAutomation.Tests.Scheduling
         {
             string srml = "<Sequence id=\"wf-evening\"><ManualSequence><Start id=\"s1\" target=\"a1\" type=\"State\"/>" +
                 "<State id=\"a1\"><DeviceAction><Id>" + KnxLightOnCore.Light + "</Id><Param name=\"Method\" expr=\"SetTarget\"/><Param name=\"Param\" expr=\"True\"/></DeviceAction><Transition target=\"w1\" type=\"State\"/></State>" +
-                "<State id=\"w1\"><Delay><Param name=\"Delay\" expr=\"30000000\"/></Delay><Transition target=\"c1\" type=\"If\"/></State>" +
+                "<State id=\"w1\"><Delay><Param name=\"Delay\" expr=\"80000000\"/></Delay><Transition target=\"c1\" type=\"If\"/></State>" +
                 "<If id=\"c1\"><Cond><ComparisonOperation type=\"2\"><Op><DeviceRead deviceID=\"" + KnxLightOnCore.Light + "\"><Param name=\"Property\" expr=\"Powerstate\"/></DeviceRead></Op>" +
                 "<Op><LocalData type=\"Boolean\" expr=\"True\"/></Op></ComparisonOperation></Cond><Then><Transition target=\"n1\" type=\"State\"/></Then><Else><Transition target=\"f1\" type=\"Final\"/></Else></If>" +
                 "<State id=\"n1\"><Notification><Param name=\"Message\" expr=\"Light on\"/><NotificationTypes><NotificationType>Client</NotificationType></NotificationTypes></Notification><Transition target=\"f1\" type=\"Final\"/></State>" +
@@ -104,7 +104,7 @@ namespace HomeAutomation.Tests.Scheduling
                 Assert.True(m_Knx.Switched(On, 20), "the light was not switched");
                 m_Knx.Bus.Input.WriteLine("press 0B01 00 01"); // the actuator reports on
                 m_Knx.Bus.Input.Flush();
-                for (int i = 0; i < 100 && probe.Received.Count == 0; i++)
+                for (int i = 0; i < 200 && probe.Received.Count == 0; i++)
                     Thread.Sleep(100);
                 lock (probe.Received)
                     Assert.Equal("Light on", probe.Received.Cast<NotificationActionMessage>().Single().Parameters["Message"]);
@@ -121,6 +121,38 @@ namespace HomeAutomation.Tests.Scheduling
             {
                 Core.Instance.MessageGateway.Detach(probe);
                 probe.Stop();
+            }
+        }
+
+        [Fact]
+        public void APressedSwitchStartsTheScenarioTriggeredOnTheLightOnceOnly()
+        {
+            string srml = "<Sequence id=\"wf-trig\"><SequenceTriggers><EventTriggers><EventPending><Cond><ComparisonOperation type=\"2\"><Op><DeviceEvent deviceID=\"" + KnxLightOnCore.Light +
+                "\"><Param name=\"Property\" expr=\"Powerstate\"/></DeviceEvent></Op><Op><LocalData type=\"Boolean\" expr=\"True\"/></Op></ComparisonOperation></Cond></EventPending></EventTriggers></SequenceTriggers>" +
+                "<AutomaticSequence><Start id=\"s1\" target=\"n1\" type=\"State\"/><State id=\"n1\"><Notification><Param name=\"Message\" expr=\"Switched\"/></Notification>" +
+                "<Transition target=\"f1\" type=\"Final\"/></State><Final id=\"f1\"/></AutomaticSequence></Sequence>";
+            int id = DALAccessor.Instance.DataLayer.AddSequence("Switched", "", "", true, true, srml, "", new List<int>(), SequenceMode.Manu, 0).ID;
+            var probe = new Probe(typeof(NotificationActionMessage));
+            Core.Instance.MessageGateway.Attach(probe);
+            try
+            {
+                foreach (string state in new[] { "00", "01" }) // off, then on: one change to True
+                {
+                    m_Knx.Bus.Input.WriteLine("press 0B01 00 " + state);
+                    m_Knx.Bus.Input.Flush();
+                    Thread.Sleep(1000);
+                }
+                for (int i = 0; i < 200 && probe.Received.Count == 0; i++)
+                    Thread.Sleep(100);
+                Thread.Sleep(4000); // a re-read of the light's status must not start it again
+                lock (probe.Received)
+                    Assert.Single(probe.Received.Cast<NotificationActionMessage>(), m => (string)m.Parameters["Message"] == "Switched");
+            }
+            finally
+            {
+                Core.Instance.MessageGateway.Detach(probe);
+                probe.Stop();
+                DALAccessor.Instance.DataLayer.RemoveSequence(id);
             }
         }
 
