@@ -106,20 +106,26 @@ namespace Microsoft.Practices.Prism.Events
                         Task.Factory.StartNew(() => action(payload));
                         break;
                     case ThreadOption.UIThread:
-                        if (Application.Current != null && Application.Current.Dispatcher.Thread != Thread.CurrentThread)
-                        {
-                            Application.Current.Dispatcher.BeginInvoke(action, payload);
-                        }
-                        else
-                        {
-                            action(payload);
-                        }
-
+                        PublishOnUiThread(action, payload);
                         break;
                     default:
                         action(payload);
                         break;
                 }
+            }
+        }
+
+        // Apart from Publish, so that publishing to other subscribers needs no WPF (Mono has no PresentationFramework).
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static void PublishOnUiThread(Action<TPayload> action, TPayload payload)
+        {
+            if (Application.Current != null && Application.Current.Dispatcher.Thread != Thread.CurrentThread)
+            {
+                Application.Current.Dispatcher.BeginInvoke(action, payload);
+            }
+            else
+            {
+                action(payload);
             }
         }
 

@@ -207,7 +207,8 @@ namespace Braroren.Domovea.Communication.TimeProgrammation
         }
 
         /// <summary>
-        /// The mapping 2 String, 3 Int, 4 DateTime must stay the exact inverse of
+        /// The mapping 2 Step, 3 StepAction, 4 Calendar (the server's Step, StepAction and
+        /// WeekModel exceptions) must stay the exact inverse of
         /// ConvertFromItemType, or exceptions will not round-trip.
         /// </summary>
         private static TargetType ConvertToItemType(int itemType)
@@ -215,11 +216,11 @@ namespace Braroren.Domovea.Communication.TimeProgrammation
             switch (itemType)
             {
                 case 2:
-                    return TargetType.String;
+                    return TargetType.Step;
                 case 3:
-                    return TargetType.Int;
+                    return TargetType.StepAction;
                 case 4:
-                    return TargetType.DateTime;
+                    return TargetType.Calendar;
                 default:
                     return TargetType.Unknown;
             }
@@ -248,11 +249,11 @@ namespace Braroren.Domovea.Communication.TimeProgrammation
         {
             switch (targetType)
             {
-                case TargetType.String:
+                case TargetType.Step:
                     return 2;
-                case TargetType.Int:
+                case TargetType.StepAction:
                     return 3;
-                case TargetType.DateTime:
+                case TargetType.Calendar:
                     return 4;
                 default:
                     return -1;

@@ -263,7 +263,7 @@ namespace Braroren.Domovea.Modules.Programs.ViewModels.Timeline
         {
             // With no day loaded, the day is treated as derogated, so the toggle offers
             // activation.
-            get { return CurrentDayProgrammationItemInfos == null || CurrentDayProgrammationItemInfos.State != DerogationState.NotDerogated; }
+            get { return CurrentDayProgrammationItemInfos == null || CurrentDayProgrammationItemInfos.State != DerogationState.Activate; }
         }
 
         public string ToggleDerogateString

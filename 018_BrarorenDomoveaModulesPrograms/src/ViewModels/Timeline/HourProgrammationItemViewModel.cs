@@ -145,9 +145,9 @@ namespace Braroren.Domovea.Modules.Programs.ViewModels.Timeline
         {
             get
             {
-                // Only IndividualDerogation counts here. Any other DerogationState reads as not
-                // derogated.
-                return StepInfos.State == DerogationState.IndividualDerogation;
+                // Only a fully derogated hour counts here (012 sets Derogate when every step is);
+                // Mixte and Activate read as not derogated.
+                return StepInfos.State == DerogationState.Derogate;
             }
         }
 

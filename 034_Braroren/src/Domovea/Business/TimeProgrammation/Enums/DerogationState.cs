@@ -19,8 +19,6 @@ namespace Braroren.Domovea.Business.TimeProgrammation.Enums
         /// </summary>
         Derogate,
         Activate,
-        Mixte,
-        IndividualDerogation,
-        NotDerogated
+        Mixte
     }
 }

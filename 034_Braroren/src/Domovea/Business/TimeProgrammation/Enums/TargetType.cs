@@ -21,9 +21,6 @@ namespace Braroren.Domovea.Business.TimeProgrammation.Enums
         /// The target index is a step action index
         /// </summary>
         StepAction,
-        String,
-        Int,
-        DateTime,
         System,
         Calendar
     }
