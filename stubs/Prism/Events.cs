@@ -115,7 +115,8 @@ namespace Microsoft.Practices.Prism.Events
             }
         }
 
-        /// <summary>Apart from Publish, so that a publish without UI subscribers runs where WPF is absent (Mono).</summary>
+        // Apart from Publish, so that publishing to other subscribers needs no WPF (Mono has no PresentationFramework).
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static void PublishOnUiThread(Action<TPayload> action, TPayload payload)
         {
             if (Application.Current != null && Application.Current.Dispatcher.Thread != Thread.CurrentThread)
