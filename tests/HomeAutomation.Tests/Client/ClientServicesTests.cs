@@ -6,13 +6,17 @@ using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using System.Threading;
 using System.Xml;
+using Braroren.Domovea.Business.History.Model.Temperature;
 using Braroren.Domovea.Business.HouseConfig.Models;
 using Braroren.Domovea.Business.TimeProgrammation.Model;
+using Braroren.Domovea.Communication.History;
 using Braroren.Domovea.Communication.Server;
 using Braroren.Domovea.Communication.Session;
 using Braroren.Domovea.Communication.TimeProgrammation;
 using Braroren.Domovea.Infrastructure.Common.Services;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Framework.IO.Compression;
+using Braroren.Open.Common.BusinessLayer.BusinessObjects;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
 using Braroren.Open.Common.Enumerations;
 using Braroren.Open.Server.DAL.DALAccessor;
@@ -140,6 +144,24 @@ namespace HomeAutomation.Tests.Client
             for (int i = 0; i < 50 && service.IsStepActionDerogate(DateTime.Today, action); i++)
                 Thread.Sleep(100);
             Assert.False(service.IsStepActionDerogate(DateTime.Today, action));
+        }
+        [Fact]
+        public void TemperaturesStoredOnTheServerAreAveragedByDayAndWeek()
+        {
+            // Two days of one week stored as the measuring engine stores them: zipped history XML, samples "seconds|value".
+            DevicePropertyBO property = DALAccessor.Instance.DataLayer.AddDeviceProperty("Temperature", MeasureDataType.Temperature, "urn:client:thermometer", 0, false, 0, null,
+                DateTime.Now, MeasureType.SlowCounter, TimeSpan.Zero, 1048576, true, TimeSpan.FromDays(365), DateTime.Now, null, MeasureSavePolicy.Basic, 0, 0);
+            var history = DALAccessor.Instance.DataLayer.AddMeasureHistory(property.ID, new DateTime(2020, 3, 3));
+            DALAccessor.Instance.DataLayer.SetMeasureHistoryData(history.ID, DataZipper.ZipData(System.Text.Encoding.UTF8.GetBytes("<H id=\"" + property.ID
+                + "\" dT=\"System.Double\"><Mo d=\"03/2020\"><D d=\"3\">3600|18;7200|22</D><D d=\"4\">3600|16;7200|19;10800|20</D></Mo></H>")));
+            var service = new HistoryWrapperService(new EventAggregator(), m_Session, Quiet.Of<IHistoryCacheService>(), Quiet.Of<IDeviceWrapperService>());
+
+            service.InitializeHistoryData();
+            TemperatureHistoryDayItem day = service.GetTemperatureHistoryDayItem("urn:client:thermometer", new DateTime(2020, 3, 4));
+            TemperatureHistoryWeekItem week = service.GetTemperatureHistoryWeekItem("urn:client:thermometer", new DateTime(2020, 3, 4));
+
+            Assert.Equal(18, day.Value, 6);   // (min + max) / 2
+            Assert.Equal(19, week.Value, 6);  // the mean of the days' values
         }
     }
 }
