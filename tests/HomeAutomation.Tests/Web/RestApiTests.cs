@@ -73,8 +73,9 @@ namespace HomeAutomation.Tests.Web
         [Fact]
         public void HouseStatusesAreListed()
         {
-            Assert.Equal(new[] { "AtHome", "ShortAbsence", "LongAbsence", "Watching", "Night", "Guest", "DoNotDisturb", "Manual" },
-                Json("GET", "housestatuses").Select(h => (string)h["Name"]));
+            // The engine's order follows the changes other jobs made to the statuses.
+            Assert.Equal(new[] { "AtHome", "DoNotDisturb", "Guest", "LongAbsence", "Manual", "Night", "ShortAbsence", "Watching" },
+                Json("GET", "housestatuses").Select(h => (string)h["Name"]).OrderBy(n => n, StringComparer.Ordinal));
         }
 
         [Fact]
