@@ -8,11 +8,11 @@ namespace Braroren.Open.Common.Enumerations
         Never = -1,
         LocalAccess = 0,
         LocalAndRemoteAccess,
-        eFromServer,
         // Other names the callers use for the values above.
         ExD = LocalAndRemoteAccess,
         USER = LocalAccess,
         ALL = Never,
-        ForConfiguration = Never
+        ForConfiguration = Never,
+        eFromServer = Never
     }
 }

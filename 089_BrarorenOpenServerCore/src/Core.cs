@@ -141,6 +141,10 @@ namespace Braroren.Open.Server.Core
                 DAL.DALAccessor.DALAccessor.Instance.DataLayer = dataLayer;
                 DAL.DALAccessor.DALAccessor.Instance.HistoryDataLayer = new DALHistory();
                 DAL.DALAccessor.DALAccessor.Instance.ActivationParametersAccessor = new DALActivationParametersAccessor();
+                // The server row keeps the time of this start (read back as the server's LastStartTime).
+                Braroren.Open.Common.BusinessLayer.BusinessObjects.ServerBOV4 server = dataLayer.GetExDServer();
+                server.LastStartTime = DateTime.Now;
+                dataLayer.SetExDServer(server);
 
                 // 2. The message gateway: every engine is attached before any starts, since it
                 // drops the messages of engines that are not attached.

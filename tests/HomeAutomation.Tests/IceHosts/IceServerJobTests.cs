@@ -33,6 +33,14 @@ namespace HomeAutomation.Tests.IceHosts
         }
 
         [Fact]
+        public void ClientGetsTheStartTimeOfTheRunningServer()
+        {
+            ServerInfoDataV5 info = m_Session.ServerServant.GetServerInfo();
+
+            Assert.True(DateTime.Now - DateTime.Parse(info.LastStartTime.Substring(0, 19), System.Globalization.CultureInfo.InvariantCulture) < TimeSpan.FromHours(1), info.LastStartTime);
+        }
+
+        [Fact]
         public void ClientSetsTheHouseStatusAndRunsAScenarioThatChangesIt()
         {
             const string leave = "<Sequence id=\"wf1\"><ManualSequence><Start id=\"s1\" target=\"h1\" type=\"State\"/>" +

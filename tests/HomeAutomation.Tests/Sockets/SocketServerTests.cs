@@ -3,6 +3,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
+using System.Threading;
 using System.Xml;
 using Braroren.Open.Common.BusinessLayer.BusinessObjects;
 using Braroren.Open.Common.CommunicationLayer.Contract.ConfigurationContract;
@@ -11,6 +12,7 @@ using Braroren.Open.Common.CommunicationLayer.Contract.ErrorContract;
 using DeviceDataContract = Braroren.Open.Common.CommunicationLayer.Contract.ConfigurationContract.DeviceDataContract;
 using Braroren.Open.Common.CommunicationLayer.Socket.SocketAbstractHost;
 using Braroren.Open.Common.Enumerations;
+using Braroren.Open.Server.DAL.DALAccessor;
 using HomeAutomation.Tests.Controllers;
 using HomeAutomation.Tests.Server;
 using Xunit;
@@ -47,14 +49,25 @@ namespace HomeAutomation.Tests.Sockets
         [Fact]
         public void ConfiguratorReadsTheHouse()
         {
+            // A device added through the data layer while the server runs reaches the house configuration (rebuilt about 5 s later).
+            DALAccessor.Instance.DataLayer.AddDevice("Added", "", "urn:socket-house", KnxSwitch().OwnerDocument, "Braroren.Open.Server.Devices.KnxDevices.KnxBinaryOutput",
+                new List<int> { 1 }, "BinaryLight", FieldBusType.KNX, "", 0);
             using (SocketClient client = new SocketClient("127.0.0.1", 4506))
             {
                 GroupsDataContract groups = client.CreateChannel<IContainerServiceContract>(Configurator).GetGroups();
-                HouseConfigurationDataContract house = client.CreateChannel<IConfigurationServiceContractV4>(HomeServer).GetHouseConfiguration(ElementTypeFlags.All, PublicationScope.LocalAccess, false);
+                IConfigurationServiceContractV4 home = client.CreateChannel<IConfigurationServiceContractV4>(HomeServer);
+                HouseConfigurationDataContract house = home.GetHouseConfiguration(ElementTypeFlags.All, PublicationScope.LocalAccess, false);
+                for (int i = 0; i < 100 && !Encoding.UTF8.GetString(house.Data).Contains("urn:socket-house"); i++)
+                {
+                    Thread.Sleep(200);
+                    house = home.GetHouseConfiguration(ElementTypeFlags.All, PublicationScope.LocalAccess, false);
+                }
 
                 Assert.Equal("Home", groups.Groups.Find(g => g.ID == 1).Name);
                 Assert.Equal(ErrorCode.OK, house.Error.ErrorCode);
                 Assert.Contains("<Group Id=\"1\" Name=\"Home\"", Encoding.UTF8.GetString(house.Data));
+                Assert.Contains("Urn=\"urn:socket-house\"", Encoding.UTF8.GetString(house.Data));
+                Assert.Contains("<HouseStatus Id=\"7\" Name=\"Manual\"", Encoding.UTF8.GetString(house.Data));
             }
         }
 
