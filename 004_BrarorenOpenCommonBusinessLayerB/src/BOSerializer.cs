@@ -155,6 +155,7 @@ namespace Braroren.Open.Common.BusinessLayer.BOSerialization
                 { "ElectricalEnergy", DeviceCategoryType.ElectricMeter },
                 { "ElectricalPower", DeviceCategoryType.ElectricMeter },
                 { "ElectricMeter", DeviceCategoryType.ElectricMeter },
+                { "ElectricalTariff", DeviceCategoryType.ElectricMeter },
                 { "SubElectricMeter", DeviceCategoryType.ElectricMeter },
                 { "ProductionElectricMeter", DeviceCategoryType.ElectricMeter },
                 { "PushButton", DeviceCategoryType.PushButton },
