@@ -6,13 +6,12 @@ using System.Text;
 using Braroren.Domovea.Business.DialogService;
 using Braroren.Domovea.Business.Notification;
 using Braroren.Evtarix.Business.Notification;
-using Braroren.Domovea.Business.Notification.NotificationDataInfos;
-using Braroren.Domovea.Communication.Telegram;
-using Braroren.Domovea.Helpers.Session;
 using Braroren.Domovea.Helpers.Threading;
 using Braroren.Domovea.Infrastructure.Common.Services;
 using Braroren.Domovea.Infrastructure.Interfaces;
 using Braroren.Domovea.Localization;
+using Braroren.Evtarix.Localization;
+using Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
 
 namespace Braroren.Domovea.Communication.Notification
 {
@@ -95,15 +94,15 @@ namespace Braroren.Domovea.Communication.Notification
                 {
 
                     m_CurrentNotificationId = notification.NotificationId;
-                    switch (notification.DialogType)
+                    switch ((CustomDialogButton)notification.DialogType)
                     {
-                        case NotificationDialogType.OkDialog:
+                        case CustomDialogButton.Ok:
                             ShowOkDialog(notification, callback);
                             break;
-                        case NotificationDialogType.OkCancelDialog:
+                        case CustomDialogButton.OkCancel:
                             ShowOkCancelDialog(notification, callback);
                             break;
-                        case NotificationDialogType.YesNoDialog:
+                        case CustomDialogButton.YesNo:
                             ShowYesNoDialog(notification, callback);
                             break;
                     }
@@ -237,17 +236,17 @@ namespace Braroren.Domovea.Communication.Notification
         {
 
 
-            switch (notification.Infos.NotificationType)
+            switch ((NotificationType)notification.Infos.NotificationType)
             {
 
-                case NotificationTypeEnum.Simple:
+                case NotificationType.BasicNotification:
                     ShowBasicNotification(notification,callback);
                     break;
 
-                case NotificationTypeEnum.Extended:
+                case NotificationType.ExtendedNotification:
                     ShowExtendedNotification(notification,callback);
                     break;
-                case NotificationTypeEnum.SecurityEvents:
+                case NotificationType.SecurityNotification:
                     ShowSecurityOkDialog(notification,callback);
                     break;
 

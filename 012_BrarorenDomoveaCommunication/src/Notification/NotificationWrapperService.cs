@@ -130,7 +130,7 @@ namespace Braroren.Domovea.Communication.Notification
 
                 // Dictionary.Add throws on a duplicate key. A Basic alert whose id is already in
                 // the basic list makes this method throw before the added event is published.
-                if (n.NotificationType == NotificationTypeEnum.Basic)
+                if ((NotificationType)n.NotificationType == NotificationType.BasicNotification)
                 {
                     m_BasicPendingNotifications.Add(n.NotificationId, notificationData);
                 }
@@ -167,11 +167,11 @@ namespace Braroren.Domovea.Communication.Notification
         /// </summary>
         private bool CheckNotificationVisibilityAgainstProfile(ExtendedNotificationData notificationData)
         {
-            switch (notificationData.NotificationType)
+            switch ((NotificationType)notificationData.NotificationType)
             {
-                case NotificationTypeEnum.Doorphone:
+                case NotificationType.DoorPhoneNotification:
                     return m_ProfileService.CurrentProfile.DisplayDoorphoneNotifications;
-                case NotificationTypeEnum.Security:
+                case NotificationType.SecurityNotification:
                     return m_ProfileService.CurrentProfile.DisplaySecurityNotifications;
                 default:
                     return m_ProfileService.CurrentProfile.DisplaySequenceNotifications;
@@ -252,7 +252,7 @@ namespace Braroren.Domovea.Communication.Notification
             }
             // Despite the variable name, this selects every type except Security, so Basic,
             // Sequence and Doorphone are all counted.
-            List<NotificationData> doorOpenNotifications = pendingNotifications.FindAll(n => n.Infos.NotificationType != NotificationTypeEnum.Security);
+            List<NotificationData> doorOpenNotifications = pendingNotifications.FindAll(n => (NotificationType)n.Infos.NotificationType != NotificationType.SecurityNotification);
 
             if (m_ActiveInvitDialog && doorOpenNotifications.Count > 0)
             {
@@ -402,34 +402,34 @@ namespace Braroren.Domovea.Communication.Notification
                 }
                 foreach (NotificationData n in visibleNotifications)
                 {
-                    switch (n.Infos.NotificationType)
+                    switch ((NotificationType)n.Infos.NotificationType)
                     {
                         // Basic alerts are not sent to the server. They are only removed locally,
                         // through SendBasicNotificationResponse.
-                        case NotificationTypeEnum.Basic:
+                        case NotificationType.BasicNotification:
                             if (m_ProfileService.CurrentProfile.DisplaySequenceNotifications)
                             {
                                 basicNotificationsToAcknowledge.Add(n.NotificationId);
                             }
                             break;
-                        case NotificationTypeEnum.Sequence:
+                        case NotificationType.ExtendedNotification:
                             if (m_ProfileService.CurrentProfile.DisplaySequenceNotifications)
                             {
-                                // Close is preferred when the alert offers it; otherwise OK is
+                                // Yes is preferred when the alert offers it; otherwise Ok is
                                 // sent.
-                                responses.Add(n.Infos.NotificationButtons.Contains(NotificationButton.Close) ? new ExtendedNotificationResponse(n.NotificationId, NotificationButton.Close) : new ExtendedNotificationResponse(n.NotificationId, NotificationButton.OK));
+                                responses.Add(n.Infos.NotificationButtons.Contains((int)NotificationButton.Yes) ? new ExtendedNotificationResponse(n.NotificationId, (int)NotificationButton.Yes) : new ExtendedNotificationResponse(n.NotificationId, (int)NotificationButton.Ok));
                             }
                             break;
-                        case NotificationTypeEnum.Security:
+                        case NotificationType.SecurityNotification:
                             if (m_ProfileService.CurrentProfile.DisplaySecurityNotifications)
                             {
-                                responses.Add(new ExtendedNotificationResponse(n.NotificationId, NotificationButton.OK));
+                                responses.Add(new ExtendedNotificationResponse(n.NotificationId, (int)NotificationButton.Ok));
                             }
                             break;
-                        case NotificationTypeEnum.Doorphone:
+                        case NotificationType.DoorPhoneNotification:
                             if (m_ProfileService.CurrentProfile.DisplayDoorphoneNotifications)
                             {
-                                responses.Add(new ExtendedNotificationResponse(n.NotificationId, NotificationButton.OK));
+                                responses.Add(new ExtendedNotificationResponse(n.NotificationId, (int)NotificationButton.Ok));
                             }
                             break;
                     }
@@ -515,7 +515,7 @@ namespace Braroren.Domovea.Communication.Notification
                 return;
             }
 
-            if (notificationData.Infos.NotificationSeverity == NotificationSeverityEnum.Hidden)
+            if ((Severity)notificationData.Infos.NotificationSeverity == Severity.Hidden)
             {
                 return;
             }
@@ -526,7 +526,7 @@ namespace Braroren.Domovea.Communication.Notification
             {
                 // The message "IsDoorOpened" on a Security alert selects the dedicated open-door
                 // dialog. This branch runs even when the user is on the list page.
-                if (notificationData.Infos.NotificationType == NotificationTypeEnum.Security && notificationData.Infos.Message == "IsDoorOpened")
+                if ((NotificationType)notificationData.Infos.NotificationType == NotificationType.SecurityNotification && notificationData.Infos.Message == "IsDoorOpened")
                 {
                     // Open door alert shown independently of dialog
                     ShowDoorOpenNotification(notificationData);
@@ -542,7 +542,7 @@ namespace Braroren.Domovea.Communication.Notification
                         m_ActiveOpenDoorId = string.Empty;
                         RefreshNotificationListDialog();
                     }
-                    else if (notificationData.Infos.NotificationType != NotificationTypeEnum.Security)
+                    else if ((NotificationType)notificationData.Infos.NotificationType != NotificationType.SecurityNotification)
                     {
                         m_ActiveNotificationId = notificationData.NotificationId;
                         ShowNotification(notificationData);
@@ -595,15 +595,15 @@ namespace Braroren.Domovea.Communication.Notification
             {
                 if (m_ProfileService.CurrentProfile.DisplaySequenceNotifications)
                 {
-                    visibleSequenceNotifications = m_ExtendedPendingNotifications.Where(e => e.Value.Infos.NotificationType == NotificationTypeEnum.Basic || e.Value.Infos.NotificationType == NotificationTypeEnum.Sequence).ToList().Count;
+                    visibleSequenceNotifications = m_ExtendedPendingNotifications.Where(e => (NotificationType)e.Value.Infos.NotificationType == NotificationType.BasicNotification || (NotificationType)e.Value.Infos.NotificationType == NotificationType.ExtendedNotification).ToList().Count;
                 }
                 if (m_ProfileService.CurrentProfile.DisplaySecurityNotifications)
                 {
-                    visibleSecurityNotifications = m_ExtendedPendingNotifications.Where(e => e.Value.Infos.NotificationType == NotificationTypeEnum.Security).ToList().Count;
+                    visibleSecurityNotifications = m_ExtendedPendingNotifications.Where(e => (NotificationType)e.Value.Infos.NotificationType == NotificationType.SecurityNotification).ToList().Count;
                 }
                 if (m_ProfileService.CurrentProfile.DisplayDoorphoneNotifications)
                 {
-                    visibleDoorphoneNotifications = m_ExtendedPendingNotifications.Where(e => e.Value.Infos.NotificationType == NotificationTypeEnum.Doorphone).ToList().Count;
+                    visibleDoorphoneNotifications = m_ExtendedPendingNotifications.Where(e => (NotificationType)e.Value.Infos.NotificationType == NotificationType.DoorPhoneNotification).ToList().Count;
                 }
             }
 
@@ -616,13 +616,13 @@ namespace Braroren.Domovea.Communication.Notification
         /// </summary>
         private void HandleDialogResponse(CustomDialogResult result, NotificationData notification)
         {
-            switch (notification.Infos.NotificationType)
+            switch ((NotificationType)notification.Infos.NotificationType)
             {
-                case NotificationTypeEnum.Basic:
+                case NotificationType.BasicNotification:
                     HandleBasicDialogResponse(result, notification);
                     break;
-                case NotificationTypeEnum.Sequence:
-                case NotificationTypeEnum.Security:
+                case NotificationType.ExtendedNotification:
+                case NotificationType.SecurityNotification:
                     HandleExtendedDialogResponse(result, notification);
                     break;
             }
@@ -636,11 +636,11 @@ namespace Braroren.Domovea.Communication.Notification
             {
                 // Security always takes the OK path whatever buttons it lists. Any alert with a
                 // single button does as well.
-                if (info.NotificationButtons.Count == 1 || notification.Infos.NotificationType == NotificationTypeEnum.Security)
+                if (info.NotificationButtons.Count == 1 || (NotificationType)notification.Infos.NotificationType == NotificationType.SecurityNotification)
                 {
                     HandleOkDialogResponse(result, info);
                 }
-                else if (info.NotificationButtons.Contains(NotificationButton.Cancel))
+                else if (info.NotificationButtons.Contains((int)NotificationButton.Cancel))
                 {
                     HandleOkCancelDialogResponse(result, info);
                 }
@@ -653,14 +653,14 @@ namespace Braroren.Domovea.Communication.Notification
 
         private void HandleYesNoDialogResponse(CustomDialogResult result, ExtendedNotificationData notification)
         {
-            // Yes maps to Close and No maps to NoAction. Any other result sends nothing.
+            // Yes and No are sent as they are. Any other result sends nothing.
             if (result == CustomDialogResult.Yes)
             {
-                SendExtendedNotificationResponse(notification, NotificationButton.Close);
+                SendExtendedNotificationResponse(notification, NotificationButton.Yes);
             }
             else if (result == CustomDialogResult.No)
             {
-                SendExtendedNotificationResponse(notification, NotificationButton.NoAction);
+                SendExtendedNotificationResponse(notification, NotificationButton.No);
             }
         }
 
@@ -668,7 +668,7 @@ namespace Braroren.Domovea.Communication.Notification
         {
             if (result == CustomDialogResult.OK)
             {
-                SendExtendedNotificationResponse(notification, NotificationButton.OK);
+                SendExtendedNotificationResponse(notification, NotificationButton.Ok);
             }
             else if (result == CustomDialogResult.Cancel)
             {
@@ -681,7 +681,7 @@ namespace Braroren.Domovea.Communication.Notification
             if (result == CustomDialogResult.OK)
             {
                 // Only Ok button for security notification
-                SendExtendedNotificationResponse(notification, NotificationButton.OK);
+                SendExtendedNotificationResponse(notification, NotificationButton.Ok);
             }
         }
 

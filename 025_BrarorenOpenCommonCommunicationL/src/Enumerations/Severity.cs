@@ -27,6 +27,11 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Enumerations
         High,
         Informal,
         Low,
-        Medium
+        Medium,
+
+        /// <summary>
+        /// A notification the client does not show.
+        /// </summary>
+        Hidden
     }
 }

@@ -934,7 +934,8 @@ Normal,
  PopUp,
  StandardCustomDialog,
  ConfirmCancel,
- MessageBox
+ MessageBox,
+ Generic
 }
 }
 namespace Braroren.Domovea.Business.History.Enums{
