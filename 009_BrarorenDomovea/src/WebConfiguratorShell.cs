@@ -12,9 +12,15 @@ namespace Braroren.Domovea
     public class WebConfiguratorShell : Window
     {
         public WebConfiguratorShell(ShellViewModel viewModel, IApplicationContextService applicationContextService)
+            : this(viewModel, applicationContextService, DomoveaShellMode.WebConfigurator)
+        {
+        }
+
+        /// <summary>The shell view in a window of its own, with the application context in the given mode.</summary>
+        protected WebConfiguratorShell(ShellViewModel viewModel, IApplicationContextService applicationContextService, DomoveaShellMode mode)
         {
             Content = new ShellView();
-            applicationContextService.SetShellMode(DomoveaShellMode.WebConfigurator);
+            applicationContextService.SetShellMode(mode);
             DataContext = viewModel;
         }
     }
