@@ -22,11 +22,6 @@ namespace FPS.VirtualKeyboard
     /// <summary>Event data of a pressed key.</summary>
     public class FpsKeyEventArgs : EventArgs
     {
-        public FpsKeyEventArgs(Key key)
-        {
-            Key = key;
-        }
-
         public Key Key { get; private set; }
     }
 
@@ -47,15 +42,5 @@ namespace FPS.VirtualKeyboard
         public KeyboardLayout DefaultLayout { get; set; }
 
         public event EventHandler<FpsKeyEventArgs> KeyPressed;
-
-        /// <summary>Raises KeyPressed for a key the user touched.</summary>
-        protected virtual void OnKeyPressed(Key key)
-        {
-            var handler = KeyPressed;
-            if (handler != null)
-            {
-                handler(this, new FpsKeyEventArgs(key));
-            }
-        }
     }
 }
