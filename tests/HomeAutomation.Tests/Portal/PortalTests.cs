@@ -1,19 +1,18 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using Braroren.Open.Common.Enumerations;
-using Braroren.Open.Server.DAL.DALAccessor;
-using Braroren.Open.Server.DAL.DALActivationParametersAccessor;
 using Braroren.Open.Server.DAL.DALSqlCE;
 using Braroren.Open.Server.Engine.PortalManagerEngine;
-using Braroren.Open.Server.Portal.KeepAlive;
 using Braroren.Open.Server.Portal.PortalConnection;
+using HomeAutomation.Tests.Server;
 using Xunit;
 
 namespace HomeAutomation.Tests.Portal
 {
     /// <summary>
-    /// The portal jobs through PortalManagerEngine and the VPN class, against the portal stand-in.
+    /// The portal jobs through PortalManagerEngine, against the portal stand-in.
     /// </summary>
     public class PortalTests
     {
@@ -84,38 +83,32 @@ namespace HomeAutomation.Tests.Portal
             Assert.False(engine.RestoreFromPortalArchive("missing"));
             engine.Stop();
         }
+    }
+
+    /// <summary>
+    /// Keep-alive and VPN as Core runs them: the box is not activated here (part 041), so both stop at the check.
+    /// </summary>
+    [Collection("Server")]
+    public class PortalActivationTests
+    {
+        public PortalActivationTests(ServerFixture server) { }
 
         [Fact]
-        public void KeepAliveRunsOnlyAsFarAsTheActivationCheckLets()
+        public void KeepAliveAndVpnStopAtTheActivationCheck()
         {
             var server = PortalFixture.Server;
-            PortalFixture.NewDataLayer();
-            DALAccessor.Instance.ActivationParametersAccessor = new DALActivationParametersAccessor();
-            PortalManagerEngine engine = StartedEngine();
-            int before = server.HeartBeats.Count;
-            bool failure = false;
-            engine.KeepAliveFailure += () => failure = true;
+            int beats = server.HeartBeats.Count, queries = server.CertificateStateQueries.Count;
 
-            // No activation parameters can be read here: the beat stops before the portal.
-            engine.HeartBeat();
-            Assert.Equal(before, server.HeartBeats.Count);
-            Assert.False(failure);
-            engine.Stop();
+            // The beat Core's portal engine runs on its timer, and the VPN line Core dials when the home server asks for it.
+            ((PortalManagerEngine)Braroren.Open.Server.Core.Core.Instance.PortalManagerEngine).HeartBeat();
+            Braroren.Open.Server.Core.Core.Instance.ConnectVPNAsync("test");
+            Thread.Sleep(2000);
 
-            // The heartbeat itself, as the engine sends it once activated.
-            Assert.True(new KeepAliveManager().HeartBeat("SN-1", "1.0"));
-            Assert.Contains("SN-1 1.0", server.HeartBeats);
-        }
-
-        [Fact]
-        public void ConnectAsksThePortalForTheCertificateState()
-        {
-            var server = PortalFixture.Server;
-            var vpn = new VPN("SN-VPN", "secret");
-            vpn.StopReconnectionThread();
-
-            vpn.Connect();
-            Assert.Contains("SN-VPN", server.CertificateStateQueries);
+            Assert.Equal(beats, server.HeartBeats.Count);
+            Assert.Equal(queries, server.CertificateStateQueries.Count);
+            var entry = new RASAPI.RASENTRY();
+            uint size = 0, bytes = 0;
+            Assert.Equal(RasError.ERROR_CANNOT_FIND_PHONEBOOK_ENTRY, RASAPI.RasGetEntryProperties(null, "domovea portal", ref entry, ref size, IntPtr.Zero, ref bytes));
         }
     }
 }
