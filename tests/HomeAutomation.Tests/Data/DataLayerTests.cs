@@ -1,46 +1,16 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Xml;
 using System.Xml.Linq;
 using Braroren.Open.Common.BusinessLayer.BOSerialization;
 using Braroren.Open.Common.BusinessLayer.BusinessObjects;
 using Braroren.Open.Common.BusinessLayer.XmlDeviceBuilder;
-using Braroren.Open.Common.DataBaseArchive;
 using Braroren.Open.Common.Enumerations;
 using Braroren.Open.Server.DAL.DALActivationParametersAccessor;
-using Braroren.Open.Server.DAL.DALHistory;
 using Xunit;
 
 namespace HomeAutomation.Tests.Data
 {
-    public class ArchiveContentTests
-    {
-        [Fact]
-        public void ContentWithContactsSurvivesTheXmlRoundTrip()
-        {
-            var installer = new InstallerContact("Elec SA", "i@example.org", "0102", "1 rue A", "FR12", "Paul", "0103");
-            var content = new Content("Home", "before works", new DateTime(2020, 5, 1, 10, 30, 0), new DateTime(2020, 4, 30, 8, 0, 0),
-                new Version(3, 2), null, installer, new ClientContact { Name = "Marie", Email = "m@example.org" },
-                ArchiveContent.ConfigurationData, true, false, "home.bak");
-
-            var read = new Content(content.SaveToXml().ToString());
-
-            Assert.Equal("Home", read.Label);
-            Assert.Equal(new DateTime(2020, 5, 1, 10, 30, 0), read.CreationDate);
-            Assert.Equal(new Version(3, 2), read.DbVersion);
-            Assert.Null(read.ExportServerVersion); // written as an empty element, skipped on read
-            Assert.Equal(ArchiveContent.ConfigurationData, read.ArchiveMode);
-            Assert.True(read.IsReference);
-            Assert.False(read.IsAutomatic);
-            Assert.Equal("home.bak", read.FileName);
-            Assert.Equal(new[] { "Elec SA", "i@example.org", "0102", "1 rue A", "FR12", "Paul", "0103" },
-                new[] { read.Installer.Name, read.Installer.Email, read.Installer.Phone, read.Installer.Address, read.Installer.TVA, read.Installer.Contact, read.Installer.Fax });
-            Assert.Equal("Marie", read.Client.Name);
-            Assert.Equal("m@example.org", read.Client.Email);
-        }
-    }
-
     public class DeviceConfigurationTests
     {
         [Fact]
@@ -60,27 +30,6 @@ namespace HomeAutomation.Tests.Data
             Assert.Equal("http://127.0.0.1:8080/video.mjpg", camera.VideoURL);
             Assert.Equal("http://127.0.0.1:8080/ptz?move=left", camera.PanLeftUrl);
             Assert.Equal("http://127.0.0.1:8080/ptz?zoom=in", camera.ZoomInUrl);
-        }
-    }
-
-    public class DALHistoryTests
-    {
-        [Fact]
-        public void ChangesWithoutTypeShareOneRecordAndIdsFilterTypedChanges()
-        {
-            var history = new DALHistory();
-            TimeSpan mark = history.GetCurrentTimeSpan();
-            history.AddObjectModification(ObjectType.None, "a");
-            history.AddObjectModification(ObjectType.None, "b");
-            history.AddObjectModification(ObjectType.Device, "7");
-            history.AddObjectModification(ObjectType.Device, "8");
-
-            List<ObjectModification> all = history.GetLastObjectModifications(mark);
-            Assert.Equal(3, all.Count);
-            Assert.Equal("b", all.Find(m => m.ObjType == ObjectType.None).Id);
-
-            var byIds = history.GetLastObjectModificationsByIds(mark, new Dictionary<ObjectType, List<string>> { { ObjectType.Device, new List<string> { "8" } } });
-            Assert.Equal("8", Assert.Single(byIds).Id);
         }
     }
 

@@ -19,9 +19,12 @@ namespace HomeAutomation.Tests.Data.Sql
             history.AddObjectModification(ObjectType.Device, "urn:lamp");
             history.AddObjectModification(ObjectType.Device, "urn:lamp");
             history.AddObjectModification(ObjectType.Group, "3");
+            // Changes without a type share one record, holding the last id.
+            history.AddObjectModification(ObjectType.None, "a");
+            history.AddObjectModification(ObjectType.None, "b");
 
             var changes = history.GetLastObjectModifications(mark);
-            Assert.Equal(new[] { "urn:lamp", "3" }, changes.Select(c => c.Id));
+            Assert.Equal(new[] { "urn:lamp", "3", "b" }, changes.Select(c => c.Id));
 
             var byIds = history.GetLastObjectModificationsByIds(mark, new Dictionary<ObjectType, List<string>> { { ObjectType.Group, new List<string> { "3" } } });
             Assert.Equal(ObjectType.Group, Assert.Single(byIds).ObjType);
