@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Threading;
 using System.Xml;
 using Braroren.Open.Common.BusinessLayer.BusinessObjects;
 using Braroren.Open.Common.BusinessLayer.XmlDeviceBuilder;
@@ -55,9 +56,12 @@ namespace HomeAutomation.Tests.Controllers
         [Fact]
         public void SnapshotForTheArchiveComesFromTheCamera()
         {
+            var archived = new ManualResetEvent(false);
+            DataLayerFake.Install(method => { if (method == "AddCameraArchive") archived.Set(); return method == "GetCameraByUrn" ? m_Bo : null; });
             m_Controller.TakeCameraSnapshot(m_Device.Urn, Guid.Empty);
 
             Assert.NotNull(m_Camera.WaitFor("snapshot /image.jpg"));
+            Assert.True(archived.WaitOne(10000), "the snapshot was not archived");
         }
     }
 }

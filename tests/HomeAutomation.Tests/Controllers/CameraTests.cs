@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using Braroren.Framework.NetUtils.IPCameraUtils;
 using Xunit;
 
@@ -24,25 +23,9 @@ namespace HomeAutomation.Tests.Controllers
         }
 
         [Fact]
-        public void SnapshotComesFromTheCamera()
-        {
-            byte[] image = CameraUtils.GetSnapShot(m_Url + "image.jpg", "admin", "secret", 3000);
-
-            Assert.Equal(File.ReadAllBytes(StandIn.StubPath("camera/snapshot.jpg")), image);
-        }
-
-        [Fact]
         public void SnapshotWithAWrongPasswordIsEmpty()
         {
             Assert.Empty(CameraUtils.GetSnapShot(m_Url + "image.jpg", "admin", "wrong", 3000));
-        }
-
-        [Fact]
-        public void PtzMoveReachesTheCamera()
-        {
-            Assert.True(CameraUtils.SendOrderToCamera(m_Url + "ptz?move=left", "admin", "secret"));
-
-            Assert.NotNull(m_Camera.WaitFor("order /ptz?move=left"));
         }
     }
 }

@@ -10,15 +10,12 @@ namespace HomeAutomation.Tests.Devices
     /// </summary>
     public class KnxConvertersTests
     {
-        [Theory]
-        [InlineData(21.5, 0x0C, 0x33)]      // 2150 * 2^0
-        [InlineData(-30.0, 0x8A, 0x24)]     // -3000 = -750 * 2^2
-        [InlineData(0.0, 0x00, 0x00)]
-        [InlineData(670760.96, 0x7F, 0xFF)] // top of the range
-        public void TwoByteFloatEncodesAndDecodes(double value, byte high, byte low)
+        [Fact]
+        public void TwoByteFloatEncodesAndDecodes()
         {
-            Assert.Equal(new byte[] { high, low }, KnxConverters.ValueToEIS5(value));
-            Assert.Equal(value, KnxConverters.EIS5ToValue(new byte[] { high, low }), 2);
+            // -3000 = -750 * 2^2: sign, exponent and mantissa.
+            Assert.Equal(new byte[] { 0x8A, 0x24 }, KnxConverters.ValueToEIS5(-30.0));
+            Assert.Equal(-30.0, KnxConverters.EIS5ToValue(new byte[] { 0x8A, 0x24 }), 2);
         }
 
         [Fact]

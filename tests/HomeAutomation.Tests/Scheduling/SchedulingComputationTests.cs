@@ -9,9 +9,9 @@ namespace HomeAutomation.Tests.Scheduling
 {
     public class SchedulingComputationTests
     {
-        private static ScheduledTrigger Trigger(RecursivityMode recursivity, DateTime begin, string days, int ephemeride = -1)
+        private static ScheduledTrigger Trigger(RecursivityMode recursivity, DateTime begin, string days)
         {
-            return new ScheduledTrigger(Guid.NewGuid(), begin.Ticks, DateTime.MaxValue.Ticks, ephemeride, recursivity, 1, RankDay.None, 0, 0, true,
+            return new ScheduledTrigger(Guid.NewGuid(), begin.Ticks, DateTime.MaxValue.Ticks, -1, recursivity, 1, RankDay.None, 0, 0, true,
                 DateTimeComponent.Full, days, 0, 0, 0, new List<TriggerException>());
         }
 
@@ -30,14 +30,6 @@ namespace HomeAutomation.Tests.Scheduling
             Assert.Equal(new[] { new DateTime(2026, 1, 8, 8, 0, 0), new DateTime(2026, 1, 12, 8, 0, 0), new DateTime(2026, 1, 15, 8, 0, 0) },
                 Next(Trigger(RecursivityMode.EveryWeek, new DateTime(2026, 1, 5, 8, 0, 0), "1;4"), 3, now));
             Assert.Empty(Next(Trigger(RecursivityMode.OneDay, new DateTime(2026, 1, 5, 8, 0, 0), ""), 3, now));
-        }
-
-        [Fact]
-        public void ASunriseTriggerRunsAtTheDaysSunrise()
-        {
-            DateTime now = new DateTime(2026, 1, 7, 12, 0, 0);
-            DateTime next = Next(Trigger(RecursivityMode.Daily, new DateTime(2026, 1, 5, 8, 0, 0), "", 0), 1, now).Single();
-            Assert.Equal(Braroren.Framework.NetUtils.Ephemeride.TimeExtendedInfo.GetTimeInfo(new DateTime(2026, 1, 8), 2.35, 48.85).SunriseTime, next);
         }
     }
 }

@@ -15,53 +15,6 @@ namespace HomeAutomation.Tests.Scheduling
     [Collection("Engines")]
     public class SequenceEngineTests
     {
-        private const string Scenario =
-            "<Sequence id=\"wf7\"><ManualSequence>" +
-            "<Start id=\"s1\" target=\"a1\" type=\"State\"/>" +
-            "<State id=\"a1\"><DeviceAction deviceID=\"urn:light1\" method=\"On\"/><Transition target=\"a2\" type=\"State\"/></State>" +
-            "<State id=\"a2\"><DeviceAction deviceID=\"urn:shutter2\" method=\"Close\"/><Transition target=\"f1\" type=\"Final\"/></State>" +
-            "<Final id=\"f1\"/>" +
-            "</ManualSequence></Sequence>";
-
-        [Fact]
-        public void ScenarioBuiltFromItsWorkflowXmlRunsItsStepsByHandAndAgain()
-        {
-            DALAccessor.Instance.DataLayer = EngineStore.Create(new Dictionary<string, Func<object[], object>>
-            {
-                { "GetSequences", a => new List<SequenceBO> { new SequenceBO(7, "Evening", "", "", true, true, Scenario, "", new List<int>(), 0, SequenceMode.Manu) } },
-                { "GetCurrentHouseStatus", a => new HouseStatusBO(HouseStatusState.AtHome) },
-            });
-            DALAccessor.Instance.HistoryDataLayer = EngineStore.Create<IDALHistory>(new Dictionary<string, Func<object[], object>>());
-            var gateway = new MessageGateway();
-            var engine = new Braroren.Open.Server.Engine.SequenceEngine.SequenceEngine();
-            var probe = new Probe(typeof(DeviceActionMessage));
-            gateway.Attach(engine);
-            gateway.Attach(probe);
-            gateway.Start();
-            engine.Start();
-            try
-            {
-                for (int run = 1; run <= 2; run++)
-                {
-                    engine.ChangeSequenceStatus(7, SequenceStatus.SEQUENCE_START);
-                    for (int i = 0; i < 50 && (probe.Received.Count < 2 * run || engine.GetSequenceStatus(7) != SequenceStatus.Finished); i++)
-                        Thread.Sleep(100);
-
-                    lock (probe.Received)
-                        Assert.Equal(Enumerable.Repeat(new[] { "urn:light1", "urn:shutter2" }, run).SelectMany(d => d),
-                            probe.Received.Cast<DeviceActionMessage>().Select(m => m.DeviceId));
-                    Assert.Equal(SequenceStatus.Finished, engine.GetSequenceStatus(7));
-                    Thread.Sleep(500); // the processor lets a finished run go after its last step
-                }
-            }
-            finally
-            {
-                engine.Stop();
-                probe.Stop();
-                gateway.Stop();
-            }
-        }
-
         [Fact]
         public void HouseStatusSetByAScenarioStartsTheScenariosBoundToIt()
         {

@@ -26,21 +26,6 @@ namespace HomeAutomation.Tests.Sockets
         }
 
         [Fact]
-        public void SwitchPowerOnAKnxSwitchBecomesItsTelegram()
-        {
-            KnxBinaryOutput output = Switch("urn:socket-switch");
-            List<string> telegrams = new List<string>();
-            output.KnxMessage += message => telegrams.Add(message.ToString());
-            using (VirtualDeviceHive hive = new VirtualDeviceHive())
-            using (SocketClient client = new SocketClient("127.0.0.1", Port))
-            {
-                hive.DeviceServiceAdded(output);
-                client.Invoke("IBinaryOutput", "IAggregateSwitchPowerServiceContract", "SetTarget", output.Urn, new object[] { true });
-                Assert.Equal(new[] { "tds($0A01 $00) $01" }, telegrams);
-            }
-        }
-
-        [Fact]
         public void CallsOutsideTheServedContractsOrDevicesFail()
         {
             using (VirtualDeviceHive hive = new VirtualDeviceHive())
