@@ -5,7 +5,6 @@ using System.Reflection;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using System.Threading;
-using System.Xml;
 using Braroren.Domovea.Business.History.Model.Temperature;
 using Braroren.Domovea.Business.HouseConfig.Models;
 using Braroren.Domovea.Business.TimeProgrammation.Model;
@@ -21,6 +20,7 @@ using Braroren.Open.Common.CommunicationLayer.ContractsV2;
 using Braroren.Open.Common.Enumerations;
 using Braroren.Open.Server.DAL.DALAccessor;
 using CommonServiceLocator;
+using HomeAutomation.Tests.Scheduling;
 using HomeAutomation.Tests.Server;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.UnityExtensions;
@@ -34,7 +34,7 @@ namespace HomeAutomation.Tests.Client
     /// 012's wrapper services as the client app's view models call them (no UI), through 025 and Ice to Core.
     /// </summary>
     [Collection("Server")]
-    public class ClientServicesTests : IDisposable
+    public class ClientServicesTests : IDisposable, IClassFixture<KnxLightOnCore>
     {
         /// <summary>Stands in for the app's logger and clock: every call answers the default value.</summary>
         private sealed class Quiet : RealProxy
@@ -58,6 +58,7 @@ namespace HomeAutomation.Tests.Client
         private static readonly IUnityContainer Container = CreateContainer();
 
         private readonly SessionWrapperService m_Session = new SessionWrapperService();
+        private readonly KnxLightOnCore m_Knx;
 
         private static IUnityContainer CreateContainer()
         {
@@ -68,23 +69,15 @@ namespace HomeAutomation.Tests.Client
             return container;
         }
 
-        public ClientServicesTests(ServerFixture server)
+        public ClientServicesTests(ServerFixture server, KnxLightOnCore knx)
         {
+            m_Knx = knx;
             Assert.True(m_Session.Start("127.0.0.1", 4505));
         }
 
         public void Dispose()
         {
             m_Session.Stop();
-        }
-
-        private static void AddLight(string urn)
-        {
-            var configuration = new XmlDocument();
-            configuration.LoadXml("<Configuration><DeviceParameters><Parameter id=\"TargetAddress\"><Value>0A01</Value></Parameter>"
-                + "<Parameter id=\"StatusAddress\"><Value>0B01</Value></Parameter></DeviceParameters></Configuration>");
-            DALAccessor.Instance.DataLayer.AddDevice("Light", "", urn, configuration, "Braroren.Open.Server.Devices.KnxDevices.KnxBinaryOutput", new List<int> { 1 },
-                "BinaryLight", FieldBusType.KNX, "", 0);
         }
 
         [Fact]
@@ -106,19 +99,21 @@ namespace HomeAutomation.Tests.Client
             house.Load(m_Session.Session.GetHouseConfiguration((ClientEnums.ElementType)511));
 
             Assert.Equal(m_Session.Session.GetCurrentHouseConfigurationVersions().HouseConfigurationVersion, house.ConfigurationVersion);
-            Assert.Equal("L0_A_A_0001", Assert.Single(house.Groups, g => g.Name == "Home").IconId);
+            GroupItem home = Assert.Single(house.Groups, g => g.Name == "Home");
+            Assert.Equal("L0_A_A_0001", home.IconId);
+            Assert.Contains(KnxLightOnCore.Light, home.DeviceUrns);
         }
 
         [Fact]
         public void DeviceStateIsReadAndAnActionSent()
         {
-            AddLight("urn:client:porch");
             var devices = m_Session.Session.DeviceServant;
 
-            DeviceProperties properties = devices.GetDeviceProperties("urn:client:porch", false);
-            devices.SendAction(new DeviceAction("urn:client:porch", "SetTarget", new Dictionary<int, string> { { 0, "1" } }));
+            DeviceProperties properties = devices.GetDeviceProperties(KnxLightOnCore.Light, false);
+            devices.SendAction(new DeviceAction(KnxLightOnCore.Light, "SetTarget", new Dictionary<int, string> { { 0, "1" } }));
 
-            Assert.Equal("urn:client:porch", properties.DeviceId);
+            Assert.Equal(KnxLightOnCore.Light, properties.DeviceId);
+            Assert.True(m_Knx.Switched("> tdc($1203 $0A01 $00) $01", 20), "the light was not switched");
         }
 
         [Fact]

@@ -17,7 +17,7 @@ using Xunit;
 namespace HomeAutomation.Tests.Scheduling
 {
     /// <summary>
-    /// The server's KNX controller on the SIM-KNX stand-in with one light (order 0A01, status 0B01): the controller row
+    /// The server's KNX controller on the SIM-KNX stand-in with one light in the house's group (order 0A01, status 0B01): the controller row
     /// and the device are stored, then Core restarts to open the port; afterwards the row is emptied again.
     /// </summary>
     public sealed class KnxLightOnCore : IDisposable
@@ -47,7 +47,7 @@ namespace HomeAutomation.Tests.Scheduling
             Bus = new StandIn("knx/knxsim.py", "--link " + link);
             DALAccessor.Instance.DataLayer.AddDevice("Light", "", Light, Xml("<Configuration><DeviceParameters><Parameter id=\"TargetAddress\"><Value>0A01</Value></Parameter>"
                 + "<Parameter id=\"StatusAddress\"><Value>0B01</Value></Parameter></DeviceParameters></Configuration>"),
-                "Braroren.Open.Server.Devices.KnxDevices.KnxBinaryOutput", new List<int>(), "BinaryLight", FieldBusType.KNX, "", 0);
+                "Braroren.Open.Server.Devices.KnxDevices.KnxBinaryOutput", new List<int> { 1 }, "BinaryLight", FieldBusType.KNX, "", 0);
             Restart(link);
         }
 
