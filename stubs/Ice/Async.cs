@@ -9,9 +9,7 @@ namespace Ice
 
     public delegate void ExceptionCallback(Exception ex);
 
-    public delegate void SentCallback(bool sentSynchronously);
-
-    public interface AsyncResult : IAsyncResult
+    public interface AsyncResult
     {
         Communicator getCommunicator();
         Connection getConnection();
@@ -41,7 +39,6 @@ namespace IceInternal
     {
         protected readonly Ice.ObjectPrxHelperBase proxy_;
         protected readonly string operation_;
-        private readonly object _cookie;
         private readonly ManualResetEvent _doneEvent = new ManualResetEvent(false);
         private readonly List<Action> _callbacks = new List<Action>();
         private bool _sent;
@@ -57,7 +54,6 @@ namespace IceInternal
         {
             proxy_ = (Ice.ObjectPrxHelperBase)proxy;
             operation_ = operation;
-            _cookie = cookie;
         }
 
         public static void check__(OutgoingAsyncBase r, Ice.ObjectPrx prx, string operation)
@@ -205,21 +201,6 @@ namespace IceInternal
                     return _done;
                 }
             }
-        }
-
-        public WaitHandle AsyncWaitHandle
-        {
-            get { return _doneEvent; }
-        }
-
-        public object AsyncState
-        {
-            get { return _cookie; }
-        }
-
-        public bool CompletedSynchronously
-        {
-            get { return false; }
         }
 
         #endregion

@@ -411,13 +411,6 @@ namespace IceInternal
             }
         }
 
-        public void skipEncaps()
-        {
-            int start = _pos;
-            int sz = readInt();
-            _pos = start + sz;
-        }
-
         public void startWriteSlice()
         {
             _slices.Push(_pos);

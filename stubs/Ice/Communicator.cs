@@ -145,11 +145,6 @@ namespace Ice
             return Guid.NewGuid().ToString().ToUpperInvariant();
         }
 
-        public static InputStream createInputStream(Communicator communicator, byte[] bytes)
-        {
-            return new InputStreamI(communicator, bytes);
-        }
-
         public static OutputStream createOutputStream(Communicator communicator)
         {
             return new OutputStreamI(communicator);

@@ -169,18 +169,6 @@ namespace Ice
             }
         }
 
-        public void handleExceptionWrapperRelaxed__(ObjectDel_ @delegate, IceInternal.LocalExceptionWrapper ex, ref int cnt)
-        {
-            if (!ex.retry())
-            {
-                handleException__(@delegate, ex.get(), false, ref cnt);
-            }
-            else
-            {
-                handleExceptionWrapper__(@delegate, ex);
-            }
-        }
-
         public void checkTwowayOnly__(string name)
         {
             if (!ice_isTwoway())

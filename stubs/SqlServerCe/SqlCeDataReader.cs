@@ -43,13 +43,7 @@ namespace System.Data.SqlServerCe
         }
 
         public int GetInt32(int ordinal) { return Convert.ToInt32(GetValue(ordinal)); }
-        public short GetInt16(int ordinal) { return Convert.ToInt16(GetValue(ordinal)); }
-        public long GetInt64(int ordinal) { return Convert.ToInt64(GetValue(ordinal)); }
-        public byte GetByte(int ordinal) { return Convert.ToByte(GetValue(ordinal)); }
         public bool GetBoolean(int ordinal) { return Convert.ToBoolean(GetValue(ordinal)); }
-        public double GetDouble(int ordinal) { return Convert.ToDouble(GetValue(ordinal)); }
-        public float GetFloat(int ordinal) { return Convert.ToSingle(GetValue(ordinal)); }
-        public decimal GetDecimal(int ordinal) { return Convert.ToDecimal(GetValue(ordinal)); }
         public string GetString(int ordinal) { return (string)GetValue(ordinal); }
         public DateTime GetDateTime(int ordinal) { return (DateTime)GetValue(ordinal); }
         public Guid GetGuid(int ordinal) { return (Guid)GetValue(ordinal); }
