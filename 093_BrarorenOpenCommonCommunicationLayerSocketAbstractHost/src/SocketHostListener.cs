@@ -19,23 +19,23 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketAbstractHost
         /// <summary>Port used when the configuration gives none.</summary>
         public const int DEFAULT_PORT = 4506;
 
-        private static readonly Dictionary<string, ASocketHost> s_hosts = new Dictionary<string, ASocketHost>();
-        private static readonly List<SocketConnection> s_connections = new List<SocketConnection>();
-        private static TcpListener s_listener;
+        private static readonly Dictionary<string, ASocketHost> m_hosts = new Dictionary<string, ASocketHost>();
+        private static readonly List<SocketConnection> m_connections = new List<SocketConnection>();
+        private static TcpListener m_listener;
 
         public static void Register(ASocketHost host)
         {
-            lock (s_hosts)
+            lock (m_hosts)
             {
-                s_hosts[host.Address] = host;
-                if (s_listener == null)
+                m_hosts[host.Address] = host;
+                if (m_listener == null)
                 {
                     string address = ConfigurationManager.AppSettings["SocketHostAddress"] ?? "127.0.0.1";
                     string port = ConfigurationManager.AppSettings["SocketHostPort"];
-                    s_listener = new TcpListener(IPAddress.Parse(address), port == null ? DEFAULT_PORT : int.Parse(port));
-                    s_listener.Start();
-                    new Thread(AcceptLoop) { IsBackground = true, Name = "SocketHostListener" }.Start(s_listener);
-                    logger.Info("Socket hosts listen on " + s_listener.LocalEndpoint);
+                    m_listener = new TcpListener(IPAddress.Parse(address), port == null ? DEFAULT_PORT : int.Parse(port));
+                    m_listener.Start();
+                    new Thread(AcceptLoop) { IsBackground = true, Name = "SocketHostListener" }.Start(m_listener);
+                    logger.Info("Socket hosts listen on " + m_listener.LocalEndpoint);
                 }
             }
         }
@@ -43,20 +43,20 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketAbstractHost
         public static void Unregister(ASocketHost host)
         {
             List<SocketConnection> toClose = null;
-            lock (s_hosts)
+            lock (m_hosts)
             {
                 ASocketHost registered;
-                if (s_hosts.TryGetValue(host.Address, out registered) && registered == host)
+                if (m_hosts.TryGetValue(host.Address, out registered) && registered == host)
                 {
-                    s_hosts.Remove(host.Address);
+                    m_hosts.Remove(host.Address);
                 }
-                if (s_hosts.Count == 0 && s_listener != null)
+                if (m_hosts.Count == 0 && m_listener != null)
                 {
-                    s_listener.Stop();
-                    s_listener = null;
-                    lock (s_connections)
+                    m_listener.Stop();
+                    m_listener = null;
+                    lock (m_connections)
                     {
-                        toClose = new List<SocketConnection>(s_connections);
+                        toClose = new List<SocketConnection>(m_connections);
                     }
                 }
             }
@@ -68,19 +68,19 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketAbstractHost
 
         public static ASocketHost Find(string address)
         {
-            lock (s_hosts)
+            lock (m_hosts)
             {
                 ASocketHost host;
-                s_hosts.TryGetValue(address ?? string.Empty, out host);
+                m_hosts.TryGetValue(address ?? string.Empty, out host);
                 return host;
             }
         }
 
         public static void Forget(SocketConnection connection)
         {
-            lock (s_connections)
+            lock (m_connections)
             {
-                s_connections.Remove(connection);
+                m_connections.Remove(connection);
             }
         }
 
@@ -93,9 +93,9 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketAbstractHost
                 {
                     TcpClient client = listener.AcceptTcpClient();
                     SocketConnection connection = new SocketConnection(client);
-                    lock (s_connections)
+                    lock (m_connections)
                     {
-                        s_connections.Add(connection);
+                        m_connections.Add(connection);
                     }
                     connection.Start();
                 }

@@ -24,7 +24,7 @@ namespace Braroren.Framework.UPnP.UPnPDiscoveryClient
     /// </summary>
     public class UPnPDeviceDiscovery : IUPnPDeviceFinderCallback, IDisposable
     {
-        private static readonly ILog LOGGER = LogManager.GetLogger(typeof(UPnPDeviceDiscovery));
+        private static readonly ILog logger = LogManager.GetLogger("Framework.UPnP");
 
         private readonly string m_DeviceType;
 
@@ -56,7 +56,7 @@ namespace Braroren.Framework.UPnP.UPnPDiscoveryClient
                 return;
             }
 
-            LOGGER.DebugFormat("Searching UPnP devices of type {0}", m_DeviceType);
+            logger.DebugFormat("Searching UPnP devices of type {0}", m_DeviceType);
             m_Finder = new UPnPDeviceFinder();
             m_FindHandle = m_Finder.CreateAsyncFind(m_DeviceType, 0, this);
             m_Finder.StartAsyncFind(m_FindHandle);

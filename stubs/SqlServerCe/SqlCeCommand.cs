@@ -80,6 +80,9 @@ namespace System.Data.SqlServerCe
         public SqlCeTransaction Transaction { get; set; }
         public SqlCeParameterCollection Parameters { get; } = new SqlCeParameterCollection();
 
+        /// <summary>The identity seed statement's table and seed, passed to sqlite as parameters.</summary>
+        private Match m_Seed = Match.Empty;
+
         /// <summary>Statements are compiled when run.</summary>
         public void Prepare() { }
 
@@ -136,6 +139,11 @@ namespace System.Data.SqlServerCe
         {
             if (Connection == null || Connection.Inner == null) throw new InvalidOperationException("The connection is not open.");
             var c = new SqliteCommand(sql, Connection.Inner);
+            if (m_Seed.Success)
+            {
+                c.Parameters.Add(new SqliteParameter("@seed_table", m_Seed.Groups[1].Value));
+                c.Parameters.Add(new SqliteParameter("@seed_value", long.Parse(m_Seed.Groups[2].Value) - 1));
+            }
             foreach (SqlCeParameter p in Parameters)
                 if (sql.IndexOf(Key(p.ParameterName), StringComparison.Ordinal) >= 0)
                     c.Parameters.Add(new SqliteParameter(Key(p.ParameterName), p.SqliteValue));
@@ -151,10 +159,9 @@ namespace System.Data.SqlServerCe
         {
             string sql = CommandType == CommandType.TableDirect ? "SELECT * FROM [" + CommandText + "]" : CommandText.Trim();
             if (Regex.IsMatch(sql, @"^SET\s+IDENTITY_INSERT\b", RegexOptions.IgnoreCase)) return null;
-            var seed = Regex.Match(sql, @"^ALTER\s+TABLE\s+\[?(\w+)\]?\s+ALTER\s+COLUMN\s+\[?\w+\]?\s+IDENTITY\s*\(\s*(\d+)", RegexOptions.IgnoreCase);
-            if (seed.Success)
-                return string.Format("DELETE FROM sqlite_sequence WHERE name = '{0}'; INSERT INTO sqlite_sequence (name, seq) VALUES ('{0}', {1})",
-                    seed.Groups[1].Value, long.Parse(seed.Groups[2].Value) - 1);
+            m_Seed = Regex.Match(sql, @"^ALTER\s+TABLE\s+\[?(\w+)\]?\s+ALTER\s+COLUMN\s+\[?\w+\]?\s+IDENTITY\s*\(\s*(\d+)", RegexOptions.IgnoreCase);
+            if (m_Seed.Success)
+                return "DELETE FROM sqlite_sequence WHERE name = @seed_table; INSERT INTO sqlite_sequence (name, seq) VALUES (@seed_table, @seed_value)";
             if (Regex.IsMatch(sql, @"^(CREATE|ALTER)\s+TABLE\b", RegexOptions.IgnoreCase))
             {
                 sql = Regex.Replace(sql, @"\bint\s+IDENTITY\s*\(\s*\d+\s*,\s*\d+\s*\)(\s+NOT\s+NULL)?\s+PRIMARY\s+KEY", "INTEGER PRIMARY KEY AUTOINCREMENT", RegexOptions.IgnoreCase);

@@ -9,7 +9,7 @@ namespace Braroren.Domovea.Properties
     /// </summary>
     internal sealed class Settings : ApplicationSettingsBase
     {
-        private static readonly Settings s_DefaultInstance = (Settings)Synchronized(new Settings());
+        private static readonly Settings m_DefaultInstance = (Settings)Synchronized(new Settings());
 
         private Settings()
         {
@@ -22,7 +22,7 @@ namespace Braroren.Domovea.Properties
         {
             get
             {
-                return s_DefaultInstance;
+                return m_DefaultInstance;
             }
         }
     }
