@@ -18,7 +18,7 @@ namespace HomeAutomation.Tests.Scheduling
 {
     /// <summary>
     /// The server's KNX controller on the SIM-KNX stand-in with one light in the house's group (order 0A01, status 0B01): the controller row
-    /// and the device are stored, then Core restarts to open the port; afterwards the row is emptied again.
+    /// and the device are stored, then Core restarts to open the port; afterwards the device is removed and the row emptied again.
     /// </summary>
     public sealed class KnxLightOnCore : IDisposable
     {
@@ -45,9 +45,9 @@ namespace HomeAutomation.Tests.Scheduling
         {
             string link = "/tmp/knx-sched-" + Guid.NewGuid().ToString("N");
             Bus = new StandIn("knx/knxsim.py", "--link " + link);
-            DALAccessor.Instance.DataLayer.AddDevice("Light", "", Light, Xml("<Configuration><DeviceParameters><Parameter id=\"TargetAddress\"><Value>0A01</Value></Parameter>"
+            m_LightId = DALAccessor.Instance.DataLayer.AddDevice("Light", "", Light, Xml("<Configuration><DeviceParameters><Parameter id=\"TargetAddress\"><Value>0A01</Value></Parameter>"
                 + "<Parameter id=\"StatusAddress\"><Value>0B01</Value></Parameter></DeviceParameters></Configuration>"),
-                "Braroren.Open.Server.Devices.KnxDevices.KnxBinaryOutput", new List<int> { 1 }, "BinaryLight", FieldBusType.KNX, "", 0);
+                "Braroren.Open.Server.Devices.KnxDevices.KnxBinaryOutput", new List<int> { 1 }, "BinaryLight", FieldBusType.KNX, "", 0).ID;
             Restart(link);
         }
 
@@ -60,9 +60,11 @@ namespace HomeAutomation.Tests.Scheduling
         }
 
         private readonly List<string> m_Seen = new List<string>();
+        private readonly int m_LightId;
 
         public void Dispose()
         {
+            DALAccessor.Instance.DataLayer.RemoveDevice(m_LightId);
             Restart(string.Empty);
             Bus.Dispose();
         }
