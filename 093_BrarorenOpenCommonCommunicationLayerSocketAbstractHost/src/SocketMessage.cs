@@ -4,13 +4,15 @@ using System.IO;
 using System.Linq;
 using System.Runtime.Serialization;
 using System.Text;
+using System.Xml;
 
 namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketAbstractHost
 {
     /// <summary>
     /// One message between a socket host and its clients: a request, its response or an event.
     /// On the wire each message is a 4-byte length, then a line naming the types of its arguments and result,
-    /// then the message as DataContractSerializer XML.
+    /// then the message as DataContractSerializer XML. An XmlDocument (argument, result or data member) travels as its
+    /// root element: the serializer takes XmlDocument for a collection it cannot build.
     /// </summary>
     [DataContract]
     public class SocketMessage
@@ -37,12 +39,15 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketAbstractHost
         {
             // The runtime types of the arguments and the result go first, on one line: the reader
             // passes them as known types (Mono's serializer writes contract names, never asking a resolver).
-            Type[] types = (Arguments ?? new object[0]).Concat(new[] { Result }).Where(a => a != null).Select(a => a.GetType()).Distinct().ToArray();
+            SocketMessage wire = (SocketMessage)MemberwiseClone();
+            wire.Arguments = Arguments == null ? null : Arguments.Select(XmlDocumentData.Wrap).ToArray();
+            wire.Result = XmlDocumentData.Wrap(Result);
+            Type[] types = (wire.Arguments ?? new object[0]).Concat(new[] { wire.Result }).Where(a => a != null).Select(a => a.GetType()).Distinct().ToArray();
             byte[] head = Encoding.UTF8.GetBytes(string.Join("|", types.Select(t => t.AssemblyQualifiedName)) + "\n");
             MemoryStream buffer = new MemoryStream();
             buffer.Write(new byte[4], 0, 4);
             buffer.Write(head, 0, head.Length);
-            new DataContractSerializer(typeof(SocketMessage), types).WriteObject(buffer, this);
+            new DataContractSerializer(typeof(SocketMessage), types, int.MaxValue, false, false, new XmlDocumentData()).WriteObject(buffer, wire);
             byte[] frame = buffer.ToArray();
             BitConverter.GetBytes(frame.Length - 4).CopyTo(frame, 0);
             stream.Write(frame, 0, frame.Length);
@@ -64,7 +69,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketAbstractHost
             }
             int split = Array.IndexOf(body, (byte)'\n');
             IEnumerable<Type> types = Encoding.UTF8.GetString(body, 0, split).Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries).Select(name => Type.GetType(name, true));
-            return (SocketMessage)new DataContractSerializer(typeof(SocketMessage), types).ReadObject(new MemoryStream(body, split + 1, body.Length - split - 1));
+            return (SocketMessage)new DataContractSerializer(typeof(SocketMessage), types, int.MaxValue, false, false, new XmlDocumentData()).ReadObject(new MemoryStream(body, split + 1, body.Length - split - 1));
         }
 
         private static byte[] ReadExactly(Stream stream, int count)
@@ -79,6 +84,51 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketAbstractHost
                 }
             }
             return data;
+        }
+
+        /// <summary>
+        /// An XmlDocument on the wire, and the surrogate that puts it there for data members and turns it back
+        /// into an XmlDocument when read (arguments and result are wrapped by WriteTo).
+        /// </summary>
+        [DataContract]
+        private class XmlDocumentData : IDataContractSurrogate
+        {
+            [DataMember] public XmlElement Root;
+
+            public static object Wrap(object value)
+            {
+                XmlDocument document = value as XmlDocument;
+                return document == null ? value : new XmlDocumentData { Root = document.DocumentElement };
+            }
+
+            public Type GetDataContractType(Type type) { return type == typeof(XmlDocument) ? typeof(XmlDocumentData) : type; }
+
+            public object GetObjectToSerialize(object obj, Type targetType) { return Wrap(obj); }
+
+            public object GetDeserializedObject(object obj, Type targetType)
+            {
+                XmlDocumentData data = obj as XmlDocumentData;
+                if (data == null)
+                {
+                    return obj;
+                }
+                XmlDocument document = new XmlDocument();
+                if (data.Root != null)
+                {
+                    document.AppendChild(document.ImportNode(data.Root, true));
+                }
+                return document;
+            }
+
+            public object GetCustomDataToExport(System.Reflection.MemberInfo memberInfo, Type dataContractType) { return null; }
+
+            public object GetCustomDataToExport(Type clrType, Type dataContractType) { return null; }
+
+            public void GetKnownCustomDataTypes(System.Collections.ObjectModel.Collection<Type> customDataTypes) { }
+
+            public Type GetReferencedTypeOnImport(string typeName, string typeNamespace, object customData) { return null; }
+
+            public System.CodeDom.CodeTypeDeclaration ProcessImportedType(System.CodeDom.CodeTypeDeclaration typeDeclaration, System.CodeDom.CodeCompileUnit compileUnit) { return typeDeclaration; }
         }
     }
 }

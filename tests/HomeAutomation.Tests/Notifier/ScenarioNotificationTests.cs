@@ -4,10 +4,12 @@ using System.Collections.Generic;
 using System.Xml;
 using Braroren.Open.Common.BusinessLayer.BusinessObjects;
 using Braroren.Open.Common.CommunicationLayer.Clients;
+using Braroren.Open.Common.CommunicationLayer.Contract.ConfigurationContract;
+using Braroren.Open.Common.CommunicationLayer.Contract.ErrorContract;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
+using Braroren.Open.Common.CommunicationLayer.Socket.SocketAbstractHost;
 using Braroren.Open.Common.Enumerations;
 using Braroren.Open.Server.DAL.DALAccessor;
-using Braroren.Open.Server.Engine.HomeServer;
 using Braroren.Open.Server.Engine.SequenceEngine;
 using HomeAutomation.Tests.Controllers;
 using Xunit;
@@ -16,14 +18,16 @@ using EventingMode = Braroren.Open.Common.CommunicationLayer.Clients.Enumeration
 namespace HomeAutomation.Tests.Notifier
 {
     /// <summary>
-    /// A scenario's notification step run by the server (Core): mail to a contact through the SMTP sink, with the
-    /// snapshot of the camera the step names (camera stand-in), and the notification pushed to an Ice client (025).
+    /// A scenario's notification step run by the server (Core): mail to a contact through the SMTP sink (the mail settings
+    /// set and read back as the configurator does, over the socket host), with the snapshot of the camera the step names
+    /// (camera stand-in), and the notification pushed to an Ice client (025).
     /// </summary>
     [Collection("Server")]
     public class ScenarioNotificationTests : IDisposable
     {
         private readonly StandIn m_Camera = new StandIn("camera/camerasim.py", "--port 0 --user admin --password secret");
         private readonly SmtpSink m_Sink = new SmtpSink();
+        private readonly SocketClient m_Configurator = new SocketClient("127.0.0.1", 4506);
         private readonly int m_ScenarioId;
 
         public ScenarioNotificationTests()
@@ -38,7 +42,7 @@ namespace HomeAutomation.Tests.Notifier
             var mail = new XmlDocument();
             mail.LoadXml("<Notifier><MailFrom>box@home.test</MailFrom><Smtp>127.0.0.1</Smtp><Login /><Password /><Port>" + m_Sink.Port
                 + "</Port><EncryptionProtocol>0</EncryptionProtocol></Notifier>");
-            ((HomeServerDevice)Braroren.Open.Server.Core.Core.Instance["HomeServer"]).SetMailConfiguration(mail);
+            Assert.Equal(ErrorCode.OK, Notifications.SetMailConfiguration(mail).ErrorCode);
             m_ScenarioId = dal.AddSequence("Door alert", "", "", true, true,
                 "<Sequence id=\"wf1\"><ManualSequence><Start id=\"s1\" target=\"n1\" type=\"State\"/><State id=\"n1\"><Notification>"
                 + "<Param name=\"Title\" expr=\"Door opened\"/><Param name=\"Message\" expr=\"The front door opened\"/>"
@@ -48,8 +52,14 @@ namespace HomeAutomation.Tests.Notifier
                 "", new List<int> { 1 }, SequenceMode.Manu, 0).ID;
         }
 
+        private INotificationServiceContract Notifications
+        {
+            get { return m_Configurator.CreateChannel<INotificationServiceContract>("HomeServerConfiguration/configurateur"); }
+        }
+
         public void Dispose()
         {
+            m_Configurator.Dispose();
             m_Sink.Dispose();
             m_Camera.Dispose();
         }
@@ -62,6 +72,7 @@ namespace HomeAutomation.Tests.Notifier
         [Fact]
         public void TheStepMailsTheContactWithTheCameraSnapshotAttached()
         {
+            Assert.Equal(m_Sink.Port.ToString(), Notifications.GetMailConfiguration().MailConfig.SelectSingleNode("/Notifier/Port").InnerText);
             RunScenario();
 
             Assert.True(m_Sink.Received.WaitOne(30000), "no mail reached the sink");
