@@ -261,8 +261,8 @@ namespace Braroren.Open.Server.Engine.HomeServer
         private ExtendedNotificationDoneEventHandler ExtendedNotificationDone;
         private Action<ChangeActionEvent, ProfileItem> ProfileItemChange;
 
-        public string m_backgroundPath;
-        public string m_iconPath;
+        public string m_backgroundPath = @"\Data\Resources\Backgrounds\";
+        public string m_iconPath = @"\Data\Resources\Icons\";
 
         private FireSequenceStartTimeEventHandler m_FireSequenceStartTime;
         private FireTriggerDoneEventHandler FireTriggerDone;

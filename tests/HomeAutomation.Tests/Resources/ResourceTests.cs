@@ -1,10 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using Braroren.Open.Common.BusinessLayer.BusinessObjects;
 using Braroren.Open.Common.CommunicationLayer.Clients;
+using Braroren.Open.Common.CommunicationLayer.Contract.ConfigurationContract;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
+using Braroren.Open.Common.CommunicationLayer.Socket.SocketAbstractHost;
 using Braroren.Open.Server.DAL.DALAccessor;
 using Braroren.Open.Server.Engine.BusinessObjects.ResourceTransferEngineBusinessObjects;
 using Braroren.Open.Server.Engine.EngineInterface;
@@ -16,8 +19,9 @@ using ResourceType = Braroren.Open.Common.Enumerations.ResourceType;
 namespace HomeAutomation.Tests.Resources
 {
     /// <summary>
-    /// The server's resources (087) as a client sees them over Ice (025): a custom icon stored through the engine, then
-    /// listed and deleted (fetching one is IceServerJobTests'); camera snapshots archived and listed (all, or those since a date).
+    /// The server's resources (087) as a client sees them over Ice (025): a custom icon stored through the engine, and an icon
+    /// and a background uploaded by the configurator (socket configuration host), then listed, fetched and deleted; camera
+    /// snapshots archived and listed (all, or those since a date).
     /// </summary>
     [Collection("Server")]
     public class ResourceTests : IDisposable
@@ -36,7 +40,7 @@ namespace HomeAutomation.Tests.Resources
         }
 
         [Fact]
-        public void ACustomIconStoredThroughTheEngineIsListedAndDeleted()
+        public void CustomIconsAndBackgroundsStoredOrUploadedAreListedFetchedAndDeleted()
         {
             var engine = (IResourceTransferEngine)Braroren.Open.Server.Core.Core.Instance["ResourceTransferEngine"];
             byte[] icon = { 1, 2, 3, 4, 5 };
@@ -46,12 +50,24 @@ namespace HomeAutomation.Tests.Resources
             Assert.Equal(0, created.Result.ErrorCode);
             created.Resource.Data.Write(icon, 0, icon.Length);
             engine.CloseResource(new ResourceState(TransferType.Request, true, created.Resource));
+            // The configurator uploads through the configuration host.
+            using (var configurator = new SocketClient("127.0.0.1", 4506))
+            {
+                var resources = configurator.CreateChannel<IResourceServiceContract>("HomeServerConfiguration/configurateur");
+                resources.AddResource(new MemoryStream(icon), ResourceType.Icon, "switch.png");
+                resources.AddResource(new MemoryStream(icon), ResourceType.Background, "wall.jpg");
+            }
 
-            var listed = m_Session.ResourceTransferServant.GetAllIcons().Single(r => r.FriendlyName == "lamp.png");
-            Assert.Equal(icon.Length, listed.ResourceSize);
+            var servant = m_Session.ResourceTransferServant;
+            foreach (string name in new[] { "lamp.png", "switch.png", "wall.jpg" })
+            {
+                var listed = servant.GetAllIcons().Concat(servant.GetAllBackgrounds()).Single(r => r.FriendlyName == name);
+                Assert.Equal(icon.Length, listed.ResourceSize);
+                Assert.Equal(icon, servant.GetResource(listed).Data);
 
-            m_Session.ResourceTransferServant.DeleteResource(listed);
-            Assert.DoesNotContain(m_Session.ResourceTransferServant.GetAllIcons(), r => r.FriendlyName == "lamp.png");
+                servant.DeleteResource(listed);
+                Assert.DoesNotContain(servant.GetAllIcons().Concat(servant.GetAllBackgrounds()), r => r.FriendlyName == name);
+            }
         }
 
         [Fact]
