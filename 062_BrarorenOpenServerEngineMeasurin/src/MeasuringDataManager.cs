@@ -356,6 +356,8 @@ namespace Braroren.Open.Server.Engine.MeasuringEngine
             FlushAllData(false);
             try
             {
+                // Flush, then stop: the thread ends once its pass has emptied the queue.
+                m_DataFlushingThread.Join();
                 StopFlushingThread();
             }
             catch (Exception ex)
@@ -554,6 +556,10 @@ namespace Braroren.Open.Server.Engine.MeasuringEngine
                 {
                     m_RaiseFlushingThread.WaitOne();
                     SaveMeasures();
+                    if (m_KillAfterFlush && m_MeasureIdQueue.Count == 0)
+                    {
+                        break;
+                    }
                 }
 
             }

@@ -15,7 +15,8 @@ namespace HomeAutomation.Tests.Measures
 {
     /// <summary>
     /// The measuring engine in the server (Core): KNX devices on the SIM-KNX stand-in (CoreKnx), their measured properties recorded and read back by period by an Ice
-    /// client (025's history servant), and the tariff the bus switches to recorded in the subscription.
+    /// client (025's history servant), and the tariff the bus switches to recorded in the subscription; the measures still buffered
+    /// when the server stops are stored by the stop.
     /// </summary>
     [Collection("Server")]
     public class MeasureTests : IClassFixture<CoreKnx>, IDisposable
@@ -90,6 +91,20 @@ namespace HomeAutomation.Tests.Measures
             Assert.Contains("|21.5", temperatureHistory);
             Assert.Equal(peak.ID, session.HistoryServant.GetSubscriptionById(subscription.ID, false).CurrentTariffId);
             Assert.Contains(peak.ID.ToString(), session.HistoryServant.GetSubscriptionTariffHistory(subscription.ID));
+        }
+
+        [Fact]
+        public void MeasuresPressedJustBeforeAStopAreStoredByTheStop()
+        {
+            m_Knx.Add("urn:bedroom-temperature", "KnxTemperatureSensor", BasicType.TemperatureSensor, new List<int> { 1 }, "TemperatureIndicationAddress", "0C12");
+            DevicePropertyBO temperature = Measure("urn:bedroom-temperature", "Temperature", MeasureDataType.Temperature, MeasureSavePolicy.Basic);
+            var engine = (MeasuringEngine)Braroren.Open.Server.Core.Core.Instance[MeasuringEngine.ENGINEID];
+            PressUntil(i => "0C12 02 0C 33", () => engine.GetCachedMeasures(temperature.ID, DateTime.Today, DateTime.Now.AddHours(1), false) != null);   // 21.5 °C
+
+            Braroren.Open.Server.Core.Core.Instance.Stop();
+            Braroren.Open.Server.Core.Core.Instance.Start();
+
+            Assert.Contains("|21.5", History(m_Client.CreateSession("127.0.0.1", EventingMode.RealTime, false), temperature.ID));
         }
     }
 }
