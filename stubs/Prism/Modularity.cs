@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows;
+using System.Windows.Controls;
 using CommonServiceLocator;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Logging;
@@ -144,9 +145,12 @@ namespace Microsoft.Practices.Prism.UnityExtensions
             Container.RegisterType<RegionAdapterMappings>(new ContainerControlledLifetimeManager());
         }
 
+        /// <summary>As Prism's defaults: a ContentControl hosts a region.</summary>
         protected virtual RegionAdapterMappings ConfigureRegionAdapterMappings()
         {
-            return Container.Resolve<RegionAdapterMappings>();
+            RegionAdapterMappings mappings = Container.Resolve<RegionAdapterMappings>();
+            mappings.RegisterMapping(typeof(ContentControl), Container.Resolve<ContentControlRegionAdapter>());
+            return mappings;
         }
 
         protected virtual IRegionBehaviorFactory ConfigureDefaultRegionBehaviors()

@@ -1,4 +1,5 @@
-// Stand-in for Prism 4's Microsoft.Practices.Prism.Regions: named regions holding views, and
+// Stand-in for Prism 4's Microsoft.Practices.Prism.Regions: named regions holding views (created where a host sets
+// RegionManager.RegionName, through the adapter mapped for its type), and
 // navigation to a view by name (resolved through the service locator) with a back journal.
 using System;
 using System.Collections;
@@ -7,6 +8,7 @@ using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using System.Linq;
 using System.Windows;
+using System.Windows.Controls;
 using CommonServiceLocator;
 
 namespace Microsoft.Practices.Prism.Regions
@@ -495,6 +497,11 @@ namespace Microsoft.Practices.Prism.Regions
             return m_Regions.Any(r => r.Name == regionName);
         }
 
+        internal void Remove(string regionName)
+        {
+            m_Regions.RemoveAll(r => r.Name == regionName);
+        }
+
         public IEnumerator<IRegion> GetEnumerator()
         {
             return m_Regions.GetEnumerator();
@@ -510,7 +517,7 @@ namespace Microsoft.Practices.Prism.Regions
     {
         private static readonly Dictionary<string, List<Func<object>>> s_ViewRegistry = new Dictionary<string, List<Func<object>>>();
 
-        public static readonly DependencyProperty RegionNameProperty = DependencyProperty.RegisterAttached("RegionName", typeof(string), typeof(RegionManager));
+        public static readonly DependencyProperty RegionNameProperty = DependencyProperty.RegisterAttached("RegionName", typeof(string), typeof(RegionManager), new PropertyMetadata(OnRegionNameChanged));
 
         public RegionManager()
         {
@@ -527,6 +534,18 @@ namespace Microsoft.Practices.Prism.Regions
         public static string GetRegionName(DependencyObject target)
         {
             return (string)target.GetValue(RegionNameProperty);
+        }
+
+        /// <summary>
+        /// Creates the region named on a host, through the adapter mapped for the host's type, in the application's
+        /// region manager (at once, where Prism waits for the host to load); a new host of a name takes the name over.
+        /// </summary>
+        private static void OnRegionNameChanged(DependencyObject target, DependencyPropertyChangedEventArgs e)
+        {
+            IRegion region = ServiceLocator.Current.GetInstance<RegionAdapterMappings>().GetMapping(target.GetType()).Initialize(target, (string)e.NewValue);
+            RegionCollection regions = (RegionCollection)ServiceLocator.Current.GetInstance<IRegionManager>().Regions;
+            regions.Remove(region.Name);
+            regions.Add(region);
         }
 
         public void RequestNavigate(string regionName, Uri source, Action<NavigationResult> navigationCallback)
@@ -657,6 +676,31 @@ namespace Microsoft.Practices.Prism.Regions
             }
 
             throw new KeyNotFoundException(string.Format("No region adapter is registered for {0}.", controlType));
+        }
+    }
+
+    /// <summary>Prism's adapter for a ContentControl: it shows the region's active view, and activates the first view added.</summary>
+    public class ContentControlRegionAdapter : RegionAdapterBase<ContentControl>
+    {
+        public ContentControlRegionAdapter(IRegionBehaviorFactory regionBehaviorFactory) : base(regionBehaviorFactory)
+        {
+        }
+
+        protected override void Adapt(IRegion region, ContentControl regionTarget)
+        {
+            region.ActiveViews.CollectionChanged += (s, e) => regionTarget.Content = region.ActiveViews.FirstOrDefault();
+            region.Views.CollectionChanged += (s, e) =>
+            {
+                if (e.Action == NotifyCollectionChangedAction.Add && !region.ActiveViews.Any())
+                {
+                    region.Activate(e.NewItems[0]);
+                }
+            };
+        }
+
+        protected override IRegion CreateRegion()
+        {
+            return new Region();
         }
     }
 
