@@ -112,6 +112,16 @@ namespace Braroren.Domovea
             }
         }
 
+        /// <summary>
+        /// Makes the shell the application's main window and shows it (Prism 4's bootstrapper leaves this to the
+        /// application).
+        /// </summary>
+        protected override void InitializeShell()
+        {
+            Application.Current.MainWindow = (Window)Shell;
+            Application.Current.MainWindow.Show();
+        }
+
         protected override ILoggerFacade CreateLogger()
         {
             // Falls back to a new logger if the field was cleared, so Prism always receives a
