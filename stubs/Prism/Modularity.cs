@@ -22,14 +22,6 @@ namespace Microsoft.Practices.Prism.Modularity
         void Initialize();
     }
 
-    [AttributeUsage(AttributeTargets.Class)]
-    public sealed class ModuleAttribute : Attribute
-    {
-        public string ModuleName { get; set; }
-
-        public bool OnDemand { get; set; }
-    }
-
     public interface IModuleCatalog
     {
         IEnumerable<Type> Modules { get; }
@@ -42,12 +34,6 @@ namespace Microsoft.Practices.Prism.Modularity
         public virtual IEnumerable<Type> Modules
         {
             get { return ModuleTypes; }
-        }
-
-        public ModuleCatalog AddModule(Type moduleType)
-        {
-            ModuleTypes.Add(moduleType);
-            return this;
         }
     }
 
@@ -65,11 +51,34 @@ namespace Microsoft.Practices.Prism.Modularity
                 {
                     foreach (string file in Directory.GetFiles(ModulePath, "*.dll"))
                     {
-                        modules.AddRange(Assembly.LoadFrom(file).GetTypes().Where(t => typeof(IModule).IsAssignableFrom(t) && !t.IsAbstract));
+                        Type[] types;
+                        try
+                        {
+                            types = Assembly.LoadFrom(file).GetTypes();
+                        }
+                        catch (ReflectionTypeLoadException e)
+                        {
+                            types = e.Types;
+                        }
+
+                        modules.AddRange(types.Where(IsModule));
                     }
                 }
 
                 return modules;
+            }
+        }
+
+        /// <summary>Where WPF is missing (Mono), the views cannot load; the module classes can.</summary>
+        private static bool IsModule(Type type)
+        {
+            try
+            {
+                return type != null && typeof(IModule).IsAssignableFrom(type) && !type.IsAbstract;
+            }
+            catch (TypeLoadException)
+            {
+                return false;
             }
         }
     }
