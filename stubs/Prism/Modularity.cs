@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows;
+using System.Windows.Controls;
 using CommonServiceLocator;
 using Microsoft.Practices.Prism.Events;
 using Microsoft.Practices.Prism.Logging;
@@ -21,14 +22,6 @@ namespace Microsoft.Practices.Prism.Modularity
         void Initialize();
     }
 
-    [AttributeUsage(AttributeTargets.Class)]
-    public sealed class ModuleAttribute : Attribute
-    {
-        public string ModuleName { get; set; }
-
-        public bool OnDemand { get; set; }
-    }
-
     public interface IModuleCatalog
     {
         IEnumerable<Type> Modules { get; }
@@ -41,12 +34,6 @@ namespace Microsoft.Practices.Prism.Modularity
         public virtual IEnumerable<Type> Modules
         {
             get { return ModuleTypes; }
-        }
-
-        public ModuleCatalog AddModule(Type moduleType)
-        {
-            ModuleTypes.Add(moduleType);
-            return this;
         }
     }
 
@@ -64,11 +51,34 @@ namespace Microsoft.Practices.Prism.Modularity
                 {
                     foreach (string file in Directory.GetFiles(ModulePath, "*.dll"))
                     {
-                        modules.AddRange(Assembly.LoadFrom(file).GetTypes().Where(t => typeof(IModule).IsAssignableFrom(t) && !t.IsAbstract));
+                        Type[] types;
+                        try
+                        {
+                            types = Assembly.LoadFrom(file).GetTypes();
+                        }
+                        catch (ReflectionTypeLoadException e)
+                        {
+                            types = e.Types;
+                        }
+
+                        modules.AddRange(types.Where(IsModule));
                     }
                 }
 
                 return modules;
+            }
+        }
+
+        /// <summary>Where WPF is missing (Mono), the views cannot load; the module classes can.</summary>
+        private static bool IsModule(Type type)
+        {
+            try
+            {
+                return type != null && typeof(IModule).IsAssignableFrom(type) && !type.IsAbstract;
+            }
+            catch (TypeLoadException)
+            {
+                return false;
             }
         }
     }
@@ -144,9 +154,12 @@ namespace Microsoft.Practices.Prism.UnityExtensions
             Container.RegisterType<RegionAdapterMappings>(new ContainerControlledLifetimeManager());
         }
 
+        /// <summary>As Prism's defaults: a ContentControl hosts a region.</summary>
         protected virtual RegionAdapterMappings ConfigureRegionAdapterMappings()
         {
-            return Container.Resolve<RegionAdapterMappings>();
+            RegionAdapterMappings mappings = Container.Resolve<RegionAdapterMappings>();
+            mappings.RegisterMapping(typeof(ContentControl), Container.Resolve<ContentControlRegionAdapter>());
+            return mappings;
         }
 
         protected virtual IRegionBehaviorFactory ConfigureDefaultRegionBehaviors()
