@@ -137,6 +137,9 @@ namespace Braroren.Domovea.Modules.Equipments
             m_Container.RegisterType<NextSequenceOccurencesViewModel>(new ContainerControlledLifetimeManager());
             m_Container.RegisterType<EquipmentResourceBuilderFactory>(new ContainerControlledLifetimeManager());
             m_Container.RegisterType<DashboardEnergyViewModel>(new ContainerControlledLifetimeManager());
+            // Resolved now so that it builds the room tree when a connection loads the house
+            // configuration.
+            m_Container.Resolve<EquipmentsViewModel>();
             #endregion
 
             #region Register Views For Navigation

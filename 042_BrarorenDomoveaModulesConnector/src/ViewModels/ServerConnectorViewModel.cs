@@ -10,6 +10,7 @@ namespace Braroren.Domovea.Modules.Connector.ViewModels
     using Braroren.Domovea.Business.Navigation;
     using Braroren.Domovea.Business.Profiles.Model;
     using Braroren.Domovea.Business.Update;
+    using Braroren.Domovea.Infrastructure.Events.Device;
     using Braroren.Domovea.Infrastructure.Events.Update;
     using Braroren.Domovea.Infrastructure.Interfaces;
     using Braroren.Evtarix.Infrastructure.Interfaces;
@@ -736,8 +737,10 @@ namespace Braroren.Domovea.Modules.Connector.ViewModels
             if (!this.IsConnexionCanceled)
             {
                 // The server is registered as connected only when nothing cancelled the process on
-                // the way.
+                // the way; then the loaded house configuration is announced (the equipments build
+                // the room tree, the menu bar opens the first page).
                 this.ApplicationContext.RegisterConnected(this.ServerHostName);
+                this.EventAggregator.GetEvent<HouseConfigurationLoadedEvent>().Publish(null);
             }
 
             return true;

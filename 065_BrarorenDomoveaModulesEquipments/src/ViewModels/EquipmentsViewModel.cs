@@ -5,8 +5,11 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels
     using System.Linq;
     using Braroren.Domovea.Business.Caching.Models;
     using Braroren.Domovea.Business.DialogService;
+    using Braroren.Domovea.Business.HouseConfig.Models;
     using Braroren.Domovea.Controls;
     using Braroren.Domovea.Modules.Equipments.Helpers;
+    using Braroren.Domovea.Infrastructure.Events.Device;
+    using Braroren.Domovea.Infrastructure.Interfaces;
     using Braroren.Domovea.Infrastructure.ViewModels;
     using Braroren.Domovea.Modules.Equipments.ViewModels.Cameras;
     using Braroren.Domovea.Modules.Equipments.ViewModels.Common;
@@ -14,6 +17,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels
     using Braroren.Domovea.Modules.Equipments.ViewModels.Groups;
     using Braroren.Domovea.Modules.Equipments.ViewModels.Sequences;
     using CommonServiceLocator;
+    using Microsoft.Practices.Prism.Events;
     using Microsoft.Practices.Prism.Regions;
 
     /// <summary>
@@ -44,9 +48,21 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels
 
         #endregion
 
+        private readonly IDeviceWrapperService m_DeviceWrapperService;
+        private readonly EquipmentResourceBuilderFactory m_EquipmentBuilderFactory;
         private GroupViewModel m_CurrentGroup;
         private string m_ViewMode;
         private CachedImage m_BackgroundImage;
+
+        /// <summary>
+        /// Builds the room tree each time a connection has loaded the house configuration.
+        /// </summary>
+        public EquipmentsViewModel(IDeviceWrapperService deviceWrapperService, EquipmentResourceBuilderFactory equipmentBuilderFactory)
+        {
+            m_DeviceWrapperService = deviceWrapperService;
+            m_EquipmentBuilderFactory = equipmentBuilderFactory;
+            EventAggregator.GetEvent<HouseConfigurationLoadedEvent>().Subscribe(OnHouseConfigurationLoadedEvent, ThreadOption.UIThread);
+        }
 
         #region Properties
 
@@ -95,6 +111,35 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels
                 m_BackgroundImage = value;
                 RaisePropertyChanged(() => BackgroundImage);
             }
+        }
+
+        #endregion
+
+        #region Event handlers
+
+        /// <summary>
+        /// Builds the group view models from the house configuration's root group (the one without
+        /// a parent); the groups build their rooms, devices, cameras and sequences. The tree of an
+        /// earlier connection is dropped first.
+        /// </summary>
+        private void OnHouseConfigurationLoadedEvent(object obj)
+        {
+            if (DefaultGroup != null)
+            {
+                DefaultGroup.Cleanup();
+            }
+
+            GroupItemsMap.Clear();
+            ItemsMap.Clear();
+            CamerasItemsMap.Clear();
+            SequencesItemsMap.Clear();
+            GroupItem root = m_DeviceWrapperService.HouseConfiguration.Groups.FirstOrDefault(g => g.ParentId == 0);
+            if (root != null)
+            {
+                m_EquipmentBuilderFactory.BuildGroupViewModel(root, null);
+            }
+
+            RaisePropertyChanged(() => DefaultGroup);
         }
 
         #endregion
