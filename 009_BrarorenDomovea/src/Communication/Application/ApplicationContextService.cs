@@ -5,7 +5,6 @@ using Braroren.Domovea.Business.Navigation;
 using Braroren.Domovea.Infrastructure.Common;
 using Braroren.Domovea.Infrastructure.Common.Services;
 using Braroren.Domovea.Infrastructure.Events.Connexion;
-using Braroren.Domovea.Infrastructure.Events.Device;
 using Braroren.Domovea.Infrastructure.Interfaces;
 
 namespace Braroren.Domovea.Communication.Application
@@ -84,9 +83,6 @@ namespace Braroren.Domovea.Communication.Application
             IsConnected = true;
             IsConnectionInProgress = false;
             EventAggregator.GetEvent<UserConnexionStateChangedEvent>().Publish(true);
-            // The connection steps have loaded the house configuration: the menu bar opens the first section the
-            // profile shows.
-            EventAggregator.GetEvent<HouseConfigurationLoadedEvent>().Publish(null);
         }
 
         /// <summary>
