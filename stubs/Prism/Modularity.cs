@@ -154,11 +154,12 @@ namespace Microsoft.Practices.Prism.UnityExtensions
             Container.RegisterType<RegionAdapterMappings>(new ContainerControlledLifetimeManager());
         }
 
-        /// <summary>As Prism's defaults: a ContentControl hosts a region.</summary>
+        /// <summary>As Prism's defaults: a ContentControl or an ItemsControl hosts a region.</summary>
         protected virtual RegionAdapterMappings ConfigureRegionAdapterMappings()
         {
             RegionAdapterMappings mappings = Container.Resolve<RegionAdapterMappings>();
             mappings.RegisterMapping(typeof(ContentControl), Container.Resolve<ContentControlRegionAdapter>());
+            mappings.RegisterMapping(typeof(ItemsControl), Container.Resolve<ItemsControlRegionAdapter>());
             return mappings;
         }
 

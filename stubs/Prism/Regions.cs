@@ -704,6 +704,24 @@ namespace Microsoft.Practices.Prism.Regions
         }
     }
 
+    /// <summary>Prism's adapter for an ItemsControl: it shows every view of the region.</summary>
+    public class ItemsControlRegionAdapter : RegionAdapterBase<ItemsControl>
+    {
+        public ItemsControlRegionAdapter(IRegionBehaviorFactory regionBehaviorFactory) : base(regionBehaviorFactory)
+        {
+        }
+
+        protected override void Adapt(IRegion region, ItemsControl regionTarget)
+        {
+            regionTarget.ItemsSource = region.Views;
+        }
+
+        protected override IRegion CreateRegion()
+        {
+            return new Region();
+        }
+    }
+
     [AttributeUsage(AttributeTargets.Class)]
     public sealed class ViewSortHintAttribute : Attribute
     {
