@@ -31,6 +31,6 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Enumerations
         /// A specific type, forward to ETS.
         /// </summary>
         Common = 4,
-        Domotouch
+        Domotouch = Domotouch8
     }
 }
