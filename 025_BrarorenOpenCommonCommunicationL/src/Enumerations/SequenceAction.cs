@@ -1,7 +1,8 @@
 namespace Braroren.Open.Common.CommunicationLayer.Clients.Enumerations
 {
     /// <summary>
-    /// Describes a type of sequence action.
+    /// Describes a type of sequence action, numbered as the server's SequenceAction: Play and Launch are START, Stop is
+    /// STOP, Skipnext is SKIP.
     /// </summary>
     public enum SequenceAction
     {
@@ -29,7 +30,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Enumerations
         /// The skip next sequence action.
         /// </summary>
         Skipnext,
-        Launch,
-        TogglePause
+        Launch = Play,
+        TogglePause = Pause
     }
 }

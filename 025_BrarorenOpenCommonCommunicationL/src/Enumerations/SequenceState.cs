@@ -1,14 +1,16 @@
 namespace Braroren.Open.Common.CommunicationLayer.Clients.Enumerations
 {
     /// <summary>
-    /// Current state of a sequence, in the same order as SequenceAction.
+    /// Current state of a sequence: Play to Skipnext in the same order as SequenceAction (SetSequenceState sends them as
+    /// the action); the states the server reports carry its SequenceStatus numbers: Playing is Running, Paused is Paused,
+    /// Stopped is Idle (where a stopped or finished sequence rests), SkipNext is SKIP.
     /// </summary>
     public enum SequenceState
     {
         Play, Pause, Stop, Record, Skipnext,
-        Paused,
-        Playing,
-        SkipNext,
-        Stopped
+        Paused = 2,
+        Playing = 0,
+        SkipNext = 17,
+        Stopped = 4
     }
 }
