@@ -195,10 +195,13 @@ using Braroren.Evtarix.Business.History.Model.History;
                             serverDeviceProperty.MeasureType == (Int32)MeasureType.None);
                     }
 
+                // The server's electricity measures and counters are 034's energy measures.
+                case (Int32)PropertyDataType.ElectricalConsomation:
+                case (Int32)PropertyDataType.ElectricalProduction:
                 case (Int32)PropertyDataType.Counter:
                     {
                         return new Measure(serverDeviceProperty.Id,
-                            Business.History.Enums.MeasureType.Counter,
+                            Business.History.Enums.MeasureType.Energy,
                             serverDeviceProperty.DeviceUrn,  
                             serverDeviceProperty.IsMeasureEnabled,
                             false,

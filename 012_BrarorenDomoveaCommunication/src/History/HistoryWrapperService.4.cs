@@ -85,12 +85,13 @@ namespace Braroren.Domovea.Communication.History
                 m_EnergyGathering = energyGatherings;
             }
 
-            subscriptions.ForEach(SetSubscriptionData);
             tariffs.ForEach(tariff =>
                 {
                     SetTariffData(tariff);
                     OnTariffAdded(tariff);
                 });
+            // After the tariffs: a subscription's tariff changes are resolved against its tariffs.
+            subscriptions.ForEach(SetSubscriptionData);
             subscriptions.ForEach(subscription => subscription.SetCurrentTariff(GetTariff(subscription.CurrentTariffId)));
             measures.ForEach(measure =>
                 {
@@ -412,7 +413,7 @@ namespace Braroren.Domovea.Communication.History
             // ThrowArgumentException.
             switch (measure.Type)
             {
-                case MeasureType.Counter:
+                case MeasureType.Energy:
                 case MeasureType.Gas:
                 case MeasureType.Water:
                 {
@@ -512,7 +513,7 @@ namespace Braroren.Domovea.Communication.History
 
             switch (measure.Type)
             {
-                case MeasureType.Counter:
+                case MeasureType.Energy:
                 case MeasureType.Gas:
                 case MeasureType.Water:
                 {
@@ -588,7 +589,7 @@ namespace Braroren.Domovea.Communication.History
             // helper as null.
             switch (item.Measure.Type)
             {
-                case MeasureType.Counter:
+                case MeasureType.Energy:
                 case MeasureType.Gas:
                 case MeasureType.Water:
                 {

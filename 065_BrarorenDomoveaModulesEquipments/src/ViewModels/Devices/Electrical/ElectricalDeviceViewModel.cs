@@ -48,7 +48,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Electrical
             DeviceItem deviceInfos)
             : this(
                 historyWrapperService, profileWrapperService, deviceWrapperService, sizeService, cachedResourceService,
-                clockService, serverWrapperService, deviceInfos, MeasureType.ElectricalMeasure)
+                clockService, serverWrapperService, deviceInfos, MeasureType.Energy)
         {
         }
 
@@ -299,7 +299,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Electrical
                     if (HistoryWrapper != null)
                     {
                         // extract historyManager value in KWh to be coherent with PAC chart page (where measures are in KWh)
-                        subscriptionItem = HistoryWrapper.GetSubscription(Infos.Urn, Business.History.Enums.MeasureType.ElectricalMeasure);
+                        subscriptionItem = HistoryWrapper.GetSubscription(Infos.Urn, Business.History.Enums.MeasureType.Energy);
                         if (subscriptionItem != null)
                         {
                             isProduction = subscriptionItem.IsProduction;
