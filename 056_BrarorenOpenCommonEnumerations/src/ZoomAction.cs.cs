@@ -9,7 +9,7 @@ namespace Braroren.Open.Common.Enumerations
         ZoomOut,
         Default,
         ZOOMOUTMAX,
-        More,
-        Less
+        More = ZoomIn,
+        Less = ZoomOut
     }
 }
