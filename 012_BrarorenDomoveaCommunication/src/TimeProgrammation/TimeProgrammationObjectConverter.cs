@@ -101,16 +101,17 @@ namespace Braroren.Domovea.Communication.TimeProgrammation
 
         private static StepActionType ConvertToStepActionType(int stepActionType)
         {
-            // The codes are single bit flags (1, 2, 4). A combined value such as 3 is not split
-            // and maps to Unknown.
+            // The server's item types (ItemType): 1 Device, 2 Sequence, 3 Camera, 4 Group.
             switch (stepActionType)
             {
                 case 0x001:
-                    return StepActionType.Remote;
+                    return StepActionType.Device;
                 case 0x002:
-                    return StepActionType.Group;
+                    return StepActionType.Sequence;
+                case 0x003:
+                    return StepActionType.Camera;
                 case 0x004:
-                    return StepActionType.Data;
+                    return StepActionType.Group;
                 default:
                     return StepActionType.Unknown;
             }

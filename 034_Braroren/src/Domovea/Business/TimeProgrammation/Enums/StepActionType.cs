@@ -25,6 +25,7 @@ namespace Braroren.Domovea.Business.TimeProgrammation.Enums
         Data,
         Scene,
         None,
-        House
+        House,
+        Camera
     }
 }
