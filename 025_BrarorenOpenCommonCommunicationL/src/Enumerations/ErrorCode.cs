@@ -142,5 +142,19 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Enumerations
         DeprecatedMethod = -104,
 
         #endregion Other errors
+
+        #region Automation errors (the server's refusals of an automation or house status action)
+
+        UNKNOWN_METHOD = InvalidArgument,
+
+        BAD_NUMBER_OF_PARAMETERS = -3,
+
+        BAD_HOUSESTATUS = -4,
+
+        BAD_SEQUENCEMODE = -5,
+
+        BAD_SEQUENCIEACTION = -6,
+
+        #endregion Automation errors
     }
 }
