@@ -1,0 +1,189 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using Braroren.Domovea.Business.TimeProgrammation.Enums;
+using Braroren.Domovea.Communication.Automation;
+using Braroren.Domovea.Communication.History;
+using Braroren.Domovea.Communication.TimeProgrammation;
+using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Automation;
+using Braroren.Framework.IO.Compression;
+using Braroren.Open.Common.BusinessLayer.BusinessObjects;
+using Braroren.Open.Common.CommunicationLayer.Clients.Exceptions;
+using Braroren.Open.Common.CommunicationLayer.Clients.Serializer;
+using Braroren.Open.Common.CommunicationLayer.ContractsV2;
+using Braroren.Open.Common.Enumerations;
+using Braroren.Open.Server.Core;
+using Braroren.Open.Server.DAL.DALAccessor;
+using Braroren.Open.Server.Engine.BusinessObjects.TimeProgramEngineBusinessObjects;
+using Braroren.Open.Server.Engine.HomeServer;
+using Braroren.Open.Server.Engine.TimeProgramEngine;
+using HomeAutomation.Tests.ClientModules;
+using HomeAutomation.Tests.Controllers;
+using HomeAutomation.Tests.Server;
+using Microsoft.Practices.Prism.Events;
+using Xunit;
+using ClientEnums = Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
+using ClientMeasureType = Braroren.Domovea.Business.History.Enums.MeasureType;
+
+namespace HomeAutomation.Tests.Client
+{
+    /// <summary>
+    /// Where the client (012, 025, 065) and the server name one thing with two numbers: profile extensions, scenario
+    /// play and stop, energy history, camera zoom, step-action types and refusal codes, through the client against Core.
+    /// </summary>
+    [Collection("Server")]
+    public class ClientJoinTests : IDisposable
+    {
+        /// <summary>Stands in for the app's services these calls do not use: every call answers the default value.</summary>
+        private sealed class Quiet : RealProxy
+        {
+            private Quiet(Type type) : base(type) { }
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                var call = (IMethodCallMessage)msg;
+                Type type = ((MethodInfo)call.MethodBase).ReturnType;
+                return new ReturnMessage(type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null, null, 0, call.LogicalCallContext, call);
+            }
+
+            public static T Of<T>()
+            {
+                return (T)new Quiet(typeof(T)).GetTransparentProxy();
+            }
+        }
+
+        private readonly ClientServices m_Client = new ClientServices();
+
+        public ClientJoinTests(ServerFixture server)
+        {
+            m_Client.Connect();
+        }
+
+        public void Dispose()
+        {
+            m_Client.Dispose();
+        }
+
+        [Fact]
+        public void TheProfileIsReadWithThePanelsExtension()
+        {
+            int id = DALAccessor.Instance.DataLayer.AddProfile("Panel").ID;
+
+            // As 012's ProfileWrapperService.GetProfileById and SaveProfile ask for it (the service holds a WPF
+            // ImageSource, which Mono cannot load).
+            ProfileExtension extension = m_Client.Session.Session.ProfileServant.GetProfileExtensionByProfileId(id, ClientEnums.ProfileExtensionTypes.Domotouch);
+
+            Assert.Contains("<Extension type=\"Domotouch8\">", extension.Configuration);
+        }
+
+        [Fact]
+        public void PlayStartsTheScenarioAndStopStopsIt()
+        {
+            string srml = "<Sequence id=\"wf-play\"><ManualSequence><Start id=\"s1\" target=\"w1\" type=\"State\"/>" +
+                "<State id=\"w1\"><Delay><Param name=\"Delay\" expr=\"600000000\"/></Delay><Transition target=\"f1\" type=\"Final\"/></State><Final id=\"f1\"/></ManualSequence></Sequence>";
+            int id = DALAccessor.Instance.DataLayer.AddSequence("Minute", "", "", true, true, srml, "", new List<int>(), SequenceMode.Manu, 0).ID;
+            var home = (HomeServerDevice)Core.Instance["HomeServer"];
+            var scenario = new AutomationActionViewModel(id, "Minute", m_Client.Clock, new AutomationWrapperService(m_Client.Session, m_Client.Devices, m_Client.Clock, m_Client.Server));
+            Func<ClientEnums.SequenceState> state = () =>
+            {
+                scenario.ApplyProperties(m_Client.Session.Session.AutomationServant.GetAutomationProperties(id, false));
+                return scenario.State;
+            };
+            try
+            {
+                Assert.Equal(ClientEnums.SequenceState.Stopped, state());
+
+                scenario.PlayPauseCommand.Execute();
+                ClientServices.WaitFor(() => state() == ClientEnums.SequenceState.Playing);
+                Assert.Equal(SequenceStatus.Running, home.GetSequenceStatus(id));
+
+                scenario.StopCommand.Execute();
+                ClientServices.WaitFor(() => state() == ClientEnums.SequenceState.Stopped);
+                Assert.Equal(SequenceStatus.Idle, home.GetSequenceStatus(id));
+            }
+            finally
+            {
+                DALAccessor.Instance.DataLayer.RemoveSequence(id);
+            }
+        }
+
+        [Fact]
+        public void TheServersElectricityHistoryIsReadAsEnergy()
+        {
+            SubscriptionBOV2 subscription = DALAccessor.Instance.DataLayer.AddSubscription("Home", MeasureDataType.ElectricalConsomation);
+            DALAccessor.Instance.DataLayer.AddTariff("Base", subscription.ID);
+            DevicePropertyBO property = DALAccessor.Instance.DataLayer.AddDeviceProperty("Energy", MeasureDataType.ElectricalConsomation, "urn:client:meter", subscription.ID, false, 0, null,
+                DateTime.Now, MeasureType.SlowCounter, TimeSpan.Zero, 1048576, true, TimeSpan.FromDays(365), DateTime.Now, null, MeasureSavePolicy.Basic, 0, 0);
+            var history = DALAccessor.Instance.DataLayer.AddMeasureHistory(property.ID, new DateTime(2020, 3, 5));
+            DALAccessor.Instance.DataLayer.SetMeasureHistoryData(history.ID, DataZipper.ZipData(System.Text.Encoding.UTF8.GetBytes("<H id=\"" + property.ID
+                + "\" dT=\"System.Double\"><Mo d=\"03/2020\"><D d=\"5\">3600|500;7200|500;46800|1000</D></Mo></H>")));
+            var service = new HistoryWrapperService(new EventAggregator(), m_Client.Session, Quiet.Of<IHistoryCacheService>(), Quiet.Of<IDeviceWrapperService>());
+
+            service.InitializeHistoryData();
+
+            Assert.Equal(2000, service.GetEnergyHistoryWeekItem("urn:client:meter", new DateTime(2020, 3, 5), ClientMeasureType.Energy).Value, 6);
+        }
+
+        [Fact]
+        public void ZoomMoreAndLessReachTheCamera()
+        {
+            using (var camera = new StandIn("camera/camerasim.py", "--port 0"))
+            {
+                int port = new Uri(camera.Ready.Substring("ready ".Length)).Port;
+                string urn = "urn:client:ptz" + port;
+                DALAccessor.Instance.DataLayer.AddCamera("Hall", "", "2", urn, "127.0.0.1", port, "", "", false, new List<int> { 1 }, "", "", "", "", "",
+                    false, false, false, 0, false, false, "", "", "http://127.0.0.1:" + port + "/image.jpg", "", 0, new List<CameraPresetBO>(),
+                    "", "PTZCamera", false, Guid.Empty, "", 0, 0, 0, 0);
+                var serializer = new GenericSerializer();
+
+                // As 012's CameraWrapperService.ZoomMore and ZoomLess send them.
+                m_Client.Session.Session.DeviceServant.SendAction(new DeviceAction(urn, "Zoom", new Dictionary<int, string> { { 0, serializer.Serialize(ZoomAction.More) } }));
+                Assert.NotNull(camera.WaitFor("order /ptz?zoom=in"));
+                m_Client.Session.Session.DeviceServant.SendAction(new DeviceAction(urn, "Zoom", new Dictionary<int, string> { { 0, serializer.Serialize(ZoomAction.Less) } }));
+                Assert.NotNull(camera.WaitFor("order /ptz?zoom=out"));
+            }
+        }
+
+        [Fact]
+        public void StepActionsKeepTheServersTypes()
+        {
+            var programs = (TimeProgramEngine)Core.Instance["TimeProgramEngine"];
+            TimeProgramBO program = programs.AddTimePrograms(new List<TimeProgramBO> { new TimeProgramBO { Name = "Typed", Description = "", Icon = "",
+                State = Braroren.Open.Common.Enumerations.ProgramState.Active, RecordingMode = RecordingMode.None, StepIds = new List<int>() } }).Single();
+            Func<ItemType, string, StepActionBO> action = (type, target) => new StepActionBO { Target = target, Method = "SetTarget", Param = "1", Type = type, State = StepActionState.Enable };
+            programs.AddStepsByTimeProgramId(new List<StepBO> { new StepBO { Mode = StepMode.Hour, Hour = new TimeSpan(8, 0, 0), State = StepActionState.Enable,
+                StepActions = new List<StepActionBO> { action(ItemType.Device, "urn:client:lamp"), action(ItemType.Sequence, "5"), action(ItemType.Camera, "urn:client:cam"), action(ItemType.Group, "1") } } },
+                program.Id);
+            try
+            {
+                // As 012's TimeProgrammationWrapperService loads its programs.
+                var request = new GetTimeProgramItems(new List<Criteria> { new Criteria("IncludeData", new GenericSerializer().Serialize(true)) }, 1);
+                var stored = m_Client.Session.Session.TimeProgramServant.GetTimeProgramItems(new List<GetTimeProgramItems> { request }).Cast<TimeProgramWithData>().Single(p => p.Id == program.Id);
+
+                var steps = TimeProgrammationObjectConverter.ConvertFromTimeProgramWidthData(stored).Steps;
+
+                Assert.Equal(new[] { StepActionType.Device, StepActionType.Sequence, StepActionType.Camera, StepActionType.Group }, steps.Single().Actions.Select(a => a.Type).ToArray());
+            }
+            finally
+            {
+                programs.RemoveTimeProgramsByIds(new List<int> { program.Id });
+            }
+        }
+
+        [Fact]
+        public void RefusedAutomationActionsThrowMethodExceptionsWithTheServersCodes()
+        {
+            var automation = m_Client.Session.Session.AutomationServant;
+
+            var badStatus = Assert.Throws<MethodException>(() => automation.SendAction(new AutomationAction { MethodName = "SetHouseStatus", Parameters = new Dictionary<int, string> { { 0, "x" } } }));
+            var noAction = Assert.Throws<MethodException>(() => automation.SendAction(new AutomationAction { Id = 1, MethodName = "ExecuteSequenceAction", Parameters = new Dictionary<int, string>() }));
+
+            Assert.Equal(ClientEnums.ErrorCode.BAD_HOUSESTATUS, badStatus.ErrorCode);
+            Assert.Equal(ClientEnums.ErrorCode.BAD_NUMBER_OF_PARAMETERS, noAction.ErrorCode);
+        }
+    }
+}
