@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
-using System.Runtime.Remoting.Messaging;
-using System.Runtime.Remoting.Proxies;
 using Braroren.Domovea.Business.TimeProgrammation.Enums;
 using Braroren.Domovea.Communication.Automation;
 using Braroren.Domovea.Communication.History;
@@ -26,6 +23,7 @@ using HomeAutomation.Tests.Controllers;
 using HomeAutomation.Tests.Server;
 using Microsoft.Practices.Prism.Events;
 using Xunit;
+using Quiet = HomeAutomation.Tests.Client.ClientServicesTests.Quiet;
 using ClientEnums = Braroren.Open.Common.CommunicationLayer.Clients.Enumerations;
 using ClientMeasureType = Braroren.Domovea.Business.History.Enums.MeasureType;
 
@@ -38,24 +36,6 @@ namespace HomeAutomation.Tests.Client
     [Collection("Server")]
     public class ClientJoinTests : IDisposable
     {
-        /// <summary>Stands in for the app's services these calls do not use: every call answers the default value.</summary>
-        private sealed class Quiet : RealProxy
-        {
-            private Quiet(Type type) : base(type) { }
-
-            public override IMessage Invoke(IMessage msg)
-            {
-                var call = (IMethodCallMessage)msg;
-                Type type = ((MethodInfo)call.MethodBase).ReturnType;
-                return new ReturnMessage(type.IsValueType && type != typeof(void) ? Activator.CreateInstance(type) : null, null, 0, call.LogicalCallContext, call);
-            }
-
-            public static T Of<T>()
-            {
-                return (T)new Quiet(typeof(T)).GetTransparentProxy();
-            }
-        }
-
         private readonly ClientServices m_Client = new ClientServices();
 
         public ClientJoinTests(ServerFixture server)

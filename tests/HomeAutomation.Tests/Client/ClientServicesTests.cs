@@ -36,8 +36,8 @@ namespace HomeAutomation.Tests.Client
     [Collection("Server")]
     public class ClientServicesTests : IDisposable, IClassFixture<KnxLightOnCore>
     {
-        /// <summary>Stands in for the app's logger and clock: every call answers the default value.</summary>
-        private sealed class Quiet : RealProxy
+        /// <summary>Stands in for the app's services a call does not use: every call answers the default value.</summary>
+        internal sealed class Quiet : RealProxy
         {
             public Quiet(Type type) : base(type) { }
 
