@@ -210,7 +210,7 @@ namespace Braroren.Open.Server.Portal.Publisher
                     List<XElement> parameters = new List<XElement>();
                     foreach (var item in XmlDeviceSerializer.DeviceTypes.Values)
                     {
-                        if (item.BasicType.ToString() == device.BasicType)
+                        if (EnumTools.GetName(item.BasicType) == device.BasicType)
                         {
                             foreach (Parameter param in item.Config.DeviceParameters.Parameters)
                             {

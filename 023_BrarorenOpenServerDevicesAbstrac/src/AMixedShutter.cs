@@ -20,7 +20,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
     /// O 2. IFrostAlarmIndication
     /// O 3. IWindAlarmIndication
     /// </summary>
-    public abstract class AMixedShutter : AWeatherComfortIndication, IMixedShutter
+    public abstract class AMixedShutter : AWeatherComfortIndication, IMixedShutter, ITwoWayMotionService
     {
         /// <summary>
         /// Sets position step delta value

@@ -15,7 +15,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
     /// <summary>
     /// Base class for all other shutter
     /// </summary>
-    public abstract class AOtherShutter : AWeatherComfortIndication, IOtherShutter
+    public abstract class AOtherShutter : AWeatherComfortIndication, IOtherShutter, ITwoWayMotionService
     {
         /// <summary>
         /// Logger field (singleton)

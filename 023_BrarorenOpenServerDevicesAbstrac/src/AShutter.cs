@@ -14,7 +14,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
     /// Shutter base that keeps position, state and target and raises two-way motion events when the
     /// Update setters see a change.
     /// </summary>
-    public abstract class AShutter : ABasicDevice, IShutter
+    public abstract class AShutter : ABasicDevice, IShutter, ITwoWayMotionService
     {
         private static readonly ILog logger = LogManager.GetLogger("Server.Core.DeviceEngine");
 

@@ -49,6 +49,16 @@ namespace Braroren.Open.Common.Enumerations
         }
 
         /// <summary>
+        /// The name the value was declared with first. An alias (Name = Member) declared after its
+        /// member has the same value, and ToString may answer with the alias.
+        /// </summary>
+        public static string GetName(Enum value)
+        {
+            FieldInfo field = value.GetType().GetFields(BindingFlags.Static | BindingFlags.Public).FirstOrDefault(f => f.GetValue(null).Equals(value));
+            return field != null ? field.Name : value.ToString();
+        }
+
+        /// <summary>
         /// True when every bit of flags is also set in value. A zero flags value always counts as
         /// set, since x &amp; 0 == 0.
         /// </summary>

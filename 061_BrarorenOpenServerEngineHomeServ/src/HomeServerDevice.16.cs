@@ -533,7 +533,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
 
                 // KNX devices are always stored with the KNX field bus type and the base type's
                 // name.
-                newDevice = DALAccessor.Instance.DataLayer.AddDevice(name, icon, urn, doc, deviceType, groupID, baseType.ToString(), FieldBusType.KnxFieldBus, description, publicationScope);
+                newDevice = DALAccessor.Instance.DataLayer.AddDevice(name, icon, urn, doc, deviceType, groupID, EnumTools.GetName(baseType), FieldBusType.KnxFieldBus, description, publicationScope);
             } catch (Exception ex) {
                 loggerKnx.Error("IKnxDevicesConfigurationService.KnxAddDevice()", ex);
                 throw ex;

@@ -139,7 +139,7 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
                     {
                         case "LoadLevel":
                             // switch sur le type, pour envoyer pas dimmerlevel pour les VDS
-                            if (GetDeviceType(message.DeviceId) != BasicType.DimmableLight.ToString())
+                            if (GetDeviceType(message.DeviceId) != EnumTools.GetName(BasicType.DimmableLight))
                             {
                                 method = "SetLoadLevelTarget";
                                 param = message.Parameters["value"].ToString();

@@ -95,7 +95,7 @@ namespace Braroren.Open.Server.Engine.WebServerEngine.MapX.DeviceConverters
 				XmlDocument domoveaXmlDocument = this.CreateDocument(domoveaAddresses, domoveaParameters);
 
 				// Create domovea Device
-				result = new DeviceBO(device.Id, device.Name, this.m_DefaultIcon, string.Empty, domoveaXmlDocument, m_DeviceType, device.DeviceType.ToString(), FieldBusType.Knx, new List<int>(), 1, device.Description);
+				result = new DeviceBO(device.Id, device.Name, this.m_DefaultIcon, string.Empty, domoveaXmlDocument, m_DeviceType, EnumTools.GetName(device.DeviceType), FieldBusType.Knx, new List<int>(), 1, device.Description);
 			}
 			return result;
 		}
