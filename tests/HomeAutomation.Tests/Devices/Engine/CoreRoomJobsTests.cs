@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using Braroren.Open.Common.Enumerations;
+using Braroren.Open.Server.DAL.DALAccessor;
 using Braroren.Open.Server.Devices.AbstractDevices.ADataContract;
 using Xunit;
 
@@ -57,6 +58,8 @@ namespace HomeAutomation.Tests.Devices.Engine
             int room = NewRoom("Room of lights");
             m_Knx.Add("urn:room-light", "KnxBinaryLight", BasicType.BinaryLight, new List<int> { room }, "TargetAddress", "0A11", "StatusAddress", "0B11");
             m_Knx.Add("urn:room-dimmer", "KnxDimmableLight", BasicType.DimmableLight, new List<int> { room }, "TargetAddress", "0A12", "StatusAddress", "0B12");
+            // Stored under the type's own name, which the house configuration sorts by (not under a name that aliases it).
+            Assert.Equal("BinaryLight", DALAccessor.Instance.DataLayer.GetDeviceByUrn("urn:room-light").BaseType);
 
             Assert.Equal(0, Send(room, "SetTarget", "1"));
             Assert.NotNull(m_Knx.Bus.WaitFor("> tdc($1203 $0A11 $00) $01"));
