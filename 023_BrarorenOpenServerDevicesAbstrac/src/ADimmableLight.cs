@@ -17,7 +17,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
     /// Base for dimmable lights. The load level is a percentage from 0 to 100, and a power-off also
     /// resets it to 0.
     /// </summary>
-    public abstract class ADimmableLight : ABasicDevice, IDimmableLight, ISwitchPowerService, IDimmingService, ITimerService
+    public abstract class ADimmableLight : ABasicDevice, IDimmableLight, ISwitchPowerService
     {
         protected bool m_Powerstate;
 

@@ -503,7 +503,9 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.AServicesInterfaces
     public interface ISwitchPowerService : IBasicDevice, IMetaDataService
     {
         bool GetStatus();
+        bool GetTarget();
         void SetTarget(bool target);
+        void Toggle();
         event Action<bool> SwitchPowerStatusChange;
     }
 
@@ -555,7 +557,11 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.AServicesInterfaces
         int GetPositionStatus();
         ShutterStateMode GetShutterStateMode();
         ShutterState GetStatus();
+        int GetPositionTarget();
         void Open();
+        void PositionStepDown();
+        void PositionStepUp();
+        void SetPositionTarget(int newPosition);
         void Stop();
         event Action<int> TwoWayMotionPositionChange;
         event Action<ShutterState> TwoWayMotionStatusChange;
