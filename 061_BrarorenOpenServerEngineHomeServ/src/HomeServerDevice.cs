@@ -228,7 +228,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
         private MemoryStream m_importArchive;
 
         private Guid m_SessionId;
-        private Object m_SessionLock;
+        private Object m_SessionLock = new Object();
         private Stream m_Archive;
         private Thread m_ArchiveCreationThread;
         private bool m_SessionAbort;

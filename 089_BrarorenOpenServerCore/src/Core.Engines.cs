@@ -48,10 +48,6 @@ namespace Braroren.Open.Server.Core
 
         private void CreateEngines()
         {
-            // The folder where the web server engine keeps its import state ("data", lower case:
-            // on the box's file system it is the Data folder, here a folder of its own).
-            Directory.CreateDirectory(Path.Combine(HomeAutomationServerDirectory, "data"));
-
             // The home server reads the data layer in its constructor; the device engine is in the
             // engine table before the home server starts, which looks it up there.
             HomeServerDevice homeServer = new HomeServerDevice("urn:HomeServer", "Home server", this);

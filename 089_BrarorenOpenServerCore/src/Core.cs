@@ -242,7 +242,8 @@ namespace Braroren.Open.Server.Core
 
         /// <summary>
         /// Stops then starts the whole core on a thread of its own, so a caller inside an engine
-        /// is not stopped under its own feet.
+        /// is not stopped under its own feet; a pending archive is restored between, as at the
+        /// service's start.
         /// </summary>
         public void RestartService()
         {
@@ -250,6 +251,7 @@ namespace Braroren.Open.Server.Core
             ThreadPool.QueueUserWorkItem(state =>
             {
                 Stop();
+                CheckForRestoreDatabase();
                 Start();
             });
         }
