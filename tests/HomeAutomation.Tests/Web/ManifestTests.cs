@@ -1,6 +1,6 @@
-using System;
 using System.IO;
 using Braroren.Framework.Updater.SoftwareUpdater;
+using Braroren.Open.Common.Update.UpdateLauncher;
 using Xunit;
 
 namespace HomeAutomation.Tests.Web
@@ -9,15 +9,22 @@ namespace HomeAutomation.Tests.Web
     public class ManifestTests
     {
         [Fact]
-        public void TheUpdaterReadsTheManifestTheServerServes()
+        public void TheClientsUpdateCheckReadsTheShippedManifestAndOffersNoUpdate()
         {
-            File.WriteAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "www", "manifest.xml"),
-                "<?xml version=\"1.0\"?><Manifest id=\"server\"><Products><Product id=\"9f0c6f43-5d67-4bd4-9a4c-2f3d1b8a7e10\" version=\"2.1.0.0\" /></Products></Manifest>");
-            ManifestResult result = new ManifestManager(FileAccessorFactory.CreateInstance(UpdateMediaType.HTTP, WebFixture.BaseUrl))
-                .GetManifest("manifest.xml", string.Empty, string.Empty, 5000);
-            Assert.NotNull(result.Manifest);
-            Assert.Equal("server", result.Manifest.Id);
-            Assert.Equal("2.1.0.0", result.Manifest.Products[0].Version);
+            // As 012's UpdateService checks the server: 047's launcher on the server's base URL, with the client's version.
+            Launcher launcher = new Launcher(new UpdateConfiguration
+            {
+                BaseTargetPath = WebFixture.BaseUrl, MediaType = UpdateMediaType.HTTP, ManifestPath = "manifest.xml",
+                ProductId = "9f0c6f43-5d67-4bd4-9a4c-2f3d1b8a7e10", LocalPath = Path.GetTempPath(), GetFileTimeout = 5000,
+                CurrentVersion = typeof(Braroren.Open.Server.Core.Core).Assembly.GetName().Version.ToString()
+            });
+            UpdateAvailability availability = launcher.GetUpdateInfo();
+            int status;
+            WebFixture.Send("GET", "/", null, null, out status);
+
+            Assert.NotNull(availability);
+            Assert.False(availability.UpdateAvailable);
+            Assert.Equal(200, status);
         }
     }
 }
