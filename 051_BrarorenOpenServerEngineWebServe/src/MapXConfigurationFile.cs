@@ -34,7 +34,7 @@ namespace Braroren.Open.Server.Engine.WebServerEngine.MapX
         /// The last received configuration is kept beside the executing assembly, in the same data
         /// folder as the mapping file.
         /// </summary>
-        private static string m_LastEztPath = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName), @"data\LastEzt.xml");
+        private static string m_LastEztPath = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName), @"Data\LastEzt.xml");
         #endregion
 
         #region Fields

@@ -30,7 +30,7 @@ namespace Braroren.Open.Server.Engine.WebServerEngine.MapX
         /// The file lives in a data folder beside the executing assembly, not in the process
         /// working directory.
         /// </summary>
-        private static string m_MappingFilePath = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName), @"data\MapXMapping.xml");
+        private static string m_MappingFilePath = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName), @"Data\MapXMapping.xml");
         private static XDeclaration XML_DECLARATION = new XDeclaration("1.0", "utf-8", "yes");
         #endregion
 

@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Reflection;
 using System.Threading;
 using Braroren.Framework.Messaging;
 using Braroren.Open.Common.BusinessLayer.BusinessObjects;
@@ -8,6 +10,7 @@ using Braroren.Open.Common.CommunicationLayer.Socket.SocketAbstractHost;
 using Braroren.Open.Common.DataBaseArchive;
 using Braroren.Open.Common.Enumerations;
 using Braroren.Open.Server.Core;
+using Braroren.Open.Server.Engine.HomeServer;
 using HomeAutomation.Tests.Server;
 using Xunit;
 
@@ -22,7 +25,13 @@ namespace HomeAutomation.Tests.Data
     {
         private const string Configurator = "HomeServerConfiguration/configurateur";
 
-        public BackupRestoreTests(ServerFixture server) { }
+        public BackupRestoreTests(ServerFixture server)
+        {
+            // The home server fixes its metadata file's path (beside the database) when its type is first used; in this
+            // test process another test's data layer, whose folder is gone, may have been current then.
+            string metadata = (string)typeof(HomeServerDevice).GetField("m_currentMetadataFilePath", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            Directory.CreateDirectory(Path.GetDirectoryName(metadata));
+        }
 
         private static GroupBO AddGroup(SocketClient client, string name)
         {
