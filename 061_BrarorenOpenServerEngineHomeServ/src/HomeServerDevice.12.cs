@@ -528,6 +528,13 @@ namespace Braroren.Open.Server.Engine.HomeServer
             if (loggerDatabase.IsInfoEnabled)
                 loggerDatabase.Info("EndImport server will restart");
 
+            // stop rollback timer
+            if (m_RollbackTimer != null)
+            {
+                m_RollbackTimer.Dispose();
+                m_RollbackTimer = null;
+            }
+
             var restartThread = new Thread(() => m_Core.RestartService());
             restartThread.Start();
         }

@@ -105,8 +105,6 @@ namespace HomeAutomation.Tests.Data
                 Assert.Equal(ErrorCode.OK, database.EndArchiveSession(session, ArchiveSessionOperation.Commit).ErrorCode);
             }
             Assert.Equal("Saved V2", NameAfterRestart(before, group.ID));
-            // The restore's rollback timer (90 s, left running by the commit) restarts the server once more; the restore stays.
-            Assert.Equal("Saved V2", NameAfterRestart(Core.Instance.MessageGateway, group.ID));
         }
     }
 }
