@@ -17,7 +17,7 @@ using Xunit;
 namespace HomeAutomation.Tests.Scheduling
 {
     /// <summary>
-    /// The server's KNX controller on the SIM-KNX stand-in with one light in the house's group (order 0A01, status 0B01): the controller row
+    /// The server's KNX controller on the SIM-KNX stand-in with one light in the house's group (order 0A01, status 0B01, off at first): the controller row
     /// and the device are stored, then Core restarts to open the port; afterwards the device is removed and the row emptied again.
     /// </summary>
     public sealed class KnxLightOnCore : IDisposable
@@ -44,11 +44,14 @@ namespace HomeAutomation.Tests.Scheduling
         public KnxLightOnCore()
         {
             string link = "/tmp/knx-sched-" + Guid.NewGuid().ToString("N");
-            Bus = new StandIn("knx/knxsim.py", "--link " + link);
+            Bus = new StandIn("knx/knxsim.py", "--link " + link + " --value \"0B01 00 00\"");
             m_LightId = DALAccessor.Instance.DataLayer.AddDevice("Light", "", Light, Xml("<Configuration><DeviceParameters><Parameter id=\"TargetAddress\"><Value>0A01</Value></Parameter>"
                 + "<Parameter id=\"StatusAddress\"><Value>0B01</Value></Parameter></DeviceParameters></Configuration>"),
                 "Braroren.Open.Server.Devices.KnxDevices.KnxBinaryOutput", new List<int> { 1 }, "BinaryLight", FieldBusType.KNX, "", 0).ID;
             Restart(link);
+            // At connection the server reads every stored device, the light after those other tests left; its answer
+            // (a status, as much a Powerstate event as a press) is awaited, so it does not land amid a test's presses.
+            Bus.WaitFor("> tei($1101 $0B01");
         }
 
         /// <summary>Waits for the bus line and forgets it, so the next wait sees a new one.</summary>
@@ -111,7 +114,9 @@ namespace HomeAutomation.Tests.Scheduling
                 lock (probe.Received)
                     Assert.Equal("Light on", probe.Received.Cast<NotificationActionMessage>().Single().Parameters["Message"]);
 
-                // Stopped while it waits, the second run sends no notification.
+                // Stopped while it waits, the second run sends no notification (started once the first has ended).
+                for (int i = 0; i < 200 && home.GetSequenceStatus(id) != SequenceStatus.Done; i++)
+                    Thread.Sleep(100);
                 Thread.Sleep(1000);
                 home.ExecuteSequenceAction(SequenceAction.START, id);
                 Assert.True(m_Knx.Switched(On, 20), "the light was not switched again");
