@@ -15,6 +15,8 @@ namespace HomeAutomation.Tests.Server
             // The server's engines keep many pool threads busy; Mono grows the pool slowly.
             System.Threading.ThreadPool.SetMinThreads(64, 64);
             File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "DataBase.sdf"));
+            if (Directory.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Backup")))
+                Directory.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "Backup"), true);
             Braroren.Open.Server.Core.Core.Instance.Start();
         }
 
