@@ -2,6 +2,9 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using Braroren.Open.Common.CommunicationLayer.Contract.ConfigurationContract;
+using Braroren.Open.Common.CommunicationLayer.Contract.ErrorContract;
+using Braroren.Open.Common.CommunicationLayer.Socket.SocketAbstractHost;
 using Braroren.Open.Common.Enumerations;
 using Braroren.Open.Server.DAL.DALSqlCE;
 using Braroren.Open.Server.Engine.PortalManagerEngine;
@@ -99,9 +102,10 @@ namespace HomeAutomation.Tests.Portal
             var server = PortalFixture.Server;
             int beats = server.HeartBeats.Count, queries = server.CertificateStateQueries.Count;
 
-            // The beat Core's portal engine runs on its timer, and the VPN line Core dials when the home server asks for it.
+            // The beat Core's portal engine runs on its timer, and the configurator's VPN switch (Core dials the line).
             ((PortalManagerEngine)Braroren.Open.Server.Core.Core.Instance.PortalManagerEngine).HeartBeat();
-            Braroren.Open.Server.Core.Core.Instance.ConnectVPNAsync("test");
+            using (SocketClient client = new SocketClient("127.0.0.1", 4506))
+                Assert.Equal(ErrorCode.OK, client.CreateChannel<IExtendedSystemServiceContract>("HomeServerConfiguration/configurateur").SetVpnConnectionState(true).ErrorCode);
             Thread.Sleep(2000);
 
             Assert.Equal(beats, server.HeartBeats.Count);
