@@ -94,6 +94,7 @@ namespace Braroren.Framework.NetUtils.IPCameraUtils
 
             try
             {
+                lock( ( ( ICollection ) m_OrderList ).SyncRoot )
                 if ( ( m_SendOrderThread == null ) || ( m_SendOrderThread.Join( 0 ) ) )
                 {
                     m_Run = true;
