@@ -274,8 +274,9 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Automation
 			if (properties.Properties.ContainsKey("SequenceMode") && int.TryParse(properties.Properties["SequenceMode"], out val))
 				Mode = (SequenceMode)val;
 
+			// The server's Finished rests as Stopped, so Play launches a finished sequence again.
 			if (properties.Properties.ContainsKey("SequenceStatus") && int.TryParse(properties.Properties["SequenceStatus"], out val))
-				State = (SequenceState)val;
+				State = val == (int)Braroren.Open.Common.Enumerations.SequenceStatus.Finished ? SequenceState.Stopped : (SequenceState)val;
 		}
 
 		#endregion

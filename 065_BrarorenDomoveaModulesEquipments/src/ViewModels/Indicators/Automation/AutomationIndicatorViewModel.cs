@@ -138,7 +138,8 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Automation
 			}
 			if (properties.Properties.ContainsKey("SequenceStatus") && Int32.TryParse(properties.Properties["SequenceStatus"], out intValue))
 			{
-				State = (SequenceState)intValue;
+				// The server's Finished rests as Stopped, as in AutomationActionViewModel.
+				State = intValue == (int)Braroren.Open.Common.Enumerations.SequenceStatus.Finished ? SequenceState.Stopped : (SequenceState)intValue;
 			}
 		}
 
