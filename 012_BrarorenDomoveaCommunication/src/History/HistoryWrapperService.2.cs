@@ -172,9 +172,9 @@ namespace Braroren.Domovea.Communication.History
 
             var measure = GetMeasure(deviceUrn, measureType);
 
-            // A day item is built from hourly items, which is why the Hour period is used here.
+            // A day item is built from hourly items; its period is Day.
             // The result is null when the item is not a HistoryDayItemWithTariff.
-            return GetHistoryPeriodItem<Double, HistoryHourItemWithTariff>(measure, beginDate, HistoryPeriod.Hour) as HistoryDayItemWithTariff;
+            return GetHistoryPeriodItem<Double, HistoryHourItemWithTariff>(measure, beginDate, HistoryPeriod.Day) as HistoryDayItemWithTariff;
         }
 
         public void GetEnergyHistoryDayItemAsync(string deviceUrn, DateTime beginDate, MeasureType measureType, 

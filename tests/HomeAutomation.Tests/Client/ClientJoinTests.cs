@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Braroren.Domovea.Business.History.Model.WithTariff;
 using Braroren.Domovea.Business.TimeProgrammation.Enums;
 using Braroren.Domovea.Communication.Automation;
 using Braroren.Domovea.Communication.History;
@@ -11,7 +12,9 @@ using Braroren.Framework.IO.Compression;
 using Braroren.Open.Common.BusinessLayer.BusinessObjects;
 using Braroren.Open.Common.CommunicationLayer.Clients.Exceptions;
 using Braroren.Open.Common.CommunicationLayer.Clients.Serializer;
+using Braroren.Open.Common.CommunicationLayer.Contract.ConfigurationContract;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
+using Braroren.Open.Common.CommunicationLayer.Socket.SocketAbstractHost;
 using Braroren.Open.Common.Enumerations;
 using Braroren.Open.Server.Core;
 using Braroren.Open.Server.DAL.DALAccessor;
@@ -137,6 +140,27 @@ namespace HomeAutomation.Tests.Client
             service.InitializeHistoryData();
 
             Assert.Equal(2000, service.GetEnergyHistoryWeekItem("urn:client:meter", new DateTime(2020, 3, 5), ClientMeasureType.Energy).Value, 6);
+        }
+
+        [Fact]
+        public void TheEnergyDayIsReadAsADayItem()
+        {
+            SubscriptionBO subscription;
+            // The configurator's steps: a subscription with its tariff set on it, then a meter measured under it.
+            using (var configurator = new SocketClient("127.0.0.1", 4506))
+            {
+                var measuring = configurator.CreateChannel<IMeasuringServiceContract>("HomeServerConfiguration/configurateur");
+                subscription = measuring.AddSubscription("Home tariff", MeasureDataType.ElectricalConsomation).Subscription;
+                subscription.CurrentTariffId = measuring.AddTariff("Base", subscription.ID).Tariff.ID;
+                measuring.SetSubscription(subscription, true);
+            }
+            DALAccessor.Instance.DataLayer.AddDeviceProperty("Energy", MeasureDataType.ElectricalConsomation, "urn:client:daymeter", subscription.ID, false, 0, null,
+                DateTime.Now, MeasureType.SlowCounter, TimeSpan.Zero, 1048576, true, TimeSpan.FromDays(365), DateTime.Now, null, MeasureSavePolicy.Basic, 0, 0);
+            var service = new HistoryWrapperService(new EventAggregator(), m_Client.Session, Quiet.Of<IHistoryCacheService>(), Quiet.Of<IDeviceWrapperService>());
+
+            service.InitializeHistoryData();
+
+            Assert.IsType<HistoryDayItemWithTariff>(service.GetEnergyHistoryDayItem("urn:client:daymeter", DateTime.Today, ClientMeasureType.Energy));
         }
 
         [Fact]
