@@ -1,11 +1,20 @@
 using System;
+using System.CodeDom.Compiler;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.Globalization;
+using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
 using Braroren.Domovea.Business.History.Model.WithTariff;
 using Braroren.Domovea.Business.TimeProgrammation.Enums;
+using Braroren.Domovea.Business.Update;
 using Braroren.Domovea.Communication.Automation;
 using Braroren.Domovea.Communication.History;
 using Braroren.Domovea.Communication.TimeProgrammation;
+using Braroren.Domovea.Communication.Update;
+using Braroren.Domovea.Infrastructure.Events.Update;
 using Braroren.Domovea.Infrastructure.Interfaces;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Automation;
 using Braroren.Framework.IO.Compression;
@@ -24,6 +33,8 @@ using Braroren.Open.Server.Engine.TimeProgramEngine;
 using HomeAutomation.Tests.ClientModules;
 using HomeAutomation.Tests.Controllers;
 using HomeAutomation.Tests.Server;
+using CommonServiceLocator;
+using Microsoft.CSharp;
 using Microsoft.Practices.Prism.Events;
 using Xunit;
 using Quiet = HomeAutomation.Tests.Client.ClientServicesTests.Quiet;
@@ -33,8 +44,9 @@ using ClientMeasureType = Braroren.Domovea.Business.History.Enums.MeasureType;
 namespace HomeAutomation.Tests.Client
 {
     /// <summary>
-    /// Where the client (012, 025, 065) and the server name one thing with two numbers: profile extensions, scenario
-    /// play and stop, energy history, camera zoom, step-action types and refusal codes, through the client against Core.
+    /// Where the client (009, 012, 025, 065) and the server name one thing with two numbers: profile extensions, scenario
+    /// play and stop, energy history, camera zoom, step-action types, refusal codes and the product the update check
+    /// looks for, through the client against Core.
     /// </summary>
     [Collection("Server")]
     public class ClientJoinTests : IDisposable
@@ -161,6 +173,59 @@ namespace HomeAutomation.Tests.Client
             service.InitializeHistoryData();
 
             Assert.IsType<HistoryDayItemWithTariff>(service.GetEnergyHistoryDayItem("urn:client:daymeter", DateTime.Today, ClientMeasureType.Energy));
+        }
+
+        [Fact]
+        public void TheUpdateCheckFindsTheAppsProductInTheServersManifestAtItsVersion()
+        {
+            // 012's UpdateService takes the product id from the app's configuration (009's App.config, built as
+            // Braroren.Domovea.exe.config) and the version from the entry assembly, which the test host lacks: a program
+            // of the app's version with the app's configuration runs the check.
+            string app = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Braroren.Domovea.exe");
+            var options = new CompilerParameters(new[] { GetType().Assembly.Location }, Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UpdateCheck.exe")) { GenerateExecutable = true };
+            Assert.Empty(new CSharpCodeProvider().CompileAssemblyFromSource(options, "[assembly: System.Reflection.AssemblyVersion(\"" + AssemblyName.GetAssemblyName(app).Version +
+                "\")] static class Entry { static void Main() { System.Console.Write(HomeAutomation.Tests.Client.ClientJoinTests.CheckServerUpdate()); } }").Errors);
+            File.Copy(app + ".config", options.OutputAssembly + ".config", true);
+            Process run = Process.Start(new ProcessStartInfo("mono", options.OutputAssembly) { UseShellExecute = false, RedirectStandardOutput = true });
+
+            Assert.Equal("1.0.0.0 1.0.0.0 no update", run.StandardOutput.ReadToEnd());
+        }
+
+        /// <summary>
+        /// As the settings page checks the server for an update, connected: the versions read and the answer. The service is
+        /// built without its constructor, whose dialog service (it names WPF types) Mono cannot load; a startup check
+        /// that finds no update opens no dialog.
+        /// </summary>
+        public static string CheckServerUpdate()
+        {
+            using (var services = new ClientServices())
+            {
+                services.Connect();
+                services.Server.GetServerSettings();
+                var update = (UpdateService)FormatterServices.GetUninitializedObject(typeof(UpdateService));
+                foreach (var field in new Dictionary<string, object> { { "m_IsUpdateEnabled", true }, { "m_LocalizationService", new English() }, { "m_ServerWrapperService", services.Server } })
+                    typeof(UpdateService).GetField(field.Key, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(update, field.Value);
+                string answer = " no answer";
+                ServiceLocator.Current.GetInstance<IEventAggregator>().GetEvent<UpdateNotAvailableEvent>().Subscribe(p => answer = " no update", true);
+
+                update.CheckUpdate(UpdateType.Server, true);
+
+                var read = (Braroren.Framework.Updater.SoftwareUpdater.UpdateAvailability)typeof(UpdateService).GetField("m_UpdateAvailability", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(update);
+                return read.CurrentVersion + " " + read.AvailableProductVersion + answer;
+            }
+        }
+
+        /// <summary>The app's localization in English (012's LocalizationService holds WPF fonts, which Mono cannot load).</summary>
+        private sealed class English : ILocalizationService
+        {
+            public CultureInfo CurrentCulture { get { return CultureInfo.GetCultureInfo("en-US"); } }
+            public ICollection<CultureInfo> AvailableCultures { get { return null; } }
+            public ICollection<CultureInfo> AvailableCulturesEasyTool { get { return null; } }
+            public void ChangeCulture(CultureInfo culture) { }
+            public void ChangeCulture(string cultureName) { }
+            public void UpdateResources() { }
+            public void RegisterManager(ILocalizationManager manager) { }
+            public string GetString(string resourcesManagerName, string key) { return null; }
         }
 
         [Fact]
