@@ -20,8 +20,8 @@ namespace HomeAutomation.Tests.Resources
 {
     /// <summary>
     /// The server's resources (087) as a client sees them over Ice (025): a custom icon stored through the engine, and an icon
-    /// and a background uploaded by the configurator (socket configuration host), then listed, fetched and deleted; camera
-    /// snapshots archived and listed (all, or those since a date).
+    /// and a background uploaded by the configurator (socket configuration host, which also reads the icon's file back),
+    /// then listed, fetched and deleted; camera snapshots archived and listed (all, or those since a date).
     /// </summary>
     [Collection("Server")]
     public class ResourceTests : IDisposable
@@ -54,7 +54,10 @@ namespace HomeAutomation.Tests.Resources
             using (var configurator = new SocketClient("127.0.0.1", 4506))
             {
                 var resources = configurator.CreateChannel<IResourceServiceContract>("HomeServerConfiguration/configurateur");
-                resources.AddResource(new MemoryStream(icon), ResourceType.Icon, "switch.png");
+                var uploaded = resources.AddResource(new MemoryStream(icon), ResourceType.Icon, "switch.png").Resource;
+                var stream = new MemoryStream();
+                resources.GetResourceStream(uploaded.ID).Resource.CopyTo(stream);
+                Assert.Equal(icon, stream.ToArray());
                 resources.AddResource(new MemoryStream(icon), ResourceType.Background, "wall.jpg");
             }
 

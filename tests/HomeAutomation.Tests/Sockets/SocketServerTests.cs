@@ -99,7 +99,7 @@ namespace HomeAutomation.Tests.Sockets
         }
 
         [Fact]
-        public void SwitchPowerReachesTheBusAndItsStatusReachesASubscribedClient()
+        public void SwitchPowerAndSentActionsReachTheBusAndItsStatusReachesASubscribedClient()
         {
             string link = "/tmp/knx-socket-" + Guid.NewGuid().ToString("N");
             using (StandIn bus = new StandIn("knx/knxsim.py", "--link " + link))
@@ -120,6 +120,11 @@ namespace HomeAutomation.Tests.Sockets
                     client.Invoke("IBinaryOutput", "IAggregateSwitchPowerServiceContract", "SetTarget", "urn:socket-switch", new object[] { true });
                     Assert.Contains("$0A01 $00) $01", bus.WaitFor("> tdc("));
 
+                    // The home server's host sends the actions a client lists.
+                    DeviceAction off = new DeviceAction { DeviceId = "urn:socket-switch", MethodName = "SetTarget", Parameters = new Dictionary<int, string> { { 0, "0" } } };
+                    Assert.Equal(ErrorCode.OK, client.CreateChannel<IDeviceServiceContract>(HomeServer).SendActions(new List<DeviceActionDataContract> { new DeviceActionDataContract { DeviceAction = off } }).ErrorCode);
+                    Assert.NotNull(bus.WaitFor("> tdc($1203 $0A01 $00) $00"));
+
                     homeServer.SubscribeClientToEvent(EventKind.Device);
                     bus.Input.WriteLine("press 0B01 00 01");
                     bus.Input.Flush();
@@ -138,6 +143,56 @@ namespace HomeAutomation.Tests.Sockets
                     knx.KnxDisconnect();
                     File.Delete(link);
                 }
+            }
+        }
+
+        [Fact]
+        public void ConfiguratorEditsReadsAndRemovesAProfile()
+        {
+            using (SocketClient client = new SocketClient("127.0.0.1", 4506))
+            {
+                IProfileServiceContractV9 profiles = client.CreateChannel<IProfileServiceContractV9>(Configurator);
+                ProfileBOV9 profile = profiles.AddProfileV9("Kids").Profile;
+                Assert.Equal("0000", profile.Password);
+                profile.Description = "children";
+                profile.ProtectClient = true;
+                profile.Password = "4321";
+                Assert.Equal(ErrorCode.OK, profiles.SetProfileV9(profile).ErrorCode);
+
+                ProfileBOV9 read = profiles.GetProfileByIDV9(profile.ID).Profile;
+                Assert.Equal(new object[] { "Kids", "children", true, "4321" }, new object[] { read.Name, read.Description, read.ProtectClient, read.Password });
+                Assert.Equal(ErrorCode.OK, profiles.RemoveProfile(profile.ID, profile.FavoriteID).ErrorCode);
+            }
+        }
+
+        [Fact]
+        public void ConfiguratorListsAScheduledHouseStatusAndReadsBackACameraAndAnEasyInstallation()
+        {
+            using (SocketClient client = new SocketClient("127.0.0.1", 4506))
+            {
+                ISequenceServiceContract sequences = client.CreateChannel<ISequenceServiceContract>(Configurator);
+                Guid trigger = Guid.NewGuid();
+                Assert.Equal(trigger, sequences.AddScheduledHouseStatus(trigger, 3).HouseStatusTriggeredAction.TriggerId);
+                Assert.Contains(sequences.GetScheduledHouseStatus().HouseStatusTriggeredActionBO, a => a.TriggerId == trigger && a.HouseStatus == 3);
+
+                IVideoCamerasServiceContractV4 cameras = client.CreateChannel<IVideoCamerasServiceContractV4>(Configurator);
+                CameraBOV4 camera = cameras.VideoCameraAddDeviceV4("Porch", "", "1", "urn:socket-porch", new List<int> { 1 }, "127.0.0.1", 9, "", "", false, "",
+                    false, Guid.Empty, "", 0, 0, 0, 0, "", "").Camera;
+                camera.IsSipDoorphone = true;
+                camera.SipCallList = "101;102";
+                camera.SipDoorphoneNumber = 7;
+                Assert.Equal(ErrorCode.OK, cameras.VideoCameraSetDeviceV4(camera).Error.ErrorCode);
+                CameraBOV4 read = cameras.VideoCameraGetDeviceByIdV4(camera.ID).Camera;
+                Assert.Equal(new object[] { true, "101;102", 7 }, new object[] { read.IsSipDoorphone, read.SipCallList, read.SipDoorphoneNumber });
+
+                IEasyServiceContract easy = client.CreateChannel<IEasyServiceContract>(Configurator);
+                EasyInstallationBO installation = new EasyInstallationBO { InstallName = "Maison", ClientName = "Dupont", PinCode = 1234, Database = new MemoryStream(new byte[] { 1, 2, 3 }) };
+                Assert.Equal(ErrorCode.OK, easy.SetEasyDatabase(installation).ErrorCode);
+                EasyInstallationBO stored = easy.GetEasyDatabase().Installation;
+                MemoryStream database = new MemoryStream();
+                stored.Database.CopyTo(database);
+                Assert.Equal(new object[] { "Maison", "Dupont", 1234 }, new object[] { stored.InstallName, stored.ClientName, stored.PinCode });
+                Assert.Equal(new byte[] { 1, 2, 3 }, database.ToArray());
             }
         }
     }
