@@ -500,17 +500,17 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                                 }
                                 MemoryStream fileStream = database == null ? null : new MemoryStream(database);
 
-                                // The string casts require non-NULL columns. A NULL value throws
-                                // InvalidCastException, which neither catch below handles.
+                                // Text columns are read with Convert.ToString: a NULL (a string the
+                                // client left unset) reads as empty, the guid column as its text.
                                 EasyInstallationBO easyInstallation = new EasyInstallationBO(
                                     (int)reader["id"],
-                                    (string)reader["NameEsd"],
-                                    (string)reader["NamePC"],
+                                    Convert.ToString(reader["NameEsd"]),
+                                    Convert.ToString(reader["NamePC"]),
                                     (int)reader["PinCode"],
                                     (int)reader["PinCodeCopy"],
-                                    (string)reader["DomainAddress"],
-                                    (string)reader["DomainAddressCopy"],
-                                    (string)reader["EsdSerialNumber"],
+                                    Convert.ToString(reader["DomainAddress"]),
+                                    Convert.ToString(reader["DomainAddressCopy"]),
+                                    Convert.ToString(reader["EsdSerialNumber"]),
                                     (DateTime)reader["creationdate"],
                                     (DateTime)reader["modificationdate"],
                                     (int)reader["version"],
@@ -522,16 +522,16 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                                     (int)reader["NbOfUnidirChannels"],
                                     (int)reader["NbOfLocalizationChannels"],
                                     (int)reader["CardType"],
-                                    (string)reader["InstallerAddress"],
-                                    (string)reader["InstallerName"],
-                                    (string)reader["ClientAddress"],
-                                    (string)reader["ClientName"],
-                                    (string)reader["Comment"],
-                                    (string)reader["InstallName"],
-                                    (string)reader["TX100InstallName"],
-                                    (string) reader["guid"],
+                                    Convert.ToString(reader["InstallerAddress"]),
+                                    Convert.ToString(reader["InstallerName"]),
+                                    Convert.ToString(reader["ClientAddress"]),
+                                    Convert.ToString(reader["ClientName"]),
+                                    Convert.ToString(reader["Comment"]),
+                                    Convert.ToString(reader["InstallName"]),
+                                    Convert.ToString(reader["TX100InstallName"]),
+                                    Convert.ToString(reader["guid"]),
                                     (int) reader["filetype"],
-                                    (string) reader["v2filename"],
+                                    Convert.ToString(reader["v2filename"]),
                                     fileStream);
 
                                 if (easyInstallation != null)
