@@ -133,6 +133,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels
             ItemsMap.Clear();
             CamerasItemsMap.Clear();
             SequencesItemsMap.Clear();
+            FavoritesItemsMap.Clear();
             GroupItem root = m_DeviceWrapperService.HouseConfiguration.Groups.FirstOrDefault(g => g.ParentId == 0);
             if (root != null)
             {
