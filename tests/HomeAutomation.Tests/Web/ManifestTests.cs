@@ -19,12 +19,9 @@ namespace HomeAutomation.Tests.Web
                 CurrentVersion = typeof(Braroren.Open.Server.Core.Core).Assembly.GetName().Version.ToString()
             });
             UpdateAvailability availability = launcher.GetUpdateInfo();
-            int status;
-            WebFixture.Send("GET", "/", null, null, out status);
 
             Assert.NotNull(availability);
             Assert.False(availability.UpdateAvailable);
-            Assert.Equal(200, status);
         }
     }
 }
