@@ -145,15 +145,25 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Enumerations
 
         #region Automation errors (the server's refusals of an automation or house status action)
 
-        UNKNOWN_METHOD = InvalidArgument,
+        /// <summary>
+        /// The action was sent without exactly one parameter.
+        /// </summary>
+        BadNumberOfParameters = -3,
 
-        BAD_NUMBER_OF_PARAMETERS = -3,
+        /// <summary>
+        /// The house status parameter is not a number.
+        /// </summary>
+        BadHouseStatus = -4,
 
-        BAD_HOUSESTATUS = -4,
+        /// <summary>
+        /// The sequence mode parameter is not a number.
+        /// </summary>
+        BadSequenceMode = -5,
 
-        BAD_SEQUENCEMODE = -5,
-
-        BAD_SEQUENCIEACTION = -6,
+        /// <summary>
+        /// The sequence action parameter is not a number.
+        /// </summary>
+        BadSequenceAction = -6,
 
         #endregion Automation errors
     }

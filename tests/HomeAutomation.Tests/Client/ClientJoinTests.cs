@@ -162,8 +162,8 @@ namespace HomeAutomation.Tests.Client
             var badStatus = Assert.Throws<MethodException>(() => automation.SendAction(new AutomationAction { MethodName = "SetHouseStatus", Parameters = new Dictionary<int, string> { { 0, "x" } } }));
             var noAction = Assert.Throws<MethodException>(() => automation.SendAction(new AutomationAction { Id = 1, MethodName = "ExecuteSequenceAction", Parameters = new Dictionary<int, string>() }));
 
-            Assert.Equal(ClientEnums.ErrorCode.BAD_HOUSESTATUS, badStatus.ErrorCode);
-            Assert.Equal(ClientEnums.ErrorCode.BAD_NUMBER_OF_PARAMETERS, noAction.ErrorCode);
+            Assert.Equal(ClientEnums.ErrorCode.BadHouseStatus, badStatus.ErrorCode);
+            Assert.Equal(ClientEnums.ErrorCode.BadNumberOfParameters, noAction.ErrorCode);
         }
     }
 }
