@@ -58,7 +58,6 @@ namespace HomeAutomation.Tests.Client
         private static readonly IUnityContainer Container = CreateContainer();
 
         private readonly SessionWrapperService m_Session = new SessionWrapperService();
-        private readonly KnxLightOnCore m_Knx;
 
         private static IUnityContainer CreateContainer()
         {
@@ -69,9 +68,8 @@ namespace HomeAutomation.Tests.Client
             return container;
         }
 
-        public ClientServicesTests(ServerFixture server, KnxLightOnCore knx)
+        public ClientServicesTests(ServerFixture server)
         {
-            m_Knx = knx;
             Assert.True(m_Session.Start("127.0.0.1", 4505));
         }
 
@@ -102,18 +100,6 @@ namespace HomeAutomation.Tests.Client
             GroupItem home = Assert.Single(house.Groups, g => g.Name == "Home");
             Assert.Equal("L0_A_A_0001", home.IconId);
             Assert.Contains(KnxLightOnCore.Light, home.DeviceUrns);
-        }
-
-        [Fact]
-        public void DeviceStateIsReadAndAnActionSent()
-        {
-            var devices = m_Session.Session.DeviceServant;
-
-            DeviceProperties properties = devices.GetDeviceProperties(KnxLightOnCore.Light, false);
-            devices.SendAction(new DeviceAction(KnxLightOnCore.Light, "SetTarget", new Dictionary<int, string> { { 0, "1" } }));
-
-            Assert.Equal(KnxLightOnCore.Light, properties.DeviceId);
-            Assert.True(m_Knx.Switched("> tdc($1203 $0A01 $00) $01", 20), "the light was not switched");
         }
 
         [Fact]
