@@ -21,8 +21,6 @@ namespace Braroren.Domovea.Business.TimeProgrammation.Enums
         /// The step control a sequence
         /// </summary>
         Sequence,
-        Remote,
-        Data,
         Scene,
         None,
         House,
