@@ -8,7 +8,6 @@ namespace Braroren.Open.Common.Enumerations
         Inactive = 0,
         Active = 1,
         Acknowledged = 2,
-        NONE = Inactive,
         NotActive = Inactive,
         NOT_APPLICABLE = 3,
         amsUndefined = 4,

@@ -9,7 +9,6 @@ namespace Braroren.Open.Common.Enumerations
         Sequence,
         None = 0,
         SERVER = 3,
-        System = 4,
         SEQUENCE = Sequence
     }
 }

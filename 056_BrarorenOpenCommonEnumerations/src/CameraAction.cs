@@ -6,8 +6,6 @@ namespace Braroren.Open.Common.Enumerations
     public enum CameraAction
     {
         TakeSnapshot,
-        CleanArchives,
-        TakeStillImageURL = TakeSnapshot,
-        ClearImageFromArchive = CleanArchives
+        CleanArchives
     }
 }

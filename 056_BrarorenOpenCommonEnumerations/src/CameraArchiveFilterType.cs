@@ -13,8 +13,6 @@ namespace Braroren.Open.Common.Enumerations
         Count,
         MATCHING_ALARM_AUDIT_ID,
         MATCHING_ALARM_JOURNAL_ID,
-        NONE = All,
-        ID = ArchiveID,
         CAMERA_URN = CameraID,
         DATE = Date,
         ALL = All,

@@ -7,8 +7,6 @@ namespace Braroren.Open.Common.Enumerations
     {
         Basic,
         Ptz,
-        IPCAMERA = Basic,
-        PTZCAMERA = Ptz,
         PTZ = Ptz,
         Static = Basic,
         IPCamera = Basic

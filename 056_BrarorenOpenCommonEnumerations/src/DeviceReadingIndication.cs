@@ -29,7 +29,6 @@ namespace Braroren.Open.Common.Enumerations
         /// </summary>
         CurrentStateScreen = -2,
         None = Never,
-        OnConnection = BusConnection,
         NotAvailable = Never,
         NONE = Never
     }

@@ -9,8 +9,6 @@ namespace Braroren.Open.Common.Enumerations
         Connected,
         Disconnected,
         BusError,
-        Unknown,
-        RUNNING = Connected,
-        Disconnecting = Disconnected
+        Unknown
     }
 }

@@ -9,7 +9,6 @@ namespace Braroren.Open.Common.Enumerations
         X10,
         IP,
         KNX = Knx,
-        CAMERA = IP,
         KnxFieldBus = Knx,
         Wifi = IP,
         Camera = IP,

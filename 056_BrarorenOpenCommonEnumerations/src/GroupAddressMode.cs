@@ -7,9 +7,6 @@ namespace Braroren.Open.Common.Enumerations
     {
         HexaDecimal,
         TwoLevel,
-        ThreeLevel,
-        Address3_5,
-        Address1_11,
-        Address8_8
+        ThreeLevel
     }
 }

@@ -14,7 +14,6 @@ namespace Braroren.Open.Common.Enumerations
         Camera,
         Hbox,
         HouseStatus,
-        EVENT = Camera,
         UserAction,
         Configuration,
         Database,

@@ -8,7 +8,6 @@ namespace Braroren.Open.Common.Enumerations
         Status = 1,
         System,
         Update,
-        SENSOR = Status,
         Event = Status,
         Action,
         Camera,

@@ -61,7 +61,6 @@ namespace Braroren.Open.Common.Enumerations
         FrostAlarm = 49,
         WindAlarm = 50,
         DeviceTested,
-        MANUAL = ClearCameraArchive,
         ArchiveChanged = 52,
         ArchiveRemoved = 53,
         DeleteBackup = 54,

@@ -10,11 +10,6 @@ namespace Braroren.Open.Common.Enumerations
         OneHour,
         SixHours,
         TwelveHours,
-        TwentyFourHours,
-        _15Minutes = QuarterHour,
-        HalfAnHour = HalfHour,
-        AnHour = OneHour,
-        SixHour = SixHours,
-        OneDay = TwentyFourHours
+        TwentyFourHours
     }
 }

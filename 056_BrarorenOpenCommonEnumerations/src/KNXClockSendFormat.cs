@@ -6,8 +6,6 @@ namespace Braroren.Open.Common.Enumerations
     public enum KNXClockSendFormat
     {
         DateTimeTogether,
-        SeparateDateAndTime,
-        SingleGroupAddress = DateTimeTogether,
-        ASeparate = SeparateDateAndTime
+        SeparateDateAndTime
     }
 }

@@ -11,10 +11,6 @@ namespace Braroren.Open.Common.Enumerations
         ResetFailed,
         NoModuleFound,
         UnknownError,
-        Running = Pending,
-        Success = Succeeded,
-        Failed = ResetFailed,
-        Aborted = NoModuleFound,
         Error = UnknownError,
         Unknown = UnknownError
     }

@@ -8,7 +8,6 @@ namespace Braroren.Open.Common.Enumerations
         XML,
         JSON,
         XmlSerializerExtended,
-        Client = XmlSerializerExtended,
         Xml = XML,
         Native
     }

@@ -9,7 +9,6 @@ namespace Braroren.Open.Common.Enumerations
         Warning,
         Alert,
         Ring,
-        LOW = Informational,
         Error = 5,
         Critical = 6,
         Information = Informational,
