@@ -14,9 +14,7 @@ namespace Ice
 
     public enum DispatchStatus
     {
-        DispatchOK,
-        DispatchUserException,
-        DispatchAsync
+        DispatchOK
     }
 
     public interface ReadObjectCallback

@@ -14,9 +14,9 @@ namespace OpenNETCF.Web
         bool IsReusable { get; }
     }
 
-    public enum HttpCacheability { NoCache = 1, Private, Server, Public }
+    public enum HttpCacheability { NoCache = 1 }
 
-    public enum HttpErrorCode { BadRequest = 400, Unauthorized = 401, Forbidden = 403, NotFound = 404, MethodNotAllowed = 405, InternalServerError = 500 }
+    public enum HttpErrorCode { BadRequest = 400, NotFound = 404 }
 
     /// <summary>One request and its response.</summary>
     public class HttpContext

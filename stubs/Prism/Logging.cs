@@ -12,7 +12,6 @@ namespace Microsoft.Practices.Prism.Logging
     public enum Priority
     {
         None,
-        High,
         Medium,
         Low
     }

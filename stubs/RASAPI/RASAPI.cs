@@ -26,7 +26,7 @@ namespace Braroren.Open.Server.Portal.PortalConnection
         public enum ET : uint { ET_RequireMax = 2 }
         public enum VS : uint { VS_L2tpOnly = 3 }
         [Flags] public enum RASCM : uint { RASCM_PreSharedKey = 0x10 }
-        public enum RASCONNSTATE : uint { RASCS_OpenPort = 0, RASCS_Connected = 0x2000, RASCS_Disconnected = 0x2001 }
+        public enum RASCONNSTATE : uint { RASCS_Connected = 0x2000 }
         public static class RASDT { public const string RASDT_Vpn = "vpn"; }
 
         public struct GUID { public uint Data1; public ushort Data2; public ushort Data3; public ulong Data4; }

@@ -6,10 +6,10 @@ using Mono.Data.Sqlite;
 
 namespace System.Data.SqlServerCe
 {
-    public enum RepairOption { DeleteCorruptedRows = 0, RecoverCorruptedRows = 1, RecoverAllPossibleRows = 2, RecoverAllOrFail = 3 }
+    public enum RepairOption { DeleteCorruptedRows = 0, RecoverCorruptedRows = 1 }
 
     [Flags]
-    public enum ResultSetOptions { None = 0, Updatable = 1, Scrollable = 2, Sensitive = 4, Insensitive = 8 }
+    public enum ResultSetOptions { None = 0, Updatable = 1, Scrollable = 2 }
 
     /// <summary>A SQL CE error; NativeError carries the SQL CE number the callers map.</summary>
     public class SqlCeException : DbException
