@@ -76,13 +76,13 @@ namespace HomeAutomation.Tests.Client
         }
 
         [Fact]
-        public void PlayStartsTheScenarioAndStopStopsIt()
+        public void PlayStartsTheScenarioPlaysItAgainOnceFinishedAndStopStopsIt()
         {
             string srml = "<Sequence id=\"wf-play\"><ManualSequence><Start id=\"s1\" target=\"w1\" type=\"State\"/>" +
-                "<State id=\"w1\"><Delay><Param name=\"Delay\" expr=\"600000000\"/></Delay><Transition target=\"f1\" type=\"Final\"/></State><Final id=\"f1\"/></ManualSequence></Sequence>";
-            int id = DALAccessor.Instance.DataLayer.AddSequence("Minute", "", "", true, true, srml, "", new List<int>(), SequenceMode.Manu, 0).ID;
+                "<State id=\"w1\"><Delay><Param name=\"Delay\" expr=\"50000000\"/></Delay><Transition target=\"f1\" type=\"Final\"/></State><Final id=\"f1\"/></ManualSequence></Sequence>";
+            int id = DALAccessor.Instance.DataLayer.AddSequence("Five seconds", "", "", true, true, srml, "", new List<int>(), SequenceMode.Manu, 0).ID;
             var home = (HomeServerDevice)Core.Instance["HomeServer"];
-            var scenario = new AutomationActionViewModel(id, "Minute", m_Client.Clock, new AutomationWrapperService(m_Client.Session, m_Client.Devices, m_Client.Clock, m_Client.Server));
+            var scenario = new AutomationActionViewModel(id, "Five seconds", m_Client.Clock, new AutomationWrapperService(m_Client.Session, m_Client.Devices, m_Client.Clock, m_Client.Server));
             Func<ClientEnums.SequenceState> state = () =>
             {
                 scenario.ApplyProperties(m_Client.Session.Session.AutomationServant.GetAutomationProperties(id, false));
@@ -92,6 +92,13 @@ namespace HomeAutomation.Tests.Client
             {
                 Assert.Equal(ClientEnums.SequenceState.Stopped, state());
 
+                scenario.PlayPauseCommand.Execute();
+                ClientServices.WaitFor(() => state() == ClientEnums.SequenceState.Playing);
+                Assert.Equal(SequenceStatus.Running, home.GetSequenceStatus(id));
+
+                // Run to its end, the server's Finished reads as Stopped and Play launches it again.
+                ClientServices.WaitFor(() => home.GetSequenceStatus(id) == SequenceStatus.Finished);
+                Assert.Equal(ClientEnums.SequenceState.Stopped, state());
                 scenario.PlayPauseCommand.Execute();
                 ClientServices.WaitFor(() => state() == ClientEnums.SequenceState.Playing);
                 Assert.Equal(SequenceStatus.Running, home.GetSequenceStatus(id));
@@ -102,37 +109,6 @@ namespace HomeAutomation.Tests.Client
             }
             finally
             {
-                DALAccessor.Instance.DataLayer.RemoveSequence(id);
-            }
-        }
-
-        [Fact]
-        public void AFinishedScenarioReadsAsStoppedAndPlaysAgain()
-        {
-            string srml = "<Sequence id=\"wf-again\"><ManualSequence><Start id=\"s1\" target=\"w1\" type=\"State\"/>" +
-                "<State id=\"w1\"><Delay><Param name=\"Delay\" expr=\"20000000\"/></Delay><Transition target=\"f1\" type=\"Final\"/></State><Final id=\"f1\"/></ManualSequence></Sequence>";
-            int id = DALAccessor.Instance.DataLayer.AddSequence("Two seconds", "", "", true, true, srml, "", new List<int>(), SequenceMode.Manu, 0).ID;
-            var home = (HomeServerDevice)Core.Instance["HomeServer"];
-            var scenario = new AutomationActionViewModel(id, "Two seconds", m_Client.Clock, new AutomationWrapperService(m_Client.Session, m_Client.Devices, m_Client.Clock, m_Client.Server));
-            Func<ClientEnums.SequenceState> state = () =>
-            {
-                scenario.ApplyProperties(m_Client.Session.Session.AutomationServant.GetAutomationProperties(id, false));
-                return scenario.State;
-            };
-            try
-            {
-                Assert.Equal(ClientEnums.SequenceState.Stopped, state());
-                scenario.PlayPauseCommand.Execute();
-                ClientServices.WaitFor(() => home.GetSequenceStatus(id) == SequenceStatus.Finished);
-                Assert.Equal(ClientEnums.SequenceState.Stopped, state());
-
-                scenario.PlayPauseCommand.Execute();
-                ClientServices.WaitFor(() => state() == ClientEnums.SequenceState.Playing);
-                Assert.Equal(SequenceStatus.Running, home.GetSequenceStatus(id));
-            }
-            finally
-            {
-                ClientServices.WaitFor(() => home.GetSequenceStatus(id) == SequenceStatus.Finished);
                 DALAccessor.Instance.DataLayer.RemoveSequence(id);
             }
         }
