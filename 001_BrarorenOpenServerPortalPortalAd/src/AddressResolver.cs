@@ -56,9 +56,9 @@ namespace Braroren.Open.Server.Portal.PortalAddressResolution
                 httpResponse = (HttpWebResponse)req.GetResponse();
 
                 HttpStatusCode statusCode = httpResponse.StatusCode;
+                logger.Info("HTTP Response - Status Code: " + httpResponse.StatusDescription);
                 httpResponse.Close();
 
-                logger.Info("HTTP Response - Status Code: " + httpResponse.StatusDescription);
                 return true;
             }
             catch (WebException e)
@@ -193,7 +193,8 @@ namespace Braroren.Open.Server.Portal.PortalAddressResolution
                             logger.Error("Timeout (" + webReq.Timeout + "ms) between two fragments of " 
                                          + FILE_ADDRESS + " retrieval");
                         }
-                        ms.Close();
+                        ms.SetLength(0);
+                        hasTimeout = true;
                     }
                     watch.Stop();
                 } while ((webReq.Timeout > watch.ElapsedMilliseconds) && !hasTimeout);
