@@ -47,7 +47,7 @@ namespace Braroren.Evtarix.Infrastructure.Names
         /// measure file.
         /// </summary>
         const string HistoryCacheExtension = ".xml";
-        public const string MeasureFileRegex = @"(Day|Week|Month|Year)_([0-9\-]).xml";
+        public const string MeasureFileRegex = @"(Day|Week|Month|Year)_([0-9\-]+).xml";
         /// <summary>
         /// string.Format(MeasureFile, "Day", "12") gives Day_12.xml.
         /// </summary>
