@@ -653,9 +653,11 @@ namespace Braroren.Domovea.Infrastructure.ViewModels.Calendars
       {
          //Update to new language
          RaisePropertyChanged(() => CurrentMonthDateString);
-         // Week order can change with the culture as well as the names, but the already-built day
-         // grid is not recomputed here.
+         // Week order can change with the culture as well as the names, so the already-built day
+         // grid is recomputed here.
          UpdateDayNames();
+         if (DayList.Count == VisibleDayCount)
+            UpdateCalendar();
       }
 
       protected virtual void OnIsDisplayingParametersChanged(bool isDisplayingParameters)
