@@ -181,6 +181,7 @@ namespace Braroren.Domovea.Infrastructure.ViewModels.Setters
                 ValidateValueCommand.RaiseCanExecuteChanged();
                 ToggleSignCommand.RaiseCanExecuteChanged();
                 SetInputKeyCommand.RaiseCanExecuteChanged();
+                BackCommand.RaiseCanExecuteChanged();
             }
         }
 
@@ -302,11 +303,13 @@ namespace Braroren.Domovea.Infrastructure.ViewModels.Setters
             RaisePropertyChanged(() => ValueStringWithUnit);
             RaisePropertyChanged(() => Value);
             SetInputKeyCommand.RaiseCanExecuteChanged();
+            ValidateValueCommand.RaiseCanExecuteChanged();
         }
 
         /// <summary>
         /// Candidate text must parse in the UI culture. When both bounds are set it must also lie
-        /// within them. In float modes with a RoundMode, it must not exceed the allowed decimal
+        /// within them; in float modes only the maximum applies here, since partial text may still
+        /// be below the minimum. In float modes with a RoundMode, it must not exceed the allowed decimal
         /// places.
         /// </summary>
         private bool ValidateInputString(string temp)
@@ -321,7 +324,7 @@ namespace Braroren.Domovea.Infrastructure.ViewModels.Setters
                                               NumberStyles.Float,
                                               CultureInfo.CurrentUICulture, out result);
                     if (m_MinValue.HasValue && m_MaxValue.HasValue)
-                        isValid = isValid && result >= m_MinValue.Value && result <= m_MaxValue.Value;
+                        isValid = isValid && result <= m_MaxValue.Value;
                     if (isValid && m_RoundMode.HasValue)
                     {
                         // Splits at the first character of the culture separator. Text without a
@@ -447,8 +450,8 @@ namespace Braroren.Domovea.Infrastructure.ViewModels.Setters
         }
 
         /// <summary>
-        /// OK is enabled when the stored text parses for the mode. An address must be complete and
-        /// valid.
+        /// OK is enabled when the stored text parses for the mode. A float must lie within its
+        /// bounds when both are set. An address must be complete and valid.
         /// </summary>
         private bool CanValidateValue()
         {
@@ -461,7 +464,9 @@ namespace Braroren.Domovea.Infrastructure.ViewModels.Setters
                     isEnabled = !string.IsNullOrEmpty(m_ValueString) &&
                                 Double.TryParse(m_ValueString,
                                                 NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint,
-                                                CultureInfo.CurrentUICulture, out test);
+                                                CultureInfo.CurrentUICulture, out test) &&
+                                (!m_MinValue.HasValue || !m_MaxValue.HasValue ||
+                                 (Value >= m_MinValue.Value && Value <= m_MaxValue.Value));
                     break;
                 case NumericPadMode.Integer:
                 case NumericPadMode.IntegerWithSign:
