@@ -182,7 +182,7 @@ namespace Braroren.Domovea.Infrastructure.ViewModels
                     case "s-":
                         // With a minimum of 08:30:15, s- is allowed at 08:30:20 but not at
                         // 08:30:15.
-                        canExecute = ((m_TimeToSet.Seconds > (m_TimeToSet.Minutes > m_MinimalTime.Minutes ? -1 : m_MinimalTime.Seconds)));
+                        canExecute = (m_TimeToSet > m_MinimalTime);
                         break;
                 }
             }
