@@ -212,6 +212,7 @@ namespace Braroren.Framework.NetUtils.IPCameraUtils
                         //on rempli le stream
                         retour.Write( array, 0, count );
                     }
+                    retour.Position = 0;
                 }
             }
             return retour;
@@ -383,14 +384,29 @@ namespace Braroren.Framework.NetUtils.IPCameraUtils
                 s = new Socket( AddressFamily.InterNetwork, SocketType.Stream,
                    ProtocolType.Tcp );
                 s.Blocking = false;
-                s.Connect( new IPEndPoint( ipAddress, port ) );
-                if ( !s.Poll( m_Timeout, SelectMode.SelectWrite ) )
+                try
+                {
+                    s.Connect( new IPEndPoint( ipAddress, port ) );
+                }
+                catch ( SocketException e )
+                {
+                    if ( e.SocketErrorCode != SocketError.WouldBlock && e.SocketErrorCode != SocketError.InProgress )
+                    {
+                        throw;
+                    }
+                }
+                if ( !s.Poll( m_Timeout * 1000, SelectMode.SelectWrite ) )
                 {
                     s = null;
                 }
                 else if ( s.Poll( m_Timeout, SelectMode.SelectError ) )
                 {
                     s = null;
+                }
+                else
+                {
+                    s.Blocking = true;
+                    s.ReceiveTimeout = m_Timeout;
                 }
             }
 
