@@ -156,8 +156,14 @@ namespace Braroren.Open.Common.BusinessLayer.BOSerialization.XmlSerializer
                         }
                     case ChangeActionEvent.OnEdit:
                         {
-                            // On edit, the remove step drops the first nested TimePrograms block,
+                            // On edit of a flat document, the root content is replaced in place.
+                            // Otherwise the remove step drops the first nested TimePrograms block,
                             // and the add step appends a new full block at the end.
+                            if ((updatedTimeProgram != null) && (originalXml.Name == XML_ROOT_NODE) && (originalXml.Element(XML_ROOT_NODE) == null))
+                            {
+                                originalXml.ReplaceNodes(Serialize(updatedTimeProgram).Elements());
+                                break;
+                            }
                             RemoveElement(originalXml, updatedTimeProgram);
                             AddElement(originalXml, updatedTimeProgram);
                             break;
