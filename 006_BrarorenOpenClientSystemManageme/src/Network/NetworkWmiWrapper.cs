@@ -1,5 +1,6 @@
 using System;
 using System.Management;
+using Microsoft.Win32;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
@@ -39,6 +40,13 @@ namespace Braroren.Open.Client.SystemManagement.Common.Network
 		const string DNS_SERVER_PROPERTY_NAME = "DNSServerSearchOrder";
 
 		const string DYNAMIC_DNS_PROPERTY_NAME = "FullDNSRegistrationEnabled";
+
+		const string SETTING_ID_PROPERTY_NAME = "SettingID";
+
+		// registry location of the per-interface TCP/IP settings
+
+		const string TCPIP_INTERFACES_REGISTRY_PATH = @"SYSTEM\CurrentControlSet\Services\Tcpip\Parameters\Interfaces\";
+		const string NAME_SERVER_REGISTRY_VALUE = "NameServer";
 
 		// methodes
 
@@ -676,8 +684,18 @@ namespace Braroren.Open.Client.SystemManagement.Common.Network
 					}
 					else
 					{
-						// The property is unboxed directly, so it must be present on the adapter.
-						dnsAuto = (bool)adapterObj[DYNAMIC_DNS_PROPERTY_NAME];
+						// DNS is automatic when DHCP is on and no static name server is stored for
+						// the interface. DHCPEnabled is unboxed directly, so it must be present.
+						string settingId = (string)adapterObj[SETTING_ID_PROPERTY_NAME];
+						string nameServer = null;
+						using (RegistryKey interfaceKey = Registry.LocalMachine.OpenSubKey(TCPIP_INTERFACES_REGISTRY_PATH + settingId))
+						{
+							if (interfaceKey != null)
+							{
+								nameServer = interfaceKey.GetValue(NAME_SERVER_REGISTRY_VALUE) as string;
+							}
+						}
+						dnsAuto = (bool)adapterObj[USE_DHCP_PROPERTY_NAME] && string.IsNullOrEmpty(nameServer);
 
 
 						string[] adds = (string[])adapterObj[DNS_SERVER_PROPERTY_NAME];
