@@ -182,9 +182,12 @@ namespace Braroren.Open.Server.Controllers.AbstractDeviceController
                 if (m_DeviceDictionnary != null)
                 {
                     // Returns a copy, so callers can enumerate it while devices are added or
-                    // removed; the copy is not taken under the dictionary lock.
-                    List<IBasicDevice> lstDevice = new List<IBasicDevice>(m_DeviceDictionnary.Values);
-                    return lstDevice;
+                    // removed; the copy is taken under the dictionary lock.
+                    lock (((ICollection)m_DeviceDictionnary).SyncRoot)
+                    {
+                        List<IBasicDevice> lstDevice = new List<IBasicDevice>(m_DeviceDictionnary.Values);
+                        return lstDevice;
+                    }
                 }
                 else
                 {
