@@ -229,9 +229,9 @@ namespace Braroren.Domovea.Services
             // signal, and the values remain only in the in-memory document.
             try
             {
-                if (!Directory.Exists(GetAppPath()))
+                if (!Directory.Exists(Path.GetDirectoryName(SettingsFilePath)))
                 {
-                    Directory.CreateDirectory(GetAppPath());
+                    Directory.CreateDirectory(Path.GetDirectoryName(SettingsFilePath));
                 }
 
                 XmlConfiguration.Save(SettingsFilePath);
