@@ -325,8 +325,8 @@ namespace Braroren.Domovea.Services
                     {
                         modalWindowView.UniqueId = dialogViewModel.UniqueId;
                         // A close raised by the view model is routed to
-                        // OnMessageBoxViewModelCloseEvent. That handler only searches popups, not
-                        // the active window.
+                        // OnMessageBoxViewModelCloseEvent, which checks the active window before
+                        // the popups.
                         dialogViewModel.CloseEvent += this.OnMessageBoxViewModelCloseEvent;
                         this.DisplayWindow(modalWindowView);
                     }
@@ -422,9 +422,12 @@ namespace Braroren.Domovea.Services
                 throw new ArgumentNullException("messageBox");
             }
 
-            // This stays Guid.Empty unless the UI-thread action below has already run when this
-            // method returns.
-            var popUpId = Guid.Empty;
+            // The id is chosen here so it can be returned before the UI-thread action below runs.
+            var popUpId = Guid.NewGuid();
+            lock (m_Locker)
+            {
+                m_CreationRequestsById.Add(popUpId);
+            }
 
             ThreadingHelper.ExecuteOnUiThread(() =>
                 {
@@ -434,9 +437,21 @@ namespace Braroren.Domovea.Services
                     {
                         Tag = callback,
                         DataContext = messageBox,
+                        UniqueId = popUpId,
                     };
 
                     popUpId = this.DisplayPopUp(popUp);
+
+                    lock (m_Locker)
+                    {
+                        if (m_ClosingRequestsById.Contains(popUpId))
+                        {
+                            CloseDialogById(popUpId, false);
+                            m_ClosingRequestsById.Remove(popUpId);
+                        }
+
+                        m_CreationRequestsById.Remove(popUpId);
+                    }
                 }, false);
 
             return popUpId;
@@ -454,14 +469,13 @@ namespace Braroren.Domovea.Services
         /// <returns>The pop up window identifier.</returns>
         private Guid ShowMessage(string caption, string content, CustomDialogButton buttons, CustomDialogIcon icon, Action<CustomDialogResult> callback, int secondsToWait = -1)
         {
-            // The view is created on the calling thread so its id can be returned at once and
+            // The id is chosen on the calling thread so it can be returned at once and
             // recorded as a pending creation before the UI-thread work runs.
-            var popUp = new MessagePopUpView();
+            var popUpId = Guid.NewGuid();
             lock (m_Locker)
             {
-                m_CreationRequestsById.Add(popUp.UniqueId);
+                m_CreationRequestsById.Add(popUpId);
             }
-            var popUpId = popUp.UniqueId;
 
             ThreadingHelper.ExecuteOnUiThread(() =>
                 {
@@ -470,6 +484,7 @@ namespace Braroren.Domovea.Services
                     var viewModel = new MessageBoxViewModel(buttons, icon, caption, content, secondsToWait);
                     viewModel.CloseEvent += this.OnMessageBoxViewModelCloseEvent;
 
+                    var popUp = new MessagePopUpView { UniqueId = popUpId };
                     popUp.Tag = callback;
                     popUp.DataContext = viewModel;
                     // DisplayPopUp returns popUp.UniqueId, so popUpId keeps the value already
@@ -573,8 +588,11 @@ namespace Braroren.Domovea.Services
                 }
 
                 // The window is closed directly rather than through CloseActiveWindow, so the view
-                // model unsubscribe and the HasActiveWindow change are not done here.
+                // model unsubscribe is not done here.
                 this.m_ActiveWindow.Close();
+                this.m_ActiveWindow.Tag = null;
+                this.m_ActiveWindow = null;
+                this.RaisePropertyChanged(() => this.HasActiveWindow);
             }
         }
 
@@ -924,11 +942,17 @@ namespace Braroren.Domovea.Services
         /// <param name="e">The <see cref="EventArgs"/> instance containing the event data.</param>
         private void OnMessageBoxViewModelCloseEvent(object sender, EventArgs e)
         {
-            // The sender is matched by reference against popup contexts. A view model shown in the
-            // window, or one already closed, finds no popup, and ClosePopUp returns false without
-            // doing anything.
+            // The sender is matched by reference against the active window's context, then against
+            // popup contexts. A view model already closed finds neither, and ClosePopUp returns
+            // false without doing anything.
             ThreadingHelper.ExecuteOnUiThread(() =>
                 {
+                    if (this.HasActiveWindow && this.m_ActiveWindow.DataContext == sender)
+                    {
+                        this.CloseActiveWindow(false);
+                        return;
+                    }
+
                     var popupToRemove = this.m_ActivePopUps.FirstOrDefault(p => p.DataContext == sender);
 
                     ClosePopUp(popupToRemove, false);
