@@ -56,9 +56,12 @@ namespace Braroren.Domovea.Services
                 }
 
                 CreateSettingsProperty(key, defaultValue, performReload);
-                // Reload runs whatever performReload says, and it discards unsaved changes to
+                // Reload runs only when performReload is set, and it discards unsaved changes to
                 // every setting, not only this key.
-                Reload();
+                if (performReload)
+                {
+                    Reload();
+                }
 
                 var value = (T) Settings.Default[key];
                 RemoveSettingsProperty(key);
