@@ -8,7 +8,7 @@ namespace Braroren.Domovea.Views
     /// <summary>
     /// Interaction logic for ShellView.xaml
     /// </summary>
-    public partial class ShellView : UserControl
+    public partial class ShellView
     {
         public ShellView()
         {
