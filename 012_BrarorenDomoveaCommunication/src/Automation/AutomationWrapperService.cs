@@ -183,6 +183,7 @@ namespace Braroren.Domovea.Communication.Automation
                 }
                 // The loaded flag is set even when the property was missing or unparsable. Later
                 // async reads then return the cached value instead of asking the server again.
+                CurrentHouseStatus = result;
                 m_IsCurrentStatusLoaded = true;
             }
             return result;
@@ -718,9 +719,9 @@ namespace Braroren.Domovea.Communication.Automation
             {
                 return new List<ScheduledTaskInstance>();
             }
-            // Only triggers with EphemerideMode other than -1 are included in this range query,
-            // each copied with its exception times in local time.
-            var querytriggers = m_SequenceTriggers[sequenceId].Where(trigger => trigger.EphemerideMode != -1).Select(
+            // All triggers are included in this range query, each copied; exception times of
+            // ephemeris triggers (EphemerideMode other than -1) are converted to local time.
+            var querytriggers = m_SequenceTriggers[sequenceId].Select(
                 trigger => new
                            {
                                trigger,
@@ -731,8 +732,8 @@ namespace Braroren.Domovea.Communication.Automation
                                                                          Id = exception.Id,
                                                                          TriggerId = exception.TriggerId,
                                                                          ExceptionType = exception.ExceptionType,
-                                                                         ExceptionDateTime = ConvertServerTimeToLocalTime(exception.ExceptionDateTime),
-                                                                         UserDateTime = ConvertServerTimeToLocalTime(exception.UserDateTime)
+                                                                         ExceptionDateTime = trigger.EphemerideMode != -1 ? ConvertServerTimeToLocalTime(exception.ExceptionDateTime) : exception.ExceptionDateTime,
+                                                                         UserDateTime = trigger.EphemerideMode != -1 ? ConvertServerTimeToLocalTime(exception.UserDateTime) : exception.UserDateTime
                                                                      }).ToList())
                            }).Select(
                                a =>
@@ -827,7 +828,7 @@ namespace Braroren.Domovea.Communication.Automation
             {
                 return new List<ScheduledTaskInstance>();
             }
-            var querytriggers = m_HouseStatusTriggers[houseStatusId].Where(trigger => trigger.EphemerideMode != -1).Select(
+            var querytriggers = m_HouseStatusTriggers[houseStatusId].Select(
                 trigger => new
                            {
                                trigger,
@@ -838,8 +839,8 @@ namespace Braroren.Domovea.Communication.Automation
                                                                          Id = exception.Id,
                                                                          TriggerId = exception.TriggerId,
                                                                          ExceptionType = exception.ExceptionType,
-                                                                         ExceptionDateTime = ConvertServerTimeToLocalTime(exception.ExceptionDateTime),
-                                                                         UserDateTime = ConvertServerTimeToLocalTime(exception.UserDateTime)
+                                                                         ExceptionDateTime = trigger.EphemerideMode != -1 ? ConvertServerTimeToLocalTime(exception.ExceptionDateTime) : exception.ExceptionDateTime,
+                                                                         UserDateTime = trigger.EphemerideMode != -1 ? ConvertServerTimeToLocalTime(exception.UserDateTime) : exception.UserDateTime
                                                                      }).ToList())
                            }).Select(
                                a =>
