@@ -318,8 +318,15 @@ namespace Braroren.Domovea.Communication.Camera
             // If the camera archives are load
             if (this.IsCameraArchiveLoaded)
             {
+                // Copy the cache under the lock so event handlers and cleanup can change it meanwhile
+                Dictionary<string, List<CameraArchiveInfo>> archivesSnapshot;
+                lock (this.m_Lock)
+                {
+                    archivesSnapshot = this.m_CameraArchive.ToDictionary(kv => kv.Key, kv => kv.Value.ToList());
+                }
+
                 // On each url
-                foreach (string url in this.m_CameraArchive.Keys)
+                foreach (string url in archivesSnapshot.Keys)
                 {
                     // If the url is not empty
                     if (!string.IsNullOrEmpty(url))
@@ -333,7 +340,7 @@ namespace Braroren.Domovea.Communication.Camera
                         var cachedArchiveIds = this.m_CachingService.GetObjectsByFamily(storedCameraArchiveId, false).ToList();
 
                         // Retreive downloaded archives
-                        var archivesToKeep = this.m_CameraArchive[url];
+                        var archivesToKeep = archivesSnapshot[url];
 
                         // i moves forward only when an entry is kept. A removed entry shifts the
                         // next one into slot i.
@@ -414,8 +421,11 @@ namespace Braroren.Domovea.Communication.Camera
             {
                 // Release resources
                 this.m_ResourceTransferServant = null;
-                this.m_CameraArchive.Clear();
-                this.IsCameraArchiveLoaded = false;
+                lock (this.m_Lock)
+                {
+                    this.m_CameraArchive.Clear();
+                    this.IsCameraArchiveLoaded = false;
+                }
 
                 this.EventAggregator.GetEvent<CameraArchiveClearedEvent>().Publish(null);
             }
@@ -469,19 +479,22 @@ namespace Braroren.Domovea.Communication.Camera
                                                            where resource is CameraArchiveInfo
                                                            select resource as CameraArchiveInfo).ToList();
 
-                foreach (var archive in archivesDeleted)
+                lock (this.m_Lock)
                 {
-                    if (this.CameraArchives.ContainsKey(archive.CameraURN))
+                    foreach (var archive in archivesDeleted)
                     {
-                        var archAll = this.CameraArchives[archive.CameraURN];
-
-                        if (archAll != null)
+                        if (this.CameraArchives.ContainsKey(archive.CameraURN))
                         {
-                            var arch = archAll.FirstOrDefault(ca => ca.ResourceUrl == archive.ResourceUrl);
+                            var archAll = this.CameraArchives[archive.CameraURN];
 
-                            if (arch != null)
+                            if (archAll != null)
                             {
-                                this.CameraArchives[archive.CameraURN].Remove(arch);
+                                var arch = archAll.FirstOrDefault(ca => ca.ResourceUrl == archive.ResourceUrl);
+
+                                if (arch != null)
+                                {
+                                    this.CameraArchives[archive.CameraURN].Remove(arch);
+                                }
                             }
                         }
                     }
@@ -504,15 +517,18 @@ namespace Braroren.Domovea.Communication.Camera
                                                                     where resource is CameraArchiveInfo
                                                                     select resource as CameraArchiveInfo).ToList();
 
-                foreach (var archive in listOfNewCameraArchive)
+                lock (this.m_Lock)
                 {
-                    if (this.CameraArchives.ContainsKey(archive.CameraURN))
+                    foreach (var archive in listOfNewCameraArchive)
                     {
-                        this.CameraArchives[archive.CameraURN].Add(archive);
-                    }
-                    else
-                    {
-                        this.CameraArchives.Add(archive.CameraURN, new List<CameraArchiveInfo> { archive });
+                        if (this.CameraArchives.ContainsKey(archive.CameraURN))
+                        {
+                            this.CameraArchives[archive.CameraURN].Add(archive);
+                        }
+                        else
+                        {
+                            this.CameraArchives.Add(archive.CameraURN, new List<CameraArchiveInfo> { archive });
+                        }
                     }
                 }
 
