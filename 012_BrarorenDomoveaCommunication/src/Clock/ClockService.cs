@@ -180,11 +180,11 @@ namespace Braroren.Domovea.Communication.Clock
             // MinValue means no server time was given; nothing is changed then.
             if (serverTime > DateTime.MinValue)
             {
+                // The system clock is rewritten first, so the shift only holds what that could not
+                // correct.
+                SetSystemTime(serverTime);
                 TimeSpan shift = GetShiftFromDate(serverTime);
                 SetShift(shift);
-                // The shift is computed before the system clock is rewritten, so it still reflects
-                // the old local time until the next check.
-                SetSystemTime(serverTime);
                 m_Timer.Stop();
                 // First tick after two seconds; OnTimerTick then aligns the timer to minute
                 // boundaries.
@@ -232,6 +232,7 @@ namespace Braroren.Domovea.Communication.Clock
                 {
                     // Date should be false => set client time to server time
                     SetSystemTime(serverTime);
+                    SetShift(GetShiftFromDate(serverTime));
                 }
             }
         }
