@@ -109,7 +109,7 @@ using Braroren.Evtarix.Business.HouseConfig.Models;
             // reports no dirty area. A version difference alone is not enough for groups, house
             // statuses, sequences, cameras and devices; the content must also differ. Tariffs,
             // profiles and server settings are flagged on the version difference alone.
-            if (value.Versions.Count != 0 && this.m_HouseConfiguration.Versions.Count != 0)
+            if (this.m_HouseConfiguration != null && value.Versions.Count != 0 && this.m_HouseConfiguration.Versions.Count != 0)
             {
                 if (this.m_HouseConfiguration.Versions.Tariff != value.Versions.Tariff)
                 {
@@ -542,6 +542,7 @@ using Braroren.Evtarix.Business.HouseConfig.Models;
                     // Ex: 13/02/2017 -> House configuration data is corrupted because
                     // the user changed these data from disk and restart the computer in the middle of the changes
                     this.m_HouseConfiguration = null;
+                    this.m_CachingService.UnStoreFamily(new StoreId { FamilyName = "HouseConfiguration\\" });
                     throw;
                 }
             }
