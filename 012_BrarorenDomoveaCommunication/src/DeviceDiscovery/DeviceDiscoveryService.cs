@@ -46,13 +46,14 @@ namespace Braroren.Domovea.Communication.DeviceDiscovery
             // pass the IsSearching check.
             ThreadingHelper.ExecuteAsyncAction(() =>
                 {
+                    Stop();
                     IsSearching = true;
                     IsServerSearchCompleted = false;
                     // Each search starts from an empty list; servers seen earlier are announced
                     // again as they are found.
                     Servers.Clear();
-                    // The finder is reused while it exists, so a later call with another device
-                    // type keeps searching for the first type until Stop clears it.
+                    // Any previous finder is released by Stop above, so each call searches for
+                    // the device type it asks for.
                     if (m_DeviceFinder == null)
                     {
                         m_DeviceFinder = new UPnPDeviceDiscovery(upnpType);
