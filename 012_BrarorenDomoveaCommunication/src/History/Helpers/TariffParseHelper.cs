@@ -120,9 +120,9 @@ namespace Braroren.Domovea.Communication.History.Helpers
 
             var content = SerializationHelper.Serialize(costChanges, change => {
                 // TotalSeconds can have a fraction, for example "3600.5", which int.TryParse in
-                // ParseCostChange rejects, so that change would be skipped on read; whole seconds
+                // ParseCostChange rejects, so only the whole seconds are written; whole seconds
                 // round-trip.
-                var changeTimeFromMidnight = change.Key.TimeOfDay.TotalSeconds.ToString(CultureInfo.InvariantCulture);
+                var changeTimeFromMidnight = ((int)change.Key.TimeOfDay.TotalSeconds).ToString(CultureInfo.InvariantCulture);
                 // The invariant culture keeps '.' as the decimal mark, so the value reads back the
                 // same on any machine locale.
                 var changeValue = change.Value.ToString(CultureInfo.InvariantCulture);
