@@ -269,10 +269,10 @@ namespace Braroren.Domovea.Communication.History
                 // The serialized bytes are sent to the server as UTF-8 text.
                 var data = System.Text.Encoding.UTF8.GetString(serializedConfig, 0, serializedConfig.Length);
 
-                // The send runs in the background and this method returns straight away, so server
-                // errors are not reported to the caller or to the callback of
+                // The send runs on the calling thread, so server errors are reported to the caller
+                // and to the callback of
                 // SetMeasureConfigurationAsync.
-                ThreadingHelper.ExecuteAsyncAction(() => this.HistoryServant.SetDevicePropertyMeasureReferenceModes(measureId, data));
+                this.HistoryServant.SetDevicePropertyMeasureReferenceModes(measureId, data);
                 return;
             }
             ThrowHelper.ThrowArgumentException("configuration", "Unable to serialize the configuration");
@@ -327,7 +327,7 @@ namespace Braroren.Domovea.Communication.History
             var computedEndDate = HistoryPeriodHelper.GetEndDate(beginDate, period);
 
             //Update information to the history item we want to get.
-            return this.HistoryPeriodItemFromServer<T, TItem>(measure, beginDate, period, computedEndDate, computedBeginDate);
+            return this.HistoryPeriodItemFromServer<T, TItem>(measure, computedBeginDate, period, computedEndDate, computedBeginDate);
         }
 
 	    /// <summary>
