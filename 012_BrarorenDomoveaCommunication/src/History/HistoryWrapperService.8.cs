@@ -169,6 +169,7 @@ namespace Braroren.Domovea.Communication.History
 			// Only Name and CurrentCost are taken from the notice; other tariff fields keep their
 			// cached values.
 			TariffItem currentTariff = GetTariff(tariff.Id);
+			if (currentTariff == null || ReferenceEquals(currentTariff, TariffItem.EmptyTariff)) return;
 			currentTariff.Name = tariff.Name;
 			currentTariff.CurrentCost = tariff.CurrentCost;
 		}
@@ -297,7 +298,8 @@ namespace Braroren.Domovea.Communication.History
 				// A subscription switch or a change in the deleted flag makes the measure's loaded
 				// histories stale. OnMeasureRemoved drops them and, in partial-data mode, their
 				// cached period items before subscribers hear of the new subscription.
-				OnMeasureRemoved(currentMeasure);
+				if (currentMeasure != null)
+					OnMeasureRemoved(currentMeasure);
 				EventAggregator.GetEvent<SubscriptionChangedEvent>().Publish(GetSubscription(measure.CurrentSubscriptionId));
 			}
 
@@ -441,11 +443,11 @@ namespace Braroren.Domovea.Communication.History
 			{
 				// All periods of the measure go. The event carries the incoming instance, not the
 				// cached one.
-				m_MeasureHistories.RemoveAll(history => history.MeasureId == currentMeasure.Id);
+				m_MeasureHistories.RemoveAll(history => history.MeasureId == measure.Id);
 				EventAggregator.GetEvent<MeasureChangedEvent>().Publish(measure);
 			}
 
-			if (m_HistoryCacheService.CurrentMode == HistoryCacheMode.PartialData)
+			if (currentMeasure != null && m_HistoryCacheService.CurrentMode == HistoryCacheMode.PartialData)
 			{
 				m_HistoryCacheService.DeleteHistoryPeriodItems(currentMeasure);
 			}
