@@ -62,9 +62,8 @@ namespace Braroren.Domovea.Communication.History
         private DateTime GetLatestValueDateTimeFromHistoryHourData(HistoryHourItemWithTariff hourValue)
         {
             DateTime currentDate = hourValue.BeginDate;
-            // Last() throws when the hour holds no values. The null check only covers a null
-            // entry.
-            HistoryValueWithTariffData value = hourValue.Values.Last();
+            // LastOrDefault() gives null when the hour holds no values, so the begin date is kept.
+            HistoryValueWithTariffData value = hourValue.Values.LastOrDefault();
             if (value != null)
             {
                 currentDate = value.DateTime;
