@@ -717,7 +717,7 @@ using Braroren.Evtarix.Business.History.Model.History;
                 }
 
                 // Add an invalid attribute. The rest of data keeps valid.
-                xmlDocument.Root.Add(new XAttribute("invalid", true));
+                xmlDocument.Root.SetAttributeValue("invalid", true);
                 using (var memStream = new MemoryStream())
                 {
                     xmlDocument.Save(memStream);
