@@ -150,7 +150,7 @@ namespace Braroren.Domovea.Communication.Keyboard
             }
 
             // Fields inside the popup move the popup; any other field moves the shell.
-            var scrollContainer = m_PopUpContainer.Descendants<TextBox>().Contains(box) ? m_PopUpContainer : m_ShellContainer;
+            var scrollContainer = m_PopUpContainer.Descendants<TextBox>().Contains(box) || m_PopUpContainer.Descendants<PasswordBox>().Contains(box) ? m_PopUpContainer : m_ShellContainer;
 
             ThreadingHelper.ExecuteDelayedAction(150, () =>
             {
@@ -176,9 +176,8 @@ namespace Braroren.Domovea.Communication.Keyboard
 
                 TranslateTransform newTransform = new TranslateTransform(0, previousY != null ? previousY.Y : 0);
 
-                // The popup moves only when the field would be covered; the shell always animates
-                // to vert, even when it is positive.
-                if ((Equals(m_PopUpContainer, scrollContainer) && vert < 0) || (Equals(m_ShellContainer, scrollContainer)))
+                // The popup or the shell moves only when the field would be covered.
+                if (vert < 0)
                 {
                     m_ShowKeyboardAnimation.To = vert;
                     scrollContainer.RenderTransform = newTransform;
@@ -238,11 +237,11 @@ namespace Braroren.Domovea.Communication.Keyboard
 
         private void OnLostKeyboardFocus(object sender, KeyboardFocusChangedEventArgs e)
         {
-            // Hides only when leaving a text or password field for something that isn't a TextBox;
-            // going to a PasswordBox also hides.
+            // Hides only when leaving a text or password field for something that isn't a TextBox
+            // or PasswordBox.
             if (e.OldFocus is TextBox || e.OldFocus is PasswordBox)
             {
-                if (!(e.NewFocus is TextBox))
+                if (!(e.NewFocus is TextBox || e.NewFocus is PasswordBox))
                 {
                     HideKeyboard();
                 }
