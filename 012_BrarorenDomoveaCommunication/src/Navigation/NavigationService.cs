@@ -394,7 +394,7 @@ namespace Braroren.Domovea.Communication.Navigation
             var result = string.Empty;
             // A parameter with no '=' still matches, and group 1 is then empty. A missing
             // parameter also gives an empty string, so the two cases cannot be told apart.
-            var matchMode = Regex.Match(query, @"[?&]" + parameter + @"(?:=([^&]*))?", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+            var matchMode = Regex.Match(query, @"[?&]" + parameter + @"(?:=([^&]*))?(?=&|$)", RegexOptions.IgnoreCase | RegexOptions.Singleline);
             if (matchMode.Success)
             {
                 result = matchMode.Groups[1].Value;
