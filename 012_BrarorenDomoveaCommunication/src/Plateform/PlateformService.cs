@@ -138,7 +138,7 @@ namespace Braroren.Domovea.Communication.Plateform
             get
             {
                 // Zero means the screen saver is inactive, whatever timeout is still stored.
-                return !EnergyManager.GetScreenSaverActive() ? 0 : EnergyManager.GetScreenSaverTimeout();
+                return !EnergyManager.GetScreenSaverActive() ? 0 : EnergyManager.GetScreenSaverTimeout() / 60;
             }
             set
             {
