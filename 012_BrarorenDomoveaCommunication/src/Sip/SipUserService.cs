@@ -139,6 +139,8 @@ namespace Braroren.Domovea.Communication.Sip
         {
             // Runs once per session: m_Init stays true until CleanupService resets it, and
             // m_SipInfo must already be set by CreateUsers, otherwise the event is ignored.
+            lock (m_Lock)
+            {
             if (!m_Init && m_SipInfo != null)
             {
                 m_Manager = new VaxManager(DoorphoneNumbers, m_SipInfo.DtmfLight, m_SipInfo.DtmfDoor);
@@ -156,6 +158,7 @@ namespace Braroren.Domovea.Communication.Sip
                     IsConnected = ConnectSipUser(CurrentSipUser); 
                 }
                 m_Init = true;
+            }
             }
         }
 
@@ -351,10 +354,9 @@ namespace Braroren.Domovea.Communication.Sip
 
             foreach (SipUser item in newList)
             {
-                // Every incoming user goes to the update list as soon as any user is loaded; only
-                // an empty current list fills the add list. Updates match by login, so new logins
-                // are ignored while the list is non-empty.
-                if (m_AllUsers.FirstOrDefault() != null)
+                // An incoming user whose login is already loaded goes to the update list; a new
+                // login goes to the add list.
+                if (m_AllUsers.Exists(x => x.Login == item.Login))
                 {
                     if(!tmpItemsToUpdate.Exists(x=>x.Login==item.Login))
                         tmpItemsToUpdate.Add(item);
@@ -368,9 +370,9 @@ namespace Braroren.Domovea.Communication.Sip
 
             foreach (SipUser item in m_AllUsers)
             {
-                // Users are deleted only when the new list is empty; otherwise every existing user
-                // is queued for update against itself.
-                if (newList.FirstOrDefault() != null)
+                // Existing users still in the new list, and the custom user, are kept for update;
+                // other users are deleted.
+                if (newList.Exists(x => x.Login == item.Login) || item.IsCustom)
                 {
                     if(!tmpItemsToUpdate.Exists(x=>x.Login==item.Login))
                         tmpItemsToUpdate.Add(item);
