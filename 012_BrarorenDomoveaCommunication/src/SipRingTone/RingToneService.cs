@@ -181,7 +181,7 @@ namespace Braroren.Domovea.Communication.SipRingTone
             AddRingToneNone();
 
             ////get only ringtone with "wav" extension file
-            IEnumerable<string> files = Directory.GetFiles(m_Path, "*.*", SearchOption.AllDirectories).Where(s => s.EndsWith(RINGTONE_EXTENSION_FILE));
+            IEnumerable<string> files = Directory.GetFiles(m_Path, "*.*", SearchOption.AllDirectories).Where(s => s.EndsWith(RINGTONE_EXTENSION_FILE, StringComparison.OrdinalIgnoreCase));
             // Built-in tones are added under the list lock because watcher events can arrive on
             // another thread while the initial scan runs.
             lock (((ICollection)AllRingTones).SyncRoot)
