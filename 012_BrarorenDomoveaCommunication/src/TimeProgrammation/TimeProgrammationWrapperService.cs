@@ -560,8 +560,8 @@ namespace Braroren.Domovea.Communication.TimeProgrammation
             {
                 var existingException = existingExceptions.First();
                 // A single overlapping exception that already targets this model leaves nothing to
-                // change, even if it covers only part of the interval.
-                if (existingException.Target == weekModelId)
+                // change when it covers the whole interval.
+                if (existingException.Target == weekModelId && existingException.BeginDate <= beginDate.Date && existingException.EndDate >= endDate.Date)
                 {
                     return;
                 }
@@ -865,6 +865,7 @@ namespace Braroren.Domovea.Communication.TimeProgrammation
             m_DefaultWeek = null;
             m_WeekModels = null;
             m_ProgramExceptions = null;
+            m_HouseStatusPrograms = null;
         }
         #endregion
 
