@@ -127,7 +127,7 @@ namespace Braroren.Open.Server.Portal.Publisher
             List<string> thingsToPublish = null;
 
             //We search for paths
-            if (!string.IsNullOrEmpty(m_xPathContent) && Regex.IsMatch(m_xPathContent,@"^(?:[//Settings]|[//Devices]|[//Cameras]|[//Sequences]|[//HouseStatusValues]|[//Groups])(?:\|[ \t]*(?:[//Devices]|[//Cameras]|[//Sequences]|[//HouseStatusValues]|[//Groups])[ \t]*)+"))
+            if (!string.IsNullOrEmpty(m_xPathContent) && Regex.IsMatch(m_xPathContent,@"^[ \t]*(?://Settings|//Devices|//Cameras|//Sequences|//HouseStatusValues|//Groups)[ \t]*(?:\|[ \t]*(?://Settings|//Devices|//Cameras|//Sequences|//HouseStatusValues|//Groups)[ \t]*)*"))
             {
                 thingsToPublish = new List<string>(m_xPathContent.Split('|'));
                 for (int i = 0; i < thingsToPublish.Count; i++)
