@@ -11,8 +11,9 @@ namespace Braroren.Open.Common.CommunicationLayer.Contract.ConfigurationContract
 {
     /// <summary>
     /// Second version of the database service, which adds session-based archive transfer. Unlike
-    /// V1, it is not marked as a service contract and states no session mode.
+    /// V1, it states no session mode.
     /// </summary>
+    [ServiceContract]
     public interface IDatabaseServiceContractV2 : IDatabaseServiceContract
     {
 
