@@ -9,6 +9,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Contract.ConfigurationContract
     /// <summary>
     /// MyHome EASY DATABASE Service IContract Interface
     /// </summary>
+    [ServiceContract]
     public interface IEasyServiceContract
     {
         /// <summary>
