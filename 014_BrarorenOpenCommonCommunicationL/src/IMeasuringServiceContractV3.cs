@@ -19,6 +19,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Contract.ConfigurationContract
         /// This method returns the list of Usage
         /// </summary>
         /// <returns></returns>
+        [OperationContract]
         UsagesDataContract GetUsages();
 
         #endregion
@@ -29,6 +30,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Contract.ConfigurationContract
         /// This method returns the list of EnergyGathering
         /// </summary>
         /// <returns></returns>
+        [OperationContract]
         EnergyGatheringsDataContract GetEnergyGatherings();
 
         /// <summary>
@@ -37,12 +39,14 @@ namespace Braroren.Open.Common.CommunicationLayer.Contract.ConfigurationContract
         /// <param name="energyGatheringName"></param>
         /// <param name="energyType"></param>
         /// <returns></returns>
+        [OperationContract]
         EnergyGatheringDataContract AddEnergyGathering(string energyGatheringName, MeasureDataType energyType);
 
         /// <summary>
         /// This methods set the properties of a EnergyGathering, not it tariff
         /// </summary>
         /// <param name="energyGathering"></param>
+        [OperationContract]
         ErrorDataContract SetEnergyGathering(EnergyGatheringBO energyGathering);
 
         /// <summary>
@@ -50,6 +54,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Contract.ConfigurationContract
         /// </summary>
         /// <param name="energyGatheringsId"></param>
         /// <returns></returns>
+        [OperationContract]
         ErrorDataContract RemoveEnergyGatherings(List<int> energyGatheringsId);
 
         #endregion
