@@ -75,8 +75,8 @@ namespace Braroren.Open.Server.DAL.DALInterfaces.CRUD
                 LOGGER.Debug("Refresh the content of the cache");
             }
 
-            // Clearing and refilling under one lock keeps other locked cache operations from
-            // seeing a half-built list, but Get returns the live list without locking.
+            // Clearing and refilling under one lock keeps other locked cache operations, Get
+            // included, from seeing a half-built list.
             lock (m_SyncRoot)
             {
                 // Clears data.
@@ -113,9 +113,12 @@ namespace Braroren.Open.Server.DAL.DALInterfaces.CRUD
             // If the cache is not initialized, initialize it
             Initialize();
 
-            // This is the cache list itself, not a copy; changing it changes the cache for every
-            // caller.
-            return m_Items;
+            // This is a copy of the cache taken under the lock; changing it does not change the
+            // cache.
+            lock (m_SyncRoot)
+            {
+                return new List<T>(m_Items);
+            }
         }
 
         /// <summary>
@@ -274,8 +277,8 @@ namespace Braroren.Open.Server.DAL.DALInterfaces.CRUD
                 return;
             }
 
-            // With the cache enabled, items is the cache list itself, and RemoveFromItems shrinks
-            // that same list while ForEach walks the list RemoveDAL returns.
+            // With the cache enabled, items is a copy of the cache, and RemoveFromItems shrinks
+            // the cache while ForEach walks the list RemoveDAL returns.
             Remove(() => RemoveDAL(items));
         }
 
