@@ -132,6 +132,7 @@ namespace Braroren.Open.Server.Engine.EngineMessage.DeviceEngine
             {
                 //get the urn at current index
                 //
+                m_currentIndex = m_currentIndex % ItemCount;
                 String str = Devices[m_currentIndex];
 
                 //Incrémenting the pointer of a wrapping mode
