@@ -22,12 +22,13 @@ namespace Braroren.Open.Server.Engine.EngineMessage.SchedulerEngine
         }
 
         /// <summary>
-        /// The date is stored only in a private field that no member shown here reads.
+        /// The date is also applied to the inherited MessageDateTime.
         /// </summary>
         public SequenceTaskDoneScheduledMessage(Guid taskId, DateTime messageDateTime)
             : this(taskId)
         {
             m_MessageDateTime = messageDateTime;
+            MessageDateTime = messageDateTime;
         }
     }
 }
