@@ -89,8 +89,8 @@ namespace Braroren.Open.Server.Sequence.SequenceWorkflow
                 IVariable returnVariable = ((IVariableRequest)workflowElement).DataModelResponse;
                 switch (workflowElement.ReturnCode)
                 {
-                    // Other return codes, such as NoRealTimeData, fall to the default case and the
-                    // state never signals done.
+                    // Other return codes, such as NoRealTimeData, fall to the default case and are
+                    // reported like the error codes.
                     case WFElementReturnCode.OK:
                         // Send message and wait for the callback.
                         WriteDataModelMessage gatewayMessage = new WriteDataModelMessage(m_DataModelLocation, returnVariable);
@@ -113,6 +113,8 @@ namespace Braroren.Open.Server.Sequence.SequenceWorkflow
                         AssignDoneCB(null);
                         break;
                     default:
+                        StateErrorInitialize(workflowElement.ReturnCode);
+                        AssignDoneCB(null);
                         break;
                 }
             }
