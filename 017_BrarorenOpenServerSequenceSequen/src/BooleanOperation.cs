@@ -130,9 +130,9 @@ namespace Braroren.Open.Server.Sequence.SequenceWorkflow
                 }
 
                 bool value = false;
-                // No operands evaluates to true, while operands that all yield non-Boolean values
-                // produce an empty list and go to the comparer.
-                if (m_Operands != null && m_Operands.Count == 0) // Case when the condition evaluates to undefined values.
+                // No collected Boolean values (no operands, or operands that all yield non-Boolean
+                // values) evaluates to true.
+                if (listBoolValue.Count == 0) // Case when the condition evaluates to undefined values.
                 {
                     value = true;
                 }
