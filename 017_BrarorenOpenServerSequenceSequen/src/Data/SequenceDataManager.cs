@@ -466,9 +466,8 @@ namespace Braroren.Open.Server.Sequence.SequenceWorkflow.Data
                     newDateTimeComponent = (DateTimeComponent)newDateVariable.VariableSubType;
                 }
 
-                // The switch uses the stored variable's component. newDateTimeComponent is
-                // computed but never used here.
-                switch (oldDateTimeComponent)
+                // The switch uses the incoming variable's component.
+                switch (newDateTimeComponent)
                 {
                     case DateTimeComponent.Date:
                         // Keeps only the date. The 00:00:01 time is the marker that
@@ -501,7 +500,7 @@ namespace Braroren.Open.Server.Sequence.SequenceWorkflow.Data
                         newDateTime = new DateTime(oldDateTime.Year, oldDateTime.Month, oldDateTime.Day, oldDateTime.Hour, newDateTime.Minute, oldDateTime.Second);
                         break;
                     case DateTimeComponent.Month:
-                        newDateTime = new DateTime(oldDateTime.Year, newDateTime.Month, oldDateTime.Day, oldDateTime.Hour, oldDateTime.Minute, oldDateTime.Second);
+                        newDateTime = new DateTime(oldDateTime.Year, newDateTime.Month, Math.Min(oldDateTime.Day, DateTime.DaysInMonth(oldDateTime.Year, newDateTime.Month)), oldDateTime.Hour, oldDateTime.Minute, oldDateTime.Second);
                         break;
                     case DateTimeComponent.Second:
                         newDateTime = new DateTime(oldDateTime.Year, oldDateTime.Month, oldDateTime.Day, oldDateTime.Hour, oldDateTime.Minute, newDateTime.Second);
@@ -583,11 +582,14 @@ namespace Braroren.Open.Server.Sequence.SequenceWorkflow.Data
             if (dataId >= 0 && updatedVariable != null && DataModelVariableUpdated != null)
             {
                 List<VariableSubscribeMessage> variableSubMsgList = null;
-                // Only the lookup is locked. The list itself is then changed and raised outside
+                // The list is copied under the lock. The copy is then changed and raised outside
                 // the lock.
                 lock (((System.Collections.ICollection)m_RegisteredVariables).SyncRoot)
                 {
-                    m_RegisteredVariables.TryGetValue(dataId, out variableSubMsgList);
+                    if (m_RegisteredVariables.TryGetValue(dataId, out variableSubMsgList))
+                    {
+                        variableSubMsgList = new List<VariableSubscribeMessage>(variableSubMsgList);
+                    }
                 }
                 if (variableSubMsgList != null)
                 {
