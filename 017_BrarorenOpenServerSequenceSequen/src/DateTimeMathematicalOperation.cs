@@ -129,7 +129,7 @@ namespace Braroren.Open.Server.Sequence.SequenceWorkflow
                                     case "DateTime":
                                         if (m_Operands[1].DataModelResponse.VariableSubType == DateModelSubType.DATE_TIME)
                                         {
-                                            operationResultValue = DateTimeFunctions.GetDateTimeFunction(m_OperationType).Calculate((TimeSpan)operands[0], (DateTime)operands[1]);
+                                            operationResultValue = DateTimeFunctions.GetDateTimeFunction(m_OperationType).Calculate(GetTimeSpanValue(operands[0], false), (DateTime)operands[1]);
                                         }
                                         if (m_Operands[1].DataModelResponse.VariableSubType == DateModelSubType.TIME)
                                         {
