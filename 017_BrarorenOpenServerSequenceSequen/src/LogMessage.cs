@@ -29,7 +29,7 @@ namespace Braroren.Open.Server.Sequence.SequenceWorkflow
                     var text = new StringBuilder();
                     // Walks every child element, so text and var parts are joined in document
                     // order.
-                    foreach (var element in m_WorkflowXml.Elements())
+                    foreach (var element in logMessage.Elements())
                     {
                         if (element.Name.LocalName == "var")
                         {
