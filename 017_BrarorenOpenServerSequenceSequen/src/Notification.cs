@@ -20,8 +20,7 @@ namespace Braroren.Open.Server.Sequence.SequenceWorkflow
         #region Fields
         private string m_MessageToSend = string.Empty;
         /// <summary>
-        /// The message is built up in a field and never reset, so processing the same instance
-        /// again appends to the old text.
+        /// The message is built up in a field and reset at the start of each Process call.
         /// </summary>
         private IEnumerator<string> m_MessageEnumerator;
         private List<string> m_VarResponses;
@@ -91,6 +90,8 @@ namespace Braroren.Open.Server.Sequence.SequenceWorkflow
             }
             m_DoneEventCallback = doneCallback;
             m_SendMessageCallback = sendMessageCallback;
+            m_MessageToSend = string.Empty;
+            m_VarResponses = null;
             // A Param without a name attribute throws here.
             string messageToSend = m_WorkflowXml.Descendants("Param").Where(c => c.Attribute("name").Value == "Message").Select(c => c.Attribute("expr").Value).FirstOrDefault(); ;
             if (!string.IsNullOrEmpty(messageToSend))
@@ -101,19 +102,19 @@ namespace Braroren.Open.Server.Sequence.SequenceWorkflow
             }
             // Each $name$ pair becomes a placeholder {0}, {1}, ... in order. "Temp $a$ is $b$"
             // gives "Temp {0} is {1}" and reads a, then b.
-            if (!string.IsNullOrEmpty(messageToSend) && messageToSend.Contains('$'))
+            if (!string.IsNullOrEmpty(messageToSend) && messageToSend.Count(c => c == '$') > 1)
             {
                 List<string> varRequestMessage = new List<string>();
                 bool readInProgress = false;
                 string subString = string.Empty;
                 for (int i = 0; i < messageToSend.Length; i++)
                 {
-                    // Text after an unclosed final $ is dropped. Literal braces in the text would
-                    // later break String.Format.
+                    // Text after an unclosed final $ is dropped. Literal braces in the text are
+                    // doubled so String.Format keeps them.
                     if (!readInProgress && messageToSend[i] != '$')
                     {
                         // normal message no variable read from the database
-                        m_MessageToSend += messageToSend[i];
+                        m_MessageToSend += messageToSend[i] == '{' ? "{{" : messageToSend[i] == '}' ? "}}" : messageToSend[i].ToString();
                         continue;
                     }
                     else if (!readInProgress && messageToSend[i] == '$')
@@ -134,8 +135,8 @@ namespace Braroren.Open.Server.Sequence.SequenceWorkflow
                         subString += messageToSend[i];
                     }
                 }
-                // This check is always true. With only an unclosed $ the list is empty, Current is
-                // null, no read starts and nothing is sent.
+                // This check is always true. A message with a single $ is sent as is by the else
+                // branch.
                 if (varRequestMessage != null)
                 {
                     // The reads run one after another; each completion starts the next through
