@@ -50,10 +50,10 @@ namespace Braroren.Open.Server.Sequence.SequenceWorkflow
         }
 
         /// <summary>
-        /// The sequence id is not passed to the base here, so the bookmark built in Process carries
-        /// whatever the base leaves in m_SequenceId.
+        /// The sequence id is passed to the base here, so the bookmark built in Process carries it.
         /// </summary>
         public ReadDataModel(string sequenceId, string dataLocation)
+            : base(sequenceId, (XElement)null)
         {
             m_DataModelLocation = dataLocation;
         }
