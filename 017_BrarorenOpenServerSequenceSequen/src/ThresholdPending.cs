@@ -137,9 +137,7 @@ namespace Braroren.Open.Server.Sequence.SequenceWorkflow
                         m_LastConditionResult = result;
                         if (m_DoneEventCallback != null
                                 && m_Condition is ABaseOperation
-                                && ((ABaseOperation)m_Condition).Operands.Count > 0
-                                && ((ABaseOperation)m_Condition).Operands[0] != null
-                                && ((ABaseOperation)m_Condition).Operands[0] is ISequenceEvent)
+                                && ((ABaseOperation)m_Condition).Operands.Count > 0)
                         {
                             // Unsubscribes only the first event operand it finds and reports done
                             // once, then leaves the loop.
