@@ -131,6 +131,10 @@ namespace Braroren.Open.Server.Sequence.SequenceWorkflow
                     }
                     catch (WebException we)
                     {
+                        if (we.Response != null)
+                        {
+                            we.Response.Close();
+                        }
                         if (logger.IsDebugEnabled)
                         {
                             logger.Debug("SendWebRequest Error " + we.Message + " " + webRequest.Address);
