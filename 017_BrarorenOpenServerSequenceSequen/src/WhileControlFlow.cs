@@ -67,7 +67,7 @@ namespace Braroren.Open.Server.Sequence.SequenceWorkflow
                     {
                         logger.Debug("the While is " + m_Condition.ReturnCode + " " + m_StateID);
                     }
-                    StateErrorInitialize(m_Condition.ReturnCode);
+                    StateErrorInitialize(m_Condition.ReturnCode == WFElementReturnCode.OK ? WFElementReturnCode.GENERIC_ERROR : m_Condition.ReturnCode);
                     break;
                 default:
                     break;
