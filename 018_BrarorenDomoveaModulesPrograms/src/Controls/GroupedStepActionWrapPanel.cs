@@ -106,12 +106,13 @@ namespace Braroren.Domovea.Modules.Programs.Controls
 
             ItemsSource.ForEach(stepGroup =>
             {
-                // Headers are created without HeaderStyle; the style only reaches them when
-                // HeaderStyle changes later.
+                // Headers are created with the current HeaderStyle; later changes are applied by
+                // OnHeaderStyleChanged.
                 var headerControl = new GroupHeaderControl
                                         {
                                             Content = stepGroup.Key,
                                             ContentTemplate = HeaderTemplate,
+                                            Style = HeaderStyle,
                                         };
 
                 InternalChildrens.Add(headerControl);
@@ -134,7 +135,7 @@ namespace Braroren.Domovea.Modules.Programs.Controls
         /// </summary>
         protected override Size MeasureOverride(Size availableSize)
         {
-            if (m_IsGroupChanged && ItemsSource != null)
+            if (m_IsGroupChanged)
             {
                 // Children cannot be added while measuring, so they are cleared now and re-added
                 // on a later dispatcher pass.
@@ -143,7 +144,10 @@ namespace Braroren.Domovea.Modules.Programs.Controls
                 // Background priority runs the add after the current layout pass; adding triggers
                 // a fresh measure with the new children.
                 Dispatcher.BeginInvoke((System.Action) (() =>
-                                                        InternalChildrens.ForEach(ui => InternalChildren.Add(ui))),
+                                                        {
+                                                            InternalChildren.Clear();
+                                                            InternalChildrens.ForEach(ui => InternalChildren.Add(ui));
+                                                        }),
                                        DispatcherPriority.Background);
 
                 // Cleared before the deferred add runs, so the re-measure it causes does not clear
