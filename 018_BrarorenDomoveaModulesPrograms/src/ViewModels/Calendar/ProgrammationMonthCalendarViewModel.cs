@@ -134,7 +134,7 @@ namespace Braroren.Domovea.Modules.Programs.ViewModels.Calendar
 
 			// Preselects the model that the displayed list shows for today; if today is not in the
 			// list or has no model, nothing is selected.
-			var selectedWeekModel = currentDayWeekModel != null
+			var selectedWeekModel = currentDayWeekModel != null && currentDayWeekModel.WeekModelInfos != null
 				                        ? weekModels.FirstOrDefault( wm => wm.WeekModelInfos.Id == currentDayWeekModel.WeekModelInfos.Id )
 				                        : null;
 
