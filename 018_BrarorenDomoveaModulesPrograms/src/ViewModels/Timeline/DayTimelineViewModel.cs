@@ -604,7 +604,7 @@ namespace Braroren.Domovea.Modules.Programs.ViewModels.Timeline
             // State is changed in place, so the CurrentDayProgrammationItemInfos setter does not
             // fire. IsDerogate and ToggleDerogateString are refreshed by OnIsBusyChanged when
             // IsBusy goes false below.
-            if (!response.IsFaulted)
+            if (!response.IsFaulted && CurrentDayProgrammationItemInfos != null)
                 CurrentDayProgrammationItemInfos.State = response.Result;
 
             IsBusy = false;
