@@ -227,6 +227,7 @@ namespace Braroren.Domovea.Modules.Programs.ViewModels.Timeline.StepActions
 
             RaisePropertyChanged(() => IsDerogate);
             RaisePropertyChanged(() => IsEnabled);
+            RaisePropertyChanged(() => Description);
             ToggleDerogateModeCommand.RaiseCanExecuteChanged();
         }
 
