@@ -84,9 +84,16 @@ namespace Braroren.Open.Common.BusinessLayer.BusinessObjects
 
     public override int GetHashCode()
     {
-      // Equal archives can still give different hash codes, because the hash comes from the object
-      // reference and not from the fields compared above.
-      return base.GetHashCode();
+      // Equal archives give equal hash codes, because the hash comes from the same fields
+      // compared above.
+      unchecked
+      {
+        int hash = m_ID;
+        hash = hash * 31 + ( m_CameraUrn != null ? m_CameraUrn.GetHashCode() : 0 );
+        hash = hash * 31 + ( m_CameraName != null ? m_CameraName.GetHashCode() : 0 );
+        hash = hash * 31 + m_Date.GetHashCode();
+        return hash;
+      }
     }
   }
 }
