@@ -65,9 +65,9 @@ namespace Braroren.Open.Common.BusinessLayer.BusinessObjects
             // The base result is computed first and can then only be turned from true to false.
             bool retVal = base.Equals(obj);
 
-            // This cast runs even if obj is null or of another type. In that case it throws:
-            // NullReferenceException for null, InvalidCastException for a wrong type.
-            if (((CameraArchiveBOV2)obj).NotificationId != this.NotificationId)            
+            // If obj is null or of another type, the objects are not equal.
+            CameraArchiveBOV2 other = obj as CameraArchiveBOV2;
+            if (other == null || other.NotificationId != this.NotificationId)
                 retVal = false;
             
 
