@@ -62,10 +62,13 @@ namespace Braroren.Open.Common.BusinessLayer.BusinessObjects
         /// </returns>
         public override bool Equals(object obj)
         {
+            // A null obj or an archive that is not a CameraArchiveBOV3, such as a
+            // CameraArchiveBOV2, is not equal.
+            if (!(obj is CameraArchiveBOV3))
+                return false;
+
             bool retVal = base.Equals(obj);
 
-            // A null obj or an archive that is not a CameraArchiveBOV3, such as a
-            // CameraArchiveBOV2, fails here with an exception.
             if (((CameraArchiveBOV3)obj).Size != this.Size)            
                 retVal = false;
             
