@@ -57,6 +57,9 @@ namespace Braroren.Open.Common.BusinessLayer.BusinessObjects
         {
             // CameraArchiveBOV3.Equals runs first, so all earlier field checks happen before the
             // path check.
+            if (!(obj is CameraArchiveBOV4))
+                return false;
+
             bool retVal = base.Equals(obj);
 
             // The path is compared ordinally with ==. Two archives with null paths are equal, but
