@@ -135,9 +135,8 @@ namespace Braroren.Open.Common.BusinessLayer.BusinessObjects
             // all match.
             Boolean IsEqual;
 
-            // The cast throws InvalidCastException for any object that is not a CameraBOV3. It is
-            // not a false result.
-            if (obj == null)
+            // Any object that is not a CameraBOV3 (including null) gives a false result.
+            if (!(obj is CameraBOV3))
                 IsEqual = false;
             else if (((CameraBOV3)obj).DistantAccessActivated != this.DistantAccessActivated )
                 IsEqual = false;
