@@ -201,9 +201,9 @@ namespace Braroren.Open.Common.BusinessLayer.BusinessObjects
             // access and the older fields.
             Boolean IsEqual;
 
-            // Passing a CameraBOV3 or any other type that is not a CameraBOV4 throws
-            // InvalidCastException at the cast.
-            if (obj == null)
+            // Passing null, a CameraBOV3 or any other type that is not a CameraBOV4 gives
+            // false.
+            if (!(obj is CameraBOV4))
                 IsEqual = false;
             else if (((CameraBOV4)obj).IsSipDoorphone != this.IsSipDoorphone )
                 IsEqual = false;
