@@ -245,7 +245,7 @@ namespace Braroren.Open.Common.BusinessLayer.BusinessObjects
             {
                 IsEqual = false;
             }
-            else if (((CameraPresetBO)obj).PreviewImage != this.PreviewImage)
+            else if (((CameraPresetBO)obj).PreviewImage != this.PreviewImage && (((CameraPresetBO)obj).PreviewImage == null || this.PreviewImage == null || !((CameraPresetBO)obj).PreviewImage.SequenceEqual(this.PreviewImage)))
             {
                 IsEqual = false;
             }
