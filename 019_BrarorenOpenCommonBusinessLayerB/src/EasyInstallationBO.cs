@@ -714,7 +714,14 @@ namespace Braroren.Open.Common.BusinessLayer.BusinessObjects
         /// </returns>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            unchecked
+            {
+                int hash = 17;
+                hash = hash * 31 + ID;
+                hash = hash * 31 + Index;
+                hash = hash * 31 + CreationDate.GetHashCode();
+                return hash;
+            }
         }
     }
 }
