@@ -75,12 +75,12 @@ namespace Braroren.Open.Common.BusinessLayer.BusinessObjects
         #region methods
 
         /// <summary>
-        /// Throws a NullReferenceException when no trigger exception is set, which is a legal state
+        /// The exception type is left out when no trigger exception is set, which is a legal state
         /// for this object.
         /// </summary>
         public override string ToString()
         {
-            return m_ScheduledDateTime + " " + m_PatternId + " "+m_TriggerException.ExceptionType;
+            return m_ScheduledDateTime + " " + m_PatternId + " "+(m_TriggerException != null ? m_TriggerException.ExceptionType.ToString() : string.Empty);
         }
 
         /// <summary>
