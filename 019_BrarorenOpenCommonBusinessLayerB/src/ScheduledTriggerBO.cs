@@ -311,12 +311,11 @@ namespace Braroren.Open.Common.BusinessLayer.BusinessObjects
         }
 
         /// <summary>
-        /// Uses the reference hash, so two equal triggers can hash differently. Hash-based lookups
-        /// by Id will not match such copies.
+        /// Uses the hash of the Id, so two equal triggers hash the same.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return Id.GetHashCode();
         }
     }
 }
