@@ -107,12 +107,12 @@ namespace Braroren.Open.Common.BusinessLayer.BusinessObjects
         }
 
         /// <summary>
-        /// Uses the reference hash, so objects that are Equals can still have different hash codes;
-        /// hashed collections will not match them by value.
+        /// Built from the trigger and the exception time, the same fields that Equals compares,
+        /// so equal objects have equal hash codes.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return m_TriggerId.GetHashCode() ^ m_ExceptionDateTime.GetHashCode();
         }
 
         #endregion
