@@ -57,7 +57,8 @@ namespace Braroren.Domovea.Controls
         {
             var batteryGauge = d as BatteryGauge;
             // Le playground de l'élément d'affichage est divisé en 18mm. La valeur calculée calibre ceci en pourcentage.
-            var displayedValue = ((double)e.NewValue) * batteryGauge.Height * 0.9 / 100;
+            var gaugeHeight = double.IsNaN(batteryGauge.Height) ? batteryGauge.ActualHeight : batteryGauge.Height;
+            var displayedValue = ((double)e.NewValue) * gaugeHeight * 0.9 / 100;
 
             batteryGauge.DisplayedHeight = displayedValue;
         }
