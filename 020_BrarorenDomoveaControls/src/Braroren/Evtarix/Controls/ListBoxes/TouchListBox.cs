@@ -472,7 +472,7 @@ namespace Braroren.Evtarix.Controls.ListBoxes
                if (CurrentPageIndex > m_ItemsPanel.PageCount - 1)
                {
                   // force a minima sur la page précédente si celle-ci n'est pas la première.
-                  CurrentPageIndex = CurrentPageIndex == 1 ? 0 : CurrentPageIndex - 1;
+                  CurrentPageIndex = CurrentPageIndex <= 1 ? 0 : CurrentPageIndex - 1;
                }
                else
                {
