@@ -193,9 +193,9 @@ namespace Braroren.Evtarix.Controls.Panels
                 // A GeneratorPosition with a non-zero offset points at an item that has no
                 // container yet, so the new child goes after the realized container at Index.
                 int childIndex = (startPos.Offset == 0) ? startPos.Index : startPos.Index + 1;
-                // In List mode, inserting, preparing and measuring each child are posted to the
-                // dispatcher at Background priority. The generator loop itself runs now, so the
-                // children join the panel only after this measure pass has ended.
+                // In List mode, inserting, preparing and measuring each child are run through the
+                // dispatcher at Send priority, which executes them at once, so the children join
+                // the panel during this measure pass.
                 if (ViewingMode == ViewingMode.List)
                 {
                     _itemsToDisplay.Clear();
@@ -208,7 +208,7 @@ namespace Braroren.Evtarix.Controls.Panels
                             // Get or create the child
                             int index = childIndex;
                             var child = generator.GenerateNext(out newlyRealized) as UIElement;
-                            Dispatcher.BeginInvoke(new Action(() =>
+                            Dispatcher.Invoke(new Action(() =>
                             {
                                 if (child != null)
                                 {
@@ -228,7 +228,7 @@ namespace Braroren.Evtarix.Controls.Panels
 
                                     child.Measure(m_ChildSize);
                                 }
-                            }), System.Windows.Threading.DispatcherPriority.Background);
+                            }), System.Windows.Threading.DispatcherPriority.Send);
                         }
                     }
                 }
@@ -263,6 +263,7 @@ namespace Braroren.Evtarix.Controls.Panels
                         }
                     }
                 }
+                CleanUpItems(firstVisibleItemIndex, lastVisibleItemIndex);
             }
             UpdateScrollInfo(panelsize);
             return panelsize;
