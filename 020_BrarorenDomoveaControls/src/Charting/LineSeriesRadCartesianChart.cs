@@ -35,7 +35,7 @@ namespace Braroren.Domovea.Controls.Charting
         {
             // The callback is static and shared by both registered properties; owners of any other
             // type are ignored.
-            if (d is LineSeriesRadCartesianChart chart)
+            if (d is LineSeriesRadCartesianChart chart && e.Property == SeriesCollectionProperty)
             {
                 var oldSeries = (IEnumerable)e.OldValue;
                 var newSeries = (IEnumerable)e.NewValue;
