@@ -58,9 +58,9 @@ namespace Braroren.Domovea.Controls.ColorPickers
             {
                 Hue = GetHue(value);
                 Saturation = GetSaturation(value);
-                // Value comes from raw byte channels (0 to 255), not the 0 to 1 scale that
+                // Value is the largest channel scaled to 0 to 1, the scale that
                 // GetColorFromHsv multiplies by 255.
-                Value = Math.Max(value.R, Math.Min(value.G, value.B));
+                Value = Math.Max(value.R, Math.Max(value.G, value.B)) / 255.0;
             }
         }
 
