@@ -34,7 +34,13 @@ namespace Braroren.Domovea.Controls.Containers
             }
 
             // Reports the square even when there is no child, so the container reserves its full
-            // square.
+            // square. When both dimensions are unbounded, the child's desired size sets the square.
+            if (double.IsInfinity(maxSize.Width))
+            {
+                var side = childElement != null ? Math.Max(childElement.DesiredSize.Width, childElement.DesiredSize.Height) : 0;
+                return new Size(side, side);
+            }
+
             return maxSize;
         }
 
