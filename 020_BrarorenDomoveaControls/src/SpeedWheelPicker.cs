@@ -85,8 +85,11 @@ namespace Braroren.Domovea.Controls
    var dy = -(y - radius);
    var hypothenuse = Math.Sqrt((dx*dx) + (dy*dy));
 
-   // Acos of dx/0 gives NaN when the point is exactly at the centre; the speed then comes from a
-   // NaN angle.
+   // The point exactly at the centre has no angle, so the current speed is kept.
+   if (hypothenuse == 0)
+   {
+    return SelectedSpeed;
+   }
    var angle = (Math.Acos(dx/hypothenuse))*(180/Math.PI);
    if (dy < 0)
    {
