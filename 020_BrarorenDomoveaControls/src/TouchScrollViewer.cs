@@ -51,6 +51,7 @@ namespace Braroren.Domovea.Controls
         private DoubleAnimation m_scrollAnimation;
         private bool m_isAnimationIsProgress = false;
         private bool m_isScrollInProgress = false;
+        private bool m_isDragFinished = false;
         #endregion
 
         /// <summary>
@@ -293,7 +294,10 @@ namespace Braroren.Domovea.Controls
                 ReleaseMouseCapture();
 
             }
-            DoPageAnimation();
+            if (m_isScrollInProgress == true)
+            {
+                DoPageAnimation();
+            }
 
             m_isScrollInProgress = false;
             base.OnPreviewMouseUp(e);
@@ -305,6 +309,7 @@ namespace Braroren.Domovea.Controls
             if (e.LeftButton == MouseButtonState.Pressed)
             {
                 m_startDragPoint = e.GetPosition(this);
+                m_isDragFinished = false;
                 // Offsets at press time are the base for both the live drag and the drag amount
                 // measured on release.
                 m_scrollStartOffset.X = HorizontalOffset;
@@ -327,7 +332,7 @@ namespace Braroren.Domovea.Controls
 
             if (e.LeftButton == MouseButtonState.Pressed)
             {
-                if (m_isScrollInProgress == false)
+                if (m_isScrollInProgress == false && m_isDragFinished == false)
                 {
                     if (TouchDirection == Orientation.Horizontal)
                     {
@@ -357,6 +362,8 @@ namespace Braroren.Domovea.Controls
                         // Leaving the visible area while dragging finishes the gesture as if
                         // released, then releases capture.
                         DoPageAnimation();
+                        m_isScrollInProgress = false;
+                        m_isDragFinished = true;
                         if (IsMouseCaptured == true)
                         {
                             ReleaseMouseCapture();
