@@ -322,8 +322,7 @@ namespace Braroren.Open.Server.Engine.SequenceEngine
       }
       set
       {
-        // The setter writes m_IsManual, so the getter does not return the value that was set.
-        m_IsManual = value;
+        m_IsInitSequence = value;
       }
     }
 
@@ -393,14 +392,18 @@ namespace Braroren.Open.Server.Engine.SequenceEngine
         if (!string.IsNullOrEmpty(sequenceBo.SRML))
         {
           // manage event
-          if (m_SequenceWorkflow != null)
+          SequenceWorkflow newWorkflow = CreateSequenceWorkflow(sequenceBo);
+          if (newWorkflow != null)
           {
-            // The old workflow is detached first, so its status changes no longer drive this
-            // sequence.
-            m_SequenceWorkflow.ChangeWorkflowStatus -= new Action<SequenceStatus>(sequenceWorkflow_ChangeWorkflowStatus);
+            if (m_SequenceWorkflow != null)
+            {
+              // The old workflow is detached first, so its status changes no longer drive this
+              // sequence.
+              m_SequenceWorkflow.ChangeWorkflowStatus -= new Action<SequenceStatus>(sequenceWorkflow_ChangeWorkflowStatus);
+            }
+            // the new workflow is subscribed when it is created.
+            m_SequenceWorkflow = newWorkflow;
           }
-          // the new workflow is subscribed when it is created.
-          m_SequenceWorkflow = CreateSequenceWorkflow(sequenceBo);
         }
       }
     }
