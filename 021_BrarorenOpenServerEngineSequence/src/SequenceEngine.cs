@@ -307,6 +307,11 @@ namespace Braroren.Open.Server.Engine.SequenceEngine
                     m_sequenceProcessor.Stop();
                 }
 
+                lock (((System.Collections.ICollection)m_Sequences).SyncRoot)
+                {
+                    m_Sequences.Clear();
+                }
+
                 StopMessageProcessing();
                 
                 DALAccessor.Instance.DataLayer.SequenceChanged -= DataLayer_SequenceChanged;
@@ -936,9 +941,15 @@ namespace Braroren.Open.Server.Engine.SequenceEngine
 
                 var messageCallMethod = (SequenceCallMethodMessage)message;
                 // The Method text is parsed without regard to case into a status name. A name that
-                // matches no status throws, and nothing here catches it, so it ends the rest of
-                // this batch.
-                ChangeSequenceStatus(messageCallMethod.SequenceId, (SequenceStatus)Enum.Parse(typeof(SequenceStatus), messageCallMethod.Method, true));
+                // matches no status throws, and it is logged so the rest of this batch goes on.
+                try
+                {
+                    ChangeSequenceStatus(messageCallMethod.SequenceId, (SequenceStatus)Enum.Parse(typeof(SequenceStatus), messageCallMethod.Method, true));
+                }
+                catch (Exception ex)
+                {
+                    logger.Error("SequenceEngine TreatSequenceCallMethodMessage " + ex.Message, ex);
+                }
                 
                 AckLastMessageTreat();
             });
