@@ -130,6 +130,10 @@ namespace Braroren.Open.Server.Engine.SequenceEngine.Trigger
         {
             // Locks the list's SyncRoot. m_RegisteredEvents is null when no trigger node was
             // subscribed.
+            if (m_RegisteredEvents == null)
+            {
+                return;
+            }
             lock (((ICollection)m_RegisteredEvents).SyncRoot)
             {
                 foreach (IWorkflowElement workflowElement in m_RegisteredEvents)
