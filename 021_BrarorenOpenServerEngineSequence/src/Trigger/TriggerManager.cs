@@ -375,13 +375,12 @@ namespace Braroren.Open.Server.Engine.SequenceEngine.Trigger
         private void AddNewTriggeredAction(HouseStatusTriggeredActionBO newAction)
         {
 
-            // The duplicate check searches the sequence action list, not the house status list,
-            // and the lock is on that list too; a house status action whose trigger id is already
-            // used by a sequence action is dropped.
+            // The duplicate check searches the house status list; the lock is on the sequence
+            // action list, which the house status readers also lock.
             lock (((ICollection)m_SchedulerActions).SyncRoot)
             {
                 // check if the trigger exist and if not store it into the list
-                SequenceTriggeredActionBO existingAction = m_SchedulerActions.Find(action => action.TriggerId == newAction.TriggerId);
+                HouseStatusTriggeredActionBO existingAction = m_HouseStatusScheduledAction.Find(action => action.TriggerId == newAction.TriggerId);
                 // check if the trigger exist in the manager
                 // no change required
                 if (existingAction == null)
