@@ -366,8 +366,8 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                     // parameter string is ignored.
                     if (1 == paramInfos.Length)
                     {
-                        object[] parameters = null;
-                        // An empty parameter string leaves the argument array null.
+                        object[] parameters = new object[1];
+                        // An empty parameter string leaves the single argument null.
                         if (!String.IsNullOrEmpty(parameter))
                         {
                             parameters = new object[1];
