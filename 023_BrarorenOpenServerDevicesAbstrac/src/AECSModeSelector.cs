@@ -22,7 +22,11 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
 
         protected PriorityState m_PriorityState;
 
+        private PriorityState m_PriorityStateTarget;
+
         protected Boolean m_State;
+
+        private Boolean m_StateTarget;
 
         protected ECSState m_ECSSystemState;
 
@@ -51,8 +55,8 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         /// </summary>
         public virtual PriorityState PriorityStateTarget
         {
-            get { return m_PriorityState; }
-            set { m_PriorityState = value; }
+            get { return m_PriorityStateTarget; }
+            set { m_PriorityStateTarget = value; }
         }
 
         /// <summary>
@@ -80,8 +84,8 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
 
         public virtual Boolean StateTarget
         {
-            get { return m_State; }
-            set { m_State = value; }
+            get { return m_StateTarget; }
+            set { m_StateTarget = value; }
         }
 
         public virtual Boolean State
@@ -91,7 +95,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         }
 
         /// <summary>
-        /// Updates "State" only on change. StateTarget and State share the same field but do not
+        /// Updates "State" only on change. State shares the same field but does not
         /// touch the property store.
         /// </summary>
         public Boolean StatusECS
@@ -142,7 +146,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         
         public virtual PriorityState GetPriorityStateTarget()
         {
-            return m_PriorityState;
+            return PriorityStateTarget;
         }
 
         [DeviceAction("SetPriorityStateTarget")]
