@@ -818,8 +818,11 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             }
 
             //collect only electric power consumption for the last 24h 
-            m_TypedProperties.EnergyHistories.RemoveAll(eHd => now - eHd.Date > TimeSpan.FromHours(24));
-            m_TypedProperties.EnergyHistories.RemoveAll(eHd => now < eHd.Date);
+            lock (((System.Collections.ICollection)m_TypedProperties.EnergyHistories).SyncRoot)
+            {
+                m_TypedProperties.EnergyHistories.RemoveAll(eHd => now - eHd.Date > TimeSpan.FromHours(24));
+                m_TypedProperties.EnergyHistories.RemoveAll(eHd => now < eHd.Date);
+            }
 
             this.m_TypedProperties.FireEnergyHistoriesPropertyChanged();
             // The baseline is updated on every call, even when nothing was added, so the next
