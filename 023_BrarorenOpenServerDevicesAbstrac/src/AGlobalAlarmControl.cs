@@ -32,6 +32,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         protected string m_Code = "0000";
         protected bool m_UseServerGlobalCode = true;
         protected bool m_StateG1;
+        protected bool m_StateTargetG1;
         protected bool m_StateG2;
         protected bool m_StateG3;
         protected bool m_StateG4;
@@ -203,7 +204,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         public virtual bool StateTargetG1
         {
             get { return m_StateG1; }
-            set { m_StateG1 = value; }
+            set { m_StateTargetG1 = value; }
         }
 
         /// <summary>
