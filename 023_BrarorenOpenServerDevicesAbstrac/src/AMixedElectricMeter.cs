@@ -903,8 +903,11 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
 
             // Drops buckets older than 24 hours and any dated in the future, for example after the
             // clock is set back. This pruning runs even when no new energy was added.
-            m_TypedProperties.EnergyHistories.RemoveAll(eHd => now - eHd.Date > TimeSpan.FromHours(24));
-            m_TypedProperties.EnergyHistories.RemoveAll( eHd => now < eHd.Date );
+            lock(((ICollection)m_TypedProperties.EnergyHistories).SyncRoot)
+            {
+                m_TypedProperties.EnergyHistories.RemoveAll(eHd => now - eHd.Date > TimeSpan.FromHours(24));
+                m_TypedProperties.EnergyHistories.RemoveAll( eHd => now < eHd.Date );
+            }
 
             m_TypedProperties.FireEnergyHistoriesPropertyChanged();
 
