@@ -25,7 +25,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         /// <summary>
         /// Sets position step delta value
         /// </summary>
-        protected int m_PositionStepDelta;
+        protected int m_PositionStepDelta = 20;
 
         /// <summary>
         /// Stores group aggregation flag
@@ -176,7 +176,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                 else
                 {
                     // With no Parameter elements the delta is set to 20; a document with
-                    // parameters but no DeltaStep leaves it at 0, so step actions do nothing.
+                    // parameters but no DeltaStep keeps the initial delta of 20.
                     m_ShutterStateMode = ShutterStateMode.Sequential;
                     m_PositionStepDelta = 20;
                 }
