@@ -43,7 +43,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         /// <summary>
         /// Stores if position function is enabled
         /// </summary>
-        protected bool m_PositionEnabled;
+        protected bool m_PositionEnabled = true;
         /// <summary>
         /// Stores window shutter open state
         /// </summary>
@@ -497,7 +497,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                             // Enum.Parse then throws and the catch takes over.
                             m_PositionInclinationMode = (PositionInclinationMode)Enum.Parse(typeof(PositionInclinationMode), node["Value"].InnerText);
                             // Position control is disabled only in DependentAtStop mode; with no
-                            // PositionInclinationMode parameter PositionEnabled stays false.
+                            // PositionInclinationMode parameter PositionEnabled keeps its default of true.
                             m_PositionEnabled = m_PositionInclinationMode != PositionInclinationMode.DependentAtStop;
                         }
                         else if (null != node.Attributes["id"] &&
