@@ -250,9 +250,9 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
 
             set
             {
-                // Target setter stores the value without publishing it;
+                // Target setter stores the value through the publishing setter;
                 // SetShutterAutomationActivation uses this path.
-                this.m_ShutterAutomationActivation = value;
+                this.ShutterAutomationActivation = value;
             }
         }
 
