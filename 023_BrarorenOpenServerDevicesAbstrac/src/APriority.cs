@@ -30,6 +30,10 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         /// The m_ priority mode
         /// </summary>
         protected PriorityMode m_PriorityMode;
+        /// <summary>
+        /// The priority state target
+        /// </summary>
+        private PriorityState m_PriorityStateTarget;
 
         #endregion Fields
 
@@ -44,14 +48,14 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         {
             get
             {
-                return this.m_PriorityState;
+                return this.m_PriorityStateTarget;
             }
             set
             {
-                // The target setter writes the shared state field without publishing. Only
+                // The target setter writes its own field without publishing. Only
                 // PriorityStateUpdate pushes to the property set, so a target change is not
                 // visible until a status update arrives.
-                this.m_PriorityState = value;
+                this.m_PriorityStateTarget = value;
             }
         }
 
@@ -139,7 +143,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         /// <returns></returns>
         public virtual PriorityState GetPriorityStateTarget()
         {
-            return this.m_PriorityState;
+            return this.PriorityStateTarget;
         }
 
         /// <summary>
