@@ -620,10 +620,13 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             }
 
             // Slots older than 24 hours are dropped, and so are slots dated in the future, for
-            // example after the system clock moves back. These two RemoveAll calls run outside the
+            // example after the system clock moves back. These two RemoveAll calls run under the
             // SyncRoot lock.
-            m_TypedProperties.EnergyHistories.RemoveAll(eHD => now - eHD.Date > TimeSpan.FromHours(24));
-            m_TypedProperties.EnergyHistories.RemoveAll(eHd => now < eHd.Date);
+            lock (((ICollection)m_TypedProperties.EnergyHistories).SyncRoot)
+            {
+                m_TypedProperties.EnergyHistories.RemoveAll(eHD => now - eHD.Date > TimeSpan.FromHours(24));
+                m_TypedProperties.EnergyHistories.RemoveAll(eHd => now < eHd.Date);
+            }
             m_TypedProperties.FireEnergyHistoriesPropertyChanged();
             // The baseline is updated even when no delta was recorded, so the next call measures
             // from this reading.
