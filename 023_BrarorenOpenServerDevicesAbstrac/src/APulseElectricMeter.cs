@@ -428,10 +428,13 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             }
             // This keeps a rolling 24-hour window. The second pass also drops entries dated in the
             // future, for example after the system clock moves backwards.
-            m_TypedProperties.EnergyHistories
-                .RemoveAll(eHD => now - eHD.Date > TimeSpan.FromHours(24));
-            m_TypedProperties.EnergyHistories
-                .RemoveAll(eHd => now < eHd.Date);
+            lock (((System.Collections.ICollection)m_TypedProperties.EnergyHistories).SyncRoot)
+            {
+                m_TypedProperties.EnergyHistories
+                    .RemoveAll(eHD => now - eHD.Date > TimeSpan.FromHours(24));
+                m_TypedProperties.EnergyHistories
+                    .RemoveAll(eHd => now < eHd.Date);
+            }
             m_TypedProperties.FireEnergyHistoriesPropertyChanged();
             // The baseline must be updated last, after the delta has used the old value.
             m_LastEnergyValue = lastEnergyValue;
