@@ -201,7 +201,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
 
         /// <summary>
         /// Target and status share one field here, so setting a target changes the reported state
-        /// at once, without metadata update or event.
+        /// at once, with metadata update and event.
         /// </summary>
         public virtual bool PowerStateTarget
         {
@@ -211,7 +211,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             }
             set
             {
-                m_Powerstate = value;
+                PowerStateUpdate = value;
             }
         }
         /// <summary>
