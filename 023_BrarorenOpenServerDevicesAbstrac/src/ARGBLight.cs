@@ -842,8 +842,8 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         /// <summary>
         /// Looks for a Parameter element with id "DeltaStep" and reads its Value child as the level
         /// step in percent. A bad number or missing Value child throws, which is logged and falls
-        /// back to 20. With Parameter elements but none matching, m_StepDelta keeps its current
-        /// value. The parsed value is not clamped, unlike SetStepDelta.
+        /// back to 20. With Parameter elements but none matching, m_StepDelta is set to 20.
+        /// The parsed value is not clamped, unlike SetStepDelta.
         /// </summary>
         protected void ReadStepDeltaValue(System.Xml.XmlDocument xmlDoc)
         {
@@ -854,6 +854,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                 {
                     if (parameterlist.Count > 0)
                     {
+                        m_StepDelta = 20;
                         foreach (System.Xml.XmlNode nd in parameterlist)
                         {
                             if (nd.Attributes["id"] != null)
@@ -1065,9 +1066,9 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         [DeviceAction("StepUpRedValue")]
         public virtual void StepUpRedValue()
         {
-            // No clamping, so the result may leave the range of the conversion table used by
+            // Clamped to 255 so the result stays within the range of the conversion table used by
             // RedValue.
-            RedValueTarget = m_RedValue + StepDeltaRed;
+            RedValueTarget = Math.Min(m_RedValue + StepDeltaRed, 255);
         }
 
         /// <summary>
@@ -1076,8 +1077,8 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         [DeviceAction("StepDownRedValue")]
         public virtual void StepDownRedValue()
         {
-            // Can go below zero; no clamping is applied.
-            RedValueTarget = m_RedValue - StepDeltaRed;
+            // Stops at zero.
+            RedValueTarget = Math.Max(m_RedValue - StepDeltaRed, 0);
         }
 
         /// <summary>
@@ -1137,8 +1138,8 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         [DeviceAction("StepUpGreenValue")]
         public virtual void StepUpGreenValue()
         {
-            // No clamping; the result may leave the conversion table's range.
-            GreenValueTarget = m_GreenValue + StepDeltaGreen;
+            // Clamped to 255 so the result stays within the conversion table's range.
+            GreenValueTarget = Math.Min(m_GreenValue + StepDeltaGreen, 255);
         }
 
         /// <summary>
@@ -1147,8 +1148,8 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         [DeviceAction("StepDownGreenValue")]
         public virtual void StepDownGreenValue()
         {
-            // Can go below zero; no clamping is applied.
-            GreenValueTarget = m_GreenValue - StepDeltaGreen;
+            // Stops at zero.
+            GreenValueTarget = Math.Max(m_GreenValue - StepDeltaGreen, 0);
         }
 
         /// <summary>
@@ -1208,8 +1209,8 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         [DeviceAction("StepUpBlueValue")]
         public virtual void StepUpBlueValue()
         {
-            // No clamping; the result may leave the conversion table's range.
-            BlueValueTarget = m_BlueValue + StepDeltaBlue;
+            // Clamped to 255 so the result stays within the conversion table's range.
+            BlueValueTarget = Math.Min(m_BlueValue + StepDeltaBlue, 255);
         }
 
         /// <summary>
@@ -1218,8 +1219,8 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         [DeviceAction("StepDownBlueValue")]
         public virtual void StepDownBlueValue()
         {
-            // Can go below zero; no clamping is applied.
-            BlueValueTarget = m_BlueValue - StepDeltaBlue;
+            // Stops at zero.
+            BlueValueTarget = Math.Max(m_BlueValue - StepDeltaBlue, 0);
         }
 
         /// <summary>
