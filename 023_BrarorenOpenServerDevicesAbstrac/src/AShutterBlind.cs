@@ -33,7 +33,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         /// <summary>
         /// Actual command position of the shutter 
         /// </summary>
-        protected int m_CurrentPosition;
+        protected int m_CurrentPosition = -1;
 
         /// <summary>
         /// Minus one marks that no target has been set yet.
@@ -298,10 +298,9 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         /// </summary>
         protected override void InitializeDeviceProperties()
         {
-            // The position property starts from the target (minus one) rather than the current
-            // position.
+            // The position property starts from the current position.
             m_Properties = new DeviceProperties(this.m_Urn, BasicType.ShutterBlind, new Dictionary<string, object>()
-                {{ CURRENTPOSITION, m_PositionTarget}, 
+                {{ CURRENTPOSITION, m_CurrentPosition}, 
                 { "CurrentState", m_CurrentState}, 
                 { CURRENTINCLINATION, m_CurrentInclination}
                 }
