@@ -576,9 +576,10 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             // These purges run outside the lock and also run when no reading was added, so old
             // hours expire even while energy is unchanged.
             m_TypedProperties.FireEnergyHistoriesPropertyChanged();
-            // The baseline is updated even when the reading was skipped, so a zero reading becomes
-            // the next baseline and the next non-zero reading then counts in full.
-            m_LastEnergyValue = lastEnergyValue;
+            // The baseline is updated only for non-zero readings, so a zero reading leaves the
+            // previous baseline in place.
+            if (lastEnergyValue != 0)
+                m_LastEnergyValue = lastEnergyValue;
         }
 
         /// <summary>
