@@ -274,18 +274,17 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         protected virtual Int32 ConvertPercentageToFanLevel(Int32 percent)
         {
             // this could return from zero to maximum speed
-            Int32 fl = percent / (100 / MaximumSpeed);
-            // With MaximumSpeed 6, 100 / 6 is 16 in integer division, so 96 or 100 gives level 6
-            // and 50 gives 3 + 1 = 4.
-            if (fl == MaximumSpeed)
+            Int32 fl = (Int32)(percent / (100d / MaximumSpeed));
+            // With MaximumSpeed 6, 50 gives level 3 and 0 gives level 0; a remainder of up to
+            // 1 percent does not bump the level.
+            if (fl == MaximumSpeed || percent % (100d / MaximumSpeed) <= 1)
             {
                 // return the level
                 return fl;
             }
             else // return the next level (we want to round up not down)
             {
-                // This adds one even for exact multiples; for example, 32 gives level 3, and 0
-                // gives level 1.
+                // For example, 32 gives level 2.
                 return fl + 1;
             }
         }
