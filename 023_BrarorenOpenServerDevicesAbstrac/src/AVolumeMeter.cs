@@ -577,11 +577,14 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                 }
             }
 
+            lock (((ICollection)m_TypedProperties.EnergyHistories).SyncRoot)
+            {
             /*The following instructions remove all entries for which the date is before : now() - 24 hours OR after now().*/
             m_TypedProperties.EnergyHistories.RemoveAll (eHD => now - eHD.Date > TimeSpan.FromHours(24));
             // Entries dated after now are dropped as well. This can happen after the clock is set
             // back. Without this step they would stay in the 24-hour total and in the day filter.
             m_TypedProperties.EnergyHistories.RemoveAll(eHd => now < eHd.Date);
+            }
 
             m_TypedProperties.FireEnergyHistoriesPropertyChanged();
             // The baseline always moves to the new reading, even when it was 0 or nothing was
