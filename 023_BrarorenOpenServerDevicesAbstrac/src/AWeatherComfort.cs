@@ -203,8 +203,8 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         }
 
         /// <summary>
-        /// Target setters only store the field: no property update and no event fire here, unlike
-        /// the STFront setters.
+        /// Target setters share the field with the STFront setters and go through them, so the
+        /// property and sun tracking are updated on a target write.
         /// </summary>
         public virtual bool STFront1Target
         {
@@ -219,7 +219,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                 {
                     return;
                 }
-                m_STFront1 = value;
+                STFront1 = value;
             }
         }
 
@@ -236,7 +236,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                 {
                     return;
                 }
-                m_STFront2 = value;
+                STFront2 = value;
             }
         }
 
@@ -253,7 +253,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                 {
                     return;
                 }
-                m_STFront3 = value;
+                STFront3 = value;
             }
         }
 
@@ -270,7 +270,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                 {
                     return;
                 }
-                m_STFront4 = value;
+                STFront4 = value;
             }
         }
 
