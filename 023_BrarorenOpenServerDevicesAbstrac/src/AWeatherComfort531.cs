@@ -22,6 +22,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         public const string DEFAULT_SUNTRACKING_STATE = "XXXX";
 
         protected bool m_PresenceAbsence;
+        private bool m_PresenceAbsenceTarget;
         protected bool m_HeatProtection;
         protected bool m_HeatRecovery;
 
@@ -65,16 +66,16 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         {
             get
             {
-                return m_PresenceAbsence;
+                return m_PresenceAbsenceTarget;
             }
             set
             {
 
-                if(m_PresenceAbsence == value)
+                if(m_PresenceAbsenceTarget == value)
                 {
                     return;
                 }
-                m_PresenceAbsence = value;
+                m_PresenceAbsenceTarget = value;
             }
         }
 
