@@ -203,9 +203,6 @@ namespace Braroren.Framework.Messaging
 
                     } while (messages != null && messages.Count > 0);
                 } while (m_ContinueWhile);
-                // Not reached if TreatMessage throws or the thread is aborted, so
-                // StopMessageProcessing would then wait forever.
-                m_ThreadTerminated.Set();
             }
             catch (ThreadAbortException)
             {
@@ -214,6 +211,12 @@ namespace Braroren.Framework.Messaging
             catch (System.Exception ex)
             {
                 logger.Error("GetMessageProc Thread " + ex.Message, ex);
+            }
+            finally
+            {
+                // Also reached if TreatMessage throws or the thread is aborted, so
+                // StopMessageProcessing does not wait forever.
+                m_ThreadTerminated.Set();
             }
         }
 
