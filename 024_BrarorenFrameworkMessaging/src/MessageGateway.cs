@@ -55,6 +55,7 @@ namespace Braroren.Framework.Messaging
             /*  We MUST lock at subscribe lest a publisher raises
              * an event while we're actually subscribing */
             lock (locker)
+            lock (((ICollection)m_subscribedTypes).SyncRoot)
             {
                 if (!m_subscribers.Contains(subscriber))
                 {
@@ -92,6 +93,7 @@ namespace Braroren.Framework.Messaging
                         {
                             // We create a new queue and add it to the list of handled queues by the gateway
                             msgQueue = new MessageQueue(subscriber);
+                            msgQueue.QueueSize = m_queueSize;
                             m_messageQueues.Add(subscriber, msgQueue);
                             msgQueue.MessageOutofdated += new MessageOutofdatedEventHandler(OnMessageOutOfDateFromQueue);
                         }
@@ -108,6 +110,7 @@ namespace Braroren.Framework.Messaging
             List<Type> typesToRemove;
             MessageQueue msgQueue;
             lock (locker)
+            lock (((ICollection)m_subscribedTypes).SyncRoot)
             {
                 if (m_subscribers.Contains(subscriber))
                 {
@@ -160,8 +163,8 @@ namespace Braroren.Framework.Messaging
                     {
                         lock (((ICollection)m_subscribedTimeoutMessages).SyncRoot)
                         {
-                            // Add throws if the same message is fired twice while still tracked.
-                            m_subscribedTimeoutMessages.Add(gatewayMessage.Id, gatewayMessage);
+                            // A message fired again while still tracked replaces its previous entry.
+                            m_subscribedTimeoutMessages[gatewayMessage.Id] = gatewayMessage;
                             m_RaiseTimeOutThread.Set();
                         }
                     }
@@ -189,10 +192,9 @@ namespace Braroren.Framework.Messaging
                             {
                                 if (queue.Add(gatewayMessage))
                                 {
-                                    // Environment.TickCount wraps about every 24.9 days; with the
-                                    // Int32.MaxValue start value the difference is negative and
-                                    // never exceeds the limit.
-                                    if (queue.Owner.MessagesAskedMessageGateway != null && queue.Owner.MessagesAskedMessageGateway.Count > 0 && Environment.TickCount - queue.Owner.LastMessageTreatedTickCount > MAXIMUM_PERIOD_SINCE_LAST_TREATMESSAGE)
+                                    // Environment.TickCount wraps about every 24.9 days; the
+                                    // Int32.MaxValue start value means no message is being timed.
+                                    if (queue.Owner.MessagesAskedMessageGateway != null && queue.Owner.MessagesAskedMessageGateway.Count > 0 && queue.Owner.LastMessageTreatedTickCount != Int32.MaxValue && unchecked(Environment.TickCount - queue.Owner.LastMessageTreatedTickCount) > MAXIMUM_PERIOD_SINCE_LAST_TREATMESSAGE)
                                     {
                                         // Reset so the timeout event fires once per stall, not on
                                         // every later message.
@@ -420,9 +422,9 @@ namespace Braroren.Framework.Messaging
                 // needed to stop the prowler thread since it now waits for event
                 m_RaiseTimeOutThread.Set();
 
-                // Held under locker while waiting; blocks forever if the prowler thread died on an
-                // exception.
-                m_prowlerThreadStopped.WaitOne();
+                // Held under locker while waiting for the prowler thread to end.
+                if (m_prowlerThread != null)
+                    m_prowlerThread.Join();
             }
         }
 
@@ -443,12 +445,21 @@ namespace Braroren.Framework.Messaging
                 if (subscriber.CurrentMessageGatewayTreat != null && msg.Id != subscriber.CurrentMessageGatewayTreat.Id)
                 {
                     result++;
-                    OnMessageFiredBySubscriber(msg);
+                    MessageQueue queue;
+                    lock (((ICollection)m_messageQueues).SyncRoot)
+                    {
+                        if (m_messageQueues.TryGetValue(subscriber, out queue) && !queue.Add(msg) && MessageUnqueued != null)
+                        {
+                            MessageUnqueued(msg);
+                        }
+                    }
 
                 }
             }
 
             subscriber.RestartMessageProcessing();
+            // Wakes the new worker so the re-queued messages are treated without waiting for a new one.
+            subscriber.TreatMessages(null);
             return result;
         }
 
