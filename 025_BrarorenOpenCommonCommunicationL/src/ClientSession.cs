@@ -611,8 +611,8 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients
         /// <returns><see cref="SessionDetails"/>.</returns>
         public SessionDetails Ping()
         {
-            // Same early exit as GetPendingEvents.
-            if (m_SessionState == ConnectionState.Disconnected)
+            // A disconnected session still pings, so that a successful ping can reconnect it.
+            if (m_IceSessionPrx == null)
             {
                 return null;
             }
