@@ -70,7 +70,9 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Exceptions
 		/// <param name="context">The source and destination contextual information.</param>
 		protected BaseException(SerializationInfo info, StreamingContext context)
 			: base(info, context)
-		{ }
+		{
+			ErrorCode = (ErrorCode)info.GetValue("ErrorCode", typeof(ErrorCode));
+		}
 
 		/// <summary>
 		/// Sets the <see cref="SerializationInfo"/> with information about the exception.
@@ -80,6 +82,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Exceptions
 		public override void GetObjectData(SerializationInfo info, StreamingContext context)
 		{
 			base.GetObjectData(info, context);
+			info.AddValue("ErrorCode", ErrorCode, typeof(ErrorCode));
 		}
 	}
 }
