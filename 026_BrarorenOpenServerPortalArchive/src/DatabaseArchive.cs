@@ -234,7 +234,7 @@ namespace Braroren.Open.Server.Portal.Archive
 
                         //////////////////////////////////////////////////////
                         // Extract database                        
-                        unchunkedData = new byte[(stream.Position + (stream.Length - stream.Position)) - initalChunkSize];
+                        unchunkedData = new byte[stream.Length - stream.Position];
                         stream.Read(unchunkedData, 0, (int)(stream.Length - stream.Position));
                     }
 
