@@ -168,6 +168,7 @@ namespace Braroren.Open.Server.Engine.NotifierEngine
                 // This only signals each thread to exit; it does not wait for the threads to
                 // finish.
                 notifier.StopNotificationThread();
+                notifier.AddJournalMessageEvent -= OnAddJournalMessageEvent;
             }
             );
 
