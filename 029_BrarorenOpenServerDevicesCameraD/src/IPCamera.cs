@@ -340,6 +340,11 @@ namespace Braroren.Open.Server.Devices.CameraDevices
         private bool m_MissedCall;
 
         /// <summary>
+        /// Timer that sets MissedCall back to false. Kept referenced so it is not collected before it fires.
+        /// </summary>
+        private Timer m_MissedCallTimer;
+
+        /// <summary>
         /// Setting true starts a one-shot timer that sets this back to false after
         /// DELAY_UPDATE_MISSED_CALL (1000 ms), so a missed call stays visible for about one second.
         /// The reset runs on a thread-pool thread and goes through this same setter, so it also
@@ -368,7 +373,9 @@ namespace Braroren.Open.Server.Devices.CameraDevices
                     if (m_MissedCall)
                     {
                         //Start countdown to set back the value to false...
-                        new Timer
+                        if (m_MissedCallTimer != null)
+                            m_MissedCallTimer.Dispose();
+                        m_MissedCallTimer = new Timer
                         (
                             //The action to execute when x second has been ellapsed...
                             state => MissedCall = false,
