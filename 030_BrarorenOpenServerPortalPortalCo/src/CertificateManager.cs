@@ -247,6 +247,11 @@ namespace Braroren.Open.Server.Portal.PortalConnection
         private static extern int CertDeleteCertificateFromStore(
             IntPtr pCertContext);
 
+        // CertDuplicateCertificateContext
+        [DllImport("crypt32", EntryPoint = "CertDuplicateCertificateContext")]
+        private static extern IntPtr CertDuplicateCertificateContext(
+            IntPtr pCertContext);
+
         // CertGetCertificateContextProperty
         [DllImport("crypt32", EntryPoint = "CertGetCertificateContextProperty", SetLastError = true)]
         private static extern bool CertGetCertificateContextProperty(
@@ -993,7 +998,7 @@ namespace Braroren.Open.Server.Portal.PortalConnection
 
             while ((pCertContext = CertFindCertificateInStore(storePtr, X509_ASN_ENCODING, 0, CERT_FIND.CERT_FIND_SUBJECT_STR_A, subjectNameSubstring, pCertContext)) != IntPtr.Zero)
             {
-                contextPointers.Add(pCertContext);
+                contextPointers.Add(CertDuplicateCertificateContext(pCertContext));
             }
 
             contextPointers.ForEach(ptr => { if (CertDeleteCertificateFromStore(ptr) == 0) { logger.Error("Unable to delete a certificate from store " + store + " in location " + storeLocation + ". System result #" + Marshal.GetLastWin32Error()); } else { removedCertificates++; } });
@@ -1239,6 +1244,7 @@ namespace Braroren.Open.Server.Portal.PortalConnection
                         else
                         {
                             logger.Error("Unable to remove certificate from store " + attributeName + " remove by issuer " + removeByIssuer);
+                            break;
 
                         }
                     }
