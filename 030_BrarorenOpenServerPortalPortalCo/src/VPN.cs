@@ -1436,7 +1436,9 @@ namespace Braroren.Open.Server.Portal.PortalConnection
                 }
             }
 
-            if (wsAddresses != null)
+            if (wsAddresses != null && indexTunnelEndPont == -1)
+                logger.Error("No route found for VPN network " + VPN_ROUTE_DEST + ", web service routes not added.");
+            else if (wsAddresses != null)
             {
                 wsAddresses.ForEach(wsAddr =>
                 {
