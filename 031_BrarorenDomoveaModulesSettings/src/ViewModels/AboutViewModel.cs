@@ -326,6 +326,7 @@ namespace Braroren.Domovea.Modules.Settings.ViewModels
             CheckLocalUpdateCommand.RaiseCanExecuteChanged();
             DisconnectCommand.RaiseCanExecuteChanged();
             GetClientJournalCommand.RaiseCanExecuteChanged();
+            LaunchServerUpdateCommand.RaiseCanExecuteChanged();
         }
         #endregion
 
