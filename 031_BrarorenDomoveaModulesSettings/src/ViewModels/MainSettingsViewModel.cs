@@ -427,9 +427,8 @@ namespace Braroren.Domovea.Modules.Settings.ViewModels
         // Null when the profile's DefaultGroupId matches no group, leaving no group selected.
         SelectedGroup = Groups.FirstOrDefault(g => g.Id == m_CurrentProfile.DefaultGroupId);
         // The stored language is either "Auto" or a two-letter ISO code; "Auto" maps to the entry
-        // with a null culture. An unknown code yields null, which makes Save throw when it reads
-        // SelectedCulture.Culture.
-        SelectedCulture = (m_CurrentProfile.Language != "Auto") ? m_AvailableCultures.FirstOrDefault(c => c.Culture != null && c.Culture.TwoLetterISOLanguageName == m_CurrentProfile.Language) : m_AutoCulture;
+        // with a null culture. An unknown code falls back to the automatic entry.
+        SelectedCulture = (m_CurrentProfile.Language != "Auto") ? m_AvailableCultures.FirstOrDefault(c => c.Culture != null && c.Culture.TwoLetterISOLanguageName == m_CurrentProfile.Language) ?? m_AutoCulture : m_AutoCulture;
         SelectedTheme = m_CurrentProfile.Theme;
 
         TemperatureSensors.Clear();
@@ -530,10 +529,13 @@ namespace Braroren.Domovea.Modules.Settings.ViewModels
         if (SelectedCulture.Culture != null)
         {
           LocalizationService.ChangeCulture(SelectedCulture.Culture);
+          var appliedCulture = SelectedCulture.Culture;
           // Rebuilt after the culture change so the list entries, including the automatic one, are
           // recreated under the new culture. This replaces m_AutoCulture and the list items, so
-          // SelectedCulture still refers to an object no longer in Cultures.
+          // the selection is taken again from the rebuilt list.
           CreateAvailableCultures();
+          m_SelectedCulture = m_AvailableCultures.FirstOrDefault(c => c.Culture != null && c.Culture.TwoLetterISOLanguageName == appliedCulture.TwoLetterISOLanguageName);
+          RaisePropertyChanged(() => SelectedCulture);
         }
       }
     }
