@@ -30,6 +30,7 @@ namespace Braroren.Domovea.Modules.Settings.ViewModels
         private bool m_IsInitialized;
         private ProfileExtended m_CurrentProfile;
         private bool m_HasPendingChanges;
+        private bool m_IsReverting;
 
         private bool m_IsFavoriteButtonDisplayed;
         private bool m_IsDashboardButtonDisplayed;
@@ -329,9 +330,9 @@ namespace Braroren.Domovea.Modules.Settings.ViewModels
                 items++;
             }
 
-            // Before initialization this always returns true, so a profile with every button
-            // hidden still loads without a dialog.
-            if (this.m_IsInitialized && items < 2)
+            // Before initialization, and while reverting to the stored profile, this always
+            // returns true, so a profile with every button hidden still loads without a dialog.
+            if (this.m_IsInitialized && !this.m_IsReverting && items < 2)
             {
                 this.DialogBoxService.ShowInformation(OthersResources.UnsupportedFrameworkErrorTitle, SettingsResources.AtLeastOneMenuItem, null);
                 return false;
@@ -402,7 +403,15 @@ namespace Braroren.Domovea.Modules.Settings.ViewModels
 
         private void OnCancelProfileSettingsRequestEvent(object obj)
         {
-            this.InitializeProfile();
+            this.m_IsReverting = true;
+            try
+            {
+                this.InitializeProfile();
+            }
+            finally
+            {
+                this.m_IsReverting = false;
+            }
             // Cleared after InitializeProfile, because the reverting setters set the pending flag
             // again.
             this.m_HasPendingChanges = false;
