@@ -213,6 +213,7 @@ namespace Braroren.Domovea.Modules.Settings.ViewModels
 
                 m_IsDhcpEnabled = value;
                 this.RaisePropertyChanged(() => IsDhcpEnabled);
+                SetAddressCommand.RaiseCanExecuteChanged();
 
                 // force validator and appy panel refresh
                 SetNetworkConfigurationChanged();
