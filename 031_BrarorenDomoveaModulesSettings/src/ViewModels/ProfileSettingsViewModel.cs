@@ -169,8 +169,7 @@ namespace Braroren.Domovea.Modules.Settings.ViewModels
             // If the chosen theme differs from the theme stored in the profile, the panel does not
             // navigate back after the save.
             var currentTheme = ThemeManager.CurrentTheme == "Dark" ? GraphicalTheme.Dark : GraphicalTheme.Light;
-            if (currentTheme != m_ProfileService.CurrentProfile.Theme)
-                m_IsNavigateBackRequired = false;
+            m_IsNavigateBackRequired = currentTheme == m_ProfileService.CurrentProfile.Theme;
 
             // Each manager writes its values into the current profile. This must finish before
             // SaveProfileAsync persists that profile, or their edits are not included.
@@ -224,6 +223,9 @@ namespace Braroren.Domovea.Modules.Settings.ViewModels
 
         private void OnGetProfileByIdCompleted(GenericAsyncServiceResult<Business.Profiles.Model.ProfileExtended> response)
         {
+            if (response.IsFaulted)
+                return;
+
             ThreadingHelper.ExecuteOnUiThread(() =>
                 {
                     // Switching the current profile runs on the UI thread because it can update
