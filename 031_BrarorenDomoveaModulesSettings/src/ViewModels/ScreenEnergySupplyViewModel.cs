@@ -249,6 +249,9 @@ namespace Braroren.Domovea.Modules.Settings.ViewModels
         private void OnCurrentUserProfileChangedEvent(ProfileExtended profile)
         {
             Initialize();
+            RaisePropertyChanged(() => SelectedHibernateDelay);
+            RaisePropertyChanged(() => SelectedScreenExtinctionDelay);
+            RaisePropertyChanged(() => SelectedScreenSaverDelay);
             // A profile switch drops any unsaved edits made for the previous profile.
             m_HasPendingChanges = false;
         }
