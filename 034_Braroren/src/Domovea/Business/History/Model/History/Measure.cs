@@ -309,7 +309,7 @@ namespace Braroren.Domovea.Business.History.Model.History
                             // Shifts the reference to the same weekday as the current day, e.g.
                             // current Monday and reference Wednesday gives an offset of 2, moving
                             // back to Monday.
-                            int dayOfWeekOffset = (int)referenceDate.DayOfWeek - (int)current1.DayOfWeek;
+                            int dayOfWeekOffset = ((int)referenceDate.DayOfWeek - (int)current1.DayOfWeek + 7) % 7;
 
                             referenceDate = referenceDate.AddDays(-dayOfWeekOffset);
                         }
