@@ -70,6 +70,7 @@ namespace Braroren.Domovea.Business.History.Model.WithTariff
 			// Both ends are inclusive, so a reading exactly at EndDate falls in this hour as well
 			// as possibly the next one.
 			Values = data.Where(pair => pair.Key >= BeginDate && pair.Key <= EndDate)
+				.OrderBy(pair => pair.Key)
 				.Select(pair =>
 				        {
 				        	var o = new HistoryValueWithTariffData(pair.Key, pair.Value, Calculator);
