@@ -281,6 +281,8 @@ namespace Braroren.Domovea.Business.History.Model.WithTariff
 		/// </summary>
 		public void Invalidate()
 		{
+			this.m_InternalCost = null;
+
 			if (this.m_IsInValidated)
 			{
 				return;
@@ -345,8 +347,8 @@ namespace Braroren.Domovea.Business.History.Model.WithTariff
 
 					var tariffId = int.Parse(tariffAttribute.Value, CultureInfo.InvariantCulture);
 					var value = base.Calculator.Deserialize(valueAttribute.Value);
-					// The allowed styles accept no sign, so a negative cost fails to parse.
-					var cost = double.Parse(costAttribute.Value, NumberStyles.AllowDecimalPoint | NumberStyles.AllowThousands, CultureInfo.InvariantCulture);
+					// The allowed styles accept a leading sign, so a negative cost parses.
+					var cost = double.Parse(costAttribute.Value, NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint | NumberStyles.AllowThousands, CultureInfo.InvariantCulture);
 
 					var tariff = this.CostByTariffs.SingleOrDefault(item => item.TariffId == tariffId);
 
