@@ -21,7 +21,7 @@ namespace Braroren.Domovea.Business.History.Utils
                     break;
 
                 case HistoryPeriod.Day:
-                    date = currentDate;
+                    date = currentDate.Date;
                     break;
 
                 case HistoryPeriod.Last7Days:
@@ -98,6 +98,9 @@ namespace Braroren.Domovea.Business.History.Utils
 
             switch (period)
             {
+                case HistoryPeriod.Hour:
+                    return beginDate.Date.AddHours(beginDate.Hour).AddMinutes(59).AddSeconds(59);
+
                 case HistoryPeriod.Day:
                     endDate = beginDate.Date;
                     break;
@@ -125,7 +128,7 @@ namespace Braroren.Domovea.Business.History.Utils
                     break;
             }
 
-            // Every branch lands on midnight of the last day, and this makes the end the last
+            // Every other branch lands on midnight of the last day, and this makes the end the last
             // second of that day. Month uses DaysInMonth so 28 to 31 day months all end correctly.
             return endDate.AddHours(23).AddMinutes(59).AddSeconds(59);
         }
