@@ -139,9 +139,12 @@ namespace Braroren.Domovea.Business.Sip
 
         public override int GetHashCode()
         {
-            // The reference hash does not match Equals, so two equal tones can land in different
-            // hash buckets.
-            return base.GetHashCode();
+            // The hash follows Equals: Uri tones hash by OriginalString, path tones by path.
+            if (this.IsRingToneUri)
+            {
+                return RingToneUri.OriginalString.GetHashCode();
+            }
+            return RingTonePath != null ? RingTonePath.GetHashCode() : 0;
         }
 
         public void SetTitle(String fullPath)
