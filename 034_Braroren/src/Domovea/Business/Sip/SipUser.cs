@@ -227,8 +227,13 @@ namespace Braroren.Domovea.Business.Sip
 
         public override int GetHashCode()
         {
-            // The reference hash does not match IsSame-based Equals.
-            return base.GetHashCode();
+            // The hash uses the same fields as IsSame-based Equals.
+            string displayName = this.DisplayName;
+            string login = this.Login;
+            unchecked
+            {
+                return ((displayName == null ? 0 : displayName.GetHashCode()) * 397) ^ (login == null ? 0 : login.GetHashCode());
+            }
         }
     }
 }
