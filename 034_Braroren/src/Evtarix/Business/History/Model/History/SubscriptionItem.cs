@@ -148,9 +148,9 @@ namespace Braroren.Evtarix.Business.History.Model.History
             {
                 return TariffChanges[date];
             }
-            // Takes the first change after the date, falling back to the current tariff when none
-            // comes after it.
-            KeyValuePair<DateTime, TariffItem> kvp = TariffChanges.FirstOrDefault(change => change.Key > date);
+            // Takes the latest change on or before the date, falling back to the current tariff when
+            // none comes before it.
+            KeyValuePair<DateTime, TariffItem> kvp = TariffChanges.LastOrDefault(change => change.Key <= date);
             // A default pair has a null value and MinValue key, so this detects "no match".
             if (!kvp.Equals(default(KeyValuePair<DateTime, TariffItem>)))
             {
@@ -296,8 +296,8 @@ namespace Braroren.Evtarix.Business.History.Model.History
             foreach (KeyValuePair<DateTime, TariffItem> change in relevantChanges)
             {
                 // A change strictly before the day's start sets the starting tariff; a change at
-                // exactly midnight is kept as its own entry.
-                if (change.Key < day)
+                // exactly midnight sets it as well.
+                if (change.Key < day || change.Key == day.Date)
                 {
                     activeTariff = change.Value;
                 }
