@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq.Expressions;
 using Braroren.Domovea.Business.HouseConfig.Common;
 using System.Xml.Linq;
@@ -65,11 +66,11 @@ namespace Braroren.Evtarix.Business.HouseConfig.Models
 				return;
 			base.Load(node);
 			// Id and Cost are parsed straight into their fields, bypassing the setters, so no
-			// change notification fires for them. Unparsable text gives 0. Double.TryParse uses
-			// the current culture, so the decimal separator must match it.
+			// change notification fires for them. Unparsable text gives 0. Cost is parsed with
+			// the invariant culture, so the decimal separator is a dot whatever the current culture.
 			Int32.TryParse(GetElementAttribute(node, "Id"), out m_Id);
 			Name = GetElementAttribute(node, "Name");
-			Double.TryParse(GetElementAttribute(node, "Cost"), out m_Cost);
+			Double.TryParse(GetElementAttribute(node, "Cost"), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out m_Cost);
 
 		}
 		#endregion
