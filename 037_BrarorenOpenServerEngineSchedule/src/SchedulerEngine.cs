@@ -361,7 +361,8 @@ namespace Braroren.Open.Server.Engine.SchedulerEngine
                 {
                     // Tasks loaded here are added without the lock, before the scheduler thread
                     // exists; the list is sorted once at the end instead of per item.
-                    m_RegisteredTasks.Add(new CyclicTask(cyclicTrigger));
+                    if (cyclicTrigger.CyclicDelay != TimeSpan.Zero)
+                        m_RegisteredTasks.Add(new CyclicTask(cyclicTrigger));
                 });
 
                 // Load all Scheduled tasks
@@ -410,6 +411,8 @@ namespace Braroren.Open.Server.Engine.SchedulerEngine
                                 m_Longitude = source.Longitude;
                                 m_Latitude = source.Latitude;
 
+                                lock (((ICollection)m_RegisteredTasks).SyncRoot)
+                                {
                                 m_RegisteredTasks.ForEach(scheduledTask =>
                                 {
                                     if (scheduledTask is ScheduledTask)
@@ -434,6 +437,9 @@ namespace Braroren.Open.Server.Engine.SchedulerEngine
                                         }
                                     }
                                 });
+
+                                m_RegisteredTasks.Sort();
+                                }
                             }
                         }
                         break;
