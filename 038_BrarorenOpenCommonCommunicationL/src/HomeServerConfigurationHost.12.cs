@@ -299,6 +299,8 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketConfigurationHost
             {
                 // A sequenceId of zero or below changes nothing and returns the
                 // default-constructed error contract.
+                lock (m_DeviceEngine)
+                {
                 if (sequenceId > 0)
                 {
                     // A null list throws here and comes back as a converted error, so an empty
@@ -367,6 +369,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketConfigurationHost
                                 break;
                         }
                     }
+                }
                 }
             }
             catch (Exception exc)
