@@ -514,8 +514,8 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketConfigurationHost
                     case ExportState.ERROR_RESTORE:
                         contract = new ErrorDataContract(ErrorCode.UNKNOWN_ERROR);
                         break;
-                    // This case leaves the default contract in place.
                     case ExportState.ERROR_MISSING_TAG:
+                        contract = new ErrorDataContract(ErrorCode.BACKUP_MISSING_TAG);
                         break;
                 }
             }
