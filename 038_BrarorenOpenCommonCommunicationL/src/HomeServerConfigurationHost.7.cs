@@ -95,6 +95,9 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketConfigurationHost
                         case ExportState.BADSESSION:
                             error = new ErrorDataContract(ErrorCode.ERR_BADSESSION);
                             break;
+                        case ExportState.ERROR:
+                            error = new ErrorDataContract(ErrorCode.ERR_UNKNOWN);
+                            break;
                         // IGNORED_ERROR is still reported to the client as ERR_UNKNOWN.
                         case ExportState.IGNORED_ERROR:
                             error = new ErrorDataContract(ErrorCode.ERR_UNKNOWN);
@@ -150,8 +153,8 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketConfigurationHost
         }
 
         /// <summary>
-        /// Closes an archive session with the given action. The error starts as null, and only the
-        /// OK, BADSESSION and NOFILE states are mapped.
+        /// Closes an archive session with the given action. The error starts as null, and the OK,
+        /// BADSESSION, NOFILE, ERROR, SQLEXCEPTION and IGNORED_ERROR states are mapped.
         /// </summary>
         public ErrorDataContract EndArchiveSession(Guid ID, ArchiveSessionOperation action)
         {
@@ -163,6 +166,13 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketConfigurationHost
                     ExportState res = m_DeviceEngine.HomeServer.EndArchiveSession(ID, action);
                     switch (res)
                     {
+                        case ExportState.ERROR:
+                        case ExportState.IGNORED_ERROR:
+                            error = new ErrorDataContract(ErrorCode.ERR_UNKNOWN);
+                            break;
+                        case ExportState.SQLEXCEPTION:
+                            error = new ErrorDataContract(ErrorCode.ERR_SQLEXCEPTION);
+                            break;
                         case ExportState.OK:
                             error = new ErrorDataContract(ErrorCode.NO_ERR);
                             break;
