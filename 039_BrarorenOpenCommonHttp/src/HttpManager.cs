@@ -70,13 +70,18 @@ namespace Braroren.Open.Common.Http
         }
 
         /// <summary>
-        /// Clears only the local list; processors stay registered in AHttpHandler and keep serving
-        /// requests.
+        /// Unregisters the processors this manager added from AHttpHandler and clears the local
+        /// list.
         /// </summary>
         public void Stop()
         {
             lock (((ICollection)m_Processors).SyncRoot)
             {
+                foreach (var processor in m_Processors)
+                {
+                    AHttpHandler.UnregisterProcessor(processor);
+                }
+
                 m_Processors.Clear();
             }
         }
