@@ -60,8 +60,7 @@ namespace Braroren.Open.Common.Http.Processors
 			ISerializer serializer = SerializerAccessor.GetSerializer<HouseStatusHttpBO>(serializationType);
 			result = serializer.Serialize(itemsHttp);
 
-			// Both lists are emptied once the result string exists; items is the same list
-			// ConvertBOtoHttp appended to.
+			// Both lists are emptied once the result string exists.
 			if (items != null)
 			{
 				items.Clear();
@@ -100,6 +99,15 @@ namespace Braroren.Open.Common.Http.Processors
 
 			// get all house statuses
 			var items = m_TimeProgramEngine.GetAllHouseStatuses(true);
+			// A status counts as missing when no item carries its id; each one gets an entry with
+			// no programs, so every known status appears once in the full list even if the engine
+			// returned no schedule for it.
+			if (items != null)
+			{
+				List<HouseStatus> houseStatuses = m_SequenceEngine.GetHouseStatuses();
+				List<HouseStatus> missingStatuses = (from x in houseStatuses where items.Count(h => h.Id == x.Id) == 0 select x).ToList();
+				items.AddRange(ConvertHouseStatustoBO(missingStatuses));
+			}
 			// Skip is applied before Take, so skip=2 and take=3 over ten statuses returns the
 			// third to fifth; either value may be given alone, and with neither the full list is
 			// returned.
@@ -115,7 +123,14 @@ namespace Braroren.Open.Common.Http.Processors
 		{
 			List<int> ids = IntegerStringSplitter.ConvertIdsWithoutDuplicates(id);
 			//get house statuses based on ids
-			return m_TimeProgramEngine.GetHouseStatusesByIds(ids, true);
+			var items = m_TimeProgramEngine.GetHouseStatusesByIds(ids, true);
+			// A requested status with no schedule still gets an entry with no programs.
+			if (items != null)
+			{
+				List<HouseStatus> missingStatuses = (from x in m_SequenceEngine.GetHouseStatuses() where ids.Contains(x.Id) && items.Count(h => h.Id == x.Id) == 0 select x).ToList();
+				items.AddRange(ConvertHouseStatustoBO(missingStatuses));
+			}
+			return items;
 		}
 		public string PostProcess(List<string> parameters, Dictionary<string, string> queries, string body, SerializationMode serializationType)
 		{
@@ -228,14 +243,8 @@ namespace Braroren.Open.Common.Http.Processors
 				return null;
 			//convert bo to http
 			List<HouseStatus> houseStatuses = m_SequenceEngine.GetHouseStatuses();
-			// A status counts as missing when no item carries its id; each one gets an entry with
-			// no programs, so every known status appears once in the output even if the engine
-			// returned no schedule for it.
-			List<HouseStatus> missingStatuses = (from x in houseStatuses where items.Count(h => h.Id == x.Id) == 0 select x).ToList();
-			items.AddRange(ConvertHouseStatustoBO(missingStatuses));
 			// First throws if an item's id is absent from the sequence engine's statuses, so the
-			// null checks in the per-item overload never see a null from here. Mutates the
-			// caller's list, which GetProcess clears afterwards.
+			// null checks in the per-item overload never see a null from here.
 			return items.ConvertAll(item => ConvertBOtoHttp(item, houseStatuses.First(hs => hs.Id == item.Id)));
 		}
 		private HouseStatusHttpBO ConvertBOtoHttp(HouseStatusProgramsWithDataBO item, HouseStatus houseStatus)
