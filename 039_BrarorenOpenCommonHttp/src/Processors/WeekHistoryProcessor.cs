@@ -138,10 +138,9 @@ namespace Braroren.Open.Common.Http.Processors
             }
             else if (toDate.HasValue)
             {
-                // With only todate given, the range starts at the current time, so a todate in the
-                // past gives a range whose start is after its end. Example: now 2 p.m., todate
-                // noon gives start 2 p.m., end noon.
-                return m_TimeProgramEngine.GetWeekHistoriesByWeekModelIdAndDates(int.Parse(idWeekModel), DateTime.Now, toDate.Value);
+                // With only todate given, the range has no start, so every entry up to and
+                // including todate is returned.
+                return m_TimeProgramEngine.GetWeekHistoriesByWeekModelId(int.Parse(idWeekModel)).FindAll(t => t.HistoryDate <= toDate);
             }
             else if (sinceDate.HasValue)
             {
