@@ -802,9 +802,9 @@ namespace Braroren.Open.Common.Http.Serializers
                 TARIFF_SERIALIZER.AppendFormat(FORMAT_NUMBER_COMMA, "Id", tariff.Id);
                 TARIFF_SERIALIZER.AppendFormat(FORMAT_STRING_COMMA, "Name", tariff.Name);
                 // Cost and Consumption are inserted unquoted through AppendFormat, which uses the
-                // current culture for the number text.
-                TARIFF_SERIALIZER.AppendFormat(FORMAT_NUMBER_COMMA, "Cost", tariff.Cost);
-                TARIFF_SERIALIZER.AppendFormat(FORMAT_NUMBER, "Consumption", tariff.Consumption);
+                // invariant culture for the number text.
+                TARIFF_SERIALIZER.AppendFormat(CultureInfo.InvariantCulture, FORMAT_NUMBER_COMMA, "Cost", tariff.Cost);
+                TARIFF_SERIALIZER.AppendFormat(CultureInfo.InvariantCulture, FORMAT_NUMBER, "Consumption", tariff.Consumption);
                 TARIFF_SERIALIZER.Append("}");
 
                 return TARIFF_SERIALIZER.ToString();
