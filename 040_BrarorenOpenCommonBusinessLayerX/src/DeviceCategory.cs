@@ -76,14 +76,14 @@ namespace Braroren.Open.Common.BusinessLayer.XmlDevicesMetaData
         #region public methods
         /// <summary>
         /// Orders by DisplayOrder. Both values must parse as integers, or int.Parse throws. When
-        /// the other value is not above zero, or is larger, or the other object is null or not a
+        /// the other value is larger, or the other object is null or not a
         /// category, the result is -1. For example, 3 against 5 gives -1, 5 against 5 gives 0, and
-        /// 5 against 0 gives -1.
+        /// 5 against 0 gives 1.
         /// </summary>
         public int CompareTo(object obj)
         {
 
-            if (obj != null && obj is DeviceCategory && int.Parse(((DeviceCategory)obj).DisplayOrder) > 0)
+            if (obj != null && obj is DeviceCategory)
             {
                 if (int.Parse(this.m_DisplayOrder) > int.Parse(((DeviceCategory)obj).DisplayOrder))
                 {
