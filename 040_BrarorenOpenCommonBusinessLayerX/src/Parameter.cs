@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using System.Text;
+using System.Security;
 using Braroren.Framework.Validators.Validator;
 using System.Text.RegularExpressions;
 
@@ -237,17 +238,17 @@ namespace Braroren.Open.Common.BusinessLayer.XmlDevicesMetaData
         #region Public Methods
 
         /// <summary>
-        /// Writes the value without XML escaping, so a value containing '&lt;' or '&amp;' produces
-        /// malformed XML.
+        /// Writes the id and value with XML escaping, so markup characters such as '&lt;' or
+        /// '&amp;' are kept as text.
         /// </summary>
         public string GetXmlParameter()
         {
             StringBuilder xml = new StringBuilder();
             xml.Append("<Parameter id=\"");
-            xml.Append(m_ID);
+            xml.Append(SecurityElement.Escape(m_ID));
             xml.Append("\">");
             xml.Append("<Value>");
-            xml.Append(m_ParameterValue);
+            xml.Append(SecurityElement.Escape(m_ParameterValue));
             xml.Append("</Value>");
             xml.Append("</Parameter>");
             return xml.ToString();
@@ -262,13 +263,13 @@ namespace Braroren.Open.Common.BusinessLayer.XmlDevicesMetaData
         #region Private Methods
         /// <summary>
         /// Null or empty values are accepted without checking. A validator name that is not in the
-        /// list also accepts anything. A null m_Validator makes ContainsKey throw.
+        /// list also accepts anything, as does a null m_Validator.
         /// </summary>
         private string ValidateParameter(string parameter)
         {
             if (!String.IsNullOrEmpty(parameter))
             {
-                if (RegularExpressions.RegExList.ContainsKey(m_Validator))
+                if (m_Validator != null && RegularExpressions.RegExList.ContainsKey(m_Validator))
                 {
                    
                     Regex regex = new Regex(RegularExpressions.RegExList[m_Validator]);
