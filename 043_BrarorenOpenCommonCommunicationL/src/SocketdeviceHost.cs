@@ -138,10 +138,9 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketdeviceHost
                     // instead of null.
                     if (_returnValue.Stream == null)
                     {
-                        // A missing stream makes the method return null instead of a result with
-                        // an Error set, so callers must check for null before reading Error. The
-                        // lock is released on this early return.
-                        return null;
+                        // A missing stream is reported through the catch below, so the caller
+                        // gets a result with Error set. The lock is released when this throws.
+                        throw new InvalidOperationException("Resource stream not found");
                     }
                 }
 
@@ -680,8 +679,11 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketdeviceHost
                     SequenceStateData _sequenceState;
                     // The mode is read from the device for each sequence instead of from the
                     // sequence object, which is where GetSequences takes it.
-                    _sequenceMode = m_device.GetSequenceMode(_sequence.ID);
-                    _sequenceState = m_device.GetSequenceState(_sequence.ID);
+                    lock (m_device)
+                    {
+                        _sequenceMode = m_device.GetSequenceMode(_sequence.ID);
+                        _sequenceState = m_device.GetSequenceState(_sequence.ID);
+                    }
                     // A sequence whose state is null is skipped rather than failing the whole
                     // list. Only sequences whose status exactly matches the requested one are
                     // returned.
