@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Xml;
@@ -102,7 +103,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                                                     localvarriable = Int32.Parse(node["Value"].InnerText);
                                                     break;
                                                 case AttributeTypeEnum.Double:
-                                                    localvarriable = Double.Parse(node["Value"].InnerText);
+                                                    localvarriable = Double.Parse(node["Value"].InnerText, CultureInfo.InvariantCulture);
                                                     break;
                                                 case AttributeTypeEnum.DeviceReadingIndication:
                                                     localvarriable = (DeviceReadingIndication)Enum.Parse(typeof(DeviceReadingIndication), node["Value"].InnerText, true);
