@@ -56,8 +56,8 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         }
 
         /// <summary>
-        /// Setting Tariff both sends an order on the bus and stores the value, so setting it from a
-        /// bus notification also sends that value back on the target address.
+        /// Setting Tariff both sends an order on the bus and stores the value; bus notifications
+        /// store through base.Tariff so they are not sent back on the target address.
         /// </summary>
         public override byte Tariff
         {
@@ -107,8 +107,8 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         // assignment replaces it.
                         oldTariff = Tariff;
                         // Only the first payload byte is used. Example: payload 02 sets the tariff
-                        // to 2 and also sends 2 on the target address.
-                        this.Tariff = knxMessage.MessageObjects[0];
+                        // to 2 without sending anything on the target address.
+                        base.Tariff = knxMessage.MessageObjects[0];
                      
                         FirePropertyChangedEvent("TariffStatus", m_Tariff, knxMessage.MessageType);
 
