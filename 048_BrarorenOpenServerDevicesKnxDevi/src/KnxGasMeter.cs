@@ -91,7 +91,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         this.FirePropertyChangedEvent("Flow", m_Flow, knxMessage.MessageType);
                     }
                 }
-                else if (knxMessage.GroupAddress == m_CountValueAddress)
+                else if (knxMessage.GroupAddress == m_CountValueAddress && knxMessage.MessageObjects != null)
                 {
                     if (IsPulseMeter)
                     {
