@@ -639,13 +639,14 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             int hourToSend = 0, minutesToSend = 0, secondsToSend = 0;
             try
             {
-                // A four-part value (d:hh:mm:ss) passes the length check below but is never
-                // parsed, so its hour, minute and second stay 0 and midnight is sent.
-                if (splitedValue.Length == 3)
+                // A four-part value (d:hh:mm:ss) takes its hour, minute and second from the last
+                // three parts; the day part is not used here.
+                if (splitedValue.Length == 3 || splitedValue.Length == 4)
                 {
-                    hourToSend = int.Parse(splitedValue[0], NumberStyles.Any, NumberFormatInfo.InvariantInfo);
-                    minutesToSend = int.Parse(splitedValue[1], NumberStyles.Any, NumberFormatInfo.InvariantInfo);
-                    secondsToSend = int.Parse(splitedValue[2], NumberStyles.Any, NumberFormatInfo.InvariantInfo);
+                    int offset = splitedValue.Length - 3;
+                    hourToSend = int.Parse(splitedValue[offset], NumberStyles.Any, NumberFormatInfo.InvariantInfo);
+                    minutesToSend = int.Parse(splitedValue[offset + 1], NumberStyles.Any, NumberFormatInfo.InvariantInfo);
+                    secondsToSend = int.Parse(splitedValue[offset + 2], NumberStyles.Any, NumberFormatInfo.InvariantInfo);
                 }
             }
             catch (Exception)
@@ -653,7 +654,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                 LOGGER.Info("KnxGenericDevice impossible to convert the value " + value + " - Format value must be hh:mm:ss or d:hh:mm:ss");
                 return false;
             }
-            // The range check also runs for lengths other than 3, where all parts are still 0. It
+            // The range check also runs for lengths other than 3 or 4, where all parts are still 0. It
             // is the length clause that rejects those inputs.
             if (hourToSend >= 24 || hourToSend < 0 || minutesToSend >= 60 ||
                 minutesToSend < 0 || secondsToSend >= 60 || secondsToSend < 0
