@@ -295,12 +295,13 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                     {
                         HeatingCoolingMode oldHeatingCoolingModeValue = HeatingCoolingModeUpdate;
 
-                        // Only Automatic and Heating are stored. Any other value is logged at
+                        // Only Automatic, Heating and Cooling are stored. Any other value is logged at
                         // debug level, and the unchanged mode is still announced.
                         switch ((HeatingCoolingMode)knxMessage.MessageObjects[0])
                         {
                             case HeatingCoolingMode.Automatic:
                             case HeatingCoolingMode.Heating:
+                            case HeatingCoolingMode.Cooling:
                                 HeatingCoolingModeUpdate = (HeatingCoolingMode)knxMessage.MessageObjects[0];
 
                                 break;
