@@ -27,5 +27,11 @@ namespace HomeAutomation.Tests.Controllers
         {
             Assert.Empty(CameraUtils.GetSnapShot(m_Url + "image.jpg", "admin", "wrong", 3000));
         }
+
+        [Fact]
+        public void AnOrderSentOnAPlainSocketGetsTheCameraReply()
+        {
+            Assert.StartsWith("HTTP/1.1 401", CameraUtils.SocketSendReceive(m_Url + "ptz?move=left"));
+        }
     }
 }

@@ -61,5 +61,22 @@ namespace HomeAutomation.Tests.Data
             XElement removed = serializer.UpdateSerializedSection(ElementTypeFlags.Sequences, section, sequence, ChangeActionEvent.Update);
             Assert.Empty(removed.Elements("Sequence"));
         }
+
+        [Fact]
+        public void EditingTheTimeProgramsReplacesTheSerializedOnes()
+        {
+            var serializer = new BOSerializer();
+            var section = new XElement("TimePrograms",
+                new XElement("Programs", new XElement("Program", new XAttribute("Id", 1), new XAttribute("Name", "old"), new XAttribute("Description", ""), new XAttribute("Icon", "i"))),
+                new XElement("WeekModels"));
+            var timePrograms = new PortalTimeProgramBO
+            {
+                Programs = new System.Collections.Generic.List<PortalProgramBO> { new PortalProgramBO { Id = 1, Name = "new", Description = "", Icon = "i" } },
+                WeekModels = new System.Collections.Generic.List<PortalWeekModelBO>()
+            };
+
+            XElement edited = serializer.UpdateSerializedSection(ElementTypeFlags.TimePrograms, section, timePrograms, ChangeActionEvent.Update);
+            Assert.Equal("new", (string)Assert.Single(edited.Descendants("Program")).Attribute("Name"));
+        }
     }
 }

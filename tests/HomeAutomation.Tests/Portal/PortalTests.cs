@@ -41,6 +41,21 @@ namespace HomeAutomation.Tests.Portal
         }
 
         [Fact]
+        public void PublishOfSomeSectionsLeavesTheOthersOut()
+        {
+            var server = PortalFixture.Server;
+            PortalFixture.NewDataLayer();
+            PortalManagerEngine engine = StartedEngine();
+            int before = server.Publications.Count;
+
+            Assert.Equal(PublishState.Succeeded, engine.Publish(ElementTypeFlags.Devices | ElementTypeFlags.Cameras));
+            Assert.Contains("<Cameras", server.Publications[before]);
+            Assert.DoesNotContain("<Sequences", server.Publications[before]);
+            Assert.DoesNotContain("<Groups", server.Publications[before]);
+            engine.Stop();
+        }
+
+        [Fact]
         public void BackupsAreListedAndANameIsTakenOnce()
         {
             var server = PortalFixture.Server;
