@@ -144,5 +144,25 @@ namespace HomeAutomation.Tests.Client
             Assert.Equal(18, day.Value, 6);   // (min + max) / 2
             Assert.Equal(19, week.Value, 6);  // the mean of the days' values
         }
+
+        [Fact]
+        public void AWeekAskedFromMidWeekHoldsTheHistoryThatEndedBeforeThatDay()
+        {
+            // The first history closes on Wednesday when the second starts; the week is asked from Thursday.
+            DevicePropertyBO property = DALAccessor.Instance.DataLayer.AddDeviceProperty("Temperature", MeasureDataType.Temperature, "urn:client:midweek", 0, false, 0, null,
+                DateTime.Now, MeasureType.SlowCounter, TimeSpan.Zero, 1048576, true, TimeSpan.FromDays(365), DateTime.Now, null, MeasureSavePolicy.Basic, 0, 0);
+            var first = DALAccessor.Instance.DataLayer.AddMeasureHistory(property.ID, new DateTime(2020, 3, 2));
+            DALAccessor.Instance.DataLayer.SetMeasureHistoryData(first.ID, DataZipper.ZipData(System.Text.Encoding.UTF8.GetBytes("<H id=\"" + property.ID
+                + "\" dT=\"System.Double\"><Mo d=\"03/2020\"><D d=\"3\">3600|18;7200|22</D></Mo></H>")));
+            var second = DALAccessor.Instance.DataLayer.AddMeasureHistory(property.ID, new DateTime(2020, 3, 4));
+            DALAccessor.Instance.DataLayer.SetMeasureHistoryData(second.ID, DataZipper.ZipData(System.Text.Encoding.UTF8.GetBytes("<H id=\"" + property.ID
+                + "\" dT=\"System.Double\"><Mo d=\"03/2020\"><D d=\"4\">3600|16;7200|19;10800|20</D></Mo></H>")));
+            var service = new HistoryWrapperService(new EventAggregator(), m_Session, Quiet.Of<IHistoryCacheService>(), Quiet.Of<IDeviceWrapperService>());
+
+            service.InitializeHistoryData();
+            TemperatureHistoryWeekItem week = service.GetTemperatureHistoryWeekItem("urn:client:midweek", new DateTime(2020, 3, 5));
+
+            Assert.Equal(19, week.Value, 6);  // Tuesday's 20 and Wednesday's 18
+        }
     }
 }

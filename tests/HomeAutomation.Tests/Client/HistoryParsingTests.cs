@@ -55,6 +55,18 @@ namespace HomeAutomation.Tests.Client
         }
 
         [Fact]
+        public void ACostChangeAtAClockTimeWithMillisecondsIsReadBack()
+        {
+            string tariffId;
+            SortedDictionary<DateTime, double> read = TariffParseHelper.Parse(TariffParseHelper.Generate(7, new SortedList<DateTime, double>
+            {
+                { new DateTime(2020, 3, 5, 12, 0, 0, 500), 0.20 }
+            }), out tariffId);
+
+            Assert.Equal(0.20, Assert.Single(read, change => change.Key == new DateTime(2020, 3, 5, 12, 0, 0)).Value, 6);
+        }
+
+        [Fact]
         public void DaysThatAreNotDoublesOrNotInTheMonthAreDropped()
         {
             Measure measure = EnergyMeasure(0.10, 0.10);
