@@ -114,6 +114,27 @@ namespace HomeAutomation.Tests.Client
         }
 
         [Fact]
+        public void TheHouseStatusReadFromTheServerIsTheOneReadAgainAfterwards()
+        {
+            var automation = m_Client.Session.Session.AutomationServant;
+            automation.SetHouseStatus(ClientEnums.HouseStatus.Night);
+            try
+            {
+                var service = new AutomationWrapperService(m_Client.Session, m_Client.Devices, m_Client.Clock, m_Client.Server);
+                var read = ClientEnums.HouseStatus.AtHome;
+
+                Assert.Equal(ClientEnums.HouseStatus.Night, service.GetHouseStatus());
+                service.GetHouseStatusAsync(result => read = result.Result);
+
+                Assert.Equal(ClientEnums.HouseStatus.Night, read);
+            }
+            finally
+            {
+                automation.SetHouseStatus(ClientEnums.HouseStatus.AtHome);
+            }
+        }
+
+        [Fact]
         public void TheServersElectricityHistoryIsReadAsEnergy()
         {
             SubscriptionBOV2 subscription = DALAccessor.Instance.DataLayer.AddSubscription("Home", MeasureDataType.ElectricalConsomation);
