@@ -58,7 +58,7 @@ namespace Braroren.Open.Server.Sequence.SequenceWorkflow
                         logger.Debug("the If is " + m_Condition.ReturnCode + " " + m_StateID);
                     }
 
-                    StateErrorInitialize(m_Condition.ReturnCode);
+                    StateErrorInitialize(m_Condition.ReturnCode == WFElementReturnCode.Done ? WFElementReturnCode.GENERIC_ERROR : m_Condition.ReturnCode);
                     // NOK and other return codes fall through to here without branching or setting
                     // an error.
                     break;
