@@ -97,7 +97,7 @@ namespace Braroren.Open.Server.Sequence.SequenceWorkflow
                         ((ISequenceEvent)((ABaseOperation)m_Condition).Operands[0]).Unsubscribe();
                     }
 
-                    StateErrorInitialize(m_Condition.ReturnCode);
+                    StateErrorInitialize(m_Condition.ReturnCode == WFElementReturnCode.Done ? WFElementReturnCode.GENERIC_ERROR : m_Condition.ReturnCode);
                     m_DoneEventCallback(this);
 
                     break;
