@@ -187,7 +187,7 @@ namespace Braroren.Open.Server.Sequence.SequenceWorkflow
                         ((ISequenceEvent)((ABaseOperation)m_Condition).Operands[0]).Unsubscribe();
                     }
 
-                    StateErrorInitialize(m_Condition.ReturnCode);
+                    StateErrorInitialize(m_Condition.ReturnCode == WFElementReturnCode.OK ? WFElementReturnCode.GENERIC_ERROR : m_Condition.ReturnCode);
                     // Unlike the OK branch there is no null check on the done callback here.
                     m_DoneEventCallback(this);
                     break;
