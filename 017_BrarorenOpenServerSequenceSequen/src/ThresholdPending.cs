@@ -179,12 +179,16 @@ namespace Braroren.Open.Server.Sequence.SequenceWorkflow
                         logger.Debug("the ThresholdPending is " + m_Condition.ReturnCode + " " + m_StateID);
                     }
                     // Unsubscribe the generated variable events
-                    if (m_Condition is ABaseOperation
-                        && ((ABaseOperation)m_Condition).Operands.Count > 0
-                        && ((ABaseOperation)m_Condition).Operands[0] != null
-                        && ((ABaseOperation)m_Condition).Operands[0] is ISequenceEvent)
+                    if (m_Condition is ABaseOperation)
                     {
-                        ((ISequenceEvent)((ABaseOperation)m_Condition).Operands[0]).Unsubscribe();
+                        foreach (IVariableWorkflowElement operand in ((ABaseOperation)m_Condition).Operands)
+                        {
+                            if (operand is ISequenceEvent)
+                            {
+                                ((ISequenceEvent)operand).Unsubscribe();
+                                break;
+                            }
+                        }
                     }
 
                     StateErrorInitialize(m_Condition.ReturnCode == WFElementReturnCode.OK ? WFElementReturnCode.GENERIC_ERROR : m_Condition.ReturnCode);
