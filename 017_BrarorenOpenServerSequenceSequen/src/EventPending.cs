@@ -125,14 +125,21 @@ namespace Braroren.Open.Server.Sequence.SequenceWorkflow
         }
 
         /// <summary>
-        /// Only the event in the condition's first operand is unsubscribed. Other operands are left
-        /// as they are.
+        /// Only the first event operand of the condition is unsubscribed (the middle one of a
+        /// three-operand threshold). Other operands are left as they are.
         /// </summary>
         public void Unsubscribe()
         {
-            if (m_Condition != null && m_Condition is ABaseOperation && ((ABaseOperation)m_Condition).Operands != null && ((ABaseOperation)m_Condition).Operands.Count>0&&((ABaseOperation)m_Condition).Operands[0] is ISequenceEvent)
+            if (m_Condition != null && m_Condition is ABaseOperation && ((ABaseOperation)m_Condition).Operands != null)
             {
-                ((ISequenceEvent)((ABaseOperation)m_Condition).Operands[0]).Unsubscribe();
+                foreach (IVariableWorkflowElement operand in ((ABaseOperation)m_Condition).Operands)
+                {
+                    if (operand is ISequenceEvent)
+                    {
+                        ((ISequenceEvent)operand).Unsubscribe();
+                        break;
+                    }
+                }
             }
         }
 
