@@ -98,5 +98,41 @@ namespace HomeAutomation.Tests.Notifier
                 Assert.Equal("The front door opened", notification.Message);
             }
         }
+
+        private int AddNotificationScenario(string message)
+        {
+            return DALAccessor.Instance.DataLayer.AddSequence("Message " + Guid.NewGuid(), "", "", true, true,
+                "<Sequence id=\"wf" + Guid.NewGuid().ToString("N") + "\"><ManualSequence><Start id=\"s1\" target=\"n1\" type=\"State\"/><State id=\"n1\"><Notification>"
+                + "<Param name=\"Title\" expr=\"Parcel\"/><Param name=\"Message\" expr=\"" + message + "\"/>"
+                + "<NotificationTypes><NotificationType>EXDOMUSNOTIFIER</NotificationType></NotificationTypes>"
+                + "</Notification><Transition target=\"f1\" type=\"Final\"/></State><Final id=\"f1\"/></ManualSequence></Sequence>",
+                "", new List<int> { 1 }, SequenceMode.Manu, 0).ID;
+        }
+
+        private string RunAndReceive(int scenarioId)
+        {
+            using (var client = new CommunicationManager())
+            {
+                ClientSession session = client.CreateSession("127.0.0.1", EventingMode.RealTime, false);
+                var received = new BlockingCollection<ExtendedNotificationData>();
+                session.AutomationServant.NotificationsRaised += (s, e) => e.Data.ForEach(received.Add);
+
+                ((SequenceEngine)Braroren.Open.Server.Core.Core.Instance[SequenceEngine.ENGINEID]).ChangeSequenceStatus(scenarioId, SequenceStatus.SEQUENCE_START);
+
+                ExtendedNotificationData notification;
+                Assert.True(received.TryTake(out notification, 30000), "no notification reached the client");
+                return notification.Message;
+            }
+        }
+
+        [Fact]
+        public void AMessageWithALoneDollarSignOrWithBracesAndAVariableIsSentAsWritten()
+        {
+            Assert.Equal("The parcel costs 5$", RunAndReceive(AddNotificationScenario("The parcel costs 5$")));
+
+            SequenceDataBO data = DALAccessor.Instance.DataLayer.AddSequenceData(-1, "Parcels", false, "3", "3", "Int32", 0, 0);
+
+            Assert.Equal("{box} holds 3 parcels", RunAndReceive(AddNotificationScenario("{box} holds $" + data.Id + "$ parcels")));
+        }
     }
 }
