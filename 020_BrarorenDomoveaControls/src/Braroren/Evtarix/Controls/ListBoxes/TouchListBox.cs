@@ -1009,7 +1009,9 @@ namespace Braroren.Evtarix.Controls.ListBoxes
       {
          Point newScrollViewerPosition = e.GetPosition(this);
 
-         if (e.LeftButton == MouseButtonState.Pressed)
+         // m_IsMouseDown is cleared when a drag ends at the border, so later moves of the same
+         // press neither scroll nor page again.
+         if (e.LeftButton == MouseButtonState.Pressed && m_IsMouseDown)
          {
              var ctrl = e.MouseDevice.Target as FrameworkElement;
              if(ctrl != null)
@@ -1067,6 +1069,7 @@ namespace Braroren.Evtarix.Controls.ListBoxes
                                  // Leaving the control area ends the drag and animates to the next
                                  // or previous page from the dragged amount.
                                  DoPageAnimation();
+                                 m_IsMouseDown = false;
                              }
                          }
                      }
