@@ -43,6 +43,7 @@ namespace Braroren.Domovea.Modules.Programs.Controls
         private double m_HorizontalScrollTargetOffset;
         private readonly DoubleAnimation m_ScrollAnimation;
         private bool m_IsMouseDragScrollInProgress;
+        private bool m_IsDragFinished;
         private bool m_DeactivateReposition;
         private bool m_IsAnimationInProgress;
 
@@ -389,6 +390,7 @@ namespace Braroren.Domovea.Modules.Programs.Controls
 
                 // Début du mouvement souhaité
                 m_StartHorizontalDragPoint = e.GetPosition(this).X;
+                m_IsDragFinished = false;
 
                 // On sauve le point d'origine
                 m_HorizontalScrollStartOffset = m_OwnerScrollViewer.HorizontalOffset;
@@ -404,7 +406,7 @@ namespace Braroren.Domovea.Modules.Programs.Controls
                 // Position courante de la souris
                 Point dragCurrentPoint = e.GetPosition(this);
 
-                if (!m_IsMouseDragScrollInProgress)
+                if (!m_IsMouseDragScrollInProgress && !m_IsDragFinished)
                 {
                     // On vérifie que la souris ne soit pas sur un thumb ou sur un bouton
                     var targetElement = e.MouseDevice.Target as FrameworkElement;
@@ -453,9 +455,11 @@ namespace Braroren.Domovea.Modules.Programs.Controls
                             ReleaseMouseCapture();
                         }
 
-                        // Leaving the control during a drag ends it with a page snap; the drag
-                        // flag stays set until the button is released.
+                        // Leaving the control during a drag ends it with a page snap; later
+                        // moves of the same press do nothing.
                         DoPageAnimation();
+                        m_IsMouseDragScrollInProgress = false;
+                        m_IsDragFinished = true;
                     }
                 }
             }
