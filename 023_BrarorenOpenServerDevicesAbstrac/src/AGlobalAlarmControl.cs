@@ -34,8 +34,11 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         protected bool m_StateG1;
         protected bool m_StateTargetG1;
         protected bool m_StateG2;
+        protected bool m_StateTargetG2;
         protected bool m_StateG3;
+        protected bool m_StateTargetG3;
         protected bool m_StateG4;
+        protected bool m_StateTargetG4;
         protected bool m_IsDoorOpened;
         protected bool m_IsAnomaly;
         protected bool m_IsDiscretePreAlarm;
@@ -246,7 +249,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         public virtual bool StateTargetG2
         {
             get { return m_StateG2; }
-            set { m_StateG2 = value; }
+            set { m_StateTargetG2 = value; }
         }
 
         /// <summary>
@@ -288,7 +291,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         public virtual bool StateTargetG3
         {
             get { return m_StateG3; }
-            set { m_StateG3 = value; }
+            set { m_StateTargetG3 = value; }
         }
 
         /// <summary>
@@ -330,7 +333,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         public virtual bool StateTargetG4
         {
             get { return m_StateG4; }
-            set { m_StateG4 = value; }
+            set { m_StateTargetG4 = value; }
         }
 
         /// <summary>
