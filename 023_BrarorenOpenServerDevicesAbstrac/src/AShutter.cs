@@ -27,7 +27,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         /// <summary>
         /// Actual commad position of the shutter 
         /// </summary>
-        protected int m_CurrentPosition;
+        protected int m_CurrentPosition = -1;
 
         /// <summary>
         /// Minus one marks that no target has been set yet.
