@@ -23,7 +23,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
 
         protected int m_LoadLevel;
 
-        protected int m_StepDelta;
+        protected int m_StepDelta = 20;
 
         protected TimerState m_TimerState;
 
