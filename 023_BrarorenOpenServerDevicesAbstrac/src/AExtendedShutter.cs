@@ -21,7 +21,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
     {
         protected ShutterState m_CurrentState = ShutterState.Unknown;
 
-        protected int m_PositionStepDelta;
+        protected int m_PositionStepDelta = 20;
 
         /// <summary>
         /// -1 marks a position not yet known.
