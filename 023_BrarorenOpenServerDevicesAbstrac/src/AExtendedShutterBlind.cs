@@ -37,7 +37,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         /// Set by ReadStepDeltaValue from the configuration, with 20 when no Parameter element
         /// exists or reading fails.
         /// </summary>
-        protected int m_PositionStepDelta;
+        protected int m_PositionStepDelta = 20;
         protected bool m_GroupAggregationExclusion;
         #endregion
         #region Event Declerations
@@ -339,7 +339,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                 // Searches the whole document, so a "DeltaStep" Parameter anywhere counts, and if
                 // there are several the last one wins.
                 XmlNodeList parameterNodeList = xmlDoc.GetElementsByTagName("Parameter");
-                // Parameters present but none with id "DeltaStep" leave the delta at 0, not 20.
+                // Parameters present but none with id "DeltaStep" keep the initial delta of 20.
                 if (parameterNodeList != null && parameterNodeList.Count > 0)
                 {
                     foreach (XmlNode parameterNode in parameterNodeList)
