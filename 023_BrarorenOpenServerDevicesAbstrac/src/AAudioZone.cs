@@ -30,7 +30,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         protected int m_Volume;
 
         /// <summary>Setp delta value</summary>
-        protected int m_StepDelta;
+        protected int m_StepDelta = 20;
 
         /// <summary>Mute state</summary>
         protected bool m_Mute;
@@ -360,7 +360,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                     foreach (XmlNode xmlParameter in xmlNodeList)
                     {
                         // A VolumeStep parameter with an empty value is skipped, and m_StepDelta
-                        // keeps its default of 0 in that case.
+                        // keeps its default of 20 in that case.
                         if (xmlParameter.Attributes["id"] != null && xmlParameter.Attributes["id"].Value == "VolumeStep" && !string.IsNullOrEmpty(xmlParameter["Value"].InnerText))
                         {
                             // int.Parse throws on non-numeric text. The catch below then logs the
@@ -371,8 +371,8 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                 }
                 else
                 {
-                    // A step of 20 is used only when the template has no Parameter elements at
-                    // all. Parameters without a VolumeStep entry leave the step at 0.
+                    // With no Parameter elements the step is set to 20. Parameters without a
+                    // VolumeStep entry keep the initial step of 20.
                     m_StepDelta = 20;
                 }
             }
