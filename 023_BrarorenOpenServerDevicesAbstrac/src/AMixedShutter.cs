@@ -399,8 +399,8 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         [DeviceAction("SetShutterAutomationActivation")]
         public void SetShutterAutomationActivation(bool value)
         {
-            // Goes through the Target property, which sets the field without updating the device
-            // properties; only ShutterAutomationActivation publishes.
+            // Goes through the Target property, which stores the value through the publishing
+            // ShutterAutomationActivation setter.
             ShutterAutomationActivationTarget = value;
         }
 
@@ -437,7 +437,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         public virtual bool ShutterAutomationActivationTarget
         {
             get { return m_ShutterAutomationActivation; }
-            set { m_ShutterAutomationActivation = value; }
+            set { ShutterAutomationActivation = value; }
         }
 
         #region ADevice Class Implementation
