@@ -825,9 +825,10 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             }
 
             this.m_TypedProperties.FireEnergyHistoriesPropertyChanged();
-            // The baseline is updated on every call, even when nothing was added, so the next
-            // delta starts from this reading.
-            m_LastEnergyValue = lastEnergyValue;
+            // The baseline is updated only for non-zero readings, so a zero reading leaves the
+            // previous baseline in place.
+            if (lastEnergyValue != 0)
+                m_LastEnergyValue = lastEnergyValue;
         }
         protected void ResetHistoryEntries()
         {
