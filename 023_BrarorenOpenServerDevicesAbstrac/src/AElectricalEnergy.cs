@@ -505,10 +505,11 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                 this.m_TypedProperties.EnergyHistories.RemoveAll((EnergyHistoryData eHd) => now < eHd.Date);
             }
 
-            // Listeners are notified and the last reading is updated on every call, including
-            // calls that added nothing to the history.
+            // Listeners are notified on every call, including calls that added nothing to the
+            // history. A zero reading leaves the previous baseline in place.
             this.m_TypedProperties.FireEnergyHistoriesPropertyChanged();
-            m_LastEnergyValue = lastEnergyValue;
+            if (lastEnergyValue != 0)
+                m_LastEnergyValue = lastEnergyValue;
         }
 
         /// <summary>
