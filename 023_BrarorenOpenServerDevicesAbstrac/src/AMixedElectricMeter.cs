@@ -864,8 +864,8 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             var now = DateTime.Now;
 
             // Only a real change accumulates. The first reading after start (m_LastEnergyValue is
-            // NaN) just seeds the baseline, and a reading of 0 is ignored. Either way the baseline
-            // is still overwritten below.
+            // NaN) just seeds the baseline, and a reading of 0 is ignored and leaves the baseline
+            // in place.
             if(!double.IsNaN( m_LastEnergyValue ) && lastEnergyValue != 0 && m_LastEnergyValue != lastEnergyValue)
             {
                 lock(((ICollection)m_TypedProperties.EnergyHistories).SyncRoot)
@@ -911,9 +911,10 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
 
             m_TypedProperties.FireEnergyHistoriesPropertyChanged();
 
-            // Updated last and unconditionally, so the next call measures its delta from this
-            // reading.
-            m_LastEnergyValue = lastEnergyValue;
+            // Updated last and only for non-zero readings, so the next call measures its delta
+            // from the last real reading.
+            if (lastEnergyValue != 0)
+                m_LastEnergyValue = lastEnergyValue;
         }
 
         protected void ResetHistoryEntries()
