@@ -628,9 +628,10 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                 m_TypedProperties.EnergyHistories.RemoveAll(eHd => now < eHd.Date);
             }
             m_TypedProperties.FireEnergyHistoriesPropertyChanged();
-            // The baseline is updated even when no delta was recorded, so the next call measures
-            // from this reading.
-            m_LastEnergyValue = lastEnergyValue;
+            // The baseline is updated only for non-zero readings, so a zero reading leaves the
+            // previous baseline in place.
+            if (lastEnergyValue != 0)
+                m_LastEnergyValue = lastEnergyValue;
         }
 
         /// <summary>
