@@ -381,7 +381,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             DateTime now = DateTime.Now;
 
             // Nothing is recorded on the first reading (m_LastEnergyValue still NaN) or when the
-            // reading is zero. The last value is still stored at the end, so the next call has a
+            // reading is zero. A non-zero value is still stored at the end, so the next call has a
             // baseline.
             if (!Double.IsNaN(m_LastEnergyValue)
                 && lastEnergyValue != 0)
@@ -436,8 +436,10 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                     .RemoveAll(eHd => now < eHd.Date);
             }
             m_TypedProperties.FireEnergyHistoriesPropertyChanged();
-            // The baseline must be updated last, after the delta has used the old value.
-            m_LastEnergyValue = lastEnergyValue;
+            // The baseline must be updated last, after the delta has used the old value. A zero
+            // reading leaves the previous baseline in place.
+            if (lastEnergyValue != 0)
+                m_LastEnergyValue = lastEnergyValue;
         }
 
         protected void ResetHistoryEntries()
