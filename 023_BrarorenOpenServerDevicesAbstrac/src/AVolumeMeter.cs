@@ -587,9 +587,10 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             }
 
             m_TypedProperties.FireEnergyHistoriesPropertyChanged();
-            // The baseline always moves to the new reading, even when it was 0 or nothing was
-            // added. The next difference is therefore measured from this value.
-            m_LastEnergyValue = lastEnergyValue;
+            // The baseline moves to the new reading unless it was 0, so a zero reading leaves the
+            // previous baseline in place.
+            if (lastEnergyValue != 0)
+                m_LastEnergyValue = lastEnergyValue;
         }
 
         protected void ResetHistoryEntries()
