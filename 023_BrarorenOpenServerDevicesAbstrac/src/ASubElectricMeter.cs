@@ -567,14 +567,17 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                 }
             }
 
-            //remove entries over 24h old
-            m_TypedProperties.EnergyHistories.RemoveAll(eHD => now - eHD.Date > TimeSpan.FromHours(24));
+            lock (((ICollection)m_TypedProperties.EnergyHistories).SyncRoot)
+            {
+                //remove entries over 24h old
+                m_TypedProperties.EnergyHistories.RemoveAll(eHD => now - eHD.Date > TimeSpan.FromHours(24));
 
-            //remove entries dated in the future
-            m_TypedProperties.EnergyHistories.RemoveAll(eHd => now < eHd.Date);
+                //remove entries dated in the future
+                m_TypedProperties.EnergyHistories.RemoveAll(eHd => now < eHd.Date);
+            }
 
-            // These purges run outside the lock and also run when no reading was added, so old
-            // hours expire even while energy is unchanged.
+            // These purges also run when no reading was added, so old hours expire even while
+            // energy is unchanged.
             m_TypedProperties.FireEnergyHistoriesPropertyChanged();
             // The baseline is updated only for non-zero readings, so a zero reading leaves the
             // previous baseline in place.
