@@ -499,10 +499,13 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                     ElectricalEnergyData electricalEnergy = GetElectricalEnergy();
                     m_Properties.ModifyPropertyValue("ElectricalEnergy", electricalEnergy.ElectricalEnergy);
                 }
-                // Some older than 24 hours energyHistories may need to be removed.
-                this.m_TypedProperties.EnergyHistories.RemoveAll((EnergyHistoryData eHD) => now - eHD.Date > System.TimeSpan.FromHours(24.0));
-                // Some newer than now energyHistories may need to be removed.
-                this.m_TypedProperties.EnergyHistories.RemoveAll((EnergyHistoryData eHd) => now < eHd.Date);
+                lock (((System.Collections.ICollection)this.m_TypedProperties.EnergyHistories).SyncRoot)
+                {
+                    // Some older than 24 hours energyHistories may need to be removed.
+                    this.m_TypedProperties.EnergyHistories.RemoveAll((EnergyHistoryData eHD) => now - eHD.Date > System.TimeSpan.FromHours(24.0));
+                    // Some newer than now energyHistories may need to be removed.
+                    this.m_TypedProperties.EnergyHistories.RemoveAll((EnergyHistoryData eHd) => now < eHd.Date);
+                }
             }
 
             // Listeners are notified on every call, including calls that added nothing to the
