@@ -82,5 +82,33 @@ namespace HomeAutomation.Tests.Devices
             sensor.KNXFieldBusMessage(new KnxMessage("1.1.3", "0B02", new byte[] { 0x0C, 0x33 }, false, 0));
             Assert.Equal(21.5, sensor.Temperature, 2);
         }
+
+        [Fact]
+        public void StepUpWithoutADeltaStepParameterMovesTheDimmerByTwenty()
+        {
+            KnxDimmableLight dimmer = new KnxDimmableLight(7, "urn:dimmer3", "Dimmer", Config("LoadLevelTargetAddress", "0A02", "LoadLevelStatusAddress", "0B01"));
+            dimmer.KNXFieldBusMessage(new KnxMessage("1.1.2", "0B01", new byte[] { 0x80 }, false, 0) { MessageType = FieldBusMessageType.Status });
+            List<string> stepped = Capture(dimmer);
+            Send(dimmer, "StepUp");
+
+            KnxDimmableLight reference = new KnxDimmableLight(8, "urn:dimmer4", "Dimmer", Config("LoadLevelTargetAddress", "0A02"));
+            List<string> expected = Capture(reference);
+            reference.LoadLevelTarget = 70;
+            Assert.Equal(expected, stepped);
+        }
+
+        [Fact]
+        public void AZeroMeterReadingIsNotBookedAsTheNextReadingsConsumption()
+        {
+            KnxElectricMeter meter = new KnxElectricMeter(9, "urn:meter", "Meter", Config("ElectricalEnergyAddress", "0C01"));
+            foreach (int reading in new[] { 1000, 0, 1500 })
+            {
+                byte[] value = { (byte)(reading >> 24), (byte)(reading >> 16), (byte)(reading >> 8), (byte)reading };
+                meter.KNXFieldBusMessage(new KnxMessage("1.1.4", "0C01", value, false, 0));
+            }
+            double booked = 0;
+            meter.EnergyHistories.ForEach(history => booked += history.Energy);
+            Assert.Equal(500, booked);
+        }
     }
 }
