@@ -223,9 +223,9 @@ namespace Braroren.Domovea.Business.History.Model.WithTariff
 			{
 				throw new ArgumentException("The XML element has not the attribute 'cost'", "element");
 			}
-			// No sign is allowed here, so a negative cost fails to parse; AsXml writes the cost
+			// A leading sign is allowed, so a negative cost parses; AsXml writes the cost
 			// with the invariant culture so this round-trips.
-			Cost = double.Parse(cost.Value, NumberStyles.AllowDecimalPoint | NumberStyles.AllowThousands, CultureInfo.InvariantCulture);
+			Cost = double.Parse(cost.Value, NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint | NumberStyles.AllowThousands, CultureInfo.InvariantCulture);
 
 			// When the tariff data is flagged invalid, the per-tariff figures are rebuilt from the
 			// hour values instead of being read from the XML.
@@ -329,7 +329,7 @@ namespace Braroren.Domovea.Business.History.Model.WithTariff
 				throw new ArgumentException("The XML is malformed", "data");
 			}
 			double deserializedValues = Calculator.Deserialize(values.Value);
-			double deserializedCosts = double.Parse(costs.Value, NumberStyles.AllowDecimalPoint | NumberStyles.AllowThousands, CultureInfo.InvariantCulture);
+			double deserializedCosts = double.Parse(costs.Value, NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint | NumberStyles.AllowThousands, CultureInfo.InvariantCulture);
 			SetValueAndCost(deserializedValues, deserializedCosts);
 
 			// Descendants never returns null, so an XML with no hours leads to an empty Values
