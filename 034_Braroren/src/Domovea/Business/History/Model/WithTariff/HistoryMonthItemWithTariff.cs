@@ -224,8 +224,8 @@ namespace Braroren.Domovea.Business.History.Model.WithTariff
                 throw new ArgumentException("The XML element has not the attribute 'cost'", "element");
             }
 
-            // No sign style is allowed here, so a negative cost such as "-3.5" fails to parse.
-            Cost = double.Parse(costAttribute.Value, NumberStyles.AllowDecimalPoint | NumberStyles.AllowThousands, CultureInfo.InvariantCulture);
+            // A leading sign is allowed, so a negative cost such as "-3.5" parses.
+            Cost = double.Parse(costAttribute.Value, NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint | NumberStyles.AllowThousands, CultureInfo.InvariantCulture);
 
             // When the stored tariff data is flagged invalid, the per-tariff figures are rebuilt
             // from the day items instead of being read from XML. This requires Values to be loaded
@@ -337,7 +337,7 @@ namespace Braroren.Domovea.Business.History.Model.WithTariff
             }
 
             double value = Calculator.Deserialize(valueAttribute.Value);
-            double cost = double.Parse(costAttribute.Value, NumberStyles.AllowDecimalPoint | NumberStyles.AllowThousands, CultureInfo.InvariantCulture);
+            double cost = double.Parse(costAttribute.Value, NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint | NumberStyles.AllowThousands, CultureInfo.InvariantCulture);
             SetValueAndCost(value, cost);
 
             // Get the children(day) content of this item
