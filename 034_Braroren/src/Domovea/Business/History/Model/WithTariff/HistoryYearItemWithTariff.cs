@@ -220,9 +220,9 @@ namespace Braroren.Domovea.Business.History.Model.WithTariff
 
             // And store the values
             var value = this.Calculator.Deserialize(attributeValue.Value);
-            // The cost accepts only a decimal point and thousands separators, so a negative cost
-            // or an exponent fails to parse.
-            var cost = double.Parse(attributeCost.Value, NumberStyles.AllowDecimalPoint | NumberStyles.AllowThousands, CultureInfo.InvariantCulture);
+            // The cost accepts a leading sign, a decimal point and thousands separators, so an
+            // exponent fails to parse.
+            var cost = double.Parse(attributeCost.Value, NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint | NumberStyles.AllowThousands, CultureInfo.InvariantCulture);
 
             this.SetValueAndCost(value, cost);
 
