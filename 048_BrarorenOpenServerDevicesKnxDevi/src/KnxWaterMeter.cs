@@ -165,7 +165,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                     }
 
                 }
-                else if (knxMessage.GroupAddress == this.m_CountValueAddress)
+                else if (knxMessage.GroupAddress == this.m_CountValueAddress && knxMessage.MessageObjects != null)
                 {
                     // In pulse mode the payload is a raw counter. Otherwise it is a four-byte
                     // value that is scaled.
