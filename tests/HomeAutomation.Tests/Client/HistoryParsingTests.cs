@@ -76,5 +76,19 @@ namespace HomeAutomation.Tests.Client
             Assert.Equal(string.Empty, historyItemId);
             Assert.Empty(EnergyMeasureParseHelper.Parse(measure, "<H dT=\"System.Double\"><Mo d=\"02/2021\"><D d=\"30\">3600|500</D></Mo></H>", out historyItemId));
         }
+        [Fact]
+        public void TariffChangedAtMidnightStartsThatDay()
+        {
+            var day = new TariffItem(1, "Day", 1, 0.20, 0);
+            var night = new TariffItem(2, "Night", 1, 0.10, 0);
+            var subscription = new SubscriptionItem(1, "Home", SubscriptionType.ElectricalConsomation, 1, "urn:meter");
+            subscription.Tariffs.Add(day);
+            subscription.Tariffs.Add(night);
+            subscription.AddTariffChanges(new Dictionary<DateTime, int> { { new DateTime(2020, 3, 1), 1 }, { new DateTime(2020, 3, 5), 2 } });
+
+            KeyValuePair<DateTime, TariffItem> change = Assert.Single(subscription.GetDayTariffChanges(new DateTime(2020, 3, 5)));
+            Assert.Equal(new DateTime(2020, 3, 5), change.Key);
+            Assert.Same(night, change.Value);
+        }
     }
 }

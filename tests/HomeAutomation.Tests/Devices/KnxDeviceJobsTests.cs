@@ -110,5 +110,24 @@ namespace HomeAutomation.Tests.Devices
             meter.EnergyHistories.ForEach(history => booked += history.Energy);
             Assert.Equal(500, booked);
         }
+
+        [Fact]
+        public void TariffStatusIsStoredWithoutBeingSentBackOnTheTargetAddress()
+        {
+            KnxElectricalTariff tariff = new KnxElectricalTariff(7, "urn:tariff", "Tariff", Config("ElectricalTariffAddress", "0B03", "TargetElectricalTariffAddress", "0A05"));
+            List<string> sent = Capture(tariff);
+            tariff.KNXFieldBusMessage(new KnxMessage("1.1.4", "0B03", new byte[] { 0x02 }, false, 0) { MessageType = FieldBusMessageType.Status });
+            Assert.Equal(2, tariff.Tariff);
+            Assert.Empty(sent);
+        }
+
+        [Fact]
+        public void CoolingIndicationIsStoredAsTheHeatingCoolingMode()
+        {
+            KnxHeatingCoolingThermostat thermostat = new KnxHeatingCoolingThermostat(8, "urn:heating2", "Heating", Config("HeatingCoolingModeIndicationAddress", "0B04"));
+            thermostat.KNXFieldBusMessage(new KnxMessage("1.1.5", "0B04", new byte[] { (byte)HeatingCoolingMode.Heating }, false, 0) { MessageType = FieldBusMessageType.Status });
+            thermostat.KNXFieldBusMessage(new KnxMessage("1.1.5", "0B04", new byte[] { (byte)HeatingCoolingMode.Cooling }, false, 0) { MessageType = FieldBusMessageType.Status });
+            Assert.Equal(HeatingCoolingMode.Cooling, thermostat.HeatingCoolingMode);
+        }
     }
 }
