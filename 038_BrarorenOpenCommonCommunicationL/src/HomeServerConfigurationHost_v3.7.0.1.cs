@@ -295,11 +295,12 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketConfigurationHost
             try
             {
                     response.Resource = ((IResourceConfigurationService)m_DeviceEngine.HomeServer).GetResourceStream(resourceID).Resource;
-                    // When the engine has no stream for this id, the caller receives null instead
-                    // of a contract with an error status.
+                    // When the engine has no stream for this id, the caller receives a contract with
+                    // a not-found error.
                     if (response.Resource == null)
                     {
-                        return null;
+                        response.Error = new ErrorDataContract(ErrorCode.ObjectNotFound);
+                        return response;
                     }
                     response.Error = new ErrorDataContract(ErrorCode.NoError, "OK");
             }
@@ -312,8 +313,8 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketConfigurationHost
         }
 
         /// <summary>
-        /// Works like GetResourceStream but looks the resource up by guid. It returns null in the
-        /// same case.
+        /// Works like GetResourceStream but looks the resource up by guid. It returns the same
+        /// not-found error in the same case.
         /// </summary>
         public ResourceStreamDataContract GetResourceStreamByGuid(Guid resourceGuid)
         {
@@ -323,7 +324,8 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketConfigurationHost
                     response.Resource = ((IResourceConfigurationService)m_DeviceEngine.HomeServer).GetResourceStreamByGuid(resourceGuid).Resource;
                     if (response.Resource == null)
                     {
-                        return null;
+                        response.Error = new ErrorDataContract(ErrorCode.ObjectNotFound);
+                        return response;
                     }
                     response.Error = new ErrorDataContract(ErrorCode.NoError, "OK");
             }
