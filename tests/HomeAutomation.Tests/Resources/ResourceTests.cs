@@ -74,6 +74,16 @@ namespace HomeAutomation.Tests.Resources
         }
 
         [Fact]
+        public void AnUnknownResourceStreamIsAnsweredWithNotFound()
+        {
+            using (var configurator = new SocketClient("127.0.0.1", 4506))
+            {
+                var resources = configurator.CreateChannel<IResourceServiceContract>("HomeServerConfiguration/configurateur");
+                Assert.Equal(Braroren.Open.Common.CommunicationLayer.Contract.ErrorContract.ErrorCode.ObjectNotFound, resources.GetResourceStream(int.MaxValue).Error.ErrorCode);
+            }
+        }
+
+        [Fact]
         public void ACameraSnapshotIsArchivedAndListed()
         {
             using (var camera = new StandIn("camera/camerasim.py", "--port 0"))
