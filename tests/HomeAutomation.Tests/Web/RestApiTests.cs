@@ -128,6 +128,16 @@ namespace HomeAutomation.Tests.Web
         }
 
         [Fact]
+        public void HouseStatusesArePagedAndReadById()
+        {
+            Assert.Equal(2, Json("GET", "housestatuses?count=2").Count());
+            JToken all = Json("GET", "housestatuses");
+            Assert.Equal(all.Skip(1).Take(2).Select(h => (int)h["Id"]), Json("GET", "housestatuses?index=1&count=2").Select(h => (int)h["Id"]));
+            int id = (int)all.Last["Id"];
+            Assert.Equal(id, (int)Json("GET", "housestatuses/" + id).Single()["Id"]);
+        }
+
+        [Fact]
         public void TheVersionIsTheHashOfTheHouseConfiguration()
         {
             string version = (string)Json("GET", "version")["Id"];
