@@ -27,12 +27,13 @@ namespace Braroren.Domovea.Business.Sip
         {
             var usersList = new List<SipUser>();
 
-            // Throws NullReferenceException when CallList is null. An empty CallList gives one
-            // entry holding empty fields.
+            // Throws NullReferenceException when CallList is null. Empty entries, for example from
+            // an empty CallList or a trailing '|', are skipped, as when the users are created.
             var users = CallList.Split(m_UsersSeparator);
 
             foreach (var user in users)
             {
+                if (string.IsNullOrEmpty(user)) continue;
                 var sipUser = new SipUser(user, IpAddress, DefaultPort);
                 usersList.Add(sipUser);
             }
