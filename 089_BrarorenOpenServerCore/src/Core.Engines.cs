@@ -130,7 +130,7 @@ namespace Braroren.Open.Server.Core
             m_HomeServerHive.Dispose();
             m_VirtualDeviceHive.Dispose();
             DiscoveryHost.Stop();
-            // Stop leaves the processors routed: they are removed, so a restart routes to the new engines.
+            // The processors are removed, so a restart routes to the new engines.
             foreach (Type processor in HttpProcessors)
             {
                 m_HttpManager.RemoveProcessor(processor);
