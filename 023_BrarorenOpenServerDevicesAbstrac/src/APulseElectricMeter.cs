@@ -381,7 +381,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             DateTime now = DateTime.Now;
 
             // Nothing is recorded on the first reading (m_LastEnergyValue still NaN) or when the
-            // reading is zero. The last value is still stored at the end, so the next call has a
+            // reading is zero. A non-zero value is still stored at the end, so the next call has a
             // baseline.
             if (!Double.IsNaN(m_LastEnergyValue)
                 && lastEnergyValue != 0)
@@ -428,13 +428,18 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             }
             // This keeps a rolling 24-hour window. The second pass also drops entries dated in the
             // future, for example after the system clock moves backwards.
-            m_TypedProperties.EnergyHistories
-                .RemoveAll(eHD => now - eHD.Date > TimeSpan.FromHours(24));
-            m_TypedProperties.EnergyHistories
-                .RemoveAll(eHd => now < eHd.Date);
+            lock (((System.Collections.ICollection)m_TypedProperties.EnergyHistories).SyncRoot)
+            {
+                m_TypedProperties.EnergyHistories
+                    .RemoveAll(eHD => now - eHD.Date > TimeSpan.FromHours(24));
+                m_TypedProperties.EnergyHistories
+                    .RemoveAll(eHd => now < eHd.Date);
+            }
             m_TypedProperties.FireEnergyHistoriesPropertyChanged();
-            // The baseline must be updated last, after the delta has used the old value.
-            m_LastEnergyValue = lastEnergyValue;
+            // The baseline must be updated last, after the delta has used the old value. A zero
+            // reading leaves the previous baseline in place.
+            if (lastEnergyValue != 0)
+                m_LastEnergyValue = lastEnergyValue;
         }
 
         protected void ResetHistoryEntries()
