@@ -170,7 +170,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 
 						UpdateEnergyWithTariff(CurrentTariffId, Energy);
 
-						m_Properties.ModifyPropertyValue("Energy", EnergyValues);
+						m_Properties.ModifyPropertyValue("Energy", Energy);
 						
 						// Update the histories
 						FireEnergyHistoriesDataChangeEvent(GetEnergyHistory(HistoryMode.FromMidnight));
