@@ -70,7 +70,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 
                 try
                 {
-                    if ((knxMessage.GroupAddress == m_StateAddress) && (knxMessage.MessageObjects !=null))
+                    if ((knxMessage.GroupAddress == m_StateAddress) && (knxMessage.MessageObjects !=null) && (knxMessage.MessageObjects.Length > 0))
                     {
                         // The state is the low two bits of the first byte. For example, 0x05 gives
                         // 1.
