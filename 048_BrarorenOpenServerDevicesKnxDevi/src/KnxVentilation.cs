@@ -130,6 +130,11 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// </summary>
         private System.Threading.Timer m_TimerUpdateOnOff;
 
+        /// <summary>
+        /// Last telegram received; its message type is used when the delayed level evaluation reports the new speed
+        /// </summary>
+        private KnxMessage m_LastStatusMessage;
+
         #endregion
 
         /// <summary>
@@ -592,6 +597,8 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 
             try
             {
+                this.m_LastStatusMessage = knxMessage;
+
                 // For the combined status address, the MessageObjects bytes are interpreted
                 // according to StateMode. In the two on/off modes, this address does not change
                 // the speed; those modes rely on the per-level addresses below.
@@ -632,7 +639,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                     {
                         // Only the flag is stored here, and CurrentVentilationSpeed is not yet
                         // updated. The two events below therefore report the value from before
-                        // this telegram; the new level is set about one second later by the timer.
+                        // this telegram; the new level is set and reported about one second later by the timer.
                         m_StatusOnOffStateMode[0] = KnxConverters.EIS1ToBoolean(knxMessage.MessageObjects[0]);
                         StatusOnOffStateModeUpdateDelay();
                         
@@ -920,6 +927,9 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 
             // This runs on a thread-pool thread, one second after the telegram that triggered it.
             this.CurrentVentilationSpeed = tmpLevel;
+
+            this.FirePropertyChangedEvent("VentilationSpeed", this.CurrentVentilationSpeed, this.m_LastStatusMessage.MessageType);
+            this.FirePropertyChangedEvent("Powerstate", this.Powerstate, this.m_LastStatusMessage.MessageType);
         }
 
         #endregion
