@@ -167,14 +167,14 @@ namespace Braroren.Framework.UPnP.UPnPDeviceHost
             // Delete local files.
             RemoveUPnPFiles();
 
-            lock (((System.Collections.ICollection)m_Sessions).SyncRoot)
+            lock (m_Sessions)
             {
                 foreach (UdpClient udpClient in m_Sessions.Values)
                 {
                     udpClient.Close();
                 }
+                m_Sessions.Clear();
             }
-            m_Sessions.Clear();
             if (logger.IsInfoEnabled) logger.Info("UDP sockets closed.");
 
             m_IsStarted = false;
@@ -199,12 +199,13 @@ namespace Braroren.Framework.UPnP.UPnPDeviceHost
                 SendAllByeMessages();
                 //Close socket connections
 
-                foreach (UdpClient session in m_Sessions.Values)
+                lock (m_Sessions)
                 {
-                    session.Close();
-                }
-                m_Sessions.Clear();
-                {
+                    foreach (UdpClient session in m_Sessions.Values)
+                    {
+                        session.Close();
+                    }
+                    m_Sessions.Clear();
                     List<IPAddress> addresses = GenerateLocalAddressesList();
 
                     foreach (IPAddress local in addresses)
@@ -418,10 +419,17 @@ namespace Braroren.Framework.UPnP.UPnPDeviceHost
                 IPEndPoint localEP = (IPEndPoint)arrayState[1];
                 try
                 {
-                    // Receiving is re-armed only after processing. An exception here stops
+                    // Receiving is re-armed after processing. An exception from EndReceive stops
                     // receiving on this socket.
                     buffer = client.EndReceive(result, ref remoteEP);
-                    ProcessSSDPPacket(buffer, localEP, remoteEP);
+                    try
+                    {
+                        ProcessSSDPPacket(buffer, localEP, remoteEP);
+                    }
+                    catch (Exception ex)
+                    {
+                        if (logger.IsDebugEnabled) logger.Debug(string.Format("An error occured while processing a UDP packet on IP address '{0}'", localEP.Address), ex);
+                    }
                     // Asynchronously start listening for new packets.
                     client.BeginReceive(new AsyncCallback(OnReceiveSink), arrayState);
                 }
