@@ -31,7 +31,7 @@ namespace Braroren.Open.Server.Engine.WebServerEngine
             try
             {
                 // retrieve the name of the config file
-                m_ConfigurationPath  = Directory.GetFiles(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName), "*.exe.config")[0];
+                m_ConfigurationPath  = Directory.GetFiles(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName), "*.exe.config").FirstOrDefault() ?? String.Empty;
                 if (logger.IsInfoEnabled)
                 {
                     logger.Info("configuration file path: " + m_ConfigurationPath);
