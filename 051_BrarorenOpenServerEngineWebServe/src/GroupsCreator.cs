@@ -334,6 +334,11 @@ namespace Braroren.Open.Server.Engine.WebServerEngine.MapX
                     if (mappingfile.GroupsMapping.TryGetValue(group.Id, out domoveaId))
                     {
                         GroupBO domoveaGroup = ((IDALGroup)DALAccessor.Instance.DataLayer).GetGroupByID(domoveaId);
+                        if (domoveaGroup == null)
+                        {
+                            mappingfile.GroupsMapping.Remove(group.Id);
+                            continue;
+                        }
                         ((IDALGroup)DALAccessor.Instance.DataLayer).GetGroupsByParentID(domoveaGroup.ID).ForEach(g =>
                         {
                             g.ParentID = domoveaGroup.ParentID;
