@@ -32,6 +32,10 @@ namespace Braroren.Open.Server.Engine.WebServerEngine.MapX
         /// while request threads read it.
         /// </summary>
         private MapXOperationState m_State;
+        /// <summary>
+        /// True while an import thread runs, even if a reset or restart replaced m_State; guarded by SYNC_ROOT.
+        /// </summary>
+        private bool m_ImportRunning;
         #endregion
 
         #region Events
@@ -91,7 +95,7 @@ namespace Braroren.Open.Server.Engine.WebServerEngine.MapX
             lock(SYNC_ROOT)
             {
                 // A pending reset does not block a new import, because the import methods only
-                // refuse while the state is Pending.
+                // refuse while an import is pending or running.
                 m_State = MapXOperationState.ResetPending;
             }
             // Reading the event into a local first would keep a handler removed between the null
@@ -173,13 +177,14 @@ namespace Braroren.Open.Server.Engine.WebServerEngine.MapX
             {
                 // The check and the set share one lock, so of two concurrent requests only one
                 // moves the state to Pending and the other gets RequestAlreadyPending.
-                if (m_State == MapXOperationState.Pending)
+                if (m_State == MapXOperationState.Pending || m_ImportRunning)
                 {
                     throw new MapXException(MapXErrorCode.RequestAlreadyPending, "A process operation is already pending");
                 }
                 else
                 {
                     m_State = MapXOperationState.Pending;
+                    m_ImportRunning = true;
                 }
             }
 
@@ -225,6 +230,7 @@ namespace Braroren.Open.Server.Engine.WebServerEngine.MapX
                     // A failed validation sets the state back to None rather than
                     // LastOperationFailed, unlike the Map-X path.
                     m_State = MapXOperationState.None;
+                    m_ImportRunning = false;
                 }
                  throw;
             }
@@ -234,6 +240,7 @@ namespace Braroren.Open.Server.Engine.WebServerEngine.MapX
                 lock (SYNC_ROOT)
                 {
                     m_State = MapXOperationState.None;
+                    m_ImportRunning = false;
                 }
                 // Any other exception is wrapped so callers only see MapXException with
                 // UnknownError.
@@ -253,13 +260,14 @@ namespace Braroren.Open.Server.Engine.WebServerEngine.MapX
 
             lock (SYNC_ROOT)
             {
-                if (m_State == MapXOperationState.Pending)
+                if (m_State == MapXOperationState.Pending || m_ImportRunning)
                 {
                     throw new MapXException(MapXErrorCode.RequestAlreadyPending, "A process operation is already pending");
                 }
                 else
                 {
                     m_State = MapXOperationState.Pending;
+                    m_ImportRunning = true;
                 }
             }
 
@@ -297,8 +305,9 @@ namespace Braroren.Open.Server.Engine.WebServerEngine.MapX
                 lock (SYNC_ROOT)
                 {
                     // A rejected Map-X request leaves LastOperationFailed, which still allows a
-                    // new request, since only Pending is refused.
+                    // new request, since only a pending or running import is refused.
                     m_State = MapXOperationState.LastOperationFailed;
+                    m_ImportRunning = false;
                 }
                 throw;
             }
@@ -308,6 +317,7 @@ namespace Braroren.Open.Server.Engine.WebServerEngine.MapX
                 lock (SYNC_ROOT)
                 {
                     m_State = MapXOperationState.LastOperationFailed;
+                    m_ImportRunning = false;
                 }
                 throw new MapXException(MapXErrorCode.UnknownError, e.Message);
             }
@@ -320,6 +330,7 @@ namespace Braroren.Open.Server.Engine.WebServerEngine.MapX
         /// </summary>
         private void Txa100ProcessInstallation(MapXConfigurationFile configuration, MappingFile mappingFile)
         {
+            bool hasError = false;
             try
             {
                 try
@@ -371,6 +382,7 @@ namespace Braroren.Open.Server.Engine.WebServerEngine.MapX
                 catch (Exception e)
                 {
                     LOGGER.Error("An error occured while trying to process the Txa100 configuration", e);
+                    hasError = true;
                 }
             }
             finally
@@ -382,9 +394,12 @@ namespace Braroren.Open.Server.Engine.WebServerEngine.MapX
 
                 lock (SYNC_ROOT)
                 {
-                    // Errors inside the import are only logged here, so a Txa100 import always
-                    // ends in None.
-                    m_State = MapXOperationState.None;
+                    m_ImportRunning = false;
+                    // A reset or restart requested during the import keeps its state.
+                    if (m_State == MapXOperationState.Pending)
+                    {
+                        m_State = hasError ? MapXOperationState.LastOperationFailed : MapXOperationState.None;
+                    }
                 }
                 if (LOGGER.IsDebugEnabled)
                 {
@@ -445,9 +460,13 @@ namespace Braroren.Open.Server.Engine.WebServerEngine.MapX
 
                 lock(SYNC_ROOT)
                 {
-                    // Unlike the Txa100 import, a failure here is reported through
-                    // LastOperationFailed.
-                    m_State = hasError ? MapXOperationState.LastOperationFailed : MapXOperationState.None;
+                    // A failure here is reported through LastOperationFailed; a reset or restart
+                    // requested during the import keeps its state.
+                    m_ImportRunning = false;
+                    if (m_State == MapXOperationState.Pending)
+                    {
+                        m_State = hasError ? MapXOperationState.LastOperationFailed : MapXOperationState.None;
+                    }
                 }
                 if (LOGGER.IsDebugEnabled)
                 {
