@@ -102,9 +102,14 @@ namespace Braroren.Open.Server.Engine.WebServerEngine.MapX
                     // New device creation
 					if (deviceFound == null)
 					{
-						// There is no null check here, unlike CreateDevices, so an unconvertible
-						// device type throws when ListParentID is set.
+						// As in CreateDevices, a null result from the factory means the device type
+						// could not be converted; the device is only logged and skipped.
 						DeviceBO domoveaDevice = DeviceBOFactory.Create(device);
+						if (domoveaDevice == null)
+						{
+							LOGGER.ErrorFormat("An error occured while trying to create device with id={0}, name={1} and type = {2}", device.Id, device.Name, device.DeviceType);
+							continue;
+						}
 						domoveaDevice.ListParentID = GetParentIds(device.Id, configuration.Groups, mappingFile);
 						CreateDevice(domoveaDevice, mappingFile, existingGroups);
 					}
