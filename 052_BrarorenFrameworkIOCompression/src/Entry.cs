@@ -31,8 +31,8 @@ namespace Braroren.Framework.IO.Compression
         }
 
         /// <summary>
-        /// Any extraction error is swallowed, so the stream may be left empty or partly written
-        /// with no sign of failure.
+        /// Any extraction error propagates to the caller; the stream may then be left empty or
+        /// partly written.
         /// </summary>
         public void Extract(Stream stream)
         {
@@ -41,11 +41,11 @@ namespace Braroren.Framework.IO.Compression
                 m_Entry.Extract(stream);
             }
             catch
-            {  }
+            { throw; }
         }
 
         /// <summary>
-        /// Unlike the stream overload, errors here propagate to the caller.
+        /// As with the stream overload, errors here propagate to the caller.
         /// </summary>
         public void Extract(string baseDirectory)
         {
