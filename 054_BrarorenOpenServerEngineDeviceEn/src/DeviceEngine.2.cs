@@ -103,8 +103,8 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
 	                            });
 	                        break;
 	                    // On delete the device falls back to its default subscription, and the
-	                    // tariffs are read from that subscription's ID. SubscriptionId, however,
-	                    // is set from the deleted property.
+	                    // tariffs are read from that subscription's ID. SubscriptionId is set
+	                    // from that subscription as well.
 	                    case ChangeActionEvent.Delete:
 	                        this.m_ElectricalDevices.ForEach(electricalDevice =>
 	                            {
@@ -114,7 +114,7 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
 	                                    List<TariffBO> tariffsBO = DALAccessor.Instance.DataLayer.GetTariffsBySubscriptionId(newSubscription.ID, false);
 	                                    TariffBO newTariffBO = tariffsBO.Find(t => t.ID == newSubscription.CurrentTariffId);
 	                                    electricalDevice.TariffsBO = tariffsBO;
-	                                    electricalDevice.SubscriptionId = source.SubscriptionId;
+	                                    electricalDevice.SubscriptionId = newSubscription.ID;
 	                                    TrySetDeviceSubscription(electricalDevice, newSubscription);
 
 	                                    if (newTariffBO != null)
