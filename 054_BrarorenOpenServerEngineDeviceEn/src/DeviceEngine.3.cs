@@ -319,7 +319,7 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
                 GetDevicesToNoticeFromSenderType(BasicType.WEATHER_STATION).ForEach(device =>
                 {
                     logger.Info($"ReinitLinkedPropertiesFromWeatherAlarmDevices - check if new referenced weather station");
-                    if (device is IFrostAlarmIndicationService) {
+                    if (device is IFrostAlarmIndicationService && frostStation != null) {
                         IFrostAlarmIndicationService shutterUsedForFrost = device as IFrostAlarmIndicationService;
                         // frostStation and windStation come from "as" casts and are null when the
                         // station lacks that interface.
@@ -329,7 +329,7 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
                         }
                     }
                     
-                    if (device is IWindAlarmIndicationService)
+                    if (device is IWindAlarmIndicationService && windStation != null)
                     {
                         IWindAlarmIndicationService shutterUsedForWind = device as IWindAlarmIndicationService;
                         if (shutterUsedForWind.GetWindAlarmStatus() != windStation.GetWindAlarmStatus())
