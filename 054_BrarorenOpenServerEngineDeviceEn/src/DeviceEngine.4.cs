@@ -148,8 +148,11 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
                             ((ISecurityDevice)device).SecurityManager = null;
                         }
 
-                        device.DeviceProperties.DevicePropertiesChanged -=
-                            Device_OnPropertiesChanged;
+                        if (device != null)
+                        {
+                            device.DeviceProperties.DevicePropertiesChanged -=
+                                Device_OnPropertiesChanged;
+                        }
                     }
                     // This runs even when the URN is unknown, so door phone cleanup depends only
                     // on the business object type.
@@ -309,7 +312,7 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
                                                                                                   // error. For example, asking for "Level" and "Foo"
                                                                                                   // on a device that only has Level returns just {
                                                                                                   // "Level": value }.
-                                                                                                  var propertyInfo = device.GetType().GetProperty(deviceProperty);
+                                                                                                  var propertyInfo = device == null ? null : device.GetType().GetProperty(deviceProperty);
                                                                                                   if (propertyInfo != null)
                                                                                                   {
                                                                                                       var propertyValue = propertyInfo.GetValue(device, null);
