@@ -48,12 +48,12 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
                         {
 							// A registration matches when its property equals the changed name,
 							// when it asks for one of the two tariff measures and the change is
-							// "Count", or when it asks for "Any". The "Any" test dereferences the
-							// property without the null check the other two branches make.
+							// "Count", or when it asks for "Any". Each test checks the
+							// property for null first.
 							if ((gatewayMessage[PROPERTY] != null &&
 								gatewayMessage[PROPERTY].ToString() == propertyName) ||
 								((gatewayMessage[PROPERTY] != null && (gatewayMessage[PROPERTY].ToString() == MeasureDataType.ActiveEnergyTariff01.ToString() || gatewayMessage[PROPERTY].ToString() == MeasureDataType.ActiveEnergyTariff02.ToString())) && propertyName == "Count") ||
-								gatewayMessage[PROPERTY].ToString() == "Any")
+								(gatewayMessage[PROPERTY] != null && gatewayMessage[PROPERTY].ToString() == "Any"))
 							{
 								// Doubles and ints are formatted with the invariant culture so the
 								// "value" string uses a dot decimal separator whatever the gateway
@@ -440,7 +440,7 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
 
             // Any change to a front value or to the number of fronts makes the whole sun tracking
             // state be read again from the comfort device and pushed to every dependent device.
-            if (propertyName == "STFront1" || propertyName == "STFront2" || propertyName == "STFront3" || propertyName == "STFront4" || propertyName == "NumberOfFronts")
+            if (propertyName == "STFront1" || propertyName == "STFront2" || propertyName == "STFront3" || propertyName == "STFront4" || propertyName == "NumberOfFronts" || propertyName == "SunTrackingState")
             {
                 var weatherComfortDevice = GetWeatherComfortDevice();
                 if (weatherComfortDevice != null && weatherComfortDevice is IWeatherComfortService)
@@ -556,8 +556,8 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
             if (basicDevices.Count == 1 && basicDevice != null)
             {
                 // The cast assumes the device implements IWeatherComfortService.
-                // "SunTrackingState" matches none of the names handled by
-                // WeatherComfortPropertyChanged, so this call only logs the state.
+                // "SunTrackingState" is handled by WeatherComfortPropertyChanged like a
+                // front change, so the state is pushed to the dependent devices.
                 WeatherComfortPropertyChanged(basicDevice, "SunTrackingState", (basicDevice as IWeatherComfortService).GetSunTrackingState());
             }
         }
