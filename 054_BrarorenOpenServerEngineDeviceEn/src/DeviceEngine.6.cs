@@ -124,7 +124,7 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
         private void RemoveDoorPhone(CameraBO camera)
         {
             CameraBOV4 cameraBOV4 = null;
-            lock (m_BellDoorPhoneAssociation as IDictionary)
+            lock ((m_BellDoorPhoneAssociation as ICollection).SyncRoot)
             {
                 foreach (string k in m_BellDoorPhoneAssociation.Keys)
                 {
@@ -429,9 +429,12 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
                     // The match is on the "Message" parameter alone, so any stored notification
                     // with the same property name is cleared, whatever device raised it. Lookup in
                     // an empty store gives null, and nothing is removed.
-                    ExtendedNotificationMessage toRemove = m_ExtendedNotifications.Values.FirstOrDefault(n => n.Parameters.FirstOrDefault(p => p.Key == "Message").Value.ToString() == propertyName);
-                    if (toRemove != null)
-                        RemoveExtendedNotificationMessage(toRemove);
+                    lock ((m_ExtendedNotifications as ICollection).SyncRoot)
+                    {
+                        ExtendedNotificationMessage toRemove = m_ExtendedNotifications.Values.FirstOrDefault(n => n.Parameters.FirstOrDefault(p => p.Key == "Message").Value.ToString() == propertyName);
+                        if (toRemove != null)
+                            RemoveExtendedNotificationMessage(toRemove);
+                    }
                 }
             }
         }
