@@ -171,9 +171,11 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
                     {
                         SIPCallObject callObject = SerializerFactory.GetSerializer(SerializationMode.JSON)
                                                                     .Deserialize<SIPCallObject>(Encoding.UTF8.GetString(e.Message, 0, e.Message.Length));
-                        // CallerId is converted to match SipDoorphoneNumber; a non-numeric value
-                        // throws and the message is not handled.
-                        int callerId = Convert.ToInt32(callObject.CallerId);
+                        // CallerId is converted to match SipDoorphoneNumber; an empty payload or a
+                        // non-numeric value is skipped and the message is not handled.
+                        int callerId;
+                        if (callObject == null || !int.TryParse(Convert.ToString(callObject.CallerId), out callerId))
+                            break;
                         IIPCamera ipCamera = m_SipCamerasForIss.FirstOrDefault(k => k != null 
                                                                         && k.Camera != null 
                                                                         && k.Camera.SipDoorphoneNumber == callerId);
