@@ -1286,7 +1286,7 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
 
         private void AddWaterMeterCountDevice(IVolumeCountIndicationService waterMeterCountService)
         {
-            lock (((ICollection)m_TwoWayMotionDevices).SyncRoot)
+            lock (((ICollection)m_WaterMeterDevices).SyncRoot)
             {
                 if (!m_WaterMeterDevices.Contains(waterMeterCountService))
                 {
@@ -1302,7 +1302,7 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
 
         private void AddGasMeterCountDevice(IVolumeCountIndicationService gasMeterCountService)
         {
-            lock (((ICollection)m_TwoWayMotionDevices).SyncRoot)
+            lock (((ICollection)m_GasMeterDevices).SyncRoot)
             {
                 if (!m_GasMeterDevices.Contains(gasMeterCountService))
                 {
@@ -1318,7 +1318,7 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
 
         private void AddHVACDevice(IModeSetpointControlService modeSetpointControlService)
         {
-            lock (((ICollection)m_TwoWayMotionDevices).SyncRoot)
+            lock (((ICollection)m_HVACDevices).SyncRoot)
             {
                 if (!m_HVACDevices.Contains(modeSetpointControlService))
                 {
