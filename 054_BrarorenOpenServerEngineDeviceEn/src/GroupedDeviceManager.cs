@@ -211,9 +211,9 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
                     if (newParentGrp != null)
                     {
                         newParentGrp.AddItemToGroup(movedGrp);
-                        // Update parent id
-                        movedGrp.ParentId = newParentGrp.Id;
                     }
+                    // Update parent id
+                    movedGrp.ParentId = groupBO.ParentID;
                 }
             }
         }
