@@ -227,6 +227,7 @@ namespace Braroren.Domovea.Modules.MenuBar.ViewModels.Menu
       EventAggregator.GetEvent<SessionCommunicationLostEvent>().Unsubscribe(OnSessionCommunicationEndEvent);
 
       EventAggregator.GetEvent<UserConnexionStateChangedEvent>().Unsubscribe(OnUserConnexionStateChangedEvent);
+      EventAggregator.GetEvent<HouseConfigurationLoadedEvent>().Unsubscribe(OnHouseConfigurationLoadedEvent);
 
       EventAggregator.GetEvent<ClearMainNavigationJournalRequestEvent>().Unsubscribe(OnClearMainNavigationJournalRequestEvent);
       EventAggregator.GetEvent<NavigationToFirstMenuItemVisibleRequestEvent>().Unsubscribe(OnNavigationToFirstMenuItemVisibleRequestEvent);
@@ -242,7 +243,9 @@ namespace Braroren.Domovea.Modules.MenuBar.ViewModels.Menu
       EventAggregator.GetEvent<FieldBusConnectionStateChangedEvent>().Unsubscribe(OnControllerStatusChangedEvent);
 
       EventAggregator.GetEvent<HouseConfigurationChangedEvent>().Unsubscribe(OnHouseConfigurationChangedEvent);
+      EventAggregator.GetEvent<NotifyConfigurationChangedEvent>().Unsubscribe(OnNotifyConfigurationChangedEvent);
       EventAggregator.GetEvent<CurrentUserProfileChangedEvent>().Unsubscribe(OnCurrentUserProfileChangedEvent);
+      EventAggregator.GetEvent<UserConnexionInProgressChangedEvent>().Unsubscribe(OnUserConnexionInProgressChangedEvent);
     }
     #endregion
 
