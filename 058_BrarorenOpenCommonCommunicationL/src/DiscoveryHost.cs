@@ -28,6 +28,9 @@ namespace Braroren.Open.Common.CommunicationLayer.UPnPDiscoveryHost
     /// </summary>
     private static NetworkSensor NETWORK_CHANGE_DETECTOR;
 
+    // MAC filter built at type initialization, reused when the sensor is recreated
+    private static string MAC_FILTER;
+
     // Only one thread can access the shared Resource at a time to avoid race conditions
     private static object THREAD_SAFE_SYNCHRONIZATION;
 
@@ -38,7 +41,7 @@ namespace Braroren.Open.Common.CommunicationLayer.UPnPDiscoveryHost
     private static UPnPDevice UPNP_DEVICE = null;
 
     /// <summary>
-    /// A fresh value per process; nothing shown reads it.
+    /// A fresh value per process, used as the device UUID.
     /// </summary>
     private static string DEVICEUNIQUENAME = Guid.NewGuid().ToString();
 
@@ -94,6 +97,7 @@ namespace Braroren.Open.Common.CommunicationLayer.UPnPDiscoveryHost
       if (m_logger.IsInfoEnabled) m_logger.Info("MAC address regex filter used for network sensor: " + macFilter);
       // The filter is built once, at type initialization, so adapters added later are never part
       // of it.
+      MAC_FILTER = macFilter;
       DiscoveryHost.NETWORK_CHANGE_DETECTOR = new NetworkSensor(10000, false, true, false, macFilter);
     }
 
@@ -126,7 +130,7 @@ namespace Braroren.Open.Common.CommunicationLayer.UPnPDiscoveryHost
       UPNP_DEVICE_PROPERTIES.SerialNumber = Platform.SerialNumber;
       UPNP_DEVICE_PROPERTIES.SpecVersion = new UPnPVersion(1, 0);
       UPNP_DEVICE_PROPERTIES.URLBase = "http://" + Platform.IP + ":" + UPNP_HTTP_PORT.ToString() + "/";
-      UPNP_DEVICE_PROPERTIES.UUID = Platform.WindowsProductKey;
+      UPNP_DEVICE_PROPERTIES.UUID = DEVICEUNIQUENAME;
 
       return UPNP_DEVICE_PROPERTIES;
     }
@@ -152,6 +156,7 @@ namespace Braroren.Open.Common.CommunicationLayer.UPnPDiscoveryHost
 
         // Handlers are attached only after the device has started, so a network change can never
         // refresh a device that is not running yet.
+        if (NETWORK_CHANGE_DETECTOR == null) NETWORK_CHANGE_DETECTOR = new NetworkSensor(10000, false, true, false, MAC_FILTER);
         NETWORK_CHANGE_DETECTOR.OnNetworkAdded += (Braroren.Framework.System.NetworkAddedCallback)OnNetworkAdded;
         NETWORK_CHANGE_DETECTOR.OnNetworkRemoved += (Braroren.Framework.System.NetworkRemovedCallback)OnNetworkRemoved;
       }
@@ -194,15 +199,14 @@ namespace Braroren.Open.Common.CommunicationLayer.UPnPDiscoveryHost
       // Only one thread can access the shared Resource at a time
       lock (THREAD_SAFE_SYNCHRONIZATION)
       {
-        // The sensor is disposed before the started check, so even a Stop that throws leaves the
-        // sensor disposed; it is created only in the static constructor, so a later Start reuses
-        // this disposed instance.
-        NETWORK_CHANGE_DETECTOR.Dispose();
-
         // thow error on calling stop on not started upnp cp
         if (!IS_STARTED) throw new InvalidOperationException("DiscoveryHost has not been started.");
         NETWORK_CHANGE_DETECTOR.OnNetworkAdded -= (Braroren.Framework.System.NetworkAddedCallback)OnNetworkAdded;
         NETWORK_CHANGE_DETECTOR.OnNetworkRemoved -= (Braroren.Framework.System.NetworkRemovedCallback)OnNetworkRemoved;
+
+        // The sensor is disposed once stopped; a later Start creates a new one.
+        NETWORK_CHANGE_DETECTOR.Dispose();
+        NETWORK_CHANGE_DETECTOR = null;
 
         // Stop on the device runs only if its start completed; if UPNP_DEVICE.Start threw,
         // IS_STARTED is still true but this flag is false.
