@@ -61,8 +61,8 @@ namespace Braroren.Open.Server.DAL.DALSqlCE.CRUD
         /// These three queries list the same columns that ReadItem reads.
         /// </summary>
         private const string SELECT_BY_STATE_QUERY_FORMAT = "SELECT Id,Name,Description,Icon,State,RecordingMode FROM TimeProgram WHERE State = @State";
-        private const string SELECT_BY_RECORDING_MODE_QUERY_FORMAT = "SELECT Id,Name,Description,Icon,State,RecordingMode FROM TimeProgram WHERE RecordingMode = @State";
-        private const string SELECT_BY_UN_RECORDING_MODE_QUERY_FORMAT = "SELECT Id,Name,Description,Icon,State,RecordingMode FROM TimeProgram WHERE RecordingMode <> @State";
+        private const string SELECT_BY_RECORDING_MODE_QUERY_FORMAT = "SELECT Id,Name,Description,Icon,State,RecordingMode FROM TimeProgram WHERE RecordingMode = @RecordingMode";
+        private const string SELECT_BY_UN_RECORDING_MODE_QUERY_FORMAT = "SELECT Id,Name,Description,Icon,State,RecordingMode FROM TimeProgram WHERE RecordingMode <> @RecordingMode";
         #endregion
 
         #region Properties
