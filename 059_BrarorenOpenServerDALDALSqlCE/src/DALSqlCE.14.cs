@@ -123,7 +123,13 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
             // read the stream in a buffer
             int bufferSize = Convert.ToInt32(file.Length);
             Byte[] fileBufer = new Byte[bufferSize];
-            file.Read(fileBufer, 0, bufferSize);
+            file.Position = 0;
+            int offset = 0;
+            int read;
+            while (offset < bufferSize && (read = file.Read(fileBufer, offset, bufferSize - offset)) > 0)
+            {
+                offset += read;
+            }
 
             // command
             string cmdString = string.Format("UPDATE profile SET {0} = @file WHERE id = @profileid", columnName);
@@ -131,6 +137,8 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
             // number of affacted row by sql command
             int affectedrows = 0;
 
+            lock (this)
+            {
             using (SqlCeCommand sqlComand = new SqlCeCommand(cmdString, SqlCeConnectionInstance))
             {
                 sqlComand.Parameters.Add("@profileid", SqlDbType.Int);
@@ -148,6 +156,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                 {
                     ExceptionManager(ex, methodName + " " + cmdString);
                 }
+            }
             }
 
 
@@ -329,8 +338,8 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
         /// <summary>
         /// Runs a SELECT that must return the columns id, profileid, type, configuration and
         /// version. Errors are only logged, so a failure in the middle of the read returns the rows
-        /// read so far. Each column is cast directly to its type, so a NULL configuration or
-        /// version causes an invalid cast and ends the read at that row.
+        /// read so far. A NULL configuration is read as null; the other columns are cast directly
+        /// to their type, so a NULL version causes an invalid cast and ends the read at that row.
         /// </summary>
         private List<ProfileExtensionBO> GetProfileExtensions(string command, SqlCeParameter[] prms)
         {
@@ -353,7 +362,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                                 while (reader.Read())
                                 {
                                     configurations.Add(new ProfileExtensionBO((int)reader["id"], (int)reader["profileid"],
-                                        (ProfileExtensionTypes)reader["type"], (string)reader["configuration"], (long)reader["version"]));
+                                        (ProfileExtensionTypes)reader["type"], reader["configuration"] as string, (long)reader["version"]));
                                 }
                             }
                         }
