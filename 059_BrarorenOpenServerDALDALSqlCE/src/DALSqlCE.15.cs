@@ -30,7 +30,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
       // Reads every display profile and copies each setting from its XML configuration into the
       // dedicated profile columns; profiles with an empty configuration keep their columns
       // untouched.
-      string sql = "SELECT profileId, configuration FROM profile WHERE type = @type";
+      string sql = "SELECT profileId, configuration FROM ProfileExtension WHERE type = @type";
       lock (this)
       {
         using (SqlCeCommand command = new SqlCeCommand(sql, this.SqlCeConnectionInstance, transaction))
