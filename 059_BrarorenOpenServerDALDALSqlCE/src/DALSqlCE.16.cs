@@ -125,11 +125,19 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     // levelUp counts the ancestors of the new parent. Example: if the new parent
                     // sits under one group that sits at the root, the walk reads 1, then 0, and
                     // stops with levelUp = 1.
+                    if (group.ParentID == group.ID)
+                    {
+                        throw new DALExceptionInvalidParameter("SetGroup invalid parameters");
+                    }
                     parentID = GetGroupParentID(group.ParentID);
                     // The walk ends only when it reaches a ParentID of 0, so a loop in the stored
                     // parent chain would keep it running.
                     while (parentID != 0)
                     {
+                        if (parentID == group.ID)
+                        {
+                            throw new DALExceptionInvalidParameter("SetGroup invalid parameters");
+                        }
                         levelUp++;
                         parentID = GetGroupParentID(parentID);
                     }
@@ -544,8 +552,8 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
         private int GetLevelOfSons(int groupID, int newParentID)
         {
             // level and maxlevel are captured by the delegate, and each recursive call keeps its
-            // own pair. The value a child returns is discarded, so the result is 1 whenever the
-            // group has at least one child and 0 when it has none, whatever lies deeper.
+            // own pair. The value a child returns is added to one, so the result is the depth of
+            // the subtree below the group, and 0 when it has no children.
             int level = 0;
             int maxlevel = 0;
             List<GroupBO> groups = GetGroupsByParentID(groupID);
@@ -557,14 +565,14 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                 {
                     if (group != null && group.ID != newParentID)
                     {
-                        GetLevelOfSons(group.ID, newParentID);
+                        level = 1 + GetLevelOfSons(group.ID, newParentID);
                     }
                     if (level > maxlevel)
                     {
                         maxlevel = level;
                     }
-                    // This decrement runs once per child, so after the loop level falls to 1 minus
-                    // the number of children. It can never raise maxlevel above 1.
+                    // This decrement runs once per child; a skipped child keeps level below
+                    // maxlevel, so it cannot raise the result.
                     level--;
                 });
             }
