@@ -336,7 +336,9 @@ VALUES
       List<CameraBOV4> cams = new List<CameraBOV4>();
       List<string> urns = new List<string>();
 
-      // This block runs without the lock that the other methods take.
+      // This block runs under the same lock that the other methods take.
+      lock (this)
+      {
       using (var camCommand = new SqlCeCommand(command, SqlCeConnectionInstance))
       {
         camCommand.Parameters.AddRange(parameters);
@@ -356,6 +358,7 @@ VALUES
             ClearCameraArchivesByCameraUrn(cam.Urn);
           }
         }
+      }
       }
       int affectedRow = NonQueryRequestWithListFilter("DELETE FROM camera", "id", SqlDbType.Int, camerasID);
       // When at least one row is deleted, one event is sent for every camera found by the SELECT,
