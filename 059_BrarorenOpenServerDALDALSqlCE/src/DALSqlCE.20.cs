@@ -73,7 +73,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                 || (!string.IsNullOrEmpty(camera.BellUrn) && camera.BellUrn.Length > SHORT_FIELD_SIZE)
                 || (!string.IsNullOrEmpty(camera.LightUrn) && camera.LightUrn.Length > SHORT_FIELD_SIZE)
                 || (!string.IsNullOrEmpty(camera.PulseButtonUrn) && camera.PulseButtonUrn.Length > SHORT_FIELD_SIZE)
-                || camera.DistantAddressIP.Length > SHORT_FIELD_SIZE)
+                || (camera.DistantAddressIP != null && camera.DistantAddressIP.Length > SHORT_FIELD_SIZE))
             {
                 throw new DALExceptionInvalidParameter("SQLCeDAL DuplicateCamera invalid parameters");
             }
