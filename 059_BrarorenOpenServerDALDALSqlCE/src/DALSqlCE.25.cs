@@ -52,11 +52,21 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                            "@InstallName, @TX100InstallName, @guid, @filetype, @v2filename, @easyDatabase)";
 
             // The whole stream is buffered in memory. Convert.ToInt32 throws OverflowException for
-            // a stream longer than int.MaxValue bytes. A single Read call is made from the
-            // stream's current position, and its return count is not checked.
+            // a stream longer than int.MaxValue bytes. The stream is read from its start until the
+            // buffer is full.
+            installation.Database.Position = 0;
             int length = Convert.ToInt32(installation.Database.Length);
             var buf = new byte[length];
-            installation.Database.Read(buf, 0, length);
+            int offset = 0;
+            while (offset < length)
+            {
+                int read = installation.Database.Read(buf, offset, length - offset);
+                if (read <= 0)
+                {
+                    throw new DALExceptionRequestFailed("SQLCeDAL AddEasyDatabase stream ended early");
+                }
+                offset += read;
+            }
 
             // Every command here uses the one shared SqlCeConnectionInstance, so the insert and
             // the identity query run under the same lock as the other DAL methods.
