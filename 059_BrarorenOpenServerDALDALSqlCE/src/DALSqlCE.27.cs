@@ -703,9 +703,8 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
         /// <param name="cost">the new tariff cost value</param>
         public void SetTariffCurrentCost(int tariffId, double cost)
         {
-            // The check fires only when both the id and the cost are invalid; a negative cost with
-            // a valid id is written.
-            if ((tariffId < 1) &&
+            // The check fires when either the id or the cost is invalid.
+            if ((tariffId < 1) ||
                 (cost < 0.0))
             {
                 throw new DALExceptionInvalidParameter(
