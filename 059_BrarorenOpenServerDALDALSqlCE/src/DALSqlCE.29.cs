@@ -568,8 +568,9 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
             // Listeners are only told about records older than dateTime, matching the DELETE
             // filter "month < @month"; the list is read before the delete so the removed records
             // still exist when it is built.
-            if (res > 0 && jh != null)
+            if (res > 0)
             {
+                if (jh != null)
                 measureHistories.FindAll(measure => measure.HistoryDate < dateTime)
                                 .ForEach(measureHistory => 
                                         jh(ChangeActionEvent.Remove, measureHistory));
