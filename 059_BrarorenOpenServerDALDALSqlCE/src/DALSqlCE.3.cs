@@ -585,11 +585,13 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                      int distantport = GetColumnValue<int>(reader, "distantport", 0);
                      string base_stillImageUrl = GetColumnValue<string>(reader, "stillimageurl", string.Empty);
                      string base_ImageUrl = GetColumnValue<string>(reader, "videourl", string.Empty);
-                     base_stillImageUrl = base_stillImageUrl.Replace(stillImageUrl, distantstillImageUrl);
+                     if (!string.IsNullOrEmpty(stillImageUrl))
+                        base_stillImageUrl = base_stillImageUrl.Replace(stillImageUrl, distantstillImageUrl);
                      // The still image URL carries the port as ":port", while the video URL below
                      // carries it as "port=". Each is rewritten only in its own form.
                      base_stillImageUrl = base_stillImageUrl.Replace(":" + port, ":" + distantport);
-                     base_ImageUrl = base_ImageUrl.Replace(stillImageUrl, distantstillImageUrl);
+                     if (!string.IsNullOrEmpty(stillImageUrl))
+                        base_ImageUrl = base_ImageUrl.Replace(stillImageUrl, distantstillImageUrl);
                      base_ImageUrl = base_ImageUrl.Replace("port=" + port, "port=" + distantport);
                      cameras.Add(new PortalCameraBO(
                         cameraId,
