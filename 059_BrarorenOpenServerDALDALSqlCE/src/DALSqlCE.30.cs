@@ -457,19 +457,24 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                 // Lock and deconnect from database
                 LockConnection(close: true);
 
-                // database file
-                String sDatabaseFile = DatabaseDirectory + @"DataBase.sdf";
-                // The file is deleted while the monitor is held and the connection is closed. This
-                // keeps locked operations from using the file during the delete. The name matches
-                // DatabaseName.
-                if (!String.IsNullOrEmpty(sDatabaseFile) && File.Exists(sDatabaseFile))
+                try
                 {
-                    File.Delete(sDatabaseFile);
+                    // database file
+                    String sDatabaseFile = DatabaseDirectory + @"DataBase.sdf";
+                    // The file is deleted while the monitor is held and the connection is closed. This
+                    // keeps locked operations from using the file during the delete. The name matches
+                    // DatabaseName.
+                    if (!String.IsNullOrEmpty(sDatabaseFile) && File.Exists(sDatabaseFile))
+                    {
+                        File.Delete(sDatabaseFile);
+                    }
                 }
-
-                // The following steps only touch resource folders and do not need the database
-                // lock. If an exception is thrown before this line, the monitor stays held.
-                UnlockConnection();
+                finally
+                {
+                    // The following steps only touch resource folders and do not need the database
+                    // lock. The monitor is released even if the delete throws.
+                    UnlockConnection();
+                }
 
                 // background ressources
                 if (Directory.Exists(m_BackgroundDirectory))
@@ -578,8 +583,14 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
             {
                 using (SqlCeConnection connection = new SqlCeConnection(sTestConnectionString))
                 {
+                    connection.Open();
                     return true;
                 }
+            }
+            catch (SqlCeInvalidDatabaseFormatException)
+            {
+                // An older engine format is upgraded later by CreateConnection, so it is not corrupted.
+                return true;
             }
             catch (Exception e)
             {
