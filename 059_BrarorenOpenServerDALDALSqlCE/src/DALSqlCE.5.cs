@@ -513,7 +513,10 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                 using (var local_oSqlCeCommand = new SqlCeCommand(text, connection))
                 {
                     // A NULL comment, or one that is not a string, comes back as null.
-                    comment = local_oSqlCeCommand.ExecuteScalar() as String;
+                    lock (this)
+                    {
+                        comment = local_oSqlCeCommand.ExecuteScalar() as String;
+                    }
                 }
             }
             catch (Exception e)
