@@ -120,6 +120,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                              "SET Name = @Name, Icon = @Icon, Urn = @Urn, MetadataConfiguration = @MetadataConfiguration, DeviceType = @DeviceType, BaseType = @BaseType, FieldBus = @FieldBus, publicationscope = @publicationscope, description = @description " +
                              "WHERE ID = @ID";
 
+            lock (this)
             using (SqlCeCommand sqlCommand = new SqlCeCommand(command, SqlCeConnectionInstance))
             {
                 sqlCommand.Parameters.Add("@Name", SqlDbType.NVarChar);
@@ -192,6 +193,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                              "SET MetadataConfiguration = @MetadataConfiguration " +
                              "WHERE ID = @ID";
 
+            lock (this)
             using (SqlCeCommand sqlCommand = new SqlCeCommand(command, SqlCeConnectionInstance))
             {
                 sqlCommand.Parameters.Add("@MetadataConfiguration", SqlDbType.NText);
