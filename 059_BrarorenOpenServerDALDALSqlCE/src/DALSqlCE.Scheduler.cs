@@ -408,7 +408,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     // Send event to inform that a new trigger has been added if the addition to the table has been done, without error
                     newTrigger = new ScheduledTriggerBO(newId, beginDate, endDate, ephemeride,
                                                         recursivity,
-                                                        step, rankDay, interval, numberOfExecutions, true, DateTimeComponent.Millisecond, daysOfWeek, hourOffset, minuteOffset, target, new List<TriggerExceptionBO>());
+                                                        step, rankDay, interval, numberOfExecutions, true, datePart, daysOfWeek, hourOffset, minuteOffset, target, new List<TriggerExceptionBO>());
                     if (ih != null)
                     {
                         ih(ChangeActionEvent.Add, newTrigger);
