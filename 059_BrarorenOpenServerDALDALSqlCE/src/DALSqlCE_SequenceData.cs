@@ -48,7 +48,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
 				String query =
 					@"SELECT data.id AS [dataid], data.datafolderid AS [folderid], data.name AS [dataname], data.constant, data.currentvalue, data.defaultvalue, " +
 					@"data.datatype, data.datasubtype, data.sequenceid AS [sequenceowner], sequence.sequenceid " +
-					@"FROM sequencedata AS data LEFT OUTER JOIN sequencerdata AS sequence ON data.id = sequence.dataid " +
+					@"FROM sequencedata AS data LEFT OUTER JOIN sequencerglobaldata AS sequence ON data.id = sequence.dataid " +
 					@"WHERE (sequence.sequenceid = @seqid)";
 
 				// Every command shares the single connection instance. lock(this) keeps commands
@@ -105,7 +105,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
 										SequenceDataBO sdbo = new SequenceDataBO(
 											(int)dataReader["dataid"],
 											folderId,
-											(string)dataReader["dataname"],
+											dataReader["dataname"] as string,
 											(bool)dataReader["constant"],
 											(string)dataReader["currentvalue"],
 											(string)dataReader["defaultvalue"],
@@ -187,7 +187,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
 		public Int32 RemoveUnusedSequenceData()
 		{
 			string query = @"DELETE FROM sequencedata WHERE (id NOT IN (SELECT dataid FROM sequencerglobaldata)) AND " +
-							"(SequenceID = NULL)";
+							"(SequenceID IS NULL)";
 			try
 			{
 				return NonQueryRequestWithLock(query);
