@@ -664,6 +664,8 @@ namespace Braroren.Open.Server.Engine.HomeServer
                         while (dataSize > 0)
                         {
                             int readBytes = readStream.Read(chunkBuffer, 0, Math.Min(chunkBuffer.Length, dataSize));
+                            if (readBytes <= 0)
+                                throw new InvalidOperationException("Archive stream is truncated: " + dataSize + " bytes of database content are missing");
                             memoryStream.Write(chunkBuffer, 0, readBytes);
                             dataSize -= readBytes;
                         }
