@@ -322,6 +322,10 @@ namespace Braroren.Open.Server.Engine.HomeServer
             }
             catch (Exception ex)
             {
+                lock (m_SessionLock)
+                {
+                    m_ExportDataFailed = true;
+                }
                 logger.Error("An error occured into ExportLocalPortailThreadMethod", ex);
             }
             finally
@@ -555,7 +559,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                             return result;
                         }
 
-                        string filePath = modulePath + BACKUPFOLDER + (content.IsAutomatic ? AUTOFOLDER : string.Empty) + content.SourceFileName + (content.IsReference ? DALAccessor.Instance.DataLayer.ReferenceExtension.ToLower() : String.Empty);
+                        string filePath = modulePath + BACKUPFOLDER + (content.IsAutomatic ? AUTOFOLDER : string.Empty) + Path.GetFileName(content.SourceFileName) + (content.IsReference ? DALAccessor.Instance.DataLayer.ReferenceExtension.ToLower() : String.Empty);
                         if (File.Exists(filePath))
                         {
                             using (FileStream fileStream = File.Open(filePath, FileMode.Open))
