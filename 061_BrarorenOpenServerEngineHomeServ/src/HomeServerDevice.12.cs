@@ -56,6 +56,9 @@ namespace Braroren.Open.Server.Engine.HomeServer
                 }
             }
 
+            if (result != ExportState.SUCCEED)
+                return result;
+
             if (archive != null)
             {
                 EndSession = new Action<object>(EndImport);
@@ -129,6 +132,9 @@ namespace Braroren.Open.Server.Engine.HomeServer
                 }
             }
 
+            if (result != ExportState.SUCCEED)
+                return result;
+
             if (loggerDatabase.IsInfoEnabled)
                 loggerDatabase.Info("Label = " + (content != null ? content.Label : null));
 
@@ -174,7 +180,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                 if (loggerDatabase.IsInfoEnabled)
                     loggerDatabase.Info("RestoreV2 restore file : " + finalPath);
 
-                if (File.Exists(finalPath))
+                if (IsInsideFolder(finalPath, assemblyPath + BACKUPFOLDER) && File.Exists(finalPath))
                 {
                     if (!Directory.Exists(assemblyPath + RESTOREFOLDER))
                     {
@@ -210,6 +216,8 @@ namespace Braroren.Open.Server.Engine.HomeServer
             catch (Exception e)
             {
                 logger.Error("RestoreV2 an error ", e);
+
+                result = ExportState.ERROR;
             }
 
             return result;
@@ -414,6 +422,9 @@ namespace Braroren.Open.Server.Engine.HomeServer
                     result = ExportState.NO_SESSION;
                 }
             }
+
+            if (result != ExportState.SUCCEED)
+                return result;
 
             if (!string.IsNullOrEmpty(path) && file != null)
             {
