@@ -411,6 +411,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             catch (Exception exc)
             {
                 logger.Error("SetReferenceServer error", exc);
+                result = false;
             }
 
             return result;
