@@ -142,13 +142,13 @@ namespace Braroren.Open.Server.Engine.HomeServer
                     string path = m_Core.HomeAutomationServerDirectory + (resource.Type == ResourceType.Background ? m_backgroundPath : m_iconPath) + resource.Path;
                     // Each file length is cast to int and summed into an int total, so resources
                     // totalling 2 GB or more overflow this 4-byte field.
-                    totalResourcesSize += (int)new FileInfo(path).Length;
+                    totalResourcesSize += 16 + 4 + (int)new FileInfo(path).Length;
                 });
                 lock (archive)
                 {
-                    // The total written here counts payload bytes only. The 20 bytes of identifier
-                    // and length per entry are not included, although the reader in LoadArchive
-                    // takes them off the same total.
+                    // The total written here counts payload bytes plus the 20 bytes of identifier
+                    // and length per entry, which the reader in LoadArchive takes off the same
+                    // total.
                     archive.Write(BitConverter.GetBytes(totalResourcesSize), 0, 4);
                 }
                 byte[] buffer = new byte[m_maxChunkSize];
@@ -306,8 +306,13 @@ namespace Braroren.Open.Server.Engine.HomeServer
                     {
                         // Stream.Read may return fewer bytes than asked, so the header is read in
                         // a loop until the whole length announced by the prefix has arrived. If
-                        // the stream ends early, Read returns 0 and the cursor stops moving.
-                        cursor += archive.Read(headerData, cursor, headerData.Length - cursor);
+                        // the stream ends early, Read returns 0 and parsing stops.
+                        int read = archive.Read(headerData, cursor, headerData.Length - cursor);
+                        if (read == 0)
+                        {
+                            throw new EndOfStreamException("Archive stream ended inside the header");
+                        }
+                        cursor += read;
                     }
                 }
                 XmlReaderSettings settings = new XmlReaderSettings();
@@ -414,7 +419,12 @@ namespace Braroren.Open.Server.Engine.HomeServer
                     {
                         // Partial reads are accumulated here so a header split across several Read
                         // calls is still rebuilt completely before XML parsing starts.
-                        cursor += archive.Read(headerData, cursor, headerData.Length - cursor);
+                        int read = archive.Read(headerData, cursor, headerData.Length - cursor);
+                        if (read == 0)
+                        {
+                            throw new EndOfStreamException("Archive stream ended inside the header");
+                        }
+                        cursor += read;
                     }
                 }
                 XmlReaderSettings settings = new XmlReaderSettings();
@@ -494,6 +504,10 @@ namespace Braroren.Open.Server.Engine.HomeServer
                         lock (archive)
                         {
                             read = archive.Read(buffer, 0, Math.Min(buffer.Length, databaseLength));
+                            if (read == 0)
+                            {
+                                throw new EndOfStreamException("Archive stream ended inside the database");
+                            }
                         }
                         database.Write(buffer, 0, read);
                         databaseLength -= read;
@@ -614,6 +628,16 @@ namespace Braroren.Open.Server.Engine.HomeServer
                                 }
                                 // Overwrite it with that resource
                                 string resourcePath = m_Core.HomeAutomationServerDirectory + (resource.Type == ResourceType.Background ? m_backgroundPath : m_iconPath) + resource.Path;
+                                string resourceDirectory = Path.GetFullPath(m_Core.HomeAutomationServerDirectory + (resource.Type == ResourceType.Background ? m_backgroundPath : m_iconPath));
+                                if (!resourceDirectory.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                                {
+                                    resourceDirectory += Path.DirectorySeparatorChar;
+                                }
+                                if (!Path.GetFullPath(resourcePath).StartsWith(resourceDirectory, StringComparison.OrdinalIgnoreCase))
+                                {
+                                    throw new InvalidOperationException("Archive database is corrupted: resource (identifier: " + resourceIdentifier.ToString() +
+                                        ") path is outside the resource directory");
+                                }
                                 using (FileStream outResource = new FileStream(resourcePath, FileMode.Create, FileAccess.Write, FileShare.None, m_maxChunkSize))
                                 {
                                     while (resourceLength > 0)
@@ -622,6 +646,10 @@ namespace Braroren.Open.Server.Engine.HomeServer
                                         lock (archive)
                                         {
                                             read = archive.Read(buffer, 0, Math.Min(buffer.Length, resourceLength));
+                                            if (read == 0)
+                                            {
+                                                throw new EndOfStreamException("Archive stream ended inside a resource");
+                                            }
                                         }
                                         outResource.Write(buffer, 0, read);
                                         resourceLength -= read;
