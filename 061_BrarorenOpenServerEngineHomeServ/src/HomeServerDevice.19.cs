@@ -539,8 +539,8 @@ namespace Braroren.Open.Server.Engine.HomeServer
             }
             else
             {
-                // Criteria are handled in order. Each Id lookup replaces profiles, so the returned
-                // profiles come from the last Id lookup that succeeded.
+                // Criteria are handled in order. Each Id lookup adds its results to profiles, so
+                // the returned profiles come from every Id lookup that succeeded.
                 profileItem.Criterias.ForEach(criteria =>
                     {
                         switch (criteria.Key)
@@ -552,7 +552,15 @@ namespace Braroren.Open.Server.Engine.HomeServer
                                     // criterion only. The other criteria are still processed.
                                     var id = int.Parse(criteria.Value);
 
-                                    profiles = DALAccessor.Instance.DataLayer.GetProfiles(ProfileSelectionMode.FAProfileIdList, new List<int>() { id }, ProfileExtensionTypes.NONE, profileItem.IncludeCustomSort, true);
+                                    var found = DALAccessor.Instance.DataLayer.GetProfiles(ProfileSelectionMode.FAProfileIdList, new List<int>() { id }, ProfileExtensionTypes.NONE, profileItem.IncludeCustomSort, true);
+                                    if (profiles == null)
+                                    {
+                                        profiles = new List<ProfileBOV9>();
+                                    }
+                                    if (found != null)
+                                    {
+                                        profiles.AddRange(found);
+                                    }
                                 }
                                 catch (Exception ex)
                                 {
