@@ -527,7 +527,8 @@ namespace Braroren.Open.Server.Engine.HomeServer
                     }
                     // reads the data from the input stream,
                     byte[] buffer = new byte[resource.Length];
-                    resource.Read(buffer, 0, Convert.ToInt32(resource.Length));
+                    int offset = 0, read;
+                    while (offset < buffer.Length && (read = resource.Read(buffer, offset, buffer.Length - offset)) > 0) offset += read;
                     resource.Close();
 
                     if (type == ResourceType.Background)
@@ -583,7 +584,8 @@ namespace Braroren.Open.Server.Engine.HomeServer
                     }
                     // reads the data from the input stream,
                     byte[] buffer = new byte[resource.Length];
-                    resource.Read(buffer, 0, Convert.ToInt32(resource.Length));
+                    int offset = 0, read;
+                    while (offset < buffer.Length && (read = resource.Read(buffer, offset, buffer.Length - offset)) > 0) offset += read;
                     resource.Close();
 
                     if (type == ResourceType.Background)
