@@ -98,7 +98,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
 
             try
             {
-                ((ISchedulerEngine)m_Core).GetSequenceInstanceState(sequenceID, patternID, dateTime);
+                sequenceInstanceBO = ((ISchedulerEngine)m_Core).GetSequenceInstanceState(sequenceID, patternID, dateTime);
             }
             catch (DALException dalExc)
             {
@@ -464,7 +464,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
 
                 // Then, add cyclic action
                 if (addedCyclicTrigger != null)
-                    AddScheduledAction(addedCyclicTrigger.Id, sequenceId, SequenceAction.BEGIN);
+                    AddCyclicAction(addedCyclicTrigger.Id, sequenceId, SequenceAction.BEGIN);
             }
 
             return addedCyclicTrigger;
