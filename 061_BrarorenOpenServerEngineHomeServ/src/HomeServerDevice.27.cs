@@ -43,8 +43,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
       #region IVideoCamerasConfigurationService Members
       /// <summary>
       /// Saves a camera and reconciles its presets with the stored ones. Any exception after the
-      /// null check is logged and swallowed, so the caller gets back the camera as far as it got,
-      /// and callers cannot tell success from failure by the return value.
+      /// null check is logged and rethrown, so the caller can tell a failed save from a saved one.
       /// </summary>
       private CameraBOV4 VideoCameraSetDeviceThread(Object cameraBOobj)
       {
@@ -123,6 +122,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
          catch (Exception e)
          {
             loggerVideoCamera.Error("HomeServerConfiguration.VideoCameraSetDevice()", e);
+            throw;
          }
          return cameraBO;
       }
