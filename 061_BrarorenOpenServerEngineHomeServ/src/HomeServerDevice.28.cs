@@ -381,8 +381,21 @@ namespace Braroren.Open.Server.Engine.HomeServer
 							// Every section is rebuilt from the database, whatever elements were
 							// queued. The queued keys and change kinds only signal that a rebuild
 							// is needed.
-							m_ConfigurationSections.Clear();
-							InitializeConfigurationSections();
+							lock (((ICollection)m_ConfigurationSections).SyncRoot)
+							{
+								List<ConfigurationSection> previousSections = new List<ConfigurationSection>(m_ConfigurationSections);
+								m_ConfigurationSections.Clear();
+								try
+								{
+									InitializeConfigurationSections();
+								}
+								catch
+								{
+									m_ConfigurationSections.Clear();
+									m_ConfigurationSections.AddRange(previousSections);
+									throw;
+								}
+							}
 						}
 					}
 				}
