@@ -289,8 +289,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             }
             catch (Exception ex)
             {
-                logger.Error("IMonitoring ConnectMediaCoupler " + ex.Message);
-                throw ex;
+                logger.Error("IMonitoring ConnectMediaCoupler " + ex.Message, ex);
             }
         }
         #endregion IMonitoring
