@@ -825,6 +825,12 @@ namespace Braroren.Open.Server.Engine.HomeServer
                             {
                                 //do nothing because it should not happen
                             }
+                            catch (Exception e)
+                            {
+                                loggerDatabase.Error("Error while operating portal backup.", e);
+                                result.Status = e is IOException ? BackupState.IOError : BackupState.Error;
+                                result.SystemError = e;
+                            }
                         };
                     }
 
@@ -1032,6 +1038,17 @@ namespace Braroren.Open.Server.Engine.HomeServer
                         if (fileStreamMetadata != null)
                         {
                             fileStreamMetadata.Close();
+                        }
+                        if (result.Status != BackupState.Success)
+                        {
+                            try
+                            {
+                                File.Delete(pathFile);
+                            }
+                            catch (Exception deleteError)
+                            {
+                                loggerDatabase.Error("Unable to delete incomplete server archive.", deleteError);
+                            }
                         }
                     }
                 }
