@@ -156,10 +156,9 @@ namespace Braroren.Open.Server.Engine.HomeServer
                     ScheduledObject scheduledObject = new ScheduledObject(objectId, request.ObjectType, new List<Instance>());
                     if (request.ObjectType == AutomationItemType.HouseStatus)
                     {
-                        // House status runs are always fetched five at a time here, whatever
-                        // NumberOfInstances asked for. Only sequences use the parsed count.
+                        // House status runs are fetched using the parsed count, like sequences.
                         List<ScheduledHouseStatusInstanceBO> hsInstances =
-                            GetHouseStatusInstances(objectId, 5);
+                            GetHouseStatusInstances(objectId, numberOfInstances);
                         scheduledObject.Instances = hsInstances.ConvertAll(
                             delegate(ScheduledHouseStatusInstanceBO hsInstance) { return ConvertTaskInstance(hsInstance); }
                             );
