@@ -142,9 +142,9 @@ namespace Braroren.Open.Server.Engine.MeasuringEngine.DataSerialization
 
                     XElement day = tariffChanges.LastNode as XElement;
 
-                    // With no stored day, yesterday is the starting day, so a change dated
-                    // yesterday does not open a new day element.
-                    DateTime currentDay = DateTime.Now.AddDays(-1);
+                    // With no stored day, MinValue never matches a real change date, so the first
+                    // change always opens a new day element.
+                    DateTime currentDay = DateTime.MinValue;
 
                     StringBuilder sBuilder = new StringBuilder();
 
