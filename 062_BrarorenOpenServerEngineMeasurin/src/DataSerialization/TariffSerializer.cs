@@ -161,14 +161,21 @@ namespace Braroren.Open.Server.Engine.MeasuringEngine.DataSerialization
                         {
                             if (tariff.Value != null)
                             {
+                                if (day == null)
+                                {
+                                    day = new XElement(DAY_NODE);
+                                    day.Add(new XAttribute(DATE_ATTRIBUTE, tariff.Date.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture)));
+                                    costChange.Add(day);
+                                    currentDay = tariff.Date;
+                                }
+
                                 if ((tariff.Date.Day != currentDay.Day) ||
                                    (tariff.Date.Month != currentDay.Month) ||
                                    (tariff.Date.Year != currentDay.Year))
                                 {
                                     // A new day element is added only when the open day holds
-                                    // text. When no day is stored yet, the first change goes into
-                                    // the empty buffer, and "day" is still null at the final
-                                    // write.
+                                    // text. When no day is stored yet, a day element is opened
+                                    // for the first change before it is written.
                                     if (sBuilder.Length > 0)
                                     {
                                         day.Value = sBuilder.ToString();
@@ -262,7 +269,7 @@ namespace Braroren.Open.Server.Engine.MeasuringEngine.DataSerialization
                         daySequence = daySequence.TrimEnd(';');
 
                         // The sequences are numbers of seconds and values with the '|' as separator
-                        String[] sequences = daySequence.Split(';');
+                        String[] sequences = daySequence.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
 
                         int numberOfSeconds = SerializerTools.GetNumberOfSecondsForTheDay(dateTime);
 
