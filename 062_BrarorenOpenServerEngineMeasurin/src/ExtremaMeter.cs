@@ -123,7 +123,7 @@ namespace Braroren.Open.Server.Engine.MeasuringEngine
         {
             // The measure is stamped one hour earlier because it describes the hour that has just
             // ended, e.g. a call at 10:00 gives 09:00.
-            time = time.AddHours(-1);
+            time = time > DateTime.MinValue.AddHours(1) ? time.AddHours(-1) : DateTime.MinValue;
             Measure measure = null;
             // If no reading came in during the hour, the minimum is still the sentinel and nothing
             // is emitted.
