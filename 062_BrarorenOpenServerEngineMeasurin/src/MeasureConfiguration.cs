@@ -165,7 +165,7 @@ namespace Braroren.Open.Server.Engine.MeasuringEngine
         /// <returns></returns>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return Id.GetHashCode();
         }
 
         /// <summary>
