@@ -194,9 +194,14 @@ namespace Braroren.Open.Server.Engine.MeasuringEngine
 
             StopMessageProcessing();
             // Data is flushed before the caches are cleared, so no pending values are lost.
-            // Subscriptions are not cleared here.
+            // Subscriptions are cleared here too, and Start reloads them.
             m_MeasuringDataManager.FlushAllDataAndKillThread();
             CleanMeasures();
+            lock (((ICollection)m_Subscriptions).SyncRoot)
+            {
+                new List<SubscriptionBOV2>(m_Subscriptions.Values).ForEach(subscription => RemoveGatewayMessage(subscription));
+                m_Subscriptions.Clear();
+            }
             CleanTariffs();
             m_IsRunning = false;
         }
@@ -867,7 +872,7 @@ namespace Braroren.Open.Server.Engine.MeasuringEngine
                         }
                     }
                 }
-                else if (measureConfiguration.MeasuringType == MeasureType.SlowCounter || measureConfiguration.MeasuringType == MeasureType.QuickCounter)
+                else if (measureConfiguration.MeasuringType == MeasureType.SlowCounter || measureConfiguration.MeasuringType == MeasureType.QuickCounter || measureConfiguration.MeasuringType == MeasureType.QuickCounterManual)
                 {
                     lock (((ICollection)m_RegisteredDeviceMessages).SyncRoot)
                     {
