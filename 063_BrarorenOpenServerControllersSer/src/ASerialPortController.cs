@@ -289,12 +289,16 @@ namespace Braroren.Open.Server.Controllers.SerialPortController
             {
                 try
                 {
-                    // If the port is closed without an exception, the previous line is handed on
-                    // again in a loop; dataReceived only becomes null before the first read.
+                    // If the port is closed without an exception, the reception loop ends; dataReceived
+                    // only becomes null before the first read.
                     if (m_SerialPort.IsOpen == true)
                     {
                         //Blocking function in DotNet, does not return anything until receives the complete telegram
                         dataReceived = m_SerialPort.ReadLine();
+                    }
+                    else
+                    {
+                        break;
                     }
                 }
                 catch (Exception e)
