@@ -750,7 +750,7 @@ namespace Braroren.Evtarix.Modules.Equipments.ViewModels.DashboardEnergy
         private void ChoosePeriodViewMode()
         {
             PeriodViewModeItemViewModel dayItem = null;
-            if (m_SelectedPeriodViewMode.PeriodType == PeriodViewMode.MinutesRange)
+            if (m_SelectedPeriodViewMode != null && m_SelectedPeriodViewMode.PeriodType == PeriodViewMode.MinutesRange)
             {
                 dayItem = Periods.FirstOrDefault(item => item.PeriodType == PeriodViewMode.Day);
             }
@@ -1036,8 +1036,8 @@ namespace Braroren.Evtarix.Modules.Equipments.ViewModels.DashboardEnergy
         }
 
         /// <summary>
-        /// Requires LoadData to have run: the three consumption view models are used without null
-        /// checks. New device lists are handed to the existing view models instead of rebuilding
+        /// Consumption view models that are null, before LoadData or after Cleanup, are skipped.
+        /// New device lists are handed to the existing view models instead of rebuilding
         /// them, so bindings to ElectricalConsumption and the others stay valid.
         /// </summary>
         private void RefreshDevicesEnergy(GroupViewModel group)
@@ -1048,11 +1048,14 @@ namespace Braroren.Evtarix.Modules.Equipments.ViewModels.DashboardEnergy
 
             RaisePropertyChanged(() => IsDashboardEnergyNavigationButtonVisible);
 
-            m_ElectricalConsumptionViewModel.Devices = m_ElectricalDevices;
+            if (m_ElectricalConsumptionViewModel != null)
+                m_ElectricalConsumptionViewModel.Devices = m_ElectricalDevices;
 
-            m_WaterConsumptionViewModel.Devices = m_WaterDevices;
+            if (m_WaterConsumptionViewModel != null)
+                m_WaterConsumptionViewModel.Devices = m_WaterDevices;
 
-            m_GasConsumptionViewModel.Devices = m_GasDevices;
+            if (m_GasConsumptionViewModel != null)
+                m_GasConsumptionViewModel.Devices = m_GasDevices;
         }
 
         /// <summary>
