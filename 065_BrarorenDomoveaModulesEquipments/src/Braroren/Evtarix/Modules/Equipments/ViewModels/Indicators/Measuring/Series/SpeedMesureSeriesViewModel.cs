@@ -110,12 +110,12 @@ namespace Braroren.Evtarix.Modules.Equipments.ViewModels.Indicators.Measuring.Se
             if (viewMode == PeriodViewMode.Month && newResultData.Count < maxItemCount)
             {
                 // In Month view the missing days are padded with NaN items so the chart keeps one
-                // slot per day. Padding starts at the day of the last real item, or day 1 when
+                // slot per day. Padding starts at the day after the last real item, or day 1 when
                 // there is none. For example, with 10 values ending on day 10 and maxItemCount 31,
-                // days 10 to 31 are added, giving 32 items.
+                // days 11 to 31 are added, giving 31 items.
                 var initialDay = 1;
                 if (newResultData.Count > 0)
-                    initialDay = newResultData.Last().XValue.Day;
+                    initialDay = newResultData.Last().XValue.Day + 1;
 
                 // Padding items use DateTime.MaxValue as X and a "DayNumber$" label so they sort
                 // after real data and can be told apart from dated items.
@@ -174,14 +174,14 @@ namespace Braroren.Evtarix.Modules.Equipments.ViewModels.Indicators.Measuring.Se
         }
 
         /// <summary>
-        /// Here the Y value is passed through without unit conversion, while Average, Min and Max
-        /// are converted. With a unit other than the source one, Y differs from Average.
+        /// Here the Y value is converted with the current unit, as are Average, Min and Max, so Y
+        /// and Average are equal.
         /// </summary>
         protected override SpeedDataItemViewModel ConvertForLast7Days(ExtremaHistoryDayItem dayItem)
         {
             return new SpeedDataItemViewModel(ClockService)
             {
-                YValue = dayItem.Value,
+                YValue = SpeedHelper.GetConvertedSpeedValue(dayItem.Value, Unit),
                 XValue = dayItem.BeginDate,
                 XValueString = GetXValueString(PeriodViewMode.Last7Days, dayItem.BeginDate),
                 ViewMode = PeriodViewMode,
@@ -193,14 +193,13 @@ namespace Braroren.Evtarix.Modules.Equipments.ViewModels.Indicators.Measuring.Se
         }
 
         /// <summary>
-        /// As with the last 7 days, Y is the raw value and only Average, Min and Max go through the
-        /// speed conversion.
+        /// As with the last 7 days, Y, Average, Min and Max all go through the speed conversion.
         /// </summary>
         protected override SpeedDataItemViewModel ConvertForLast30Days(ExtremaHistoryDayItem dayItem)
         {
             return new SpeedDataItemViewModel(ClockService)
             {
-                YValue = dayItem.Value,
+                YValue = SpeedHelper.GetConvertedSpeedValue(dayItem.Value, Unit),
                 XValue = dayItem.BeginDate,
                 XValueString = GetXValueString(PeriodViewMode.Last30Days, dayItem.BeginDate),
                 ViewMode = PeriodViewMode,
