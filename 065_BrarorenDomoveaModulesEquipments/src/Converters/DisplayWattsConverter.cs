@@ -37,10 +37,14 @@ namespace Braroren.Domovea.Modules.Equipments.Converters
             }
             else if (value is string)
             {
-                // Double.Parse uses the current culture and throws FormatException on non-numeric
-                // text; it does not fall back to the default text. Null cannot reach here, because
+                // Double.TryParse uses the current culture; non-numeric text leaves NaN, which
+                // falls back to the default text. Null cannot reach here, because
                 // the "is string" test is false for null.
-                doubleVal = Double.Parse(value as string);
+                double parsedVal;
+                if (Double.TryParse(value as string, out parsedVal))
+                {
+                    doubleVal = parsedVal;
+                }
             }
 
             // If we succeeded to parse the value into a double
