@@ -115,9 +115,13 @@ namespace Braroren.Domovea.Modules.Equipments.Converters
             }
             else if(value is string)
             {
-                // Double.Parse uses the current culture and throws FormatException on non-numeric
-                // text, with no fallback to the default text.
-                doubleVal = Double.Parse(value as string);
+                // Parsed with the current culture; empty or non-numeric text leaves the value as NaN,
+                // so the default text is shown.
+                double parsed;
+                if (Double.TryParse(value as string, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out parsed))
+                {
+                    doubleVal = parsed;
+                }
             }
 
             // If the format contains "kw", we force the user to have the value in kW
