@@ -117,6 +117,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Automation
 				if (m_NextInstance == value) return;
 				m_NextInstance = value;
 				RaisePropertyChanged(() => NextInstance);
+				RaisePropertyChanged(() => NextInstanceVisible);
 			}
 		}
 
@@ -193,7 +194,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Automation
 
 		public string PlayPauseLabel
 		{
-			get { return State != SequenceState.Stopped ? SequencesResources.SequenceActionLaunch : SequencesResources.SequenceActionPause; }
+			get { return State == SequenceState.Stopped ? SequencesResources.SequenceActionLaunch : SequencesResources.SequenceActionPause; }
 		}
 
         public ExtendedObservableCollection<AutomationInstanceViewModel> DisplayedInstances
