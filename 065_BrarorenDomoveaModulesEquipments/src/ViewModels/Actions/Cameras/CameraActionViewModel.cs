@@ -593,6 +593,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Cameras
             IgnoreComingCallCommand.RaiseCanExecuteChanged();
             OpenSIPCommand.RaiseCanExecuteChanged();
             PowerOnLightsCommand.RaiseCanExecuteChanged();
+            OpenCommand.RaiseCanExecuteChanged();
         }
 
         /// <summary>
@@ -1055,7 +1056,10 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Cameras
                 {
                     // Written to the field directly, so the first level is set without showing the
                     // sound viewer.
-                    m_SoundState = ConvertVolumeToSoundState(AudioDeviceWrapper.LoudSpeakers.Volume);
+                    if (AudioDeviceWrapper.LoudSpeakers != null)
+                    {
+                        m_SoundState = ConvertVolumeToSoundState(AudioDeviceWrapper.LoudSpeakers.Volume);
+                    }
                     string ipAddress;
                     properties.Properties.TryGetValue("IpAddress", out ipAddress);
                     sipInfo.IpAddress = ipAddress;
