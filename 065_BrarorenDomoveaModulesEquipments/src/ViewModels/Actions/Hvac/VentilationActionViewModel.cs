@@ -86,7 +86,10 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Hvac
                 comfortAmbianceOptions.Add(tempSpeedString);
             }
 
-            this.m_TimerVentilationAction.SpeedStringCollection = new CollectionView(comfortAmbianceOptions);
+            if (this.m_TimerVentilationAction != null)
+            {
+                this.m_TimerVentilationAction.SpeedStringCollection = new CollectionView(comfortAmbianceOptions);
+            }
         }
 
         public String CustomStartBoostLabel
@@ -150,7 +153,10 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Hvac
                 // No equality check: every update is pushed to the timer view model and raised
                 // again, even when unchanged.
                 m_BoostSpeed = value;
-                m_TimerVentilationAction.BoostSpeed = m_BoostSpeed;
+                if (m_TimerVentilationAction != null)
+                {
+                    m_TimerVentilationAction.BoostSpeed = m_BoostSpeed;
+                }
                 this.RaisePropertyChanged(() => BoostSpeed);
             }
         }
