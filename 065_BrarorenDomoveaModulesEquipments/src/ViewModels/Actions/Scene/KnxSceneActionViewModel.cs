@@ -84,6 +84,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Scene
                 }
                 m_IsLearnEnabled = value;
                 RaisePropertyChanged(() => IsLearnEnabled);
+                LearnCommand.RaiseCanExecuteChanged();
             }
         }
 
@@ -140,8 +141,8 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Scene
 
         private bool CanLearn()
         {
-            // Changing IsLearnEnabled does not raise CanExecuteChanged, so a bound button only
-            // picks up the new value when the command is re-queried.
+            // Changing IsLearnEnabled raises CanExecuteChanged, so a bound button picks up the
+            // new value.
             return m_IsLearnEnabled;
         }
 
