@@ -200,7 +200,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Shutter
         {
             get { return m_EndInclination; }
             // Raises Inclination and InvertedInclination so that bound controls re-read them
-            // against the new range. The stored inverted value is not recomputed here.
+            // against the new range. The stored inverted value is recomputed against the new range.
             set
             {
                 if (m_EndInclination == value)
@@ -208,6 +208,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Shutter
                     return;
                 }
                 m_EndInclination = value;
+                m_CurrentInvertedInclination = value - m_CurrentInclination;
                 RaisePropertyChanged(() => EndInclination);
                 RaisePropertyChanged(() => Inclination);
                 RaisePropertyChanged(() => InvertedInclination);
