@@ -236,9 +236,8 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Cameras
     {
       var entry = NavigationService.GetCurrentEntry(RegionNames.ContextualNavigationRegion);
 
-      // This skips a second request when the contextual region already shows this view, or when
-      // nothing is shown there.
-      if (entry == null || entry.Uri.OriginalString == "CameraArchivesNavigationContextView")
+      // This skips a second request when the contextual region already shows this view.
+      if (entry != null && entry.Uri.OriginalString == "CameraArchivesNavigationContextView")
         return;
 
       NavigationService.SendNavigationRequest(RegionNames.ContextualNavigationRegion, new Uri("CameraArchivesNavigationContextView", UriKind.Relative), false);
@@ -405,12 +404,12 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Cameras
           filteredArchive = filteredArchive.OrderByDescending(a => a.CreationDate).ToList();
         }
 
-        m_FilteredArchives.ForEach(x => x.Cleanup());
         m_FilteredArchives.Clear();
         m_FilteredArchives.AddRange(filteredArchive);
 
         // A new filter result always starts on the first page.
         SelectedIndex = 0;
+        UpdateActiveItems();
         RaisePropertyChanged(() => HasItems);
         RaisePropertyChanged(() => NoItemString);
       }
@@ -627,6 +626,9 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Cameras
 
         m_CameraFilters.ForEach(a => a.Cleanup());
         m_CameraFilters.Clear();
+
+        m_IsCameraListInitialized = false;
+        InitializeCameras();
 
         // The flag must be reset before LoadCameraArchives, or the fetch is skipped. A fetch
         // already running also skips it.
