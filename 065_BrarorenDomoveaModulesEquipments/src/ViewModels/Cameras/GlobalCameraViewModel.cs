@@ -569,9 +569,13 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Cameras
                 m_TimeOutTimer.Stop();
 
                 //Events
+                EventAggregator.GetEvent<CurrentUserProfileChangedEvent>().Unsubscribe(OnCurrentUserProfileChangedEvent);
+                EventAggregator.GetEvent<HouseConfigurationChangedEvent>().Unsubscribe(OnHouseConfigurationChanged);
+                EventAggregator.GetEvent<UsagesAndGatheringsInitializedEvent>().Unsubscribe(OnUsagesInitializedEvent);
+                EventAggregator.GetEvent<MeasureChangedEvent>().Unsubscribe(OnMeasureDataChanged);
                 EventAggregator.GetEvent<CurrentUserProfileChangedEvent>().Subscribe(OnCurrentUserProfileChangedEvent, ThreadOption.UIThread);
-                // These subscriptions are made each time InitConfig runs, and Cleanup is the only
-                // place that removes them.
+                // These subscriptions are made each time InitConfig runs, after any earlier copy
+                // has been removed above.
                 EventAggregator.GetEvent<HouseConfigurationChangedEvent>().Subscribe(OnHouseConfigurationChanged, ThreadOption.UIThread);
                 EventAggregator.GetEvent<UsagesAndGatheringsInitializedEvent>().Subscribe(OnUsagesInitializedEvent, ThreadOption.UIThread);
                
@@ -628,6 +632,11 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Cameras
                 // Video is shown only when the config is enabled and at least one of its urns maps
                 // to a known equipment.
                 DisplayVideo = DashboardCameraInfos.IsDisplayed && m_CameraUrnList != null && m_CameraUrnList.Count > 0;
+            }
+            else
+            {
+                m_CameraUrnList.Clear();
+                DisplayVideo = false;
             }
 
             //If we don't have sources, we have to display it
