@@ -391,9 +391,9 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.DashboardEnergy
                 var deviceUsages = new List<Open.Common.CommunicationLayer.ContractsV2.Usage>();
 
                 // SingleOrDefault throws if more than one total usage matches this energy type,
-                // and a missing total leaves totalUsage null, so the next line fails.
+                // and a missing total leaves totalUsage null, so the total is built over no devices.
                 Open.Common.CommunicationLayer.ContractsV2.Usage totalUsage = filtredUsages.SingleOrDefault(u => u.EnergyType == (int)m_EnergyType && u.Name == "USAGE_TOTAL");
-                m_UsageTotal = new UsageConsumptionViewModel(true, totalUsage.Name, FilterDevicesByUsage(m_EnergyDevices, totalUsage), m_MeasureType, m_ServerService, m_HistoryService, m_ClockService, m_DeviceService);
+                m_UsageTotal = new UsageConsumptionViewModel(true, totalUsage != null ? totalUsage.Name : "USAGE_TOTAL", totalUsage != null ? FilterDevicesByUsage(m_EnergyDevices, totalUsage) : new List<DeviceItem>(), m_MeasureType, m_ServerService, m_HistoryService, m_ClockService, m_DeviceService);
 
                 deviceUsages = filtredUsages.FindAll(u => u.EnergyType == (int)m_EnergyType && u.Name != "USAGE_TOTAL");
 
