@@ -197,8 +197,8 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.DashboardEnergy
 
         public bool HasDevices
         {
-            // Throws if the device list is null.
-            get { return m_DeviceItem.Count > 0; }
+            // False if the device list is null or empty.
+            get { return m_DeviceItem != null && m_DeviceItem.Count > 0; }
         }
 
         /// <summary>
