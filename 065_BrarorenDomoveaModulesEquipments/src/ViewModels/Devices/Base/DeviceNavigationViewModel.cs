@@ -22,6 +22,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Base
 
         private readonly ExtendedObservableCollection<EquipmentViewModelBase> m_Items;
         private int m_SelectedIndex;
+        private int m_InitialItemIndex;
         /// <summary>
         /// Zero until the view sets it, and with zero no item is active.
         /// </summary>
@@ -40,7 +41,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Base
             this.m_Items = new ExtendedObservableCollection<EquipmentViewModelBase>();
             this.m_Items.AddRange(items);
             // -1 when the initial item is not in the list.
-            this.m_SelectedIndex = items.IndexOf(initialSelectedItem);
+            this.m_InitialItemIndex = items.IndexOf(initialSelectedItem);
         }
 
         #region Properties
@@ -58,6 +59,12 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Base
                     return;
                 }
                 this.m_ItemsCountByPage = value;
+                if (this.m_InitialItemIndex >= 0 && value > 0)
+                {
+                    this.m_SelectedIndex = this.m_InitialItemIndex / value;
+                    this.m_InitialItemIndex = -1;
+                    this.RaisePropertyChanged(() => this.SelectedIndex);
+                }
                 this.RaisePropertyChanged(() => this.ItemsCountByPage);
                 // Changing page size or page index recomputes which items are active.
                 this.UpdateActiveItems();
