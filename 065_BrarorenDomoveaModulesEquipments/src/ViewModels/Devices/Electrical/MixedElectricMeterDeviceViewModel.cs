@@ -106,9 +106,8 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Electrical
 				var sub = HistoryWrapper.GetSubscription(Urn, MeasureType.Electricity);
 				if (sub != null && m_MixedElectricMeterIndicator != null && m_MixedElectricMeterIndicator.PowerIndicator != null)
 				{
-					// The flag comes from the subscription carried by the measure. The looked-up
-					// subscription only gates the update.
-					m_MixedElectricMeterIndicator.PowerIndicator.IsProduction = measure.CurrentSubscription.IsProduction;
+					// The flag comes from the looked-up current subscription.
+					m_MixedElectricMeterIndicator.PowerIndicator.IsProduction = sub.IsProduction;
 				}
 			}
 
