@@ -241,6 +241,8 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Measuring
                 // as well and the command's CanExecute is queried again.
                 RaisePropertyChanged(() => IsShowGraphicalDataAllowed);
                 ShowGraphicalDataCommand.RaiseCanExecuteChanged();
+                RaisePropertyChanged(() => IsShowSettingsAllowed);
+                ShowSettingsCommand.RaiseCanExecuteChanged();
             }
         }
 
