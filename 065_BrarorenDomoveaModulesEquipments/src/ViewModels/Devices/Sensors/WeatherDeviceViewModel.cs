@@ -349,9 +349,8 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Sensors
 				HasLuminosityMeasure = measure.IsEnabled;
 				break;
 			}
-			// HasActiveMeasure is recomputed only on initialization. OnMeasureChangedEvent does
-			// not recompute it, so after a later disable or enable it may no longer match the
-			// three flags.
+			// HasActiveMeasure is recomputed from the three flags, here and in
+			// OnMeasureChangedEvent, so it matches them after a later disable or enable.
 			HasActiveMeasure = (HasSpeedMeasure || HasTemperatureMeasure || HasLuminosityMeasure);
 			// The flags changed without the commands knowing, so all three are re-queried. Without
 			// this, chart buttons would keep their earlier enabled state.
@@ -361,7 +360,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Sensors
 		}
 
 		/// <summary>
-		/// Same flag update as on initialization, but HasActiveMeasure is not recomputed here.
+		/// Same flag update as on initialization, and HasActiveMeasure is recomputed here too.
 		/// </summary>
 		protected override void OnMeasureChangedEvent(Measure measure)
 		{
@@ -381,6 +380,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Sensors
 				HasLuminosityMeasure = measure.IsEnabled;
 				break;
 			}
+			HasActiveMeasure = (HasSpeedMeasure || HasTemperatureMeasure || HasLuminosityMeasure);
 			ShowLuminosityGraphicalDataCommand.RaiseCanExecuteChanged();
 			ShowSpeedGraphicalDataCommand.RaiseCanExecuteChanged();
 			ShowTemperatureGraphicalDataCommand.RaiseCanExecuteChanged();
