@@ -287,6 +287,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Cameras
                                 catch( Exception e )
                                 {
                                     Logger.Error( "Cannot display Thumbnail - " + e.Message );
+                                    thumb = null;
                                 }
                             }
                             else
