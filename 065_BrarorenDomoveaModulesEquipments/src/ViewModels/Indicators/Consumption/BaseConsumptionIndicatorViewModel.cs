@@ -251,17 +251,19 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Consumption
 					else
 					{
 						// Update existing property
-						if(data.EnergyHistories.Count > 0)
+						if(data.EnergyHistories != null && data.EnergyHistories.Count > 0)
 						{
 							// These assignments change the stored object in place without going
 							// through the EnergyProperties setter, so Consumption and the cost
-							// string are not recalculated here.
+							// string are refreshed here explicitly.
 							this.EnergyProperties.EnergyHistories = data.EnergyHistories;
+							RaisePropertyChanged(() => CostSinceMidnightString);
 						}
 
-						if (data.TariffEnergyList.Count > 0)
+						if (data.TariffEnergyList != null && data.TariffEnergyList.Count > 0)
 						{
 							this.EnergyProperties.TariffEnergyList = data.TariffEnergyList;
+							this.Consumption = this.EnergyProperties.TariffEnergyList.Sum(te => te.Energy);
 						}
 					}
 				}
