@@ -252,13 +252,16 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Consumption
 						if (element.EnergyHistories.Count > 0)
 						{
 							// Assigning the lists directly does not go through the
-							// EnergyProperties setter, so Energy and the cost are not recalculated
-							// or notified here.
+							// EnergyProperties setter, so Energy and the cost are recalculated
+							// and notified here.
 							EnergyProperties.EnergyHistories = element.EnergyHistories;
+							RaisePropertyChanged(() => CostSinceMidnightString);
 						}
 						if (element.TariffEnergyList.Count > 0)
 						{
 							EnergyProperties.TariffEnergyList = element.TariffEnergyList;
+							Energy = EnergyProperties.TariffEnergyList.Sum(te => te.Energy);
+							RaisePropertyChanged(() => CostSinceMidnightString);
 						}
 					}
 				}
