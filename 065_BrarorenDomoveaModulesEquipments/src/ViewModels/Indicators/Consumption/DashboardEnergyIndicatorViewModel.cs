@@ -282,7 +282,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Consumption
 		{
 			get
 			{
-				// Created once and cached. CanExecute follows visibility, but nothing here raises
+				// Created once and cached. CanExecute follows visibility; ApplyProperties raises
 				// CanExecuteChanged.
 				return m_ElectricSynthesisCommand ?? (m_ElectricSynthesisCommand = new DelegateCommand(ExecuteElectricSynthesisCommand, CanExecuteElectricSynthesisCommand));
 			}
@@ -355,6 +355,10 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Consumption
 			{
 				ElectricalCostSinceMidnight = Serializer.Deserialize<double>(properties.Properties["ElectricalCostSinceMidnight"]);
 			}
+
+			ElectricSynthesisCommand.RaiseCanExecuteChanged();
+			WaterSynthesisCommand.RaiseCanExecuteChanged();
+			GasSynthesisCommand.RaiseCanExecuteChanged();
 		}
 
 		#endregion
