@@ -727,9 +727,10 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Consumption
             {
                 AlertThresholdLeakage value;
                 Enum.TryParse(properties.Metadata["AlertThresholdLeakage"], out value);
-                // Assigns the field directly so that no SetMetadata is sent back. No change
-                // notification is raised here, so a bound selector does not refresh from this.
+                // Assigns the field directly so that no SetMetadata is sent back. A change
+                // notification is raised here so that a bound selector refreshes from this.
                 m_SelectedThresholdLeakageType = value;
+                RaisePropertyChanged(() => SelectedThresholdLeakageType);
             }
         }
 
