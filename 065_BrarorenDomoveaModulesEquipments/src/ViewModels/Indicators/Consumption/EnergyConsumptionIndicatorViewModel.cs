@@ -609,7 +609,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Consumption
 		{
 			get
 			{
-				return Tariffs.Count > 0;
+				return Tariffs != null && Tariffs.Count > 0;
 			}
 		}
 
@@ -782,7 +782,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Consumption
 			if (SelectedPeriodViewMode == null ||
 			    ((SelectedPeriodViewMode.PeriodType != PeriodViewMode.DayVsYesterday &&
 			     SelectedPeriodViewMode.PeriodType != PeriodViewMode.Day) ||
-			    Tariffs.Count <= 1))
+			    Tariffs == null || Tariffs.Count <= 1))
 			{
 				return;
 			}
@@ -975,6 +975,19 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Consumption
 								UpdateXValueString();
 							});
 					}
+					else
+					{
+						ThreadingHelper.ExecuteOnUiThread(() =>
+							{
+								IsBusy = false;
+								UpdateCommandState();
+							});
+					}
+				}, ex =>
+				{
+					// A failed refresh runs on the UI thread here and releases IsBusy as well.
+					IsBusy = false;
+					UpdateCommandState();
 				});
 		}
 
