@@ -260,11 +260,27 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Consumption
 
                             TariffItem tariffItem = resultTariff.Result;
 
-                            OptimalRangeStartValue = 0d;
-                            // In this path the value is neither capped at MaximumPowerValue nor
-                            // switched for production; a null tariff divides by zero, giving
-                            // infinity or NaN.
-                            OptimalRangeEndValue = (MaximumDevisePerDayValue / 24d) * 1000d / (tariffItem!=null?tariffItem.CurrentCost:0);
+                            // Without a usable cost the current range is kept.
+                            if (tariffItem == null || tariffItem.CurrentCost == 0)
+                            {
+                                return;
+                            }
+
+                            var fallbackValue = (MaximumDevisePerDayValue / 24d) * 1000d / tariffItem.CurrentCost;
+                            if (fallbackValue > MaximumPowerValue)
+                            {
+                                fallbackValue = MaximumPowerValue;
+                            }
+
+                            if (m_IsProduction)
+                            {
+                                OptimalRangeStartValue = fallbackValue;
+                                OptimalRangeEndValue = MaximumPowerValue;
+                            }
+                            else {
+                                OptimalRangeStartValue = 0d;
+                                OptimalRangeEndValue = fallbackValue;
+                            }
                         }, false);
                 }
                 
