@@ -355,10 +355,9 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Consumption
                               {
                                   PushNewData(serie, result.Measure, result.GetFilteredValue(TariffFilters), result.GetFilteredCost(TariffFilters));
 
-                                  // Here the full comparison value, time included, is compared
-                                  // with a date at midnight, unlike the day, week and month cases,
-                                  // which compare .Date on both sides.
-                                  if (m_OriginalComparisionDate.HasValue && clockTime.Date == m_OriginalComparisionDate.Value)
+                                  // As in the day, week and month cases, .Date is compared on
+                                  // both sides.
+                                  if (m_OriginalComparisionDate.HasValue && clockTime.Date == m_OriginalComparisionDate.Value.Date)
                                   {
                                       // In March, maxDate is the first of March, so with the
                                       // strict < only January and February are kept.
@@ -375,13 +374,13 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Consumption
                               {
                                   PushNewData(serie, result.Measure, result.GetFilteredValue(TariffFilters), result.GetFilteredCost(TariffFilters));
 
-                                  if (m_OriginalComparisionDate.HasValue && clockTime.Date == m_OriginalComparisionDate.Value)
+                                  if (m_OriginalComparisionDate.HasValue && clockTime.Date == m_OriginalComparisionDate.Value.Date)
                                   {
                                       // The window length follows HistoryPeriod: 30 days when it
-                                      // is OneDayEach30Day, otherwise 7 days.
-                                      var maxDate = result.HistoryPeriod == HistoryPeriod.OneDayEach30Day
-                                                        ? result.BeginDate.Date.AddDays(-29)
-                                                        : result.BeginDate.Date.AddDays(-6);
+                                      // is Last30Days, otherwise 7 days.
+                                      var maxDate = result.HistoryPeriod == HistoryPeriod.Last30Days
+                                                        ? result.BeginDate.Date.AddDays(29)
+                                                        : result.BeginDate.Date.AddDays(6);
 
                                       var partialData = new HistoryLastXDaysItemWithTariff(result.Measure, result.BeginDate, result.HistoryPeriod, result.Subscription, item.CompleteValues.Where(v => v.BeginDate < maxDate).ToList());
 
