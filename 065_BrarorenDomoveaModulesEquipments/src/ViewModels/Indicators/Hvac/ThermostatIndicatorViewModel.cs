@@ -186,10 +186,10 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Hvac
             if (properties.Properties.ContainsKey("ThermostatType") && int.TryParse(properties.Properties["ThermostatType"], out thermostatTypeInt))
             {
                 thermostatType = (ThermostatType)thermostatTypeInt;
-                // Only the Heat type enables heating and cooling. Any other value disables it, and
+                // Only the Heating type disables heating and cooling. Any other value enables it, and
                 // the setter on HasHeatAndColdIndication is raised by hand because the field has
                 // no setter.
-                m_HasHeatAndColdCapability = thermostatType == ThermostatType.Heat;
+                m_HasHeatAndColdCapability = thermostatType != ThermostatType.Heating;
                 RaisePropertyChanged(()=>HasHeatAndColdIndication);
             }
 
