@@ -105,8 +105,8 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.Da
                 }
             }
 
-            // Values above the last threshold of 200000 return the first step's projected value.
-            return Steps.First().ProjectedValue;
+            // Values above the last threshold of 200000 return the last step's projected value.
+            return Steps.Last().ProjectedValue;
         }
 
         public static MeasureProjectionStep GetStepById(int stepId)
