@@ -100,6 +100,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.Pe
                 // Without this second notification, bindings to IsPeriodValueAvailable would keep
                 // a stale value when only the mode flips.
                 RaisePropertyChanged(() => IsPeriodValueAvailable);
+                RaisePropertyChanged(() => IsAverageVisible);
             }
         }
 
