@@ -53,11 +53,11 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.Se
                 if (dataItems.Count > 0)
                 {
                     // jour du dernier allumage dans le mois
-                    d = dataItems.Last().XValue.Day;
+                    d = dataItems.Last().XValue.Day + 1;
                 }
-                // Padding starts at the last item's day number, so it adds maxItemCount - d + 1
-                // slots: with data to day 20 and maxItemCount 31 it adds slots 20 to 31, and the
-                // last day number repeats.
+                // Padding starts the day after the last item's day number, so it adds
+                // maxItemCount - d + 1 slots: with data to day 20 and maxItemCount 31 it adds
+                // slots 21 to 31.
                 for (int i = d; i <= maxItemCount; i++)
                 {
                     // ajout dune zone vide pour fabriquer un mois complet. jours non valides mois en cours
