@@ -184,9 +184,9 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.Se
                 //If some data exists in this month, get the day number of the last value then add missing days
                 if (Values.Count > 0)
                 {
-                    // Padding starts at the day of the last real value. Example: last value on day
-                    // 20 with maxItemCount 31 adds placeholders 20 through 31.
-                    Status = Values.Last().XValue.Day;
+                    // Padding starts the day after the last real value. Example: last value on day
+                    // 20 with maxItemCount 31 adds placeholders 21 through 31.
+                    Status = Values.Last().XValue.Day + 1;
                 }
 
                 // The bound is inclusive, so maxItemCount is treated as the last day number to
@@ -223,10 +223,10 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.Se
                     Values.ForEach(t =>
                     {
                         // Both sides of this comparison must be in the same unit. MinPeriodValue
-                        // comes from YValue, which is already converted, while day.Min is read
-                        // from the history item as it stands.
-                        t.Min = TemperatureHelper.GetConvertedTemperatureValue(Math.Min(MinPeriodValue, day.Min), Unit);
-                        t.Max = TemperatureHelper.GetConvertedTemperatureValue(Math.Max(MaxPeriodValue, day.Max), Unit);
+                        // comes from YValue, which is already converted, so day.Min is converted
+                        // before the comparison.
+                        t.Min = Math.Min(MinPeriodValue, TemperatureHelper.GetConvertedTemperatureValue(day.Min, Unit));
+                        t.Max = Math.Max(MaxPeriodValue, TemperatureHelper.GetConvertedTemperatureValue(day.Max, Unit));
                     });
                 }
 
@@ -268,7 +268,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.Se
                 XValue = dayItem.BeginDate,
                 XValueString = GetXValueString(PeriodViewMode.Week, dayItem.BeginDate),
                 ViewMode = PeriodViewMode,
-                Average = dayItem.Value,
+                Average = TemperatureHelper.GetConvertedTemperatureValue(dayItem.Value, Unit),
                 Min = TemperatureHelper.GetConvertedTemperatureValue(dayItem.Min, Unit),
                 Max = TemperatureHelper.GetConvertedTemperatureValue(dayItem.Max,Unit),
                 Unit = Unit
@@ -286,7 +286,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.Se
                 XValue = dayItem.BeginDate,
                 XValueString = GetXValueString(PeriodViewMode.Last7Days, dayItem.BeginDate),
                 ViewMode = PeriodViewMode,
-                Average = dayItem.Value,
+                Average = TemperatureHelper.GetConvertedTemperatureValue(dayItem.Value, Unit),
                 Min = TemperatureHelper.GetConvertedTemperatureValue(dayItem.Min, Unit),
                 Max = TemperatureHelper.GetConvertedTemperatureValue(dayItem.Max, Unit),
                 Unit = Unit
@@ -304,7 +304,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.Se
                 XValue = dayItem.BeginDate,
                 XValueString = GetXValueString(PeriodViewMode.Last30Days, dayItem.BeginDate),
                 ViewMode = PeriodViewMode,
-                Average = dayItem.Value,
+                Average = TemperatureHelper.GetConvertedTemperatureValue(dayItem.Value, Unit),
                 Min = TemperatureHelper.GetConvertedTemperatureValue(dayItem.Min, Unit),
                 Max = TemperatureHelper.GetConvertedTemperatureValue(dayItem.Max, Unit),
                 Unit = Unit
@@ -322,7 +322,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.Se
                 XValue = dayItem.BeginDate,
                 XValueString = GetXValueString(PeriodViewMode.Month, dayItem.BeginDate),
                 ViewMode = PeriodViewMode,
-                Average = dayItem.Value,
+                Average = TemperatureHelper.GetConvertedTemperatureValue(dayItem.Value, Unit),
                 Min = TemperatureHelper.GetConvertedTemperatureValue(dayItem.Min, Unit),
                 Max = TemperatureHelper.GetConvertedTemperatureValue(dayItem.Max, Unit),
                 Unit = Unit,
@@ -340,7 +340,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.Se
                 XValue = monthItem.BeginDate,
                 XValueString = GetXValueString(PeriodViewMode.Year, monthItem.BeginDate),
                 ViewMode = PeriodViewMode,
-                Average = monthItem.Value,
+                Average = TemperatureHelper.GetConvertedTemperatureValue(monthItem.Value, Unit),
                 Min = TemperatureHelper.GetConvertedTemperatureValue(monthItem.Min, Unit),
                 Max = TemperatureHelper.GetConvertedTemperatureValue(monthItem.Max, Unit),
                 Unit = Unit,
