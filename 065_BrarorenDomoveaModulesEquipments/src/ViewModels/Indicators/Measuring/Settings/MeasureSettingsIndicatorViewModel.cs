@@ -103,6 +103,10 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.Se
                 // Writes the mode into the shared configuration before saving. The stored Fixed or
                 // Sliding values are left untouched, so switching back restores them.
                 m_DeviceMeasure.MeasureConfiguration.References.Mode = m_SelectedReferencePeriodType;
+                if (m_SelectedReferencePeriodType == ReferencePeriodMode.Fixed)
+                    FixedDate = m_DeviceMeasure.MeasureConfiguration.References.Fixed;
+                else if (m_SelectedReferencePeriodType == ReferencePeriodMode.Sliding)
+                    SlidingDate = m_DeviceMeasure.MeasureConfiguration.References.Sliding;
                 RaisePropertyChanged(() => PeriodString);
                 RaisePropertyChanged(() => ReferencePeriodVisibility);
 
