@@ -130,6 +130,9 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Sensors.Weat
                 }
                 this.m_ShowWidget = value;
                 this.RaisePropertyChanged(() => this.ShowWidget);
+                if (this.m_ShowSourceDetailsCommand != null) {
+                    this.m_ShowSourceDetailsCommand.RaiseCanExecuteChanged();
+                }
             }
         }
 
