@@ -118,6 +118,9 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Shutter
                 {
                     m_HasStateMode = value;
                     RaisePropertyChanged(() => HasStateMode);
+                    RaisePropertyChanged(() => PositionString);
+                    RaisePropertyChanged(() => IsPositionStringVisible);
+                    RaisePropertyChanged(() => IsGroupIndicatorVisible);
                 }
             }
         }
@@ -303,6 +306,8 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Shutter
                     // state, so they are refreshed on every change.
                     RaisePropertyChanged(() => IsAutomationEnabled);
                     RaisePropertyChanged(() => ShowWeatherComfortFunctions);
+                    SunTrackingVisible = this.IsAutomationEnabled && m_SunTrackingUsage != Front.None;
+                    WeatherComfortVisible = this.IsAutomationEnabled && WeatherComfortUsage;
                 }
             }
         }
