@@ -989,7 +989,10 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Notifications
 
                 m_FullNotificationList.Add(notificationViewModel);
 
-                AddNotificationWithFilter(notificationViewModel);
+                if (GetNotificationsEnabledForDisplay(new ObservableCollection<NotificationViewModel> { notificationViewModel }).Count > 0)
+                {
+                    AddNotificationWithFilter(notificationViewModel);
+                }
 
                 // Silent alerts and door-opened alerts are stored and listed but never
                 // highlighted.
