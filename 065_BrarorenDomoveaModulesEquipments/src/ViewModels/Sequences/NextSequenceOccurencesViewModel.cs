@@ -159,11 +159,13 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Sequences
                         masterIdsToExecute.AddRange(m_AutomationWrapperService.GetAllSequencesAssociatedWithTriggers().Where(item => !EquipmentsViewModel.SequencesItemsMap.ContainsKey(item)).ToList());
 
                         // Keeps only the trigger-associated house status ids that do not match a
-                        // status in the loaded configuration; this dereferences
-                        // HouseConfiguration, so it must be loaded before this runs.
+                        // status in the loaded configuration; with no configuration loaded, none
+                        // matches, so every id is kept.
+                        var houseConfiguration = m_DeviceWrapperService.HouseConfiguration;
                         List<int> masterIdHStatusToExecute = (from id in m_AutomationWrapperService.GetAllHouseStatusesAssociatedWithTriggers()
                                            where
-                                               m_DeviceWrapperService.HouseConfiguration.HouseStatuses.FirstOrDefault(hs => hs.Id == id)
+                                               houseConfiguration == null ||
+                                               houseConfiguration.HouseStatuses.FirstOrDefault(hs => hs.Id == id)
                                                == null
                                            select id).ToList();
 
