@@ -37,8 +37,8 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Sequences
             }
             set
             {
-                // Clearing any mode flag falls back to None.
-                this.Mode = value ? SequencePeriodFilterMode.Day : SequencePeriodFilterMode.None;
+                // Clearing the active mode flag falls back to None.
+                this.Mode = value ? SequencePeriodFilterMode.Day : (this.Mode == SequencePeriodFilterMode.Day ? SequencePeriodFilterMode.None : this.Mode);
                 this.RaisePropertyChanged(() => this.IsDayMode);
             }
         }
@@ -51,7 +51,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Sequences
             }
             set
             {
-                this.Mode = value ? SequencePeriodFilterMode.Week : SequencePeriodFilterMode.None;
+                this.Mode = value ? SequencePeriodFilterMode.Week : (this.Mode == SequencePeriodFilterMode.Week ? SequencePeriodFilterMode.None : this.Mode);
             }
         }
 
@@ -63,7 +63,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Sequences
             }
             set
             {
-                this.Mode = value ? SequencePeriodFilterMode.Month : SequencePeriodFilterMode.None;
+                this.Mode = value ? SequencePeriodFilterMode.Month : (this.Mode == SequencePeriodFilterMode.Month ? SequencePeriodFilterMode.None : this.Mode);
             }
         }
 
@@ -75,7 +75,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Sequences
             }
             set
             {
-                this.Mode = value ? SequencePeriodFilterMode.NoTrigger : SequencePeriodFilterMode.None;
+                this.Mode = value ? SequencePeriodFilterMode.NoTrigger : (this.Mode == SequencePeriodFilterMode.NoTrigger ? SequencePeriodFilterMode.None : this.Mode);
             }
         }
 
