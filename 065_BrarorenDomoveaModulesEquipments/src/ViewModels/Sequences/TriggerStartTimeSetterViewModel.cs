@@ -60,6 +60,8 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Sequences
             if (mode == EphemerisMode.NoEphemeride)
             {
                 FixedTime = fixedTime;
+                HoursOffset = hoursOffset;
+                MinutesOffset = minutesOffset;
             }
             else
             {
