@@ -402,7 +402,10 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Sequences
         /// </summary>
         internal void Refresh()
         {
+            m_Description = string.Empty;
             InitialiseTriggerData();
+            RaisePropertyChanged(() => Description);
+            RaisePropertyChanged(() => ShortDescription);
         }
 
         #region Trigger Data
