@@ -671,9 +671,13 @@ namespace Braroren.Open.Server.Controllers.KnxDeviceController
                 {
                     device.ListOfAddressToRegister.ForEach(addr =>
                     {
-                        // No null check is made on the driver here, unlike in SendFieldBusRead, so
-                        // this method needs Start to have run.
-                        m_KNXController.Read(addr, forceRead);
+                        // The driver is checked for null here, as in SendFieldBusRead, so nothing
+                        // is read before Start or after Stop.
+                        KnxTapko controller = m_KNXController;
+                        if (controller != null)
+                        {
+                            controller.Read(addr, forceRead);
+                        }
                     });
 
                     count = device.ListOfAddressToRegister.Count;
