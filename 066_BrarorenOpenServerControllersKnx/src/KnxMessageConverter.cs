@@ -1289,7 +1289,7 @@ namespace Braroren.Open.Server.Controllers.KnxDeviceController
             {
                 DateTime value = KnxConverters.EIS3ToDateTime(messageReceived.MessageObjects);
                 responseMessage.Parameters.Add("value", value.ToString(DateTimeFormatInfo.InvariantInfo));
-                responseMessage.Parameters.Add("type", "Boolean");
+                responseMessage.Parameters.Add("type", "DateTime");
                 responseMessage.Parameters.Add("MessageType", messageReceived.MessageType);
             }
             catch (Exception e)
@@ -1312,7 +1312,7 @@ namespace Braroren.Open.Server.Controllers.KnxDeviceController
             {
                 DateTime value = KnxConverters.EIS4ToDateTime(messageReceived.MessageObjects);
                 responseMessage.Parameters.Add("value", value.ToString(DateTimeFormatInfo.InvariantInfo));
-                responseMessage.Parameters.Add("type", "Boolean");
+                responseMessage.Parameters.Add("type", "DateTime");
                 responseMessage.Parameters.Add("MessageType", messageReceived.MessageType);
             }
             catch (Exception e)
