@@ -329,7 +329,7 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
         public GetTimeProgramItemsResultBO GetTimeProgramItems(List<GetTimeProgramItemsBO> timeProgramItems)
         {
             // Results from all requests are merged into this single response. The error code is
-            // overwritten by each request in turn, so the last one processed decides it.
+            // taken from each failing request in turn, so the last failure decides it.
             var result = new GetTimeProgramItemsResultBO { Result = new Result(0, new List<ResultData>()), TimeProgramItems = new List<ITimeProgramBO>() };
 
             if (timeProgramItems != null)
@@ -368,10 +368,12 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
 
                             if (itemResult.Result != null)
                             {
-                                // This takes the item's code even when it is ExecuteOk, so a
-                                // successful later request can clear an earlier error code while
-                                // that error's ResultData entries stay in the set.
-                                result.Result.ErrorCode = itemResult.Result.ErrorCode;
+                                // Only a code other than ExecuteOk is copied, so a successful
+                                // later request never clears an earlier error code.
+                                if (itemResult.Result.ErrorCode != ErrorCode.ExecuteOk)
+                                {
+                                    result.Result.ErrorCode = itemResult.Result.ErrorCode;
+                                }
                                 if (itemResult.Result.ResultSet != null)
                                 {
                                     result.Result.ResultSet.AddRange(itemResult.Result.ResultSet);
