@@ -74,9 +74,19 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
                 // Actions are removed before they are re-added so the new list replaces the old
                 // one rather than being appended to it. This also keeps the old actions out of the
                 // per-step and per-program counts in AddStepActions. If the add throws on a cap,
-                // the step keeps no actions.
+                // the previous actions are stored again for the step.
+                var previousActions = GetStepActionsByStepId(std.Id);
                 RemoveStepActions(std.Id);
-                AddStepActions(step.StepActions, std.Id);
+                try
+                {
+                    AddStepActions(step.StepActions, std.Id);
+                }
+                catch (TimeProgramMaxElementReachedException)
+                {
+                    if (previousActions.Count > 0)
+                        ((IDALCRUDAccessor)DALAccessor.Instance.DataLayer).StepActionCRUD.Add(ObjectConverter.ConvertFromListStepActionBO(previousActions, std.Id));
+                    throw;
+                }
 
             });
         }
