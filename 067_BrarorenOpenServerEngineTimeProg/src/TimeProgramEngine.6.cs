@@ -36,9 +36,9 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
 
             // preserve default WeekModel
             int weekModelDefaultId = GetDefaultWeekId();
-            // Only the first occurrence is taken out. If the caller passes the default id twice,
-            // one copy stays and the default week would be removed.
-            ids.Remove(weekModelDefaultId);
+            // Every occurrence is taken out, so the default week is kept even if the caller passes
+            // the default id more than once.
+            ids.RemoveAll(id => id == weekModelDefaultId);
 
             // This covers a list that held only the default week, for example [defaultId]. Nothing
             // is left to remove, so no event is raised.
