@@ -96,7 +96,8 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
                     if (oldHouseStatusPrograms != null && oldHouseStatusPrograms.Count > 0)
                     {
                         //Determine what time programs have been removed
-                        var removedHouseStatusPrograms = GetRemovedHouseStatusPrograms(oldHouseStatusPrograms, freshHouseStatusPrograms);
+                        var removedHouseStatusPrograms = GetRemovedHouseStatusPrograms(oldHouseStatusPrograms, freshHouseStatusPrograms)
+                            .Where(hs => hs.Programs.Any(p => p.Value.Count > 0)).ToList();
                         if (removedHouseStatusPrograms.Count > 0)
                         {
                             // Only the Delete event is fired. Programs added to a status produce
