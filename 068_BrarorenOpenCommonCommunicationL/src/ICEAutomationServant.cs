@@ -654,12 +654,14 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
                                 break;
                         }
 
-                        // Runs once per property entry, so with N properties the exception list is
-                        // rebuilt N times, and with no properties it is never set. A null
-                        // TriggerExceptions throws here, but only when at least one property is
-                        // present.
-                        result.TriggerExceptions = toConvert.TriggerExceptions.ConvertAll(exp => ConvertFrom(exp));
                     }
+                }
+
+                // The exception list is converted once. When the contract object has no
+                // exceptions, TriggerExceptions is left unset on the business object.
+                if (toConvert.TriggerExceptions != null)
+                {
+                    result.TriggerExceptions = toConvert.TriggerExceptions.ConvertAll(exp => ConvertFrom(exp));
                 }
             }
 
