@@ -65,8 +65,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
             m_SessionServant = iceSessionServant;
             m_Communicator = communicator;
 
-            // Both engine events are subscribed here, but Clean detaches only the properties
-            // event, so the security handler keeps this servant referenced by the engine.
+            // Both engine events are subscribed here, and Clean detaches both.
             m_DeviceEngine.DeviceEnginePropertiesChanged += new Action<List<IDeviceProperties>>(OnDeviceEngineDeviceEnginePropertiesChanged);
             m_DeviceEngine.SecurityStatusChanged += new Action<SecurityStatusDataContract>(OnSecurityStatusChanged);
         }
@@ -385,6 +384,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
             // Removal with a new delegate works because delegate equality compares target and
             // method.
             m_DeviceEngine.DeviceEnginePropertiesChanged -= new Action<List<IDeviceProperties>>(OnDeviceEngineDeviceEnginePropertiesChanged);
+            m_DeviceEngine.SecurityStatusChanged -= new Action<SecurityStatusDataContract>(OnSecurityStatusChanged);
         }
 
         /// <summary>
