@@ -578,7 +578,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
                         else
                         {
                             // Rajouter la durée de vie de session à partir de cet appel
-                            resourceTransferSession.ExpirationDate.AddSeconds(3);
+                            resourceTransferSession.ExpirationDate = DateTime.Now.AddSeconds(LEASE_DURATION);
 
                             // The cast to int assumes the remaining length fits in an int. The
                             // remainder is then capped at PACKET_SIZE. For example, with 5,000,000
