@@ -100,6 +100,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
             {typeof(SendActionResponse), ConvertToSendActionResponse},
             {typeof(ChangeCodeMethodResult), ConvertToMethodResult},
             {typeof(CheckCodeMethodResult), ConvertToMethodResult},
+            {typeof(CheckPasswordMethodResult), ConvertToMethodResult},
             {typeof(Server.Devices.AbstractDevices.ADataContract.MethodResult), ConvertToMethodResult},
             {typeof(EnergyHistoryData), ConvertToEnergyHistoryData},
             {typeof(ElectricalDeviceTariff), ConvertToElectricalDeviceTariff},
