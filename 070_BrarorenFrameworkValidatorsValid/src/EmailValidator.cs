@@ -24,7 +24,7 @@ namespace Braroren.Framework.Validators.Validator
             {
                 // The pattern has \A and \Z anchors, so the whole address must match, not just a
                 // part of it.
-                Regex regex = new Regex(RegularExpressions.EMAIL);
+                Regex regex = new Regex(RegularExpressions.EMAIL, RegexOptions.IgnoreCase);
                 if (regex.IsMatch(inputEmail))
                 {
                     return true;
