@@ -967,8 +967,8 @@ namespace Braroren.Open.Common.BusinessLayer.XmlDeviceBuilder
                     List<string> lstIds = new List<string>();
                     foreach (var manufacItem in cameraManufacturers.Values)
                     {
-                        // An uploaded ID that does not clash is kept as it is. lstIds holds only
-                        // the IDs assigned during this pass.
+                        // An uploaded ID that does not clash is kept as it is and reserved in
+                        // lstIds, which also holds the IDs assigned during this pass.
                         if (m_CameraManufacturers.ContainsKey(manufacItem.ID) || lstIds.Contains(manufacItem.ID))
                         {
                             id++;
@@ -985,12 +985,16 @@ namespace Braroren.Open.Common.BusinessLayer.XmlDeviceBuilder
                             }
                             lstIds.ForEach((newID) =>
                             {
-                                int tid = int.Parse(newID);
-                                if (tid >= id)
+                                int tid;
+                                if (int.TryParse(newID, out tid) && tid >= id)
                                     id = tid + 1;
                             });
                             manufacItem.ID = id.ToString();
                             lstIds.Add(id.ToString());
+                        }
+                        else
+                        {
+                            lstIds.Add(manufacItem.ID);
                         }
                     }
 
@@ -1576,7 +1580,19 @@ namespace Braroren.Open.Common.BusinessLayer.XmlDeviceBuilder
                                               ToXPathLiteral(manufacturerName) + "]/UPnPNames";
                                 }
                                 var lstXmlUpnP = new List<string>();
-                                lstXmlUpnP.Add(manufacturerUPnPXML[manufacturerName].Key);
+                                if (manufacturerUPnPXML[manufacturerName].Value)
+                                {
+                                    var upnpFragmentDoc = new XmlDocument();
+                                    upnpFragmentDoc.LoadXml("<UPnPNames>" + manufacturerUPnPXML[manufacturerName].Key + "</UPnPNames>");
+                                    foreach (XmlNode upnpNode in upnpFragmentDoc.DocumentElement.ChildNodes)
+                                    {
+                                        lstXmlUpnP.Add(upnpNode.OuterXml);
+                                    }
+                                }
+                                else
+                                {
+                                    lstXmlUpnP.Add(manufacturerUPnPXML[manufacturerName].Key);
+                                }
                                 AddNodeToXml(xmlConfiguration, lstXmlUpnP, xmlPath);
                             }
                             catch (Exception ex)
@@ -1608,8 +1624,9 @@ namespace Braroren.Open.Common.BusinessLayer.XmlDeviceBuilder
                         // Create new device configuration file
                         string backupFile = m_XmlConfigFilePath + ".~tmp";
                         // The current file is moved aside first and deleted only after the new one
-                        // is saved. If any step fails, a partly written file is removed and the
-                        // backup is moved back, then the error is rethrown.
+                        // is saved. If a step after the move fails, a partly written file is removed
+                        // and the backup is moved back. The error is then rethrown.
+                        bool configMoved = false;
                         try
                         {
                             // A leftover backup from an earlier attempt would make File.Move fail,
@@ -1619,16 +1636,20 @@ namespace Braroren.Open.Common.BusinessLayer.XmlDeviceBuilder
                                 File.Delete(backupFile);
                             }
                             File.Move(m_XmlConfigFilePath, backupFile);
+                            configMoved = true;
                             xmlConfiguration.Save(m_XmlConfigFilePath);
                             File.Delete(backupFile);
                         }
                         catch (Exception exWrite)
                         {
-                            if (File.Exists(m_XmlConfigFilePath))
+                            if (configMoved)
                             {
-                                File.Delete(m_XmlConfigFilePath);
+                                if (File.Exists(m_XmlConfigFilePath))
+                                {
+                                    File.Delete(m_XmlConfigFilePath);
+                                }
+                                File.Move(backupFile, m_XmlConfigFilePath);
                             }
-                            File.Move(backupFile, m_XmlConfigFilePath);
                             logger.Error("DeviceConfiguration SaveXmlCamera Save Xml File Error " + m_XmlConfigFilePath + " " + exWrite.Message);
                             throw exWrite;
                         }
