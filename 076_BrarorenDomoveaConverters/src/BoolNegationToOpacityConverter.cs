@@ -23,10 +23,10 @@ namespace Braroren.Domovea.Converters
         {
             double result;
 
-            // Any nonzero number maps back to true, so 0.5 gives true; null or unparsable text
-            // gives false.
+            // Zero maps back to true and any nonzero number to false, so 0.5 gives false; null or
+            // unparsable text gives false.
             if (value != null && Double.TryParse(value.ToString(), out result))
-                return result != 0;
+                return result == 0;
 
             return false;
         }
