@@ -23,10 +23,10 @@ namespace Braroren.Domovea.Converters
         {
             double result;
 
-            // Any value other than exactly 1 maps back to true, so 0.5 gives true; null or
+            // Any value other than exactly 0 maps back to true, so 0.5 gives true; null or
             // unparsable text gives false.
             if (value != null && Double.TryParse(value.ToString(), out result))
-                return result != 1;
+                return result != 0;
 
             return false;
         }
