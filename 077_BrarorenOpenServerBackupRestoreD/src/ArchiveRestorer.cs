@@ -253,9 +253,9 @@ namespace Braroren.Open.Server.BackupRestore.DatabaseBackupRestore
                         }
                         catch (Exception e)
                         {
-                            // An exception here keeps whatever value returned already had, so a
-                            // failure after the loop can still return true.
+                            // An exception here makes the restore report failure.
                             ArchiveRestorer.logger.Error("Archive Builder deserialize error", e);
+                            returned = false;
                         }
                         finally
                         {
