@@ -157,9 +157,9 @@ namespace Braroren.Open.Server.BackupRestore.DatabaseBackupRestore
                     DataAccessor.logger.Info("Get file " + path);
                 }
 
-                // FileMode.Open with the default access also asks for write access, so a read-only
-                // file throws here.
-                using (Stream stream = File.Open(path, FileMode.Open))
+                // The file is opened for reading only and shared, so read-only files and files
+                // held open by other processes can still be read.
+                using (Stream stream = File.Open(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
                     data = new byte[stream.Length];
                     // One Read call is trusted to fill the whole buffer, which holds for local
