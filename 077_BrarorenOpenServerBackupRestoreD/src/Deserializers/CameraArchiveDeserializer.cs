@@ -89,6 +89,8 @@ namespace Braroren.Open.Server.BackupRestore.DatabaseBackupRestore.Deserializers
 
                         this.RemoveAutoIncrementConstraint(conn, TABLE_NAME);
                         
+                        try
+                        {
                         // build request
                         using (SqlCeCommand importCustom = listObjectToImport[0].BuildSqlRequest(conn, TABLE_NAME))
                         {
@@ -173,14 +175,16 @@ namespace Braroren.Open.Server.BackupRestore.DatabaseBackupRestore.Deserializers
                                     {
                                         logger.Error("CustomResourcesDeserializer Deserialize the file doesn't exist into the restore folder " + (dataPath + RESTOREFOLDER + fileName));
                                         // Thrown from inside the lambda, it reaches the catch
-                                        // below; the identity constraint is then never restored
+                                        // below after the identity constraint is restored,
                                         // and false is returned.
                                         throw new Exception("camera archive not found");
                                     }
                                 }
                             });
                         }
-
+                        }
+                        finally
+                        {
                         // re-add identity constraint
                         if (logger.IsInfoEnabled)
                         {
@@ -188,6 +192,7 @@ namespace Braroren.Open.Server.BackupRestore.DatabaseBackupRestore.Deserializers
                         }
 
                         this.AddAutoIncrementConstraintAndSetSeed(conn, TABLE_NAME, maxIndex);
+                        }
                     }
 
                     returned = true;
