@@ -65,6 +65,8 @@ namespace Braroren.Open.Server.BackupRestore.DatabaseBackupRestore.Deserializers
                             logger.Info("Remove identity constraint");
                         }
                         RemoveAutoIncrementConstraint(conn, TABLE_NAME);
+                        try
+                        {
                         
 
                         using (SqlCeCommand importCustom = objectsToImport[0].BuildSqlRequest(conn, TABLE_NAME))
@@ -132,7 +134,7 @@ namespace Braroren.Open.Server.BackupRestore.DatabaseBackupRestore.Deserializers
                                             {
                                                 logger.Info("Copy file to " + path);
                                             }
-                                            File.Copy(dataPath + RESTOREFOLDER + fileName, path);
+                                            File.Copy(dataPath + RESTOREFOLDER + fileName, path, true);
                                         }
                                     }else
                                     {
@@ -141,11 +143,15 @@ namespace Braroren.Open.Server.BackupRestore.DatabaseBackupRestore.Deserializers
                                 }
                             });
                         }
+                        }
+                        finally
+                        {
                         if (logger.IsInfoEnabled)
                         {
                             logger.Info("Add identity constraint and modify indentity seed " + maxIndex);
                         }
                         AddAutoIncrementConstraintAndSetSeed(conn, TABLE_NAME, maxIndex);
+                        }
                     }
                     result = true;
                 }
