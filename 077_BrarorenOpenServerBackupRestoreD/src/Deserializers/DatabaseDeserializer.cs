@@ -260,6 +260,7 @@ namespace Braroren.Open.Server.BackupRestore.DatabaseBackupRestore.Deserializers
                 logger.Info("Fill data for " + tableName);
             }
             bool result = false;
+            bool identityInsertOn = false;
             try
             {
                 if (data.Tables[tableName] != null && data.Tables[tableName].Rows.Count > 0)
@@ -282,6 +283,7 @@ namespace Braroren.Open.Server.BackupRestore.DatabaseBackupRestore.Deserializers
                         {
                             cmd.CommandText = "SET IDENTITY_INSERT " + tableName + " ON";
                             cmd.ExecuteNonQuery();
+                            identityInsertOn = true;
                         }
                         cmd.CommandText = tableName;
                         cmd.CommandType = CommandType.TableDirect;
@@ -306,6 +308,7 @@ namespace Braroren.Open.Server.BackupRestore.DatabaseBackupRestore.Deserializers
                             cmd.CommandText = "SET IDENTITY_INSERT " + tableName + " OFF";
                             cmd.CommandType = CommandType.Text;
                             cmd.ExecuteNonQuery();
+                            identityInsertOn = false;
 
                             cmd.CommandText = "ALTER TABLE " + tableName + " ALTER COLUMN " + identityName + " IDENTITY(" + (identityValue + 1) + ",1)";
                             cmd.CommandType = CommandType.Text;
@@ -317,6 +320,13 @@ namespace Braroren.Open.Server.BackupRestore.DatabaseBackupRestore.Deserializers
             }
             catch (Exception e)
             {
+                if (identityInsertOn)
+                {
+                    using (SqlCeCommand offCmd = new SqlCeCommand("SET IDENTITY_INSERT " + tableName + " OFF", conn))
+                    {
+                        offCmd.ExecuteNonQuery();
+                    }
+                }
                 //This exception is acceptable, because database ids is not equal to webapp ids
                 if (tableName.ToLower() == "devicechannel")
                 {
