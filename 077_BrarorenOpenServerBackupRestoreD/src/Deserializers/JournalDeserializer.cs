@@ -59,6 +59,8 @@ namespace Braroren.Open.Server.BackupRestore.DatabaseBackupRestore.Deserializers
                         }
                         //We remove identity constraint
                         RemoveAutoIncrementConstraint(conn, TABLE_NAME);
+                        try
+                        {
                         SetEmptyString(objectsToImport[0].Data, "CameraArchiveid");
                         SetEmptyString(objectsToImport[0].Data, "Sourceid");
                         SetEmptyString(objectsToImport[0].Data, "TextValue");
@@ -78,12 +80,16 @@ namespace Braroren.Open.Server.BackupRestore.DatabaseBackupRestore.Deserializers
                                 importCustom.ExecuteNonQuery();
                             });
                         }
+                        }
+                        finally
+                        {
                         //We add back the identity constraint and add proper indentity value
                         if (logger.IsInfoEnabled)
                         {
                             logger.Info("Add identity constraint and modify indentity seed " + maxIndex);
                         }
                         AddAutoIncrementConstraintAndSetSeed(conn, TABLE_NAME, maxIndex);
+                        }
                     }
                     result = true;
                 }
