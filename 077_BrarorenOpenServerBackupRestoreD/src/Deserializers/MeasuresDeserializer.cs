@@ -42,6 +42,8 @@ namespace Braroren.Open.Server.BackupRestore.DatabaseBackupRestore.Deserializers
                     {
                         if (logger.IsInfoEnabled) { logger.Info("Remove identity constraint"); }
                         RemoveAutoIncrementConstraint(conn, TABLE_NAME);
+                        try
+                        {
                         objectsToImport[0].Data.Add("history", null); // ignore history for the first request
                         using (SqlCeCommand command = objectsToImport[0].BuildSqlRequest(conn, TABLE_NAME))
                         {
@@ -73,8 +75,12 @@ namespace Braroren.Open.Server.BackupRestore.DatabaseBackupRestore.Deserializers
                                 else { logger.Error("MeasuresDeserializer Deserialize the file doesn't exist into the restore folder"); }
                             });
                         }
+                        }
+                        finally
+                        {
                         if (logger.IsInfoEnabled) { logger.Info(string.Concat("Add identity constraint and modify indentity seed ", maxIndex)); }
                         AddAutoIncrementConstraintAndSetSeed(conn, TABLE_NAME, maxIndex);
+                        }
                     }
                     bRetVal = true;
                 }
