@@ -79,6 +79,22 @@ namespace Braroren.Open.Server.BackupRestore.DatabaseBackupRestore.Deserializers
                             {
                                 property = new Guid(strValue);
                             }
+                            else if (type == typeof(long))
+                            {
+                                property = long.Parse(strValue);
+                            }
+                            else if (type == typeof(decimal))
+                            {
+                                property = decimal.Parse(strValue);
+                            }
+                            else if (type == typeof(float))
+                            {
+                                property = float.Parse(strValue);
+                            }
+                            else if (type == typeof(short))
+                            {
+                                property = short.Parse(strValue);
+                            }
 
                             if (m_Data.ContainsKey(strKey) == false)
                             {
