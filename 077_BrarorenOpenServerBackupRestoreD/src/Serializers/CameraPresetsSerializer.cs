@@ -84,6 +84,8 @@ namespace Braroren.Open.Server.BackupRestore.DatabaseBackupRestore.Serializers
                                         }
                                     }
 
+                                    if (cameraUrn == null) { continue; }                           // no camera row for this preset
+
                                     // Compute the complete camera presets folder, for example : C:\\Program Files\\Braroren\\OPEN\\DATA\\cameraPresets\\xx_xx_xx_xx_xx
                                     //                                                            ^^^^^^^^(1)^^^^^^^^^ <--------^^^^^(2)^^^^^^^^^^^^^^^^^^^^^^^^^^
 
