@@ -50,10 +50,9 @@ namespace Braroren.Open.Server.BackupRestore.DatabaseBackupRestore.Serializers
 							Object devicepropertyid = reader["devicepropertyid"];
 							Object size = reader["size"];
 
-							// Unlike the other serializers, this does not check for null first; a
-							// null size makes the cast throw, which stops the listing and logs an
-							// error.
-							if ((int)size > 0)
+							// Rows whose size is null are skipped, like those whose size is zero
+							// or negative.
+							if (!(size is DBNull) && (int)size > 0)
 							{
 								// The row id is used both as the entry name and as the second
 								// argument.
