@@ -32,6 +32,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Contract.DevicesContract
         /// <summary>
         /// Subscribe with a callback to ConfigurationVersionsChangeEvent
         /// </summary>
+        [OperationContract]
         void SubscribeConfigurationEvent();
 
         /// <summary>
