@@ -13,12 +13,14 @@ namespace Braroren.Open.Common.CommunicationLayer.Contract.DevicesContract
     public interface IDeviceServiceContract
     {
         /// <summary>
-        /// Twenty second timeout allows a slow property read, but without OperationContract the
-        /// method is not exposed.
+        /// Twenty second timeout allows a slow property read, and OperationContract exposes the
+        /// method.
         /// </summary>
+        [OperationContract]
         [OperationDetails(OperationTimeoutInMilliseconds = 20000)]
         DevicePropertiesResponseDataContract GetProperties(DevicePropertiesRequestDataContract request);
 
+        [OperationContract]
         ErrorDataContract SendActions(List<DeviceActionDataContract> deviceActions);
 
     }
