@@ -10,6 +10,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Contract.DevicesContract
         /// <summary>
         /// Unlike SendActions, returns a per-call result instead of only an error.
         /// </summary>
+        [OperationContract]
         SendActionsResult SendActionsWithResult(List<DeviceActionDataContract> deviceActions);
     }
 }
