@@ -10,6 +10,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Contract.DevicesContract
         /// <summary>
         /// Same twenty second allowance as GetProperties, for reading every property at once.
         /// </summary>
+        [OperationContract]
         [OperationDetails(OperationTimeoutInMilliseconds = 20000)]
         DevicePropertiesResponseDataContract GetAllProperties();
     }
