@@ -46,6 +46,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Contract.DevicesContract
         /// Retrieves a serialized tariffs list from the server or a null string if the underlying dll could not be found.
         /// </summary>
         /// <returns>Serialized tariffs list or null string if server could no find the underlying dll.</returns>
+        [OperationContract]
         StringDataContract GetSerializedTariffs();
     }
 }
