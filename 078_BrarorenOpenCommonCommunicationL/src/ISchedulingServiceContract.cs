@@ -279,6 +279,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Contract.DevicesContract
 		/// <param name="houseStatus">ID of the house status to associate with trigger</param>
 		/// <param name="scheduledTriggerDataContract">Scheduled trigger data contract</param>
 		/// <returns>The newly created trigger</returns>
+		[OperationContract]
 		ScheduledTriggerDataContract CreateScheduledHouseStatus(int houseStatus, ScheduledTriggerDataContract scheduledTriggerDataContract);
 
 		/// <summary>
