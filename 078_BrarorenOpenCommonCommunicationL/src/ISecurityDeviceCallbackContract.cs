@@ -11,6 +11,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Contract.DevicesContract
         /// Security status has changed
         /// </summary>
         /// <param name="securityStatus">Security status data contract.</param>
+        [OperationContract]
         void SecurityStatusChangedEvent(SecurityStatusDataContract securityStatus);
     }
 }
