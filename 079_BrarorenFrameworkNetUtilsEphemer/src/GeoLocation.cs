@@ -225,7 +225,15 @@ namespace Braroren.Framework.NetUtils.Ephemeride
             byte[] data = asciiEncoder.GetBytes(postData);
 
             HttpWebRequest webReq = (HttpWebRequest)WebRequest.Create(BASEURL);
-            WebResponse webResp = (WebResponse)webReq.GetResponse();
+            WebResponse webResp;
+            try
+            {
+                webResp = (WebResponse)webReq.GetResponse();
+            }
+            finally
+            {
+                SetAllowUnsafeHeaderParsing(false);
+            }
 
             // Without a response URI, httpRequest stays null. The GetResponse call in
             // ReceiveRequest then throws, and GetTownInfos turns that into null.
