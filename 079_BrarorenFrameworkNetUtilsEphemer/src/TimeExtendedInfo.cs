@@ -44,8 +44,10 @@ namespace Braroren.Framework.NetUtils.Ephemeride
         private static double AirRefr = 34.0 / 60.0,
                               degs = 180.0 / Math.PI,
                               rads = Math.PI / 180.0,
-                              L, delta, x, y,
                               tpi = Math.PI * 2;
+
+        [ThreadStatic]
+        private static double L, delta, x, y;
 
         #endregion
 
@@ -343,7 +345,7 @@ namespace Braroren.Framework.NetUtils.Ephemeride
                     xg = (356.0470 + 0.9856002585 * d),
                     MM, ec, xv, xeps, xeqx;
 
-            // L, the sun's mean longitude in radians, is stored in the shared field for
+            // L, the sun's mean longitude in radians, is stored in the per-thread field for
             // GetTimeInfo.
             L = FNrange(wL * rads + xg * rads);
             MM = FNrange(xg * rads);
@@ -373,8 +375,8 @@ namespace Braroren.Framework.NetUtils.Ephemeride
             double yece = y * Math.Sin(xeps);
 
             double rafl = Math.Atan2(xece, x);
-            // delta, the declination, is also left in the shared field, and GetTimeInfo passes it
-            // to f0.
+            // delta, the declination, is also left in the per-thread field, and GetTimeInfo passes
+            // it to f0.
             delta = Math.Atan2(yece, Math.Sqrt(x * x + xece * xece));
             rafl *= degs;
 
