@@ -66,7 +66,7 @@ namespace Braroren.Framework. Serialization.GenericSerialization
                 }
                 else if ((objType == typeof(System.Int32)) || (objType.IsEnum))
                 {
-                    rtnValue = ((Int32)obj).ToString(NumberFormatInfo.InvariantInfo);
+                    rtnValue = Convert.ToInt64(obj, NumberFormatInfo.InvariantInfo).ToString(NumberFormatInfo.InvariantInfo);
                 }
                 else if (objType == typeof(System.TimeSpan))
                 {
