@@ -228,7 +228,7 @@ namespace Braroren.Framework.System
             }
 
             // Select first adapter
-            m_adapterName = Encoding.Unicode.GetString(tempBuffer, 0, Array.IndexOf(tempBuffer, (byte)0));
+            m_adapterName = Encoding.Unicode.GetString(tempBuffer, 0, tempBuffer.Length).Split('\0')[0];
         }
 
         /// <summary>
@@ -548,7 +548,7 @@ namespace Braroren.Framework.System
                 adapterConfigKey.DeleteValue("IPAddress", false);
                 adapterConfigKey.DeleteValue("SubnetMask", false);
                 adapterConfigKey.DeleteValue("DefaultGateway", false);
-                adapterConfigKey.DeleteValue("DNS", false);
+                if (primaryDnsIp != null) adapterConfigKey.DeleteValue("DNS", false);
                 if (primaryDnsIp != null)
                 {
                     List<string> dnsServers = new List<string>();
