@@ -118,10 +118,10 @@ namespace Braroren.Framework.System
                     }
 
                     if (serial!=null) {
-                        // Decoding goes byte by byte as ASCII, and trailing NUL characters are
-                        // then trimmed. For example, the bytes 'T' 0 'A' 0 decode to "T\0A\0" and
-                        // are trimmed to "T\0A", because only the final NUL is trailing.
-                        String temp = Encoding.ASCII.GetString(serial, 0, serial.Length);
+                        // Decoding reads two bytes per character as UTF-16, and trailing NUL
+                        // characters are then trimmed. For example, the bytes 'T' 0 'A' 0 decode
+                        // to "TA".
+                        String temp = Encoding.Unicode.GetString(serial, 0, serial.Length);
                         m_SerialNumber = temp.TrimEnd(new Char[]{'\0'});
                     }
                 }
@@ -250,7 +250,7 @@ namespace Braroren.Framework.System
                 {
                     // The value is expected as twelve hex digits, with or without colons, such as
                     // "00:11:22:33:44:55".
-                    string mac = Registry.GetValue(PLATFORM_REG_KEY_NAME, "MAC", "").ToString();
+                    string mac = (Registry.GetValue(PLATFORM_REG_KEY_NAME, "MAC", "") ?? "").ToString();
                     if (!String.IsNullOrEmpty(mac) == true)
                     {
                         mac = mac.Replace(":", ""); // just in case, do this check even if it
