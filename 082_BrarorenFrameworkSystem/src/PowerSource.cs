@@ -26,7 +26,7 @@ namespace Braroren.Framework.System
 		{
 			StringBuilder state = new StringBuilder(1024);
 			PowerStateFlags flags = 0;
-			uint res = GetSystemPowerState(state.ToString(), (uint)state.Capacity, ref flags);
+			uint res = GetSystemPowerState(state, (uint)state.Capacity, ref flags);
 			
 			// power state successfully read
 			if (res == 0)
@@ -105,7 +105,7 @@ namespace Braroren.Framework.System
 		[DllImport("coredll", EntryPoint = "GetSystemPowerState")]
 		[return: MarshalAs(UnmanagedType.U4)]
 		private static extern uint GetSystemPowerState(
-			string pBuffer, 
+			StringBuilder pBuffer, 
 			uint Length, 
 			ref PowerStateFlags pFlags);
 
