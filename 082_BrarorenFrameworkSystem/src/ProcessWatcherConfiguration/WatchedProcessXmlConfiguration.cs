@@ -60,8 +60,18 @@ namespace Braroren.Framework.System.ProcessWatcherConfiguration
         /// <value>
         /// The running action.
         /// </value>
-        [XmlElement("running")]
+        [XmlIgnore]
         public IProcessRunningActionConfiguration RunningAction { get; set; }
+
+        /// <summary>
+        /// Gets or sets the running action as its XML type, the one XmlSerializer reads and writes.
+        /// </summary>
+        [XmlElement("running")]
+        public ProcessRunningActionXmlConfiguration RunningActionXml
+        {
+            get { return RunningAction as ProcessRunningActionXmlConfiguration; }
+            set { RunningAction = value; }
+        }
 
         /// <summary>
         /// Gets or sets the responding action.
@@ -69,8 +79,18 @@ namespace Braroren.Framework.System.ProcessWatcherConfiguration
         /// <value>
         /// The responding action.
         /// </value>
-        [XmlElement("responding")]
+        [XmlIgnore]
         public IProcessRespondingActionConfiguration RespondingAction { get; set; }
+
+        /// <summary>
+        /// Gets or sets the responding action as its XML type, the one XmlSerializer reads and writes.
+        /// </summary>
+        [XmlElement("responding")]
+        public ProcessRespondingActionXmlConfiguration RespondingActionXml
+        {
+            get { return RespondingAction as ProcessRespondingActionXmlConfiguration; }
+            set { RespondingAction = value; }
+        }
 
         /// <summary>
         /// Gets or sets the name of the process which could inhibit the detection of responding/running issue
