@@ -206,10 +206,13 @@ namespace Braroren.Framework.System
                 serviceKey = Registry.LocalMachine.CreateSubKey(m_SNTPServiceKey);
                 List<string> servers = new List<string>();
 
-                if (serviceKey.GetValueKind(m_SNTPServerName) == RegistryValueKind.String)
-                    servers.Add((string)serviceKey.GetValue(m_SNTPServerName));
-                else
-                    servers.AddRange((string[])serviceKey.GetValue(m_SNTPServerName));
+                if (serviceKey.GetValue(m_SNTPServerName) != null)
+                {
+                    if (serviceKey.GetValueKind(m_SNTPServerName) == RegistryValueKind.String)
+                        servers.Add((string)serviceKey.GetValue(m_SNTPServerName));
+                    else
+                        servers.AddRange((string[])serviceKey.GetValue(m_SNTPServerName));
+                }
 
                 // The duplicate check is an exact, case-sensitive match. On a duplicate the
                 // registry is left unchanged and false is returned.
@@ -259,8 +262,8 @@ namespace Braroren.Framework.System
                 serviceKey = Registry.LocalMachine.CreateSubKey(m_SNTPServiceKey);
 
                 // Any kind other than multi-string is treated as a single-server entry and the
-                // whole value is deleted. If the value is missing, DeleteValue throws here, and
-                // the method returns false.
+                // whole value is deleted when it matches. If the value is missing, reading it
+                // throws here, and the method returns false.
                 if (serviceKey.GetValueKind(m_SNTPServerName) == RegistryValueKind.MultiString)
                 {
                     List<string> servers = new List<string>((string[])serviceKey.GetValue(m_SNTPServerName));
@@ -277,7 +280,15 @@ namespace Braroren.Framework.System
                     serviceKey.SetValue(m_SNTPServerName, servers.ToArray());
                 }
                 else
+                {
+                    if (!string.Equals(serviceKey.GetValue(m_SNTPServerName) as string, server))
+                    {
+                        m_logger.Warn(server + " SNTP server did not exist in configured SNTP server");
+                        return false;
+                    }
+
                     serviceKey.DeleteValue(m_SNTPServerName, true);
+                }
 
                 return true;
             }
@@ -377,8 +388,9 @@ namespace Braroren.Framework.System
                     rk = Registry.LocalMachine.CreateSubKey(m_SNTPServiceKey);
                     // Convert accepts whatever type the stored value comes back as. A missing
                     // value, or one that cannot convert, gives 14 days, which is 1209600000 ms and
-                    // fits in an int.
-                    return Convert.ToUInt32(rk.GetValue(m_SNTPRefresh, 14 * 24 * 60 * 60 * 1000));
+                    // fits in an int. A DWORD above int.MaxValue comes back as a negative int, so it
+                    // is read through a long and cast back to its unsigned value.
+                    return unchecked((uint)Convert.ToInt64(rk.GetValue(m_SNTPRefresh, 14 * 24 * 60 * 60 * 1000)));
                 }
                 catch
                 {
@@ -401,7 +413,7 @@ namespace Braroren.Framework.System
                 try
                 {
                     rk = Registry.LocalMachine.CreateSubKey(m_SNTPServiceKey);
-                    rk.SetValue(m_SNTPRefresh, value);
+                    rk.SetValue(m_SNTPRefresh, unchecked((int)value), RegistryValueKind.DWord);
                 }
                 catch
                 {
