@@ -559,7 +559,7 @@ namespace Braroren.Framework.System
 
 			TIME_ZONE_INFORMATION timeZoneInformation = new TIME_ZONE_INFORMATION();
 
-			if ( (uint)GetTimeZoneInformation( ref timeZoneInformation ) == 0 )
+			if ( (uint)GetTimeZoneInformation( ref timeZoneInformation ) == 0xFFFFFFFF )
 			{
 				m_logger.Error( "Unable to get server time zone information. Error #" + Marshal.GetLastWin32Error() );
 				return false;
