@@ -382,7 +382,14 @@ namespace Braroren.Framework.System
 						{
 							if (m_logger.IsDebugEnabled)
 								m_logger.Debug("Dequeuing and calling " + (callback.Target == null ? "static method " : callback.Target.ToString() + ".") + callback.Method.Name + " for this system event");
-							callback.Method.Invoke(callback.Target, null);
+							try
+							{
+								callback.Method.Invoke(callback.Target, null);
+							}
+							catch (Exception e)
+							{
+								m_logger.Error("Unhandled exception in non-blocking system event callback " + callback.Method.Name, e);
+							}
 						}
 					}
 				}
@@ -436,7 +443,14 @@ namespace Braroren.Framework.System
 							m_systemLogger.Debug("At least someone subscribed the SystemTimeChanged event");
 
 						// Call me baby
-						SystemTimeChanged();
+						try
+						{
+							SystemTimeChanged();
+						}
+						catch (Exception e)
+						{
+							m_logger.Error("Unhandled exception in SystemTimeChanged system event processing", e);
+						}
 					}
 				}
 			}
