@@ -590,7 +590,7 @@ namespace Braroren.Framework.System
 
 					// SERVICE_STATE is backed by uint, so the buffer is 4 bytes, holding one state
 					// value.
-					Byte[] data = new Byte[Marshal.SizeOf(typeof(SERVICE_STATE))];
+					Byte[] data = new Byte[sizeof(UInt32)];
 					UInt32 numBytes;
 					// True only when the call succeeds and the state is SERVICE_STATE_ON. Starting
 					// up, shutting down and every other state read as false.
@@ -615,11 +615,14 @@ namespace Braroren.Framework.System
 				try
 				{
 					handle = CreateFile("TEL0:", DesiredAccess.GENERIC_WRITE, ShareMode.FILE_SHARE_NONE, IntPtr.Zero, CreationDisposition.OPEN_EXISTING, FileAttributesAndFlags.FILE_NO_FLAG, IntPtr.Zero);
+					if (handle == IntPtr.Zero || handle == new IntPtr(-1))
+						throw new InvalidOperationException("Unable to open TEL0:, error " + Marshal.GetLastWin32Error());
 
 					UInt32 numBytes;
 					// true sends IOCTL_SERVICE_START and false sends IOCTL_SERVICE_STOP; neither
 					// needs an input or output buffer.
-					DeviceIoControl(handle, (value ? IOCTL_SERVICE_START : IOCTL_SERVICE_STOP), null, 0, null, 0, out numBytes, IntPtr.Zero);
+					if (DeviceIoControl(handle, (value ? IOCTL_SERVICE_START : IOCTL_SERVICE_STOP), null, 0, null, 0, out numBytes, IntPtr.Zero) == 0)
+						throw new InvalidOperationException("Telnet service request failed, error " + Marshal.GetLastWin32Error());
 				}
 				catch (Exception e)
 				{
