@@ -115,10 +115,12 @@ namespace Braroren.Framework.System
             {
                 // Setting the event wakes the thread from its wait at once instead of after the
                 // rest of the polling interval.
-                m_ThreadSleeper.Set();
                 m_Continue = false;
-                // Clearing the handle lets Start create a new thread without waiting for the old
-                // one to exit.
+                m_ThreadSleeper.Set();
+                // Waiting for the old thread to exit keeps a later Start from running a second
+                // thread beside it; the handle is then cleared so Start can create a new one.
+                if (m_ProbeThread != Thread.CurrentThread)
+                    m_ProbeThread.Join();
                 m_ProbeThread = null;
             }
         }
