@@ -172,10 +172,13 @@ namespace Braroren.Framework.System
                         m_ServiceController.WaitForStatus(ServiceControllerStatus.Running);
                     }
 
-                    m_ServiceController.Stop();
-                    // Start fails while the old instance is still stopping; this wait without a
-                    // timeout blocks until the stop has finished.
-                    m_ServiceController.WaitForStatus(ServiceControllerStatus.Stopped);
+                    if (!CheckServiceStatus(ServiceControllerStatus.Stopped))
+                    {
+                        m_ServiceController.Stop();
+                        // Start fails while the old instance is still stopping; this wait without a
+                        // timeout blocks until the stop has finished.
+                        m_ServiceController.WaitForStatus(ServiceControllerStatus.Stopped);
+                    }
                     // Start is not awaited, so the service may still be StartPending when this
                     // method returns. Any failure in the sequence is only logged, never rethrown.
                     m_ServiceController.Start();
