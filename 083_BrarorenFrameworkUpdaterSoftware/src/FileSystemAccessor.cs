@@ -66,7 +66,7 @@ namespace Braroren.Framework.Updater.SoftwareUpdater
             Stream stream = null;
             if (File.Exists(localPath))
             {
-                stream = new FileStream(localPath, FileMode.Open);
+                stream = new FileStream(localPath, FileMode.Open, FileAccess.Read, FileShare.Read);
             }
             else
             {
