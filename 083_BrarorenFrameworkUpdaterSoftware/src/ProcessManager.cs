@@ -58,7 +58,15 @@ namespace Braroren.Framework.Updater.SoftwareUpdater
                     processesFileVersionsInfo = new List<String>();
                     foreach (Process p in processes)
                     {
-                        processesFileVersionsInfo.Add(FileVersionInfo.GetVersionInfo(p.MainModule.FileName).FileDescription);
+                        try
+                        {
+                            processesFileVersionsInfo.Add(FileVersionInfo.GetVersionInfo(p.MainModule.FileName).FileDescription);
+                        }
+                        catch (System.Exception exc)
+                        {
+                            LOGGER.Warn(string.Format("Could not read the main module of process '{0}'", p.ProcessName), exc);
+                            processesFileVersionsInfo.Add(p.ProcessName);
+                        }
                         
                     }
 				}
