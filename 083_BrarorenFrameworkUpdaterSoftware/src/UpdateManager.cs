@@ -259,6 +259,8 @@ namespace Braroren.Framework.Updater.SoftwareUpdater
             // Each step raises progress before it runs, so callers see the step about to begin.
             FireProgressChanged(ProgressStep.CheckingForRunningProcesses, m_CurrentProgressPercentage);
 
+            try
+            {
               result = this.CheckRunningProcesses();
                 if (result.ErrorType == UpdateErrorType.NoError)
                 {
@@ -323,8 +325,22 @@ namespace Braroren.Framework.Updater.SoftwareUpdater
                     // something got wrong, rollback!
                     this.Rollback();
                 }
+            }
+            catch (Exception e)
+            {
+                LOGGER.Error("The update failed", e);
+                result = new UpdateStepResult(UpdateErrorType.Canceled, null);
+                try
+                {
+                    this.Rollback();
+                }
+                catch (Exception rollbackException)
+                {
+                    LOGGER.Error("The rollback failed", rollbackException);
+                }
+            }
 
-            //if we arrive here, then the update was canceled by the user
+            //if we arrive here with Canceled, then the update was canceled by the user or failed unexpectedly
             if(result.ErrorType == UpdateErrorType.Canceled)
                 FireUpdateCanceled();
             else
