@@ -311,11 +311,11 @@ namespace Braroren.Open.Common.Scheduling
         }
 
         /// <summary>
-        /// Uses the base reference hash, so two triggers that Equals matches can hash differently.
+        /// Hashes the Id, so two triggers that Equals matches hash the same.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return m_Id.GetHashCode();
         }
 
         #endregion
