@@ -133,11 +133,11 @@ namespace Braroren.Open.Common.Scheduling
         }
 
         /// <summary>
-        /// Reference hash, so hashed collections do not follow this Equals.
+        /// Hash of trigger Id and original time, so hashed collections follow this Equals.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return m_TriggerId.GetHashCode() ^ m_ExceptionDateTime.GetHashCode();
         }
         #endregion
     }
