@@ -348,8 +348,8 @@ namespace Braroren.Open.Server.Engine.ResourceTransferEngine
                 {
                     int lastCount = 0;
                     ResultData data = null;
-                    // LastCount is only parsed here to check it; its value does not limit
-                    // resultList, so a valid count returns the same list as having no LastCount.
+                    // A valid LastCount keeps only the most recent archives, up to that count,
+                    // in their current order.
                     if (!TryParseId(crit.Value, 
                         string.Format("GetResourceInfo: error while parsing criterion {1} with value {0}.",
                             string.IsNullOrEmpty(crit.Value) ? "NullOrEmpty" : crit.Value, "LastCount"),
@@ -365,6 +365,8 @@ namespace Braroren.Open.Server.Engine.ResourceTransferEngine
                         // next criterion, as it does after any other criterion.
                         return;
                     }
+                    List<CameraArchiveBOV4> lastArchives = resultList.OrderByDescending(c => c.Date).Take(lastCount).ToList();
+                    resultList.RemoveAll(c => !lastArchives.Contains(c));
                     return; // continue
                 }
 
