@@ -509,9 +509,9 @@ namespace Braroren.Open.Server.Engine.ResourceTransferEngine
                         // deleted.
                         DALAccessor.Instance.DataLayer.AddResource(customResourceInfo.Size, customResourceInfo.ResourceType, customResourceInfo.FriendlyName, new Guid(customResourceInfo.Guid));
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
-                        logger.Error("CloseResource: Error while adding a custom resource to the database.");
+                        logger.Error(String.Format("CloseResource: Error while adding custom resource '{0}' to the database.", fullPathFile), ex);
 
                         // Remove the custom resource file
                         if (File.Exists(fullPathFile))
