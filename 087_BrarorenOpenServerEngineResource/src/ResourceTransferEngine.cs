@@ -75,10 +75,9 @@ namespace Braroren.Open.Server.Engine.ResourceTransferEngine
             {
                 m.GetOpenResources()?.ForEach(r =>
                 {
-                    // The age is measured in seconds and compared with the interval constant as it
-                    // stands, so an open transfer is only closed once it is older than that many
-                    // seconds, whatever the timer period is.
-                    if ((DateTime.Now - r.CreationTimestamp).TotalSeconds > CLEANING_PROCESS_TIMER_INTERVAL)
+                    // The age is measured in milliseconds and compared with the interval constant,
+                    // so an open transfer is closed once it is older than one timer period.
+                    if ((DateTime.Now - r.CreationTimestamp).TotalMilliseconds > CLEANING_PROCESS_TIMER_INTERVAL)
                     {
                         // The transfer is closed through its own manager with a false flag in the
                         // state, so the manager handles it as a close that did not complete.
