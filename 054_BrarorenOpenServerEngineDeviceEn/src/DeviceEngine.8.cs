@@ -196,11 +196,11 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
                         SIPFinishedCallObject finishedCallObject
                                             = SerializerFactory.GetSerializer(SerializationMode.JSON)
                                                 .Deserialize<SIPFinishedCallObject>(Encoding.UTF8.GetString(e.Message, 0, e.Message.Length));
-                        // A payload that deserializes to null is skipped, so no camera state
-                        // changes.
-                        if (finishedCallObject != null)
+                        // A payload that deserializes to null or has a non-numeric caller id is
+                        // skipped, so no camera state changes.
+                        int callerId;
+                        if (finishedCallObject != null && int.TryParse(finishedCallObject.CallerId, out callerId))
                         {
-                            int callerId = Convert.ToInt32(finishedCallObject.CallerId);
                             IIPCamera ipCamera = m_SipCamerasForIss.FirstOrDefault(k => k != null
                                                                             && k.Camera != null
                                                                             && k.Camera.SipDoorphoneNumber == callerId);
