@@ -246,6 +246,7 @@ namespace Braroren.Domovea.Modules.MenuBar.ViewModels.Menu
       EventAggregator.GetEvent<NotifyConfigurationChangedEvent>().Unsubscribe(OnNotifyConfigurationChangedEvent);
       EventAggregator.GetEvent<CurrentUserProfileChangedEvent>().Unsubscribe(OnCurrentUserProfileChangedEvent);
       EventAggregator.GetEvent<UserConnexionInProgressChangedEvent>().Unsubscribe(OnUserConnexionInProgressChangedEvent);
+      if (m_MainRegionNavigationService != null) m_MainRegionNavigationService.Navigated -= OnNavigationServiceNavigated;
     }
     #endregion
 
