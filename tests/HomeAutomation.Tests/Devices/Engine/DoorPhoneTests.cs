@@ -74,5 +74,44 @@ namespace HomeAutomation.Tests.Devices.Engine
                 engine.UnregisterIssNotifications();
             }
         }
+
+        [Fact]
+        public void CallMessagesWithANonNumericCallerIdAreSkippedAndTheNextCallIsStillHeard()
+        {
+            var cameraBO = new CameraBOV4 { Name = "Gate", AddressIP = "127.0.0.1", IsSipDoorphone = true, SipDoorphoneNumber = 14 };
+            var camera = new IPCamera(cameraBO);
+            var engine = new DeviceEngine(null);
+            engine.OnDeviceCreatedByController(camera, cameraBO);
+            try
+            {
+                var publisher = new MqttClient(IPAddress.Loopback);
+                publisher.Connect("doorphone-test-anonymous");
+                byte[] finished = Encoding.UTF8.GetBytes("{\"CallerId\":\"14\",\"CalleeId\":\"1\",\"Reason\":\"BUSY\"}");
+                // Once the engine hears the door phone, the missed call flag falls back after a second.
+                DateTime end = DateTime.Now.AddSeconds(10);
+                while (!camera.MissedCall && DateTime.Now < end)
+                {
+                    publisher.Publish("/ISS/FinishedCall", finished, 1, false);
+                    Thread.Sleep(200);
+                }
+                Assert.True(camera.MissedCall);
+                for (end = DateTime.Now.AddSeconds(5); camera.MissedCall && DateTime.Now < end; )
+                    Thread.Sleep(50);
+
+                // A call from a caller shown by name, then the door phone's own call, published once each.
+                publisher.Publish("/ISS/Call", Encoding.UTF8.GetBytes("{\"CallerId\":\"anonymous\",\"CalleeId\":\"1\"}"), 1, false);
+                publisher.Publish("/ISS/FinishedCall", Encoding.UTF8.GetBytes("{\"CallerId\":\"anonymous\",\"CalleeId\":\"1\",\"Reason\":\"BUSY\"}"), 1, false);
+                publisher.Publish("/ISS/FinishedCall", finished, 1, false);
+                for (end = DateTime.Now.AddSeconds(5); !camera.MissedCall && DateTime.Now < end; )
+                    Thread.Sleep(50);
+                publisher.Disconnect();
+
+                Assert.True(camera.MissedCall);
+            }
+            finally
+            {
+                engine.UnregisterIssNotifications();
+            }
+        }
     }
 }
