@@ -102,5 +102,22 @@ namespace HomeAutomation.Tests.Devices.Engine
             Assert.Equal(0, Send(room, "SetTargetMode", ((int)HVACMode.Economy).ToString()));
             Assert.NotNull(m_Knx.Bus.WaitFor("> tdc($1203 $0A15 $01) $03"));
         }
+
+        [Fact]
+        public void ARoomMovedToTheTopAndBackUnderItsFloorIsSwitchedWithTheFloorAgain()
+        {
+            int floor = NewRoom("Floor of a moved room");
+            int room = NewRoom("Moved room");
+            m_Knx.Add("urn:moved-room-light", "KnxBinaryLight", BasicType.BinaryLight, new List<int> { room }, "TargetAddress", "0A16");
+            foreach (int parent in new[] { floor, 0, floor })
+            {
+                var group = DALAccessor.Instance.DataLayer.GetGroupByID(room);
+                group.ParentID = parent;
+                CoreKnx.HomeServer.SetGroup(group);
+            }
+
+            Assert.Equal(0, Send(floor, "SetTarget", "1"));
+            Assert.NotNull(m_Knx.Bus.WaitFor("> tdc($1203 $0A16 $00) $01"));
+        }
     }
 }
