@@ -1,11 +1,15 @@
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using Braroren.Open.Common.CommunicationLayer.Clients;
 using Braroren.Open.Common.Enumerations;
 using EventingMode = Braroren.Open.Common.CommunicationLayer.Clients.Enumerations.EventingMode;
 using HouseStatus = Braroren.Open.Common.CommunicationLayer.Clients.Enumerations.HouseStatus;
+using Braroren.Open.Server.Core;
 using Braroren.Open.Server.Devices.AbstractDevices.ADataContract;
+using Braroren.Open.Server.Engine.EngineMessage.DeviceEngine;
+using HomeAutomation.Tests.Scheduling;
 using Xunit;
 
 namespace HomeAutomation.Tests.Devices.Engine
@@ -94,6 +98,27 @@ namespace HomeAutomation.Tests.Devices.Engine
                 Assert.True(statuses.TryTake(out status, 10000), "no HouseStatusChanged pushed to the client");
                 Assert.Equal(HouseStatus.Night, status);
                 Assert.Equal(HouseStatus.Night, session.AutomationServant.GetHouseStatus());
+            }
+        }
+
+        [Fact]
+        public void APropertyListReadNamingARemovedDeviceIsAnswered()
+        {
+            var probe = new Probe(typeof(DevicePropertyListReadResponseMessage));
+            Core.Instance.MessageGateway.Attach(probe);
+            try
+            {
+                // As the measuring engine asks for a measured device that has since been removed.
+                probe.FireMessage(new DevicePropertyListReadMessage("urn:removed-meter", "VolumeCount"));
+                for (int i = 0; i < 100 && probe.Received.Count == 0; i++)
+                    Thread.Sleep(100);
+                lock (probe.Received)
+                    Assert.Empty(((DevicePropertyListReadResponseMessage)Assert.Single(probe.Received)).DevicePropertyValues["urn:removed-meter"]);
+            }
+            finally
+            {
+                Core.Instance.MessageGateway.Detach(probe);
+                probe.Stop();
             }
         }
     }
