@@ -387,6 +387,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     }
                     requestSubList.Append(@")");
                     parameters.CopyTo(requestSubListParams, j);
+                    lock (this)
                     using (SqlCeCommand sqlCeCommand = new SqlCeCommand(requestSubList.ToString(), SqlCeConnectionInstance))
                     {
                         try
@@ -498,6 +499,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
             }
 
             int recordCount = 0;
+            lock (this)
             using (SqlCeCommand sqlCommand = new SqlCeCommand(command, SqlCeConnectionInstance))
             {
                 try
@@ -545,6 +547,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
             {
                 throw new DALExceptionInvalidParameter(@"NonQueryRequest invalid command");
             }
+            lock (this)
             using (SqlCeCommand sqlCommand = new SqlCeCommand(command, SqlCeConnectionInstance))
             {
                 try
