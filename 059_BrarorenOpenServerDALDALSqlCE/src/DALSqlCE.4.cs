@@ -263,6 +263,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
 // ReSharper disable AssignNullToNotNullAttribute
             var command = new SqlCeCommand(query, SqlCeConnectionInstance);
 // ReSharper restore AssignNullToNotNullAttribute
+            lock (this)
             try
             {
                 // An empty table yields null, and the cast of null to bool throws. A DBNull also
@@ -292,12 +293,15 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
             command.Parameters.Add("@pendingvalue", SqlDbType.Bit);
             // The statement is prepared before the value is set. The parameter type is declared
             // first so that Prepare can succeed.
+            lock (this)
+            {
             command.Prepare();
             command.Parameters["@pendingvalue"].Value = isPending;
 
-            // This runs outside the lock and outside any transaction, and there is no try/finally
-            // around it. If ExecuteNonQuery throws, command is never disposed.
+            // This runs outside any transaction, and there is no try/finally around it. If
+            // ExecuteNonQuery throws, command is never disposed.
             command.ExecuteNonQuery();
+            }
             command.Dispose();
         }
 
@@ -599,7 +603,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
             }
             var query = "UPDATE Notifier SET MetadataConfiguration = @MetadataConfiguration WHERE ID = @id";
 
-            // This update goes through NonQueryRequest, which does not take the lock here.
+            // This update goes through NonQueryRequest, which takes the lock.
             NonQueryRequest(query,
                 new SqlCeParameter("@MetadataConfiguration", SqlDbType.NText) { Value = configuration.OuterXml },
                 new SqlCeParameter("@id", SqlDbType.Int) { Value = notifierID }
