@@ -79,10 +79,10 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                                         sequenceIds.Add((int)drSqlCe["sequenceid"]);
                                     }
 
-                                    // currentvalue, defaultvalue, dataname and datatype are cast
-                                    // directly, so a NULL in them throws and goes to
-                                    // ExceptionManager.
-                                    SequenceDataBO aSeqData = new SequenceDataBO(dataId, seqFolderId, (string)drSqlCe["dataname"], (bool)drSqlCe["constant"], (string)drSqlCe["currentvalue"],
+                                    // A NULL dataname is read as null; currentvalue, defaultvalue
+                                    // and datatype are cast directly, so a NULL in them throws and
+                                    // goes to ExceptionManager.
+                                    SequenceDataBO aSeqData = new SequenceDataBO(dataId, seqFolderId, drSqlCe["dataname"] as string, (bool)drSqlCe["constant"], (string)drSqlCe["currentvalue"],
                                         (string)drSqlCe["defaultvalue"], (string)drSqlCe["datatype"], sequenceIds, sequenceOwnerId, (int)drSqlCe["datasubtype"]);
 
                                     seqData.Add(dataId, aSeqData);
@@ -156,7 +156,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                                             sequenceIds.Add((int)drSqlCe["sequenceid"]);
                                         }
 
-                                        seqData = new SequenceDataBO((int)drSqlCe["dataid"], seqFolderId, (string)drSqlCe["dataname"], (bool)drSqlCe["constant"], (string)drSqlCe["currentvalue"],
+                                        seqData = new SequenceDataBO((int)drSqlCe["dataid"], seqFolderId, drSqlCe["dataname"] as string, (bool)drSqlCe["constant"], (string)drSqlCe["currentvalue"],
                                             (string)drSqlCe["defaultvalue"], (string)drSqlCe["datatype"], sequenceIds, sequenceOwnerId, (int)drSqlCe["datasubtype"]);
                                     }
                                     else
