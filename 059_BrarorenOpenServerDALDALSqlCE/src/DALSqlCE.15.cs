@@ -44,7 +44,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
             {
               while (readerConf.Read())
               {
-                string config = (string)readerConf["configuration"];
+                string config = readerConf["configuration"] as string;
                 if (!string.IsNullOrEmpty(config))
                 {
                   int profileId = (int)readerConf["profileId"];
@@ -184,7 +184,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
             {
               while (readerConf.Read())
               {
-                string config = (string)readerConf["configuration"];
+                string config = readerConf["configuration"] as string;
                 if (!string.IsNullOrEmpty(config))
                 {
                   int profileId = (int)readerConf["profileId"];
@@ -257,7 +257,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
             {
               while (readerConf.Read())
               {
-                string config = (string)readerConf["configuration"];
+                string config = readerConf["configuration"] as string;
                 if (!string.IsNullOrEmpty(config))
                 {
                   int profileId = (int)readerConf["profileId"];
