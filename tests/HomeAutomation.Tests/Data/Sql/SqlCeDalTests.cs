@@ -127,6 +127,44 @@ namespace HomeAutomation.Tests.Data.Sql
         }
 
         [Fact]
+        public void AGroupCannotMoveUnderItsOwnChildNorPushItsSubtreePastFourLevels()
+        {
+            GroupBO a = m_Dal.AddGroup("A", 1, "L0_A_A_0001", "", "");
+            GroupBO b = m_Dal.AddGroup("B", a.ID, "L0_A_A_0001", "", "");
+            GroupBO x = m_Dal.AddGroup("X", 1, "L0_A_A_0001", "", "");
+            GroupBO y = m_Dal.AddGroup("Y", x.ID, "L0_A_A_0001", "", "");
+            m_Dal.AddGroup("Z", y.ID, "L0_A_A_0001", "", "");
+
+            Assert.Throws<Braroren.Open.Server.DAL.DALExceptions.DALExceptionInvalidParameter>(() => m_Dal.SetGroup(new GroupBO(a.ID, "A", b.ID, "L0_A_A_0001", "", "")));
+            // X, Y and Z under B (level 2) would put Z on level 5.
+            Assert.Throws<Braroren.Open.Server.DAL.DALExceptions.DALExceptionInvalidParameter>(() => m_Dal.SetGroup(new GroupBO(x.ID, "X", b.ID, "L0_A_A_0001", "", "")));
+            m_Dal.SetGroup(new GroupBO(y.ID, "Y", a.ID, "L0_A_A_0001", "", ""));
+            Assert.Equal(new[] { 1, a.ID, 1, a.ID }, new[] { m_Dal.GetGroupByID(a.ID).ParentID, m_Dal.GetGroupByID(b.ID).ParentID, m_Dal.GetGroupByID(x.ID).ParentID, m_Dal.GetGroupByID(y.ID).ParentID });
+        }
+
+        [Fact]
+        public void ProfileExtensionsWithoutConfigurationAreListed()
+        {
+            ProfileBOV9 profile = m_Dal.AddProfile("Family");
+            int empty = m_Dal.CreateExtension(profile.ID, ProfileExtensionTypes.ClientPC, null).ID;
+            int filled = m_Dal.CreateExtension(profile.ID, ProfileExtensionTypes.Domotouch8, "<Configuration />").ID;
+
+            Assert.Equal(new[] { null, "<Configuration />" }, m_Dal.GetProfileExtensions().Where(e => e.ID == empty || e.ID == filled).OrderBy(e => e.ID).Select(e => e.Configuration));
+        }
+
+        [Fact]
+        public void AVariableLinkedToASequenceIsReadBackWithItEvenWithoutAName()
+        {
+            int sequence = m_Dal.AddSequence("Evening", "", "", true, true, "", "", new List<int>(), SequenceMode.Manu, 0).ID;
+            SequenceDataBO data = m_Dal.AddSequenceData(-1, null, false, "0", "0", "Int32", -1, 0);
+            m_Dal.AddSequenceDataGlobalRelation(sequence, data.Id);
+
+            SequenceDataBO read = Assert.Single(m_Dal.GetSequenceDataBOBySequenceId(sequence));
+            Assert.Equal(new object[] { data.Id, null, sequence }, new object[] { read.Id, read.Name, read.SequenceIds.Single() });
+            Assert.Null(m_Dal.GetSequenceDataBO().Single(d => d.Id == data.Id).Name);
+        }
+
+        [Fact]
         public void JournalItemsAreStoredReadAndRemoved()
         {
             m_Dal.AddJournalItem(new List<MessageItemBO>
