@@ -259,7 +259,7 @@ namespace Braroren.Open.Server.Engine.MeasuringEngine.DataSerialization
                         daySequence = daySequence.TrimEnd(';');
 
                         // The sequences are numbers of seconds and values with the '|' as separator
-                        String[] sequences = daySequence.Split(';');
+                        String[] sequences = daySequence.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
 
                         int numberOfSeconds = SerializerTools.GetNumberOfSecondsForTheDay(dateTime);
 
