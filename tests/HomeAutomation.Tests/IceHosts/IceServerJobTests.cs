@@ -107,5 +107,15 @@ namespace HomeAutomation.Tests.IceHosts
 
             Assert.Contains("urn:light", m_Session.ProfileServant.GetFavorite(favoriteId).FavoriteItems[(int)ClientEnums.ObjectType.Device]);
         }
+
+        [Fact]
+        public void ClientChecksTheProfilePassword()
+        {
+            var profile = DALAccessor.Instance.DataLayer.AddProfile("Ben");
+            profile.Password = "1234";
+            DALAccessor.Instance.DataLayer.SetProfile(profile);
+
+            Assert.True(m_Session.ProfileServant.CheckProfilePassword(profile.ID, "1234"));
+        }
     }
 }

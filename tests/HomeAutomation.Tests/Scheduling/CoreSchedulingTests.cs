@@ -255,6 +255,20 @@ namespace HomeAutomation.Tests.Scheduling
         }
 
         [Fact]
+        public void AStepChangedToMoreActionsThanAllowedKeepsItsActions()
+        {
+            int stepId;
+            int programId = NewProgram("Crowded", new TimeSpan(23, 58, 0), out stepId);
+            StepBO step = Programs.GetStepsByIds(new List<int> { stepId }).Single();
+            step.StepActions = Enumerable.Range(0, 101).Select(i => new StepActionBO { Target = KnxLightOnCore.Light, Method = "SetTarget", Param = "1", Type = ItemType.Device, State = StepActionState.Enable }).ToList();
+
+            Assert.ThrowsAny<Exception>(() => Programs.UpdateSteps(new List<StepBO> { step }));
+
+            Assert.Equal(KnxLightOnCore.Light, Programs.GetStepsByIds(new List<int> { stepId }).Single().StepActions.Single().Target);
+            Programs.RemoveTimeProgramsByIds(new List<int> { programId });
+        }
+
+        [Fact]
         public void ProgramsStepsWeekModelsAndExceptionsAreCreatedChangedAndDeleted()
         {
             int stepId;
