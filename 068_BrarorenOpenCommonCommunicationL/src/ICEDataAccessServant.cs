@@ -57,8 +57,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
             m_Communicator = communicator;
 
             // Subscribing in the constructor ties this servant to the home server's event. Clean
-            // does not unsubscribe, so the handler stays attached as long as the home server holds
-            // it.
+            // unsubscribes it.
             m_HomeServer.ConfigurationVersionsChanged += new Action<Server.Devices.AbstractDevices.ADataContract.ConfigurationVersions>(OnConfigurationVersionsChanged);
         }
 
@@ -153,6 +152,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
 
         public void Clean()
         {
+            m_HomeServer.ConfigurationVersionsChanged -= new Action<Server.Devices.AbstractDevices.ADataContract.ConfigurationVersions>(OnConfigurationVersionsChanged);
         }
 
         private void OnConfigurationVersionsChanged(ConfigurationVersions obj)
