@@ -160,8 +160,8 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
         public ICEResourceTransferServant(IResourceTransferEngine resourceTransferEngine, ICESessionServant iceSessionServant, Communicator communicator)
         {
             m_ResourceTransferEngine = resourceTransferEngine;
-            // The engine events are subscribed for the lifetime of the servant. Clean does not
-            // unsubscribe them.
+            // The engine events are subscribed for the lifetime of the servant. Clean
+            // unsubscribes them.
             m_ResourceTransferEngine.ResourceAdded += OnResourceAdded;
             m_ResourceTransferEngine.ResourceDeleted += OnResourceDeleted;
             m_ResourceTransferEngine.ResourceUpdated += OnResourceUpdated;
@@ -778,6 +778,9 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
         {
             // This stops the cleaning thread. Sessions that are still open are not closed here.
             this.CleaningThreadStopRequest();
+            m_ResourceTransferEngine.ResourceAdded -= OnResourceAdded;
+            m_ResourceTransferEngine.ResourceDeleted -= OnResourceDeleted;
+            m_ResourceTransferEngine.ResourceUpdated -= OnResourceUpdated;
         }
 
         /// <summary>
