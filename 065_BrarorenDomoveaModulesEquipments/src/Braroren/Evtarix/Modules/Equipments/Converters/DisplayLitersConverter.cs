@@ -157,7 +157,7 @@ namespace Braroren.Evtarix.Modules.Equipments.Converters
     /// </summary>
     public static double RoundToSemi(double val)
     {
-      double decimalPart = Math.Round(val, 1, MidpointRounding.AwayFromZero) - Math.Floor(val);
+      double decimalPart = Math.Round(Math.Round(val, 1, MidpointRounding.AwayFromZero) - Math.Floor(val), 1, MidpointRounding.AwayFromZero);
       if (decimalPart < .3)
         return Math.Floor(val);
       if (decimalPart < .8)
