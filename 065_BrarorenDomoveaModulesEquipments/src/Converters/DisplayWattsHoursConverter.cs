@@ -266,7 +266,7 @@ namespace Braroren.Domovea.Modules.Equipments.Converters
             // diff is the tenths part after rounding to one decimal. Below 0.3 it rounds down,
             // below 0.8 it goes to .5, otherwise it rounds up. For example, 1.25 becomes 1.3 (away
             // from zero), giving diff 0.3 and a result of 1.5; 1.75 gives 2.
-            var diff = Math.Round(val, 1, MidpointRounding.AwayFromZero) - Math.Floor(val);
+            var diff = Math.Round(Math.Round(val, 1, MidpointRounding.AwayFromZero) - Math.Floor(val), 1, MidpointRounding.AwayFromZero);
             if (diff < 0.3)
             {
                 return Math.Floor(val);
