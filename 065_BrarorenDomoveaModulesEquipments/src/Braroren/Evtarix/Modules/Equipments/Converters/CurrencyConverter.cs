@@ -101,8 +101,8 @@ namespace Braroren.Evtarix.Modules.Equipments.Converters
         val = (double) value;
       else if( value is int )
         val = (int) value;
-      else if( value is string )
-        val = double.Parse( value as string );
+      else if( value is string && !double.TryParse( value as string, out val ) )
+        val = double.NaN;
 
       if(!double.IsNaN(val))
       {
@@ -121,7 +121,7 @@ namespace Braroren.Evtarix.Modules.Equipments.Converters
         }
       }
       // The default cost text is shown for NaN, for an unsupported type, and for a string that
-      // parses to NaN.
+      // parses to NaN or is not a number.
       return string.Format("{0} {1}", DevicesResources.DefaultCost, CurrencySymbol);
 		}
 
