@@ -77,8 +77,8 @@ namespace Braroren.Evtarix.Modules.Equipments.Converters
         val = (double)value;
       else if (value is int)
         val = (int)value;
-      else if (value is string)
-        val = double.Parse(value as string);
+      else if (value is string && !double.TryParse(value as string, out val))
+        val = double.NaN;
 
       // For a string, NaN gives the default value text followed by the percent sign.
       if (targetType == typeof(string))
