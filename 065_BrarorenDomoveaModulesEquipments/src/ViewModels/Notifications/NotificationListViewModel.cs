@@ -1119,18 +1119,14 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Notifications
 
         /// <summary>
         /// Keeps the contextual region on the notifications context view, sending a request only
-        /// when another view is shown there.
+        /// when another view, or nothing, is shown there.
         /// </summary>
         private void UpdateContextualNavigation()
         {
             var journal = NavigationService.GetCurrentEntry(RegionNames.ContextualNavigationRegion);
-            if (journal != null)
+            if (journal == null || journal.Uri.OriginalString != "NotificationsNavigationContextView")
             {
-                var navigationString = journal.Uri.OriginalString;
-                if (navigationString != "NotificationsNavigationContextView")
-                {
-                    NavigationService.SendNavigationRequest(RegionNames.ContextualNavigationRegion, new Uri("NotificationsNavigationContextView", UriKind.Relative));
-                }
+                NavigationService.SendNavigationRequest(RegionNames.ContextualNavigationRegion, new Uri("NotificationsNavigationContextView", UriKind.Relative));
             }
         }
 
