@@ -16,7 +16,10 @@ using Braroren.Domovea.Communication.TimeProgrammation;
 using Braroren.Domovea.Communication.Update;
 using Braroren.Domovea.Infrastructure.Events.Update;
 using Braroren.Domovea.Infrastructure.Interfaces;
+using Braroren.Domovea.Modules.Equipments.Models;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Automation;
+using Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Hvac;
+using Braroren.Framework.Serialization.GenericSerialization;
 using Braroren.Framework.IO.Compression;
 using Braroren.Open.Common.BusinessLayer.BusinessObjects;
 using Braroren.Open.Common.CommunicationLayer.Clients.Exceptions;
@@ -45,8 +48,8 @@ namespace HomeAutomation.Tests.Client
 {
     /// <summary>
     /// Where the client (009, 012, 025, 065) and the server name one thing with two numbers: profile extensions, scenario
-    /// play and stop, energy history, camera zoom, step-action types, refusal codes and the product the update check
-    /// looks for, through the client against Core.
+    /// play and stop, energy history, camera zoom, step-action types, thermostat types, refusal codes and the product the
+    /// update check looks for, through the client against Core.
     /// </summary>
     [Collection("Server")]
     public class ClientJoinTests : IDisposable
@@ -281,6 +284,21 @@ namespace HomeAutomation.Tests.Client
 
             Assert.Equal(ClientEnums.ErrorCode.BadHouseStatus, badStatus.ErrorCode);
             Assert.Equal(ClientEnums.ErrorCode.BadNumberOfParameters, noAction.ErrorCode);
+        }
+
+        [Fact]
+        public void OnlyAHeatingOnlyThermostatShowsNoHeatingOrCoolingIndication()
+        {
+            // The type as a server thermostat (023) writes it into its properties.
+            Func<ThermostatType, bool> indication = type =>
+            {
+                var indicator = new ThermostatIndicatorViewModel("urn:thermostat", IndicatorType.MixedThermostat);
+                indicator.ApplyProperties(new DeviceProperties("urn:thermostat", 0, new Dictionary<string, string> { { "ThermostatType", new InvariantCultureStringSerializer().Serialize(type) } }, new Dictionary<string, string>()));
+                return indicator.HasHeatAndColdIndication;
+            };
+
+            Assert.False(indication(ThermostatType.Heating));
+            Assert.True(indication(ThermostatType.HeatingCooling));
         }
     }
 }

@@ -4,6 +4,8 @@ using System.Linq;
 using Braroren.Domovea.Business.TimeProgrammation.Enums;
 using Braroren.Domovea.Business.TimeProgrammation.Model;
 using Braroren.Domovea.Communication.TimeProgrammation;
+using Braroren.Domovea.Modules.Equipments.Models.Automation;
+using Braroren.Domovea.Modules.Equipments.ViewModels.Sequences;
 using Braroren.Domovea.Modules.Programs.ViewModels.Timeline;
 using Braroren.Open.Common.Enumerations;
 using Braroren.Open.Server.Core;
@@ -63,6 +65,18 @@ namespace HomeAutomation.Tests.ClientModules
             Assert.False(step.IsDerogate);
             Assert.DoesNotContain(programs.GetProgramExceptionsByDay(day), e => e.Type == TimeProgramType.Step && e.Target == stepId.ToString());
             programs.RemoveTimeProgramsByIds(new List<int> { program.Id });
+        }
+
+        [Fact]
+        public void TheScenePeriodFilterKeepsTheCheckedModeWhenTheGroupUnchecksTheOldOne()
+        {
+            var filters = new SequencePeriodFiltersViewModel(SequencePeriodFilterMode.Day);
+
+            // A radio group: Week is checked, then the group unchecks Day.
+            filters.IsWeekMode = true;
+            filters.IsDayMode = false;
+
+            Assert.Equal(SequencePeriodFilterMode.Week, filters.Mode);
         }
     }
 }
