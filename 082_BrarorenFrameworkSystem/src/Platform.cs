@@ -323,7 +323,7 @@ namespace Braroren.Framework.System
         /// </summary>
         public static DateTime LastPowerFailure {
             get {
-                String val = Registry.GetValue(PLATFORM_REG_KEY_NAME, "POWERFAIL", "").ToString();
+                String val = (Registry.GetValue(PLATFORM_REG_KEY_NAME, "POWERFAIL", "") ?? "").ToString();
                 if (!String.IsNullOrEmpty(val)) {
                     DateTime result;
                     try {
@@ -345,7 +345,7 @@ namespace Braroren.Framework.System
         /// </summary>
         public static String Bootloader {
             get {
-                return Registry.GetValue(PLATFORM_REG_KEY_NAME, "Bootloader", "").ToString();
+                return (Registry.GetValue(PLATFORM_REG_KEY_NAME, "Bootloader", "") ?? "").ToString();
             }
         }
 
@@ -354,7 +354,7 @@ namespace Braroren.Framework.System
         /// </summary>
         public static String BSP {
             get {
-                return Registry.GetValue(PLATFORM_REG_KEY_NAME, "Description", "").ToString();
+                return (Registry.GetValue(PLATFORM_REG_KEY_NAME, "Description", "") ?? "").ToString();
             }
         }
 
