@@ -76,6 +76,24 @@ namespace HomeAutomation.Tests.Updater
         }
 
         [Fact]
+        public void UpdateWhoseStepThrowsEndsWithACallback()
+        {
+            using (var site = new UpdateSite())
+            {
+                site.AddMsi("Product.msi", UpdateSite.ProductId, 0);
+                site.WriteManifest("1.1.0.0");
+                // the device's version could not be read: the version check throws on the worker thread
+                var manager = new UpdateManager(site.Parameters(null));
+                var ended = new ManualResetEvent(false);
+                manager.UpdateCompleted += r => ended.Set();
+                manager.UpdateCanceled += () => ended.Set();
+                manager.Update();
+                Assert.True(ended.WaitOne(60000), "the update neither completed nor was canceled");
+                Assert.False(File.Exists(Path.Combine(site.Download, "Product.log")));
+            }
+        }
+
+        [Fact]
         public void LauncherCopiesAndStartsTheUpdaterWhoseWindowInstallsUnderXvfb()
         {
             string built = AppDomain.CurrentDomain.BaseDirectory;
