@@ -106,5 +106,30 @@ namespace HomeAutomation.Tests.Resources
                 Assert.Equal(0xFF, m_Session.ResourceTransferServant.GetResource(archive).Data[0]);
             }
         }
+
+        [Fact]
+        public void OnlyTheLastArchivesOfACameraAreListedUpToTheCountAsked()
+        {
+            using (var camera = new StandIn("camera/camerasim.py", "--port 0"))
+            {
+                int port = new Uri(camera.Ready.Substring("ready ".Length)).Port;
+                string urn = "urn:porch" + port;
+                DALAccessor.Instance.DataLayer.AddCamera("Porch", "", "1", urn, "127.0.0.1", port, "", "", false, new List<int> { 1 }, "", "", "", "", "",
+                    false, false, false, 0, false, false, "", "", "http://127.0.0.1:" + port + "/image.jpg", "", 0, new List<CameraPresetBO>(),
+                    "", "IPCamera", false, Guid.Empty, "", 0, 0, 0, 0);
+
+                var servant = m_Session.ResourceTransferServant;
+                List<Braroren.Open.Common.CommunicationLayer.ContractsV2.CameraArchiveInfo> archives = null;
+                for (int shot = 1; shot <= 2; shot++)
+                {
+                    m_Session.DeviceServant.SendAction(new DeviceAction(urn, "TakeCameraSnapshot", new Dictionary<int, string>()));
+                    for (int i = 0; i < 100 && (archives == null || archives.Count < shot); i++, Thread.Sleep(200))
+                        archives = servant.GetCameraArchivesSince(urn, DateTime.Now.AddHours(-1));
+                    Thread.Sleep(1100);
+                }
+                Assert.Equal(2, archives.Count);
+                Assert.Equal(archives.Max(a => int.Parse(a.Id)), int.Parse(Assert.Single(servant.GetCameraArchivesFromCamera(urn, 1)).Id));
+            }
+        }
     }
 }
