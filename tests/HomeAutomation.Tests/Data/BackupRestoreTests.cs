@@ -10,6 +10,7 @@ using Braroren.Open.Common.CommunicationLayer.Socket.SocketAbstractHost;
 using Braroren.Open.Common.DataBaseArchive;
 using Braroren.Open.Common.Enumerations;
 using Braroren.Open.Server.Core;
+using Braroren.Open.Server.DAL.DALAccessor;
 using Braroren.Open.Server.Engine.HomeServer;
 using HomeAutomation.Tests.Server;
 using Xunit;
@@ -105,6 +106,62 @@ namespace HomeAutomation.Tests.Data
                 Assert.Equal(ErrorCode.OK, database.EndArchiveSession(session, ArchiveSessionOperation.Commit).ErrorCode);
             }
             Assert.Equal("Saved V2", NameAfterRestart(before, group.ID));
+        }
+
+        [Fact]
+        public void RestoreOfAnArchiveCutShortFailsAndKeepsTheData()
+        {
+            GroupBO group;
+            MessageGateway before = Core.Instance.MessageGateway;
+            using (SocketClient client = new SocketClient("127.0.0.1", 4506))
+            {
+                IDatabaseServiceContract database = client.CreateChannel<IDatabaseServiceContract>(Configurator);
+                group = AddGroup(client, "Kept");
+                var backup = new DatabaseArchiveDataContract { Label = "cut", Location = StoragePlace.Server,
+                    Client = new DatabaseArchiveCoordDataContract(), Installer = new DatabaseArchiveCoordDataContract() };
+                string folder = DALAccessor.Instance.DataLayer.DatabaseDirectoryBackup;
+                string[] earlier = Directory.Exists(folder) ? Directory.GetFiles(folder) : new string[0];
+                Assert.Equal(ErrorCode.OK, database.Backup(backup, false).ErrorCode);
+                string path = Array.Find(Directory.GetFiles(folder), f => Array.IndexOf(earlier, f) < 0);
+                string label = Path.GetFileName(path);
+                // A copy that stopped halfway: the header is whole, the database ends early.
+                using (FileStream file = File.Open(path, FileMode.Open))
+                    file.SetLength(file.Length / 2);
+
+                var restore = System.Threading.Tasks.Task.Run(() => database.Restore(StoragePlace.File, label).ErrorCode);
+                Assert.True(restore.Wait(60000), "the restore hangs");
+                Assert.NotEqual(ErrorCode.OK, restore.Result);
+                File.Delete(path);
+            }
+            Assert.Equal("Kept", NameAfterRestart(before, group.ID));
+        }
+
+        [Fact]
+        public void RestoreWithAnotherSessionIdIsRefusedAndKeepsTheData()
+        {
+            using (SocketClient client = new SocketClient("127.0.0.1", 4506))
+            {
+                IDatabaseServiceContractV2 database = client.CreateChannel<IDatabaseServiceContractV2>(Configurator);
+                GroupBO group = AddGroup(client, "Saved stale");
+                Guid session = database.StartArchiveSession().ID;
+                Content content = new Content { Label = "stale", Location = StoragePlace.Server, ArchiveMode = ArchiveContent.ConfigurationData };
+                ArchiveDataContract backup = database.BackupV2(session, content);
+                for (int i = 0; i < 100 && backup.Error == null; i++)
+                {
+                    Thread.Sleep(100);
+                    backup = database.BackupV2(session, content);
+                }
+                Assert.Equal(ErrorCode.OK, backup.Error.ErrorCode);
+                Assert.Equal(ErrorCode.OK, database.EndArchiveSession(session, ArchiveSessionOperation.Commit).ErrorCode);
+                Content saved = database.GetDatabaseArchivesV2(false).ArchivesContent.FindLast(c => c.Label == "stale");
+                Rename(client, group, "Changed stale");
+
+                session = database.StartArchiveSession().ID;
+                Assert.Equal(ErrorCode.ERR_BADSESSION, database.RestoreRemoteV2(Guid.NewGuid(), saved).ErrorCode);
+                Assert.Equal(ErrorCode.OK, database.EndArchiveSession(session, ArchiveSessionOperation.Commit).ErrorCode);
+                Assert.Equal("Changed stale", client.CreateChannel<IContainerServiceContract>(Configurator).GetGroupByID(group.ID).Group.Name);
+                File.Delete(Path.Combine(DALAccessor.Instance.DataLayer.DatabaseDirectoryBackup, Path.GetFileName(saved.FileName)));
+            }
         }
     }
 }
