@@ -246,7 +246,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
 
             string path = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName);
             string fileName = path + BACKUPFOLDER + (content.IsAutomatic ? AUTOFOLDER : string.Empty) + content.FileName + (content.IsReference ? DALAccessor.Instance.DataLayer.ReferenceExtension.ToLower() : string.Empty);
-            if (File.Exists(fileName))
+            if (IsInsideFolder(fileName, path + BACKUPFOLDER) && File.Exists(fileName))
             {
                 if (loggerDatabase.IsInfoEnabled)
                 {
@@ -366,7 +366,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                     loggerDatabase.Info("SetReferenceServer path file " + fileName);
                 }
 
-                if (File.Exists(fileName))
+                if (IsInsideFolder(fileName, path + BACKUPFOLDER) && File.Exists(fileName))
                 {
                     //Get all archive
                     List<string> backupFiles = new List<string>();
@@ -470,7 +470,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                         string path = m_Core.HomeAutomationServerDirectory;
                         string fileName = path + BACKUPFOLDER + (content.IsAutomatic ? AUTOFOLDER : string.Empty) + content.FileName + (content.IsReference ? DALAccessor.Instance.DataLayer.ReferenceExtension : string.Empty);
 
-                        if (File.Exists(fileName))
+                        if (IsInsideFolder(fileName, path + BACKUPFOLDER) && File.Exists(fileName))
                         {
                             content.IsReference = false;
                             ArchiveVersion version = Braroren.Open.Common.DataBaseArchive.ArchiveTools.IsFileFormatV3(fileName) ? ArchiveVersion.V3 : ArchiveVersion.V2;
