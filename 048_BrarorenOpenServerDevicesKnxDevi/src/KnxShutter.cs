@@ -77,7 +77,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             try
             {
 
-                if ((knxMessage.GroupAddress == m_StateAddress) && (knxMessage.MessageObjects != null))
+                if ((knxMessage.GroupAddress == m_StateAddress) && (knxMessage.MessageObjects != null) && (knxMessage.MessageObjects.Length > 0))
                 {
                     // Only the low two bits of the first payload byte are kept. For example, 0x06
                     // & 0x03 gives 2, so the higher bits never change the state.
