@@ -162,7 +162,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                 // raised.
                 if (knxMessage.GroupAddress == m_StateAddress && m_ShutterStateMode == ShutterStateMode.OneByte)
                 {
-                    if (knxMessage.MessageObjects != null)
+                    if (knxMessage.MessageObjects != null && knxMessage.MessageObjects.Length > 0)
                     {
                         // For example, 0x06 & 0x3 gives 2.
                         int state = knxMessage.MessageObjects[0] & 0x3;
