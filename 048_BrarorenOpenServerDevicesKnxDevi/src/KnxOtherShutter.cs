@@ -268,7 +268,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                 // OneByte mode, and open/close messages only in TwoByte mode.
                 if (knxMessage.GroupAddress == m_StateAddress && m_ShutterStateMode == ShutterStateMode.OneByte)
                 {
-                    if (knxMessage.MessageObjects != null)
+                    if (knxMessage.MessageObjects != null && knxMessage.MessageObjects.Length > 0)
                     {
                         // take only the last two bits
                         int temp = (knxMessage.MessageObjects[0] & 0x03);
