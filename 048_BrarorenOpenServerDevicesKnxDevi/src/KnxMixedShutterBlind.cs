@@ -194,7 +194,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                     //Down             =10
                     //Stop             =11
                     //other values     =00
-                    if (knxMessage.MessageObjects != null)
+                    if (knxMessage.MessageObjects != null && knxMessage.MessageObjects.Length > 0)
                     {
                         // The feedback object carries its state in the two low bits, so masking
                         // with 3 drops the rest; the code maps 1, 2 and 0 straight onto
