@@ -85,7 +85,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             {
                 if (knxMessage.GroupAddress == m_StateAddress)
                 {
-                    if (knxMessage.MessageObjects != null)
+                    if (knxMessage.MessageObjects != null && knxMessage.MessageObjects.Length > 0)
                     {
                         // Only the low two bits carry the state. Values 0, 1 and 2 cast directly
                         // to ShutterState, and 3 becomes Undefined. For example, byte 0x06 gives
