@@ -290,7 +290,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                 if (knxMessage.GroupAddress == m_StateAddress)
                 {
                      // A telegram without data is ignored.
-                     if (knxMessage.MessageObjects != null)
+                     if (knxMessage.MessageObjects != null && knxMessage.MessageObjects.Length > 0)
                      {
                          // Only the low two bits of the first status byte carry the movement
                          // state; a value that is not up, down or stopped is reported as engaged
