@@ -264,7 +264,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                                 // active tariff.
                                 UpdateEnergyWithTariff(CurrentTariffId, Energy);
 
-                                m_Properties.ModifyPropertyValue("Energy", EnergyValues);
+                                m_Properties.ModifyPropertyValue("Energy", Energy);
 
                             }
                         }
