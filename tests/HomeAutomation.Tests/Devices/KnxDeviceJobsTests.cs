@@ -129,5 +129,17 @@ namespace HomeAutomation.Tests.Devices
             thermostat.KNXFieldBusMessage(new KnxMessage("1.1.5", "0B04", new byte[] { (byte)HeatingCoolingMode.Cooling }, false, 0) { MessageType = FieldBusMessageType.Status });
             Assert.Equal(HeatingCoolingMode.Cooling, thermostat.HeatingCoolingMode);
         }
+
+        [Fact]
+        public void ALevelStatusIsReportedAsTheNewVentilationSpeed()
+        {
+            KnxVentilation fan = new KnxVentilation(9, "urn:fan", "Fan", Config("FanLevel2StatusAddress", "0B05"));
+            List<string> changed = new List<string>();
+            fan.PropertyChanged += (sender, name, value, type) => { lock (changed) changed.Add(name + "=" + value); };
+            fan.KNXFieldBusMessage(new KnxMessage("1.1.6", "0B05", new byte[] { 0x01 }, false, 0) { MessageType = FieldBusMessageType.Status });
+            // The level is evaluated one second after the last level status.
+            System.Threading.Thread.Sleep(2000);
+            lock (changed) Assert.Contains("VentilationSpeed=2", changed);
+        }
     }
 }
