@@ -71,6 +71,33 @@ namespace HomeAutomation.Tests.Web
         }
 
         [Fact]
+        public void ATxa100UpdateSkipsANewDeviceOfAnUnconvertibleTypeAndCreatesTheNextOne()
+        {
+            ImportAndWait("API/TXA100/", Configuration("Loft", "Loft lamp"));
+            ImportAndWait("API/TXA100/", Configuration("Loft", "Loft lamp").Replace("</MapXConfiguration>",
+                "<Device Id=\"11\" Name=\"Loft fan\" Description=\"\" BasicType=\"Ventilation\" />"
+                + "<Device Id=\"12\" Name=\"Loft spot\" Description=\"\" BasicType=\"BinaryLight\"><GroupAddress Name=\"TargetAddress\" Value=\"1/2/3\" /></Device>"
+                + "</MapXConfiguration>"));
+
+            Assert.Single(DALAccessor.Instance.DataLayer.GetDevices(), d => d.Name == "Loft spot");
+        }
+
+        [Fact]
+        public void ATxa100UpdateEndsWhenARemovedGroupIsAlreadyGoneFromTheDatabase()
+        {
+            ImportAndWait("API/TXA100/", Configuration("Attic", "Attic lamp"));
+            DALAccessor.Instance.DataLayer.RemoveGroup(DALAccessor.Instance.DataLayer.GetGroups().Single(g => g.Name == "Attic").ID);
+
+            ImportAndWait("API/TXA100/", "<MapXConfiguration ContractID=\"C-1\" Version=\"1.0\">"
+                + "<Group Id=\"1\" Name=\"My home\" Description=\"\" ParentId=\"0\"><DeviceID>10</DeviceID></Group>"
+                + "<Device Id=\"10\" Name=\"Attic lamp\" Description=\"\" BasicType=\"BinaryLight\"><GroupAddress Name=\"TargetAddress\" Value=\"1/2/2\" /></Device>"
+                + "</MapXConfiguration>");
+
+            int status;
+            Assert.Equal("OK", WebFixture.Send("GET", "API/MAPX/CheckReady", null, null, out status).Trim());
+        }
+
+        [Fact]
         public void AConfigurationTheSchemaRefusesIsAnsweredWithBadXmlFormat()
         {
             int status;
