@@ -39,6 +39,17 @@ namespace HomeAutomation.Tests.Framework
         {
             Assert.Null(DataZipper.UnzipData(new byte[] { 1, 2, 3, 4 }));
         }
+
+        [Fact]
+        public void ExtractingACorruptEntryIntoAStreamFails()
+        {
+            byte[] zipped = DataZipper.ZipData(Encoding.ASCII.GetBytes(new string('a', 2000) + "end"));
+            // Flip a byte in the middle of the entry's compressed data, after its local header.
+            int dataStart = 30 + BitConverter.ToUInt16(zipped, 26) + BitConverter.ToUInt16(zipped, 28);
+            zipped[dataStart + BitConverter.ToInt32(zipped, 18) / 2] ^= 0xFF;
+            DataZipper archive = DataZipper.Read(new System.IO.MemoryStream(zipped));
+            Assert.ThrowsAny<Exception>(() => archive["0"].Extract(new System.IO.MemoryStream()));
+        }
     }
 
     public class ValidatorTests
