@@ -6,7 +6,6 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Enumerations
     public enum ThermostatType
     {
         Heating, HeatingCooling, Cooling,
-        DoubleSetpoint,
-        Heat
+        DoubleSetpoint
     }
 }
