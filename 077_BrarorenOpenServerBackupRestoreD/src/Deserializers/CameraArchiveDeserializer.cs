@@ -166,9 +166,8 @@ namespace Braroren.Open.Server.BackupRestore.DatabaseBackupRestore.Deserializers
                                                 logger.Info("Copy file to " + snapshotPath);
                                             }
 
-                                            // File.Copy does not overwrite, so an existing file
-                                            // with the same name throws and fails the import.
-                                            File.Copy(dataPath + RESTOREFOLDER + fileName, snapshotPath);
+                                            // An existing file with the same name is replaced.
+                                            File.Copy(dataPath + RESTOREFOLDER + fileName, snapshotPath, true);
                                         }
                                     }
                                     else
