@@ -65,6 +65,8 @@ namespace Braroren.Open.Server.BackupRestore.DatabaseBackupRestore.Deserializers
                             logger.Info("Remove identity constraint");
                         }
                         RemoveAutoIncrementConstraint(conn, TABLE_NAME);
+                        try
+                        {
                         object camBackup = null;
                         if (objectsToImport[0].Data.ContainsKey(CAMERA_URN))
                         {
@@ -142,7 +144,7 @@ namespace Braroren.Open.Server.BackupRestore.DatabaseBackupRestore.Deserializers
                                             {
                                                 logger.Info("Copy file to " + path);
                                             }
-                                            File.Copy(dataPath + RESTOREFOLDER + fileName, path);
+                                            File.Copy(dataPath + RESTOREFOLDER + fileName, path, true);
                                         }
                                     }else
                                     {
@@ -151,11 +153,15 @@ namespace Braroren.Open.Server.BackupRestore.DatabaseBackupRestore.Deserializers
                                 }
                             });
                         }
+                        }
+                        finally
+                        {
                         if (logger.IsInfoEnabled)
                         {
                             logger.Info("Add identity constraint and modify indentity seed " + maxIndex);
                         }
                         AddAutoIncrementConstraintAndSetSeed(conn, TABLE_NAME, maxIndex);
+                        }
                     }
                     result = true;
                 }
