@@ -125,7 +125,7 @@ namespace Braroren.Open.Server.BackupRestore.DatabaseBackupRestore
                             // and null is returned, even though other categories may be enabled.
                             if (File.Exists(dataPath + ArchiveBuilder.FILEDATABASECREATIONSCRIPTSNAME))
                             {
-                                using (Stream sqlCreationScripts = File.Open(dataPath + ArchiveBuilder.FILEDATABASECREATIONSCRIPTSNAME, FileMode.Open))
+                                using (Stream sqlCreationScripts = File.Open(dataPath + ArchiveBuilder.FILEDATABASECREATIONSCRIPTSNAME, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                                 {
                                     using (StreamReader sr = new StreamReader(sqlCreationScripts))
                                     {
@@ -151,10 +151,9 @@ namespace Braroren.Open.Server.BackupRestore.DatabaseBackupRestore
                                     logger.Debug("A Map-X mapping file has been found, at it to the archive");
                                 }
 
-                                // FileMode.Open with the default access also asks for write
-                                // access, so a read-only or otherwise locked file throws and the
-                                // whole export fails.
-                                using (Stream mappingFile = File.Open(mappingFilePath, FileMode.Open))
+                                // Opened for reading only and shared, so a read-only file or one
+                                // held open by another process can still be exported.
+                                using (Stream mappingFile = File.Open(mappingFilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                                 {
                                     databaseArchive.AddFileToArchive(string.Empty, MAPX_MAPPING_FILE_NAME, mappingFile);
                                 }
@@ -168,7 +167,7 @@ namespace Braroren.Open.Server.BackupRestore.DatabaseBackupRestore
                                     logger.Debug("A Map-X configuration file has been found, add it to the archive");
                                 }
 
-                                using (Stream configurationFile = File.Open(configurationFilePath, FileMode.Open))
+                                using (Stream configurationFile = File.Open(configurationFilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                                 {
                                     databaseArchive.AddFileToArchive(string.Empty, MAPX_CONFIGURATION_FILE_NAME, configurationFile);
                                 }
