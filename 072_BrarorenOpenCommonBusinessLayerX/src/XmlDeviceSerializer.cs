@@ -1022,13 +1022,17 @@ namespace Braroren.Open.Common.BusinessLayer.XmlDeviceBuilder
                                 }
                                 lstIds.ForEach((newID) =>
                                 {
-                                    int tid = int.Parse(newID);
-                                    if (tid >= id)
+                                    int tid;
+                                    if (int.TryParse(newID, out tid) && tid >= id)
                                         id = tid + 1;
                                 });
                                 camTemplateIDChanged.Add(camTemplateItem.ID, id.ToString());
                                 camTemplateItem.ID = id.ToString();
                                 lstIds.Add(id.ToString());
+                            }
+                            else
+                            {
+                                lstIds.Add(camTemplateItem.ID);
                             }
                         }
 
@@ -1061,13 +1065,17 @@ namespace Braroren.Open.Common.BusinessLayer.XmlDeviceBuilder
                                 }
                                 lstIds.ForEach((newID) =>
                                 {
-                                    int tid = int.Parse(newID);
-                                    if (tid >= id)
+                                    int tid;
+                                    if (int.TryParse(newID, out tid) && tid >= id)
                                         id = tid + 1;
                                 });
                                 camFramerateTemplateIDChanged.Add(camFramerateItem.ID, id.ToString());
                                 camFramerateItem.ID = id.ToString();
                                 lstIds.Add(id.ToString());
+                            }
+                            else
+                            {
+                                lstIds.Add(camFramerateItem.ID);
                             }
                         }
 
@@ -1102,13 +1110,17 @@ namespace Braroren.Open.Common.BusinessLayer.XmlDeviceBuilder
                                 }
                                 lstIds.ForEach((newID) =>
                                 {
-                                    int tid = int.Parse(newID);
-                                    if (tid >= id)
+                                    int tid;
+                                    if (int.TryParse(newID, out tid) && tid >= id)
                                         id = tid + 1;
                                 });
                                 camResFPSTemplateIDChanged.Add(camResolutionFPSTemplateItem.ID, id.ToString());
                                 camResolutionFPSTemplateItem.ID = id.ToString();
                                 lstIds.Add(id.ToString());
+                            }
+                            else
+                            {
+                                lstIds.Add(camResolutionFPSTemplateItem.ID);
                             }
                         }
 
@@ -1140,13 +1152,17 @@ namespace Braroren.Open.Common.BusinessLayer.XmlDeviceBuilder
                                 }
                                 lstIds.ForEach((newID) =>
                                 {
-                                    int tid = int.Parse(newID);
-                                    if (tid >= id)
+                                    int tid;
+                                    if (int.TryParse(newID, out tid) && tid >= id)
                                         id = tid + 1;
                                 });
                                 camStreamTemplateIDChanged.Add(camStreamTemplateItem.ID, id.ToString());
                                 camStreamTemplateItem.ID = id.ToString();
                                 lstIds.Add(id.ToString());
+                            }
+                            else
+                            {
+                                lstIds.Add(camStreamTemplateItem.ID);
                             }
                         }
 
@@ -1178,13 +1194,17 @@ namespace Braroren.Open.Common.BusinessLayer.XmlDeviceBuilder
                                 }
                                 lstIds.ForEach((newID) =>
                                 {
-                                    int tid = int.Parse(newID);
-                                    if (tid >= id)
+                                    int tid;
+                                    if (int.TryParse(newID, out tid) && tid >= id)
                                         id = tid + 1;
                                 });
                                 camCompressionTemplateIDChanged.Add(camCompressionTemplateItem.ID, id.ToString());
                                 camCompressionTemplateItem.ID = id.ToString();
                                 lstIds.Add(id.ToString());
+                            }
+                            else
+                            {
+                                lstIds.Add(camCompressionTemplateItem.ID);
                             }
                         }
                         // Update compression template ids for camera templates
@@ -1215,13 +1235,17 @@ namespace Braroren.Open.Common.BusinessLayer.XmlDeviceBuilder
                                 }
                                 lstIds.ForEach((newID) =>
                                 {
-                                    int tid = int.Parse(newID);
-                                    if (tid >= id)
+                                    int tid;
+                                    if (int.TryParse(newID, out tid) && tid >= id)
                                         id = tid + 1;
                                 });
                                 camRotationTemplateIDChanged.Add(camRotationTemplateItem.ID, id.ToString());
                                 camRotationTemplateItem.ID = id.ToString();
                                 lstIds.Add(id.ToString());
+                            }
+                            else
+                            {
+                                lstIds.Add(camRotationTemplateItem.ID);
                             }
                         }
                         // Update Rotation template ids for camera templates
@@ -1252,13 +1276,17 @@ namespace Braroren.Open.Common.BusinessLayer.XmlDeviceBuilder
                                 }
                                 lstIds.ForEach((newID) =>
                                 {
-                                    int tid = int.Parse(newID);
-                                    if (tid >= id)
+                                    int tid;
+                                    if (int.TryParse(newID, out tid) && tid >= id)
                                         id = tid + 1;
                                 });
                                 camChannelTemplateIDChanged.Add(camChannelTemplateItem.ID, id.ToString());
                                 camChannelTemplateItem.ID = id.ToString();
                                 lstIds.Add(id.ToString());
+                            }
+                            else
+                            {
+                                lstIds.Add(camChannelTemplateItem.ID);
                             }
                         }
                         // Update Channel template ids for camera models
@@ -1291,8 +1319,8 @@ namespace Braroren.Open.Common.BusinessLayer.XmlDeviceBuilder
                                 }
                                 lstIds.ForEach((newID) =>
                                 {
-                                    int tid = int.Parse(newID);
-                                    if (tid >= id)
+                                    int tid;
+                                    if (int.TryParse(newID, out tid) && tid >= id)
                                         id = tid + 1;
                                 });
 
@@ -1312,6 +1340,10 @@ namespace Braroren.Open.Common.BusinessLayer.XmlDeviceBuilder
                                         break;
                                     }
                                 }
+                            }
+                            else
+                            {
+                                lstIds.Add(camModelItem.ID);
                             }
                         }
                     }
