@@ -63,6 +63,12 @@ namespace HomeAutomation.Tests.Framework
         }
 
         [Fact]
+        public void EmailValidatorAcceptsCapitalLetters()
+        {
+            Assert.True(EmailValidator.IsValid("John.Doe@Example.com"));
+        }
+
+        [Fact]
         public void NetBIOSNamesAndBSPVersions()
         {
             Assert.True(NetBIOSValidator.IsValid("HOMESERVER-1"));
