@@ -6,10 +6,13 @@ using System.Text;
 using System.Threading;
 using System.Xml;
 using Braroren.Open.Common.BusinessLayer.BusinessObjects;
+using Braroren.Open.Common.BusinessLayer.XmlDeviceBuilder;
+using Braroren.Open.Common.BusinessLayer.XmlDevicesMetaData;
 using Braroren.Open.Common.CommunicationLayer.Contract.ConfigurationContract;
 using Braroren.Open.Common.CommunicationLayer.Contract.DevicesContract;
 using Braroren.Open.Common.CommunicationLayer.Contract.ErrorContract;
 using DeviceDataContract = Braroren.Open.Common.CommunicationLayer.Contract.ConfigurationContract.DeviceDataContract;
+using DeviceAction = Braroren.Open.Common.CommunicationLayer.Contract.DevicesContract.DeviceAction;
 using Braroren.Open.Common.CommunicationLayer.Socket.SocketAbstractHost;
 using Braroren.Open.Common.Enumerations;
 using Braroren.Open.Server.DAL.DALAccessor;
@@ -193,6 +196,37 @@ namespace HomeAutomation.Tests.Sockets
                 stored.Database.CopyTo(database);
                 Assert.Equal(new object[] { "Maison", "Dupont", 1234 }, new object[] { stored.InstallName, stored.ClientName, stored.PinCode });
                 Assert.Equal(new byte[] { 1, 2, 3 }, database.ToArray());
+            }
+        }
+
+        [Fact]
+        public void ConfiguratorUploadAddsEveryNewUPnPNameOfAKnownManufacturer()
+        {
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "DeviceConfiguration.xml");
+            string shipped = File.ReadAllText(file);
+            try
+            {
+                using (SocketClient client = new SocketClient("127.0.0.1", 4506))
+                {
+                    IVideoCamerasServiceContract cameras = client.CreateChannel<IVideoCamerasServiceContract>(Configurator);
+                    foreach (string[] names in new[] { new[] { "Cam A" }, new[] { "Cam B", "Cam C" } })
+                    {
+                        var generic = new CameraManufacturer("1", "Generic") { UPnPNames = new List<string>(names), CameraModels = new List<CameraModel>() };
+                        Assert.Equal(ErrorCode.NoError, cameras.UploadCameraTemplate(new Dictionary<string, CameraManufacturer> { { "1", generic } },
+                            new Dictionary<string, CameraTemplate>(), new Dictionary<string, CameraModel>(), new Dictionary<string, CameraFramerateTemplate>(),
+                            new Dictionary<string, CameraResolutionTemplate>(), new Dictionary<string, CameraStreamTemplate>(),
+                            new Dictionary<string, CameraCompressionTemplate>(), new Dictionary<string, CameraRotationTemplate>(),
+                            new Dictionary<string, CameraChannelTemplate>()).ErrorCode);
+                    }
+                }
+                Assert.Equal(new[] { "Cam A", "Cam B", "Cam C" }, XmlDeviceSerializer.CameraManufacturers["1"].UPnPNames);
+            }
+            finally
+            {
+                File.WriteAllText(file, shipped);
+                XmlDocument restored = new XmlDocument();
+                restored.Load(file);
+                XmlDeviceSerializer.InitializeDictionaries(restored);
             }
         }
     }
