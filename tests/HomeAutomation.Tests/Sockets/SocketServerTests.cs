@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Threading;
 using System.Xml;
@@ -199,8 +200,8 @@ namespace HomeAutomation.Tests.Sockets
             }
         }
 
-        [Fact]
-        public void ConfiguratorUploadAddsEveryNewUPnPNameOfAKnownManufacturer()
+        /// <summary>Uploads the manufacturers through the configurator, then puts the shipped device configuration back.</summary>
+        private static void UploadManufacturers(System.Action check, params CameraManufacturer[][] uploads)
         {
             string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "DeviceConfiguration.xml");
             string shipped = File.ReadAllText(file);
@@ -209,17 +210,18 @@ namespace HomeAutomation.Tests.Sockets
                 using (SocketClient client = new SocketClient("127.0.0.1", 4506))
                 {
                     IVideoCamerasServiceContract cameras = client.CreateChannel<IVideoCamerasServiceContract>(Configurator);
-                    foreach (string[] names in new[] { new[] { "Cam A" }, new[] { "Cam B", "Cam C" } })
+                    foreach (CameraManufacturer[] manufacturers in uploads)
                     {
-                        var generic = new CameraManufacturer("1", "Generic") { UPnPNames = new List<string>(names), CameraModels = new List<CameraModel>() };
-                        Assert.Equal(ErrorCode.NoError, cameras.UploadCameraTemplate(new Dictionary<string, CameraManufacturer> { { "1", generic } },
+                        var byId = new Dictionary<string, CameraManufacturer>();
+                        Array.ForEach(manufacturers, m => byId.Add(m.Name, m));
+                        Assert.Equal(ErrorCode.NoError, cameras.UploadCameraTemplate(byId,
                             new Dictionary<string, CameraTemplate>(), new Dictionary<string, CameraModel>(), new Dictionary<string, CameraFramerateTemplate>(),
                             new Dictionary<string, CameraResolutionTemplate>(), new Dictionary<string, CameraStreamTemplate>(),
                             new Dictionary<string, CameraCompressionTemplate>(), new Dictionary<string, CameraRotationTemplate>(),
                             new Dictionary<string, CameraChannelTemplate>()).ErrorCode);
                     }
                 }
-                Assert.Equal(new[] { "Cam A", "Cam B", "Cam C" }, XmlDeviceSerializer.CameraManufacturers["1"].UPnPNames);
+                check();
             }
             finally
             {
@@ -228,6 +230,26 @@ namespace HomeAutomation.Tests.Sockets
                 restored.Load(file);
                 XmlDeviceSerializer.InitializeDictionaries(restored);
             }
+        }
+
+        private static CameraManufacturer Manufacturer(string id, string name, params string[] upnpNames)
+        {
+            return new CameraManufacturer(id, name) { UPnPNames = new List<string>(upnpNames), CameraModels = new List<CameraModel>() };
+        }
+
+        [Fact]
+        public void ConfiguratorUploadAddsEveryNewUPnPNameOfAKnownManufacturer()
+        {
+            UploadManufacturers(() => Assert.Equal(new[] { "Cam A", "Cam B", "Cam C" }, XmlDeviceSerializer.CameraManufacturers["1"].UPnPNames),
+                new[] { Manufacturer("1", "Generic", "Cam A") }, new[] { Manufacturer("1", "Generic", "Cam B", "Cam C") });
+        }
+
+        [Fact]
+        public void ConfiguratorUploadGivesAClashingManufacturerAFreeId()
+        {
+            // "2" is free and kept; "1" is taken by Generic and must not become "2" as well.
+            UploadManufacturers(() => Assert.Equal(new[] { "Acme", "Generic", "Zeta" }, XmlDeviceSerializer.CameraManufacturers.Values.Select(m => m.Name).OrderBy(n => n)),
+                new[] { Manufacturer("2", "Acme"), Manufacturer("1", "Zeta") });
         }
     }
 }
