@@ -967,8 +967,8 @@ namespace Braroren.Open.Common.BusinessLayer.XmlDeviceBuilder
                     List<string> lstIds = new List<string>();
                     foreach (var manufacItem in cameraManufacturers.Values)
                     {
-                        // An uploaded ID that does not clash is kept as it is. lstIds holds only
-                        // the IDs assigned during this pass.
+                        // An uploaded ID that does not clash is kept as it is and reserved in
+                        // lstIds, which also holds the IDs assigned during this pass.
                         if (m_CameraManufacturers.ContainsKey(manufacItem.ID) || lstIds.Contains(manufacItem.ID))
                         {
                             id++;
@@ -985,12 +985,16 @@ namespace Braroren.Open.Common.BusinessLayer.XmlDeviceBuilder
                             }
                             lstIds.ForEach((newID) =>
                             {
-                                int tid = int.Parse(newID);
-                                if (tid >= id)
+                                int tid;
+                                if (int.TryParse(newID, out tid) && tid >= id)
                                     id = tid + 1;
                             });
                             manufacItem.ID = id.ToString();
                             lstIds.Add(id.ToString());
+                        }
+                        else
+                        {
+                            lstIds.Add(manufacItem.ID);
                         }
                     }
 
@@ -1018,13 +1022,17 @@ namespace Braroren.Open.Common.BusinessLayer.XmlDeviceBuilder
                                 }
                                 lstIds.ForEach((newID) =>
                                 {
-                                    int tid = int.Parse(newID);
-                                    if (tid >= id)
+                                    int tid;
+                                    if (int.TryParse(newID, out tid) && tid >= id)
                                         id = tid + 1;
                                 });
                                 camTemplateIDChanged.Add(camTemplateItem.ID, id.ToString());
                                 camTemplateItem.ID = id.ToString();
                                 lstIds.Add(id.ToString());
+                            }
+                            else
+                            {
+                                lstIds.Add(camTemplateItem.ID);
                             }
                         }
 
@@ -1057,13 +1065,17 @@ namespace Braroren.Open.Common.BusinessLayer.XmlDeviceBuilder
                                 }
                                 lstIds.ForEach((newID) =>
                                 {
-                                    int tid = int.Parse(newID);
-                                    if (tid >= id)
+                                    int tid;
+                                    if (int.TryParse(newID, out tid) && tid >= id)
                                         id = tid + 1;
                                 });
                                 camFramerateTemplateIDChanged.Add(camFramerateItem.ID, id.ToString());
                                 camFramerateItem.ID = id.ToString();
                                 lstIds.Add(id.ToString());
+                            }
+                            else
+                            {
+                                lstIds.Add(camFramerateItem.ID);
                             }
                         }
 
@@ -1098,13 +1110,17 @@ namespace Braroren.Open.Common.BusinessLayer.XmlDeviceBuilder
                                 }
                                 lstIds.ForEach((newID) =>
                                 {
-                                    int tid = int.Parse(newID);
-                                    if (tid >= id)
+                                    int tid;
+                                    if (int.TryParse(newID, out tid) && tid >= id)
                                         id = tid + 1;
                                 });
                                 camResFPSTemplateIDChanged.Add(camResolutionFPSTemplateItem.ID, id.ToString());
                                 camResolutionFPSTemplateItem.ID = id.ToString();
                                 lstIds.Add(id.ToString());
+                            }
+                            else
+                            {
+                                lstIds.Add(camResolutionFPSTemplateItem.ID);
                             }
                         }
 
@@ -1136,13 +1152,17 @@ namespace Braroren.Open.Common.BusinessLayer.XmlDeviceBuilder
                                 }
                                 lstIds.ForEach((newID) =>
                                 {
-                                    int tid = int.Parse(newID);
-                                    if (tid >= id)
+                                    int tid;
+                                    if (int.TryParse(newID, out tid) && tid >= id)
                                         id = tid + 1;
                                 });
                                 camStreamTemplateIDChanged.Add(camStreamTemplateItem.ID, id.ToString());
                                 camStreamTemplateItem.ID = id.ToString();
                                 lstIds.Add(id.ToString());
+                            }
+                            else
+                            {
+                                lstIds.Add(camStreamTemplateItem.ID);
                             }
                         }
 
@@ -1174,13 +1194,17 @@ namespace Braroren.Open.Common.BusinessLayer.XmlDeviceBuilder
                                 }
                                 lstIds.ForEach((newID) =>
                                 {
-                                    int tid = int.Parse(newID);
-                                    if (tid >= id)
+                                    int tid;
+                                    if (int.TryParse(newID, out tid) && tid >= id)
                                         id = tid + 1;
                                 });
                                 camCompressionTemplateIDChanged.Add(camCompressionTemplateItem.ID, id.ToString());
                                 camCompressionTemplateItem.ID = id.ToString();
                                 lstIds.Add(id.ToString());
+                            }
+                            else
+                            {
+                                lstIds.Add(camCompressionTemplateItem.ID);
                             }
                         }
                         // Update compression template ids for camera templates
@@ -1211,13 +1235,17 @@ namespace Braroren.Open.Common.BusinessLayer.XmlDeviceBuilder
                                 }
                                 lstIds.ForEach((newID) =>
                                 {
-                                    int tid = int.Parse(newID);
-                                    if (tid >= id)
+                                    int tid;
+                                    if (int.TryParse(newID, out tid) && tid >= id)
                                         id = tid + 1;
                                 });
                                 camRotationTemplateIDChanged.Add(camRotationTemplateItem.ID, id.ToString());
                                 camRotationTemplateItem.ID = id.ToString();
                                 lstIds.Add(id.ToString());
+                            }
+                            else
+                            {
+                                lstIds.Add(camRotationTemplateItem.ID);
                             }
                         }
                         // Update Rotation template ids for camera templates
@@ -1248,13 +1276,17 @@ namespace Braroren.Open.Common.BusinessLayer.XmlDeviceBuilder
                                 }
                                 lstIds.ForEach((newID) =>
                                 {
-                                    int tid = int.Parse(newID);
-                                    if (tid >= id)
+                                    int tid;
+                                    if (int.TryParse(newID, out tid) && tid >= id)
                                         id = tid + 1;
                                 });
                                 camChannelTemplateIDChanged.Add(camChannelTemplateItem.ID, id.ToString());
                                 camChannelTemplateItem.ID = id.ToString();
                                 lstIds.Add(id.ToString());
+                            }
+                            else
+                            {
+                                lstIds.Add(camChannelTemplateItem.ID);
                             }
                         }
                         // Update Channel template ids for camera models
@@ -1287,8 +1319,8 @@ namespace Braroren.Open.Common.BusinessLayer.XmlDeviceBuilder
                                 }
                                 lstIds.ForEach((newID) =>
                                 {
-                                    int tid = int.Parse(newID);
-                                    if (tid >= id)
+                                    int tid;
+                                    if (int.TryParse(newID, out tid) && tid >= id)
                                         id = tid + 1;
                                 });
 
@@ -1308,6 +1340,10 @@ namespace Braroren.Open.Common.BusinessLayer.XmlDeviceBuilder
                                         break;
                                     }
                                 }
+                            }
+                            else
+                            {
+                                lstIds.Add(camModelItem.ID);
                             }
                         }
                     }
@@ -1576,7 +1612,19 @@ namespace Braroren.Open.Common.BusinessLayer.XmlDeviceBuilder
                                               ToXPathLiteral(manufacturerName) + "]/UPnPNames";
                                 }
                                 var lstXmlUpnP = new List<string>();
-                                lstXmlUpnP.Add(manufacturerUPnPXML[manufacturerName].Key);
+                                if (manufacturerUPnPXML[manufacturerName].Value)
+                                {
+                                    var upnpFragmentDoc = new XmlDocument();
+                                    upnpFragmentDoc.LoadXml("<UPnPNames>" + manufacturerUPnPXML[manufacturerName].Key + "</UPnPNames>");
+                                    foreach (XmlNode upnpNode in upnpFragmentDoc.DocumentElement.ChildNodes)
+                                    {
+                                        lstXmlUpnP.Add(upnpNode.OuterXml);
+                                    }
+                                }
+                                else
+                                {
+                                    lstXmlUpnP.Add(manufacturerUPnPXML[manufacturerName].Key);
+                                }
                                 AddNodeToXml(xmlConfiguration, lstXmlUpnP, xmlPath);
                             }
                             catch (Exception ex)
@@ -1608,8 +1656,9 @@ namespace Braroren.Open.Common.BusinessLayer.XmlDeviceBuilder
                         // Create new device configuration file
                         string backupFile = m_XmlConfigFilePath + ".~tmp";
                         // The current file is moved aside first and deleted only after the new one
-                        // is saved. If any step fails, a partly written file is removed and the
-                        // backup is moved back, then the error is rethrown.
+                        // is saved. If a step after the move fails, a partly written file is removed
+                        // and the backup is moved back. The error is then rethrown.
+                        bool configMoved = false;
                         try
                         {
                             // A leftover backup from an earlier attempt would make File.Move fail,
@@ -1619,16 +1668,20 @@ namespace Braroren.Open.Common.BusinessLayer.XmlDeviceBuilder
                                 File.Delete(backupFile);
                             }
                             File.Move(m_XmlConfigFilePath, backupFile);
+                            configMoved = true;
                             xmlConfiguration.Save(m_XmlConfigFilePath);
                             File.Delete(backupFile);
                         }
                         catch (Exception exWrite)
                         {
-                            if (File.Exists(m_XmlConfigFilePath))
+                            if (configMoved)
                             {
-                                File.Delete(m_XmlConfigFilePath);
+                                if (File.Exists(m_XmlConfigFilePath))
+                                {
+                                    File.Delete(m_XmlConfigFilePath);
+                                }
+                                File.Move(backupFile, m_XmlConfigFilePath);
                             }
-                            File.Move(backupFile, m_XmlConfigFilePath);
                             logger.Error("DeviceConfiguration SaveXmlCamera Save Xml File Error " + m_XmlConfigFilePath + " " + exWrite.Message);
                             throw exWrite;
                         }

@@ -89,6 +89,8 @@ namespace Braroren.Open.Server.BackupRestore.DatabaseBackupRestore.Deserializers
 
                         this.RemoveAutoIncrementConstraint(conn, TABLE_NAME);
                         
+                        try
+                        {
                         // build request
                         using (SqlCeCommand importCustom = listObjectToImport[0].BuildSqlRequest(conn, TABLE_NAME))
                         {
@@ -164,23 +166,24 @@ namespace Braroren.Open.Server.BackupRestore.DatabaseBackupRestore.Deserializers
                                                 logger.Info("Copy file to " + snapshotPath);
                                             }
 
-                                            // File.Copy does not overwrite, so an existing file
-                                            // with the same name throws and fails the import.
-                                            File.Copy(dataPath + RESTOREFOLDER + fileName, snapshotPath);
+                                            // An existing file with the same name is replaced.
+                                            File.Copy(dataPath + RESTOREFOLDER + fileName, snapshotPath, true);
                                         }
                                     }
                                     else
                                     {
                                         logger.Error("CustomResourcesDeserializer Deserialize the file doesn't exist into the restore folder " + (dataPath + RESTOREFOLDER + fileName));
                                         // Thrown from inside the lambda, it reaches the catch
-                                        // below; the identity constraint is then never restored
+                                        // below after the identity constraint is restored,
                                         // and false is returned.
                                         throw new Exception("camera archive not found");
                                     }
                                 }
                             });
                         }
-
+                        }
+                        finally
+                        {
                         // re-add identity constraint
                         if (logger.IsInfoEnabled)
                         {
@@ -188,6 +191,7 @@ namespace Braroren.Open.Server.BackupRestore.DatabaseBackupRestore.Deserializers
                         }
 
                         this.AddAutoIncrementConstraintAndSetSeed(conn, TABLE_NAME, maxIndex);
+                        }
                     }
 
                     returned = true;

@@ -2,14 +2,18 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Threading;
 using System.Xml;
 using Braroren.Open.Common.BusinessLayer.BusinessObjects;
+using Braroren.Open.Common.BusinessLayer.XmlDeviceBuilder;
+using Braroren.Open.Common.BusinessLayer.XmlDevicesMetaData;
 using Braroren.Open.Common.CommunicationLayer.Contract.ConfigurationContract;
 using Braroren.Open.Common.CommunicationLayer.Contract.DevicesContract;
 using Braroren.Open.Common.CommunicationLayer.Contract.ErrorContract;
 using DeviceDataContract = Braroren.Open.Common.CommunicationLayer.Contract.ConfigurationContract.DeviceDataContract;
+using DeviceAction = Braroren.Open.Common.CommunicationLayer.Contract.DevicesContract.DeviceAction;
 using Braroren.Open.Common.CommunicationLayer.Socket.SocketAbstractHost;
 using Braroren.Open.Common.Enumerations;
 using Braroren.Open.Server.DAL.DALAccessor;
@@ -194,6 +198,58 @@ namespace HomeAutomation.Tests.Sockets
                 Assert.Equal(new object[] { "Maison", "Dupont", 1234 }, new object[] { stored.InstallName, stored.ClientName, stored.PinCode });
                 Assert.Equal(new byte[] { 1, 2, 3 }, database.ToArray());
             }
+        }
+
+        /// <summary>Uploads the manufacturers through the configurator, then puts the shipped device configuration back.</summary>
+        private static void UploadManufacturers(System.Action check, params CameraManufacturer[][] uploads)
+        {
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", "DeviceConfiguration.xml");
+            string shipped = File.ReadAllText(file);
+            try
+            {
+                using (SocketClient client = new SocketClient("127.0.0.1", 4506))
+                {
+                    IVideoCamerasServiceContract cameras = client.CreateChannel<IVideoCamerasServiceContract>(Configurator);
+                    foreach (CameraManufacturer[] manufacturers in uploads)
+                    {
+                        var byId = new Dictionary<string, CameraManufacturer>();
+                        Array.ForEach(manufacturers, m => byId.Add(m.Name, m));
+                        Assert.Equal(ErrorCode.NoError, cameras.UploadCameraTemplate(byId,
+                            new Dictionary<string, CameraTemplate>(), new Dictionary<string, CameraModel>(), new Dictionary<string, CameraFramerateTemplate>(),
+                            new Dictionary<string, CameraResolutionTemplate>(), new Dictionary<string, CameraStreamTemplate>(),
+                            new Dictionary<string, CameraCompressionTemplate>(), new Dictionary<string, CameraRotationTemplate>(),
+                            new Dictionary<string, CameraChannelTemplate>()).ErrorCode);
+                    }
+                }
+                check();
+            }
+            finally
+            {
+                File.WriteAllText(file, shipped);
+                XmlDocument restored = new XmlDocument();
+                restored.Load(file);
+                XmlDeviceSerializer.InitializeDictionaries(restored);
+            }
+        }
+
+        private static CameraManufacturer Manufacturer(string id, string name, params string[] upnpNames)
+        {
+            return new CameraManufacturer(id, name) { UPnPNames = new List<string>(upnpNames), CameraModels = new List<CameraModel>() };
+        }
+
+        [Fact]
+        public void ConfiguratorUploadAddsEveryNewUPnPNameOfAKnownManufacturer()
+        {
+            UploadManufacturers(() => Assert.Equal(new[] { "Cam A", "Cam B", "Cam C" }, XmlDeviceSerializer.CameraManufacturers["1"].UPnPNames),
+                new[] { Manufacturer("1", "Generic", "Cam A") }, new[] { Manufacturer("1", "Generic", "Cam B", "Cam C") });
+        }
+
+        [Fact]
+        public void ConfiguratorUploadGivesAClashingManufacturerAFreeId()
+        {
+            // "2" is free and kept; "1" is taken by Generic and must not become "2" as well.
+            UploadManufacturers(() => Assert.Equal(new[] { "Acme", "Generic", "Zeta" }, XmlDeviceSerializer.CameraManufacturers.Values.Select(m => m.Name).OrderBy(n => n)),
+                new[] { Manufacturer("2", "Acme"), Manufacturer("1", "Zeta") });
         }
     }
 }

@@ -47,8 +47,8 @@ namespace Braroren.Evtarix.Modules.Equipments.Converters
         val = (double)value;
       else if (value is int)
         val = (int)value;
-      else if (value is string)
-        val = double.Parse(value as string);
+      else if (value is string && !double.TryParse(value as string, out val))
+        val = double.NaN;
 
       // Any parameter other than "legend", including null, shows the value.
       bool showValue = parameter == null || !(parameter.ToString().ToLower() == "legend");
@@ -149,7 +149,7 @@ namespace Braroren.Evtarix.Modules.Equipments.Converters
     /// </summary>
     public static double RoundToSemi(double val)
     {
-      double decimalPart = Math.Round(val, 1, MidpointRounding.AwayFromZero) - Math.Floor(val);
+      double decimalPart = Math.Round(Math.Round(val, 1, MidpointRounding.AwayFromZero) - Math.Floor(val), 1, MidpointRounding.AwayFromZero);
       if (decimalPart < .3)
         return Math.Floor(val);
       if (decimalPart < .8)
