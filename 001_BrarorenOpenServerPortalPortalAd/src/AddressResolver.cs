@@ -217,7 +217,7 @@ namespace Braroren.Open.Server.Portal.PortalAddressResolution
         {
             if (logger.IsInfoEnabled) { logger.Info("Deserialize stream into an object"); }
             VpnConfigurationBO addresses = null;
-            using (StreamReader reader = new StreamReader(ms as Stream))
+            using (StreamReader reader = new StreamReader(ms))
             {
                 string str = reader.ReadToEnd();
                 // Convert to Vpn address object
