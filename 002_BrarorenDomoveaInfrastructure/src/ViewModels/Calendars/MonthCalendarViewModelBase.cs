@@ -603,7 +603,7 @@ namespace Braroren.Domovea.Infrastructure.ViewModels.Calendars
       {
          // Adding 7 before the modulo keeps the result non-negative. With the month starting on a
          // Sunday (0) and weeks starting Monday (1): (0 - 1 + 7) % 7 = 6 leading days.
-         Int32 numberOfDays = (Int32)(CalendarInfos.GetDayOfWeek(firstOfMonth) - CurrentDateFormat.FirstDayOfWeek + 7) % 7;
+         Int32 numberOfDays = (CalendarInfos.GetDayOfWeek(firstOfMonth) - CurrentDateFormat.FirstDayOfWeek + 7) % 7;
          // A month starting on the first weekday gets a full leading week instead of none, so 1 to
          // 7 previous-month days are always shown.
          return numberOfDays == 0 ? 7 : numberOfDays;
