@@ -147,9 +147,9 @@ namespace Braroren.Open.Client.SystemManagement.Common.Network
 					{
 						using (ManagementBaseObject setHostnameMethodParams = hostObj.GetMethodParameters(SET_HOSTNAME_METHOD_NAME))
 						{
-							setHostnameMethodParams[NAME_PARAM_NAME] = (object)hostName;
-							setHostnameMethodParams[PASSWORD_PARAM_NAME] = (object)null;
-							setHostnameMethodParams[USERNAME_PARAM_NAME] = (object)null;
+							setHostnameMethodParams[NAME_PARAM_NAME] = hostName;
+							setHostnameMethodParams[PASSWORD_PARAM_NAME] = null;
+							setHostnameMethodParams[USERNAME_PARAM_NAME] = null;
 
 							using (ManagementBaseObject setDhcpMethodPrm = hostObj.InvokeMethod(SET_HOSTNAME_METHOD_NAME, setHostnameMethodParams, null))
 							{
@@ -194,7 +194,7 @@ namespace Braroren.Open.Client.SystemManagement.Common.Network
 					{
 						foreach (ManagementObject instance in instances)
 						{
-							res = instance as ManagementObject;
+							res = instance;
 							break;
 						}
 					}
