@@ -272,7 +272,7 @@ namespace Braroren.Open.Server.Controllers.AbstractDeviceController
         {
             if(dev is DeviceBO)
             {
-                CreateDevice((AObjectBO)(DeviceBO)dev);
+                CreateDevice((DeviceBO)dev);
             }
         }
 
@@ -350,7 +350,7 @@ namespace Braroren.Open.Server.Controllers.AbstractDeviceController
                         // the record is saved at once so the next load takes the four-argument
                         // constructor and keeps the same URN.
                         deviceBO.Urn = basicDevice.Urn;
-                        ((IDALDevice)DALAccessor.Instance.DataLayer).SetDevice(deviceBO);
+                        DALAccessor.Instance.DataLayer.SetDevice(deviceBO);
                     }
                     else
                     {
