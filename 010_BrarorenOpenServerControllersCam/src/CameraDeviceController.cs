@@ -379,7 +379,7 @@ namespace Braroren.Open.Server.Controllers.CameraDeviceController
                             using (FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read))
                             {
                                 byte[] bytes = new byte[fs.Length];
-                                int numBytesToRead = (int)bytes.Length;
+                                int numBytesToRead = bytes.Length;
                                 int index = 0;
                                 // Read may return fewer bytes than asked for, so it loops until
                                 // the whole file is read; if the stream ends early, the tail of
@@ -568,7 +568,7 @@ namespace Braroren.Open.Server.Controllers.CameraDeviceController
         protected override void CreateDevice(object dev)
         {
             if (dev is CameraBO)
-                CreateDevice((AObjectBO)(CameraBO)dev);
+                CreateDevice((CameraBO)dev);
         }
 
         /// <summary>
