@@ -813,7 +813,7 @@ namespace Braroren.Domovea.Communication.TimeProgrammation
             double localDateTimeOffset = tzInfo.BaseUtcOffset.TotalMinutes;
             // The cast assumes the server properties object is a ServerInfoDataV3; any other type
             // throws InvalidCastException here.
-            double serverDateTimeOffset = ((ServerInfoDataV3)m_ServerWrapperService.ServerProperties).UtcOffset;
+            double serverDateTimeOffset = m_ServerWrapperService.ServerProperties.UtcOffset;
 
             DateTime result = dateTime;
             // Shifting a value near DateTime.MinValue or MaxValue throws

@@ -192,7 +192,7 @@ namespace Braroren.Domovea.Communication.Update {
 				case UpdateType.Server:
 					// The cast assumes the server properties are ServerInfoData; any other type
 					// throws InvalidCastException here.
-					updateConfiguration.BaseTargetPath = ((ServerInfoData)m_ServerWrapperService.ServerProperties).BaseUrl;
+					updateConfiguration.BaseTargetPath = m_ServerWrapperService.ServerProperties.BaseUrl;
 					updateConfiguration.MediaType = UpdateMediaType.HTTP;
 					updateConfiguration.ManifestPath = UpdateManifestFile;
 					break;
