@@ -78,7 +78,7 @@ namespace Braroren.Open.Server.Sequence.SequenceWorkflow
 
                         // Both values are turned into strings with ToString, so a null entry
                         // stored under either key would throw here.
-                        if (((IGatewayMessage)deviceResponse).Parameters.TryGetValue("value", out deviceValue) && ((IGatewayMessage)deviceResponse).Parameters.TryGetValue("type", out deviceType))
+                        if (deviceResponse.Parameters.TryGetValue("value", out deviceValue) && deviceResponse.Parameters.TryGetValue("type", out deviceType))
                         {
                             m_DeviceValue = new DataModelVariable(deviceType.ToString(), deviceValue.ToString());
                             ReturnCode = WFElementReturnCode.Done;

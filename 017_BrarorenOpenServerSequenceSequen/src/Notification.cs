@@ -195,21 +195,21 @@ namespace Braroren.Open.Server.Sequence.SequenceWorkflow
                         switch (val.Year)
                         {
                             case 2000:
-                                dateTimeValue = ((int)val.Month).ToString();
+                                dateTimeValue = val.Month.ToString();
                                 break;
                             case 2001:
                                 dateTimeValue = ((int)val.DayOfWeek).ToString();
                                 break;
                             case 2002:
-                                dateTimeValue = ((int)val.DayOfYear).ToString();
+                                dateTimeValue = val.DayOfYear.ToString();
                                 break;
                             case 2006:
-                                dateTimeValue = ((int)val.Day).ToString();
+                                dateTimeValue = val.Day.ToString();
                                 break;
                             default:
                                 if (val.Day == 1 && val.Month == 1 && val.Hour == 0 && val.Minute == 0 && val.Second == 0)
                                 {
-                                    dateTimeValue = ((int)val.Year).ToString();
+                                    dateTimeValue = val.Year.ToString();
                                 }
                                 else
                                 {
@@ -225,13 +225,13 @@ namespace Braroren.Open.Server.Sequence.SequenceWorkflow
                         switch (val.Year)
                         {
                             case 2003:
-                                dateTimeValue = ((int)val.Hour).ToString();
+                                dateTimeValue = val.Hour.ToString();
                                 break;
                             case 2004:
-                                dateTimeValue = ((int)val.Minute).ToString();
+                                dateTimeValue = val.Minute.ToString();
                                 break;
                             case 2005:
-                                dateTimeValue = ((int)val.Second).ToString();
+                                dateTimeValue = val.Second.ToString();
                                 break;
                             default:
                                 dateTimeValue = val.ToShortTimeString();

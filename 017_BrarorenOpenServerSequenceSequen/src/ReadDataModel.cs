@@ -53,7 +53,7 @@ namespace Braroren.Open.Server.Sequence.SequenceWorkflow
         /// The sequence id is passed to the base here, so the bookmark built in Process carries it.
         /// </summary>
         public ReadDataModel(string sequenceId, string dataLocation)
-            : base(sequenceId, (XElement)null)
+            : base(sequenceId, null)
         {
             m_DataModelLocation = dataLocation;
         }
