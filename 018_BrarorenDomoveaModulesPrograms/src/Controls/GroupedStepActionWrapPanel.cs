@@ -143,11 +143,11 @@ namespace Braroren.Domovea.Modules.Programs.Controls
 
                 // Background priority runs the add after the current layout pass; adding triggers
                 // a fresh measure with the new children.
-                Dispatcher.BeginInvoke((System.Action) (() =>
+                Dispatcher.BeginInvoke(() =>
                                                         {
                                                             InternalChildren.Clear();
                                                             InternalChildrens.ForEach(ui => InternalChildren.Add(ui));
-                                                        }),
+                                                        },
                                        DispatcherPriority.Background);
 
                 // Cleared before the deferred add runs, so the re-measure it causes does not clear

@@ -312,7 +312,7 @@ namespace Braroren.Domovea.Modules.Programs.Controls
                     {
                         // Position of the step relative to the scroll viewer; added to the current
                         // offset it gives that step's absolute offset.
-                        Point pipViewToSelectPosition = visibleStepPresenter.TransformToAncestor((Visual)
+                        Point pipViewToSelectPosition = visibleStepPresenter.TransformToAncestor(
                                                                                                   pipControl.
                                                                                                       m_OwnerScrollViewer).
                             Transform(new Point(0, 0));

@@ -41,7 +41,7 @@ namespace Braroren.Domovea.Modules.Programs.Controls
  
             // Arrangement is deferred twice at background priority so it uses sizes settled after
             // the interface resizes; the panel reports finalSize now.
-            Dispatcher.BeginInvoke((System.Action)(() =>
+            Dispatcher.BeginInvoke(() =>
                                                        {
                                                            foreach (UIElement child in Children)
                                                            {
@@ -57,10 +57,10 @@ namespace Braroren.Domovea.Modules.Programs.Controls
 
                                                                // On applique l'arrange de manière différé afin de prendre en compte les modification de taille de l'interface graphique
                                                                Dispatcher.BeginInvoke(
-                                                                   (System.Action)(() => element.Arrange(rect)),
+                                                                   () => element.Arrange(rect),
                                                                    System.Windows.Threading.DispatcherPriority.Background);
                                                            }
-                                                       }), System.Windows.Threading.DispatcherPriority.Background);
+                                                       }, System.Windows.Threading.DispatcherPriority.Background);
 
 
 
@@ -81,7 +81,7 @@ namespace Braroren.Domovea.Modules.Programs.Controls
             // The first measure only finds the scroll viewer; padding starts on the next measure.
             if (ScrollOwner == null)
             {
-                ScrollOwner = this.Ancestors<ScrollViewer>().FirstOrDefault() as ScrollViewer;
+                ScrollOwner = this.Ancestors<ScrollViewer>().FirstOrDefault();
 
                 if (ScrollOwner != null)
                 {
