@@ -78,7 +78,7 @@ namespace Braroren.Open.Common.BusinessLayer.BusinessObjects
             Boolean protectSettings, Boolean protectDefaultGroup, OrderModeV2 orderMode, Int32 defaultGroupID, Int32 favoriteID, String temperatureID,
             Boolean confirmations, DisplayFavoritesButtonsMode favoritesButtonsMode, Boolean displayOverviewMenuItem, Boolean displayGroupsMenuItem, Boolean displaySequencesMenuItem, Boolean displayCamerasMenuItem,
             Boolean displaySettingsMenuItem, Boolean displaySecurityMenuItem, String language, String backgroundID, bool isDefaultProfile, bool allowSequenceEdition, GraphicalThemes theme, Int64 version, List<ProfileExtensionBO> extensions)
-            : base(id, name, (String)null)
+            : base(id, name, null)
         {
             m_Description = description;
             m_Password = password;
@@ -119,7 +119,7 @@ namespace Braroren.Open.Common.BusinessLayer.BusinessObjects
             Boolean protectSettings, Boolean protectDefaultGroup, OrderModeV2 orderMode, Int32 defaultGroupID, Int32 favoriteID, String temperatureID,
             Boolean confirmations, DisplayFavoritesButtonsMode favoritesButtonsMode, Boolean displayOverviewMenuItem, Boolean displayGroupsMenuItem, Boolean displaySequencesMenuItem, Boolean displayCamerasMenuItem,
             Boolean displaySettingsMenuItem, Boolean displaySecurityMenuItem, String language, String backgroundID, bool isDefaultProfile, bool allowSequenceEdition, GraphicalThemes theme, Int64 version, List<ProfileExtensionBO> extensions, Byte[] customSort, Byte[] camerasDashboard)
-            : base(id, name, (String)null)
+            : base(id, name, null)
         {
             m_Description = description;
             m_Password = password;

@@ -203,7 +203,7 @@ namespace Braroren.Open.Common.BusinessLayer.BusinessObjects
         , GraphicalThemes theme
         , long version
         , List<ProfileExtensionBO> extensions)
-            : base(id, name, (string)null)
+            : base(id, name, null)
         {
             // Every argument is stored as given, extensions included, so the profile shares the
             // caller's list rather than a copy of it.
@@ -275,7 +275,7 @@ namespace Braroren.Open.Common.BusinessLayer.BusinessObjects
         , List<ProfileExtensionBO> extensions
         , byte[] customSort
         , byte[] camerasDashboard)
-            : base(id, name, (string)null)
+            : base(id, name, null)
         {
             // Same as the overload above, but customSort and camerasDashboard are stored as
             // passed, and null stays null.

@@ -68,7 +68,7 @@ namespace Braroren.Open.Common.BusinessLayer.BusinessObjects
         /// Passes a null history, so TariffChangesHistory stays null until it is set.
         /// </summary>
         public SubscriptionBO(int id, string name, string description, string deviceTariffUrn, int currentTariffId, int tariffChangesHistorySize, MeasureDataType measuredataType, Guid templateId)
-            : this(id, name, description, deviceTariffUrn, currentTariffId, tariffChangesHistorySize, measuredataType, (byte[])null, templateId)
+            : this(id, name, description, deviceTariffUrn, currentTariffId, tariffChangesHistorySize, measuredataType, null, templateId)
         {
         }
 
