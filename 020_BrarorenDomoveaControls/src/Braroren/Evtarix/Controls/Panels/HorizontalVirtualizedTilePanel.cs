@@ -114,7 +114,7 @@ namespace Braroren.Evtarix.Controls.Panels
 
             // Partial pages count as a full page: 10 items at 4 per page gives Ceiling(10 / 4.0) =
             // 3 pages. An empty list gives 0 pages and so a zero extent.
-            m_PageCount = (int)Math.Ceiling((double)m_OwnerItemsControl.Items.Count / (double)ItemsByPage);
+            m_PageCount = (int)Math.Ceiling(m_OwnerItemsControl.Items.Count / (double)ItemsByPage);
 
             // The extent is a whole number of viewport widths, matching ArrangeChild, which starts
             // page n at n * viewport width. Example: 3 pages in an 800 wide viewport give an
