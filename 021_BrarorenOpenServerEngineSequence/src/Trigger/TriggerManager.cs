@@ -70,16 +70,16 @@ namespace Braroren.Open.Server.Engine.SequenceEngine.Trigger
 
         private void InitializeSchedulerTrigger()
         {
-            m_SchedulerActions = ((IDALScheduler)DALAccessor.Instance.DataLayer).GetCyclicActions();
+            m_SchedulerActions = DALAccessor.Instance.DataLayer.GetCyclicActions();
             // Cyclic and scheduled sequence actions share one list, looked up by trigger id.
-            m_SchedulerActions.AddRange(((IDALScheduler)DALAccessor.Instance.DataLayer).GetScheduledActions());
-            m_HouseStatusScheduledAction = ((IDALScheduler)DALAccessor.Instance.DataLayer).GetScheduledHouseStatus();
-            ((IDALScheduler)DALAccessor.Instance.DataLayer).CyclicActionChanged += new DataSourceChangedEventHandler<SequenceTriggeredActionBO>(DataLayer_CyclicActionChanged);
-            ((IDALScheduler)DALAccessor.Instance.DataLayer).ScheduledActionChanged += new DataSourceChangedEventHandler<SequenceTriggeredActionBO>(DataLayer_ScheduledActionChanged);
-            ((IDALScheduler)DALAccessor.Instance.DataLayer).CyclicTriggerChanged += new DataSourceChangedEventHandler<CyclicTriggerBO>(DataLayer_CyclicTriggerChanged);
-            ((IDALScheduler)DALAccessor.Instance.DataLayer).ScheduledTriggerChanged += new DataSourceChangedEventHandler<ScheduledTriggerBO>(DataLayer_ScheduledTriggerChanged);
-            ((IDALScheduler)DALAccessor.Instance.DataLayer).ScheduledHouseStatusChanged += new DataSourceChangedEventHandler<HouseStatusTriggeredActionBO>(DataLayer_ScheduledHouseStatusChanged);
-            ((IDALScheduler)DALAccessor.Instance.DataLayer).TriggerExceptionChanged += new DataSourceChangedEventHandler<TriggerExceptionBO>(DataLayer_TriggerExceptionChanged);
+            m_SchedulerActions.AddRange(DALAccessor.Instance.DataLayer.GetScheduledActions());
+            m_HouseStatusScheduledAction = DALAccessor.Instance.DataLayer.GetScheduledHouseStatus();
+            DALAccessor.Instance.DataLayer.CyclicActionChanged += new DataSourceChangedEventHandler<SequenceTriggeredActionBO>(DataLayer_CyclicActionChanged);
+            DALAccessor.Instance.DataLayer.ScheduledActionChanged += new DataSourceChangedEventHandler<SequenceTriggeredActionBO>(DataLayer_ScheduledActionChanged);
+            DALAccessor.Instance.DataLayer.CyclicTriggerChanged += new DataSourceChangedEventHandler<CyclicTriggerBO>(DataLayer_CyclicTriggerChanged);
+            DALAccessor.Instance.DataLayer.ScheduledTriggerChanged += new DataSourceChangedEventHandler<ScheduledTriggerBO>(DataLayer_ScheduledTriggerChanged);
+            DALAccessor.Instance.DataLayer.ScheduledHouseStatusChanged += new DataSourceChangedEventHandler<HouseStatusTriggeredActionBO>(DataLayer_ScheduledHouseStatusChanged);
+            DALAccessor.Instance.DataLayer.TriggerExceptionChanged += new DataSourceChangedEventHandler<TriggerExceptionBO>(DataLayer_TriggerExceptionChanged);
         }
 
         #region AUXILLIARY METHODS
@@ -350,7 +350,7 @@ namespace Braroren.Open.Server.Engine.SequenceEngine.Trigger
             // treat through all actions left in the list
             sequenceIDList.ForEach((sequenceID) =>
             {
-                ((IDALObjectModification)DALAccessor.Instance.HistoryDataLayer).AddObjectModification(ObjectType.Sequence, sequenceID.ToString());
+                DALAccessor.Instance.HistoryDataLayer.AddObjectModification(ObjectType.Sequence, sequenceID.ToString());
             });
         }
 
@@ -402,7 +402,7 @@ namespace Braroren.Open.Server.Engine.SequenceEngine.Trigger
                     case ChangeActionEvent.Add:
                         AddNewTriggeredAction(source);
                         FireSequenceTriggerModification(source.SequenceAction.SequenceId, ChangeActionEvent.Add);
-                        ((IDALObjectModification)DALAccessor.Instance.HistoryDataLayer).AddObjectModification(ObjectType.Sequence, source.SequenceAction.SequenceId.ToString());
+                        DALAccessor.Instance.HistoryDataLayer.AddObjectModification(ObjectType.Sequence, source.SequenceAction.SequenceId.ToString());
                         break;
                 }
             }
@@ -455,7 +455,7 @@ namespace Braroren.Open.Server.Engine.SequenceEngine.Trigger
                 //treat through all actions left in the list
                 sequenceIDList.ForEach((sequenceID) =>
                 {
-                    ((IDALObjectModification)DALAccessor.Instance.HistoryDataLayer).AddObjectModification(ObjectType.Sequence, sequenceID.ToString());
+                    DALAccessor.Instance.HistoryDataLayer.AddObjectModification(ObjectType.Sequence, sequenceID.ToString());
                 });
 
                 // Add and Update need no change here; actions are linked when the matching action
