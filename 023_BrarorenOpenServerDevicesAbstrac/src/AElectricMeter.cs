@@ -190,7 +190,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                     if( tariffId < 0 )
                         continue;
 
-                    var tariffCostHistoryZippedData = ((IDALMeasuring)DALAccessor.Instance.DataLayer).GetTariffCostHistory( tariffId );
+                    var tariffCostHistoryZippedData = DALAccessor.Instance.DataLayer.GetTariffCostHistory( tariffId );
 
                     var tariffCostHistoryUnzippedData = UnzipData( tariffCostHistoryZippedData );
 
@@ -437,7 +437,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             // Estimated daily cost assumes the current power holds for 24 hours, with the cost
             // taken per 1000 energy units. Example: cost 150 and power 2.5 give 150/1000 × 2.5 ×
             // 24 = 9.
-            InstantCost = m_CurrentTariffCost / 1000 * (double)m_Power * 24;
+            InstantCost = m_CurrentTariffCost / 1000 * m_Power * 24;
         }
 
         protected void CheckThresholdSate()
@@ -620,7 +620,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         {
             try
             {
-                var deviceBO = ((IDALDevice)DALAccessor.Instance.DataLayer).GetDeviceByID(this.m_DeviceID);
+                var deviceBO = DALAccessor.Instance.DataLayer.GetDeviceByID(this.m_DeviceID);
                 XmlElement dataElement = deviceBO.ConfigurationElement["Data"];
                 if (dataElement == null)
                 {
@@ -659,7 +659,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                     });
                 }
 
-                ((IDALDevice)DALAccessor.Instance.DataLayer).SetDeviceMetadata(deviceBO, false);
+                DALAccessor.Instance.DataLayer.SetDeviceMetadata(deviceBO, false);
             }
             catch (Exception ex)
             {
@@ -671,7 +671,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         {
             try
             {
-                DeviceBO deviceBO = ((IDALDevice)DALAccessor.Instance.DataLayer).GetDeviceByID(this.m_DeviceID);
+                DeviceBO deviceBO = DALAccessor.Instance.DataLayer.GetDeviceByID(this.m_DeviceID);
                 XmlElement dataElement = deviceBO.ConfigurationElement["Data"];
 
                 if (dataElement != null)

@@ -146,7 +146,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
 
                         if (indexTarifToSearch >= 0)
                         {
-                            var compressedTariffHistory = ((IDALMeasuring)DALAccessor.Instance.DataLayer)
+                            var compressedTariffHistory = DALAccessor.Instance.DataLayer
                                 .GetTariffCostHistory(indexTarifToSearch);
                             Dictionary<DateTime, double> tariffValueHistory =
                                 TariffParseHelper.Parse(AElectricMeter.UnzipData(compressedTariffHistory));
@@ -580,7 +580,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         {
             try
             {
-                DeviceBO device =  ((IDALDevice)DALAccessor.Instance.DataLayer).GetDeviceByID(this.m_DeviceID);
+                DeviceBO device = DALAccessor.Instance.DataLayer.GetDeviceByID(this.m_DeviceID);
                 XmlElement dataElement = device.ConfigurationElement["Data"];
                 if (dataElement == null)
                 {
@@ -606,10 +606,10 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                         idAttribute.Value = history.Date.ToString(DateTimeFormatInfo.InvariantInfo);
                         //Cost attribute
                         XmlAttribute energyCost = device.ConfigurationElement.OwnerDocument.CreateAttribute("cost");
-                        energyCost.Value = history.Cost.ToString((IFormatProvider)NumberFormatInfo.InvariantInfo);
+                        energyCost.Value = history.Cost.ToString(NumberFormatInfo.InvariantInfo);
 
                         XmlElement valueNode = device.ConfigurationElement.OwnerDocument.CreateElement("Value");
-                        valueNode.InnerText = history.Energy.ToString((IFormatProvider)NumberFormatInfo.InvariantInfo);
+                        valueNode.InnerText = history.Energy.ToString(NumberFormatInfo.InvariantInfo);
 
 
                         parameterNode.Attributes.Append(idAttribute);
@@ -619,7 +619,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                         dataElement.AppendChild(parameterNode);
                     });
 
-                ((IDALDevice)DALAccessor.Instance.DataLayer).SetDeviceMetadata(device, false);
+                DALAccessor.Instance.DataLayer.SetDeviceMetadata(device, false);
             }
             catch (Exception ex)
             {
@@ -635,7 +635,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         {
             try
             {
-                DeviceBO device =  ((IDALDevice)DALAccessor.Instance.DataLayer).GetDeviceByID(this.m_DeviceID);
+                DeviceBO device = DALAccessor.Instance.DataLayer.GetDeviceByID(this.m_DeviceID);
                 XmlElement dataElement = device.ConfigurationElement["Data"];
                 if (dataElement != null)
                 {
@@ -663,8 +663,8 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                                 // pruning in UpdateNewHistoryEntries.
                                 if (DateTime.Now - date < TimeSpan.FromHours(24))
                                 {
-                                    Double energyCost = Double.Parse(lastDayEnergyElement.Attributes["cost"].Value, (IFormatProvider)NumberFormatInfo.InvariantInfo);
-                                    Double energy = Double.Parse(lastDayEnergyElement.FirstChild.InnerText, (IFormatProvider)NumberFormatInfo.InvariantInfo);
+                                    Double energyCost = Double.Parse(lastDayEnergyElement.Attributes["cost"].Value, NumberFormatInfo.InvariantInfo);
+                                    Double energy = Double.Parse(lastDayEnergyElement.FirstChild.InnerText, NumberFormatInfo.InvariantInfo);
                                     EnergyHistoryData eHD = new EnergyHistoryData();
                                     eHD.Date = date;
                                     eHD.Cost = energyCost;

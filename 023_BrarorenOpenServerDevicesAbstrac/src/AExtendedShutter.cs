@@ -203,7 +203,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         {
             // The value is not clamped, so any int is stored, including values below 0 or above
             // 100.
-            this.PositionTarget = (int)newPosition;
+            this.PositionTarget = newPosition;
         }
 
         public int GetPositionStatus()

@@ -366,7 +366,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                         if (node.Attributes != null && node.Attributes["id"] != null
                             && node.Attributes["id"].Value == "ReadingMode")
                         {
-                            var parameterValueNode = (XmlElement)node["Value"];
+                            var parameterValueNode = node["Value"];
                             if (parameterValueNode != null)
                             {
                                 // Writing through the property logs the change. The other values
@@ -377,7 +377,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                         else if (node.Attributes != null && node.Attributes["id"] != null
                             && node.Attributes["id"].Value == THRESHOLD_METADATA)
                         {
-                            var parameterValueNode = (XmlElement)node["Value"];
+                            var parameterValueNode = node["Value"];
                             if (parameterValueNode != null)
                             {
                                 // Invariant culture is used so that the decimal point in the
@@ -388,7 +388,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                         else if (node.Attributes != null && node.Attributes["id"] != null
                             && node.Attributes["id"].Value == "WeightStep")
                         {
-                            var parameterValueNode = (XmlElement)node["Value"];
+                            var parameterValueNode = node["Value"];
                             if (parameterValueNode != null)
                             {
                                 m_WeightStep = double.Parse(parameterValueNode.InnerText, NumberFormatInfo.InvariantInfo);
@@ -397,7 +397,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                         else if(node.Attributes != null && node.Attributes["id"] != null
                             && node.Attributes["id"].Value == "ElectricMeterDisplay")
                         {
-                            var parameterValueNode = (XmlElement)node["Value"];
+                            var parameterValueNode = node["Value"];
                             if (parameterValueNode != null)
                             {
                                 m_ElectricMeterDisplay = (ElectricMeterDisplay)Enum.Parse(typeof(ElectricMeterDisplay), parameterValueNode.InnerText);

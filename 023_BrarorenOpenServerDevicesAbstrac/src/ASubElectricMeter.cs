@@ -76,7 +76,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                     // cost.
                     if (tariffId >= 0)
                     {
-                        byte[] costHistory = ((IDALMeasuring)DALAccessor.Instance.DataLayer).GetTariffCostHistory(tariffId);
+                        byte[] costHistory = DALAccessor.Instance.DataLayer.GetTariffCostHistory(tariffId);
                         Dictionary<DateTime, double> costs = TariffParseHelper.Parse(AElectricMeter.UnzipData(costHistory));
                         double cost = -1;
                         foreach (KeyValuePair<DateTime, double> costChange in costs)
@@ -281,7 +281,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         {
             try
             {
-                IDALDevice deviceDAL = DALAccessor.Instance.DataLayer as IDALDevice;
+                IDALDevice deviceDAL = DALAccessor.Instance.DataLayer;
                 DeviceBO dvcBO = deviceDAL.GetDeviceByID(m_DeviceID);
                 // The "Data" element is rebuilt from scratch on every save, so it always holds
                 // exactly the current in-memory history.
@@ -340,7 +340,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         {
             try
             {
-                DeviceBO dvcBO = (DALAccessor.Instance.DataLayer as IDALDevice).GetDeviceByID(m_DeviceID);
+                DeviceBO dvcBO = DALAccessor.Instance.DataLayer.GetDeviceByID(m_DeviceID);
                 XmlElement dataElement = dvcBO.ConfigurationElement["Data"];
                 
                 if (dataElement != null)

@@ -346,7 +346,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             }
             set
             {
-                if (this.m_LuminosityThreshold != (LuminosityThresholdState)value)
+                if (this.m_LuminosityThreshold != value)
                 {
                     this.m_LuminosityThreshold = value;
                     if (logger.IsDebugEnabled)
@@ -465,7 +465,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             }
             set
             {
-                if (this.m_IsRaining != (Boolean)value)
+                if (this.m_IsRaining != value)
                 {
                     this.m_IsRaining = value;
                     m_Properties.ModifyPropertyValue(ISRAINING, this.m_IsRaining);
@@ -501,7 +501,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         {
             set
             {
-                if (this.m_WeatherStationState != (WeatherStationState)value)
+                if (this.m_WeatherStationState != value)
                 {
                     this.m_WeatherStationState = value;
                     this.m_Properties.ModifyPropertyValue(WEATHERSTATIONSTATE, this.m_WeatherStationState);
@@ -770,7 +770,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         /// </summary>
         public Double GetSpeed()
         {
-            Double res = (Double)Double.NaN;
+            Double res = double.NaN;
 
             switch (this.m_Units)
             {
@@ -908,7 +908,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             }
             set
             {
-                if (this.m_IsWindAlarm != (Boolean)value)
+                if (this.m_IsWindAlarm != value)
                 {
                     this.m_IsWindAlarm = value;
                     m_Properties.ModifyPropertyValue(WINDALARM, this.m_IsWindAlarm);
@@ -959,9 +959,9 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             }
             set
             {
-                if (this.m_IsFrostAlarm != (Boolean)value)
+                if (this.m_IsFrostAlarm != value)
                 {
-                    this.m_IsFrostAlarm = (Boolean)value;
+                    this.m_IsFrostAlarm = value;
                     m_Properties.ModifyPropertyValue(FROSTALARM, this.m_IsFrostAlarm);
 
                     if (logger.IsDebugEnabled)
@@ -1012,7 +1012,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             }
             set
             {
-                if (this.m_IsDay != (Boolean)value)
+                if (this.m_IsDay != value)
                 {
                     this.m_IsDay =value;
 

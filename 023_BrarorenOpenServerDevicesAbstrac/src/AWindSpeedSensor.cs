@@ -214,7 +214,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         /// </summary>
         public double GetSpeed()
         {
-            Double res = (Double)Double.NaN;
+            Double res = double.NaN;
 
             // Any unit other than METERS_SECOND falls into the kilometres-per-hour branch,
             // including enum values added later.
