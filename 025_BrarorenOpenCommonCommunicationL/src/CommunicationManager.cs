@@ -97,7 +97,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients
 		/// ClientManager class consructor.
 		/// </summary>
 		public CommunicationManager()
-			: this((Ice.Logger)null)
+			: this(null)
 		{ }
 
 		/// <summary>
