@@ -486,7 +486,7 @@ namespace Braroren.Open.Server.Portal.PortalConnection
 
                     CERT_BASIC_CONSTRAINTS2_INFO basicConstraints = (CERT_BASIC_CONSTRAINTS2_INFO)Marshal.PtrToStructure(ptrPathConstraints, typeof(CERT_BASIC_CONSTRAINTS2_INFO));
 
-                    bool bCA = !((int)basicConstraints.fCA == 0);
+                    bool bCA = !(basicConstraints.fCA == 0);
                     if (bCA)
                     {
                         if (CertAddCertificateContextToStore(ptrSourceRootStore, pCertContext, CERT_STORE_ADD.CERT_STORE_ADD_NEWER, IntPtr.Zero) == 0)
