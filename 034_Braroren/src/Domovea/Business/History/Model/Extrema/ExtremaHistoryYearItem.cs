@@ -288,7 +288,7 @@ namespace Braroren.Domovea.Business.History.Model.Extrema
 
 			// Measures are compared by reference, so an equal but separate Measure instance does
 			// not merge.
-			return extremaItemBase.BeginDate == this.BeginDate && (object)extremaItemBase.Measure == (object)this.Measure;
+			return extremaItemBase.BeginDate == this.BeginDate && extremaItemBase.Measure == Measure;
 		}
 
 		/// <summary>

@@ -252,7 +252,7 @@ namespace Braroren.Domovea.Business.History.Model.Temperature
 			if (historyItemBase == null)
 				return false;
 
-			return historyItemBase.BeginDate == this.BeginDate && (object)historyItemBase.Measure == (object)this.Measure;
+			return historyItemBase.BeginDate == this.BeginDate && historyItemBase.Measure == Measure;
 		}
 
 		/// <summary>
