@@ -1019,7 +1019,7 @@ namespace Braroren.Open.Server.Engine.SchedulerEngine.SchedulerTasks
                 {
                     try
                     {
-                        ((IDALScheduler)DALAccessor.Instance.DataLayer).RemoveTriggerException(m_Id, m_ExceptionToRemove);
+                        DALAccessor.Instance.DataLayer.RemoveTriggerException(m_Id, m_ExceptionToRemove);
                     }
                     catch (Exception exc)
                     {
@@ -1039,7 +1039,7 @@ namespace Braroren.Open.Server.Engine.SchedulerEngine.SchedulerTasks
 
                     RemoveScheduledInstance(m_NextStartDateTime);
 
-                    ((IDALScheduler)DALAccessor.Instance.DataLayer).FireFakeTriggerExceptionChanged(m_Id);
+                    DALAccessor.Instance.DataLayer.FireFakeTriggerExceptionChanged(m_Id);
                 }
             }
         }
