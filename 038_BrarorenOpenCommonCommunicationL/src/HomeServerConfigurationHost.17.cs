@@ -496,7 +496,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketConfigurationHost
                     // Each camera is cast to CameraBOV3 and wrapped in CameraBOV2. If any element
                     // is not a CameraBOV3, the cast throws and the whole call fails with no
                     // partial list.
-                    camerasDataContractV2.ListOfCameras = ((IVideoCamerasConfigurationService)m_DeviceEngine.HomeServer).VideoCameraGetDevices().Select(cameraV3 => new CameraBOV2((CameraBOV3)cameraV3)).ToList();
+                    camerasDataContractV2.ListOfCameras = ((IVideoCamerasConfigurationService)m_DeviceEngine.HomeServer).VideoCameraGetDevices().Select(cameraV3 => new CameraBOV2(cameraV3)).ToList();
                  
                     camerasDataContractV2.Error = new ErrorDataContract(ErrorCode.ERROR_OK, "OK");
              }
@@ -548,7 +548,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketConfigurationHost
                 // back through CameraBOV3 into CameraBOV2 so the client gets the shape it knows.
                 // The cast runs after the engine call, so if it throws, the duplicate already
                 // exists even though an error is returned.
-                cameraDataContractV2.Camera = new CameraBOV2((CameraBOV3)((IVideoCamerasConfigurationService)m_DeviceEngine.HomeServer).VideoCameraDuplicateDevice(new CameraBOV4(cameraBO), name));
+                cameraDataContractV2.Camera = new CameraBOV2(((IVideoCamerasConfigurationService)m_DeviceEngine.HomeServer).VideoCameraDuplicateDevice(new CameraBOV4(cameraBO), name));
 
                 cameraDataContractV2.Error = new ErrorDataContract(ErrorCode.ERROR_OK, "OK");
              }
@@ -573,7 +573,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketConfigurationHost
              {
                 // Same widen-then-narrow path as the duplicate call. A failing cast here happens
                 // after the engine has already applied the change.
-                cameraDataContractV2.Camera = new CameraBOV2((CameraBOV3)((IVideoCamerasConfigurationService)m_DeviceEngine.HomeServer).VideoCameraSetDevice(new CameraBOV4(cameraBO)));
+                cameraDataContractV2.Camera = new CameraBOV2(((IVideoCamerasConfigurationService)m_DeviceEngine.HomeServer).VideoCameraSetDevice(new CameraBOV4(cameraBO)));
 
                 cameraDataContractV2.Error = new ErrorDataContract(ErrorCode.ERROR_OK, "OK");
              }

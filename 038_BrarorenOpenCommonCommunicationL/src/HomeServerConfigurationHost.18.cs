@@ -112,7 +112,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketConfigurationHost
                     // Select here, so the service's list is enumerated while the engine lock is
                     // still held.
                     response.ListOfCameras = ((IVideoCamerasConfigurationService)m_DeviceEngine.HomeServer).VideoCameraGetDevices().Select(cameraV4 => 
-                        new CameraBOV3((CameraBOV2) cameraV4)).ToList();
+                        new CameraBOV3(cameraV4)).ToList();
 
                     response.Error = new ErrorDataContract(ErrorCode.OK, "OK");
                 }
