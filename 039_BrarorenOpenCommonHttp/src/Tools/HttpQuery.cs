@@ -14,21 +14,21 @@ namespace Braroren.Open.Common.Http.Tools
         internal static void GetQueryParameters(Dictionary<string, string> queries, out bool? metadata)
         {
             // Missing key gives null; a value other than true or false throws FormatException.
-            metadata = (queries.Keys.Contains("metadata")) ? bool.Parse(queries["metadata"]) : (bool?)null;
+            metadata = (queries.Keys.Contains("metadata")) ? bool.Parse(queries["metadata"]) : null;
         }
 
         internal static void GetQueryParameters(Dictionary<string, string> queries, out int? index, out int? count, out bool? metadata)
         {
-            index = (queries.Keys.Contains("index")) ? int.Parse(queries["index"]) : (int?)null;
-            count = (queries.Keys.Contains("count")) ? int.Parse(queries["count"]) : (int?)null;
-            metadata = (queries.Keys.Contains("metadata")) ? bool.Parse(queries["metadata"]) : (bool?)null;
+            index = (queries.Keys.Contains("index")) ? int.Parse(queries["index"]) : null;
+            count = (queries.Keys.Contains("count")) ? int.Parse(queries["count"]) : null;
+            metadata = (queries.Keys.Contains("metadata")) ? bool.Parse(queries["metadata"]) : null;
         }
 
         internal static void GetQueryParameters(Dictionary<string, string> queries, out int? index, out int? count, out int? filter)
         {
-            index = (queries.Keys.Contains("index")) ? int.Parse(queries["index"]) : (int?)null;
-            count = (queries.Keys.Contains("count")) ? int.Parse(queries["count"]) : (int?)null;
-            filter = (queries.Keys.Contains("filter")) ? int.Parse(queries["filter"]) : (int?)null;
+            index = (queries.Keys.Contains("index")) ? int.Parse(queries["index"]) : null;
+            count = (queries.Keys.Contains("count")) ? int.Parse(queries["count"]) : null;
+            filter = (queries.Keys.Contains("filter")) ? int.Parse(queries["filter"]) : null;
         }
 
         internal static void GetQueryParameters(Dictionary<string, string> queries, out int? index, out int? count)
@@ -43,9 +43,9 @@ namespace Braroren.Open.Common.Http.Tools
         /// </summary>
         internal static void GetQueryParameters(Dictionary<string, string> queries, out DateTime? date, out DateTime? sinceDate, out DateTime? toDate)
         {
-            date = (queries.Keys.Contains("date")) ? DateTime.Parse(queries["date"]) : (DateTime?)null;
-            sinceDate = (queries.Keys.Contains("sincedate")) ? DateTime.Parse(queries["sincedate"]) : (DateTime?)null;
-            toDate = (queries.Keys.Contains("todate")) ? DateTime.Parse(queries["todate"]) : (DateTime?)null;
+            date = (queries.Keys.Contains("date")) ? DateTime.Parse(queries["date"]) : null;
+            sinceDate = (queries.Keys.Contains("sincedate")) ? DateTime.Parse(queries["sincedate"]) : null;
+            toDate = (queries.Keys.Contains("todate")) ? DateTime.Parse(queries["todate"]) : null;
         }
 
         internal static void GetQueryParameters(Dictionary<string, string> queries, out DateTime? sinceDate, out DateTime? toDate)
@@ -65,8 +65,8 @@ namespace Braroren.Open.Common.Http.Tools
         {
             // Enum names are matched case-insensitively; numeric text is also accepted and may
             // give a value with no named member.
-            type = (queries.Keys.Contains("type")) ? (ResourceType)Enum.Parse(typeof(ResourceType), queries["type"], true) : (ResourceType?)null;
-            kind = (queries.Keys.Contains("kind")) ? (ResourceKind)Enum.Parse(typeof(ResourceKind), queries["kind"], true) : (ResourceKind?)null; 
+            type = (queries.Keys.Contains("type")) ? (ResourceType)Enum.Parse(typeof(ResourceType), queries["type"], true) : null;
+            kind = (queries.Keys.Contains("kind")) ? (ResourceKind)Enum.Parse(typeof(ResourceKind), queries["kind"], true) : null; 
         }
     }
 }
