@@ -55,7 +55,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketDeviceHost
                         {
                             if (deviceBasicTypeAttribute.AttributeType == interfaceT)
                             {
-                                m_homeServerUrn = ((ADevicesInterfaces.IBasicDevice)homeServer).Urn;
+                                m_homeServerUrn = homeServer.Urn;
                                 // The host type needs a public constructor taking exactly the
                                 // runtime type of homeServer, not the interface type.
                                 ConstructorInfo zhkKonsole = hostType.GetConstructor(new Type[] { homeServer.GetType() });

@@ -66,7 +66,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketdeviceHost
                     cameraArchiveBOs = ((IHistoryService)m_device).GetCameraArchives(filterType, filterValue).ConvertAll<CameraArchiveBOV2>(
                         delegate(CameraArchiveBOV4 camArchive)
                         {
-                            return (CameraArchiveBOV2)camArchive;
+                            return camArchive;
                         });
                 }
 

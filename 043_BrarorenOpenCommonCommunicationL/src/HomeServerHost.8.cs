@@ -178,7 +178,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketdeviceHost
 
                 // The output is always XML, whatever serializer the caller uses elsewhere.
                 serializedTariffs.Value =
-                    (string)
+
                         Framework.Serialization.GenericSerialization.SerializerFactory.GetSerializer(
                             Framework.Serialization.GenericSerialization.SerializationMode.XML).Serialize(list);
                 // This is the one success error in the region built with an explicit "OK" message.
