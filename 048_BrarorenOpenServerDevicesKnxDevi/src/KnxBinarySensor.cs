@@ -101,7 +101,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                     // Only write or unknown message types are journaled, so a reply to a read that
                     // shows a changed value updates the state but adds no journal entry.
                     if ((knxMessage.MessageType == FieldBusMessageType.Command ||
-                        knxMessage.MessageType == FieldBusMessageType.Command) && (previousValue != ((bool)BinaryState)))
+                        knxMessage.MessageType == FieldBusMessageType.Command) && (previousValue != BinaryState))
                     {
                         FireAddJournalMessageRequested(new JournalItemData(JournalItemType.Status, DateTime.Now, JournalCategory.Automation,
                                 Severity.Informational, m_Urn, string.Empty, JournalTypeID.BinarySensorStateChanged, BinaryState.ToString(), AlertState.Inactive));

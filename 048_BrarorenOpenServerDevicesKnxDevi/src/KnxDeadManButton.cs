@@ -161,8 +161,8 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             // sent.
             if ((m_StopAddress != null) && (m_StopAddress != ""))
             {
-                KnxMessage knxMessage = new KnxMessage(m_StopAddress, 
-                    (Byte)1, true, m_DelayAfterSend);
+                KnxMessage knxMessage = new KnxMessage(m_StopAddress,
+                    1, true, m_DelayAfterSend);
                 
                 FireKnxMessage(knxMessage);
                 if (logger.IsDebugEnabled)

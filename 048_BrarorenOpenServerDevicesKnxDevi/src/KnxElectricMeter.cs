@@ -222,7 +222,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                                 // A 4-byte frame is the whole total, stored under key 0 as its
                                 // absolute value. An "all phases" 6-byte frame uses the same key,
                                 // so the two formats overwrite one another.
-                                m_EnergyValues[0] = (double)(Math.Abs(KnxConverters.ConvertByteValueToSignedInteger(knxMessage.MessageObjects, 4)));
+                                m_EnergyValues[0] = Math.Abs(KnxConverters.ConvertByteValueToSignedInteger(knxMessage.MessageObjects, 4));
                             }
 
                             FirePropertyChangedEvent("Energy", this.Energy, knxMessage.MessageType);
@@ -296,7 +296,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             if (messageType == FieldBusMessageType.Command && value != 0d)
             {
                 bool isnew = false;
-                double previeousValue = (double)0;
+                double previeousValue = 0;
 
                 // The magnitude is stored, so -800 is kept as 800.
                 value = Math.Abs(value);

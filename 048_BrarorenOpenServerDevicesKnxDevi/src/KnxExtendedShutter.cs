@@ -225,7 +225,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             {
                 // On the up/down object, 0 means up (open) and 1 means down (close). The true flag
                 // marks a one-bit command, as opposed to the byte value used for position.
-                KnxMessage knxMessage = new KnxMessage(m_UpDownAddress, (byte)0, true, m_DelayAfterSend);
+                KnxMessage knxMessage = new KnxMessage(m_UpDownAddress, 0, true, m_DelayAfterSend);
                 FireKnxMessage(knxMessage);
                 if (logger.IsDebugEnabled)
                     logger.Debug(DateTime.Now + " KNXExtendedShutter " + FriendlyName + " URN :  " + Urn + " Open Order");
@@ -236,7 +236,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         {
             if (m_UpDownAddress != null && m_UpDownAddress != "")
             {
-                KnxMessage knxMessage = new KnxMessage(m_UpDownAddress, (byte)1, true, m_DelayAfterSend);
+                KnxMessage knxMessage = new KnxMessage(m_UpDownAddress, 1, true, m_DelayAfterSend);
                 FireKnxMessage(knxMessage);
                 if (logger.IsDebugEnabled)
                     logger.Debug(DateTime.Now + " KNXExtendedShutter " + FriendlyName + " URN :  " + Urn + " Close Order");
@@ -249,7 +249,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             {
                 // The stop telegram always carries 1. It fires only when a stop address is
                 // configured.
-                KnxMessage knxMessage = new KnxMessage(m_StopAddress, (byte)1, true, m_DelayAfterSend);
+                KnxMessage knxMessage = new KnxMessage(m_StopAddress, 1, true, m_DelayAfterSend);
                 FireKnxMessage(knxMessage);
                 if (logger.IsDebugEnabled)
                     logger.Debug(DateTime.Now + " KNXExtendedShutter " + FriendlyName + " URN :  " + Urn + " Stop Order");

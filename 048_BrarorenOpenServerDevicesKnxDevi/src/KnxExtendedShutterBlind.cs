@@ -125,7 +125,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             if (m_UpDownAddress != null && m_UpDownAddress != "")
             {
                 // On the up/down address, 0 means up (open) and 1 means down (close).
-                KnxMessage newknxMessage = new KnxMessage(m_UpDownAddress, (byte)0, true, m_DelayAfterSend);
+                KnxMessage newknxMessage = new KnxMessage(m_UpDownAddress, 0, true, m_DelayAfterSend);
                 FireKnxMessage(newknxMessage);
 
                 if(logger.IsDebugEnabled)
@@ -137,7 +137,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         {
             if (m_UpDownAddress != null && m_UpDownAddress != "")
             {
-                KnxMessage newknxMessage = new KnxMessage(m_UpDownAddress, (byte)1, true, m_DelayAfterSend);
+                KnxMessage newknxMessage = new KnxMessage(m_UpDownAddress, 1, true, m_DelayAfterSend);
                 FireKnxMessage(newknxMessage);
 
                 if (logger.IsDebugEnabled)
@@ -151,7 +151,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             {
                 // Stop and step share the stop address, so a stop is sent as the same telegram as
                 // a step down.
-                KnxMessage newknxMessage = new KnxMessage(m_StopAddress, (byte)1, true, m_DelayAfterSend);
+                KnxMessage newknxMessage = new KnxMessage(m_StopAddress, 1, true, m_DelayAfterSend);
                 FireKnxMessage(newknxMessage);
 
                 if (logger.IsDebugEnabled)
@@ -166,7 +166,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             if (m_StopAddress != null && m_StopAddress != "")
             {
                 // On the stop/step address, 0 steps up and 1 steps down.
-                KnxMessage newknxMessage = new KnxMessage(m_StopAddress, (byte)0, true, m_DelayAfterSend);
+                KnxMessage newknxMessage = new KnxMessage(m_StopAddress, 0, true, m_DelayAfterSend);
                 FireKnxMessage(newknxMessage);
             }
         }
@@ -174,7 +174,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         {
             if (m_StopAddress != null && m_StopAddress != "")
             {
-                KnxMessage newknxMessage = new KnxMessage(m_StopAddress, (byte)1, true, m_DelayAfterSend);
+                KnxMessage newknxMessage = new KnxMessage(m_StopAddress, 1, true, m_DelayAfterSend);
                 FireKnxMessage(newknxMessage);
             }
         }

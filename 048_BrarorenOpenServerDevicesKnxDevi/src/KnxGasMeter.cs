@@ -114,7 +114,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                                     Array.Copy(knxMessage.MessageObjects, temp, knxMessage.MessageObjects.Length);
                                     Array.Reverse(temp);
                                     Array.Copy(temp, energyBytes, knxMessage.MessageObjects.Length);
-                                    this.EnergyValues = (double)BitConverter.ToUInt32(energyBytes, 0);
+                                    this.EnergyValues = BitConverter.ToUInt32(energyBytes, 0);
                                 }
                                 else
                                 {
@@ -123,7 +123,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                                     // sign.
                                     Array.Copy(knxMessage.MessageObjects, energyBytes, knxMessage.MessageObjects.Length);
                                     Array.Reverse(energyBytes);
-                                    this.EnergyValues = (double)BitConverter.ToInt32(energyBytes, 0);
+                                    this.EnergyValues = BitConverter.ToInt32(energyBytes, 0);
                                 }
                             }
 

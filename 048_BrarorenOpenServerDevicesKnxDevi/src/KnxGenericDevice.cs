@@ -507,7 +507,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                             if (Regex.Match(value, @"^(\d|\d\d||[1|2]\d\d|3[0-5]\d|360)$").Success)
                             {
                                 int val = int.Parse(value, NumberStyles.Any, NumberFormatInfo.InvariantInfo);
-                                knxMessage = new KnxMessage(m_TargetAddress,KnxConverters.AngleToEIS6((double)val), false, m_DelayAfterSend);
+                                knxMessage = new KnxMessage(m_TargetAddress,KnxConverters.AngleToEIS6(val), false, m_DelayAfterSend);
                             }
                             else
                             {
@@ -520,7 +520,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                             if (Regex.Match(value, @"^(\d|\d\d||100)$").Success)
                             {
                                 int val = int.Parse(value, NumberStyles.Any, NumberFormatInfo.InvariantInfo);
-                                knxMessage = new KnxMessage(m_TargetAddress, KnxConverters.PercentToEIS6((double)val), false, m_DelayAfterSend);
+                                knxMessage = new KnxMessage(m_TargetAddress, KnxConverters.PercentToEIS6(val), false, m_DelayAfterSend);
                             }
                             else
                             {

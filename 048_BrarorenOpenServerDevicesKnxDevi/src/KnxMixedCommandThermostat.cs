@@ -195,24 +195,24 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                     // In four-bit mode each of the four mode objects is its own on/off group. All
                     // four telegrams start at 0, and only the one for the requested mode is
                     // switched to 1 below, so the bus ends with exactly one mode object set.
-                    KnxMessage messageBuildingProtection = new KnxMessage(m_BuildingProtectionModeAddress, (byte)0x00, true, m_DelayAfterSend);
-                    KnxMessage messageComfort = new KnxMessage(m_ComfortModeAddress, (byte)0x00, true, m_DelayAfterSend);
-                    KnxMessage messageEconomy = new KnxMessage(m_EconomyModeAddress, (byte)0x00, true, m_DelayAfterSend);
-                    KnxMessage messageStandBy = new KnxMessage(m_StandByModeAddress, (byte)0x00, true, m_DelayAfterSend);
+                    KnxMessage messageBuildingProtection = new KnxMessage(m_BuildingProtectionModeAddress, 0x00, true, m_DelayAfterSend);
+                    KnxMessage messageComfort = new KnxMessage(m_ComfortModeAddress, 0x00, true, m_DelayAfterSend);
+                    KnxMessage messageEconomy = new KnxMessage(m_EconomyModeAddress, 0x00, true, m_DelayAfterSend);
+                    KnxMessage messageStandBy = new KnxMessage(m_StandByModeAddress, 0x00, true, m_DelayAfterSend);
 
                     switch (value)
                     {
                         case HVACMode.BuildingProtection:
-                            messageBuildingProtection = new KnxMessage(m_BuildingProtectionModeAddress, (byte)0x01, true, m_DelayAfterSend);
+                            messageBuildingProtection = new KnxMessage(m_BuildingProtectionModeAddress, 0x01, true, m_DelayAfterSend);
                             break;
                         case HVACMode.Comfort:
-                            messageComfort = new KnxMessage(m_ComfortModeAddress, (byte)0x01, true, m_DelayAfterSend);
+                            messageComfort = new KnxMessage(m_ComfortModeAddress, 0x01, true, m_DelayAfterSend);
                             break;
                         case HVACMode.Economy:
-                            messageEconomy = new KnxMessage(m_EconomyModeAddress, (byte)0x01, true, m_DelayAfterSend);
+                            messageEconomy = new KnxMessage(m_EconomyModeAddress, 0x01, true, m_DelayAfterSend);
                             break;
                         case HVACMode.Standby:
-                            messageStandBy = new KnxMessage(m_StandByModeAddress, (byte)0x01, true, m_DelayAfterSend);
+                            messageStandBy = new KnxMessage(m_StandByModeAddress, 0x01, true, m_DelayAfterSend);
                             break;
                     }
 

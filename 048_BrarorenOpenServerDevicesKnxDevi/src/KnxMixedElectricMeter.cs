@@ -313,7 +313,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         if (knxMessage.MessageObjects != null)
                         {
                             // Only the first byte is used as the tariff number.
-                            Tariff = (byte)knxMessage.MessageObjects[0];
+                            Tariff = knxMessage.MessageObjects[0];
                             FirePropertyChangedEvent("TariffStatus", m_Tariff, knxMessage.MessageType);
                         }
                     }

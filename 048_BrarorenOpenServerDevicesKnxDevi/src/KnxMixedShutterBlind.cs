@@ -584,7 +584,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             {
                 // On the up/down object 0 means up (open) and 1 means down (close), so Open and
                 // Close must keep these two bytes.
-                KnxMessage knxMessage = new KnxMessage(m_UpDownAddress, ((Byte)(0x00)), true, m_DelayAfterSend);
+                KnxMessage knxMessage = new KnxMessage(m_UpDownAddress, 0x00, true, m_DelayAfterSend);
                 FireKnxMessage(knxMessage);
                 if (logger.IsDebugEnabled)
                 {
@@ -600,7 +600,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         {
             if ((m_UpDownAddress != null) && (m_UpDownAddress != ""))
             {
-                KnxMessage knxMessage = new KnxMessage(m_UpDownAddress, ((Byte)(0x01)), true, m_DelayAfterSend);
+                KnxMessage knxMessage = new KnxMessage(m_UpDownAddress, 0x01, true, m_DelayAfterSend);
                 FireKnxMessage(knxMessage);
                 if (logger.IsDebugEnabled)
                 {
@@ -618,7 +618,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             {
                 // Stop and the step orders share the stop/step address; a stop is sent as 1, the
                 // same byte as StepDown, so on the bus the two cannot be told apart.
-                KnxMessage knxMessage = new KnxMessage(m_StopAddress, ((Byte)(0x01)), true, m_DelayAfterSend);
+                KnxMessage knxMessage = new KnxMessage(m_StopAddress, 0x01, true, m_DelayAfterSend);
                 FireKnxMessage(knxMessage);
                 if (logger.IsDebugEnabled)
                 {
@@ -635,7 +635,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             if ((m_StopAddress != null) && (m_StopAddress != ""))
             {
                 // A step up is 0 on the stop/step address; StepDown sends 1.
-                KnxMessage knxMessage = new KnxMessage(m_StopAddress, ((Byte)(0x00)), true, m_DelayAfterSend);
+                KnxMessage knxMessage = new KnxMessage(m_StopAddress, 0x00, true, m_DelayAfterSend);
                 FireKnxMessage(knxMessage);
             }
         }
@@ -647,7 +647,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         {
             if ((m_StopAddress != null) && (m_StopAddress != ""))
             {
-                KnxMessage knxMessage = new KnxMessage(m_StopAddress, ((Byte)(0x01)), true, m_DelayAfterSend);
+                KnxMessage knxMessage = new KnxMessage(m_StopAddress, 0x01, true, m_DelayAfterSend);
                 FireKnxMessage(knxMessage);
             }
         }

@@ -224,7 +224,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                                 // Because it lands in the same slot as an "all phases" 6-byte
                                 // frame, the two formats overwrite each other rather than adding
                                 // up.
-                                m_EnergyValues[0] = (double)(Math.Abs(KnxConverters.ConvertByteValueToSignedInteger(knxMessage.MessageObjects, 4)));
+                                m_EnergyValues[0] = Math.Abs(KnxConverters.ConvertByteValueToSignedInteger(knxMessage.MessageObjects, 4));
                             }
 
                             FirePropertyChangedEvent("Energy", this.Energy, knxMessage.MessageType);
@@ -289,7 +289,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             if (messageType == FieldBusMessageType.Command && value != 0d)
             {
                 bool isnew = false;
-                double previeousValue = (double)0;
+                double previeousValue = 0;
 
                 // Negative readings are stored as their magnitude; for example -1500 is stored as
                 // 1500.

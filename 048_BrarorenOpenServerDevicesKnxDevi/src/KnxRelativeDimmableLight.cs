@@ -475,7 +475,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             {
                 // A value of 0 carries no direction bit and a step of 0, which tells the dimmer to
                 // stop the current dimming.
-                KnxMessage knxmessage = new KnxMessage(m_DimmingControlAddress, (byte)0, true, this.m_DelayAfterSend);
+                KnxMessage knxmessage = new KnxMessage(m_DimmingControlAddress, 0, true, this.m_DelayAfterSend);
                 FireKnxMessage(knxmessage);
 
                 // log a debug message

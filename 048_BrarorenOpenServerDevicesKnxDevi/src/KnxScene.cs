@@ -195,7 +195,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             byte datasend = System.Convert.ToByte(this.m_SceneID - 1);
             // Bit 7 set turns the scene number into a store order; for example SceneID 5 is sent
             // as 4 | 128 = 132.
-            datasend |= (byte)128;
+            datasend |= 128;
 
             if (!string.IsNullOrEmpty(this.m_SceneAddress))
             {

@@ -239,7 +239,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             if (m_UpDownAddress != null && String.Empty != m_UpDownAddress)
             {
                 // On the up/down object, 0 means up (open) and 1 means down (close).
-                var knxMessage = new KnxMessage(m_UpDownAddress, (byte) 0, true,m_DelayAfterSend);
+                var knxMessage = new KnxMessage(m_UpDownAddress, 0, true,m_DelayAfterSend);
                 FireKnxMessage(knxMessage);
                 if (logger.IsDebugEnabled)
                     logger.Debug(DateTime.Now + " BasicShutter " + FriendlyName + " URN :  " + Urn + " Open Order");
@@ -250,7 +250,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         {
             if (m_UpDownAddress != null && String.Empty != m_UpDownAddress)
             {
-                var knxMessage = new KnxMessage(m_UpDownAddress, (byte) 1, true,m_DelayAfterSend);
+                var knxMessage = new KnxMessage(m_UpDownAddress, 1, true,m_DelayAfterSend);
                 FireKnxMessage(knxMessage);
                 if (logger.IsDebugEnabled)
                     logger.Debug(DateTime.Now + " BasicShutter " + FriendlyName + " URN :  " + Urn + " Close Order");
@@ -262,7 +262,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             if (m_StopAddress != null && String.Empty != m_StopAddress)
             {
                 // Stop sends 1 on the stop address.
-                var knxMessage = new KnxMessage(m_StopAddress, (byte) 1, true, m_DelayAfterSend);
+                var knxMessage = new KnxMessage(m_StopAddress, 1, true, m_DelayAfterSend);
                 FireKnxMessage(knxMessage);
                 if (logger.IsDebugEnabled)
                     logger.Debug(DateTime.Now + " BasicShutter " + FriendlyName + " URN :  " + Urn + " Stop Order");

@@ -214,7 +214,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             if (m_UpDownAddress != null && String.Empty != m_UpDownAddress)
             {
                 // On the up/down object, 0 is up (open) and 1 is down (close).
-                var knxMessage = new KnxMessage(m_UpDownAddress, (byte)0, true,m_DelayAfterSend);
+                var knxMessage = new KnxMessage(m_UpDownAddress, 0, true,m_DelayAfterSend);
                 FireKnxMessage(knxMessage);
                 if (logger.IsDebugEnabled)
                     logger.Debug(DateTime.Now + " BasicShutter " + FriendlyName + " URN :  " + Urn + " Open Order");
@@ -225,7 +225,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         {
             if (m_UpDownAddress != null && String.Empty != m_UpDownAddress)
             {
-                var knxMessage = new KnxMessage(m_UpDownAddress, (byte)1, true,m_DelayAfterSend);
+                var knxMessage = new KnxMessage(m_UpDownAddress, 1, true,m_DelayAfterSend);
                 FireKnxMessage(knxMessage);
                 if (logger.IsDebugEnabled)
                     logger.Debug(DateTime.Now + " BasicShutter " + FriendlyName + " URN :  " + Urn + " Close Order");
@@ -237,7 +237,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             if (m_StopAddress != null && String.Empty != m_StopAddress)
             {
                 // Stop and StepDown send the same frame, the value 1 on the stop address.
-                var knxMessage = new KnxMessage(m_StopAddress, (byte)1, true,m_DelayAfterSend);
+                var knxMessage = new KnxMessage(m_StopAddress, 1, true,m_DelayAfterSend);
                 FireKnxMessage(knxMessage);
                 if (logger.IsDebugEnabled)
                     logger.Debug(DateTime.Now + " BasicShutter " + FriendlyName + " URN :  " + Urn + " Stop Order");
@@ -250,7 +250,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             // set, the step does nothing.
             if (m_StopAddress != null && String.Empty != m_StopAddress)
             {
-                var knxMessage = new KnxMessage(m_StopAddress, (byte)0, true, m_DelayAfterSend);
+                var knxMessage = new KnxMessage(m_StopAddress, 0, true, m_DelayAfterSend);
                 FireKnxMessage(knxMessage);                
             }
         }
@@ -259,7 +259,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         {
             if (m_StopAddress != null && String.Empty != m_StopAddress)
             {
-                var knxMessage = new KnxMessage(m_StopAddress, (byte)1, true, m_DelayAfterSend);
+                var knxMessage = new KnxMessage(m_StopAddress, 1, true, m_DelayAfterSend);
                 FireKnxMessage(knxMessage);
             }
         }

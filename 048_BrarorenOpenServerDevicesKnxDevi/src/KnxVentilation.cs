@@ -611,12 +611,12 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                             case VentilationStateMode.Percentage:
                                 // The percentage is mapped to a fan level, and the cast to int
                                 // truncates any fractional level.
-                                CurrentVentilationSpeed = (int)ConvertPercentageToFanLevel(KnxConverters.EIS6ToPercent(knxMessage.MessageObjects[0]));
+                                CurrentVentilationSpeed = ConvertPercentageToFanLevel(KnxConverters.EIS6ToPercent(knxMessage.MessageObjects[0]));
                                 break;
                             case VentilationStateMode.Value:
                                 // The first byte is taken directly as the level number, without
                                 // checking it against MaximumSpeed.
-                                CurrentVentilationSpeed = (int)knxMessage.MessageObjects[0];
+                                CurrentVentilationSpeed = knxMessage.MessageObjects[0];
                                 break;
                             case VentilationStateMode.OnOff:
                                 //Handled bellow
