@@ -24,19 +24,19 @@ namespace Braroren.Framework.Types
             {
                 // Adding 360 before the modulo keeps a negative result in range, e.g.
                 // R=255,G=0,B=128 gives -30.1+360 = 329.9.
-                hue = (((((((double) G) / 255.0) - (((double) B) / 255.0)) / ((((double) num) / 255.0) - (((double) num2) / 255.0))) * 60.0) + 360.0) % 360.0;
+                hue = (((((G / 255.0) - (B / 255.0)) / ((num / 255.0) - (num2 / 255.0))) * 60.0) + 360.0) % 360.0;
             }
             else if (num == G)
             {
-                hue = ((((((double) B) / 255.0) - (((double) R) / 255.0)) / ((((double) num) / 255.0) - (((double) num2) / 255.0))) * 60.0) + 120.0;
+                hue = ((((B / 255.0) - (R / 255.0)) / ((num / 255.0) - (num2 / 255.0))) * 60.0) + 120.0;
             }
             else if (num == B)
             {
-                hue = ((((((double) R) / 255.0) - (((double) G) / 255.0)) / ((((double) num) / 255.0) - (((double) num2) / 255.0))) * 60.0) + 240.0;
+                hue = ((((R / 255.0) - (G / 255.0)) / ((num / 255.0) - (num2 / 255.0))) * 60.0) + 240.0;
             }
             // Black has max 0, so saturation is forced to 0 to avoid dividing by zero.
-            saturation = (num == 0) ? 0.0 : (1.0 - ((1.0 * num2) / ((double) num)));
-            value = ((double) num) / 255.0;
+            saturation = (num == 0) ? 0.0 : (1.0 - ((1.0 * num2) / num));
+            value = num / 255.0;
         }
 
         public static Color ColorFromHSV(double hue, double saturation, double value)
