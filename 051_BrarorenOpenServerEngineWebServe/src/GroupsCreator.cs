@@ -72,7 +72,7 @@ namespace Braroren.Open.Server.Engine.WebServerEngine.MapX
                         // The root is rewritten only when the stored root still matches the
                         // previous configuration, which leaves a root edited on the server side
                         // untouched.
-                        if (GroupsCreator.AreEquivalent(oldGroup, ((IDALGroup)DALAccessor.Instance.DataLayer).GetGroupByID(GroupsCreator.ROOT_GROUP_ID)))
+                        if (GroupsCreator.AreEquivalent(oldGroup, DALAccessor.Instance.DataLayer.GetGroupByID(GroupsCreator.ROOT_GROUP_ID)))
                         {
                             GroupsCreator.UpdateRootNode(configuration, mappingFile);
                             continue;
@@ -94,7 +94,7 @@ namespace Braroren.Open.Server.Engine.WebServerEngine.MapX
                         int domoveaId;
                         if (mappingFile.GroupsMapping.TryGetValue(oldgroup.Id, out domoveaId))
                         {
-                            GroupBO domoveaGroup = ((IDALGroup)DALAccessor.Instance.DataLayer).GetGroupByID(domoveaId);
+                            GroupBO domoveaGroup = DALAccessor.Instance.DataLayer.GetGroupByID(domoveaId);
                             if (AreEquivalent(oldgroup, domoveaGroup))
                             {
                                 UpdateGroup(group, domoveaGroup, mappingFile);
@@ -180,7 +180,7 @@ namespace Braroren.Open.Server.Engine.WebServerEngine.MapX
             }
             domoveaGroup.ParentID = domoveaParentId;
 
-            ((IDALGroup)DALAccessor.Instance.DataLayer).SetGroup(domoveaGroup);
+            DALAccessor.Instance.DataLayer.SetGroup(domoveaGroup);
         }
 
         private static void UpdateRootNode(MapXConfigurationFile configuration, MappingFile mappingFile)
@@ -190,7 +190,7 @@ namespace Braroren.Open.Server.Engine.WebServerEngine.MapX
                 GroupDO root = configuration.Groups.Find(grp => grp.Id == GroupsCreator.ROOT_GROUP_ID);
                 if (root != null)
                 {
-                    ((IDALGroup)DALAccessor.Instance.DataLayer).SetGroup(new GroupBO(ROOT_GROUP_ID, root.Name, 0, GROUP_ICON, string.Empty, root.Description));
+                    DALAccessor.Instance.DataLayer.SetGroup(new GroupBO(ROOT_GROUP_ID, root.Name, 0, GROUP_ICON, string.Empty, root.Description));
 
                     // Both branches map root id 1 to itself, because the lookup only finds the
                     // group whose Id equals ROOT_GROUP_ID.
@@ -232,8 +232,8 @@ namespace Braroren.Open.Server.Engine.WebServerEngine.MapX
                     if (mappingFile.GroupsMapping.ContainsKey(group.Id))
                     {
                         // Group found in mapping file check if it exists in the DB
-                        GroupBO domoveaGroup = ((IDALGroup)DALAccessor.Instance.DataLayer).GetGroupByID(mappingFile.GroupsMapping[group.Id]);
-                        if (LOGGER.IsDebugEnabled) LOGGER.DebugFormat("Group domovea in DB id={0}", domoveaGroup != null ? (object)domoveaGroup.ID : null);
+                        GroupBO domoveaGroup = DALAccessor.Instance.DataLayer.GetGroupByID(mappingFile.GroupsMapping[group.Id]);
+                        if (LOGGER.IsDebugEnabled) LOGGER.DebugFormat("Group domovea in DB id={0}", domoveaGroup != null ? domoveaGroup.ID : null);
                         if (domoveaGroup != null)
                         {
                             if (LOGGER.IsDebugEnabled) LOGGER.Debug("Group found in DB: Update it.");
@@ -242,7 +242,7 @@ namespace Braroren.Open.Server.Engine.WebServerEngine.MapX
                             // replaced by root id 1 below. An empty incoming description keeps the
                             // stored one.
                             mappingFile.GroupsMapping.TryGetValue(group.ParentId, out parentDomoveaId);
-                            ((IDALGroup)DALAccessor.Instance.DataLayer).SetGroup(new GroupBO(mappingFile.GroupsMapping[group.Id], group.Name, parentDomoveaId == 0 ? 1 : parentDomoveaId, domoveaGroup.Icon, domoveaGroup.Background, string.IsNullOrEmpty(group.Description) ? domoveaGroup.Description : group.Description));
+                            DALAccessor.Instance.DataLayer.SetGroup(new GroupBO(mappingFile.GroupsMapping[group.Id], group.Name, parentDomoveaId == 0 ? 1 : parentDomoveaId, domoveaGroup.Icon, domoveaGroup.Background, string.IsNullOrEmpty(group.Description) ? domoveaGroup.Description : group.Description));
                         }
                         else
                         {
@@ -275,7 +275,7 @@ namespace Braroren.Open.Server.Engine.WebServerEngine.MapX
         {
             int domoveaParentId;
             mappingFile.GroupsMapping.TryGetValue(group.ParentId, out domoveaParentId);
-            GroupBO domoveaGroup = ((IDALGroup)DALAccessor.Instance.DataLayer).AddGroup(group.Name, domoveaParentId == 0 ? 1 : domoveaParentId, GroupsCreator.GROUP_ICON, string.Empty, group.Description);
+            GroupBO domoveaGroup = DALAccessor.Instance.DataLayer.AddGroup(group.Name, domoveaParentId == 0 ? 1 : domoveaParentId, GroupsCreator.GROUP_ICON, string.Empty, group.Description);
             if (LOGGER.IsDebugEnabled) LOGGER.DebugFormat("New group created Map-X id: {0}, domovea id: {1}, parent id: {2}", group.Id, domoveaGroup.ID, domoveaParentId);
             // Add throws if this Map-X id is already mapped.
             mappingFile.GroupsMapping.Add(group.Id, domoveaGroup.ID);
@@ -301,7 +301,7 @@ namespace Braroren.Open.Server.Engine.WebServerEngine.MapX
                 groupsMapxId.RemoveAll(id => id == GroupsCreator.ROOT_GROUP_ID); // Never erase root node
                 if (groupsMapxId.Count > 0)
                 {
-                    ((IDALGroup)DALAccessor.Instance.DataLayer).RemoveGroups(groupsMapxId.ConvertAll(id => mappingFile.GroupsMapping[id]));
+                    DALAccessor.Instance.DataLayer.RemoveGroups(groupsMapxId.ConvertAll(id => mappingFile.GroupsMapping[id]));
 
                     // remove groups in Mapping file
                     groupsMapxId.ForEach(id => 
@@ -333,19 +333,19 @@ namespace Braroren.Open.Server.Engine.WebServerEngine.MapX
                     int domoveaId;
                     if (mappingfile.GroupsMapping.TryGetValue(group.Id, out domoveaId))
                     {
-                        GroupBO domoveaGroup = ((IDALGroup)DALAccessor.Instance.DataLayer).GetGroupByID(domoveaId);
+                        GroupBO domoveaGroup = DALAccessor.Instance.DataLayer.GetGroupByID(domoveaId);
                         if (domoveaGroup == null)
                         {
                             mappingfile.GroupsMapping.Remove(group.Id);
                             continue;
                         }
-                        ((IDALGroup)DALAccessor.Instance.DataLayer).GetGroupsByParentID(domoveaGroup.ID).ForEach(g =>
+                        DALAccessor.Instance.DataLayer.GetGroupsByParentID(domoveaGroup.ID).ForEach(g =>
                         {
                             g.ParentID = domoveaGroup.ParentID;
-                            ((IDALGroup)DALAccessor.Instance.DataLayer).SetGroup(g);
+                            DALAccessor.Instance.DataLayer.SetGroup(g);
                         }
                         );
-                        ((IDALDevice)DALAccessor.Instance.DataLayer).GetDevices().Where(d => d.ListParentID.Contains(domoveaGroup.ID)).ToList().ForEach(
+                        DALAccessor.Instance.DataLayer.GetDevices().Where(d => d.ListParentID.Contains(domoveaGroup.ID)).ToList().ForEach(
                             d =>
                             {
                                 // Devices listed under the removed group now reference its parent
@@ -354,7 +354,7 @@ namespace Braroren.Open.Server.Engine.WebServerEngine.MapX
                                 d.ListParentID.Add(domoveaGroup.ParentID);
                             }
                         );
-                        ((IDALGroup)DALAccessor.Instance.DataLayer).RemoveGroup(domoveaId);
+                        DALAccessor.Instance.DataLayer.RemoveGroup(domoveaId);
                         mappingfile.GroupsMapping.Remove(group.Id);
                     }
                 }
