@@ -102,7 +102,7 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
                             {
                                 m_ElectricalDevices.Add(electricity);
                                 //we look into settings which subscription is used for this device (reuse in most cases an active subscription AND energy or AND volume)
-                                DevicePropertyBO measuringProperty = ((IDALMeasuring)DALAccessor.Instance.DataLayer).GetDevicePropertiesByDeviceUrn(basicDevice.Urn,false).FirstOrDefault();
+                                DevicePropertyBO measuringProperty = DALAccessor.Instance.DataLayer.GetDevicePropertiesByDeviceUrn(basicDevice.Urn,false).FirstOrDefault();
                                 // A setting stored for this device's URN takes priority. Only the
                                 // first property returned is used, even when the device has
                                 // several.
@@ -122,12 +122,12 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
                                 if (electricity.SubscriptionId < 1)
                                 {
                                     measuringProperty.SubscriptionId = GetDefaultSubscription(electricity).ID;
-                                    ((IDALMeasuring)DALAccessor.Instance.DataLayer).SetDevicePropertySubscription(measuringProperty);
+                                DALAccessor.Instance.DataLayer.SetDevicePropertySubscription(measuringProperty);
                                     electricity.SubscriptionId = measuringProperty.SubscriptionId;
                                 }
-                                SubscriptionBOV2 subscriptionBOV2 = (SubscriptionBOV2)((IDALMeasuring)DALAccessor.Instance.DataLayer).GetSubscription(electricity.SubscriptionId,false);
+                                SubscriptionBOV2 subscriptionBOV2 = DALAccessor.Instance.DataLayer.GetSubscription(electricity.SubscriptionId, false);
                                 TrySetDeviceSubscription(electricity, subscriptionBOV2);
-                                List<TariffBO> tariffsBasBO = ((IDALMeasuring)DALAccessor.Instance.DataLayer).GetTariffsBySubscriptionId(subscriptionBOV2.ID,false);
+                                List<TariffBO> tariffsBasBO = DALAccessor.Instance.DataLayer.GetTariffsBySubscriptionId(subscriptionBOV2.ID,false);
                                 electricity.TariffsBO = tariffsBasBO;
                                 //we subscribe the current tariff
                                 TariffBO currentTariff = tariffsBasBO.Find(t => t.ID == subscriptionBOV2.CurrentTariffId) ?? tariffsBasBO[0];
@@ -140,7 +140,7 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
                                 if (measuringProperty != null)
                                 {
                                     //let usage be total or daily
-                                    UsageBO propertyUsage = ((IDALMeasuring)DALAccessor.Instance.DataLayer).GetUsageTotalByMeasureDataType(measuringProperty.PropertyDataType);
+                                    UsageBO propertyUsage = DALAccessor.Instance.DataLayer.GetUsageTotalByMeasureDataType(measuringProperty.PropertyDataType);
                                     if (basicDevice is IElectricalEnergyIndicationService)
                                     {
                                         if (propertyUsage != null)
@@ -448,7 +448,7 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
         private static SubscriptionBOV2 GetDefaultSubscription(IElectricalDevice electricalDevice)
         {
 
-            var desiredSubscription = ((IDALMeasuring)DALAccessor.Instance.DataLayer).GetDefaultSubscriptions().FirstOrDefault(s => s.SubscriptionDataType == electricalDevice.ElectricalType);
+            var desiredSubscription = DALAccessor.Instance.DataLayer.GetDefaultSubscriptions().FirstOrDefault(s => s.SubscriptionDataType == electricalDevice.ElectricalType);
             return desiredSubscription;
         }
 

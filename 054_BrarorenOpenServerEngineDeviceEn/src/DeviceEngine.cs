@@ -475,7 +475,7 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
                     // The tariff is read from the data layer using the subscription's current
                     // tariff id. For example, id 3 loads tariff 3 and passes it on for
                     // subscription source.ID.
-                    tariff = ((IDALMeasuring)DALAccessor.Instance.DataLayer).GetTariff(source.CurrentTariffId, false);
+                    tariff = DALAccessor.Instance.DataLayer.GetTariff(source.CurrentTariffId, false);
 
                 }
                 else

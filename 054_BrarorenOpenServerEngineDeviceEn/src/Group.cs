@@ -620,7 +620,7 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
                 // One included member that is on is enough to make the group on; an empty or fully
                 // excluded list gives off. Nested groups answer GetStatus with their own combined
                 // state.
-                if (m_SwitchPowerDevices.Any(sPs => !IsDeviceExcludedFromGroupedAction(sPs as IBasicDevice) && sPs.GetStatus()))
+                if (m_SwitchPowerDevices.Any(sPs => !IsDeviceExcludedFromGroupedAction(sPs) && sPs.GetStatus()))
                 {
                     PowerState = true;
                     return;
@@ -656,7 +656,7 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
                 // Any included member that is closed or closing makes the whole group Closing.
                 // Members whose ShutterStateMode is None are left out of this test. A nested group
                 // always reports mode Normal, so its state is always considered.
-                if (m_TwoWayMotionDevices.Any(tWms => !IsDeviceExcludedFromGroupedAction(tWms as IBasicDevice)
+                if (m_TwoWayMotionDevices.Any(tWms => !IsDeviceExcludedFromGroupedAction(tWms)
                     && tWms.GetShutterStateMode() != ShutterStateMode.None
                     && (tWms.GetStatus() == ShutterState.Closed || tWms.GetStatus() == ShutterState.Closing)))
                 {
@@ -667,7 +667,7 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
                 // A member with position feedback that is neither 100 (fully open) nor -1 also
                 // marks the group as Closing. Example: positions 100, 100 and 40 give Closing. A
                 // nested group reports GetPositionEnabled false, so it is never tested here.
-                if (m_TwoWayMotionDevices.Any(tWms => !IsDeviceExcludedFromGroupedAction(tWms as IBasicDevice)
+                if (m_TwoWayMotionDevices.Any(tWms => !IsDeviceExcludedFromGroupedAction(tWms)
                     && tWms.GetPositionEnabled()
                     && tWms.GetPositionStatus() != 100
                     && tWms.GetPositionStatus() != -1))
@@ -730,7 +730,7 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
                 IsElectricUsageTotal = false;
                 foreach (var device in m_ElectricalEnergyDevices)
                 {
-                    if (IsDeviceExcludedFromGroupedAction(device as IBasicDevice))
+                    if (IsDeviceExcludedFromGroupedAction(device))
                     {
                         continue;
                     }
@@ -853,7 +853,7 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
                 IsWaterUsageTotal = false;
                 foreach (var device in m_WaterMeterDevices)
                 {
-                    if (IsDeviceExcludedFromGroupedAction(device as IBasicDevice))
+                    if (IsDeviceExcludedFromGroupedAction(device))
                     {
                         continue;
                     }
@@ -958,7 +958,7 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
                 IsGasUsageTotal = false;
                 foreach (var device in m_GasMeterDevices)
                 {
-                    if (IsDeviceExcludedFromGroupedAction(device as IBasicDevice))
+                    if (IsDeviceExcludedFromGroupedAction(device))
                     {
                         continue;
                     }
@@ -1410,7 +1410,7 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
             {
                 m_SwitchPowerDevices.ForEach(sWp =>
                 {
-                    if (!IsDeviceExcludedFromGroupedAction(sWp as IBasicDevice))
+                    if (!IsDeviceExcludedFromGroupedAction(sWp))
                         sWp.SetTarget(target);
                 });
             }
@@ -1426,7 +1426,7 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
                     // All members receive the inverse of the combined state rather than each
                     // having its own state flipped. Example: with one of three lights on, the
                     // group is on, so all three are switched off.
-                    if (!IsDeviceExcludedFromGroupedAction(sWp as IBasicDevice))
+                    if (!IsDeviceExcludedFromGroupedAction(sWp))
                         sWp.SetTarget(!m_Powerstate);
                 });
             }
@@ -1508,7 +1508,7 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
                 // its own members.
                 m_TwoWayMotionDevices.ForEach(tWMD =>
                 {
-                    if (!IsDeviceExcludedFromGroupedAction(tWMD as IBasicDevice))
+                    if (!IsDeviceExcludedFromGroupedAction(tWMD))
                         tWMD.Close();
                 });
             }
@@ -1521,7 +1521,7 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
             {
                 m_TwoWayMotionDevices.ForEach(tWMD =>
                 {
-                    if (!IsDeviceExcludedFromGroupedAction(tWMD as IBasicDevice))
+                    if (!IsDeviceExcludedFromGroupedAction(tWMD))
                         tWMD.Open();
                 });
             }
@@ -1534,7 +1534,7 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
             {
                 m_TwoWayMotionDevices.ForEach(tWMD =>
                 {
-                    if (!IsDeviceExcludedFromGroupedAction(tWMD as IBasicDevice))
+                    if (!IsDeviceExcludedFromGroupedAction(tWMD))
                         tWMD.Stop();
                 });
             }

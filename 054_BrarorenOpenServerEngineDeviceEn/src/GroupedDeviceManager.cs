@@ -56,7 +56,7 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
 
         public GroupedDeviceManager()
         {
-            ((IDALGroup)DALAccessor.Instance.DataLayer).GroupChanged += OnGroupChanged;
+            DALAccessor.Instance.DataLayer.GroupChanged += OnGroupChanged;
         }
 
         internal event Action<Group> GroupCreated;
@@ -315,7 +315,7 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
                 DeviceBO deviceBo = (DeviceBO)device;
                 // The device is reloaded from the data layer by Urn so that ListParentID reflects
                 // the stored parents rather than the object that was passed in.
-                deviceBo = ((IDALDevice)DALAccessor.Instance.DataLayer).GetDeviceByUrn(deviceBo.Urn);
+                deviceBo = DALAccessor.Instance.DataLayer.GetDeviceByUrn(deviceBo.Urn);
                 // If any parent groups match with device
                 List<Group> parentGroups = m_DeviceGroups.FindAll((Group grp) => grp.IsDeviceInGroup(basicDevice));
                 if (parentGroups != null)
