@@ -61,7 +61,7 @@ namespace Braroren.Domovea.Modules.MenuBar.ViewModels
 			}
 			// Each item gets an equal share, e.g. 600 units of width over 4 items gives 150 per
 			// item.
-			double maxItemWidth = m_AvailableWidth / (double)Items.Count;
+			double maxItemWidth = m_AvailableWidth / Items.Count;
 			Items.ToList().ForEach((BreadcrumNavigationItemViewModel i) => i.MaxItemWidth = maxItemWidth);
 		}
 
