@@ -157,8 +157,8 @@ namespace Braroren.Open.Common.CommunicationLayer.UPnPDiscoveryHost
         // Handlers are attached only after the device has started, so a network change can never
         // refresh a device that is not running yet.
         if (NETWORK_CHANGE_DETECTOR == null) NETWORK_CHANGE_DETECTOR = new NetworkSensor(10000, false, true, false, MAC_FILTER);
-        NETWORK_CHANGE_DETECTOR.OnNetworkAdded += (Braroren.Framework.System.NetworkAddedCallback)OnNetworkAdded;
-        NETWORK_CHANGE_DETECTOR.OnNetworkRemoved += (Braroren.Framework.System.NetworkRemovedCallback)OnNetworkRemoved;
+        NETWORK_CHANGE_DETECTOR.OnNetworkAdded += OnNetworkAdded;
+        NETWORK_CHANGE_DETECTOR.OnNetworkRemoved += OnNetworkRemoved;
       }
     }
 
@@ -201,8 +201,8 @@ namespace Braroren.Open.Common.CommunicationLayer.UPnPDiscoveryHost
       {
         // thow error on calling stop on not started upnp cp
         if (!IS_STARTED) throw new InvalidOperationException("DiscoveryHost has not been started.");
-        NETWORK_CHANGE_DETECTOR.OnNetworkAdded -= (Braroren.Framework.System.NetworkAddedCallback)OnNetworkAdded;
-        NETWORK_CHANGE_DETECTOR.OnNetworkRemoved -= (Braroren.Framework.System.NetworkRemovedCallback)OnNetworkRemoved;
+        NETWORK_CHANGE_DETECTOR.OnNetworkAdded -= OnNetworkAdded;
+        NETWORK_CHANGE_DETECTOR.OnNetworkRemoved -= OnNetworkRemoved;
 
         // The sensor is disposed once stopped; a later Start creates a new one.
         NETWORK_CHANGE_DETECTOR.Dispose();
