@@ -408,7 +408,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                                 {
                                     // Null ids are sent as SQL NULL, which an IN list never
                                     // matches.
-                                    sqlCeCommand.Parameters[i].Value = subList[i] == null ? DBNull.Value : (object)subList[i];
+                                    sqlCeCommand.Parameters[i].Value = subList[i] == null ? DBNull.Value : subList[i];
                                 }
 
                                 totalCount += sqlCeCommand.ExecuteNonQuery();

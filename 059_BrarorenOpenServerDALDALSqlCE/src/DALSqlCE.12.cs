@@ -128,7 +128,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                 {
                     command.Parameters.Add("@LastName", SqlDbType.NVarChar);
                     command.Prepare();
-                    command.Parameters["@LastName"].Value = contactInfoName == null ? (object)DBNull.Value : contactInfoName;
+                    command.Parameters["@LastName"].Value = contactInfoName == null ? DBNull.Value : contactInfoName;
 
                     try
                     {

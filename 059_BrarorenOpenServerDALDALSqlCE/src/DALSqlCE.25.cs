@@ -535,7 +535,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                         // it into DBNull.
                         if (usageid != 0)
                         {
-                            cmd.Parameters["@usageid"].Value = (int)usageid;
+                            cmd.Parameters["@usageid"].Value = usageid;
                         }
 
                         // Remplace les parametres dont la valeur null par System.DBNull.Value; seuls ces derniers sont acceptés par la BD

@@ -499,7 +499,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                                                          GetColumnValue(reader, "name", string.Empty),
                                                          GetColumnValue(reader, "cost", 0.0),
                                                          GetColumnValue(reader, "subscriptionid", 0),
-                                                         (int)GetColumnValue<byte>(reader, "devicetariffid", 0),
+                                                         GetColumnValue<byte>(reader, "devicetariffid", 0),
                                                          GetColumnValue(reader, "size", 0),
                                                          getTariffHistory ? GetColumnValue<byte[]>(reader, "history", null) : null,
                                                          GetColumnValue(reader, "used", true)));

@@ -571,7 +571,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     command.Parameters.Add("@NotifierType", SqlDbType.NVarChar);
                     command.Prepare();
                     // The null branch cannot be taken, because null is rejected above.
-                    command.Parameters["@NotifierType"].Value = (notifierType != null) ? notifierType : (object)DBNull.Value;
+                    command.Parameters["@NotifierType"].Value = (notifierType != null) ? notifierType : DBNull.Value;
                     try
                     {
                         using (var reader = command.ExecuteReader())

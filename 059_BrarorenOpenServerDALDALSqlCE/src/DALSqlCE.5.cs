@@ -472,7 +472,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                         local_oSqlCeCommand.Prepare();
                         // The value is set after Prepare so the prepared statement is reused with
                         // the actual comment.
-                        local_oSqlCeCommand.Parameters["@archivecomment"].Value = (comment == null) ? DBNull.Value : comment as object;
+                        local_oSqlCeCommand.Parameters["@archivecomment"].Value = (comment == null) ? DBNull.Value : comment;
                         local_oSqlCeCommand.ExecuteNonQuery();
                     }
                 }

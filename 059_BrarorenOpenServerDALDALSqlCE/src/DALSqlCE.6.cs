@@ -209,7 +209,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     command.Prepare();
                     // A null name is sent as DBNull, and Name = NULL matches no row, so null gives
                     // a null controller.
-                    command.Parameters["@Name"].Value = ((name == null) ? (object)DBNull.Value : name);
+                    command.Parameters["@Name"].Value = ((name == null) ? DBNull.Value : name);
 
                     try
                     {

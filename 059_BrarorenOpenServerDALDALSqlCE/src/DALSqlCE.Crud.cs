@@ -356,7 +356,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                         cmd.Parameters["@constant"].Value = constant;
                         // A sequenceId of -1 means the folder has no owning sequence and is stored
                         // as NULL. The returned object keeps -1.
-                        cmd.Parameters["@sequenceid"].Value = (sequenceId == -1) ? DBNull.Value : (object)sequenceId;
+                        cmd.Parameters["@sequenceid"].Value = (sequenceId == -1) ? DBNull.Value : sequenceId;
 
                         foreach (SqlCeParameter cp in cmd.Parameters)
                             if (cp.Value == null)
@@ -450,7 +450,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
 
                         cmd.Parameters["@name"].Value = sequenceDataFolder.Name;
                         cmd.Parameters["@constant"].Value = sequenceDataFolder.Constant;
-                        cmd.Parameters["@sequenceid"].Value = (sequenceDataFolder.SequenceOwner == -1) ? DBNull.Value : (object)sequenceDataFolder.SequenceOwner;
+                        cmd.Parameters["@sequenceid"].Value = (sequenceDataFolder.SequenceOwner == -1) ? DBNull.Value : sequenceDataFolder.SequenceOwner;
                         cmd.Parameters["@datafolderid"].Value = sequenceDataFolder.Id;
 
                         foreach (SqlCeParameter cp in cmd.Parameters)

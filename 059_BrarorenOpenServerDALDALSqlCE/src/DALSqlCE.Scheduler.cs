@@ -62,7 +62,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                 if (removedItem > 0 && ih != null)
                 {
                     scheduledTriggersId.ForEach(scheduledId => ih(ChangeActionEvent.Remove,
-                        new ScheduledTriggerBO(scheduledId, DateTime.MinValue.Ticks, DateTime.MinValue.Ticks, 0, default(RecursivityMode), 0, default(RankDay), 0L, 0, true, default(DateTimeComponent), (string)null, 0, 0, 0, null)));
+                        new ScheduledTriggerBO(scheduledId, DateTime.MinValue.Ticks, DateTime.MinValue.Ticks, 0, default(RecursivityMode), 0, default(RankDay), 0L, 0, true, default(DateTimeComponent), null, 0, 0, 0, null)));
                 }
             }
             return removedItem;

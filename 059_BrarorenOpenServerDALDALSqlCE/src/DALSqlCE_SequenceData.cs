@@ -304,13 +304,13 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
 						oCmd.Parameters.Add("@datasubtype", System.Data.SqlDbType.Int);
 						oCmd.Prepare();
 						// -1 is stored as NULL so that the read methods turn it back into -1.
-						oCmd.Parameters["@folderid"].Value = dataFolderId == -1 ? DBNull.Value : (object)dataFolderId;
+						oCmd.Parameters["@folderid"].Value = dataFolderId == -1 ? DBNull.Value : dataFolderId;
 						oCmd.Parameters["@name"].Value = name;
 						oCmd.Parameters["@constant"].Value = constant;
 						oCmd.Parameters["@currentvalue"].Value = currentValue;
 						oCmd.Parameters["@defaultvalue"].Value = defaultValue;
 						oCmd.Parameters["@datatype"].Value = dataType;
-						oCmd.Parameters["@sequenceid"].Value = sequenceId == -1 ? DBNull.Value : (object)sequenceId;
+						oCmd.Parameters["@sequenceid"].Value = sequenceId == -1 ? DBNull.Value : sequenceId;
 						oCmd.Parameters["@datasubtype"].Value = dataSubType;
 
 						// A parameter whose Value is null is treated as not supplied. Converting
@@ -418,13 +418,13 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
 
 						oCmd.Prepare();
 						// Folder and owner use the same -1 to NULL convention as the insert.
-						oCmd.Parameters["@datafolderid"].Value = sequenceData.DataFolderId == -1 ? DBNull.Value : (object)sequenceData.DataFolderId;
+						oCmd.Parameters["@datafolderid"].Value = sequenceData.DataFolderId == -1 ? DBNull.Value : sequenceData.DataFolderId;
 						oCmd.Parameters["@name"].Value = sequenceData.Name;
 						oCmd.Parameters["@constant"].Value = sequenceData.Constant;
 						oCmd.Parameters["@currentvalue"].Value = sequenceData.CurrentValue;
 						oCmd.Parameters["@defaultvalue"].Value = sequenceData.DefaultValue;
 						oCmd.Parameters["@datatype"].Value = sequenceData.DataType;
-						oCmd.Parameters["@sequenceid"].Value = sequenceData.SequenceOwner == -1 ? DBNull.Value : (object)sequenceData.SequenceOwner;
+						oCmd.Parameters["@sequenceid"].Value = sequenceData.SequenceOwner == -1 ? DBNull.Value : sequenceData.SequenceOwner;
 						oCmd.Parameters["@sequencedataid"].Value = sequenceData.Id;
 						oCmd.Parameters["@datasubtype"].Value = sequenceData.DataSubType;
 
