@@ -208,7 +208,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                 List<Object> msgItemList = new List<object>(listItems.Count);
                 for (int i = 0; i < listItems.Count; i++)
                 {
-                    msgItemList.Add(listItems[i] as Object);
+                    msgItemList.Add(listItems[i]);
                 }
                 FireMessage(new AcknowledgeEventActionMessage(msgItemList));
             }

@@ -298,7 +298,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                         memoryStream = new MemoryStream();
                         // The whole copy is buffered in memory, so its length must fit in an int.
                         byte[] bytes = new byte[fileStream.Length];
-                        fileStream.Read(bytes, 0, (int)bytes.Length);
+                        fileStream.Read(bytes, 0, bytes.Length);
                         memoryStream.Write(bytes, 0, Convert.ToInt32(fileStream.Length));
                     }
                     

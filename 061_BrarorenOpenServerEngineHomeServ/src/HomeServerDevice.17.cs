@@ -47,7 +47,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
 			{
 				if (((KnxDeviceController)((IDeviceEngine)m_Core["DeviceEngine"])[FieldBusType.KNX]).KNXController != null)
 				{
-					portName = ((ASerialPortController)((KnxDeviceController)((IDeviceEngine)m_Core["DeviceEngine"])[FieldBusType.KNX]).KNXController).PortName;
+					portName = ((KnxDeviceController)((IDeviceEngine)m_Core["DeviceEngine"])[FieldBusType.KNX]).KNXController.PortName;
 					result = 0;
 				}
 			}

@@ -34,7 +34,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             {
                 // int.Parse throws on a non-numeric or empty id. The catch below then logs the
                 // error and an empty list is returned.
-                favorite = ((Braroren.Open.Server.DAL.DALInterfaces.IDALFavorite)DALAccessor.Instance.DataLayer).GetFavoritesByID(int.Parse(id));
+                favorite = DALAccessor.Instance.DataLayer.GetFavoritesByID(int.Parse(id));
                 // An unknown favourite, or one with no items, gives an empty list and no error.
                 if (favorite != null && favorite.FavoriteItems != null)
                 {
@@ -90,7 +90,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             // returns null.
             try
             {
-                CameraBOV4 cameraBO = ((IDALCamera)DALAccessor.Instance.DataLayer).GetCameraByUrn(cameraUrn.ToString());
+                CameraBOV4 cameraBO = DALAccessor.Instance.DataLayer.GetCameraByUrn(cameraUrn.ToString());
                 // An unknown URN returns null without logging.
                 if (cameraBO != null)
                 {

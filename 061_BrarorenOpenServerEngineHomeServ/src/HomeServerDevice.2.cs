@@ -31,7 +31,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             // that exception is logged and rethrown like any other.
             try
             {
-                ((IDALMeasuring)DALAccessor.Instance.DataLayer).SetDevicePropertySubscription(deviceProperty);
+                DALAccessor.Instance.DataLayer.SetDevicePropertySubscription(deviceProperty);
             }
             catch (Exception e)
             {
@@ -48,7 +48,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
         {
             try
             {
-                ((IDALMeasuring)DALAccessor.Instance.DataLayer).SetDevicePropertyGathering(deviceProperty);
+                DALAccessor.Instance.DataLayer.SetDevicePropertyGathering(deviceProperty);
             }
             catch (Exception e)
             {
@@ -65,7 +65,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             byte[] deviceMeasureReference = null;
             try
             {
-                deviceMeasureReference = ((IDALMeasuring)DALAccessor.Instance.DataLayer).GetDevicePropertyReferenceModes(devicePropertyId);
+                deviceMeasureReference = DALAccessor.Instance.DataLayer.GetDevicePropertyReferenceModes(devicePropertyId);
             }
             catch (Exception e)
             {
@@ -79,7 +79,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
         {
             try
             {
-                ((IDALMeasuring)DALAccessor.Instance.DataLayer).SetDevicePropertyReferenceModes(devicePropertyId, referenceModes);
+                DALAccessor.Instance.DataLayer.SetDevicePropertyReferenceModes(devicePropertyId, referenceModes);
             }
             catch (Exception e)
             {
@@ -98,7 +98,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             List<MeasureHistoryBO> measureHistories = null;
             try
             {
-                measureHistories = ((IDALMeasuring)DALAccessor.Instance.DataLayer).GetMeasureHistories(includeHistory);
+                measureHistories = DALAccessor.Instance.DataLayer.GetMeasureHistories(includeHistory);
             }
             catch (Exception e)
             {
@@ -113,7 +113,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             MeasureHistoryBO measureHistory = null;
             try
             {
-                measureHistory = ((IDALMeasuring)DALAccessor.Instance.DataLayer).GetMeasureHistory(measureHistoryId, includeHistory);
+                measureHistory = DALAccessor.Instance.DataLayer.GetMeasureHistory(measureHistoryId, includeHistory);
             }
             catch (Exception e)
             {
@@ -135,7 +135,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             {
                 // Returns stored histories only. Cached measures are added only by
                 // GetMeasureHistoriesByDevicePropertyIdAndDate.
-                measureHistories = ((IDALMeasuring)DALAccessor.Instance.DataLayer).GetMeasureHistoriesByDevicePropertyId(devicepropertyId, includeReferenceModes);
+                measureHistories = DALAccessor.Instance.DataLayer.GetMeasureHistoriesByDevicePropertyId(devicepropertyId, includeReferenceModes);
             }
             catch (Exception e)
             {
@@ -155,7 +155,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             List<MeasureHistoryBO> measures = null;
             try
             {
-                measures = ((IDALMeasuring)DALAccessor.Instance.DataLayer).GetMeasureHistoriesByDevicePropertyIdAndDate(devicepropertyId, includeMeasureData, startDate, endDate);
+                measures = DALAccessor.Instance.DataLayer.GetMeasureHistoriesByDevicePropertyIdAndDate(devicepropertyId, includeMeasureData, startDate, endDate);
                 // Cached measures are merged only when measure data is requested. Without data,
                 // the caller gets only what the data layer holds.
                 if (includeMeasureData)
@@ -209,7 +209,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             MeasureHistoryBO measureHistoryBO = null;
             try
             {
-                measureHistoryBO = ((IDALMeasuring)DALAccessor.Instance.DataLayer).AddMeasureHistory(devicepropertyId, startDate);
+                measureHistoryBO = DALAccessor.Instance.DataLayer.AddMeasureHistory(devicepropertyId, startDate);
             }
             catch (Exception e)
             {
@@ -228,7 +228,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             // null list or duplicate ids is decided there.
             try
             {
-                ((IDALMeasuring)DALAccessor.Instance.DataLayer).RemoveMeasureHistory(devicepropertiesId);
+                DALAccessor.Instance.DataLayer.RemoveMeasureHistory(devicepropertiesId);
             }
             catch (Exception e)
             {
@@ -244,7 +244,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
         {
             try
             {
-                ((IDALMeasuring)DALAccessor.Instance.DataLayer).RemoveMeasureHistoryByDevicePropertyId(deviceProperties);
+                DALAccessor.Instance.DataLayer.RemoveMeasureHistoryByDevicePropertyId(deviceProperties);
             }
             catch (Exception e)
             {
@@ -261,7 +261,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             byte[] byteArray = null;
             try
             {
-                byteArray = ((IDALMeasuring)DALAccessor.Instance.DataLayer).GetMeasureHistoryData(measureId);
+                byteArray = DALAccessor.Instance.DataLayer.GetMeasureHistoryData(measureId);
             }
             catch (Exception e)
             {
@@ -276,7 +276,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             int size = 0;
             try
             {
-                size = ((IDALMeasuring)DALAccessor.Instance.DataLayer).GetMeasuresSize();
+                size = DALAccessor.Instance.DataLayer.GetMeasuresSize();
             }
             catch (Exception e)
             {
@@ -291,7 +291,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             int size = 0;
             try
             {
-                size = ((IDALMeasuring)DALAccessor.Instance.DataLayer).GetMeasureSize(devicePropertyId);
+                size = DALAccessor.Instance.DataLayer.GetMeasureSize(devicePropertyId);
             }
             catch (Exception e)
             {
@@ -313,7 +313,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             List<SubscriptionBOV2> subscriptions = null;
             try
             {
-                subscriptions = ((IDALMeasuring)DALAccessor.Instance.DataLayer).GetSubscriptions(includeHistory);
+                subscriptions = DALAccessor.Instance.DataLayer.GetSubscriptions(includeHistory);
                 
             }
             catch (Exception e)
@@ -334,7 +334,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             SubscriptionBOV2 subscription = new SubscriptionBOV2();
             try
             {
-                subscription = ((IDALMeasuring)DALAccessor.Instance.DataLayer).GetSubscription(subscriptionId, includeHistory);
+                subscription = DALAccessor.Instance.DataLayer.GetSubscription(subscriptionId, includeHistory);
             }
             catch (Exception e)
             {
@@ -351,7 +351,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
         {
             try
             {
-                return ((IDALMeasuring)DALAccessor.Instance.DataLayer).AddSubscription(subscriptionName, subscriptionType, isProduction, isDefault);
+                return DALAccessor.Instance.DataLayer.AddSubscription(subscriptionName, subscriptionType, isProduction, isDefault);
             }
             catch (Exception e)
             {
@@ -369,7 +369,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
         {
             try
             {
-                ((IDALMeasuring)DALAccessor.Instance.DataLayer).SetSubscription(subscription, ignoreByteArray);
+                DALAccessor.Instance.DataLayer.SetSubscription(subscription, ignoreByteArray);
             }
             catch (Exception e)
             {
@@ -386,7 +386,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
         {
             try
             {
-                ((IDALMeasuring)DALAccessor.Instance.DataLayer).RemoveSubscriptions(subscriptionsId);
+                DALAccessor.Instance.DataLayer.RemoveSubscriptions(subscriptionsId);
             }
             catch (Exception e)
             {
@@ -403,7 +403,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             byte[] ByteArray = null;
             try
             {
-                ByteArray = ((IDALMeasuring)DALAccessor.Instance.DataLayer).GetSubscriptionTariffHistory(subscriptionId);
+                ByteArray = DALAccessor.Instance.DataLayer.GetSubscriptionTariffHistory(subscriptionId);
             }
             catch (Exception e)
             {
@@ -420,7 +420,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
         {
             try
             {
-                ((IDALMeasuring)DALAccessor.Instance.DataLayer).SetSubscriptionTariffHistory(subscriptionId, tariffHistory);
+                DALAccessor.Instance.DataLayer.SetSubscriptionTariffHistory(subscriptionId, tariffHistory);
             }
             catch (Exception e)
             {
@@ -439,7 +439,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             int size = -1;
             try
             {
-                size = ((IDALMeasuring)DALAccessor.Instance.DataLayer).GetSubscriptionsSize();
+                size = DALAccessor.Instance.DataLayer.GetSubscriptionsSize();
             }
             catch (Exception e)
             {
@@ -457,7 +457,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             int size = -1;
             try
             {
-                size = ((IDALMeasuring)DALAccessor.Instance.DataLayer).GetSubscriptionSize(subscriptionId);
+                size = DALAccessor.Instance.DataLayer.GetSubscriptionSize(subscriptionId);
             }
             catch (Exception e)
             {
@@ -481,7 +481,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             List<TariffBO> tariffs = new List<TariffBO>();
             try
             {
-                tariffs = ((IDALMeasuring)DALAccessor.Instance.DataLayer).GetTariffs(includeHistory);
+                tariffs = DALAccessor.Instance.DataLayer.GetTariffs(includeHistory);
             }
             catch (Exception e)
             {
@@ -501,7 +501,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             TariffBO tariff = new TariffBO();
             try
             {
-                tariff = ((IDALMeasuring)DALAccessor.Instance.DataLayer).GetTariff(tariffId, includeHistory);
+                tariff = DALAccessor.Instance.DataLayer.GetTariff(tariffId, includeHistory);
             }
             catch (Exception e)
             {
@@ -519,7 +519,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             TariffBO tariffBO = null;
             try
             {
-                tariffBO = ((IDALMeasuring)DALAccessor.Instance.DataLayer).AddTariff(name, subscriptionId);
+                tariffBO = DALAccessor.Instance.DataLayer.AddTariff(name, subscriptionId);
             }
             catch (Exception e)
             {
@@ -537,7 +537,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
         {
             try
             {
-                ((IDALMeasuring)DALAccessor.Instance.DataLayer).SetTariff(tariff, ignoreByteArray);
+                DALAccessor.Instance.DataLayer.SetTariff(tariff, ignoreByteArray);
             }
             catch (Exception e)
             {
@@ -554,7 +554,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             //call dataLayer
             try
             {
-                ((IDALMeasuring)DALAccessor.Instance.DataLayer).SetTariffCurrentCost(tariffId, cost);
+                DALAccessor.Instance.DataLayer.SetTariffCurrentCost(tariffId, cost);
             }
             catch (Exception e)
             {
@@ -572,7 +572,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             //call dataLayer
             try
             {
-                ((IDALMeasuring)DALAccessor.Instance.DataLayer).RemoveTariffs(tariffsId);
+                DALAccessor.Instance.DataLayer.RemoveTariffs(tariffsId);
             }
             catch (Exception e)
             {
@@ -590,7 +590,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             byte[] ByteArray = null;
             try
             {
-                ByteArray = ((IDALMeasuring)DALAccessor.Instance.DataLayer).GetTariffCostHistory(tariffId);
+                ByteArray = DALAccessor.Instance.DataLayer.GetTariffCostHistory(tariffId);
             }
             catch (Exception e)
             {
@@ -609,7 +609,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
         {
             try
             {
-                ((IDALMeasuring)DALAccessor.Instance.DataLayer).SetTariffCostHistory(tariffId, tariffCostHistory);
+                DALAccessor.Instance.DataLayer.SetTariffCostHistory(tariffId, tariffCostHistory);
             }
             catch (Exception e)
             {
@@ -626,7 +626,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             int size = -1;
             try
             {
-                size = ((IDALMeasuring)DALAccessor.Instance.DataLayer).GetTariffsSize();
+                size = DALAccessor.Instance.DataLayer.GetTariffsSize();
             }
             catch (Exception e)
             {
@@ -644,7 +644,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             int size = -1;
             try
             {
-                size = ((IDALMeasuring)DALAccessor.Instance.DataLayer).GetTariffSize(tariffId);
+                size = DALAccessor.Instance.DataLayer.GetTariffSize(tariffId);
             }
             catch (Exception e)
             {
@@ -666,7 +666,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             List<UsageBO> usageBOs = null;
             try
             {
-                usageBOs = ((IDALMeasuring)DALAccessor.Instance.DataLayer).GetUsages();
+                usageBOs = DALAccessor.Instance.DataLayer.GetUsages();
             }
             catch (Exception e)
             {
@@ -684,7 +684,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             UsageBO usageBO = null;
             try
             {
-                usageBO = ((IDALMeasuring)DALAccessor.Instance.DataLayer).GetUsageTotalByMeasureDataType(dataType);
+                usageBO = DALAccessor.Instance.DataLayer.GetUsageTotalByMeasureDataType(dataType);
             }
             catch (Exception e)
             {
@@ -703,7 +703,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             try
             {
                 // This wrapper delegates to GetUsageById on the data layer under a shorter name.
-                usageBO = ((IDALMeasuring)DALAccessor.Instance.DataLayer).GetUsageById(usageId);
+                usageBO = DALAccessor.Instance.DataLayer.GetUsageById(usageId);
             }
             catch (Exception e)
             {
@@ -725,7 +725,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             List<EnergyGatheringBO> measureEnergyGatherings = null;
             try
             {
-                measureEnergyGatherings = ((IDALMeasuring)DALAccessor.Instance.DataLayer).GetEnergyGatherings();
+                measureEnergyGatherings = DALAccessor.Instance.DataLayer.GetEnergyGatherings();
             }
             catch (Exception e)
             {
@@ -744,7 +744,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             try
             {
                 // This wrapper delegates to GetEnergyGatheringById on the data layer.
-                measureEnergyGatheringBO = ((IDALMeasuring)DALAccessor.Instance.DataLayer).GetEnergyGatheringById(energyGatheringId);
+                measureEnergyGatheringBO = DALAccessor.Instance.DataLayer.GetEnergyGatheringById(energyGatheringId);
             }
             catch (Exception e)
             {
@@ -762,7 +762,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             EnergyGatheringBO measureEnergyGatheringBO = null;
             try
             {
-                measureEnergyGatheringBO = ((IDALMeasuring)DALAccessor.Instance.DataLayer).AddEnergyGathering(energyGatheringName, energyGatheringType);
+                measureEnergyGatheringBO = DALAccessor.Instance.DataLayer.AddEnergyGathering(energyGatheringName, energyGatheringType);
             }
             catch (Exception e)
             {
@@ -780,7 +780,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
         {
             try
             {
-                ((IDALMeasuring)DALAccessor.Instance.DataLayer).SetEnergyGathering(energyGathering);
+                DALAccessor.Instance.DataLayer.SetEnergyGathering(energyGathering);
             }
             catch (Exception e)
             {
@@ -797,7 +797,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
         {
             try
             {
-                ((IDALMeasuring)DALAccessor.Instance.DataLayer).RemoveEnergyGatherings(energyGatheringsId);
+                DALAccessor.Instance.DataLayer.RemoveEnergyGatherings(energyGatheringsId);
             }
             catch (Exception e)
             {

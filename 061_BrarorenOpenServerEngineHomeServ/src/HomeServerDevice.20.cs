@@ -55,7 +55,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                 {
                     // If this throws, favorites stays null, so ProfileItems is left unset rather
                     // than set to an empty list.
-                    favorites = ((IDALFavorite)DALAccessor.Instance.DataLayer).GetAllFavorites();
+                    favorites = DALAccessor.Instance.DataLayer.GetAllFavorites();
                 }
                 catch (Exception e)
                 {
@@ -82,7 +82,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                                 // reported with the same DataBaseAccessError code as a failed
                                 // lookup.
                                 int id = Int32.Parse(criteria.Value);
-                                FavoriteBO fav = ((IDALFavorite)DALAccessor.Instance.DataLayer).GetFavoritesByID(id);
+                                FavoriteBO fav = DALAccessor.Instance.DataLayer.GetFavoritesByID(id);
                                 // An Id with no matching favorite is skipped and does not count as
                                 // an error.
                                 if (fav != null)
@@ -270,7 +270,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                     {
                         try
                         {
-                            ((IDALProfileExtension)DALAccessor.Instance.DataLayer).SetProfileExtension(new ProfileExtensionBO(prof.Id, prof.ProfileId, prof.Type, prof.Configuration, prof.Version), true);
+                            DALAccessor.Instance.DataLayer.SetProfileExtension(new ProfileExtensionBO(prof.Id, prof.ProfileId, prof.Type, prof.Configuration, prof.Version), true);
                         }
                         catch (Exception e)
                         {
@@ -313,12 +313,12 @@ namespace Braroren.Open.Server.Engine.HomeServer
                             if(prof.CamerasDashboard != null && prof.CamerasDashboard.Length > 0)
                             {
                                 MemoryStream ms = new MemoryStream(prof.CamerasDashboard);
-                                ((IDALProfile)DALAccessor.Instance.DataLayer).SetProfileCamerasDashboard(prof.Id, ms);
+                                DALAccessor.Instance.DataLayer.SetProfileCamerasDashboard(prof.Id, ms);
                             }
                             // Every profile field from the request is copied as is. The final
                             // argument is always passed as null.
                             ProfileBOV9 profile = new ProfileBOV9(prof.Id, prof.Name, prof.Description, prof.Password, prof.ProtectClient, prof.ProtectClientExit, prof.ProtectSettings, prof.ProtectDefaultGroup, prof.OrderModeV2, prof.DefaultGroupID, prof.FavoriteID, prof.TemperatureID, prof.WeatherStationID, prof.Confirmations, prof.DisplayFavoritesButtonsMode, prof.DisplayOverviewMenuItem, prof.DisplayGroupsMenuItem, prof.DisplaySequencesMenuItem, prof.DisplayCamerasMenuItem, prof.DisplaySettingsMenuItem, prof.DisplaySecurityMenuItem, prof.DisplayEnergyMenuItem, prof.Language, prof.BackgroundID, prof.IsDefaultProfile, prof.AllowSequenceEdition, prof.AmPmMode, prof.Theme, prof.Version, null);
-                            ((IDALProfile)DALAccessor.Instance.DataLayer).SetProfile(profile);
+                            DALAccessor.Instance.DataLayer.SetProfile(profile);
                         }
                         catch (Exception e)
                         {
@@ -357,10 +357,10 @@ namespace Braroren.Open.Server.Engine.HomeServer
                         switch (profileItemOperation.Operation)
                         {
                             case ChangeActionEvent.ElementAdded:
-                                ((IDALFavorite)DALAccessor.Instance.DataLayer).AddItemsToFavorite(prof.Id, prof.FavoriteItems);
+                                DALAccessor.Instance.DataLayer.AddItemsToFavorite(prof.Id, prof.FavoriteItems);
                                 break;
                             case ChangeActionEvent.ElementRemoved:
-                                ((IDALFavorite)DALAccessor.Instance.DataLayer).RemoveItemsFromFavorite(prof.Id, prof.FavoriteItems);
+                                DALAccessor.Instance.DataLayer.RemoveItemsFromFavorite(prof.Id, prof.FavoriteItems);
                                 break;
                             default:
                                 logger.Error("UpdateFavorite, Invalid operation: update is not allowed on a favorite");
@@ -389,7 +389,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
         {
             // This call is outside the try, so a failure reading the shortcuts reaches the caller
             // instead of returning an empty list.
-            List<ShortcutBO> colShortcutBO = ((IDALGroup)DALAccessor.Instance.DataLayer).GetShortcuts();
+            List<ShortcutBO> colShortcutBO = DALAccessor.Instance.DataLayer.GetShortcuts();
             List<ShortcutData> colShortcutData = new List<ShortcutData>();
             try
             {
@@ -399,9 +399,9 @@ namespace Braroren.Open.Server.Engine.HomeServer
                     // A shortcut whose target group no longer exists is deleted from the database
                     // and left out of the result. Reading shortcuts can therefore change stored
                     // data.
-                    GroupBO groupBO = ((IDALGroup)DALAccessor.Instance.DataLayer).GetGroupByID(ShortcutBO.GroupShortcutID);
+                    GroupBO groupBO = DALAccessor.Instance.DataLayer.GetGroupByID(ShortcutBO.GroupShortcutID);
                     if (groupBO == null)
-                        ((IDALGroup)DALAccessor.Instance.DataLayer).RemoveShortcut(ShortcutBO.ID);
+                        DALAccessor.Instance.DataLayer.RemoveShortcut(ShortcutBO.ID);
                     else
                     {
                         // Description, icon and name come from the target group, not from the
@@ -432,7 +432,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
         /// <returns>BO</returns>
         public HouseStatusInstanceBO GetHouseStatusInstanceByID(int HouseStatusInstanceID)
         {
-            return ((IDALHouseStatus)DALAccessor.Instance.DataLayer).GetHouseStatusInstanceByID(HouseStatusInstanceID);
+            return DALAccessor.Instance.DataLayer.GetHouseStatusInstanceByID(HouseStatusInstanceID);
         }
         #endregion
         #region Notify Property Changed
@@ -470,7 +470,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
         {
             // Returns null when no preset has this ID. Otherwise it returns the stored preview
             // bytes, which may themselves be null.
-            CameraPresetBO cameraPresetBO = ((IDALCamera)DALAccessor.Instance.DataLayer).GetCameraPresetByID(presetID);
+            CameraPresetBO cameraPresetBO = DALAccessor.Instance.DataLayer.GetCameraPresetByID(presetID);
 
             if (cameraPresetBO != null)
             {
@@ -486,13 +486,13 @@ namespace Braroren.Open.Server.Engine.HomeServer
         /// <returns>List of BO Preset</returns>
         public List<CameraPresetBO> GetCameraPresets(string cameraUrn)
         {
-            int cameraID = ((IDALCamera)DALAccessor.Instance.DataLayer).GetCameraIdByUrn(cameraUrn);
+            int cameraID = DALAccessor.Instance.DataLayer.GetCameraIdByUrn(cameraUrn);
             List<CameraPresetBO> listCameraPreset = new List<CameraPresetBO>();
             // An ID of zero or less is treated as "no such camera", and an empty list is returned
             // instead of null.
             if (cameraID > 0)
             {
-                listCameraPreset = ((IDALCamera)DALAccessor.Instance.DataLayer).GetCameraPresets(cameraID);
+                listCameraPreset = DALAccessor.Instance.DataLayer.GetCameraPresets(cameraID);
             }
             return listCameraPreset;
         }            
@@ -509,7 +509,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             ContactInfoBO contactInfoBO = new ContactInfoBO();
             try
             {
-                contactInfoBO = ((IDALContactInfo)DALAccessor.Instance.DataLayer).AddContactInfo(icon, firstName, lastName, alias, eMail, cellPhone, officeCellPhone, im, url, address);                
+                contactInfoBO = DALAccessor.Instance.DataLayer.AddContactInfo(icon, firstName, lastName, alias, eMail, cellPhone, officeCellPhone, im, url, address);                
             }
             catch (Exception exc)
             {
@@ -528,7 +528,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             ContactInfoBO contactInfoBO = new ContactInfoBO();
             try
             {
-                contactInfoBO = ((IDALContactInfo)DALAccessor.Instance.DataLayer).GetContactInfoByID(id);
+                contactInfoBO = DALAccessor.Instance.DataLayer.GetContactInfoByID(id);
             }
             catch (Exception exc)
             {
@@ -546,7 +546,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             List<ContactInfoBO> colContactInfoBO = new List<ContactInfoBO>();
             try
             {
-                colContactInfoBO = ((IDALContactInfo)DALAccessor.Instance.DataLayer).GetContactInfoList(); ;
+                colContactInfoBO = DALAccessor.Instance.DataLayer.GetContactInfoList(); ;
                 
             }
             catch (Exception exc)
@@ -564,7 +564,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             {
                 // Reads the notifier registered under the "MAIL" type. Any failure in getting its
                 // configuration is logged as mail not configured and rethrown.
-                NotifierBO NotifierBO = ((IDALNotifier)DALAccessor.Instance.DataLayer).GetNotifierByType("MAIL");
+                NotifierBO NotifierBO = DALAccessor.Instance.DataLayer.GetNotifierByType("MAIL");
                 xmlMailConfiguration = NotifierBO.Configuration;
             }
             catch (Exception exc)
@@ -582,7 +582,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
         {
             try
             {
-                ((IDALContactInfo)DALAccessor.Instance.DataLayer).RemoveContactInfo(id);
+                DALAccessor.Instance.DataLayer.RemoveContactInfo(id);
             }
             catch (Exception exc)
             {
@@ -601,7 +601,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
 
             try
             {
-                result = ((IDALContactInfo)DALAccessor.Instance.DataLayer).RemoveContacts(contactsId);
+                result = DALAccessor.Instance.DataLayer.RemoveContacts(contactsId);
             }
             catch (Exception exc)
             {

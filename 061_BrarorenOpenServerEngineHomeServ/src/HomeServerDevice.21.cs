@@ -37,7 +37,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
         {
             try
             {
-                ((IDALContactInfo)DALAccessor.Instance.DataLayer).SetContactInfo(contactInfo);
+                DALAccessor.Instance.DataLayer.SetContactInfo(contactInfo);
             }
             catch (Exception e)
             {
@@ -50,7 +50,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
         {
             try
             {
-                ((IDALNotifier)DALAccessor.Instance.DataLayer).SetNotifier("MAIL", mailConfig);
+                DALAccessor.Instance.DataLayer.SetNotifier("MAIL", mailConfig);
             }
             catch (Exception e)
             {
@@ -71,7 +71,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             {
                 // All profiles are read with every extension type and both true flags set, as in
                 // GetProfilesWithExtensions below.
-                data.Profiles = ((IDALProfile)DALAccessor.Instance.DataLayer).GetProfiles(ProfileSelectionMode.AllProfiles,
+                data.Profiles = DALAccessor.Instance.DataLayer.GetProfiles(ProfileSelectionMode.AllProfiles,
                                                                                           new List<int>(),
                                                                                           ProfileExtensionTypes.AllExtensions, true, true);
             }
@@ -98,7 +98,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                 try
                 {
 
-                    data.Profile = ((IDALProfile)DALAccessor.Instance.DataLayer).GetProfiles(ProfileSelectionMode.ProfilesFromIDList,
+                    data.Profile = DALAccessor.Instance.DataLayer.GetProfiles(ProfileSelectionMode.ProfilesFromIDList,
                                                                                              new List<int> { id },
                                                                                              ProfileExtensionTypes.AllExtensions, true, true).FirstOrDefault();
                 }
@@ -122,7 +122,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             {
                 try
                 {
-                    ((IDALProfile)DALAccessor.Instance.DataLayer).SetProfile(profile);
+                    DALAccessor.Instance.DataLayer.SetProfile(profile);
                 }
                 catch (Exception ex)
                 {
@@ -139,7 +139,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
         {
             try
             {
-                ((IDALProfile)DALAccessor.Instance.DataLayer).RemoveProfile(profileID, favoriteID);
+                DALAccessor.Instance.DataLayer.RemoveProfile(profileID, favoriteID);
             }
             catch (Exception ex)
             {
@@ -154,7 +154,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             try
             {
                 // The count comes from the data layer.
-                count = ((IDALProfile)DALAccessor.Instance.DataLayer).RemoveProfiles(profilesID, favoritesID);
+                count = DALAccessor.Instance.DataLayer.RemoveProfiles(profilesID, favoritesID);
             }
             catch (Exception ex)
             {
@@ -175,7 +175,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
 
             try
             {
-                data.Profile = ((IDALProfile)DALAccessor.Instance.DataLayer).AddProfile(name);
+                data.Profile = DALAccessor.Instance.DataLayer.AddProfile(name);
             }
             catch (Exception ex)
             {
@@ -193,7 +193,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
         {
             try
             {
-                ((IDALProfile)DALAccessor.Instance.DataLayer).SetProfileSortingOrder(profileID, sortingOrderFile);
+                DALAccessor.Instance.DataLayer.SetProfileSortingOrder(profileID, sortingOrderFile);
             }
             catch (Exception ex)
             {
@@ -209,7 +209,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
         {
             try
             {
-                ((IDALProfile)DALAccessor.Instance.DataLayer).SetProfileCamerasDashboard(profileID, camerasDashboardFile);
+                DALAccessor.Instance.DataLayer.SetProfileCamerasDashboard(profileID, camerasDashboardFile);
             }
             catch (Exception ex)
             {
@@ -227,7 +227,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             ProfilesData data = new ProfilesData();
             try
             {
-                data.Profiles = ((IDALProfile)DALAccessor.Instance.DataLayer).GetProfiles(ProfileSelectionMode.ProfilesFromIDList, profilesId, types, sort, cameras);
+                data.Profiles = DALAccessor.Instance.DataLayer.GetProfiles(ProfileSelectionMode.ProfilesFromIDList, profilesId, types, sort, cameras);
             }
             catch (Exception ex)
             {
@@ -244,7 +244,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                 {
                     // Extensions are saved one at a time, each raising its own event. On a failure
                     // the remaining ones are skipped, and those already saved stay saved.
-                    extensions.ForEach(ext => ((IDALProfileExtension)DALAccessor.Instance.DataLayer).SetProfileExtension(ext, sendEvent: true));
+                    extensions.ForEach(ext => DALAccessor.Instance.DataLayer.SetProfileExtension(ext, sendEvent: true));
                 }
                 catch (Exception ex)
                 {
@@ -261,7 +261,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             {
                 try
                 {
-                    ((IDALProfileExtension)DALAccessor.Instance.DataLayer).RemoveProfileExtensions(extensionsIds);
+                    DALAccessor.Instance.DataLayer.RemoveProfileExtensions(extensionsIds);
                 }
                 catch (Exception ex)
                 {
@@ -280,7 +280,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
 
             try
             {
-                data.Resources = ((IDALResource)DALAccessor.Instance.DataLayer).GetResources();
+                data.Resources = DALAccessor.Instance.DataLayer.GetResources();
                 if (data.Resources != null)
                 {
                     string fullPath = string.Empty;
@@ -310,7 +310,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
 
                     if (ResourceIDToDelete.Count > 0)
                     {
-                        ((IDALResource)DALAccessor.Instance.DataLayer).RemoveResources(ResourceIDToDelete);
+                        DALAccessor.Instance.DataLayer.RemoveResources(ResourceIDToDelete);
                         List<ResourceBO> notDeletedResources = new List<ResourceBO>();
                         // Only records that were kept are returned. For example, IDs 1, 2 and 3
                         // with the file of 2 missing give a list of 1 and 3.
@@ -338,7 +338,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
 
             try
             {
-                ResourceBO resource = ((IDALResource)DALAccessor.Instance.DataLayer).GetResourceByID(id);
+                ResourceBO resource = DALAccessor.Instance.DataLayer.GetResourceByID(id);
 
                 data.Resource = resource;
 
@@ -359,7 +359,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             try
             {
                 // The data layer returns the renamed resource, which is sent back to the caller.
-                data.Resource = ((IDALResource)DALAccessor.Instance.DataLayer).SetResourceNameByID(id, newname);
+                data.Resource = DALAccessor.Instance.DataLayer.SetResourceNameByID(id, newname);
             }
             catch (Exception ex)
             {
@@ -378,7 +378,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
 
             try
             {
-                ResourceBO resource = ((IDALResource)DALAccessor.Instance.DataLayer).GetResourceByGuid(guid);
+                ResourceBO resource = DALAccessor.Instance.DataLayer.GetResourceByGuid(guid);
 
                 data.Resource = resource;
 
@@ -402,7 +402,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             try
             {
                 // Unlike GetResources, this read does not check for the files on disk.
-                data.Resources = ((IDALResource)DALAccessor.Instance.DataLayer).GetResourcesByType(type);
+                data.Resources = DALAccessor.Instance.DataLayer.GetResourcesByType(type);
             }
             catch (Exception ex)
             {
@@ -419,7 +419,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             {
                 // The record is removed first, and its returned description supplies the type and
                 // name of the file to delete. A file that is already missing is not an error.
-                ResourceBO resource = ((IDALResource)DALAccessor.Instance.DataLayer).RemoveResource(resourceID);
+                ResourceBO resource = DALAccessor.Instance.DataLayer.RemoveResource(resourceID);
                 // remove file
                 string fullPath = string.Empty;
                 if (resource.Type == ResourceType.Background)
@@ -448,7 +448,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             int count = 0;
             try
             {
-                List<ResourceBO> resources = ((IDALResource)DALAccessor.Instance.DataLayer).RemoveResources(resourcesID);
+                List<ResourceBO> resources = DALAccessor.Instance.DataLayer.RemoveResources(resourcesID);
                 // The count is the number of records the data layer actually removed. It can be
                 // lower than the number of IDs passed in.
                 count = resources.Count;
@@ -511,7 +511,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                 // The stored size is the stream length in bytes. Convert.ToInt32 throws
                 // OverflowException for streams longer than 2,147,483,647 bytes, and that
                 // exception is logged and rethrown below.
-                data.Resource = ((IDALResource)DALAccessor.Instance.DataLayer).AddResource(Convert.ToInt32(resource.Length), type, filename);
+                data.Resource = DALAccessor.Instance.DataLayer.AddResource(Convert.ToInt32(resource.Length), type, filename);
 
                 if (data.Resource != null)
                 {
@@ -570,7 +570,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             try
             {
                 // Same steps as AddResource, except that oldGuid is passed to the data layer.
-                data.Resource = ((IDALResource)DALAccessor.Instance.DataLayer).ImportResource(Convert.ToInt32(resource.Length), type, oldGuid, filename);
+                data.Resource = DALAccessor.Instance.DataLayer.ImportResource(Convert.ToInt32(resource.Length), type, oldGuid, filename);
 
                 if (data.Resource != null)
                 {
@@ -623,7 +623,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             ResourceStreamData data = new ResourceStreamData();
             try
             {
-                ResourceBO resource = ((IDALResource)DALAccessor.Instance.DataLayer).GetResourceByID(resourceID);
+                ResourceBO resource = DALAccessor.Instance.DataLayer.GetResourceByID(resourceID);
 
                 if (resource != null)
                 {
@@ -677,7 +677,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             ResourceStreamData data = new ResourceStreamData();
             try
             {
-                ResourceBO resource = ((IDALResource)DALAccessor.Instance.DataLayer).GetResourceByGuid(resourceGuid);
+                ResourceBO resource = DALAccessor.Instance.DataLayer.GetResourceByGuid(resourceGuid);
 
                 if (resource != null)
                 {
@@ -734,7 +734,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             // failure in the data layer is not caught here.
             float size = 0;
 
-            List<ResourceBO> listResources = ((IDALResource)DALAccessor.Instance.DataLayer).GetResources();
+            List<ResourceBO> listResources = DALAccessor.Instance.DataLayer.GetResources();
             if (listResources != null)
             {
                 listResources.ForEach(r => size += r.Hash);

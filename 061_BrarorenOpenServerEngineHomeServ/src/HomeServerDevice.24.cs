@@ -87,7 +87,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                                 //Get all schedulations for the HS or all schedulations for the Sequence
                                 if (requestedType == AutomationItemType.Sequence)
                                 {
-                                    List<SequenceTriggeredActionBO> scheduledActions = (DALAccessor.Instance.DataLayer as IDALScheduler).GetScheduledActions(objectId);
+                                    List<SequenceTriggeredActionBO> scheduledActions = DALAccessor.Instance.DataLayer.GetScheduledActions(objectId);
                                     scheduledActions.ForEach(
                                         (act) =>
                                         {
@@ -101,7 +101,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                                 }
                                 else
                                 {
-                                    List<HouseStatusTriggeredActionBO> scheduledHS = (DALAccessor.Instance.DataLayer as IDALScheduler).GetScheduledHouseStatus(objectId);
+                                    List<HouseStatusTriggeredActionBO> scheduledHS = DALAccessor.Instance.DataLayer.GetScheduledHouseStatus(objectId);
                                     scheduledHS.ForEach(
                                         (act) =>
                                         {
@@ -117,7 +117,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                                 // data-layer call with an empty id list.
                                 if (triggerIds.Count > 0)
                                 {
-                                    List<ScheduledTriggerBO> triggers = (DALAccessor.Instance.DataLayer as IDALScheduler).GetScheduledTriggers(new List<Guid>(triggerIds.Keys));
+                                    List<ScheduledTriggerBO> triggers = DALAccessor.Instance.DataLayer.GetScheduledTriggers(new List<Guid>(triggerIds.Keys));
                                     foreach (KeyValuePair<Guid, SequenceAction> triggerId in triggerIds)
                                     {
                                         // A trigger id whose trigger row is missing is skipped
@@ -234,7 +234,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             {
                 try
                 {
-                    (DALAccessor.Instance.DataLayer as IDALScheduler).RemoveScheduledTriggers(new List<Guid>() { request.Definition.Trigger.Id });
+                    DALAccessor.Instance.DataLayer.RemoveScheduledTriggers(new List<Guid>() { request.Definition.Trigger.Id });
                 }
                 catch (Exception ex)
                 {
@@ -263,7 +263,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             {
                 try
                 {
-                    (DALAccessor.Instance.DataLayer as IDALScheduler).SetScheduledTrigger(request.Definition.Trigger);
+                    DALAccessor.Instance.DataLayer.SetScheduledTrigger(request.Definition.Trigger);
                 }
                 catch (Exception ex)
                 {
@@ -296,7 +296,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                 ScheduledTriggerBO trigger = null;
                 try
                 {
-                    trigger = (DALAccessor.Instance.DataLayer as IDALScheduler).AddScheduledTrigger(
+                    trigger = DALAccessor.Instance.DataLayer.AddScheduledTrigger(
                                 request.Definition.Trigger.BeginDate,
                                 request.Definition.Trigger.EndDate,
                                 request.Definition.Trigger.EphemerideMode,
@@ -332,7 +332,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                     {
                         try
                         {
-                            (DALAccessor.Instance.DataLayer as IDALScheduler).AddScheduledAction(
+                            DALAccessor.Instance.DataLayer.AddScheduledAction(
                                 trigger.Id,
                                 request.Definition.Id, //Sequencie ID
                                 request.Definition.Action
@@ -367,7 +367,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                     {
                         try
                         {
-                            (DALAccessor.Instance.DataLayer as IDALScheduler).AddScheduledHouseStatus(trigger.Id, request.Definition.Id);
+                            DALAccessor.Instance.DataLayer.AddScheduledHouseStatus(trigger.Id, request.Definition.Id);
 
                             result.SchedulationDefinitions.Add(
                                 new Braroren.Open.Server.Devices.AbstractDevices.ADataContract.SchedulationDefinitionOperation(
@@ -447,7 +447,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                     AutomationItemType objectType = AutomationItemType.None;
                     SequenceAction objectAction = SequenceAction.ON;
                     
-                    SequenceTriggeredActionBO scheduledAction = (DALAccessor.Instance.DataLayer as IDALScheduler).GetScheduledAction(source.Id);
+                    SequenceTriggeredActionBO scheduledAction = DALAccessor.Instance.DataLayer.GetScheduledAction(source.Id);
                     if(scheduledAction != null)
                     {
                         objectId = scheduledAction.SequenceAction.SequenceId;
@@ -456,7 +456,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                     }
                     else
                     {
-                        HouseStatusTriggeredActionBO scheduledHS = (DALAccessor.Instance.DataLayer as IDALScheduler).GetScheduledHouseStatus(source.Id);
+                        HouseStatusTriggeredActionBO scheduledHS = DALAccessor.Instance.DataLayer.GetScheduledHouseStatus(source.Id);
                         if(scheduledHS != null)
                         {
                             objectId = scheduledHS.HouseStatus;
@@ -522,7 +522,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             {
                 try
                 {
-                    List<ScheduledTriggerBO> triggers = (DALAccessor.Instance.DataLayer as IDALScheduler).GetScheduledTriggers(new List<Guid>() { triggerId });
+                    List<ScheduledTriggerBO> triggers = DALAccessor.Instance.DataLayer.GetScheduledTriggers(new List<Guid>() { triggerId });
                     if (triggers != null && triggers.Count == 1)
                     {
                         Braroren.Open.Server.Devices.AbstractDevices.ADataContract.SchedulationDefinition def = new Braroren.Open.Server.Devices.AbstractDevices.ADataContract.SchedulationDefinition(objectId, type, action, triggers[0]);
@@ -550,14 +550,14 @@ namespace Braroren.Open.Server.Engine.HomeServer
             SequenceBO sequence = new SequenceBO();
             try
             {
-                if ((DALAccessor.Instance.DataLayer as IDALSequence).GetNumberOfSequences() >= HomeServerDevice.MAX_NUMBER_OF_SEQUENCES)
+                if (DALAccessor.Instance.DataLayer.GetNumberOfSequences() >= HomeServerDevice.MAX_NUMBER_OF_SEQUENCES)
                 {
                     // This goes to the catch below, so it is logged and then rethrown to the
                     // caller.
                     throw new DALExceptionMaxElementReached("MAX_NUMBER_OF_SEQUENCES " + HomeServerDevice.MAX_NUMBER_OF_SEQUENCES);
                 }
                 
-                sequence = (DALAccessor.Instance.DataLayer as IDALSequence).AddSequence(name, icon, description, visible, enable, srml, seml, groupID,sequenceMode, publicationScope);
+                sequence = DALAccessor.Instance.DataLayer.AddSequence(name, icon, description, visible, enable, srml, seml, groupID,sequenceMode, publicationScope);
             }
             catch (Exception ex)
             {
@@ -592,7 +592,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             {
                 // Whatever the data layer returns, including null for an unknown id, replaces the
                 // empty default object.
-                sequence = (DALAccessor.Instance.DataLayer as IDALSequence).GetSequenceByID(sequenceID);
+                sequence = DALAccessor.Instance.DataLayer.GetSequenceByID(sequenceID);
             }
             catch (Exception ex)
             {
@@ -607,7 +607,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             List<SequenceBO> sequenceList = new List<SequenceBO>();
             try
             {
-                sequenceList = (DALAccessor.Instance.DataLayer as IDALSequence).GetSequences();
+                sequenceList = DALAccessor.Instance.DataLayer.GetSequences();
             }
             catch (Exception ex)
             {

@@ -64,7 +64,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
 
             // A null list from the data layer skips all preset handling, and the camera is then
             // saved with the presets it came in with.
-            List<CameraPresetBO> presetList = ((IDALCamera)DALAccessor.Instance.DataLayer).GetCameraPresets(cameraBO.ID);
+            List<CameraPresetBO> presetList = DALAccessor.Instance.DataLayer.GetCameraPresets(cameraBO.ID);
             if (presetList != null)
             {
                // Stored presets take Order and PreviewImage from the incoming preset of the same name.
@@ -95,12 +95,12 @@ namespace Braroren.Open.Server.Engine.HomeServer
                   if (existingPreset == null)
                   {
                      preset.CameraID = cameraBO.ID.ToString();
-                     ((IDALCamera)DALAccessor.Instance.DataLayer).AddCameraPreset(preset);
+                       DALAccessor.Instance.DataLayer.AddCameraPreset(preset);
                   }
                });
                // Fetched again so the list has the presets just added, including any identifiers
                // the data layer assigned them.
-               presetList = ((IDALCamera)DALAccessor.Instance.DataLayer).GetCameraPresets(cameraBO.ID);
+               presetList = DALAccessor.Instance.DataLayer.GetCameraPresets(cameraBO.ID);
                presetList = presetList.ConvertAll(new Converter<CameraPresetBO, CameraPresetBO>(delegate(CameraPresetBO preset)
                {
                   // A preset that lacks its preview image is filled in from another stored preset
@@ -116,7 +116,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                cameraBO.Presets = presetList;
             }
 
-            cameraBO = ((IDALCamera)DALAccessor.Instance.DataLayer).SetCamera(cameraBO);
+            cameraBO = DALAccessor.Instance.DataLayer.SetCamera(cameraBO);
             cameraBO = GetCameraStreamUrl(cameraBO, false, true);
          }
          catch (Exception e)
@@ -136,7 +136,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
       {
          try
          {
-            CameraBO cameraBO = ((IDALCamera)DALAccessor.Instance.DataLayer).GetCameraByID(cameraID);
+            CameraBO cameraBO = DALAccessor.Instance.DataLayer.GetCameraByID(cameraID);
             // The indexer on the device engine may return null, and that case is handled by the
             // check below.
             IBasicDevice device = ((IDeviceEngine)m_Core["DeviceEngine"])[cameraBO.Urn];
@@ -233,7 +233,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
       /// </summary>
       private CameraPresetBO UpdateCameraPresetWithOtherCameraPresets(CameraPresetBO preset)
       {
-         CameraPresetBO other = ((IDALCamera)DALAccessor.Instance.DataLayer).GetAllCameraPresets(true).Find(
+         CameraPresetBO other = DALAccessor.Instance.DataLayer.GetAllCameraPresets(true).Find(
             p => p.ID != preset.ID && p.PresetName == preset.PresetName && p.PreviewImage != null);
          if (other != null)
             preset.PreviewImage = other.PreviewImage;
@@ -247,7 +247,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
          List<CameraPresetBO> presetList = new List<CameraPresetBO>();
          try
          {
-            presetList = ((IDALCamera)DALAccessor.Instance.DataLayer).GetCameraPresets(cameraID);
+            presetList = DALAccessor.Instance.DataLayer.GetCameraPresets(cameraID);
          }
          catch (Exception e)
          {
@@ -259,7 +259,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
 
       public int GetCamerasArchivesSize()
       {
-         return ((IDALCamera)DALAccessor.Instance.DataLayer).GetCamerasArchivesSize();
+         return DALAccessor.Instance.DataLayer.GetCamerasArchivesSize();
       }
 
       /// <summary>

@@ -206,7 +206,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
 					return newPreset.ID == oldPreset.ID;
 				}) == null)
 				{
-					((IDALCamera)DALAccessor.Instance.DataLayer).RemoveCameraPreset(newPreset.ID);
+                    DALAccessor.Instance.DataLayer.RemoveCameraPreset(newPreset.ID);
 				}
 			}
 
@@ -265,7 +265,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
 				{
 					List<CameraPresetBO> presets = new List<CameraPresetBO>(1);
 					presets.Add(newPreset);
-					((IDALCamera)DALAccessor.Instance.DataLayer).AddCameraPreset(presets[0]);
+                    DALAccessor.Instance.DataLayer.AddCameraPreset(presets[0]);
 				}
 			}
 		}
@@ -481,7 +481,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
 		{
             if (logger.IsInfoEnabled)
                 logger.Info("InitializeConfigurationSections");
-			HouseConfigurationBO houseconfiguration = ((IDALPortal)DALAccessor.Instance.DataLayer).GetHouseConfiguration(ElementTypeFlags.eDevices |
+			HouseConfigurationBO houseconfiguration = DALAccessor.Instance.DataLayer.GetHouseConfiguration(ElementTypeFlags.eDevices |
 																																							  ElementTypeFlags.eCamera |
 																																							  ElementTypeFlags.eGroups |
 																																							  ElementTypeFlags.eHouseStatuses |

@@ -62,7 +62,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                 List<UsageBO> items = null;
                 try
                 {
-                    items = ((IDALMeasuring)Braroren.Open.Server.DAL.DALAccessor.DALAccessor.Instance.DataLayer).GetUsages();
+                    items = DAL.DALAccessor.DALAccessor.Instance.DataLayer.GetUsages();
                 }
                 catch (Exception ex)
                 {
@@ -116,7 +116,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                                 }
                                 try
                                 {
-                                    UsageBO usage = ((IDALMeasuring)Braroren.Open.Server.DAL.DALAccessor.DALAccessor.Instance.DataLayer).
+                                    UsageBO usage = DAL.DALAccessor.DALAccessor.Instance.DataLayer.
                                         GetUsageById(id);
                                     // An id with no matching usage is only logged. It adds no
                                     // ResultSet entry and leaves ErrorCode untouched, so the
@@ -175,7 +175,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                 List<EnergyGatheringBO> items = null;
                 try
                 {
-                    items = ((IDALMeasuring)Braroren.Open.Server.DAL.DALAccessor.DALAccessor.Instance.DataLayer).GetEnergyGatherings();
+                    items = DAL.DALAccessor.DALAccessor.Instance.DataLayer.GetEnergyGatherings();
                 }
                 catch (Exception ex)
                 {
@@ -216,7 +216,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                                 }
                                 try
                                 {
-									EnergyGatheringBO gathering = ((IDALMeasuring)Braroren.Open.Server.DAL.DALAccessor.DALAccessor.Instance.DataLayer).
+									EnergyGatheringBO gathering = DAL.DALAccessor.DALAccessor.Instance.DataLayer.
                                         GetEnergyGatheringById(id);
                                     // A missing gathering is only logged and does not change
                                     // ErrorCode.
@@ -274,7 +274,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                     // req may be null on this branch. A null request then fetches tariffs without
                     // their data.
                     bool includeData = req != null ? req.IncludeData : false;
-                    items = ((IDALMeasuring)Braroren.Open.Server.DAL.DALAccessor.DALAccessor.Instance.DataLayer).GetTariffs(includeData);
+                    items = DAL.DALAccessor.DALAccessor.Instance.DataLayer.GetTariffs(includeData);
                 }
                 catch (Exception ex)
                 {
@@ -318,7 +318,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                                 }
                                 try
                                 {
-                                    TariffBO item = ((IDALMeasuring)Braroren.Open.Server.DAL.DALAccessor.DALAccessor.Instance.DataLayer).
+                                    TariffBO item = DAL.DALAccessor.DALAccessor.Instance.DataLayer.
                                         GetTariff(id, req.IncludeData);
                                     // A missing tariff is only logged and does not change
                                     // ErrorCode.
@@ -363,7 +363,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                                 }
                                 try
                                 {
-									List<TariffBO> items = ((IDALMeasuring)Braroren.Open.Server.DAL.DALAccessor.DALAccessor.Instance.DataLayer).
+									List<TariffBO> items = DAL.DALAccessor.DALAccessor.Instance.DataLayer.
 										GetTariffsBySubscriptionId(subscriptionId, req.IncludeData);
                                     // A null list is logged without a ResultSet entry. An empty
                                     // list adds nothing and logs nothing.
@@ -426,7 +426,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                 {
                     try
                     {
-                        ((IDALMeasuring)Braroren.Open.Server.DAL.DALAccessor.DALAccessor.Instance.DataLayer).SetTariff((TariffBO)item, true);
+                        DAL.DALAccessor.DALAccessor.Instance.DataLayer.SetTariff((TariffBO)item, true);
                     }
                     catch (Exception ex)
                     {

@@ -43,12 +43,12 @@ namespace Braroren.Open.Server.Engine.HomeServer
                 // stays empty instead of holding a partial set.
                 try
                 {
-                    List<TariffBO> tariffs = ((IDALMeasuring)DALAccessor.Instance.DataLayer).GetTariffs(false);
-                    List<SubscriptionBOV2> subscriptions = ((IDALMeasuring)DALAccessor.Instance.DataLayer).GetSubscriptions(false);
-                    List<DevicePropertyBO> properties = ((IDALMeasuring)DALAccessor.Instance.DataLayer).GetDeviceProperties(false);
-                    List<MeasureHistoryBO> measureHistories = ((IDALMeasuring)DALAccessor.Instance.DataLayer).GetMeasureHistories(false);
-                    List<UsageBO> usages = ((IDALMeasuring)DALAccessor.Instance.DataLayer).GetUsages();
-                    List<EnergyGatheringBO> energyGatherings = ((IDALMeasuring)DALAccessor.Instance.DataLayer).GetEnergyGatherings();
+                    List<TariffBO> tariffs = DALAccessor.Instance.DataLayer.GetTariffs(false);
+                    List<SubscriptionBOV2> subscriptions = DALAccessor.Instance.DataLayer.GetSubscriptions(false);
+                    List<DevicePropertyBO> properties = DALAccessor.Instance.DataLayer.GetDeviceProperties(false);
+                    List<MeasureHistoryBO> measureHistories = DALAccessor.Instance.DataLayer.GetMeasureHistories(false);
+                    List<UsageBO> usages = DALAccessor.Instance.DataLayer.GetUsages();
+                    List<EnergyGatheringBO> energyGatherings = DALAccessor.Instance.DataLayer.GetEnergyGatherings();
 
                     // Items come out grouped in a fixed order: tariffs, subscriptions, device
                     // properties, measure histories, usages, then energy gatherings.
@@ -397,7 +397,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
         {
             try
             {
-                return ((IDALEasy)DALAccessor.Instance.DataLayer).GetEasyDatabase();
+                return DALAccessor.Instance.DataLayer.GetEasyDatabase();
             }
             catch (Exception ex)
             {
@@ -415,7 +415,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
         {
             try
             {
-                ((IDALEasy)DALAccessor.Instance.DataLayer).SetEasyDatabase(installation);
+                DALAccessor.Instance.DataLayer.SetEasyDatabase(installation);
             }
             catch (Exception ex)
             {
@@ -432,7 +432,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
         {
             try
             {
-                ((IDALEasy)DALAccessor.Instance.DataLayer).EraseEasyDatabase();
+                DALAccessor.Instance.DataLayer.EraseEasyDatabase();
             }
             catch (Exception ex)
             {

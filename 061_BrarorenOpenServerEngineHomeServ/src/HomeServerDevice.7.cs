@@ -427,13 +427,13 @@ namespace Braroren.Open.Server.Engine.HomeServer
                 {
                     case "ExecuteSequenceAction":
                         // Send the sequence action with the list of parameters
-                        result = ExecuteSequenceAction((AutomationAction)action);
+                        result = ExecuteSequenceAction(action);
                         break;
                     case "SetSequenceMode":
-                        result = SetSequenceMode((AutomationAction)action);
+                        result = SetSequenceMode(action);
                         break;
                     case "SetHouseStatus":
-                        result = SetHouseStatus((AutomationAction)action);
+                        result = SetHouseStatus(action);
                         break;
                     default:
                         // The action method does not match any sequence actions or manage now
@@ -464,7 +464,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
 
             // All sequences known to the data layer are listed; an empty or null list returns only
             // the server properties.
-            List<SequenceBO> sequences = ((IDALSequence)Braroren.Open.Server.DAL.DALAccessor.DALAccessor.Instance.DataLayer).GetSequences();
+            List<SequenceBO> sequences = DAL.DALAccessor.DALAccessor.Instance.DataLayer.GetSequences();
             if (sequences != null && sequences.Count > 0)
                 result.AutomationPropertiesReponse.AddRange(GetSequenceProperties(sequences.ConvertAll<int>(delegate(SequenceBO seq) { return seq.ID; })));
 

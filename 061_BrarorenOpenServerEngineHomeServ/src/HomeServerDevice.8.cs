@@ -139,10 +139,10 @@ namespace Braroren.Open.Server.Engine.HomeServer
                     switch (objectType)
                     {
                         case ObjectType.otDevice:
-                            aDevice = ((IDALDevice)DALAccessor.Instance.DataLayer).GetDeviceByUrn(objectID);
+                            aDevice = DALAccessor.Instance.DataLayer.GetDeviceByUrn(objectID);
                             if (aDevice == null)
                             {
-                                aCamera = (CameraBOV4)((IDALCamera)DALAccessor.Instance.DataLayer).GetCameraByUrn(objectID);
+                                aCamera = DALAccessor.Instance.DataLayer.GetCameraByUrn(objectID);
                                 if (aCamera == null)
                                     return;
                                 else
@@ -155,7 +155,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                                             aCamera.Name = value;
                                             break;
                                     }
-                                ((IDALCamera)DALAccessor.Instance.DataLayer).SetCamera(aCamera);
+                                DALAccessor.Instance.DataLayer.SetCamera(aCamera);
                             }
                             else
                             {
@@ -168,11 +168,11 @@ namespace Braroren.Open.Server.Engine.HomeServer
                                         aDevice.Name = value;
                                         break;
                                 }
-                                ((IDALDevice)DALAccessor.Instance.DataLayer).SetDevice(aDevice);
+                                DALAccessor.Instance.DataLayer.SetDevice(aDevice);
                             }
                             break;
                         case ObjectType.otSequence:
-                            aSequence = ((IDALSequence)DALAccessor.Instance.DataLayer).GetSequenceByID(int.Parse(objectID));
+                            aSequence = DALAccessor.Instance.DataLayer.GetSequenceByID(int.Parse(objectID));
                             if (aSequence == null)
                                 return;
                             switch (propertyType)
@@ -184,10 +184,10 @@ namespace Braroren.Open.Server.Engine.HomeServer
                                     aSequence.Name = value;
                                     break;
                             }
-                            ((IDALSequence)DALAccessor.Instance.DataLayer).SetSequence(aSequence);
+                            DALAccessor.Instance.DataLayer.SetSequence(aSequence);
                             break;
                         case ObjectType.otGroup:
-                            aGroup = ((IDALGroup)DALAccessor.Instance.DataLayer).GetGroupByID(int.Parse(objectID));
+                            aGroup = DALAccessor.Instance.DataLayer.GetGroupByID(int.Parse(objectID));
                             if (aGroup == null)
                                 return;
                             switch (propertyType)
@@ -202,7 +202,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                                     aGroup.ParentID = int.Parse(value);
                                     break;
                             }
-                            ((IDALGroup)DALAccessor.Instance.DataLayer).SetGroup(aGroup);
+                            DALAccessor.Instance.DataLayer.SetGroup(aGroup);
                             break;
                     }
                 }
@@ -244,7 +244,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             }
 
             ConnectMediaCouplerArg connectMediaCouplerArg = new ConnectMediaCouplerArg(fieldBusName, connect);
-            Thread th = new Thread(() => ConnectMediaCoupler((object)connectMediaCouplerArg));           
+            Thread th = new Thread(() => ConnectMediaCoupler(connectMediaCouplerArg));           
             th.IsBackground = true;
             th.Name = "Connect media coupler " + th.ManagedThreadId;
             th.Start();
@@ -258,7 +258,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                     return;
                 ConnectMediaCouplerArg cmCoupArg = (ConnectMediaCouplerArg)connectMediaCouplerArg;
 
-                GroupBO aGroup = (GroupBO)((IDALGroup)DALAccessor.Instance.DataLayer).GetGroupByID(0);
+                GroupBO aGroup = DALAccessor.Instance.DataLayer.GetGroupByID(0);
                 string groupName = aGroup == null ? string.Empty : aGroup.Name;
                 if (cmCoupArg.Connect)
                 {
@@ -309,7 +309,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                 switch (containerType)
                 {
                     case ContainerType.ContainerGroup:
-                        ((IDALGroup)DALAccessor.Instance.DataLayer).AddGroup(name, 1, iconID, backgroundID, "A Group");
+                        DALAccessor.Instance.DataLayer.AddGroup(name, 1, iconID, backgroundID, "A Group");
                         break;
                 }
             }
@@ -340,7 +340,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                 switch (containerType)
                 {
                     case ContainerType.ContainerGroup:
-                        ((IDALGroup)DALAccessor.Instance.DataLayer).RemoveGroup(int.Parse(id));
+                        DALAccessor.Instance.DataLayer.RemoveGroup(int.Parse(id));
                         break;
                 }
             }
@@ -384,7 +384,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             ServerSettingsData result = new ServerSettingsData();
             try
             {
-                ServerBOV2 aServer = (ServerBOV2)((IDALServer)DALAccessor.Instance.DataLayer).GetExDServer();
+                ServerBOV2 aServer = DALAccessor.Instance.DataLayer.GetExDServer();
 
                 if (aServer != null)
                 {
@@ -437,7 +437,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                 return;
             try
             {
-                ((IDALFavorite)DALAccessor.Instance.DataLayer).AddToFavorite(int.Parse(favoriteID), itemID, itemType);
+                DALAccessor.Instance.DataLayer.AddToFavorite(int.Parse(favoriteID), itemID, itemType);
 
             }
             catch (DALException ex)
@@ -463,7 +463,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                 return;
             try
             {
-                ((IDALFavorite)DALAccessor.Instance.DataLayer).RemoveFromFavorite(int.Parse(favoriteID), itemID, itemType);
+                DALAccessor.Instance.DataLayer.RemoveFromFavorite(int.Parse(favoriteID), itemID, itemType);
 
             }
             catch (DALException ex)
@@ -480,13 +480,13 @@ namespace Braroren.Open.Server.Engine.HomeServer
 
         public void SetClientRestrictions(string password, bool clientRestricted, bool clientSettingsRestricted)
         {
-            ((IDALServer)DALAccessor.Instance.DataLayer).SetExDServerClientPassword(password, clientRestricted, clientSettingsRestricted);
+            DALAccessor.Instance.DataLayer.SetExDServerClientPassword(password, clientRestricted, clientSettingsRestricted);
         }
 
         public bool IsCodeValid(string password, int profileID)
         {
             List<int> colProfilesIDs = new List<int>() { profileID };
-            ProfileBOV9 aProfile = ((IDALProfile)DALAccessor.Instance.DataLayer).GetProfiles(ProfileSelectionMode.psmIDs, colProfilesIDs, ProfileExtensionTypes.petNone, false, false)[0];
+            ProfileBOV9 aProfile = DALAccessor.Instance.DataLayer.GetProfiles(ProfileSelectionMode.psmIDs, colProfilesIDs, ProfileExtensionTypes.petNone, false, false)[0];
             return (password != null && password == aProfile.Password);
         }
 
@@ -497,7 +497,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                 return result;
             try
             {
-                result.Profile = ((IDALProfile)DALAccessor.Instance.DataLayer).AddProfile(name);
+                result.Profile = DALAccessor.Instance.DataLayer.AddProfile(name);
             }
             catch (Exception ex)
             {
@@ -526,7 +526,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                 orderMode, defaultGroupID, favoriteID, temperatureID, weatherStationID, confirmations, favoritesButtonsMode, displayOverviewMenuItem,
                 displayGroupsMenuItem, displaySequencesMenuItem, displayCamerasMenuItem, displaySettingsMenuItem, displaySecurityMenuItem, displayEnergyMenuItem,
                 language, backgroundID, isDefaultProfile, allowSequenceEdition, amPmMode, theme, version, extensions);
-                ((IDALProfile)DALAccessor.Instance.DataLayer).SetProfile(profile);
+                DALAccessor.Instance.DataLayer.SetProfile(profile);
             }
             catch (Exception ex)
             {
@@ -573,7 +573,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             FavoriteData result = new FavoriteData();
             try
             {
-                result.Favorite = ((IDALFavorite)DALAccessor.Instance.DataLayer).CreateFavorite(friendlyName); 
+                result.Favorite = DALAccessor.Instance.DataLayer.CreateFavorite(friendlyName); 
             }
             catch (Exception ex)
             {
@@ -587,7 +587,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
         {
             try
             {
-                ((IDALFavorite)DALAccessor.Instance.DataLayer).AddToFavorite(favoriteID, itemID, itemType);
+                DALAccessor.Instance.DataLayer.AddToFavorite(favoriteID, itemID, itemType);
             }
             catch (Exception ex)
             {
@@ -600,7 +600,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
         {
             try
             {
-                ((IDALFavorite)DALAccessor.Instance.DataLayer).ClearFavorite(favoriteID);
+                DALAccessor.Instance.DataLayer.ClearFavorite(favoriteID);
             }
             catch (Exception ex)
             {
@@ -614,7 +614,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             FavoriteData result = new FavoriteData();
             try
             {
-                result.Favorite = ((IDALFavorite)DALAccessor.Instance.DataLayer).DuplicateFavorite(favoriteID, name);
+                result.Favorite = DALAccessor.Instance.DataLayer.DuplicateFavorite(favoriteID, name);
             }
             catch (Exception ex)
             {
@@ -629,7 +629,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             FavoriteData result = new FavoriteData();
             try
             {
-                result.Favorite = ((IDALFavorite)DALAccessor.Instance.DataLayer).GetFavoritesByID(favoriteID);
+                result.Favorite = DALAccessor.Instance.DataLayer.GetFavoritesByID(favoriteID);
             }
             catch (Exception ex)
             {
@@ -644,7 +644,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             FavoritesData result = new FavoritesData();
             try
             {
-                result.Favorites = ((IDALFavorite) DALAccessor.Instance.DataLayer).GetAllFavorites();
+                result.Favorites = DALAccessor.Instance.DataLayer.GetAllFavorites();
             }
             catch (Exception ex)
             {
@@ -658,7 +658,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
         {
             try
             {
-                ((IDALFavorite)DALAccessor.Instance.DataLayer).RemoveFavorite(favoriteID);
+                DALAccessor.Instance.DataLayer.RemoveFavorite(favoriteID);
             }
             catch (Exception ex)
             {

@@ -57,7 +57,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             {
                 // The result is the count returned by the data layer. It stays 0 only if that call
                 // reports no deletions.
-                result =(DALAccessor.Instance.DataLayer as IDALFavorite).RemoveFavorites(favoritesID);
+                result =DALAccessor.Instance.DataLayer.RemoveFavorites(favoritesID);
             }
             catch (Exception ex)
             {
@@ -81,7 +81,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
         {
             try
             {
-                (DALAccessor.Instance.DataLayer as IDALFavorite)
+                DALAccessor.Instance.DataLayer
                     .RemoveFromFavorite(favoriteID, itemID, itemType);
             }
             catch (Exception ex)
@@ -100,7 +100,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             // Only the ID and Name of the favorite are passed to the data layer.
             try
             {
-                (DALAccessor.Instance.DataLayer as IDALFavorite)
+                DALAccessor.Instance.DataLayer
                     .SetFavorite(favorite.ID, favorite.Name);
             }
             catch (Exception ex)
@@ -124,7 +124,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             try
             {
                 //Add groups
-                result.Groups = (DALAccessor.Instance.DataLayer as IDALGroup).GetGroups();
+                result.Groups = DALAccessor.Instance.DataLayer.GetGroups();
 
             }
             catch (Exception ex)
@@ -150,7 +150,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             {
                 try
                 {
-                    result.Group = (DALAccessor.Instance.DataLayer as IDALGroup).GetGroupByID(id);
+                    result.Group = DALAccessor.Instance.DataLayer.GetGroupByID(id);
                 }
                 catch (Exception ex)
                 {
@@ -176,7 +176,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                 try
                 {
                     //Add groups
-                    result.Groups = (DALAccessor.Instance.DataLayer as IDALGroup)
+                    result.Groups = DALAccessor.Instance.DataLayer
                         .GetGroupsByParentID(parentID);
 
                 }
@@ -211,7 +211,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                 {
                     //Add group
                     result.Group =
-                        (DALAccessor.Instance.DataLayer as IDALGroup).AddGroup(name, parentID, iconID, backgroundID, description);
+                        DALAccessor.Instance.DataLayer.AddGroup(name, parentID, iconID, backgroundID, description);
 
                 }
                 catch (Exception ex)
@@ -237,7 +237,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                 try
                 {
                     //Remove group
-                    (DALAccessor.Instance.DataLayer as IDALGroup)
+                    DALAccessor.Instance.DataLayer
                         .RemoveGroup(id);
 
                 }
@@ -260,7 +260,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             try
             {
                 result =
-                    (DALAccessor.Instance.DataLayer as IDALGroup)
+                    DALAccessor.Instance.DataLayer
                         .RemoveGroups(groupsID);
             }
             catch (Exception ex)
@@ -282,7 +282,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             {
                 try
                 {
-                    (DALAccessor.Instance.DataLayer as IDALGroup).SetGroup(group);
+                    DALAccessor.Instance.DataLayer.SetGroup(group);
 
                 }
                 catch (Exception ex)
@@ -311,7 +311,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                 {
                     //Add shortcuts
                     List<ShortcutBO> shortcuts =
-                        (DALAccessor.Instance.DataLayer as IDALGroup)
+                        DALAccessor.Instance.DataLayer
                             .GetGroupShortcuts(id);
 
                     // An extra group lookup runs for each shortcut, so the cost grows with the
@@ -320,14 +320,14 @@ namespace Braroren.Open.Server.Engine.HomeServer
                     {
                         ShortcutData toAdd = new ShortcutData();
                         GroupBO groupTmp =
-                            (DALAccessor.Instance.DataLayer as IDALGroup)
+                            DALAccessor.Instance.DataLayer
                                 .GetGroupByID(shortcut.GroupShortcutID);
 
                         // A shortcut whose target group no longer exists is deleted while it is
                         // being read, so this getter also cleans up dangling shortcuts.
                         if (groupTmp == null)
                         {
-                            (DALAccessor.Instance.DataLayer as IDALGroup)
+                            DALAccessor.Instance.DataLayer
                                 .RemoveShortcut(shortcut.ID);
                         }
                         else
@@ -368,21 +368,21 @@ namespace Braroren.Open.Server.Engine.HomeServer
             {
                 //Add shortcuts
                 List<ShortcutBO> shortcuts =
-                    (DALAccessor.Instance.DataLayer as IDALGroup)
+                    DALAccessor.Instance.DataLayer
                         .GetShortcuts();
 
                 foreach (ShortcutBO shortcut in shortcuts)
                 {
                     ShortcutData toAdd = new ShortcutData();
                     GroupBO groupTmp =
-                        (DALAccessor.Instance.DataLayer as IDALGroup)
+                        DALAccessor.Instance.DataLayer
                             .GetGroupByID(shortcut.GroupShortcutID);
 
                     // Same cleanup as in GetGroupShortcuts: shortcuts pointing to a deleted group
                     // are removed and left out of the result.
                     if(groupTmp == null)
                     {
-                        (DALAccessor.Instance.DataLayer as IDALGroup)
+                        DALAccessor.Instance.DataLayer
                                 .RemoveShortcut(shortcut.ID);
                     }
                     else
@@ -424,12 +424,12 @@ namespace Braroren.Open.Server.Engine.HomeServer
                 {
                     //Add shortcuts
                     ShortcutBO shortcut =
-                        (DALAccessor.Instance.DataLayer as IDALGroup)
+                        DALAccessor.Instance.DataLayer
                             .AddShortcutToGroup(id, shortcutID);
 
 
                    GroupBO groupTmp =
-                   (DALAccessor.Instance.DataLayer as IDALGroup)
+                   DALAccessor.Instance.DataLayer
                        .GetGroupByID(shortcut.GroupShortcutID);
 
                     // If the target group is missing right after the shortcut is added, the new
@@ -437,7 +437,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                     // default fields.
                     if (groupTmp == null)
                     {
-                        (DALAccessor.Instance.DataLayer as IDALGroup)
+                        DALAccessor.Instance.DataLayer
                             .RemoveShortcut(shortcut.ID);
                     }
                     else
@@ -473,7 +473,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                 try
                 {
                     //Remove shortcut
-                    (DALAccessor.Instance.DataLayer as IDALGroup)
+                    DALAccessor.Instance.DataLayer
                         .RemoveShortcut(id);
               
                 }
@@ -498,7 +498,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                 try
                 {
                     result.Sequences =
-                        (DALAccessor.Instance.DataLayer as IDALGroup).GetGroupSequences(id);
+                        DALAccessor.Instance.DataLayer.GetGroupSequences(id);
 
                 }
                 catch (Exception ex)
@@ -524,7 +524,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             {
                 try
                 {
-                    (DALAccessor.Instance.DataLayer as IDALGroup)
+                    DALAccessor.Instance.DataLayer
                         .AddSequenceToGroup(id, sequenceID);
                 }
                 catch (Exception ex)
@@ -546,7 +546,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             {
                 try
                 {
-                    (DALAccessor.Instance.DataLayer as IDALGroup)
+                    DALAccessor.Instance.DataLayer
                         .RemoveSequenceOfGroup(id, sequenceID);
                 }
                 catch (Exception ex)
@@ -570,7 +570,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                 try
                 {
                     result.ListOfDevices =
-                        (DALAccessor.Instance.DataLayer as IDALGroup).GetGroupDevices(id);
+                        DALAccessor.Instance.DataLayer.GetGroupDevices(id);
 
                 }
                 catch (Exception ex)
@@ -594,7 +594,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             {
                 try
                 {
-                    (DALAccessor.Instance.DataLayer as IDALGroup)
+                    DALAccessor.Instance.DataLayer
                         .AddDeviceToGroup(id, deviceID);
                 }
                 catch (Exception ex)
@@ -616,7 +616,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             {
                 try
                 {
-                    (DALAccessor.Instance.DataLayer as IDALGroup)
+                    DALAccessor.Instance.DataLayer
                         .RemoveDeviceOfGroup(id, deviceID);
                 }
                 catch (Exception ex)
@@ -640,7 +640,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                 try
                 {
                     result.ListOfCameras =
-                        (DALAccessor.Instance.DataLayer as IDALGroup).GetGroupCameras(id);
+                        DALAccessor.Instance.DataLayer.GetGroupCameras(id);
 
                 }
                 catch (Exception ex)
@@ -664,7 +664,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             {
                 try
                 {
-                    (DALAccessor.Instance.DataLayer as IDALGroup)
+                    DALAccessor.Instance.DataLayer
                         .AddCameraToGroup(id, cameraID);
                 }
                 catch (Exception ex)
@@ -686,7 +686,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             {
                 try
                 {
-                    (DALAccessor.Instance.DataLayer as IDALGroup)
+                    DALAccessor.Instance.DataLayer
                         .RemoveCameraOfGroup(id, cameraID);
                 }
                 catch (Exception ex)
@@ -707,7 +707,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
         {
             try
             {
-                (DALAccessor.Instance.DataLayer as IDALFavorite)
+                DALAccessor.Instance.DataLayer
                     .AddItemsToFavorite(favoriteID, items);
             }
             catch (Exception ex)
@@ -726,7 +726,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
         {
             try
             {
-                (DALAccessor.Instance.DataLayer as IDALFavorite)
+                DALAccessor.Instance.DataLayer
                     .RemoveItemsFromFavorite(favoriteID, items);
             }
             catch (Exception ex)
@@ -745,7 +745,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
         {
             try
             {
-                (DALAccessor.Instance.DataLayer as IDALGroup).AddItemsToGroup(groupID, items);
+                DALAccessor.Instance.DataLayer.AddItemsToGroup(groupID, items);
             }
             catch (Exception ex)
             {
@@ -763,7 +763,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
         {
             try
             {
-                (DALAccessor.Instance.DataLayer as IDALGroup).RemoveItemsOfGroup(groupID, items);
+                DALAccessor.Instance.DataLayer.RemoveItemsOfGroup(groupID, items);
             }
             catch (Exception ex)
             {

@@ -89,7 +89,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                     else if (request.ObjectType == AutomationItemType.Sequence)
                     {
                         List<SequenceBO> sequences =
-                            ((IDALSequence) DALAccessor.Instance.DataLayer).GetSequences();
+                            DALAccessor.Instance.DataLayer.GetSequences();
                         objectIds =
                             sequences.ConvertAll(
                                 delegate(SequenceBO sequence) { return sequence.ID; });
@@ -123,7 +123,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                     else if (request.ObjectType == AutomationItemType.Sequence)
                     {
                         List<SequenceBO> sequences =
-                            ((IDALSequence) DALAccessor.Instance.DataLayer).GetSequences();
+                            DALAccessor.Instance.DataLayer.GetSequences();
                         objectIds =
                             sequences.ConvertAll(
                                 delegate(SequenceBO sequence) { return sequence.ID; });
@@ -388,13 +388,13 @@ namespace Braroren.Open.Server.Engine.HomeServer
             {
                 //Get all triggers
                 List<ScheduledTriggerBO> triggers =
-                    ((IDALScheduler) DALAccessor.Instance.DataLayer).GetScheduledTriggers();
+                    DALAccessor.Instance.DataLayer.GetScheduledTriggers();
                 // Any type other than Sequence is handled as house status.
                 if (request.ObjectType == AutomationItemType.Sequence)
                 {
                     //get all scheduled actions (all scheduled sequences)
                     List<SequenceTriggeredActionBO> actions =
-                        ((IDALScheduler) DALAccessor.Instance.DataLayer).GetScheduledActions();
+                        DALAccessor.Instance.DataLayer.GetScheduledActions();
                     // A null action list is treated as having no scheduled sequences.
                     if (actions != null)
                     {
@@ -426,7 +426,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                 {
                     //get all scheduled actions (all scheduled HS)
                     List<HouseStatusTriggeredActionBO> actions =
-                        ((IDALScheduler) DALAccessor.Instance.DataLayer).GetScheduledHouseStatus();
+                        DALAccessor.Instance.DataLayer.GetScheduledHouseStatus();
                     if (actions != null)
                     {
                         actions.ForEach(

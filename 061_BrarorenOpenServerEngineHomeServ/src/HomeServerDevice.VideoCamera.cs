@@ -41,7 +41,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
 
         public List<CameraPresetBO> VideoCameraUpdatePreset(int presetID, string name, byte[] previewImage, int order)
         {
-            CameraPresetBO preset = ((IDALCamera)DALAccessor.Instance.DataLayer).GetCameraPresetByID(presetID);
+            CameraPresetBO preset = DALAccessor.Instance.DataLayer.GetCameraPresetByID(presetID);
             if (preset == null)
                 return null;
             preset.PresetName = name;
@@ -56,7 +56,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
 
         public void VideoCameraDeletePreset(int presetID)
         {
-            CameraPresetBO preset = ((IDALCamera)DALAccessor.Instance.DataLayer).GetCameraPresetByID(presetID);
+            CameraPresetBO preset = DALAccessor.Instance.DataLayer.GetCameraPresetByID(presetID);
             PTZCamera camera = preset != null ? GetPtzCamera(int.Parse(preset.CameraID)) : null;
             if (camera != null)
                 camera.DeletePreset(preset);
@@ -64,7 +64,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
 
         public void VideoCameraGotoPreset(int presetID)
         {
-            CameraPresetBO preset = ((IDALCamera)DALAccessor.Instance.DataLayer).GetCameraPresetByID(presetID);
+            CameraPresetBO preset = DALAccessor.Instance.DataLayer.GetCameraPresetByID(presetID);
             PTZCamera camera = preset != null ? GetPtzCamera(int.Parse(preset.CameraID)) : null;
             if (camera != null)
                 camera.GotoPreset(presetID);
@@ -75,7 +75,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
         /// </summary>
         private PTZCamera GetPtzCamera(int cameraID)
         {
-            CameraBOV4 cameraBO = ((IDALCamera)DALAccessor.Instance.DataLayer).GetCameraByID(cameraID);
+            CameraBOV4 cameraBO = DALAccessor.Instance.DataLayer.GetCameraByID(cameraID);
             if (cameraBO == null)
                 return null;
             return ((IDeviceEngine)m_Core["DeviceEngine"])[cameraBO.Urn] as PTZCamera;

@@ -284,7 +284,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
 		{
 			try
 			{
-				return ((IDALETSInstallation)DALAccessor.Instance.DataLayer).GetETSInstallation();
+				return DALAccessor.Instance.DataLayer.GetETSInstallation();
 			}
 			catch (Exception ex)
 			{
@@ -296,7 +296,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
 		{
 			try
 			{
-				return ((IDALETSInstallation)DALAccessor.Instance.DataLayer).AddETSInstallation(name, fileType, etsDatabase);
+				return DALAccessor.Instance.DataLayer.AddETSInstallation(name, fileType, etsDatabase);
 			}
 			catch (Exception ex)
 			{
@@ -308,7 +308,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
 		{
 			try
 			{
-				((IDALETSInstallation)DALAccessor.Instance.DataLayer).SetETSInstallation(etsInstallation);
+                DALAccessor.Instance.DataLayer.SetETSInstallation(etsInstallation);
 			}
 			catch (Exception ex)
 			{
@@ -320,7 +320,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
 		{
 			try
 			{
-				((IDALETSInstallation)DALAccessor.Instance.DataLayer).RemoveETSInstallation();
+                DALAccessor.Instance.DataLayer.RemoveETSInstallation();
 			}
 			catch (Exception ex)
 			{
@@ -343,7 +343,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             List<DevicePropertyBO> objList = null;
             try
             {
-                objList = ((IDALMeasuring)DALAccessor.Instance.DataLayer).GetDeviceProperties(addData);
+                objList = DALAccessor.Instance.DataLayer.GetDeviceProperties(addData);
             }
             catch (Exception ex)
             {
@@ -362,7 +362,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             List<DevicePropertyBO> objList = null;
             try
             {
-                objList = ((IDALMeasuring)DALAccessor.Instance.DataLayer).GetDevicePropertiesByDeviceUrn(deviceUrn, addData);
+                objList = DALAccessor.Instance.DataLayer.GetDevicePropertiesByDeviceUrn(deviceUrn, addData);
             }
             catch (Exception ex)
             {
@@ -382,7 +382,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             DevicePropertyBO mObj = null;
             try
             {
-                mObj = ((IDALMeasuring)DALAccessor.Instance.DataLayer).GetDeviceProperty(devicePropertyId, addData);
+                mObj = DALAccessor.Instance.DataLayer.GetDeviceProperty(devicePropertyId, addData);
             }
             catch (Exception ex)
             {
@@ -397,7 +397,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             DevicePropertyBO mObj = null;
             try
             {
-                mObj = ((IDALMeasuring)DALAccessor.Instance.DataLayer).GetDevicePropertiesByName(deviceUrn, propertyName, addData);
+                mObj = DALAccessor.Instance.DataLayer.GetDevicePropertiesByName(deviceUrn, propertyName, addData);
             }
             catch (Exception ex)
             {
@@ -419,7 +419,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             DevicePropertyBO mObj = null;
             try
             {
-                mObj = ((IDALMeasuring)DALAccessor.Instance.DataLayer).AddDeviceProperty(deviceUrn, propertyName, MeasureDataType);
+                mObj = DALAccessor.Instance.DataLayer.AddDeviceProperty(deviceUrn, propertyName, MeasureDataType);
             }
             catch (Exception ex)
             {
@@ -491,7 +491,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             DevicePropertyBO mObj = null;
             try
             {
-                mObj = ((IDALMeasuring)DALAccessor.Instance.DataLayer).AddDeviceProperty(name,
+                mObj = DALAccessor.Instance.DataLayer.AddDeviceProperty(name,
                                                                                         propertyDataType,
                                                                                         deviceUrn,
                                                                                         subscriptionId,
@@ -523,7 +523,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
 
             try
             {
-                ((IDALMeasuring)DALAccessor.Instance.DataLayer).SetDeviceProperty(deviceProperty, ignoreByteArrays);
+                DALAccessor.Instance.DataLayer.SetDeviceProperty(deviceProperty, ignoreByteArrays);
             }
             catch (Exception ex)
             {
@@ -538,7 +538,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
 
             try
             {
-                ((IDALMeasuring)DALAccessor.Instance.DataLayer).SetDevicePropertySchedulingPart(deviceProperty, ignoreByteArrays);
+                DALAccessor.Instance.DataLayer.SetDevicePropertySchedulingPart(deviceProperty, ignoreByteArrays);
             }
             catch (Exception ex)
             {
@@ -552,7 +552,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
         {
             try
             {
-                ((IDALMeasuring)DALAccessor.Instance.DataLayer).SetDevicePropertyMeasuringPart(deviceProperty, ignoreByteArrays);
+                DALAccessor.Instance.DataLayer.SetDevicePropertyMeasuringPart(deviceProperty, ignoreByteArrays);
             }
             catch (Exception ex)
             {
@@ -565,7 +565,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
         {
             try
             {
-                ((IDALMeasuring)DALAccessor.Instance.DataLayer).RemoveDeviceProperties(devicePropertiesId);
+                DALAccessor.Instance.DataLayer.RemoveDeviceProperties(devicePropertiesId);
             }
             catch (Exception ex)
             {
@@ -583,7 +583,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
 
             try
             {
-                schedulation = ((IDALMeasuring)DALAccessor.Instance.DataLayer).GetDevicePropertySchedulation(devicePropertyId);
+                schedulation = DALAccessor.Instance.DataLayer.GetDevicePropertySchedulation(devicePropertyId);
             }
             catch (Exception ex)
             {
@@ -598,7 +598,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
         {
             try
             {
-                ((IDALMeasuring)DALAccessor.Instance.DataLayer).SetDevicePropertySchedulation(devicePropertyId, schedulation);
+                DALAccessor.Instance.DataLayer.SetDevicePropertySchedulation(devicePropertyId, schedulation);
             }
             catch (Exception ex)
             {
