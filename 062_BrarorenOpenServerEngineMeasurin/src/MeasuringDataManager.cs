@@ -212,7 +212,7 @@ namespace Braroren.Open.Server.Engine.MeasuringEngine
             if (subscriptionId > 0)
             {
                 // Retrieve stored subscription history
-                byte[] data = ((IDALMeasuring)DALAccessor.Instance.DataLayer).GetSubscriptionTariffHistory(subscriptionId);
+                byte[] data = DALAccessor.Instance.DataLayer.GetSubscriptionTariffHistory(subscriptionId);
                 SubscriptionSerializer serializer = null;
                 SubscriptionTariffChange tariffChange = new SubscriptionTariffChange(date, value);
                 if (data != null)
@@ -238,7 +238,7 @@ namespace Braroren.Open.Server.Engine.MeasuringEngine
                 byte[] serializedData = serializer.GetSubscriptionData();
                 {
                     byte[] zipData = Braroren.Framework.IO.Compression.DataZipper.ZipData(serializedData);
-                    ((IDALMeasuring)DALAccessor.Instance.DataLayer).SetSubscriptionTariffHistory(subscriptionId, zipData);
+                    DALAccessor.Instance.DataLayer.SetSubscriptionTariffHistory(subscriptionId, zipData);
                 }
             }
         }
@@ -252,7 +252,7 @@ namespace Braroren.Open.Server.Engine.MeasuringEngine
             if (tariffId > 0)
             {
                 // Retrieve stored tariff history
-                byte[] data = ((IDALMeasuring)DALAccessor.Instance.DataLayer).GetTariffCostHistory(tariffId);
+                byte[] data = DALAccessor.Instance.DataLayer.GetTariffCostHistory(tariffId);
                 TariffSerializer serializer;
                 // Tariff changes are always stamped with the current time. Unlike subscriptions,
                 // no date overload exists.
@@ -280,7 +280,7 @@ namespace Braroren.Open.Server.Engine.MeasuringEngine
                 byte[] serializedData = serializer.GetTariffCostHistoryData();
                 {
                     byte[] zipData = DataZipper.ZipData(serializedData);
-                    ((IDALMeasuring)DALAccessor.Instance.DataLayer).SetTariffCostHistory(tariffId, zipData);
+                    DALAccessor.Instance.DataLayer.SetTariffCostHistory(tariffId, zipData);
                 }
             }
         }
@@ -472,7 +472,7 @@ namespace Braroren.Open.Server.Engine.MeasuringEngine
 
         internal Measure GetLastMeasure(Int32 measureId, Type meterType)
         {
-            MeasureHistoryBO historyBO = ((IDALMeasuring)DALAccessor.Instance.DataLayer).GetMeasureLastHistory(measureId, true);
+            MeasureHistoryBO historyBO = DALAccessor.Instance.DataLayer.GetMeasureLastHistory(measureId, true);
             // Null is returned when there is no history or it is empty; Reset then receives null.
             if (historyBO == null || historyBO.Values == null || historyBO.MeasuresSize == 0)
             {
@@ -610,7 +610,7 @@ namespace Braroren.Open.Server.Engine.MeasuringEngine
                 if (measures[measureId] != null && measures[measureId].Count > 0)
                 {
                     #region Get VALUE
-                    MeasureHistoryBO lastMeasureHistory = ((IDALMeasuring)DALAccessor.Instance.DataLayer).GetMeasureLastHistory(measureId, true);
+                    MeasureHistoryBO lastMeasureHistory = DALAccessor.Instance.DataLayer.GetMeasureLastHistory(measureId, true);
                     MeasuresSerializer serializer = null;
                     Boolean fillMeasure = true;
                     // An existing entry is reused only if it is under MAX_MEASURE_SIZE (10240
@@ -628,7 +628,7 @@ namespace Braroren.Open.Server.Engine.MeasuringEngine
                     if (fillMeasure)
                     {   // WE MUST CREATE A NEW ENTRY
                         // HISTORY ENTRY  - CREATE an History Entry
-                        lastMeasureHistory = ((IDALMeasuring)DALAccessor.Instance.DataLayer).AddMeasureHistory(measureId, measures[measureId][0].Date);
+                        lastMeasureHistory = DALAccessor.Instance.DataLayer.AddMeasureHistory(measureId, measures[measureId][0].Date);
                         // Creating a new entry also drops every buffered measure dated before this
                         // first date, for all ids. Measures already queued in the local copy are
                         // unaffected, because they were copied into new lists.
@@ -649,7 +649,7 @@ namespace Braroren.Open.Server.Engine.MeasuringEngine
                         byte[] zipData = DataZipper.ZipData(serializedData);
 
                         // Update the values of the history entry
-                        ((IDALMeasuring)DALAccessor.Instance.DataLayer).SetMeasureHistoryData(lastMeasureHistory.ID, zipData);
+                        DALAccessor.Instance.DataLayer.SetMeasureHistoryData(lastMeasureHistory.ID, zipData);
 
                         //Change flushed flag for measure saved
                         measures[measureId].ForEach(measure => measure.Flushed = true);
@@ -724,18 +724,18 @@ namespace Braroren.Open.Server.Engine.MeasuringEngine
         internal bool CheckDataBaseSize()
         {
             Boolean cleanDone = false;
-            Int32 measureHistorySize = ((IDALMeasuring)DALAccessor.Instance.DataLayer).GetMeasuresSize();
+            Int32 measureHistorySize = DALAccessor.Instance.DataLayer.GetMeasuresSize();
             // The threshold is 0.95 * 62914560 = 59768832 bytes. When it is exceeded, every device
             // property loses its 2 oldest entries, not only the largest one.
             if (measureHistorySize > MAX_OCCUPATION_PERCENT / 100.0 * MAX_DATABASE_SIZE)
             {
                 List<Braroren.Open.Common.BusinessLayer.BusinessObjects.DevicePropertyBO> deviceProperties =
-                    ((IDALMeasuring)DALAccessor.Instance.DataLayer).GetDeviceProperties(false);
+                    DALAccessor.Instance.DataLayer.GetDeviceProperties(false);
                 deviceProperties.ForEach(delegate(Braroren.Open.Common.BusinessLayer.BusinessObjects.DevicePropertyBO deviceProperty)
                 {
                     LOGGER.Error("Remove oldest measures " + deviceProperty.ID + " " + deviceProperty.DeviceUrn + " nb to remove " + NB_OF_MEASURES_ENTRIES_TO_REMOVE);
                     #region Remove old entry
-                    ((IDALMeasuring)DALAccessor.Instance.DataLayer).RemoveOldestMeasure(deviceProperty.ID, NB_OF_MEASURES_ENTRIES_TO_REMOVE);
+                    DALAccessor.Instance.DataLayer.RemoveOldestMeasure(deviceProperty.ID, NB_OF_MEASURES_ENTRIES_TO_REMOVE);
                     #endregion
                     cleanDone = true;
                 });
@@ -746,7 +746,7 @@ namespace Braroren.Open.Server.Engine.MeasuringEngine
         internal bool CheckDataBaseSize(Int32 measureId)
         {
             Boolean cleanDone = false;
-            Int32 measureSize = ((IDALMeasuring)DALAccessor.Instance.DataLayer).GetMeasureSize(measureId);
+            Int32 measureSize = DALAccessor.Instance.DataLayer.GetMeasureSize(measureId);
             MeasureConfiguration configuration = null;
             lock (m_Measures)
             {
@@ -758,7 +758,7 @@ namespace Braroren.Open.Server.Engine.MeasuringEngine
             {
                 if (LOGGER.IsDebugEnabled) LOGGER.Debug("Remove oldest measures " + configuration.Id + " " + configuration.DeviceUrn + " nb to remove " + NB_OF_MEASURES_ENTRIES_TO_REMOVE);
                 #region Remove old entry
-                ((IDALMeasuring)DALAccessor.Instance.DataLayer).RemoveOldestMeasure(configuration.Id, NB_OF_MEASURES_ENTRIES_TO_REMOVE);
+                DALAccessor.Instance.DataLayer.RemoveOldestMeasure(configuration.Id, NB_OF_MEASURES_ENTRIES_TO_REMOVE);
                 #endregion
                 cleanDone = true;
             }
@@ -811,7 +811,7 @@ namespace Braroren.Open.Server.Engine.MeasuringEngine
                     {
                         LOGGER.Debug("GarbageMeasures " + m_Measures[measureId].Id + " " + m_Measures[measureId].DeviceUrn + " GarbagePeriodicity " + m_Measures[measureId].GarbagePeriodicity);
                     }
-                    ((IDALMeasuring)DALAccessor.Instance.DataLayer).RemoveMeasureHistory(measureId, currentTime - m_Measures[measureId].GarbagePeriodicity);
+                    DALAccessor.Instance.DataLayer.RemoveMeasureHistory(measureId, currentTime - m_Measures[measureId].GarbagePeriodicity);
                 }
             }
         }
