@@ -22,7 +22,7 @@ namespace Braroren.Domovea.Modules.Equipments.Converters
         {
             // PlayStyle is the answer for null, for a value that is not a SequenceState, and for
             // any state without a case below.
-            var textToReturn = (Style)PlayStyle;
+            var textToReturn = PlayStyle;
             if (value is SequenceState)
             {
                 switch ((SequenceState)value)

@@ -80,7 +80,7 @@ namespace Braroren.Domovea.Modules.Equipments.Selectors.Devices
             {
                 // Assumes Infos is a SimpleEquipmentObject; any other type throws instead of
                 // falling back.
-                switch ((DeviceType)((SimpleEquipmentObject)(model.Infos)).DeviceType)
+                switch (model.Infos.DeviceType)
                 {
                     case DeviceType.ElectricEnergy:
                         selectedTemplate = ElectricalEnergyTemplate;

@@ -35,7 +35,7 @@ namespace Braroren.Domovea.Modules.Equipments.Selectors.Devices
             {
                 // Infos must be a SimpleEquipmentObject, or the cast throws instead of falling
                 // back.
-                switch ((DeviceType)((SimpleEquipmentObject)(model.Infos)).DeviceType)
+                switch (model.Infos.DeviceType)
                 {
                     case DeviceType.Thermostat:                        
                         selectedTemplate = ThermostatTemplate;

@@ -49,7 +49,7 @@ namespace Braroren.Domovea.Modules.Equipments.Selectors.Devices
             if (model != null && model.Infos != null)
             {
                 // Assumes Infos is a SimpleEquipmentObject; any other type throws here.
-                switch ((DeviceType)((SimpleEquipmentObject)(model.Infos)).DeviceType)
+                switch (model.Infos.DeviceType)
                 {
                     case DeviceType.AlarmControl:
                         selectedTemplate = AlarmControlTemplate;

@@ -42,7 +42,7 @@ namespace Braroren.Domovea.Modules.Equipments.Selectors.Devices
             {
                 // The cast assumes Infos is always a SimpleEquipmentObject; any other Infos type
                 // throws InvalidCastException here rather than falling back.
-                switch ((DeviceType)((SimpleEquipmentObject)(model.Infos)).DeviceType)
+                switch (model.Infos.DeviceType)
                 {
                     case DeviceType.WindSpeed:
                         selectedTemplate = WindSpeedSensorTemplate;

@@ -80,7 +80,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Consumption
             DeviceService = deviceService;
             // Assumes ServerProperties is a ServerInfoData; any other type throws
             // InvalidCastException here.
-            CurrencySymbol = ((ServerInfoData)m_ServerService.ServerProperties).CurrencySymbol;
+            CurrencySymbol = m_ServerService.ServerProperties.CurrencySymbol;
             
             // Indicators must be assigned before IsMeasureTypeGas and IsMeasureTypeWater run,
             // because both query it.

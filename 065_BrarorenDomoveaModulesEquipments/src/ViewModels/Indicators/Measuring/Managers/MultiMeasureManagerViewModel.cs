@@ -1108,11 +1108,11 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Measuring.Ma
                         int i = 0;
                         foreach (var serieData in s.DataItems)
                         {
-                            ExtremaDataItemViewModel refElement = (ExtremaDataItemViewModel)serieData;
+                            ExtremaDataItemViewModel refElement = serieData;
                             // Reference items take the x labels of the main series by position, so
                             // item i of the reference shows the date label of item i of the main
                             // series.
-                            refElement.XValueString = ((DataItemViewModel<DateTime, double>)serie.DataItems[i]).XValueString;
+                            refElement.XValueString = serie.DataItems[i].XValueString;
                             i++;
                         }
                     }
