@@ -112,7 +112,7 @@ namespace Braroren.Open.Server.Controllers.KnxDeviceController
             m_RegisteredGatewayMessages = new Dictionary<string, List<IFieldBusMessage>>();
             
             //Get the configuration of the controller in the database
-            m_KnxControllerBO = DALAccessor.Instance.DataLayer.GetController( CONTROLLER_ID ) as ControllerBO;
+            m_KnxControllerBO = DALAccessor.Instance.DataLayer.GetController( CONTROLLER_ID );
 
             if ( m_KnxControllerBO != null )
             {
@@ -1032,7 +1032,7 @@ namespace Braroren.Open.Server.Controllers.KnxDeviceController
 
             lock (((ICollection)m_RegisteredGatewayMessages).SyncRoot)
             {
-                if (m_RegisteredGatewayMessages.TryGetValue(((IKnxMessage)messageReceived).GroupAddress, out List<IFieldBusMessage> messageRegistered))
+                if (m_RegisteredGatewayMessages.TryGetValue(messageReceived.GroupAddress, out List<IFieldBusMessage> messageRegistered))
                 {
                     // Only the first registered message runs the converter, chosen by its own EIS
                     // or DatapointType. The other subscribers to the same group address receive
@@ -1074,7 +1074,7 @@ namespace Braroren.Open.Server.Controllers.KnxDeviceController
 
                     if (messageRegistered.Count == 0)
                     {
-                        m_RegisteredGatewayMessages.Remove(((IKnxMessage)messageReceived).GroupAddress);
+                        m_RegisteredGatewayMessages.Remove(messageReceived.GroupAddress);
                     }
                 }
             }

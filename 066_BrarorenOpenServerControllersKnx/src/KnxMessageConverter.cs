@@ -1180,7 +1180,7 @@ namespace Braroren.Open.Server.Controllers.KnxDeviceController
                     // Only the first character is sent, so "ABC" sends 'A' as 65. This goes
                     // through the int overload of KnxMessage, whereas datapoint 4 sends a byte.
                     char value = inputValue[0];
-                    message = new KnxMessage(groupAddress, (int)value, DELAYAFTERSEND);
+                    message = new KnxMessage(groupAddress, value, DELAYAFTERSEND);
                 }
                 catch (Exception e)
                 {
