@@ -38,7 +38,7 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
                 // The step is reloaded to find its owning program id, because the StepBO passed in
                 // is not used as the source of it. If no stored step has this id, nothing is
                 // written.
-                var s = ((IDALCRUDAccessor)DALAccessor.Instance.DataLayer).StepCRUD.GetByIds(new List<int> { step.Id }).FirstOrDefault();
+                var s = DALAccessor.Instance.DataLayer.StepCRUD.GetByIds(new List<int> { step.Id }).FirstOrDefault();
                 if (s == null) return;
 
                 UpdateStepByTimeProgramId(step, s.TimeProgramId);
@@ -69,7 +69,7 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
                 if (timeProgramId <= 0) return;
 
                var std = ObjectConverter.ConvertFromStepBO(step, timeProgramId);
-                ((IDALCRUDAccessor)DALAccessor.Instance.DataLayer).StepCRUD.Set(new List<StepDO> { std });
+                DALAccessor.Instance.DataLayer.StepCRUD.Set(new List<StepDO> { std });
 
                 // Actions are removed before they are re-added so the new list replaces the old
                 // one rather than being appended to it. This also keeps the old actions out of the
@@ -84,7 +84,7 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
                 catch (TimeProgramMaxElementReachedException)
                 {
                     if (previousActions.Count > 0)
-                        ((IDALCRUDAccessor)DALAccessor.Instance.DataLayer).StepActionCRUD.Add(ObjectConverter.ConvertFromListStepActionBO(previousActions, std.Id));
+                        DALAccessor.Instance.DataLayer.StepActionCRUD.Add(ObjectConverter.ConvertFromListStepActionBO(previousActions, std.Id));
                     throw;
                 }
 
@@ -98,7 +98,7 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
                 if (timeProgramId <= 0) return;
 
                 var std = ObjectConverter.ConvertFromStepBO(step, timeProgramId);
-                ((IDALCRUDAccessor)DALAccessor.Instance.DataLayer).StepCRUD.Set(new List<StepDO> { std });
+                DALAccessor.Instance.DataLayer.StepCRUD.Set(new List<StepDO> { std });
 
                 // This overload does not clear existing actions, so the new ones are appended and
                 // existing actions count toward the caps. A non-empty stepActions argument takes
@@ -129,7 +129,7 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
         {
             return TryCatch<List<StepActionBO>>(() =>
             {
-                var a1 = ((IDALCRUDAccessor)DALAccessor.Instance.DataLayer).StepActionCRUD.Get();
+                var a1 = DALAccessor.Instance.DataLayer.StepActionCRUD.Get();
                 return ObjectConverter.ConvertFromListStepActionDO(a1);
             });
         }
@@ -140,21 +140,21 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
 
             return TryCatch<List<StepActionBO>>(() =>
             {
-                var items = ((IDALCRUDAccessor)DALAccessor.Instance.DataLayer).StepActionCRUD.GetByIds(ids);
+                var items = DALAccessor.Instance.DataLayer.StepActionCRUD.GetByIds(ids);
                 return ObjectConverter.ConvertFromListStepActionDO(items);
             });
         }
 
         private int GetStepActionsCount()
         {
-            return ((IDALCRUDAccessor)DALAccessor.Instance.DataLayer).StepActionCRUD.GetCount();
+            return DALAccessor.Instance.DataLayer.StepActionCRUD.GetCount();
         }
 
         private int GetStepActionsCountByStepId(int stepId)
         {
             if (stepId <= 0) return 0;
 
-            var counts = ((IDALCRUDAccessor)DALAccessor.Instance.DataLayer).StepActionCRUD.GetCountByStepIds(new List<int> { stepId });
+            var counts = DALAccessor.Instance.DataLayer.StepActionCRUD.GetCountByStepIds(new List<int> { stepId });
             // With no entry for the step, FirstOrDefault returns a default pair, so the count
             // reads as 0.
             return counts.FirstOrDefault().Value;
@@ -165,7 +165,7 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
             if (stepId <= 0) return new List<StepActionBO>();
 
             // When the step has no entry, Value is null here and an empty list is returned.
-            var items = ((IDALCRUDAccessor)DALAccessor.Instance.DataLayer).StepActionCRUD.GetByStepIds(new List<int> { stepId }).FirstOrDefault().Value;
+            var items = DALAccessor.Instance.DataLayer.StepActionCRUD.GetByStepIds(new List<int> { stepId }).FirstOrDefault().Value;
             if (items != null)
                 return ObjectConverter.ConvertFromListStepActionDO(items);
             return new List<StepActionBO>();
@@ -175,7 +175,7 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
         {
             if (stepIds == null || stepIds.Count == 0) return new List<StepActionBO>();
 
-            var items = ((IDALCRUDAccessor)DALAccessor.Instance.DataLayer).StepActionCRUD.GetByStepIds(stepIds).SelectMany(s => s.Value).ToList();
+            var items = DALAccessor.Instance.DataLayer.StepActionCRUD.GetByStepIds(stepIds).SelectMany(s => s.Value).ToList();
             if (items != null)
                 return ObjectConverter.ConvertFromListStepActionDO(items);
             return new List<StepActionBO>();
@@ -211,7 +211,7 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
                 throw new TimeProgramMaxElementReachedException("AddStepActions error : max count of steps actions for a time program is " + 100);
 
             var sad = ObjectConverter.ConvertFromListStepActionBO(stepActions, stepId);
-            var items = ((IDALCRUDAccessor)DALAccessor.Instance.DataLayer).StepActionCRUD.Add(sad);
+            var items = DALAccessor.Instance.DataLayer.StepActionCRUD.Add(sad);
             return ObjectConverter.ConvertFromListStepActionDO(items);
         }
 
@@ -223,7 +223,7 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
             if (stepId <= 0)
                 return;
 
-            ((IDALCRUDAccessor)DALAccessor.Instance.DataLayer).StepActionCRUD.RemoveByStepIds(new List<int> { stepId });
+            DALAccessor.Instance.DataLayer.StepActionCRUD.RemoveByStepIds(new List<int> { stepId });
         }
 
         private void RemoveStepActionsBySteps(List<int> stepIds)
@@ -231,14 +231,14 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
             if (stepIds == null || stepIds.Count == 0)
                 return;
 
-            ((IDALCRUDAccessor)DALAccessor.Instance.DataLayer).StepActionCRUD.RemoveByStepIds(stepIds);
+            DALAccessor.Instance.DataLayer.StepActionCRUD.RemoveByStepIds(stepIds);
         }
 
         public void RemoveStepActionsByIds(List<int> stepActionIds)
         {
             if (stepActionIds == null || stepActionIds.Count == 0) return;
 
-            ((IDALCRUDAccessor)DALAccessor.Instance.DataLayer).StepActionCRUD.RemoveByIds(stepActionIds);
+            DALAccessor.Instance.DataLayer.StepActionCRUD.RemoveByIds(stepActionIds);
         }
 
 
@@ -249,7 +249,7 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
 
             TryCatch(() =>
             {
-                ((IDALCRUDAccessor)DALAccessor.Instance.DataLayer).StepActionCRUD.RemoveByTarget(type, target);
+                DALAccessor.Instance.DataLayer.StepActionCRUD.RemoveByTarget(type, target);
             });
         }
 
@@ -259,7 +259,7 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
         {
             return TryCatch<List<WeekHistoryBO>>(() =>
             {
-                var weekHistories = ((IDALCRUDAccessor)DALAccessor.Instance.DataLayer).WeekHistoryCRUD.Get();
+                var weekHistories = DALAccessor.Instance.DataLayer.WeekHistoryCRUD.Get();
                 if (weekHistories == null)
                     return new List<WeekHistoryBO>();
                 return ObjectConverter.ConvertFromListWeekHistoryDO(weekHistories);
@@ -276,7 +276,7 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
 
             return TryCatch<List<WeekHistoryBO>>(() =>
             {
-                var weekHistories = ((IDALCRUDAccessor)DALAccessor.Instance.DataLayer).WeekHistoryCRUD.GetByWeekId(weekModelId);
+                var weekHistories = DALAccessor.Instance.DataLayer.WeekHistoryCRUD.GetByWeekId(weekModelId);
           
                 if (weekHistories != null)
                     return ObjectConverter.ConvertFromListWeekHistoryDO(weekHistories);
@@ -288,7 +288,7 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
         {
             return TryCatch<List<WeekHistoryBO>>(() =>
             {
-                var weekHistories = ((IDALCRUDAccessor)DALAccessor.Instance.DataLayer).WeekHistoryCRUD.GetFromBeginDateToEndDate(beginDate, endDate);
+                var weekHistories = DALAccessor.Instance.DataLayer.WeekHistoryCRUD.GetFromBeginDateToEndDate(beginDate, endDate);
 
                 if (weekHistories != null)
                     return ObjectConverter.ConvertFromListWeekHistoryDO(weekHistories);
@@ -304,7 +304,7 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
         {
             return TryCatch<List<WeekHistoryBO>>(() =>
             {
-                var weekHistories = ((IDALCRUDAccessor)DALAccessor.Instance.DataLayer).WeekHistoryCRUD.GetByWeekIdFromBeginDateToEndDate(weekModelId, beginDate, endDate);
+                var weekHistories = DALAccessor.Instance.DataLayer.WeekHistoryCRUD.GetByWeekIdFromBeginDateToEndDate(weekModelId, beginDate, endDate);
 
                 if (weekHistories != null)
                     return ObjectConverter.ConvertFromListWeekHistoryDO(weekHistories);
@@ -319,7 +319,7 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
 
             return TryCatch<List<WeekHistoryBO>>(() =>
             {
-                var weekHistories = ((IDALCRUDAccessor)DALAccessor.Instance.DataLayer).WeekHistoryCRUD.GetByWeekIdFromBeginDateToEndDate(weekModelId, sinceDate, toDate);
+                var weekHistories = DALAccessor.Instance.DataLayer.WeekHistoryCRUD.GetByWeekIdFromBeginDateToEndDate(weekModelId, sinceDate, toDate);
                 if (weekHistories == null)
                     return new List<WeekHistoryBO>();
 
@@ -335,7 +335,7 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
             TryCatch(() =>
             {
                 var weekhistoriesDO = ObjectConverter.ConvertFromListWeekHistoryBO(weekHistories);
-                ((IDALCRUDAccessor)DALAccessor.Instance.DataLayer).WeekHistoryCRUD.Add(weekhistoriesDO);
+                DALAccessor.Instance.DataLayer.WeekHistoryCRUD.Add(weekhistoriesDO);
             });
         }
 
@@ -346,7 +346,7 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
         {
             TryCatch(() =>
             {
-                ((IDALCRUDAccessor)DALAccessor.Instance.DataLayer).WeekHistoryCRUD.RemoveFromBeginDateToEndDate(since, to);
+                DALAccessor.Instance.DataLayer.WeekHistoryCRUD.RemoveFromBeginDateToEndDate(since, to);
             });
         }
 

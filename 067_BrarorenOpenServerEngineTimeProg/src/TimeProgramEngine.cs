@@ -79,7 +79,7 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
                                                         typeof(SystemTimeHasChangedMessage),
                                                         typeof(DeviceReadResponseMessage)
                                                      });
-            ((IDALServer)DALAccessor.Instance.DataLayer).ServerChanged += OnDataLayerServerChanged;
+            DALAccessor.Instance.DataLayer.ServerChanged += OnDataLayerServerChanged;
         }
         #endregion
 

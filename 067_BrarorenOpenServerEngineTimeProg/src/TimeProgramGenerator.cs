@@ -443,7 +443,7 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
                 // An empty urn skips the data-layer lookup and returns an empty DeviceBO.
                 return new DeviceBO();
             }
-            return ((IDALDevice)DALAccessor.Instance.DataLayer).GetDeviceByUrn(urn);
+            return DALAccessor.Instance.DataLayer.GetDeviceByUrn(urn);
         }
 
         /// <summary>
@@ -467,7 +467,7 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
             DeviceBO deviceBO = GetDeviceByUrn(deviceUrn);
             // The configured unit is mapped to the model's code: "0" for Celsius and "1" for
             // anything else.
-            return (TemperatureUnits)this.ReadTemperatureUnit(deviceBO.Configuration) == TemperatureUnits.Celcius ? "0" : "1";
+            return this.ReadTemperatureUnit(deviceBO.Configuration) == TemperatureUnits.Celcius ? "0" : "1";
         }
 
         /// <summary>
