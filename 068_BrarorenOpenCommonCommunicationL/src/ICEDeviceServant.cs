@@ -201,7 +201,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
                     // The converter returns object; the cast assumes it maps this request type to
                     // the engine contract.
                     GetDevicesPropertiesDataContract contract = (GetDevicesPropertiesDataContract)ObjectConverter.ConvertFrom(request);
-                    var result = m_DeviceEngine.GetDevicesProperties((GetDevicesPropertiesDataContract)contract);
+                    var result = m_DeviceEngine.GetDevicesProperties(contract);
                     retVal = (Communication.DevicesPropertiesResult)ObjectConverter.ConvertTo(result);
 
                     // When metadata was not asked for, it is cleared on each property so the reply

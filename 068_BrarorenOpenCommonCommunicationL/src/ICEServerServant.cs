@@ -66,16 +66,16 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
         private void OnFieldBusConnectionStateChanged(ADataContract.FieldBusConnectionData fieldBusConnectionState)
         {
             // Coupler state changes go to sessions as an integer status with no extra properties.
-            m_SessionServant.FireServerEvents(new List<ServerEvent> { new MediaCouplerStateChangedServerEvent(IdentityString, (Dictionary<string, string>)null, (int)fieldBusConnectionState.Status) });
+            m_SessionServant.FireServerEvents(new List<ServerEvent> { new MediaCouplerStateChangedServerEvent(IdentityString, null, (int)fieldBusConnectionState.Status) });
         }
 
         private void OnServerPropertiesChanged(ADataContract.ServerPropertiesData serverContent)
         {
             // One properties change is pushed as two events, ephemeride and server info, in a
             // single batch so sessions receive both together.
-            EphemerideChangedServerEvent ephemeride = new EphemerideChangedServerEvent(IdentityString, (Dictionary<string, string>)null, ConvertEphemerideInfoData(serverContent.EphemerideInformation));
+            EphemerideChangedServerEvent ephemeride = new EphemerideChangedServerEvent(IdentityString, null, ConvertEphemerideInfoData(serverContent.EphemerideInformation));
 
-            ServerInfoDataChangedServerEvent @event = new ServerInfoDataChangedServerEvent(IdentityString, (Dictionary<string, string>)null, ConvertServerInfoData(serverContent.ServerInformationData));
+            ServerInfoDataChangedServerEvent @event = new ServerInfoDataChangedServerEvent(IdentityString, null, ConvertServerInfoData(serverContent.ServerInformationData));
 
             if (logger.IsInfoEnabled)
             {

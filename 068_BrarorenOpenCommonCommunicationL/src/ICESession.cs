@@ -426,14 +426,14 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
                 // The session has changed, it's not our first instance anymore (dispose old instance)
                 //
 
-                if (logger.IsErrorEnabled) logger.ErrorFormat("GetServantProxy The session id is invalid", (object)string.Empty);
+                if (logger.IsErrorEnabled) logger.ErrorFormat("GetServantProxy The session id is invalid", string.Empty);
                 getServantProxyResult.RequestResult.ErrorCode = (int)ICEErrorCode.InvalidSessionId;
                 getServantProxyResult.RequestResult.ResultSet.Add(new ResultContent()
                 {
                     ErrorCode = (int)ICEErrorCode.InvalidSessionId,
                     Source = "SessionServant",
                     SourceType = 50, // the client reads it as ErrorSourceType.Other
-                    InnerSource = string.Format("The session id is invalid", (object)string.Empty)
+                    InnerSource = string.Format("The session id is invalid", string.Empty)
                 });
             }
             else if (request != null)
@@ -497,14 +497,14 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
                 //
                 // The session has changed, it's not our first instance anymore (dispose old instance)
                 //
-                if (logger.IsErrorEnabled) logger.ErrorFormat("GetServantProxy The session id is invalid", (object)string.Empty);
+                if (logger.IsErrorEnabled) logger.ErrorFormat("GetServantProxy The session id is invalid", string.Empty);
                 result.RequestResult.ErrorCode = (int)ICEErrorCode.InvalidSessionId;
                 result.RequestResult.ResultSet.Add(new ResultContent()
                 {
                     ErrorCode = (int)ICEErrorCode.InvalidSessionId,
                     Source = "SessionServant",
                     SourceType = 50, // the client reads it as ErrorSourceType.Other
-                    InnerSource = string.Format("The session id is invalid", (object)string.Empty)
+                    InnerSource = string.Format("The session id is invalid", string.Empty)
                 });
             }
             else if (request != null)
@@ -554,7 +554,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
             }
             else
             {
-                if (logger.IsErrorEnabled) logger.ErrorFormat("GetServantProxies The request is null", (object)string.Empty);
+                if (logger.IsErrorEnabled) logger.ErrorFormat("GetServantProxies The request is null", string.Empty);
                 result.RequestResult.ErrorCode = (int)ICEErrorCode.InvalidArgument;
                 result.RequestResult.ResultSet.Add(new ResultContent()
                 {

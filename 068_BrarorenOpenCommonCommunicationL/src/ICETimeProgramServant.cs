@@ -92,10 +92,10 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
 
     public ObjectPrx GetProxy(Current iceContext)
     {
-      ObjectPrx objectPrx = (ObjectPrx) null;
+      ObjectPrx objectPrx = null;
       // Without an Ice context no proxy can be built, and null is returned.
       if (iceContext != null)
-        objectPrx = (ObjectPrx) ICETools.GetServantPrx<TimeProgramServantPrx>(this.IdentityString, this, iceContext, new Func<ObjectPrx, TimeProgramServantPrx>(TimeProgramServantPrxHelper.uncheckedCast));
+        objectPrx = ICETools.GetServantPrx<TimeProgramServantPrx>(this.IdentityString, this, iceContext, new Func<ObjectPrx, TimeProgramServantPrx>(TimeProgramServantPrxHelper.uncheckedCast));
       return objectPrx;
     }
 
@@ -112,19 +112,19 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
           GetCalendarDefinitionResultBO calendarDefinition = this.m_TimeProgramEngine.GetCalendarDefinition();
           // Calendar is only filled on success; on any exception the reply carries UnknownError
           // and the calendar keeps its default.
-          calendarDefinitionResult.RequestResult = (ResultContainer) ObjectConverter.ConvertTo((object) calendarDefinition.Result);
+          calendarDefinitionResult.RequestResult = (ResultContainer) ObjectConverter.ConvertTo(calendarDefinition.Result);
           calendarDefinitionResult.Calendar = ICETimeProgramServant.ConvertToCalendarDefinition(calendarDefinition.Calendar);
         }
         catch (System.Exception ex)
         {
-          ICETimeProgramServant.LOGGER.Error((object) "Error while calling GetCalendarDefinition on TimeProgramEngine", ex);
+          ICETimeProgramServant.LOGGER.Error("Error while calling GetCalendarDefinition on TimeProgramEngine", ex);
           calendarDefinitionResult.RequestResult = this.CreateErrorResult(ICEErrorCode.UnknownError);
         }
       }
       else
       {
         if (ICETimeProgramServant.LOGGER.IsInfoEnabled)
-          ICETimeProgramServant.LOGGER.Info((object) "No session has been found when calling GetCalendarDefinition");
+          ICETimeProgramServant.LOGGER.Info("No session has been found when calling GetCalendarDefinition");
         calendarDefinitionResult.RequestResult = this.CreateErrorResult(ICEErrorCode.InvalidSessionId);
       }
       return calendarDefinitionResult;
@@ -148,19 +148,19 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
             // Null entries in request.Items become null business objects and are passed to the
             // engine as they are.
             GetTimeProgramItemsResultBO programItemsResultBo = this.m_TimeProgramEngine.GetTimeProgramItems(request.Items.ConvertAll<GetTimeProgramItemsBO>(new System.Converter<GetTimeProgramItems, GetTimeProgramItemsBO>(ICETimeProgramServant.ConvertFromGetTimeProgramItems)));
-            programItemsResult.RequestResult = (ResultContainer) ObjectConverter.ConvertTo((object) programItemsResultBo.Result);
+            programItemsResult.RequestResult = (ResultContainer) ObjectConverter.ConvertTo(programItemsResultBo.Result);
             programItemsResult.Items = programItemsResultBo.TimeProgramItems.ConvertAll<TimeProgramItem>(new System.Converter<ITimeProgramBO, TimeProgramItem>(ICETimeProgramServant.ConvertToTimeProgramItem));
           }
           catch (System.Exception ex)
           {
-            ICETimeProgramServant.LOGGER.Error((object) "Error while calling GetTimeProgramItems on TimeProgramEngine", ex);
+            ICETimeProgramServant.LOGGER.Error("Error while calling GetTimeProgramItems on TimeProgramEngine", ex);
             programItemsResult.RequestResult = this.CreateErrorResult(ICEErrorCode.UnknownError);
           }
         }
         else
         {
           if (ICETimeProgramServant.LOGGER.IsInfoEnabled)
-            ICETimeProgramServant.LOGGER.Info((object) "No session has been found when calling GetTimeProgramItems");
+            ICETimeProgramServant.LOGGER.Info("No session has been found when calling GetTimeProgramItems");
           programItemsResult.RequestResult = this.CreateErrorResult(ICEErrorCode.InvalidSessionId);
         }
       }
@@ -205,18 +205,18 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
             // partial update happens here.
             Braroren.Open.Server.Engine.BusinessObjects.TimeProgramEngineBusinessObjects.UpdateTimeProgramItemsResultBO programItemsResultBo = this.m_TimeProgramEngine.UpdateTimeProgramItems(request.Operations.ConvertAll<Braroren.Open.Server.Engine.BusinessObjects.TimeProgramEngineBusinessObjects.TimeProgramOperationBO>(new System.Converter<TimeProgramOperation, Braroren.Open.Server.Engine.BusinessObjects.TimeProgramEngineBusinessObjects.TimeProgramOperationBO>(ICETimeProgramServant.ConvertFromTimeProgramOperation)));
             programItemsResult.Operations = programItemsResultBo.Operations.ConvertAll<TimeProgramOperation>(new System.Converter<Braroren.Open.Server.Engine.BusinessObjects.TimeProgramEngineBusinessObjects.TimeProgramOperationBO, TimeProgramOperation>(ICETimeProgramServant.ConvertToTimeProgramOperation));
-            programItemsResult.RequestResult = (ResultContainer) ObjectConverter.ConvertTo((object) programItemsResultBo.Result);
+            programItemsResult.RequestResult = (ResultContainer) ObjectConverter.ConvertTo(programItemsResultBo.Result);
           }
           catch (System.Exception ex)
           {
-            ICETimeProgramServant.LOGGER.Error((object) "Error while calling UpdateTimeProgramItems on TimeProgramEngine", ex);
+            ICETimeProgramServant.LOGGER.Error("Error while calling UpdateTimeProgramItems on TimeProgramEngine", ex);
             programItemsResult.RequestResult = this.CreateErrorResult(ICEErrorCode.UnknownError);
           }
         }
         else
         {
           if (ICETimeProgramServant.LOGGER.IsInfoEnabled)
-            ICETimeProgramServant.LOGGER.Info((object) "No session has been found when calling UpdateTimeProgramItems");
+            ICETimeProgramServant.LOGGER.Info("No session has been found when calling UpdateTimeProgramItems");
           programItemsResult.RequestResult = this.CreateErrorResult(ICEErrorCode.InvalidSessionId);
         }
       }
@@ -229,7 +229,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
       // checked for null here, so a null request throws before SendActions can reply with
       // InvalidArgument.
       Braroren.Open.Common.CommunicationLayer.ContractsV2.SendActionsResult actionsResult = this.SendActions(new Braroren.Open.Common.CommunicationLayer.ContractsV2.SendTimeProgramActions(new List<TimeProgramAction>() { request.Action }), iceCurrent);
-      MethodResult methodResult = (MethodResult) null;
+      MethodResult methodResult = null;
       // A response is only taken when exactly one result came back; any other count leaves
       // methodResult null.
       if (actionsResult.ActionResponse != null && actionsResult.ActionResponse.Results != null && actionsResult.ActionResponse.Results.Count == 1)
@@ -258,18 +258,18 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
             Braroren.Open.Server.Devices.AbstractDevices.ADataContract.SendActionsResult actionsResult1 = this.m_TimeProgramEngine.SendActions(request.Actions.ConvertAll<TimeProgramActionBO>(new System.Converter<TimeProgramAction, TimeProgramActionBO>(ICETimeProgramServant.ConvertFromTimeProgramAction)));
             // On success the engine result is converted as a whole and replaces the prepared
             // container; on failure only ActionResult is set.
-            actionsResult = (Braroren.Open.Common.CommunicationLayer.ContractsV2.SendActionsResult) ObjectConverter.ConvertTo((object) actionsResult1);
+            actionsResult = (Braroren.Open.Common.CommunicationLayer.ContractsV2.SendActionsResult) ObjectConverter.ConvertTo(actionsResult1);
           }
           catch (System.Exception ex)
           {
-            ICETimeProgramServant.LOGGER.Error((object) "Error while calling SendActions on TimeProgramEngine", ex);
+            ICETimeProgramServant.LOGGER.Error("Error while calling SendActions on TimeProgramEngine", ex);
             actionsResult.ActionResult = this.CreateErrorResult(ICEErrorCode.UnknownError);
           }
         }
         else
         {
           if (ICETimeProgramServant.LOGGER.IsInfoEnabled)
-            ICETimeProgramServant.LOGGER.Info((object) "No session has been found when calling SendActions");
+            ICETimeProgramServant.LOGGER.Info("No session has been found when calling SendActions");
           actionsResult.ActionResult = this.CreateErrorResult(ICEErrorCode.InvalidSessionId);
         }
       }
@@ -279,41 +279,41 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
     private void OnTimeProgramItemsChanged(ChangeActionEvent changeActionEvent, List<ITimeProgramBO> timeProgramBos)
     {
       if (ICETimeProgramServant.LOGGER.IsInfoEnabled)
-        ICETimeProgramServant.LOGGER.Info((object) "ICETimeProgramServant OnTimeProgramItemsChanged");
+        ICETimeProgramServant.LOGGER.Info("ICETimeProgramServant OnTimeProgramItemsChanged");
       // All items in one change notification share the same action, so each one is wrapped with
       // that same changeActionEvent.
-      List<TimeProgramOperation> timeProgramOperationList = timeProgramBos.ConvertAll<TimeProgramOperation>((System.Converter<ITimeProgramBO, TimeProgramOperation>) (timeProgramBo => ICETimeProgramServant.ConvertToTimeProgramOperation(new TimeProgramOperationBO()
+      List<TimeProgramOperation> timeProgramOperationList = timeProgramBos.ConvertAll<TimeProgramOperation>(timeProgramBo => ICETimeProgramServant.ConvertToTimeProgramOperation(new TimeProgramOperationBO()
       {
-        Action = changeActionEvent,
-        ProgramItem = timeProgramBo
-      })));
+          Action = changeActionEvent,
+          ProgramItem = timeProgramBo
+      }));
       // Runs on the engine's thread and not on an Ice dispatch thread. An exception from a
       // conversion or from FireServerEvents goes back into the engine's event invocation.
-      this.m_SessionServant.FireServerEvents(new List<Braroren.Open.Common.CommunicationLayer.ContractsV2.ServerEvent>() { (Braroren.Open.Common.CommunicationLayer.ContractsV2.ServerEvent) new Braroren.Open.Common.CommunicationLayer.ContractsV2.TimeProgramItemChangedServerEvent(this.IdentityString, (Dictionary<string, string>) null, (List<Braroren.Open.Common.CommunicationLayer.ContractsV2.TimeProgramOperation>) timeProgramOperationList) });
+      this.m_SessionServant.FireServerEvents(new List<Braroren.Open.Common.CommunicationLayer.ContractsV2.ServerEvent>() { new Braroren.Open.Common.CommunicationLayer.ContractsV2.TimeProgramItemChangedServerEvent(this.IdentityString, null, timeProgramOperationList) });
     }
 
     private void OnStepPlayed(StepBO step)
     {
       if (ICETimeProgramServant.LOGGER.IsInfoEnabled)
-        ICETimeProgramServant.LOGGER.Info((object) "ICETimeProgramServant OnStepPlayed");
+        ICETimeProgramServant.LOGGER.Info("ICETimeProgramServant OnStepPlayed");
       // Operation -1 marks a played step in the change event, set apart from the ChangeActionEvent
       // values used for real edits.
       TimeProgramOperation timeProgramOperation = new TimeProgramOperation()
       {
         Operation = -1,
-        Item = ICETimeProgramServant.ConvertToTimeProgramItem((ITimeProgramBO) step)
+        Item = ICETimeProgramServant.ConvertToTimeProgramItem(step)
       };
-      this.m_SessionServant.FireServerEvents(new List<Braroren.Open.Common.CommunicationLayer.ContractsV2.ServerEvent>() { (Braroren.Open.Common.CommunicationLayer.ContractsV2.ServerEvent) new Braroren.Open.Common.CommunicationLayer.ContractsV2.TimeProgramItemChangedServerEvent(this.IdentityString, (Dictionary<string, string>) null, new List<Braroren.Open.Common.CommunicationLayer.ContractsV2.TimeProgramOperation>() { timeProgramOperation }) });
+      this.m_SessionServant.FireServerEvents(new List<Braroren.Open.Common.CommunicationLayer.ContractsV2.ServerEvent>() { new Braroren.Open.Common.CommunicationLayer.ContractsV2.TimeProgramItemChangedServerEvent(this.IdentityString, null, new List<Braroren.Open.Common.CommunicationLayer.ContractsV2.TimeProgramOperation>() { timeProgramOperation }) });
     }
 
     private static GetTimeProgramItemsBO ConvertFromGetTimeProgramItems(GetTimeProgramItems iceGetTimeProgramItems)
     {
-      GetTimeProgramItemsBO programItemsBo = (GetTimeProgramItemsBO) null;
+      GetTimeProgramItemsBO programItemsBo = null;
       if (iceGetTimeProgramItems != null)
       {
         // Criterias must be non-null when the item itself is non-null. A null item gives a null
         // business object that is still passed on to the engine in the list.
-        List<Braroren.Open.Server.Devices.AbstractDevices.ADataContract.Criterion> list = iceGetTimeProgramItems.Criterias.ConvertAll<Braroren.Open.Server.Devices.AbstractDevices.ADataContract.Criterion>((System.Converter<Criteria, Braroren.Open.Server.Devices.AbstractDevices.ADataContract.Criterion>) (iceCriteria => new Braroren.Open.Server.Devices.AbstractDevices.ADataContract.Criterion(iceCriteria.Name, iceCriteria.Value)));
+        List<Braroren.Open.Server.Devices.AbstractDevices.ADataContract.Criterion> list = iceGetTimeProgramItems.Criterias.ConvertAll<Braroren.Open.Server.Devices.AbstractDevices.ADataContract.Criterion>(iceCriteria => new Braroren.Open.Server.Devices.AbstractDevices.ADataContract.Criterion(iceCriteria.Name, iceCriteria.Value));
         programItemsBo = new GetTimeProgramItemsBO()
         {
           Criterias = list,
@@ -325,7 +325,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
 
     private static WeekHistoryBO ConvertFromWeekHistory(WeekHistory iceWeekHistory)
     {
-      WeekHistoryBO weekHistoryBo = (WeekHistoryBO) null;
+      WeekHistoryBO weekHistoryBo = null;
       if (iceWeekHistory != null)
         weekHistoryBo = new WeekHistoryBO()
         {
@@ -338,7 +338,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
 
     private static StepActionBO ConvertFromStepAction(StepAction iceStepAction)
     {
-      StepActionBO stepActionBo = (StepActionBO) null;
+      StepActionBO stepActionBo = null;
       if (iceStepAction != null)
         stepActionBo = new StepActionBO()
         {
@@ -354,7 +354,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
 
     private static StepBO ConvertFromStep(Step iceStep)
     {
-      StepBO stepBo = (StepBO) null;
+      StepBO stepBo = null;
       if (iceStep != null)
         stepBo = new StepBO()
         {
@@ -369,7 +369,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
 
     private static TimeProgramBO ConvertFromTimeProgram(TimeProgram iceTimeProgram)
     {
-      TimeProgramBO timeProgramBo = (TimeProgramBO) null;
+      TimeProgramBO timeProgramBo = null;
       if (iceTimeProgram != null)
         timeProgramBo = new TimeProgramBO()
         {
@@ -385,9 +385,9 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
 
     private static TimeProgramWithDataBO ConvertFromTimeProgramWithData(TimeProgramWithData iceTimeProgramWithData)
     {
-      TimeProgramWithDataBO timeProgramWithDataBo = (TimeProgramWithDataBO) null;
+      TimeProgramWithDataBO timeProgramWithDataBo = null;
       if (iceTimeProgramWithData != null)
-        timeProgramWithDataBo = new TimeProgramWithDataBO(ICETimeProgramServant.ConvertFromTimeProgram((TimeProgram) iceTimeProgramWithData))
+        timeProgramWithDataBo = new TimeProgramWithDataBO(ICETimeProgramServant.ConvertFromTimeProgram(iceTimeProgramWithData))
         {
           // The base fields come from ConvertFromTimeProgram through the constructor, and only
           // Steps is added here. A null Steps list throws.
@@ -398,7 +398,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
 
     private static Braroren.Open.Server.Engine.BusinessObjects.TimeProgramEngineBusinessObjects.ProgramExceptionBO ConvertFromProgramException(ProgramException iceProgramException)
     {
-      Braroren.Open.Server.Engine.BusinessObjects.TimeProgramEngineBusinessObjects.ProgramExceptionBO programExceptionBo = (Braroren.Open.Server.Engine.BusinessObjects.TimeProgramEngineBusinessObjects.ProgramExceptionBO) null;
+      Braroren.Open.Server.Engine.BusinessObjects.TimeProgramEngineBusinessObjects.ProgramExceptionBO programExceptionBo = null;
       if (iceProgramException != null)
         programExceptionBo = new Braroren.Open.Server.Engine.BusinessObjects.TimeProgramEngineBusinessObjects.ProgramExceptionBO()
         {
@@ -413,9 +413,9 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
 
     private static ProgramExceptionWithDataBO ConvertFromProgramExceptionWithData(ProgramExceptionWithData iceProgramExceptionWithData)
     {
-      ProgramExceptionWithDataBO programExceptionWithDataBo = (ProgramExceptionWithDataBO) null;
+      ProgramExceptionWithDataBO programExceptionWithDataBo = null;
       if (iceProgramExceptionWithData != null)
-        programExceptionWithDataBo = new ProgramExceptionWithDataBO(ICETimeProgramServant.ConvertFromProgramException((ProgramException) iceProgramExceptionWithData))
+        programExceptionWithDataBo = new ProgramExceptionWithDataBO(ICETimeProgramServant.ConvertFromProgramException(iceProgramExceptionWithData))
         {
           Item = ICETimeProgramServant.ConvertFromTimeProgramItem(iceProgramExceptionWithData.Item)
         };
@@ -424,7 +424,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
 
     private static WeekModelBO ConvertFromWeekModel(WeekModel iceWeekModel)
     {
-      WeekModelBO weekModelBo = (WeekModelBO) null;
+      WeekModelBO weekModelBo = null;
       if (iceWeekModel != null)
         weekModelBo = new WeekModelBO()
         {
@@ -432,7 +432,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
           Name = iceWeekModel.Name,
           Description = iceWeekModel.Description,
           WeekColor = ICETimeProgramServant.ConvertFromWeekModelColor(iceWeekModel.WeekColor),
-          ProgramIdsByDays = iceWeekModel.ProgramIdsByDay.ToDictionary<ProgramIdsByDay, int, List<int>>((System.Func<ProgramIdsByDay, int>) (item => item.Day), (System.Func<ProgramIdsByDay, List<int>>) (item => item.ProgramIds))
+          ProgramIdsByDays = iceWeekModel.ProgramIdsByDay.ToDictionary<ProgramIdsByDay, int, List<int>>(item => item.Day, item => item.ProgramIds)
         };
       return weekModelBo;
     }
@@ -441,24 +441,24 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
     {
       // Packs the colour into a single int as 0xRRGGBB with alpha dropped: Red 0x12, Green 0xAB,
       // Blue 0x7F give 0x12AB7F.
-      return (int) color.Red << 16 | (int) color.Green << 8 | (int) color.Blue;
+      return color.Red << 16 | color.Green << 8 | color.Blue;
     }
 
     private static WeekModelWithDataBO ConvertFromWeekModelWithData(WeekModelWithData iceWeekModelWithData)
     {
-      WeekModelWithDataBO weekModelWithDataBo = (WeekModelWithDataBO) null;
+      WeekModelWithDataBO weekModelWithDataBo = null;
       if (iceWeekModelWithData != null)
-        weekModelWithDataBo = new WeekModelWithDataBO(ICETimeProgramServant.ConvertFromWeekModel((WeekModel) iceWeekModelWithData))
+        weekModelWithDataBo = new WeekModelWithDataBO(ICETimeProgramServant.ConvertFromWeekModel(iceWeekModelWithData))
         {
           // A duplicate Day here throws the same way as in ConvertFromWeekModel.
-          ProgramsByDays = iceWeekModelWithData.ProgramsByDay.ToDictionary<ProgramsByDay, int, List<TimeProgramBO>>((System.Func<ProgramsByDay, int>) (item => item.Day), (System.Func<ProgramsByDay, List<TimeProgramBO>>) (item => item.Programs.ConvertAll<TimeProgramBO>(new System.Converter<TimeProgram, TimeProgramBO>(ICETimeProgramServant.ConvertFromTimeProgram))))
+          ProgramsByDays = iceWeekModelWithData.ProgramsByDay.ToDictionary<ProgramsByDay, int, List<TimeProgramBO>>(item => item.Day, item => item.Programs.ConvertAll<TimeProgramBO>(new System.Converter<TimeProgram, TimeProgramBO>(ICETimeProgramServant.ConvertFromTimeProgram)))
         };
       return weekModelWithDataBo;
     }
 
     private static ProgramCalendarBO ConvertFromProgramCalendar(ProgramCalendar iceProgramCalendar)
     {
-      ProgramCalendarBO programCalendarBo = (ProgramCalendarBO) null;
+      ProgramCalendarBO programCalendarBo = null;
       if (iceProgramCalendar != null)
         programCalendarBo = new ProgramCalendarBO()
         {
@@ -472,41 +472,41 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
 
     private static HouseStatusProgramsBO ConvertFromHouseStatusPrograms(HouseStatusPrograms iceHouseStatusPrograms)
     {
-      HouseStatusProgramsBO houseStatusProgramsBo = (HouseStatusProgramsBO) null;
+      HouseStatusProgramsBO houseStatusProgramsBo = null;
       if (iceHouseStatusPrograms != null)
         houseStatusProgramsBo = new HouseStatusProgramsBO()
         {
           Id = iceHouseStatusPrograms.Id,
-          ProgramIds = iceHouseStatusPrograms.ProgramIdsByState.ToDictionary<ProgramIdsByState, Braroren.Open.Common.Enumerations.ProgramState, List<int>>((System.Func<ProgramIdsByState, Braroren.Open.Common.Enumerations.ProgramState>) (item => (Braroren.Open.Common.Enumerations.ProgramState) item.State), (System.Func<ProgramIdsByState, List<int>>) (item => item.ProgramIds))
+          ProgramIds = iceHouseStatusPrograms.ProgramIdsByState.ToDictionary<ProgramIdsByState, Braroren.Open.Common.Enumerations.ProgramState, List<int>>(item => (Braroren.Open.Common.Enumerations.ProgramState)item.State, item => item.ProgramIds)
         };
       return houseStatusProgramsBo;
     }
 
     private static HouseStatusProgramsWithDataBO ConvertFromHouseStatusProgramsWithData(HouseStatusProgramsWithData iceHouseStatusProgramsWithData)
     {
-      HouseStatusProgramsWithDataBO programsWithDataBo = (HouseStatusProgramsWithDataBO) null;
+      HouseStatusProgramsWithDataBO programsWithDataBo = null;
       if (iceHouseStatusProgramsWithData != null)
         programsWithDataBo = new HouseStatusProgramsWithDataBO(ICETimeProgramServant.ConvertFromHouseStatusPrograms(iceHouseStatusProgramsWithData))
         {
-          Programs = iceHouseStatusProgramsWithData.ProgramsByState.ToDictionary<ProgramsByState, Braroren.Open.Common.Enumerations.ProgramState, List<TimeProgramBO>>((System.Func<ProgramsByState, Braroren.Open.Common.Enumerations.ProgramState>) (item => (Braroren.Open.Common.Enumerations.ProgramState) item.State), (System.Func<ProgramsByState, List<TimeProgramBO>>) (item => item.Programs.ConvertAll<TimeProgramBO>(new System.Converter<TimeProgram, TimeProgramBO>(ICETimeProgramServant.ConvertFromTimeProgram))))
+          Programs = iceHouseStatusProgramsWithData.ProgramsByState.ToDictionary<ProgramsByState, Braroren.Open.Common.Enumerations.ProgramState, List<TimeProgramBO>>(item => (Braroren.Open.Common.Enumerations.ProgramState)item.State, item => item.Programs.ConvertAll<TimeProgramBO>(new System.Converter<TimeProgram, TimeProgramBO>(ICETimeProgramServant.ConvertFromTimeProgram)))
         };
       return programsWithDataBo;
     }
 
     private static ITimeProgramBO ConvertFromTimeProgramItem(TimeProgramItem iceTimeProgramItem)
     {
-      ITimeProgramBO targetObj = (ITimeProgramBO) null;
+      ITimeProgramBO targetObj = null;
       // Maps a wire item to its business object by its runtime type; the first Case that matches
       // wins, so each derived type (the WithData variants) has to be tested before its base type,
       // or it would be converted as the base and lose its extra data. An unknown type or a null
       // item hits the empty Default and comes back as null.
-      SwitchExtensions.Default(SwitchExtensions.Case<HouseStatusPrograms>(SwitchExtensions.Case<HouseStatusProgramsWithData>(SwitchExtensions.Case<ProgramCalendar>(SwitchExtensions.Case<WeekModel>(SwitchExtensions.Case<WeekModelWithData>(SwitchExtensions.Case<ProgramException>(SwitchExtensions.Case<ProgramExceptionWithData>(SwitchExtensions.Case<TimeProgram>(SwitchExtensions.Case<TimeProgramWithData>(SwitchExtensions.Case<Step>(SwitchExtensions.Case<StepAction>(SwitchExtensions.Case<WeekHistory>(new SwitchObject((object) iceTimeProgramItem), (System.Action<WeekHistory>) (iceWeekHistory => targetObj = (ITimeProgramBO) ICETimeProgramServant.ConvertFromWeekHistory(iceWeekHistory))), (System.Action<StepAction>) (iceStepAction => targetObj = (ITimeProgramBO) ICETimeProgramServant.ConvertFromStepAction(iceStepAction))), (System.Action<Step>) (iceStep => targetObj = (ITimeProgramBO) ICETimeProgramServant.ConvertFromStep(iceStep))), (System.Action<TimeProgramWithData>) (iceTimeProgramWithData => targetObj = (ITimeProgramBO) ICETimeProgramServant.ConvertFromTimeProgramWithData(iceTimeProgramWithData))), (System.Action<TimeProgram>) (iceTimeProgram => targetObj = (ITimeProgramBO) ICETimeProgramServant.ConvertFromTimeProgram(iceTimeProgram))), (System.Action<ProgramExceptionWithData>) (iceProgramExceptionWithData => targetObj = (ITimeProgramBO) ICETimeProgramServant.ConvertFromProgramExceptionWithData(iceProgramExceptionWithData))), (System.Action<ProgramException>) (iceProgramException => targetObj = (ITimeProgramBO) ICETimeProgramServant.ConvertFromProgramException(iceProgramException))), (System.Action<WeekModelWithData>) (iceWeekModelWithData => targetObj = (ITimeProgramBO) ICETimeProgramServant.ConvertFromWeekModelWithData(iceWeekModelWithData))), (System.Action<WeekModel>) (iceWeekModel => targetObj = (ITimeProgramBO) ICETimeProgramServant.ConvertFromWeekModel(iceWeekModel))), (System.Action<ProgramCalendar>) (iceProgramCalendar => targetObj = (ITimeProgramBO) ICETimeProgramServant.ConvertFromProgramCalendar(iceProgramCalendar))), (System.Action<HouseStatusProgramsWithData>) (iceHouseStatusWithData => targetObj = (ITimeProgramBO) ICETimeProgramServant.ConvertFromHouseStatusProgramsWithData(iceHouseStatusWithData))), (System.Action<HouseStatusPrograms>) (iceHouseStatus => targetObj = (ITimeProgramBO) ICETimeProgramServant.ConvertFromHouseStatusPrograms(iceHouseStatus))), (System.Action) (() => {}));
+      SwitchExtensions.Default(SwitchExtensions.Case<HouseStatusPrograms>(SwitchExtensions.Case<HouseStatusProgramsWithData>(SwitchExtensions.Case<ProgramCalendar>(SwitchExtensions.Case<WeekModel>(SwitchExtensions.Case<WeekModelWithData>(SwitchExtensions.Case<ProgramException>(SwitchExtensions.Case<ProgramExceptionWithData>(SwitchExtensions.Case<TimeProgram>(SwitchExtensions.Case<TimeProgramWithData>(SwitchExtensions.Case<Step>(SwitchExtensions.Case<StepAction>(SwitchExtensions.Case<WeekHistory>(new SwitchObject(iceTimeProgramItem), iceWeekHistory => targetObj = ICETimeProgramServant.ConvertFromWeekHistory(iceWeekHistory)), iceStepAction => targetObj = ICETimeProgramServant.ConvertFromStepAction(iceStepAction)), iceStep => targetObj = ICETimeProgramServant.ConvertFromStep(iceStep)), iceTimeProgramWithData => targetObj = ICETimeProgramServant.ConvertFromTimeProgramWithData(iceTimeProgramWithData)), iceTimeProgram => targetObj = ICETimeProgramServant.ConvertFromTimeProgram(iceTimeProgram)), iceProgramExceptionWithData => targetObj = ICETimeProgramServant.ConvertFromProgramExceptionWithData(iceProgramExceptionWithData)), iceProgramException => targetObj = ICETimeProgramServant.ConvertFromProgramException(iceProgramException)), iceWeekModelWithData => targetObj = ICETimeProgramServant.ConvertFromWeekModelWithData(iceWeekModelWithData)), iceWeekModel => targetObj = ICETimeProgramServant.ConvertFromWeekModel(iceWeekModel)), iceProgramCalendar => targetObj = ICETimeProgramServant.ConvertFromProgramCalendar(iceProgramCalendar)), iceHouseStatusWithData => targetObj = ICETimeProgramServant.ConvertFromHouseStatusProgramsWithData(iceHouseStatusWithData)), iceHouseStatus => targetObj = ICETimeProgramServant.ConvertFromHouseStatusPrograms(iceHouseStatus)), () => { });
       return targetObj;
     }
 
     private static TimeProgramOperationBO ConvertFromTimeProgramOperation(TimeProgramOperation iceTimeProgramOperation)
     {
-      TimeProgramOperationBO programOperationBo = (TimeProgramOperationBO) null;
+      TimeProgramOperationBO programOperationBo = null;
       if (iceTimeProgramOperation != null)
         programOperationBo = new TimeProgramOperationBO()
         {
@@ -518,7 +518,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
 
     private static TimeProgramActionBO ConvertFromTimeProgramAction(TimeProgramAction iceTimeProgramAction)
     {
-      TimeProgramActionBO timeProgramActionBo = (TimeProgramActionBO) null;
+      TimeProgramActionBO timeProgramActionBo = null;
       if (iceTimeProgramAction != null)
         timeProgramActionBo = new TimeProgramActionBO()
         {
@@ -555,7 +555,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
         weekHistory1 = new Braroren.Open.Common.CommunicationLayer.ContractsV2.WeekHistory()
         {
           Id = weekHistory.Id,
-          HistoryDate = ICETimeProgramServant.SERIALIZER.Serialize((object) System.DateTime.SpecifyKind(weekHistory.HistoryDate, System.DateTimeKind.Local)),
+          HistoryDate = ICETimeProgramServant.SERIALIZER.Serialize(System.DateTime.SpecifyKind(weekHistory.HistoryDate, System.DateTimeKind.Local)),
           WeekId = weekHistory.WeekId
         };
       return weekHistory1;
@@ -584,7 +584,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
         step1 = new Braroren.Open.Common.CommunicationLayer.ContractsV2.Step()
         {
           Id = step.Id,
-          Hour = ICETimeProgramServant.SERIALIZER.Serialize((object) step.Hour),
+          Hour = ICETimeProgramServant.SERIALIZER.Serialize(step.Hour),
           State = (int) step.State,
           Mode = (int) step.Mode,
           StepActions = step.StepActions.ConvertAll<StepAction>(new System.Converter<StepActionBO, StepAction>(ICETimeProgramServant.ConvertToStepAction))
@@ -603,7 +603,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
           Description = timeProgram.Description,
           Icon = timeProgram.Icon,
           State = (int) timeProgram.State,
-          StepIds = new List<int>((IEnumerable<int>) timeProgram.StepIds)
+          StepIds = new List<int>(timeProgram.StepIds)
         };
       return timeProgram1;
     }
@@ -614,12 +614,12 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
       if (timeProgramWithData != null)
         timeProgramWithData1 = new Braroren.Open.Common.CommunicationLayer.ContractsV2.TimeProgramWithData()
         {
-          Id = ((TimeProgramBO) timeProgramWithData).Id,
-          Name = ((TimeProgramBO) timeProgramWithData).Name,
-          Description = ((TimeProgramBO) timeProgramWithData).Description,
-          Icon = ((TimeProgramBO) timeProgramWithData).Icon,
-          State = (int) ((TimeProgramBO) timeProgramWithData).State,
-          StepIds = new List<int>((IEnumerable<int>) ((TimeProgramBO) timeProgramWithData).StepIds),
+          Id = timeProgramWithData.Id,
+          Name = timeProgramWithData.Name,
+          Description = timeProgramWithData.Description,
+          Icon = timeProgramWithData.Icon,
+          State = (int)timeProgramWithData.State,
+          StepIds = new List<int>(timeProgramWithData.StepIds),
           Steps = timeProgramWithData.Steps.ConvertAll<Step>(new System.Converter<StepBO, Step>(ICETimeProgramServant.ConvertToStep))
         };
       return timeProgramWithData1;
@@ -632,8 +632,8 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
         programException1 = new Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramException()
         {
           Id = programException.Id,
-          BeginDate = ICETimeProgramServant.SERIALIZER.Serialize((object) System.DateTime.SpecifyKind(programException.BeginDate, System.DateTimeKind.Local)),
-          EndDate = ICETimeProgramServant.SERIALIZER.Serialize((object) System.DateTime.SpecifyKind(programException.EndDate, System.DateTimeKind.Local)),
+          BeginDate = ICETimeProgramServant.SERIALIZER.Serialize(System.DateTime.SpecifyKind(programException.BeginDate, System.DateTimeKind.Local)),
+          EndDate = ICETimeProgramServant.SERIALIZER.Serialize(System.DateTime.SpecifyKind(programException.EndDate, System.DateTimeKind.Local)),
           Type = (int) programException.Type,
           Target = programException.Target
         };
@@ -646,12 +646,12 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
       if (programExceptionWithData != null)
         exceptionWithData = new Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramExceptionWithData()
         {
-          Id = ((Braroren.Open.Server.Engine.BusinessObjects.TimeProgramEngineBusinessObjects.ProgramExceptionBO) programExceptionWithData).Id,
-          BeginDate = ICETimeProgramServant.SERIALIZER.Serialize((object) System.DateTime.SpecifyKind(((Braroren.Open.Server.Engine.BusinessObjects.TimeProgramEngineBusinessObjects.ProgramExceptionBO) programExceptionWithData).BeginDate, System.DateTimeKind.Local)),
-          EndDate = ICETimeProgramServant.SERIALIZER.Serialize((object) System.DateTime.SpecifyKind(((Braroren.Open.Server.Engine.BusinessObjects.TimeProgramEngineBusinessObjects.ProgramExceptionBO) programExceptionWithData).EndDate, System.DateTimeKind.Local)),
-          Type = (int) ((Braroren.Open.Server.Engine.BusinessObjects.TimeProgramEngineBusinessObjects.ProgramExceptionBO) programExceptionWithData).Type,
-          Target = ((Braroren.Open.Server.Engine.BusinessObjects.TimeProgramEngineBusinessObjects.ProgramExceptionBO) programExceptionWithData).Target,
-          Item = ICETimeProgramServant.ConvertToTimeProgramItem((ITimeProgramBO) programExceptionWithData.Item)
+          Id = programExceptionWithData.Id,
+          BeginDate = ICETimeProgramServant.SERIALIZER.Serialize(System.DateTime.SpecifyKind(programExceptionWithData.BeginDate, System.DateTimeKind.Local)),
+          EndDate = ICETimeProgramServant.SERIALIZER.Serialize(System.DateTime.SpecifyKind(programExceptionWithData.EndDate, System.DateTimeKind.Local)),
+          Type = (int)programExceptionWithData.Type,
+          Target = programExceptionWithData.Target,
+          Item = ICETimeProgramServant.ConvertToTimeProgramItem(programExceptionWithData.Item)
         };
       return exceptionWithData;
     }
@@ -666,7 +666,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
           Description = weekModel.Description,
           Name = weekModel.Name,
           WeekColor = ICETimeProgramServant.ConvertToWeekModelColor(weekModel.WeekColor),
-          ProgramIdsByDay = weekModel.ProgramIdsByDays.Select<KeyValuePair<int, List<int>>, Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramIdsByDay>((System.Func<KeyValuePair<int, List<int>>, Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramIdsByDay>) (pair => new Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramIdsByDay(pair.Key, pair.Value))).ToList<Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramIdsByDay>()
+          ProgramIdsByDay = weekModel.ProgramIdsByDays.Select<KeyValuePair<int, List<int>>, Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramIdsByDay>(pair => new Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramIdsByDay(pair.Key, pair.Value)).ToList<Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramIdsByDay>()
         };
       return weekModel1;
     }
@@ -675,7 +675,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
     {
       // Inverse of ConvertFromWeekModelColor: 0x12AB7F gives Red 0x12, Green 0xAB, Blue 0x7F.
       // Alpha is always 255, so any alpha sent by a client does not round-trip.
-      return new Braroren.Open.Common.CommunicationLayer.ContractsV2.Color() { Alpha = (byte) 255, Red = (byte) ((color & 16711680) >> 16), Green = (byte) ((color & 65280) >> 8), Blue = (byte) ((uint) color & (uint) byte.MaxValue) };
+      return new Braroren.Open.Common.CommunicationLayer.ContractsV2.Color() { Alpha = 255, Red = (byte) ((color & 16711680) >> 16), Green = (byte) ((color & 65280) >> 8), Blue = (byte) ((uint) color & byte.MaxValue) };
     }
 
     private static WeekModelWithData ConvertToWeekModelWithData(WeekModelWithDataBO weekModelWithData)
@@ -684,12 +684,12 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
       if (weekModelWithData != null)
         modelWithData = new Braroren.Open.Common.CommunicationLayer.ContractsV2.WeekModelWithData()
         {
-          Id = ((WeekModelBO) weekModelWithData).Id,
-          Description = ((WeekModelBO) weekModelWithData).Description,
-          Name = ((WeekModelBO) weekModelWithData).Name,
-          WeekColor = ICETimeProgramServant.ConvertToWeekModelColor(((WeekModelBO) weekModelWithData).WeekColor),
-          ProgramIdsByDay = ((WeekModelBO) weekModelWithData).ProgramIdsByDays.Select<KeyValuePair<int, List<int>>, Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramIdsByDay>((System.Func<KeyValuePair<int, List<int>>, Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramIdsByDay>) (pair => new Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramIdsByDay(pair.Key, pair.Value))).ToList<Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramIdsByDay>(),
-          ProgramsByDay = weekModelWithData.ProgramsByDays.Select<KeyValuePair<int, List<TimeProgramBO>>, Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramsByDay>((System.Func<KeyValuePair<int, List<TimeProgramBO>>, Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramsByDay>) (pair => new Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramsByDay(pair.Key, pair.Value.ConvertAll<Braroren.Open.Common.CommunicationLayer.ContractsV2.TimeProgram>(new System.Converter<TimeProgramBO, Braroren.Open.Common.CommunicationLayer.ContractsV2.TimeProgram>(ICETimeProgramServant.ConvertToTimeProgram))))).ToList<Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramsByDay>()
+          Id = weekModelWithData.Id,
+          Description = weekModelWithData.Description,
+          Name = weekModelWithData.Name,
+          WeekColor = ICETimeProgramServant.ConvertToWeekModelColor(weekModelWithData.WeekColor),
+          ProgramIdsByDay = weekModelWithData.ProgramIdsByDays.Select<KeyValuePair<int, List<int>>, Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramIdsByDay>(pair => new Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramIdsByDay(pair.Key, pair.Value)).ToList<Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramIdsByDay>(),
+          ProgramsByDay = weekModelWithData.ProgramsByDays.Select<KeyValuePair<int, List<TimeProgramBO>>, Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramsByDay>(pair => new Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramsByDay(pair.Key, pair.Value.ConvertAll<Braroren.Open.Common.CommunicationLayer.ContractsV2.TimeProgram>(new System.Converter<TimeProgramBO, Braroren.Open.Common.CommunicationLayer.ContractsV2.TimeProgram>(ICETimeProgramServant.ConvertToTimeProgram)))).ToList<Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramsByDay>()
         };
       return modelWithData;
     }
@@ -715,7 +715,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
         houseStatusPrograms1 = new Braroren.Open.Common.CommunicationLayer.ContractsV2.HouseStatusPrograms()
         {
           Id = houseStatusPrograms.Id,
-          ProgramIdsByState = houseStatusPrograms.ProgramIds.Select<KeyValuePair<Braroren.Open.Common.Enumerations.ProgramState, List<int>>, Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramIdsByState>((System.Func<KeyValuePair<Braroren.Open.Common.Enumerations.ProgramState, List<int>>, Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramIdsByState>) (item => new Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramIdsByState((int) item.Key, new List<int>((IEnumerable<int>) item.Value)))).ToList<Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramIdsByState>()
+          ProgramIdsByState = houseStatusPrograms.ProgramIds.Select<KeyValuePair<Braroren.Open.Common.Enumerations.ProgramState, List<int>>, Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramIdsByState>(item => new Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramIdsByState((int)item.Key, new List<int>(item.Value))).ToList<Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramIdsByState>()
         };
       return houseStatusPrograms1;
     }
@@ -726,9 +726,9 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
       if (houseStatusProgramsWithData != null)
         programsWithData = new Braroren.Open.Common.CommunicationLayer.ContractsV2.HouseStatusProgramsWithData()
         {
-          Id = ((HouseStatusProgramsBO) houseStatusProgramsWithData).Id,
-          ProgramIdsByState = ((HouseStatusProgramsBO) houseStatusProgramsWithData).ProgramIds.Select<KeyValuePair<Braroren.Open.Common.Enumerations.ProgramState, List<int>>, Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramIdsByState>((System.Func<KeyValuePair<Braroren.Open.Common.Enumerations.ProgramState, List<int>>, Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramIdsByState>) (pair => new Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramIdsByState((int) pair.Key, new List<int>((IEnumerable<int>) pair.Value)))).ToList<Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramIdsByState>(),
-          ProgramsByState = houseStatusProgramsWithData.Programs.Select<KeyValuePair<Braroren.Open.Common.Enumerations.ProgramState, List<TimeProgramBO>>, Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramsByState>((System.Func<KeyValuePair<Braroren.Open.Common.Enumerations.ProgramState, List<TimeProgramBO>>, Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramsByState>) (pair => new Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramsByState((int) pair.Key, pair.Value.ConvertAll<Braroren.Open.Common.CommunicationLayer.ContractsV2.TimeProgram>(new System.Converter<TimeProgramBO, Braroren.Open.Common.CommunicationLayer.ContractsV2.TimeProgram>(ICETimeProgramServant.ConvertToTimeProgram))))).ToList<Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramsByState>()
+          Id = houseStatusProgramsWithData.Id,
+          ProgramIdsByState = houseStatusProgramsWithData.ProgramIds.Select<KeyValuePair<Braroren.Open.Common.Enumerations.ProgramState, List<int>>, Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramIdsByState>(pair => new Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramIdsByState((int)pair.Key, new List<int>(pair.Value))).ToList<Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramIdsByState>(),
+          ProgramsByState = houseStatusProgramsWithData.Programs.Select<KeyValuePair<Braroren.Open.Common.Enumerations.ProgramState, List<TimeProgramBO>>, Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramsByState>(pair => new Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramsByState((int)pair.Key, pair.Value.ConvertAll<Braroren.Open.Common.CommunicationLayer.ContractsV2.TimeProgram>(new System.Converter<TimeProgramBO, Braroren.Open.Common.CommunicationLayer.ContractsV2.TimeProgram>(ICETimeProgramServant.ConvertToTimeProgram)))).ToList<Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramsByState>()
         };
       return programsWithData;
     }
@@ -739,7 +739,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
       // Same dispatch in the other direction, with each WithData business object tested before its
       // base type. An unknown type or a null item hits the empty Default and leaves an empty
       // TimeProgramItem, never null, so event and result lists never hold nulls.
-      SwitchExtensions.Default(SwitchExtensions.Case<HouseStatusProgramsBO>(SwitchExtensions.Case<HouseStatusProgramsWithDataBO>(SwitchExtensions.Case<ProgramCalendarBO>(SwitchExtensions.Case<WeekModelBO>(SwitchExtensions.Case<WeekModelWithDataBO>(SwitchExtensions.Case<ProgramExceptionBO>(SwitchExtensions.Case<ProgramExceptionWithDataBO>(SwitchExtensions.Case<TimeProgramBO>(SwitchExtensions.Case<TimeProgramWithDataBO>(SwitchExtensions.Case<StepBO>(SwitchExtensions.Case<StepActionBO>(SwitchExtensions.Case<WeekHistoryBO>(new SwitchObject((object) getTimeProgramItem), (System.Action<WeekHistoryBO>) (weekHistory => timeProgramItem = (TimeProgramItem) ICETimeProgramServant.ConvertToWeekHistory(weekHistory))), (System.Action<StepActionBO>) (stepAction => timeProgramItem = (TimeProgramItem) ICETimeProgramServant.ConvertToStepAction(stepAction))), (System.Action<StepBO>) (step => timeProgramItem = (TimeProgramItem) ICETimeProgramServant.ConvertToStep(step))), (System.Action<TimeProgramWithDataBO>) (timeProgramWithData => timeProgramItem = (TimeProgramItem) ICETimeProgramServant.ConvertToTimeProgramWithData(timeProgramWithData))), (System.Action<TimeProgramBO>) (timeProgram => timeProgramItem = (TimeProgramItem) ICETimeProgramServant.ConvertToTimeProgram(timeProgram))), (System.Action<ProgramExceptionWithDataBO>) (programExceptionWithData => timeProgramItem = (TimeProgramItem) ICETimeProgramServant.ConvertToProgramExceptionWithData(programExceptionWithData))), (System.Action<ProgramExceptionBO>) (programException => timeProgramItem = (TimeProgramItem) ICETimeProgramServant.ConvertToProgramException(programException))), (System.Action<WeekModelWithDataBO>) (weekModelWithData => timeProgramItem = (TimeProgramItem) ICETimeProgramServant.ConvertToWeekModelWithData(weekModelWithData))), (System.Action<WeekModelBO>) (weekModel => timeProgramItem = (TimeProgramItem) ICETimeProgramServant.ConvertToWeekModel(weekModel))), (System.Action<ProgramCalendarBO>) (programCalendar => timeProgramItem = (TimeProgramItem) ICETimeProgramServant.ConvertToProgramCalendar(programCalendar))), (System.Action<HouseStatusProgramsWithDataBO>) (houseStatusProgramsWithData => timeProgramItem = (TimeProgramItem) ICETimeProgramServant.ConvertToHouseStatusProgramsWithData(houseStatusProgramsWithData))), (System.Action<HouseStatusProgramsBO>) (houseStatusPrograms => timeProgramItem = (TimeProgramItem) ICETimeProgramServant.ConvertToHouseStatusPrograms(houseStatusPrograms))), (System.Action) (() => {}));
+      SwitchExtensions.Default(SwitchExtensions.Case<HouseStatusProgramsBO>(SwitchExtensions.Case<HouseStatusProgramsWithDataBO>(SwitchExtensions.Case<ProgramCalendarBO>(SwitchExtensions.Case<WeekModelBO>(SwitchExtensions.Case<WeekModelWithDataBO>(SwitchExtensions.Case<ProgramExceptionBO>(SwitchExtensions.Case<ProgramExceptionWithDataBO>(SwitchExtensions.Case<TimeProgramBO>(SwitchExtensions.Case<TimeProgramWithDataBO>(SwitchExtensions.Case<StepBO>(SwitchExtensions.Case<StepActionBO>(SwitchExtensions.Case<WeekHistoryBO>(new SwitchObject(getTimeProgramItem), weekHistory => timeProgramItem = ICETimeProgramServant.ConvertToWeekHistory(weekHistory)), stepAction => timeProgramItem = ICETimeProgramServant.ConvertToStepAction(stepAction)), step => timeProgramItem = ICETimeProgramServant.ConvertToStep(step)), timeProgramWithData => timeProgramItem = ICETimeProgramServant.ConvertToTimeProgramWithData(timeProgramWithData)), timeProgram => timeProgramItem = ICETimeProgramServant.ConvertToTimeProgram(timeProgram)), programExceptionWithData => timeProgramItem = ICETimeProgramServant.ConvertToProgramExceptionWithData(programExceptionWithData)), programException => timeProgramItem = ICETimeProgramServant.ConvertToProgramException(programException)), weekModelWithData => timeProgramItem = ICETimeProgramServant.ConvertToWeekModelWithData(weekModelWithData)), weekModel => timeProgramItem = ICETimeProgramServant.ConvertToWeekModel(weekModel)), programCalendar => timeProgramItem = ICETimeProgramServant.ConvertToProgramCalendar(programCalendar)), houseStatusProgramsWithData => timeProgramItem = ICETimeProgramServant.ConvertToHouseStatusProgramsWithData(houseStatusProgramsWithData)), houseStatusPrograms => timeProgramItem = ICETimeProgramServant.ConvertToHouseStatusPrograms(houseStatusPrograms)), () => { });
       return timeProgramItem;
     }
 
