@@ -518,7 +518,7 @@ namespace Braroren.Open.Server.Controllers.KnxTapkoDriver
 
         private void InitializeParameters(bool connectAfterInit)
         {
-            ControllerBO knxControllerConfig = ((IDALController)DALAccessor.Instance.DataLayer).GetController("KNX");
+            ControllerBO knxControllerConfig = DALAccessor.Instance.DataLayer.GetController("KNX");
 
             if (knxControllerConfig.Configuration != null)
             {
