@@ -268,8 +268,8 @@ namespace Braroren.Open.Common.CommunicationLayer.Contract.DevicesContract
         {
             // The cast reads ID and Name through AObjectBO, so a member of the same name declared
             // on the profile version itself is not used.
-            this.ID = ((AObjectBO)profile).ID;
-            this.Name = ((AObjectBO)profile).Name;
+            this.ID = profile.ID;
+            this.Name = profile.Name;
             this.Description = profile.Description;
             this.Password = profile.Password;
             this.ProtectClient = profile.ProtectClient;
@@ -313,8 +313,8 @@ namespace Braroren.Open.Common.CommunicationLayer.Contract.DevicesContract
         {
             // Same mapping as for ProfileBOV5, field for field, including the fixed defaults; a
             // change to one of these constructors has to be repeated in all five.
-            this.ID = ((AObjectBO)profile).ID;
-            this.Name = ((AObjectBO)profile).Name;
+            this.ID = profile.ID;
+            this.Name = profile.Name;
             this.Description = profile.Description;
             this.Password = profile.Password;
             this.ProtectClient = profile.ProtectClient;
@@ -353,8 +353,8 @@ namespace Braroren.Open.Common.CommunicationLayer.Contract.DevicesContract
         {
             // Same mapping as for ProfileBOV5; the same fixed values for full screen, screen type,
             // sensibility and views apply.
-            this.ID = ((AObjectBO)profile).ID;
-            this.Name = ((AObjectBO)profile).Name;
+            this.ID = profile.ID;
+            this.Name = profile.Name;
             this.Description = profile.Description;
             this.Password = profile.Password;
             this.ProtectClient = profile.ProtectClient;
@@ -393,8 +393,8 @@ namespace Braroren.Open.Common.CommunicationLayer.Contract.DevicesContract
         {
             // Same mapping as for ProfileBOV5; the same fixed values for full screen, screen type,
             // sensibility and views apply.
-            this.ID = ((AObjectBO)profile).ID;
-            this.Name = ((AObjectBO)profile).Name;
+            this.ID = profile.ID;
+            this.Name = profile.Name;
             this.Description = profile.Description;
             this.Password = profile.Password;
             this.ProtectClient = profile.ProtectClient;
@@ -432,8 +432,8 @@ namespace Braroren.Open.Common.CommunicationLayer.Contract.DevicesContract
         /// </summary>
         public ProfileDataContractV3(ProfileBOV9 profile)
         {
-            this.ID = ((AObjectBO)profile).ID;
-            this.Name = ((AObjectBO)profile).Name;
+            this.ID = profile.ID;
+            this.Name = profile.Name;
             this.Description = profile.Description;
             this.Password = profile.Password;
             this.ProtectClient = profile.ProtectClient;
