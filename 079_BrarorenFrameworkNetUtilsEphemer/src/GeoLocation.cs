@@ -228,7 +228,7 @@ namespace Braroren.Framework.NetUtils.Ephemeride
             WebResponse webResp;
             try
             {
-                webResp = (WebResponse)webReq.GetResponse();
+                webResp = webReq.GetResponse();
             }
             finally
             {

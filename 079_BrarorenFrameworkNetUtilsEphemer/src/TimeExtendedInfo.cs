@@ -321,7 +321,7 @@ namespace Braroren.Framework.NetUtils.Ephemeride
 
             luvU += y * 367;
 
-            return (double)luvU - 730530.0 + h / 24;
+            return luvU - 730530.0 + h / 24;
         }
 
         /// <summary>
