@@ -488,7 +488,7 @@ namespace Braroren.Framework.System
 					UInt32 bytesReturned;
 					// The refresh request carries no input or output data, hence the null buffers
 					// and zero sizes.
-					int result = DeviceIoControl( hNTP, IOCTL_SERVICE_REFRESH, null, (UInt32)0, null, (UInt32)0, out bytesReturned, IntPtr.Zero );
+					int result = DeviceIoControl( hNTP, IOCTL_SERVICE_REFRESH, null, 0, null, 0, out bytesReturned, IntPtr.Zero );
 
 					// A failed refresh is only logged. No exception reaches the caller, and
 					// AutoDST stays written.
