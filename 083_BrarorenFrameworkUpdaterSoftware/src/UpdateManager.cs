@@ -281,7 +281,7 @@ namespace Braroren.Framework.Updater.SoftwareUpdater
                         {
                             // Integer division, e.g. 3 MSIs give 8 percent each, so one step's
                             // increments can total less than 25.
-                            m_OneFileProgressPercent = (int)(ONE_STEP_PROCESS / p.MSIs.Count);
+                            m_OneFileProgressPercent = ONE_STEP_PROCESS / p.MSIs.Count;
                         }
 
                         // Also false when the product is missing from the manifest or the
