@@ -55,17 +55,17 @@ namespace Braroren.Open.Common.CommunicationLayer.ContractsV2
         {
             // Index 1 is this class's own id, because index 0 holds DeviceAction's. Reordering
             // ids__ changes what ice_id reports.
-            return ids__[(int)1];
+            return ids__[1];
         }
 
         public override string ice_id(Ice.Current current__)
         {
-            return ids__[(int)1];
+            return ids__[1];
         }
 
         public static new string ice_staticId()
         {
-            return ids__[(int)1];
+            return ids__[1];
         }
         #endregion
 
@@ -173,7 +173,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ContractsV2
         {
             get
             {
-                return (SetMetadatasDeviceAction)_pp.value;
+                return _pp.value;
             }
         }
     }
@@ -221,17 +221,17 @@ namespace Braroren.Open.Common.CommunicationLayer.ContractsV2
 
         public override string ice_id()
         {
-            return ids__[(int)1];
+            return ids__[1];
         }
 
         public override string ice_id(Ice.Current current__)
         {
-            return ids__[(int)1];
+            return ids__[1];
         }
 
         public static new string ice_staticId()
         {
-            return ids__[(int)1];
+            return ids__[1];
         }
         #endregion
 
@@ -313,7 +313,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ContractsV2
         {
             get
             {
-                return (SendDeviceActionsRequest)_pp.value;
+                return _pp.value;
             }
         }
     }
@@ -360,17 +360,17 @@ namespace Braroren.Open.Common.CommunicationLayer.ContractsV2
         public override string ice_id()
         {
             // Index 0 is this class's own id; only ::Ice::Object follows it.
-            return ids__[(int)0];
+            return ids__[0];
         }
 
         public override string ice_id(Ice.Current current__)
         {
-            return ids__[(int)0];
+            return ids__[0];
         }
 
         public static new string ice_staticId()
         {
-            return ids__[(int)0];
+            return ids__[0];
         }
         #endregion
 
@@ -501,7 +501,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ContractsV2
         {
             get
             {
-                return (SendDeviceActionRequest)_pp.value;
+                return _pp.value;
             }
         }
     }
@@ -547,17 +547,17 @@ namespace Braroren.Open.Common.CommunicationLayer.ContractsV2
 
         public override string ice_id()
         {
-            return ids__[(int)0];
+            return ids__[0];
         }
 
         public override string ice_id(Ice.Current current__)
         {
-            return ids__[(int)0];
+            return ids__[0];
         }
 
         public static new string ice_staticId()
         {
-            return ids__[(int)0];
+            return ids__[0];
         }
         #endregion
 
@@ -672,7 +672,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ContractsV2
         {
             get
             {
-                return (SecurityStatusData)_pp.value;
+                return _pp.value;
             }
         }
     }
@@ -720,17 +720,17 @@ namespace Braroren.Open.Common.CommunicationLayer.ContractsV2
 
         public override string ice_id()
         {
-            return ids__[(int)0];
+            return ids__[0];
         }
 
         public override string ice_id(Ice.Current current__)
         {
-            return ids__[(int)0];
+            return ids__[0];
         }
 
         public static new string ice_staticId()
         {
-            return ids__[(int)0];
+            return ids__[0];
         }
         #endregion
 
@@ -817,7 +817,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ContractsV2
         {
             get
             {
-                return (SecurityStatusChangedServerEvent)_pp.value;
+                return _pp.value;
             }
         }
     }
@@ -867,17 +867,17 @@ namespace Braroren.Open.Common.CommunicationLayer.ContractsV2
 
         public override string ice_id()
         {
-            return ids__[(int)0];
+            return ids__[0];
         }
 
         public override string ice_id(Ice.Current current__)
         {
-            return ids__[(int)0];
+            return ids__[0];
         }
 
         public static new string ice_staticId()
         {
-            return ids__[(int)0];
+            return ids__[0];
         }
         #endregion
 

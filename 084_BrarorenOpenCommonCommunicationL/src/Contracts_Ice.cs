@@ -13,12 +13,12 @@ namespace Braroren.Open.Common.CommunicationLayer.ContractsV2
         {
             // Binary search depends on ids__ being sorted with the same ordinal comparer used
             // here. An unsorted array would return false for ids the type really has.
-            return global::System.Array.BinarySearch(ids__, (string) s, global::IceUtilInternal.StringUtil.OrdinalStringComparer) >= 0;
+            return global::System.Array.BinarySearch(ids__, s, global::IceUtilInternal.StringUtil.OrdinalStringComparer) >= 0;
         }
 
         public override bool ice_isA(string s, global::Ice.Current current__)
         {
-            return global::System.Array.BinarySearch(ids__, (string) s, global::IceUtilInternal.StringUtil.OrdinalStringComparer) >= 0;
+            return global::System.Array.BinarySearch(ids__, s, global::IceUtilInternal.StringUtil.OrdinalStringComparer) >= 0;
         }
 
         public override string[] ice_ids()
@@ -226,12 +226,12 @@ namespace Braroren.Open.Common.CommunicationLayer.ContractsV2
     {
         public override bool ice_isA(string s)
         {
-            return global::System.Array.BinarySearch(ids__, (string) s, global::IceUtilInternal.StringUtil.OrdinalStringComparer) >= 0;
+            return global::System.Array.BinarySearch(ids__, s, global::IceUtilInternal.StringUtil.OrdinalStringComparer) >= 0;
         }
 
         public override bool ice_isA(string s, global::Ice.Current current__)
         {
-            return global::System.Array.BinarySearch(ids__, (string) s, global::IceUtilInternal.StringUtil.OrdinalStringComparer) >= 0;
+            return global::System.Array.BinarySearch(ids__, s, global::IceUtilInternal.StringUtil.OrdinalStringComparer) >= 0;
         }
 
         public override string[] ice_ids()
@@ -384,12 +384,12 @@ namespace Braroren.Open.Common.CommunicationLayer.ContractsV2
     {
         public override bool ice_isA(string s)
         {
-            return global::System.Array.BinarySearch(ids__, (string) s, global::IceUtilInternal.StringUtil.OrdinalStringComparer) >= 0;
+            return global::System.Array.BinarySearch(ids__, s, global::IceUtilInternal.StringUtil.OrdinalStringComparer) >= 0;
         }
 
         public override bool ice_isA(string s, global::Ice.Current current__)
         {
-            return global::System.Array.BinarySearch(ids__, (string) s, global::IceUtilInternal.StringUtil.OrdinalStringComparer) >= 0;
+            return global::System.Array.BinarySearch(ids__, s, global::IceUtilInternal.StringUtil.OrdinalStringComparer) >= 0;
         }
 
         public override string[] ice_ids()
@@ -679,12 +679,12 @@ namespace Braroren.Open.Common.CommunicationLayer.ContractsV2
     {
         public override bool ice_isA(string s)
         {
-            return global::System.Array.BinarySearch(ids__, (string) s, global::IceUtilInternal.StringUtil.OrdinalStringComparer) >= 0;
+            return global::System.Array.BinarySearch(ids__, s, global::IceUtilInternal.StringUtil.OrdinalStringComparer) >= 0;
         }
 
         public override bool ice_isA(string s, global::Ice.Current current__)
         {
-            return global::System.Array.BinarySearch(ids__, (string) s, global::IceUtilInternal.StringUtil.OrdinalStringComparer) >= 0;
+            return global::System.Array.BinarySearch(ids__, s, global::IceUtilInternal.StringUtil.OrdinalStringComparer) >= 0;
         }
 
         public override string[] ice_ids()
