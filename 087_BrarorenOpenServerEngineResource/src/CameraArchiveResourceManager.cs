@@ -224,7 +224,7 @@ namespace Braroren.Open.Server.Engine.ResourceTransferEngine
         /// <returns>The result of the request.</returns>
         public override ResourceResult GetResources(AResourceInfo resourceInfo)
         {
-            ResourceResult resourceResult = new ResourceResult(new Result(Result.RES_OK, new List<ResultData>()), (Resource)null);
+            ResourceResult resourceResult = new ResourceResult(new Result(Result.RES_OK, new List<ResultData>()), null);
             int id = 0;
             ResultData data = null;
             if (!TryParseId(resourceInfo.Id, string.Format("GetResources with ID '{0}': error while parsing ID.",

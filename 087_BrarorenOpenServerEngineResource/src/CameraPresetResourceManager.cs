@@ -128,7 +128,7 @@ namespace Braroren.Open.Server.Engine.ResourceTransferEngine
             // layer on each call.
             m_Capabilities.UsedSpace = 0;
             m_Capabilities.FreeSpace = 0;
-            m_Capabilities.NumberOfResources = ((IDALCamera)DALAccessor.Instance.DataLayer).GetCameraPresetsCount();
+            m_Capabilities.NumberOfResources = DALAccessor.Instance.DataLayer.GetCameraPresetsCount();
             m_Capabilities.Type = ResourceCapabilitiesType.SupportReadingAndDeliveringFromStorageLocation;
 
             return m_Capabilities;
@@ -225,7 +225,7 @@ namespace Braroren.Open.Server.Engine.ResourceTransferEngine
         {
             ResourceInfoResult resourceInfoResult = new ResourceInfoResult(null, new Result((short)ResultCode.OK, null));
 
-            List<CameraPresetBO> cameraPresets = new List<CameraPresetBO>(((IDALCamera)DALAccessor.Instance.DataLayer).GetAllCameraPresets(false));
+            List<CameraPresetBO> cameraPresets = new List<CameraPresetBO>(DALAccessor.Instance.DataLayer.GetAllCameraPresets(false));
 
             if (resourceCriteria.Criterias != null)
             {
@@ -233,7 +233,7 @@ namespace Braroren.Open.Server.Engine.ResourceTransferEngine
                 {
                     if (crit.Name == "CameraUrn")
                     {
-                        int cameraId = ((IDALCamera)DALAccessor.Instance.DataLayer).GetCameraIdByUrn(crit.Value);
+                        int cameraId = DALAccessor.Instance.DataLayer.GetCameraIdByUrn(crit.Value);
                         // IDs are compared as strings, so CameraID's own type does not matter.
                         // When several CameraUrn criteria are given, each one narrows the list
                         // further, so two different cameras give an empty result.
@@ -279,7 +279,7 @@ namespace Braroren.Open.Server.Engine.ResourceTransferEngine
                             int cameraId = int.Parse(preset.CameraID);
                             if (!cameraUrns.TryGetValue(cameraId, out cameraUrn))
                             {
-                                cameraUrn = ((IDALCamera)DALAccessor.Instance.DataLayer).GetCameraUrnById(cameraId);
+                                cameraUrn = DALAccessor.Instance.DataLayer.GetCameraUrnById(cameraId);
                                 cameraUrns[cameraId] = cameraUrn;
                             }
                             resourceInfoResult.ResourcesInfo.Add(CameraPresetBOV3ToAResourceInfo(preset, cameraUrn));
