@@ -213,7 +213,7 @@ namespace IceInternal
                 {
                     Ice.LocalException le = ex is IOException && ex.InnerException is System.Net.Sockets.SocketException &&
                         ((System.Net.Sockets.SocketException)ex.InnerException).SocketErrorCode == SocketError.TimedOut
-                        ? (Ice.LocalException)new Ice.TimeoutException("send timed out")
+                        ? new Ice.TimeoutException("send timed out")
                         : new Ice.ConnectionLostException("send failed", ex);
                     finish(le);
                     throw new LocalExceptionWrapper(le, false);

@@ -98,7 +98,7 @@ namespace Microsoft.Practices.Prism.Commands
         }
 
         public DelegateCommand(Action executeMethod, Func<bool> canExecuteMethod)
-            : base(o => executeMethod(), canExecuteMethod == null ? (Func<object, bool>)null : o => canExecuteMethod())
+            : base(o => executeMethod(), canExecuteMethod == null ? null : o => canExecuteMethod())
         {
         }
 

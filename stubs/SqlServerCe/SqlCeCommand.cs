@@ -100,7 +100,7 @@ namespace System.Data.SqlServerCe
                 if (!r.Read() || r.FieldCount == 0) return null;
                 object v = r.GetValue(0);
                 // SQL CE hands @@IDENTITY back as numeric.
-                return v is int && CommandText.IndexOf("@@IDENTITY", StringComparison.OrdinalIgnoreCase) >= 0 ? (object)(decimal)(int)v : v;
+                return v is int && CommandText.IndexOf("@@IDENTITY", StringComparison.OrdinalIgnoreCase) >= 0 ? (decimal)(int)v : v;
             }
         }
 

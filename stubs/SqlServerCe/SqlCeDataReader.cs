@@ -35,7 +35,7 @@ namespace System.Data.SqlServerCe
             if (v == null || v is DBNull) return DBNull.Value;
             Type t = ClrType(m_Inner.GetDataTypeName(ordinal));
             if (t == null)
-                return v is long && (long)v >= int.MinValue && (long)v <= int.MaxValue ? (object)(int)(long)v : v;
+                return v is long && (long)v >= int.MinValue && (long)v <= int.MaxValue ? (int)(long)v : v;
             if (t.IsInstanceOfType(v)) return v;
             if (t == typeof(Guid)) return v is byte[] ? new Guid((byte[])v) : new Guid(v.ToString());
             if (t == typeof(DateTime)) return DateTime.Parse(v.ToString(), CultureInfo.InvariantCulture);
