@@ -269,15 +269,15 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Actions.Automation
 		{
 			if(properties == null) return;
 
-			int val;
+			int parsedValue;
 			// Values arrive as integer strings; a missing key or unparsable text leaves the
 			// current value. The cast does not check that the number is a defined enum member.
-			if (properties.Properties.ContainsKey("SequenceMode") && int.TryParse(properties.Properties["SequenceMode"], out val))
-				Mode = (SequenceMode)val;
+			if (properties.Properties.ContainsKey("SequenceMode") && int.TryParse(properties.Properties["SequenceMode"], out parsedValue))
+				Mode = (SequenceMode)parsedValue;
 
 			// The server's Finished rests as Stopped, so Play launches a finished sequence again.
-			if (properties.Properties.ContainsKey("SequenceStatus") && int.TryParse(properties.Properties["SequenceStatus"], out val))
-				State = val == (int)Braroren.Open.Common.Enumerations.SequenceStatus.Finished ? SequenceState.Stopped : (SequenceState)val;
+			if (properties.Properties.ContainsKey("SequenceStatus") && int.TryParse(properties.Properties["SequenceStatus"], out parsedValue))
+				State = parsedValue == (int)Braroren.Open.Common.Enumerations.SequenceStatus.Finished ? SequenceState.Stopped : (SequenceState)parsedValue;
 		}
 
 		#endregion

@@ -98,28 +98,28 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Other
         {
             get
             {
-                var text = string.Empty;
+                var stateText = string.Empty;
                 // A state value outside the listed cases yields an empty string.
                 switch (m_State)
                 {
                     case BatteryState.Unknown:
-                        text = "---";
+                        stateText = "---";
                         break;
                     case BatteryState.NotConnected:
-                        text = DevicesResources.BatteryDisconected;
+                        stateText = DevicesResources.BatteryDisconected;
                         break;
                     case BatteryState.Loading:
-                        text = DevicesResources.BatteryLoading;
+                        stateText = DevicesResources.BatteryLoading;
                         break;
                     case BatteryState.Loaded:
-                        text = DevicesResources.BatteryLoaded;
+                        stateText = DevicesResources.BatteryLoaded;
                         break;
                     case BatteryState.Driving:
-                        text = DevicesResources.BatteryDriving;
+                        stateText = DevicesResources.BatteryDriving;
                         break;
                 }
 
-                return text;
+                return stateText;
             }
         }
 

@@ -511,7 +511,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Shutter
         /// </summary>
         private void UpdateNumberOfFront(char[] status)
         {
-            int num = 0;
+            int frontCount = 0;
             foreach (char c in status)
             {
                 if (c == 'X')
@@ -519,11 +519,11 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Shutter
                     break;
                 }
 
-                ++num;
+                ++frontCount;
             }
-            if (0 != num)
+            if (0 != frontCount)
             {
-                NumberOfFronts = num;
+                NumberOfFronts = frontCount;
             }
         }
         #endregion Private Functions
