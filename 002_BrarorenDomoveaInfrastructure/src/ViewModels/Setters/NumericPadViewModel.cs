@@ -351,13 +351,13 @@ namespace Braroren.Domovea.Infrastructure.ViewModels.Setters
                     break;
                 case NumericPadMode.Integer:
                 case NumericPadMode.IntegerWithSign:
-                    var result2 = 0;
+                    var parsedInteger = 0;
                     isValid = Int32.TryParse(temp,
                                               NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint  ,
-                                              CultureInfo.CurrentUICulture, out result2);
+                                              CultureInfo.CurrentUICulture, out parsedInteger);
                     if (m_MinValue.HasValue && m_MaxValue.HasValue)
                     {
-                        isValid = isValid && result2 >= m_MinValue.Value && result2 <= m_MaxValue.Value;
+                        isValid = isValid && parsedInteger >= m_MinValue.Value && parsedInteger <= m_MaxValue.Value;
                     }
                     break;
                 case NumericPadMode.NetworkAddress:
