@@ -540,11 +540,11 @@ namespace Braroren.Domovea.Modules.Settings.ViewModels
                     {
                         try
                         {
-                            int val = int.Parse(vm.ValueString);
+                            int enteredValue = int.Parse(vm.ValueString);
                             // Entries below 5 are raised to 5, so the stored value is at least 5.
                             // The pad is opened with a range of 0 to 60. Text that does not parse
                             // as an integer is ignored and the old value is kept.
-                            if (val < 5)
+                            if (enteredValue < 5)
                             {
                                 this.TimeDisplayForWidgetItems = 5;
                             }
