@@ -12,11 +12,11 @@ namespace Braroren.Domovea.Converters
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            var val = false;
+            var boolValue = false;
             if (value is bool)
-                val = (bool)value;
+                boolValue = (bool)value;
 
-            return val ? 0d : 1d;
+            return boolValue ? 0d : 1d;
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

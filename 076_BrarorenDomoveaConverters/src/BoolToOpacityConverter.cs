@@ -12,11 +12,11 @@ namespace Braroren.Domovea.Converters
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            var val = false;
+            var boolValue = false;
             if (value is bool)
-                val = (bool)value;
+                boolValue = (bool)value;
 
-            return val ? 1d : 0d;
+            return boolValue ? 1d : 0d;
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
