@@ -797,8 +797,8 @@ public int CompareTo(object obj)
 {
 if(obj is GenericServer)
 {
-var o=obj as GenericServer;
-return string.CompareOrdinal(this.SimplifiedName, o.SimplifiedName);
+var otherServer=obj as GenericServer;
+return string.CompareOrdinal(this.SimplifiedName, otherServer.SimplifiedName);
 }
 throw new ArgumentException("object is not a GenericServer");
 }
