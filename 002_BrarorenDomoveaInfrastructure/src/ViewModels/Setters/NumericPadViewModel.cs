@@ -205,15 +205,15 @@ namespace Braroren.Domovea.Infrastructure.ViewModels.Setters
 
         /// <summary>
         /// Parses the displayed text, including its sign. Empty or unparsable text yields 0,
-        /// because TryParse leaves d at 0.
+        /// because TryParse leaves the parsed value at 0.
         /// </summary>
         public double Value
         {
             get
             {
-                double d;
-                double.TryParse(ValueString, NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint, CultureInfo.CurrentUICulture, out d);
-                return d;
+                double parsedValue;
+                double.TryParse(ValueString, NumberStyles.AllowLeadingSign | NumberStyles.AllowDecimalPoint, CultureInfo.CurrentUICulture, out parsedValue);
+                return parsedValue;
             }
         }
 
