@@ -156,13 +156,13 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Base
             Actions.OfType<DeviceActionViewModelBase>().ForEach(action => action.ApplyProperties(m_DeviceInfos.Metadatas));
             Indicators.OfType<DeviceIndicatorViewModelBase>().ForEach(indicator => indicator.ApplyProperties(m_DeviceInfos.Metadatas));
 
-            bool b;
+            bool isExcluded;
             // The key is checked first so a device without the entry keeps the default false. A
             // value that does not parse is skipped the same way.
             if (m_DeviceInfos.Metadatas.ContainsKey("GroupAggregationExclusion") &&
-                bool.TryParse(m_DeviceInfos.Metadatas["GroupAggregationExclusion"], out b))
+                bool.TryParse(m_DeviceInfos.Metadatas["GroupAggregationExclusion"], out isExcluded))
             {
-                GroupAggregationExclusion = b;
+                GroupAggregationExclusion = isExcluded;
             }
 
             // IsInitialized is set after the metadata exclusion value is applied, so loading the
@@ -325,12 +325,12 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Devices.Base
                 return;
             }
 
-            bool b;
+            bool isExcluded;
             // A value that does not parse as a boolean (for example "yes" or an empty string) is
             // ignored and the current exclusion value is kept.
-            if (bool.TryParse(properties.Metadata["GroupAggregationExclusion"], out b))
+            if (bool.TryParse(properties.Metadata["GroupAggregationExclusion"], out isExcluded))
             {
-                GroupAggregationExclusion = b;
+                GroupAggregationExclusion = isExcluded;
             }
         }
 

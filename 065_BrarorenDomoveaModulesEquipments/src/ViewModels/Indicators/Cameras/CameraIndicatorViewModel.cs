@@ -357,23 +357,23 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Cameras
             base.ApplyProperties( properties );
 
             var refreshUrl = false;
-            string tmp;
+            string propertyValue;
             // Any change to a URL, credential or doorphone setting triggers an immediate refresh
             // instead of waiting for the next tick; CanRefresh may still skip it.
-            if( properties.Properties.TryGetValue( "StillImageUrl", out tmp ) )
+            if( properties.Properties.TryGetValue( "StillImageUrl", out propertyValue ) )
             {
-                if( StillImageUrl != tmp )
+                if( StillImageUrl != propertyValue )
                 {
                     refreshUrl = true;
-                    StillImageUrl = tmp; 
+                    StillImageUrl = propertyValue; 
                 }
             }
 
-            if( properties.Properties.TryGetValue( "Login", out tmp ) )
+            if( properties.Properties.TryGetValue( "Login", out propertyValue ) )
             {
                 // Login and password arrive URI-escaped and are stored decoded, so comparisons are
                 // made against the decoded values.
-                string decodedLogin = Uri.UnescapeDataString( tmp );
+                string decodedLogin = Uri.UnescapeDataString( propertyValue );
                 if( Login != decodedLogin )
                 {
                     refreshUrl = true;
@@ -381,9 +381,9 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Cameras
                 }
             }
 
-            if( properties.Properties.TryGetValue( "Password", out tmp ) )
+            if( properties.Properties.TryGetValue( "Password", out propertyValue ) )
             {
-                string decodedPassword = Uri.UnescapeDataString( tmp );
+                string decodedPassword = Uri.UnescapeDataString( propertyValue );
                 if( Password != decodedPassword )
                 {
                     refreshUrl = true;
@@ -391,45 +391,45 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Cameras
                 }
             }
 
-            if( properties.Properties.TryGetValue( "MotionImageUrl", out tmp ) )
+            if( properties.Properties.TryGetValue( "MotionImageUrl", out propertyValue ) )
             {
-                if( MotionImageUrl != tmp )
+                if( MotionImageUrl != propertyValue )
                 {
                     refreshUrl = true;
-                    MotionImageUrl = tmp;
+                    MotionImageUrl = propertyValue;
                 }
             }
 
-            if( properties.Properties.TryGetValue( "JumpDelay", out tmp ) )
+            if( properties.Properties.TryGetValue( "JumpDelay", out propertyValue ) )
             {
                 // JumpDelay changes do not affect the snapshot, so they do not trigger a refresh.
-                JumpDelay = Serializer.Deserialize<TimeSpan>( tmp );
+                JumpDelay = Serializer.Deserialize<TimeSpan>( propertyValue );
             }
 
-            if( properties.Properties.TryGetValue( "IpAddress", out tmp ) )
+            if( properties.Properties.TryGetValue( "IpAddress", out propertyValue ) )
             {
-                if (IPAddress != tmp) 
+                if (IPAddress != propertyValue) 
                 {
                     refreshUrl = true;
-                    IPAddress = tmp;
+                    IPAddress = propertyValue;
                 }
             }
 
-            if (properties.Properties.TryGetValue("Port", out tmp))
+            if (properties.Properties.TryGetValue("Port", out propertyValue))
             {
-                if (Port != tmp)
+                if (Port != propertyValue)
                 {
                     refreshUrl = true;
-                    Port = tmp;
+                    Port = propertyValue;
                 }
             }
 
-            if (properties.Properties.TryGetValue("IsSipDoorphone", out tmp))
+            if (properties.Properties.TryGetValue("IsSipDoorphone", out propertyValue))
             {
-                if (IsSIPDoorphone != tmp)
+                if (IsSIPDoorphone != propertyValue)
                 {
                     refreshUrl = true;
-                    IsSIPDoorphone = tmp;
+                    IsSIPDoorphone = propertyValue;
                 }
             }
 

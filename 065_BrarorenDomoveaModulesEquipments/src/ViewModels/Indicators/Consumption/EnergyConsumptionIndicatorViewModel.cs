@@ -183,29 +183,29 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Consumption
 		{
 			get
 			{
-				string s = string.Empty;
+				string selectionText = string.Empty;
 				if (HasTariffs)
 				{
-					int i = Tariffs.Count(t => t.IsSelected);
-					if (i == 1)
+					int selectedCount = Tariffs.Count(t => t.IsSelected);
+					if (selectedCount == 1)
 					{
 						var selected = Tariffs.FirstOrDefault(t => t.IsSelected);
 						if (selected != null)
 						{
-							s = selected.TariffInfos.Name;
+							selectionText = selected.TariffInfos.Name;
 						}
 					}
-					else if (i == Tariffs.Count)
+					else if (selectedCount == Tariffs.Count)
 					{
-						s = DevicesResources.TariffFilterAllSelectedTariffs;
+						selectionText = DevicesResources.TariffFilterAllSelectedTariffs;
 					}
 					else
 					{
-						s = DevicesResources.TariffFilterSomeSelectedTariffs;
+						selectionText = DevicesResources.TariffFilterSomeSelectedTariffs;
 					}
 				}
 
-				return s;
+				return selectionText;
 			}
 		}
 
