@@ -682,11 +682,11 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Cameras
         {
           var lastItem = m_FilteredArchives.LastOrDefault();
 
-          int temp = SelectedIndex;
+          int newIndex = SelectedIndex;
           // The setter returns early when the value is unchanged. Moving the index to a different
-          // value first makes the later assignment of temp always run the URL update and
+          // value first makes the later assignment of newIndex always run the URL update and
           // UpdateActiveItems.
-          SelectedIndex = temp == 0 ? temp + 1 : 0;
+          SelectedIndex = newIndex == 0 ? newIndex + 1 : 0;
           
           m_ReferenceArchives.Remove(archiveToRemove);
           m_FilteredArchives.Remove(archiveToRemove);
@@ -694,17 +694,17 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Cameras
           // If the removed archive was the last filtered one, the index steps back one place so it
           // does not point past the end. Example: 5 items, index 4 on the last item, then removal
           // leaves index 3.
-          if (lastItem == archiveToRemove && m_FilteredArchives.Count > 1 && temp > 0)
+          if (lastItem == archiveToRemove && m_FilteredArchives.Count > 1 && newIndex > 0)
           {
-            temp--;
+            newIndex--;
           }
 
           // With a single archive left, the only valid position is 0.
           if (m_FilteredArchives.Count == 1)
           {
-            temp = 0;
+            newIndex = 0;
           }
-          SelectedIndex = temp;
+          SelectedIndex = newIndex;
 
           // The view model is cleaned up only after it has left both collections, and then its
           // cached file for that camera is dropped.

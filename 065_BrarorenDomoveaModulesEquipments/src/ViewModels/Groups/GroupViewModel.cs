@@ -974,28 +974,28 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Groups
         /// </summary>
         protected override void ComputeIconUrl()
         {
-            string temp = string.Empty;
+            string prefix = string.Empty;
 
             // The first prefix whose pattern matches the icon id wins; dictionary order decides
             // among several matches.
             foreach (var key in PrefixMappings.Keys.Where(resourceRegex => resourceRegex.IsMatch(m_GroupInfos.IconId)))
             {
-                temp = PrefixMappings[key];
+                prefix = PrefixMappings[key];
                 break;
             }
 
-            Uri u = null;
+            Uri iconUrl = null;
 
             //Only make a Uri if we successfully matched to a prefix, otherwise leave it null
-            if (!string.IsNullOrEmpty(temp))
+            if (!string.IsNullOrEmpty(prefix))
             {
                 // Gives a relative path of the form prefix + icon id + ".png". With no match the
                 // icon URL stays null.
-                u = new Uri(string.Format(CultureInfo.InvariantCulture, "{0}{1}.png", temp, m_GroupInfos.IconId),
+                iconUrl = new Uri(string.Format(CultureInfo.InvariantCulture, "{0}{1}.png", prefix, m_GroupInfos.IconId),
                     UriKind.Relative);
             }
 
-            ComputedIconUrl = u;
+            ComputedIconUrl = iconUrl;
         }
 
         /// <summary>
@@ -1066,18 +1066,18 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Groups
                     return;
                 }
 
-                var d = m_EquipmentBuilderFactory.BuildDeviceViewModel(device);
+                var deviceViewModel = m_EquipmentBuilderFactory.BuildDeviceViewModel(device);
 
-                if (d != null)
+                if (deviceViewModel != null)
                 {
                     // Devices can appear in several groups; the shared map keeps the first
                     // instance and registers it only once.
-                    if (!EquipmentsViewModel.ItemsMap.ContainsKey(d.Id))
+                    if (!EquipmentsViewModel.ItemsMap.ContainsKey(deviceViewModel.Id))
                     {
-                        EquipmentsViewModel.ItemsMap.Add(d.Id, d);
+                        EquipmentsViewModel.ItemsMap.Add(deviceViewModel.Id, deviceViewModel);
                     }
 
-                    m_ReferenceDeviceItems.Add(d);
+                    m_ReferenceDeviceItems.Add(deviceViewModel);
                 }
             });
 
