@@ -73,12 +73,12 @@ namespace Braroren.Domovea.Business.History.Model.WithTariff
 				.OrderBy(pair => pair.Key)
 				.Select(pair =>
 				        {
-				        	var o = new HistoryValueWithTariffData(pair.Key, pair.Value, Calculator);
+				        	var valueData = new HistoryValueWithTariffData(pair.Key, pair.Value, Calculator);
 				        	// The tariff change date carries from one reading to the next, so the
 				        	// readings must be taken in time order; Dictionary order is not
 				        	// guaranteed to be sorted.
-				        	lastTariffChange = o.SetTariff(subscription, lastTariffChange);
-				        	return o;
+				        	lastTariffChange = valueData.SetTariff(subscription, lastTariffChange);
+				        	return valueData;
 				        }).ToList();
 		}
 
