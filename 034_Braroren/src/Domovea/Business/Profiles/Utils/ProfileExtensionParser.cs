@@ -317,8 +317,7 @@ namespace Braroren.Domovea.Business.Profiles.Utils
         {
             // Takes the time-of-day parts only. The Hours component wraps at 24, so whole days are
             // dropped.
-            var result = new TimeSpan(alarmClockTime.Hours, alarmClockTime.Minutes, 0);
-            return result;
+            return new TimeSpan(alarmClockTime.Hours, alarmClockTime.Minutes, 0);
         }
 
         private static TimeSpan ConvertToAlarmClockTime(TimeSpan wakeUpValue)
@@ -326,8 +325,7 @@ namespace Braroren.Domovea.Business.Profiles.Utils
             TimeSpan offsetTime = ALARMCLOCK_OFFSET;
             // Seconds and finer parts are truncated before the offset is added.
             var time = wakeUpValue.Ticks < 0 ? DEFAULT_WAKEUP_VALUE : new TimeSpan(wakeUpValue.Hours, wakeUpValue.Minutes, 0);
-            var result = offsetTime.Add(time);
-            return result;
+            return offsetTime.Add(time);
         }
     }
 }
