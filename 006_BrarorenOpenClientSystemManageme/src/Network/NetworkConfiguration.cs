@@ -265,9 +265,7 @@ namespace Braroren.Open.Client.SystemManagement.Common.Network
 			{
 				// The name must match the NetBIOS pattern and must not match the digits-only
 				// pattern.
-				bool res = (HostNameRule.NETBIOS_NAME_REGEX.IsMatch(m_HostName)) && !HostNameRule.ONLY_NUMBERS_REGEX.IsMatch(m_HostName);
-
-				return res;
+				return (HostNameRule.NETBIOS_NAME_REGEX.IsMatch(m_HostName)) && !HostNameRule.ONLY_NUMBERS_REGEX.IsMatch(m_HostName);
 			}
 		}
 
@@ -331,9 +329,7 @@ namespace Braroren.Open.Client.SystemManagement.Common.Network
 			}
 			IPAddress address;
 
-			bool res = IPAddress.TryParse(str, out address);
-
-			return res;
+			return IPAddress.TryParse(str, out address);
 		}
 
 		private static string CheckAdressValue(string str)
