@@ -346,8 +346,7 @@ namespace Braroren.Domovea.Modules.Connector.ViewModels
                                     var count = readStream.Read(chars, 0, 256);
                                     while (count > 0)
                                     {
-                                        var temp = new string(chars, 0, count);
-                                        resp.Append(temp);
+                                        resp.Append(new string(chars, 0, count));
                                         count = readStream.Read(chars, 0, 256);
                                     }
                                     readStream.Close();
