@@ -172,17 +172,15 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Consumption
         /// </summary>
         private Boolean IsHourOfDayMatching(EnergyDataItemViewModel item)
         {
-            var t = item.XValue;
-
-            return t.TimeOfDay < m_ClockService.CurrentTime.TimeOfDay;
+            return item.XValue.TimeOfDay < m_ClockService.CurrentTime.TimeOfDay;
         }
 
         private Boolean IsDayOfWeekMatching(EnergyDataItemViewModel item)
         {
             // DayOfWeek numbers Sunday as 0. Mapping it to 7 makes Monday to Sunday run 1 to 7, so
             // Sunday counts as the end of the week and not the start.
-            var cmd = (int)m_ClockService.CurrentTime.DayOfWeek;
-            if (cmd == 0) cmd = 7;
+            var currentDayOfWeek = (int)m_ClockService.CurrentTime.DayOfWeek;
+            if (currentDayOfWeek == 0) currentDayOfWeek = 7;
 
             var itemDayOfWeek = (int)item.XValue.DayOfWeek;
             if (itemDayOfWeek == 0) itemDayOfWeek = 7;
@@ -190,7 +188,7 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Consumption
             // Both the day and the time of day must be at or before now. A point on an earlier day
             // but later in the day than now is still excluded, so this test assumes daily points
             // share one time of day, such as midnight.
-            return itemDayOfWeek <= cmd && item.XValue.TimeOfDay <= m_ClockService.CurrentTime.TimeOfDay;
+            return itemDayOfWeek <= currentDayOfWeek && item.XValue.TimeOfDay <= m_ClockService.CurrentTime.TimeOfDay;
         }
 
         private Boolean IsDayOfLast30DaysMatching(EnergyDataItemViewModel item)
