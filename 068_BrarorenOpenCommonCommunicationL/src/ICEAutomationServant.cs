@@ -447,13 +447,13 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
             return iceResult;
         }
 
-        private void OnScheduledInstanceChanged(Braroren.Open.Server.Devices.AbstractDevices.ADataContract.Instance obj)
+        private void OnScheduledInstanceChanged(Braroren.Open.Server.Devices.AbstractDevices.ADataContract.Instance instance)
         {
-            if (obj != null) 
+            if (instance != null) 
             {
-                if (logger.IsInfoEnabled)logger.InfoFormat("OnScheduledInstanceChanged event (Instance pattern ID: {0}, Instance original date: {1}, Instance user date: {2}, Instance exception type: {3})", obj.PatternId, obj.OriginalDate, obj.ScheduledDate, obj.InstanceState);
+                if (logger.IsInfoEnabled)logger.InfoFormat("OnScheduledInstanceChanged event (Instance pattern ID: {0}, Instance original date: {1}, Instance user date: {2}, Instance exception type: {3})", instance.PatternId, instance.OriginalDate, instance.ScheduledDate, instance.InstanceState);
 
-                var iceInstance = (ContractsV2.Instance)ObjectConverter.ConvertTo(obj);
+                var iceInstance = (ContractsV2.Instance)ObjectConverter.ConvertTo(instance);
                 var scheduledInstanceChangedEvent = new ScheduledInstanceChangedServerEvent("AutomationServant", null, new List<ContractsV2.Instance>() { iceInstance });
                 m_SessionServant.FireServerEvents(new List<ServerEvent>() { scheduledInstanceChangedEvent });
             }            

@@ -155,7 +155,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
             m_HomeServer.ConfigurationVersionsChanged -= new Action<Server.Devices.AbstractDevices.ADataContract.ConfigurationVersions>(OnConfigurationVersionsChanged);
         }
 
-        private void OnConfigurationVersionsChanged(ConfigurationVersions obj)
+        private void OnConfigurationVersionsChanged(ConfigurationVersions versions)
         {
             if (logger.IsInfoEnabled) { logger.InfoFormat("OnConfigurationVersionsChanged event"); }
 
@@ -164,16 +164,16 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
             // to be added both here and in the converter.
             HouseConfigurationVersionsChangedServerEvent versionChangedEvent = new HouseConfigurationVersionsChangedServerEvent(IdentityString, null,
                new Braroren.Open.Common.CommunicationLayer.ContractsV2.HouseConfigurationVersionsV3(
-                   obj.AllVersion,
-                   obj.GroupsVersion,
-                   obj.DevicesVersion,
-                   obj.CamerasVersion,
-                   obj.SequencesVersion,
-                   obj.ServerSettingsVersion,
-                   obj.HouseStatusesVersion,
-                   obj.TariffsVersion,
-                   obj.TimeProgramsVersion,
-                   obj.ProfilesVersion));
+                   versions.AllVersion,
+                   versions.GroupsVersion,
+                   versions.DevicesVersion,
+                   versions.CamerasVersion,
+                   versions.SequencesVersion,
+                   versions.ServerSettingsVersion,
+                   versions.HouseStatusesVersion,
+                   versions.TariffsVersion,
+                   versions.TimeProgramsVersion,
+                   versions.ProfilesVersion));
 
             // FireServerEvents receives a single-item list because it takes a batch of events.
             m_SessionServant.FireServerEvents(new List<ServerEvent>() { versionChangedEvent });

@@ -156,8 +156,8 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
     /// </summary>
     private void OnHistoryItemDataChanged(int id, string dataName, HistoryItemType type, byte[] data)
     {
-      HistoryItemData data2 = new HistoryItemData((int)type, dataName, id, data);
-      HistoryItemDataChangedServerEvent histoEvent = new HistoryItemDataChangedServerEvent(IdentityString, null, new List<HistoryItemData> { data2 });
+      HistoryItemData itemData = new HistoryItemData((int)type, dataName, id, data);
+      HistoryItemDataChangedServerEvent histoEvent = new HistoryItemDataChangedServerEvent(IdentityString, null, new List<HistoryItemData> { itemData });
       m_SessionServant.FireServerEvents(new List<ServerEvent> { histoEvent });
     }
 
@@ -212,11 +212,11 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
           // Any exception from conversion or from the home server becomes an UndefinedError result
           // carrying the exception message. The client therefore always gets a result object
           // instead of an Ice exception.
-          Open.Server.Devices.AbstractDevices.ADataContract.GetHistoryItemsRequest request2 = ConvertFromGetHistoryItemsRequest(request);
-          Open.Server.Devices.AbstractDevices.ADataContract.GetHistoryItemsResult result2 = m_HomeServer.GetHistoryItems(request2);
+          Open.Server.Devices.AbstractDevices.ADataContract.GetHistoryItemsRequest serverRequest = ConvertFromGetHistoryItemsRequest(request);
+          Open.Server.Devices.AbstractDevices.ADataContract.GetHistoryItemsResult serverResult = m_HomeServer.GetHistoryItems(serverRequest);
           // This can still be null if the home server returns null, because the converter passes
           // null through.
-          result = ConvertToGetHistoryItemsResult(result2);
+          result = ConvertToGetHistoryItemsResult(serverResult);
         }
         catch (System.Exception exc)
         {
@@ -264,9 +264,9 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
         {
           try
           {
-            Open.Server.Devices.AbstractDevices.ADataContract.GetHistoryItemDataRequest request2 = ConvertFromGetHistoryItemDataRequest(request);
-            Open.Server.Devices.AbstractDevices.ADataContract.GetHistoryItemDataResult result2 = m_HomeServer.GetHistoryItemData(request2);
-            result = ConvertToGetHistoryItemDataResult(result2);
+            Open.Server.Devices.AbstractDevices.ADataContract.GetHistoryItemDataRequest serverRequest = ConvertFromGetHistoryItemDataRequest(request);
+            Open.Server.Devices.AbstractDevices.ADataContract.GetHistoryItemDataResult serverResult = m_HomeServer.GetHistoryItemData(serverRequest);
+            result = ConvertToGetHistoryItemDataResult(serverResult);
           }
           catch (System.Exception exc)
           {
@@ -336,12 +336,12 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
         {
           try
           {
-            Open.Server.Devices.AbstractDevices.ADataContract.SetHistoryItemsRequest request2 = ConvertFromSetHistoryItemsRequest(request);
-            Open.Server.Devices.AbstractDevices.ADataContract.Result result2 = m_HomeServer.SetHistoryItems(request2);
+            Open.Server.Devices.AbstractDevices.ADataContract.SetHistoryItemsRequest serverRequest = ConvertFromSetHistoryItemsRequest(request);
+            Open.Server.Devices.AbstractDevices.ADataContract.Result serverResult = m_HomeServer.SetHistoryItems(serverRequest);
             // ObjectConverter is expected to produce a ResultContainer. A different runtime type
             // would throw an InvalidCastException outside the try block's intent, but it is still
             // caught below.
-            result = (ResultContainer)ObjectConverter.ConvertTo(result2);
+            result = (ResultContainer)ObjectConverter.ConvertTo(serverResult);
           }
           catch (System.Exception exc)
           {
@@ -385,9 +385,9 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
         {
           try
           {
-            Open.Server.Devices.AbstractDevices.ADataContract.SetHistoryItemDataRequest request2 = ConvertFromSetHistoryItemDataRequest(request);
-            Open.Server.Devices.AbstractDevices.ADataContract.Result result2 = m_HomeServer.SetHistoryItemData(request2);
-            result = (ResultContainer)ObjectConverter.ConvertTo(result2);
+            Open.Server.Devices.AbstractDevices.ADataContract.SetHistoryItemDataRequest serverRequest = ConvertFromSetHistoryItemDataRequest(request);
+            Open.Server.Devices.AbstractDevices.ADataContract.Result serverResult = m_HomeServer.SetHistoryItemData(serverRequest);
+            result = (ResultContainer)ObjectConverter.ConvertTo(serverResult);
           }
           catch (System.Exception exc)
           {

@@ -648,18 +648,18 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
             if (serverEvents != null && serverEvents.Count > 0 && this.State == SessionState.Connected)
             {
                 // Filter server events
-                List<ServerEvent> list = serverEvents.Where(evt => this.m_EventsToFire.Contains(evt.EventKind)).ToList();
+                List<ServerEvent> eventsToFire = serverEvents.Where(evt => this.m_EventsToFire.Contains(evt.EventKind)).ToList();
 
                 if (this.m_EventingMode == EventingMode.Immediate)
                 {
-                    this.SendEvents(list);
+                    this.SendEvents(eventsToFire);
                 }
                 else
                 {
                     List<ServerEvent> serverEventsToSend = new List<ServerEvent>();
                     lock (((System.Collections.ICollection)this.m_ServerEvents).SyncRoot)
                     {
-                        this.m_ServerEvents.AddRange(list);
+                        this.m_ServerEvents.AddRange(eventsToFire);
                         // Count-based flush: when the buffer reaches m_NumberOfEvents, the whole
                         // buffer is taken, not just that many events. For example, with
                         // m_NumberOfEvents = 50, holding 45 and receiving 10 sends all 55. A value

@@ -255,10 +255,10 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
         {
           try
           {
-            Braroren.Open.Server.Devices.AbstractDevices.ADataContract.SendActionsResult actionsResult1 = this.m_TimeProgramEngine.SendActions(request.Actions.ConvertAll<TimeProgramActionBO>(new System.Converter<TimeProgramAction, TimeProgramActionBO>(ICETimeProgramServant.ConvertFromTimeProgramAction)));
+            Braroren.Open.Server.Devices.AbstractDevices.ADataContract.SendActionsResult engineResult = this.m_TimeProgramEngine.SendActions(request.Actions.ConvertAll<TimeProgramActionBO>(new System.Converter<TimeProgramAction, TimeProgramActionBO>(ICETimeProgramServant.ConvertFromTimeProgramAction)));
             // On success the engine result is converted as a whole and replaces the prepared
             // container; on failure only ActionResult is set.
-            actionsResult = (Braroren.Open.Common.CommunicationLayer.ContractsV2.SendActionsResult) ObjectConverter.ConvertTo(actionsResult1);
+            actionsResult = (Braroren.Open.Common.CommunicationLayer.ContractsV2.SendActionsResult) ObjectConverter.ConvertTo(engineResult);
           }
           catch (System.Exception ex)
           {
@@ -313,10 +313,10 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
       {
         // Criterias must be non-null when the item itself is non-null. A null item gives a null
         // business object that is still passed on to the engine in the list.
-        List<Braroren.Open.Server.Devices.AbstractDevices.ADataContract.Criterion> list = iceGetTimeProgramItems.Criterias.ConvertAll<Braroren.Open.Server.Devices.AbstractDevices.ADataContract.Criterion>(iceCriteria => new Braroren.Open.Server.Devices.AbstractDevices.ADataContract.Criterion(iceCriteria.Name, iceCriteria.Value));
+        List<Braroren.Open.Server.Devices.AbstractDevices.ADataContract.Criterion> criteria = iceGetTimeProgramItems.Criterias.ConvertAll<Braroren.Open.Server.Devices.AbstractDevices.ADataContract.Criterion>(iceCriteria => new Braroren.Open.Server.Devices.AbstractDevices.ADataContract.Criterion(iceCriteria.Name, iceCriteria.Value));
         programItemsBo = new GetTimeProgramItemsBO()
         {
-          Criterias = list,
+          Criterias = criteria,
           Type = (Braroren.Open.Common.Enumerations.TimeProgramType) iceGetTimeProgramItems.Type
         };
       }
@@ -532,11 +532,11 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
 
     private static Braroren.Open.Common.CommunicationLayer.ContractsV2.CalendarDefinition ConvertToCalendarDefinition(CalendarDefinitionBO calendarDefinition)
     {
-      Braroren.Open.Common.CommunicationLayer.ContractsV2.CalendarDefinition calendarDefinition1 = new Braroren.Open.Common.CommunicationLayer.ContractsV2.CalendarDefinition();
+      Braroren.Open.Common.CommunicationLayer.ContractsV2.CalendarDefinition iceCalendarDefinition = new Braroren.Open.Common.CommunicationLayer.ContractsV2.CalendarDefinition();
       // A null business object yields an empty default contract object, never null. The ConvertTo
       // methods below follow the same rule, so replies need no null checks.
       if (calendarDefinition != null)
-        calendarDefinition1 = new Braroren.Open.Common.CommunicationLayer.ContractsV2.CalendarDefinition()
+        iceCalendarDefinition = new Braroren.Open.Common.CommunicationLayer.ContractsV2.CalendarDefinition()
         {
           CurrentWeek = calendarDefinition.CurrentWeek,
           DefaultWeek = calendarDefinition.DefaultWeek,
@@ -545,27 +545,27 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
           Programs = calendarDefinition.Programs.ConvertAll<Braroren.Open.Common.CommunicationLayer.ContractsV2.TimeProgram>(new System.Converter<TimeProgramBO, Braroren.Open.Common.CommunicationLayer.ContractsV2.TimeProgram>(ICETimeProgramServant.ConvertToTimeProgram)),
           Weeks = calendarDefinition.Weeks.ConvertAll<Braroren.Open.Common.CommunicationLayer.ContractsV2.WeekModel>(new System.Converter<WeekModelBO, Braroren.Open.Common.CommunicationLayer.ContractsV2.WeekModel>(ICETimeProgramServant.ConvertToWeekModel))
         };
-      return calendarDefinition1;
+      return iceCalendarDefinition;
     }
 
     private static WeekHistory ConvertToWeekHistory(WeekHistoryBO weekHistory)
     {
-      Braroren.Open.Common.CommunicationLayer.ContractsV2.WeekHistory weekHistory1 = new Braroren.Open.Common.CommunicationLayer.ContractsV2.WeekHistory();
+      Braroren.Open.Common.CommunicationLayer.ContractsV2.WeekHistory iceWeekHistory = new Braroren.Open.Common.CommunicationLayer.ContractsV2.WeekHistory();
       if (weekHistory != null)
-        weekHistory1 = new Braroren.Open.Common.CommunicationLayer.ContractsV2.WeekHistory()
+        iceWeekHistory = new Braroren.Open.Common.CommunicationLayer.ContractsV2.WeekHistory()
         {
           Id = weekHistory.Id,
           HistoryDate = ICETimeProgramServant.SERIALIZER.Serialize(System.DateTime.SpecifyKind(weekHistory.HistoryDate, System.DateTimeKind.Local)),
           WeekId = weekHistory.WeekId
         };
-      return weekHistory1;
+      return iceWeekHistory;
     }
 
     private static StepAction ConvertToStepAction(StepActionBO stepAction)
     {
-      Braroren.Open.Common.CommunicationLayer.ContractsV2.StepAction stepAction1 = new Braroren.Open.Common.CommunicationLayer.ContractsV2.StepAction();
+      Braroren.Open.Common.CommunicationLayer.ContractsV2.StepAction iceStepAction = new Braroren.Open.Common.CommunicationLayer.ContractsV2.StepAction();
       if (stepAction != null)
-        stepAction1 = new Braroren.Open.Common.CommunicationLayer.ContractsV2.StepAction()
+        iceStepAction = new Braroren.Open.Common.CommunicationLayer.ContractsV2.StepAction()
         {
           Id = stepAction.Id,
           Method = stepAction.Method,
@@ -574,14 +574,14 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
           Type = (int) stepAction.Type,
           Target = stepAction.Target
         };
-      return stepAction1;
+      return iceStepAction;
     }
 
     private static Step ConvertToStep(StepBO step)
     {
-      Braroren.Open.Common.CommunicationLayer.ContractsV2.Step step1 = new Braroren.Open.Common.CommunicationLayer.ContractsV2.Step();
+      Braroren.Open.Common.CommunicationLayer.ContractsV2.Step iceStep = new Braroren.Open.Common.CommunicationLayer.ContractsV2.Step();
       if (step != null)
-        step1 = new Braroren.Open.Common.CommunicationLayer.ContractsV2.Step()
+        iceStep = new Braroren.Open.Common.CommunicationLayer.ContractsV2.Step()
         {
           Id = step.Id,
           Hour = ICETimeProgramServant.SERIALIZER.Serialize(step.Hour),
@@ -589,14 +589,14 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
           Mode = (int) step.Mode,
           StepActions = step.StepActions.ConvertAll<StepAction>(new System.Converter<StepActionBO, StepAction>(ICETimeProgramServant.ConvertToStepAction))
         };
-      return step1;
+      return iceStep;
     }
 
     private static TimeProgram ConvertToTimeProgram(TimeProgramBO timeProgram)
     {
-      Braroren.Open.Common.CommunicationLayer.ContractsV2.TimeProgram timeProgram1 = new Braroren.Open.Common.CommunicationLayer.ContractsV2.TimeProgram();
+      Braroren.Open.Common.CommunicationLayer.ContractsV2.TimeProgram iceTimeProgram = new Braroren.Open.Common.CommunicationLayer.ContractsV2.TimeProgram();
       if (timeProgram != null)
-        timeProgram1 = new Braroren.Open.Common.CommunicationLayer.ContractsV2.TimeProgram()
+        iceTimeProgram = new Braroren.Open.Common.CommunicationLayer.ContractsV2.TimeProgram()
         {
           Id = timeProgram.Id,
           Name = timeProgram.Name,
@@ -605,14 +605,14 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
           State = (int) timeProgram.State,
           StepIds = new List<int>(timeProgram.StepIds)
         };
-      return timeProgram1;
+      return iceTimeProgram;
     }
 
     private static TimeProgramWithData ConvertToTimeProgramWithData(TimeProgramWithDataBO timeProgramWithData)
     {
-      Braroren.Open.Common.CommunicationLayer.ContractsV2.TimeProgramWithData timeProgramWithData1 = new Braroren.Open.Common.CommunicationLayer.ContractsV2.TimeProgramWithData();
+      Braroren.Open.Common.CommunicationLayer.ContractsV2.TimeProgramWithData iceTimeProgramWithData = new Braroren.Open.Common.CommunicationLayer.ContractsV2.TimeProgramWithData();
       if (timeProgramWithData != null)
-        timeProgramWithData1 = new Braroren.Open.Common.CommunicationLayer.ContractsV2.TimeProgramWithData()
+        iceTimeProgramWithData = new Braroren.Open.Common.CommunicationLayer.ContractsV2.TimeProgramWithData()
         {
           Id = timeProgramWithData.Id,
           Name = timeProgramWithData.Name,
@@ -622,14 +622,14 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
           StepIds = new List<int>(timeProgramWithData.StepIds),
           Steps = timeProgramWithData.Steps.ConvertAll<Step>(new System.Converter<StepBO, Step>(ICETimeProgramServant.ConvertToStep))
         };
-      return timeProgramWithData1;
+      return iceTimeProgramWithData;
     }
 
     private static Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramException ConvertToProgramException(Braroren.Open.Server.Engine.BusinessObjects.TimeProgramEngineBusinessObjects.ProgramExceptionBO programException)
     {
-      Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramException programException1 = new Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramException();
+      Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramException iceProgramException = new Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramException();
       if (programException != null)
-        programException1 = new Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramException()
+        iceProgramException = new Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramException()
         {
           Id = programException.Id,
           BeginDate = ICETimeProgramServant.SERIALIZER.Serialize(System.DateTime.SpecifyKind(programException.BeginDate, System.DateTimeKind.Local)),
@@ -637,7 +637,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
           Type = (int) programException.Type,
           Target = programException.Target
         };
-      return programException1;
+      return iceProgramException;
     }
 
     private static Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramExceptionWithData ConvertToProgramExceptionWithData(Braroren.Open.Server.Engine.BusinessObjects.TimeProgramEngineBusinessObjects.ProgramExceptionWithDataBO programExceptionWithData)
@@ -658,9 +658,9 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
 
     private static WeekModel ConvertToWeekModel(WeekModelBO weekModel)
     {
-      Braroren.Open.Common.CommunicationLayer.ContractsV2.WeekModel weekModel1 = new Braroren.Open.Common.CommunicationLayer.ContractsV2.WeekModel();
+      Braroren.Open.Common.CommunicationLayer.ContractsV2.WeekModel iceWeekModel = new Braroren.Open.Common.CommunicationLayer.ContractsV2.WeekModel();
       if (weekModel != null)
-        weekModel1 = new Braroren.Open.Common.CommunicationLayer.ContractsV2.WeekModel()
+        iceWeekModel = new Braroren.Open.Common.CommunicationLayer.ContractsV2.WeekModel()
         {
           Id = weekModel.Id,
           Description = weekModel.Description,
@@ -668,7 +668,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
           WeekColor = ICETimeProgramServant.ConvertToWeekModelColor(weekModel.WeekColor),
           ProgramIdsByDay = weekModel.ProgramIdsByDays.Select<KeyValuePair<int, List<int>>, Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramIdsByDay>(pair => new Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramIdsByDay(pair.Key, pair.Value)).ToList<Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramIdsByDay>()
         };
-      return weekModel1;
+      return iceWeekModel;
     }
 
     private static Braroren.Open.Common.CommunicationLayer.ContractsV2.Color ConvertToWeekModelColor(int color)
@@ -696,28 +696,28 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
 
     private static ProgramCalendar ConvertToProgramCalendar(ProgramCalendarBO programCalendar)
     {
-      Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramCalendar programCalendar1 = new Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramCalendar();
+      Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramCalendar iceProgramCalendar = new Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramCalendar();
       if (programCalendar != null)
-        programCalendar1 = new Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramCalendar()
+        iceProgramCalendar = new Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramCalendar()
         {
           Id = programCalendar.Id,
           CurrentWeek = programCalendar.CurrentWeek,
           DefaultWeek = programCalendar.DefaultWeek,
           State = (int) programCalendar.State
         };
-      return programCalendar1;
+      return iceProgramCalendar;
     }
 
     private static HouseStatusPrograms ConvertToHouseStatusPrograms(HouseStatusProgramsBO houseStatusPrograms)
     {
-      Braroren.Open.Common.CommunicationLayer.ContractsV2.HouseStatusPrograms houseStatusPrograms1 = new Braroren.Open.Common.CommunicationLayer.ContractsV2.HouseStatusPrograms();
+      Braroren.Open.Common.CommunicationLayer.ContractsV2.HouseStatusPrograms iceHouseStatusPrograms = new Braroren.Open.Common.CommunicationLayer.ContractsV2.HouseStatusPrograms();
       if (houseStatusPrograms != null)
-        houseStatusPrograms1 = new Braroren.Open.Common.CommunicationLayer.ContractsV2.HouseStatusPrograms()
+        iceHouseStatusPrograms = new Braroren.Open.Common.CommunicationLayer.ContractsV2.HouseStatusPrograms()
         {
           Id = houseStatusPrograms.Id,
           ProgramIdsByState = houseStatusPrograms.ProgramIds.Select<KeyValuePair<Braroren.Open.Common.Enumerations.ProgramState, List<int>>, Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramIdsByState>(item => new Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramIdsByState((int)item.Key, new List<int>(item.Value))).ToList<Braroren.Open.Common.CommunicationLayer.ContractsV2.ProgramIdsByState>()
         };
-      return houseStatusPrograms1;
+      return iceHouseStatusPrograms;
     }
 
     private static HouseStatusProgramsWithData ConvertToHouseStatusProgramsWithData(HouseStatusProgramsWithDataBO houseStatusProgramsWithData)

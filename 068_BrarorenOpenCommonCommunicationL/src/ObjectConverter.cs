@@ -445,7 +445,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
         {
             // Always returns a list, empty for null input. Items of a subtype not listed below are
             // dropped silently.
-            var list = new List<AResourceInfo>();
+            var resourceInfos = new List<AResourceInfo>();
             var resourceInfoList = iceAResourcesInfo as List<ContractsV2.AResourceInfo>;
             if (resourceInfoList != null)
             {
@@ -455,28 +455,28 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
                     {
                         var archiveInfo = (ContractsV2.CameraArchiveInfo)resourceInfo;
                         var item = new CameraArchiveInfo(archiveInfo.Id, SERIALIZER.Deserialize<DateTime>(archiveInfo.CreationDate), archiveInfo.ResourceName, archiveInfo.ResourceSize, archiveInfo.CameraURN, String.IsNullOrEmpty(archiveInfo.NotificationId) ? Guid.Empty : new Guid(archiveInfo.NotificationId), archiveInfo.ResourceUrl);
-                        list.Add(item);
+                        resourceInfos.Add(item);
                     }
                     else if (resourceInfo is ContractsV2.CustomResourceInfo)
                     {
                         var customInfo = (ContractsV2.CustomResourceInfo)resourceInfo;
-                        list.Add(new Server.Engine.BusinessObjects.ResourceTransferEngineBusinessObjects.CustomResourceInfo(customInfo.Id, SERIALIZER.Deserialize<DateTime>(customInfo.CreationDate), customInfo.ResourceSize, customInfo.FriendlyName, customInfo.Guid, customInfo.ResourceName, (ResourceType)customInfo.ResourceType, customInfo.ResourceUrl));
+                        resourceInfos.Add(new Server.Engine.BusinessObjects.ResourceTransferEngineBusinessObjects.CustomResourceInfo(customInfo.Id, SERIALIZER.Deserialize<DateTime>(customInfo.CreationDate), customInfo.ResourceSize, customInfo.FriendlyName, customInfo.Guid, customInfo.ResourceName, (ResourceType)customInfo.ResourceType, customInfo.ResourceUrl));
                     }
                     else if (resourceInfo is ContractsV2.CameraPresetInfo)
                     {
                         var cameraPresentInfo = (ContractsV2.CameraPresetInfo)resourceInfo;
-                        list.Add(new CameraPresetInfo(cameraPresentInfo.Id, SERIALIZER.Deserialize<DateTime>(cameraPresentInfo.CreationDate), cameraPresentInfo.ResourceName, cameraPresentInfo.ResourceSize, cameraPresentInfo.CameraURN, cameraPresentInfo.ResourceUrl));
+                        resourceInfos.Add(new CameraPresetInfo(cameraPresentInfo.Id, SERIALIZER.Deserialize<DateTime>(cameraPresentInfo.CreationDate), cameraPresentInfo.ResourceName, cameraPresentInfo.ResourceSize, cameraPresentInfo.CameraURN, cameraPresentInfo.ResourceUrl));
                     }
                 });
             }
-            return list;
+            return resourceInfos;
         }
 
         private static object ConvertFromAResourcesMetadata(object iceAResourcesMetadata)
         {
             // Always returns a list. Only custom resource metadata is converted, and other
             // metadata subtypes are skipped.
-            var list = new List<AResourceMetadata>();
+            var resourceMetadatas = new List<AResourceMetadata>();
             var resourceMetadataList = iceAResourcesMetadata as List<ContractsV2.AResourceMetadata>;
             if (resourceMetadataList != null)
             {
@@ -487,11 +487,11 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
                     {
                         var customResourceMetadata = customMetadata;
                         var itemMetadata = new CustomResourceMetadata(customResourceMetadata.Id, customResourceMetadata.FriendlyName);
-                        list.Add(itemMetadata);
+                        resourceMetadatas.Add(itemMetadata);
                     }
                 });
             }
-            return list;
+            return resourceMetadatas;
         }
 
         /// <summary>
@@ -803,24 +803,24 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
 
         private static object ConvertToIDevicesProperties(object devicesProperties)
         {
-            var list = new List<ContractsV2.DeviceProperties>();
+            var iceDevicesProperties = new List<ContractsV2.DeviceProperties>();
             var deviceProperties = devicesProperties as List<IDeviceProperties>;
             if (deviceProperties != null)
             {
-                deviceProperties.ForEach(dp => list.Add((ContractsV2.DeviceProperties)ConvertToDeviceProperties(dp)));
+                deviceProperties.ForEach(dp => iceDevicesProperties.Add((ContractsV2.DeviceProperties)ConvertToDeviceProperties(dp)));
             }
-            return list;
+            return iceDevicesProperties;
         }
 
         private static object ConvertToAResourcesInfo(object resourcesInfo)
         {
-            var list = new List<ContractsV2.AResourceInfo>();
+            var iceResourceInfos = new List<ContractsV2.AResourceInfo>();
             var resouceInfoList = resourcesInfo as List<AResourceInfo>;
             if (resouceInfoList != null)
             {
-                resouceInfoList.ForEach(resourceInfo => list.Add((ContractsV2.AResourceInfo)ConvertToAResourceInfo(resourceInfo)));
+                resouceInfoList.ForEach(resourceInfo => iceResourceInfos.Add((ContractsV2.AResourceInfo)ConvertToAResourceInfo(resourceInfo)));
             }
-            return list;
+            return iceResourceInfos;
         }
 
         private static object ConvertToDeviceProperties(object deviceProp)
@@ -1142,13 +1142,13 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
 
         private static object ConvertToExtendedNotificationDatas(object extendedNotificationDatas)
         {
-            var list = new List<ContractsV2.ExtendedNotificationData>();
+            var iceNotificationDatas = new List<ContractsV2.ExtendedNotificationData>();
             var extendedDatas = extendedNotificationDatas as List<ExtendedNotificationData>;
             if (extendedDatas != null)
             {
-                extendedDatas.ForEach(extendedNotification => list.Add((ContractsV2.ExtendedNotificationData)ConvertToExtendedNotificationData(extendedNotification)));
+                extendedDatas.ForEach(extendedNotification => iceNotificationDatas.Add((ContractsV2.ExtendedNotificationData)ConvertToExtendedNotificationData(extendedNotification)));
             }
-            return list;
+            return iceNotificationDatas;
         }
 
         private static object ConvertToScheduledObjectsResult(object scheduledObjectsResult)
