@@ -520,7 +520,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients
 				// Uses exact, case-sensitive string matching and returns null when nothing
 				// matches. If several sessions share an address, the one returned depends on
 				// dictionary order.
-				session = m_Sessions.Values.FirstOrDefault(session1 => session1.ServerAddress == ipAddress);
+				session = m_Sessions.Values.FirstOrDefault(candidate => candidate.ServerAddress == ipAddress);
 			}
 			return session;
 		}
