@@ -46,15 +46,13 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Servants
 
         public CreateSessionProxyResult CreateSessionProxy(SessionProxyRequest request)
         {
-            CreateSessionProxyResult res = m_SessionServantPrx.CreateSessionProxy(request);
-            return res;
+            return m_SessionServantPrx.CreateSessionProxy(request);
         }
 
 
         public GetServantVersionsResult GetServantVersions()
         {
-            var result = m_SessionServantPrx.GetServantVersions();
-            return result;
+            return m_SessionServantPrx.GetServantVersions();
         }
 
         public List<SessionData> GetSessionsData()
