@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using log4net;
 using Braroren.Open.Common.BusinessLayer.BusinessObjects;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
+using Braroren.Open.Common.CommunicationLayer.Contracts.Enumerations;
 using Braroren.Open.Common.Enumerations;
 using Braroren.Open.Server.Devices.AbstractDevices.ADevicesInterfaces;
 using Braroren.Open.Server.Devices.AbstractDevices.AServicesInterfaces;
@@ -212,7 +213,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
             // caller's Ice identity has no session, and -1 means the home server call threw.
             if (actionsReq == null || actionsReq.Actions == null)
             {
-                iceResult = new SendActionsResult(null, new ResultContainer(-100, new List<ResultContent>()));
+                iceResult = new SendActionsResult(null, new ResultContainer((int)ICEErrorCode.InvalidParameter, new List<ResultContent>()));
             }
             else
             {
@@ -228,7 +229,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
                 else
                 {
                     if (logger.IsInfoEnabled)logger.Info("No session has been found when calling SendActions");
-                    iceResult =  new SendActionsResult(null, new ResultContainer(-101, null));
+                    iceResult =  new SendActionsResult(null, new ResultContainer((int)ICEErrorCode.InvalidSessionId, null));
                 }
             }
 
@@ -247,7 +248,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
             else
             {
                 if (logger.IsInfoEnabled)logger.Info("No session has been found when calling GetAllAutomationProperties");
-                result = new AutomationsPropertiesResult(null, new ResultContainer(-101, null));
+                result = new AutomationsPropertiesResult(null, new ResultContainer((int)ICEErrorCode.InvalidSessionId, null));
             }
             return result;
         }
@@ -259,7 +260,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
             // Asking for sequence properties without giving any ids counts as an invalid request.
             if (sequenceProperties == null || (sequenceProperties.WithSequenceProperties && sequenceProperties.SequenceIds == null))
             {
-                iceResult = new AutomationsPropertiesResult(null, new ResultContainer(-100, new List<ResultContent>()));
+                iceResult = new AutomationsPropertiesResult(null, new ResultContainer((int)ICEErrorCode.InvalidParameter, new List<ResultContent>()));
             }
             else
             {
@@ -273,7 +274,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
                 else
                 {
                     if (logger.IsInfoEnabled)logger.Info("No session has been found when calling GetAutomationProperties");
-                    iceResult = new AutomationsPropertiesResult(null, new ResultContainer(-101, null));
+                    iceResult = new AutomationsPropertiesResult(null, new ResultContainer((int)ICEErrorCode.InvalidSessionId, null));
                 }
             }
 
@@ -286,7 +287,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
 
             if (properties == null)
             {
-                iceResult = new AutomationPropertiesResult(null, new ResultContainer(-100, new List<ResultContent>()));
+                iceResult = new AutomationPropertiesResult(null, new ResultContainer((int)ICEErrorCode.InvalidParameter, new List<ResultContent>()));
             }
             else
             {
@@ -319,7 +320,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
             else
             {
                 if (logger.IsInfoEnabled)logger.Info("No session has been found when calling GetSequenceNotifications");
-                result.RequestResult.ErrorCode = -101;
+                result.RequestResult.ErrorCode = (int)ICEErrorCode.InvalidSessionId;
             }
 
             return result;
@@ -330,7 +331,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
             var result = new ResultContainer(0, new List<ResultContent>());
             if (sendRequest == null || sendRequest.NotificationResponses == null) 
             { 
-                result.ErrorCode = -100; 
+                result.ErrorCode = (int)ICEErrorCode.InvalidParameter; 
                 return result; 
             }
             var session = m_SessionServant.GetSession("AutomationServant", current__.id);
@@ -347,7 +348,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
             else
             {
                 if (logger.IsInfoEnabled)logger.Info("No session has been found when calling SendExtendedNotificationResponse");
-                result.ErrorCode = -101;
+                result.ErrorCode = (int)ICEErrorCode.InvalidSessionId;
             }
             return result;
         }
@@ -357,7 +358,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
             var result = new ResultContainer(0, new List<ResultContent>());
             if (sendRequest == null || sendRequest.NotificationResponse == null)
             { 
-                result.ErrorCode = -100; 
+                result.ErrorCode = (int)ICEErrorCode.InvalidParameter; 
                 return result; 
             }
             // The single form reuses the batch path. The first result's error code is then lifted
@@ -376,7 +377,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
 
             if (scheduledInstanceRequest == null || scheduledInstanceRequest.GetScheduledObjects == null)
             {
-                iceResult = new ScheduledObjectsResult(null, new ResultContainer(-100, new List<ResultContent>()));
+                iceResult = new ScheduledObjectsResult(null, new ResultContainer((int)ICEErrorCode.InvalidParameter, new List<ResultContent>()));
             }
             else
             {
@@ -390,7 +391,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
                 else
                 {
                     if (logger.IsInfoEnabled)logger.Info("No session has been found when calling GetScheduledObjects");
-                    iceResult = new ScheduledObjectsResult(null, new ResultContainer(-101, null));
+                    iceResult = new ScheduledObjectsResult(null, new ResultContainer((int)ICEErrorCode.InvalidSessionId, null));
                 }
             }
 
@@ -403,7 +404,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
 
             if (scheduledInstanceRequest == null || scheduledInstanceRequest.InstanceToModify == null)
             {
-                iceResult = new ResultContainer(-100, new List<ResultContent>());
+                iceResult = new ResultContainer((int)ICEErrorCode.InvalidParameter, new List<ResultContent>());
             }
             else
             {
@@ -426,7 +427,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
 
             if (scheduledInstanceRequest == null || scheduledInstanceRequest.InstancesToModify == null)
             {
-                iceResult = new ResultContainer(-100, new List<ResultContent>());
+                iceResult = new ResultContainer((int)ICEErrorCode.InvalidParameter, new List<ResultContent>());
             }
             else
             {
@@ -440,7 +441,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
                 else
                 {
                     if (logger.IsInfoEnabled)logger.Info("No session has been found when calling SetScheduledInstancesState");
-                    iceResult = new ResultContainer(-101, null);
+                    iceResult = new ResultContainer((int)ICEErrorCode.InvalidSessionId, null);
                 }
             }
 
@@ -465,7 +466,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
             if (request == null)
             {
                 result = new GetSchedulationDefinitionsResult();
-                result.RequestResult = new ContractsV2.ResultContainer(-100, new List<ResultContent>() { new ResultContent(-100, "AutomationServant", 0, "") });
+                result.RequestResult = new ContractsV2.ResultContainer((int)ICEErrorCode.InvalidParameter, new List<ResultContent>() { new ResultContent((int)ICEErrorCode.InvalidParameter, "AutomationServant", 0, "") });
             }
             else
             {
@@ -485,13 +486,13 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
                     catch (System.Exception ex)
                     {
                         logger.Error("Error while calling UpdateSchedulationDefinitions on HomeServer", ex);
-                        result.RequestResult = new ResultContainer(-1, new List<ResultContent>() { new ResultContent(-1, "AutomationServant", 0, ex.Message) });
+                        result.RequestResult = new ResultContainer((int)ICEErrorCode.UnknownError, new List<ResultContent>() { new ResultContent((int)ICEErrorCode.UnknownError, "AutomationServant", 0, ex.Message) });
                     }
                 }
                 else
                 {
                     if (logger.IsInfoEnabled)logger.Info("No session has been found when calling GetSchedulationDefinitions");
-                    result.RequestResult = new ContractsV2.ResultContainer(-101, new List<ResultContent>() { new ResultContent(-101, "AutomationServant", 0, "") });
+                    result.RequestResult = new ContractsV2.ResultContainer((int)ICEErrorCode.InvalidSessionId, new List<ResultContent>() { new ResultContent((int)ICEErrorCode.InvalidSessionId, "AutomationServant", 0, "") });
                 }
             }
             return result;
@@ -502,7 +503,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
             var result = new UpdateSchedulationDefinitionsResult();
             if (request == null)
             {
-                result.RequestResult = new ContractsV2.ResultContainer(-100, new List<ResultContent>() { new ResultContent(-100, "AutomationServant", 0, "") });
+                result.RequestResult = new ContractsV2.ResultContainer((int)ICEErrorCode.InvalidParameter, new List<ResultContent>() { new ResultContent((int)ICEErrorCode.InvalidParameter, "AutomationServant", 0, "") });
             }
             else
             {
@@ -523,14 +524,14 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
                         catch (System.Exception ex)
                         {
                             logger.Error("Error while calling UpdateSchedulationDefinitions on HomeServer", ex);
-                            result.RequestResult = new ResultContainer(-1, new List<ResultContent>() { new ResultContent(-1, "AutomationServant", 0, "") });
+                            result.RequestResult = new ResultContainer((int)ICEErrorCode.UnknownError, new List<ResultContent>() { new ResultContent((int)ICEErrorCode.UnknownError, "AutomationServant", 0, "") });
                         }
                     }
                 }
                 else
                 {
                     if (logger.IsInfoEnabled)logger.Info("No session has been found when calling UpdateSchedulationDefinitions");
-                    result.RequestResult = new ContractsV2.ResultContainer(-101, new List<ResultContent>() { new ResultContent(-101, "AutomationServant", 0, "") });
+                    result.RequestResult = new ContractsV2.ResultContainer((int)ICEErrorCode.InvalidSessionId, new List<ResultContent>() { new ResultContent((int)ICEErrorCode.InvalidSessionId, "AutomationServant", 0, "") });
                 }
             }
             return result;
@@ -542,7 +543,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
 
             if (request == null)
             {
-                result.RequestResult = new ContractsV2.ResultContainer(-100, new List<ResultContent>() { new ResultContent(-100, "AutomationServant", 0, "") });
+                result.RequestResult = new ContractsV2.ResultContainer((int)ICEErrorCode.InvalidParameter, new List<ResultContent>() { new ResultContent((int)ICEErrorCode.InvalidParameter, "AutomationServant", 0, "") });
             }
             else
             {

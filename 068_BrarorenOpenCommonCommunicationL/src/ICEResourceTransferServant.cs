@@ -9,6 +9,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
     using System.Threading;
     using Braroren.Open.Common.BusinessLayer.BusinessObjects;
     using Braroren.Open.Common.CommunicationLayer.ContractsV2;
+    using Braroren.Open.Common.CommunicationLayer.Contracts.Enumerations;
     using Braroren.Open.Common.CommunicationLayer.ICEHosts.ResourceTransfer;
     using Braroren.Open.Common.Enumerations;
     using Braroren.Open.Server.Engine.BusinessObjects.ResourceTransferEngineBusinessObjects;
@@ -361,7 +362,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
             {
                 logger.Error("No session has been found when calling GetServerCapabilities");
                 // A default ServerCapabilities object is returned with the error rather than null.
-                serverCapabilitiesResult = new ServerCapabilitiesResult(new ServerCapabilities(), new ResultContainer(-101, null));
+                serverCapabilitiesResult = new ServerCapabilitiesResult(new ServerCapabilities(), new ResultContainer((int)ICEErrorCode.InvalidSessionId, null));
             }
 
             return serverCapabilitiesResult;
@@ -380,7 +381,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
             // A null request or a null list returns -100 before any session lookup.
             if (request == null || request.GetResourceInfoRequests == null)
             {
-                resourceInfoListResult = new ResourceInfoListResult(null, new ResultContainer(-100, new List<ResultContent>()));
+                resourceInfoListResult = new ResourceInfoListResult(null, new ResultContainer((int)ICEErrorCode.InvalidParameter, new List<ResultContent>()));
             }
             else
             {
@@ -396,7 +397,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
                 else
                 {
                     logger.Error("No session has been found when calling GetResourceInfoList");
-                    resourceInfoListResult = new ResourceInfoListResult(null, new ResultContainer(-101, new List<ResultContent>()));
+                    resourceInfoListResult = new ResourceInfoListResult(null, new ResultContainer((int)ICEErrorCode.InvalidSessionId, new List<ResultContent>()));
                 }
             }
 
@@ -439,14 +440,14 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
             if (request == null || request.ResourcesInfo == null)
             {
                 logger.Error("DeleteResources: request parameter cannot be null");
-                return new ResultContainer(-100, new List<ResultContent>());
+                return new ResultContainer((int)ICEErrorCode.InvalidParameter, new List<ResultContent>());
             }
 
             var iceSession = m_SessionServant.GetSession("ResourceTransferServant", iceCurrent.id);
             if (iceSession == null)
             {
                 logger.Error("No session has been found when calling GetResourceInfoList");
-                return new ResultContainer(-101, new List<ResultContent>());
+                return new ResultContainer((int)ICEErrorCode.InvalidSessionId, new List<ResultContent>());
             }
 
             var dr = (Server.Engine.BusinessObjects.ResourceTransferEngineBusinessObjects.DeleteResourcesRequest)ObjectConverter.ConvertFrom(request);
@@ -470,7 +471,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
 
             if (request == null || request.ResourceInfo == null)
             {
-                resourceResult = new ResourceResult(null, new ResultContainer(-100, new List<ResultContent>()));
+                resourceResult = new ResourceResult(null, new ResultContainer((int)ICEErrorCode.InvalidParameter, new List<ResultContent>()));
             }
             else
             {
@@ -493,7 +494,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
                                 "GetResources error: the maximum number of concurrent transfer sessions has been reached. Please try again later.");
                             resourceResult = new ResourceResult(
                                 null,
-                                new ResultContainer(-52, new List<ResultContent>()));
+                                new ResultContainer((int)ICEErrorCode.TooManyFileTransferSessions, new List<ResultContent>()));
                             return resourceResult;
                         }
 
@@ -573,7 +574,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
 
                             // -51 is returned when the RequestId matches no session, for example
                             // after the lease expired and the cleaning thread removed it.
-                            resourceResult = new ResourceResult(null, new ResultContainer(-51, null));
+                            resourceResult = new ResourceResult(null, new ResultContainer((int)ICEErrorCode.InvalidRequestId, null));
                         }
                         else
                         {
@@ -610,7 +611,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
                         logger.Info("No session has been found when calling GetResources");
                     }
 
-                    resourceResult = new ResourceResult(null, new ResultContainer(-101, null));
+                    resourceResult = new ResourceResult(null, new ResultContainer((int)ICEErrorCode.InvalidSessionId, null));
                 }
             }
 
@@ -672,14 +673,14 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
             if (request == null)
             {
                 logger.Error("SetResourcesMetadata: request parameter cannot be null");
-                return new ResultContainer(-100, new List<ResultContent>());
+                return new ResultContainer((int)ICEErrorCode.InvalidParameter, new List<ResultContent>());
             }
 
             ICESession iceSession = m_SessionServant.GetSession("ResourceTransferServant", iceCurrent.id);
             if (iceSession == null)
             {
                 logger.Error("No session has been found when calling SetResourcesMetadata");
-                return new ResultContainer(-101, new List<ResultContent>());
+                return new ResultContainer((int)ICEErrorCode.InvalidSessionId, new List<ResultContent>());
             }
 
             var setResourcesMetadataRequest = (Server.Engine.BusinessObjects.ResourceTransferEngineBusinessObjects.SetResourcesMetadataRequest)ObjectConverter.ConvertFrom(request);

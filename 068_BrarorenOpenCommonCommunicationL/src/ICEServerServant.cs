@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using Ice;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
+using Braroren.Open.Common.CommunicationLayer.Contracts.Enumerations;
 using Braroren.Open.Server.Devices.AbstractDevices.AServicesInterfaces;
 using ADataContract = Braroren.Open.Server.Devices.AbstractDevices.ADataContract;
 using AServicesInterfaces = Braroren.Open.Server.Devices.AbstractDevices.AServicesInterfaces;
@@ -124,9 +125,9 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
                 }
                 catch (System.Exception ex)
                 {
-                    int error_code = -1;
+                    int error_code = (int)ICEErrorCode.UnknownError;
                     List<ResultContent> result_contents = new List<ResultContent>();
-                    result_contents.Add(new ResultContent(-1, "ICEServerServant", 0, ex.Message));
+                    result_contents.Add(new ResultContent((int)ICEErrorCode.UnknownError, "ICEServerServant", 0, ex.Message));
                     ret = new ControllerStatusResult(null, new ResultContainer(error_code, result_contents));
                 }
             }
@@ -134,7 +135,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
             {
 
                 logger.Error("No session has been found when calling GetControllerStatus");
-                ret = new ControllerStatusResult(null, new ResultContainer(-101, null));
+                ret = new ControllerStatusResult(null, new ResultContainer((int)ICEErrorCode.InvalidSessionId, null));
             }
             return ret;
         }
@@ -154,16 +155,16 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
                 }
                 catch (System.Exception ex)
                 {
-                    int error_code = -1;
+                    int error_code = (int)ICEErrorCode.UnknownError;
                     List<ResultContent> result_contents = new List<ResultContent>();
-                    result_contents.Add(new ResultContent(-1, "ICEServerServant", 0, ex.Message));
+                    result_contents.Add(new ResultContent((int)ICEErrorCode.UnknownError, "ICEServerServant", 0, ex.Message));
                     ret = new EphemerideInfoResult(null, new ResultContainer(error_code, result_contents));
                 }
             }
             else
             {
                 logger.Error("No session has been found when calling GetEphemerideInfo");
-                ret = new EphemerideInfoResult(null, new ResultContainer(-101, null));
+                ret = new EphemerideInfoResult(null, new ResultContainer((int)ICEErrorCode.InvalidSessionId, null));
             }
             return ret;
         }
@@ -177,7 +178,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
             // A null request is answered with -100 before any session lookup.
             if (request == null)
             {
-                result.RequestResult = new ResultContainer(-100, new List<ResultContent>());
+                result.RequestResult = new ResultContainer((int)ICEErrorCode.InvalidParameter, new List<ResultContent>());
             }
             else
             {
@@ -210,13 +211,13 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
                     catch (System.Exception ex)
                     {
                         logger.Error("Error while calling GetEphemerides on HomeServer", ex);
-                        result.RequestResult = new ResultContainer(-1, new List<ResultContent> { new ResultContent(-1, IdentityString, 0, ex.Message) });
+                        result.RequestResult = new ResultContainer((int)ICEErrorCode.UnknownError, new List<ResultContent> { new ResultContent((int)ICEErrorCode.UnknownError, IdentityString, 0, ex.Message) });
                     }
                 }
                 else
                 {
                     logger.Error("No session has been found when calling GetEphemerides");
-                    result.RequestResult = new ResultContainer(-101, new List<ResultContent> { new ResultContent(-101, IdentityString, 0, "") });
+                    result.RequestResult = new ResultContainer((int)ICEErrorCode.InvalidSessionId, new List<ResultContent> { new ResultContent((int)ICEErrorCode.InvalidSessionId, IdentityString, 0, "") });
                 }
             }
             return result;
@@ -235,16 +236,16 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
                 }
                 catch (System.Exception ex)
                 {
-                    int error_code = -1;
+                    int error_code = (int)ICEErrorCode.UnknownError;
                     List<ResultContent> result_contents = new List<ResultContent>();
-                    result_contents.Add(new ResultContent(-1, "ICEServerServant", 0, ex.Message));
+                    result_contents.Add(new ResultContent((int)ICEErrorCode.UnknownError, "ICEServerServant", 0, ex.Message));
                     ret = new ServerInfoDataResult(null, new ResultContainer(error_code, result_contents));
                 }
             }
             else
             {
                 logger.Error("No session has been found when calling GetServerInfoData");
-                ret = new ServerInfoDataResult(null, new ResultContainer(-101, null));
+                ret = new ServerInfoDataResult(null, new ResultContainer((int)ICEErrorCode.InvalidSessionId, null));
             }
             return ret;
         }
@@ -263,7 +264,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
             else
             {
                 logger.Error("No session has been found when calling RestartServer");
-                restartResult = new ResultContainer(-101, new List<ResultContent>());
+                restartResult = new ResultContainer((int)ICEErrorCode.InvalidSessionId, new List<ResultContent>());
             }
             return restartResult;
         }
@@ -282,7 +283,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
             else
             {
                 logger.Error("No session has been found when calling GetJournal");
-                ret = new GetJournalResult(null, new ResultContainer(-101, new List<ResultContent>()));
+                ret = new GetJournalResult(null, new ResultContainer((int)ICEErrorCode.InvalidSessionId, new List<ResultContent>()));
             }
 
             return ret;
@@ -303,7 +304,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
             else
             {
                 logger.Error("No session has been found when calling ClearJournal");
-                ret = new ResultContainer(-101, new List<ResultContent>());
+                ret = new ResultContainer((int)ICEErrorCode.InvalidSessionId, new List<ResultContent>());
             }
 
             return ret;
@@ -322,7 +323,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
             else
             {
                 logger.Error("No session has been found when calling ConnectServer");
-                connectResult = new ResultContainer(-101, new List<ResultContent>());
+                connectResult = new ResultContainer((int)ICEErrorCode.InvalidSessionId, new List<ResultContent>());
             }
             return connectResult;
         }

@@ -1,5 +1,6 @@
 using Braroren.Open.Common.CommunicationLayer.Contracts;
 using Braroren.Open.Common.CommunicationLayer.ContractsV2;
+using Braroren.Open.Common.CommunicationLayer.Contracts.Enumerations;
 using Braroren.Open.Common.Enumerations;
 using Ice;
 using log4net;
@@ -148,12 +149,12 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
 
 		public override SessionResult CreateSession(SessionRequest sessionRequest, Current current__)
 		{
-			return new SessionResult(null, new Result(-104, null));
+			return new SessionResult(null, new Result((int)ICEErrorCode.DeprecatedMethod, null));
 		}
 
 		public override SessionResult Ping(Current iceCurrent)
 		{
-			return new SessionResult(null, new Result(-104, null));
+			return new SessionResult(null, new Result((int)ICEErrorCode.DeprecatedMethod, null));
 		}
 
 		public void FireServerClosing()
@@ -171,12 +172,12 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
 		}
 		public override Result SubscribeToEvents(SubscribeToEventsRequest request, Current iceCurrent)
 		{
-			return new Result(-104, null);
+			return new Result((int)ICEErrorCode.DeprecatedMethod, null);
 		}
 
 		public override Result SetSubscriptionConfiguration(SetSubscriptionConfigurationRequest request, Current iceCurrent)
 		{
-			return new Result(-104, null);
+			return new Result((int)ICEErrorCode.DeprecatedMethod, null);
 		}
 		#endregion
 
@@ -352,11 +353,11 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
 			CreateSessionProxyResult result = null;
 			if (request == null)
 			{
-				result = new CreateSessionProxyResult(null, new ResultContainer(-100, null));
+				result = new CreateSessionProxyResult(null, new ResultContainer((int)ICEErrorCode.InvalidParameter, null));
 			}
 			else if (m_SessionProxies.Count >= MAX_SESSION)
 			{
-				result = new CreateSessionProxyResult(null, new ResultContainer(-103, null));
+				result = new CreateSessionProxyResult(null, new ResultContainer((int)ICEErrorCode.MaxNumberOfSessionsReached, null));
 				logger.ErrorFormat("Unable to create a new session, the max number of sessions has been reached ({0})", MAX_SESSION);
 			}
 			else
