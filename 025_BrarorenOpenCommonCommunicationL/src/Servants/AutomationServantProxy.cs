@@ -132,12 +132,12 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Servants
                 }
                 else
                 {
-                    ExceptionManager.ThrowCommunicationException(-1);
+                    ExceptionManager.ThrowCommunicationException((int)ErrorCode.UnknownError);
                 }
             }
             else
             {
-                ExceptionManager.ThrowCommunicationException(-1);
+                ExceptionManager.ThrowCommunicationException((int)ErrorCode.UnknownError);
             }
 
             return houseStatus;

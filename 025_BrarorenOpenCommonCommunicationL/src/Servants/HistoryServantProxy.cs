@@ -431,9 +431,9 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Servants
                                 // A failed unzip is reported through the same exception path as a
                                 // server-side error, using a synthetic result with error code -1
                                 // so callers need only one catch.
-                                int errorCode = -1;
+                                int errorCode = (int)ErrorCode.UnknownError;
                                 var errors = new List<ResultContent>();
-                                errors.Add(new ResultContent(-1, "HistoryServant: Error occurred while trying to unzip data", 50, ex.Message));
+                                errors.Add(new ResultContent((int)ErrorCode.UnknownError, "HistoryServant: Error occurred while trying to unzip data", (int)ErrorSourceType.Other, ex.Message));
 
                                 ExceptionManager.ThrowGetHistoryItemDataException(new GetHistoryItemDataResult(null, new ResultContainer(errorCode, errors)));
                             }
@@ -510,7 +510,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Clients.Servants
                                 // Compression failure is raised as a method exception with code -1
                                 // and no detail list; the original exception message is not
                                 // carried over.
-                                ExceptionManager.ThrowMethodException(new ResultContainer(-1, null));
+                                ExceptionManager.ThrowMethodException(new ResultContainer((int)ErrorCode.UnknownError, null));
                             }
                         }
                         break;
