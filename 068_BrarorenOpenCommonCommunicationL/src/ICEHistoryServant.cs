@@ -209,7 +209,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
       {
         try
         {
-          // Any exception from conversion or from the home server becomes an UndefinedError result
+          // Any exception from conversion or from the home server becomes an UnknownError result
           // carrying the exception message. The client therefore always gets a result object
           // instead of an Ice exception.
           Open.Server.Devices.AbstractDevices.ADataContract.GetHistoryItemsRequest serverRequest = ConvertFromGetHistoryItemsRequest(request);
@@ -710,7 +710,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
       if (input != null)
       {
         // TemplateId travels as a string and is parsed back to a Guid here. An unparsable value
-        // throws and becomes UndefinedError in the calling method.
+        // throws and becomes UnknownError in the calling method.
         output = new Braroren.Open.Common.BusinessLayer.BusinessObjects.SubscriptionBOV2(
             input.Id,
             input.Name,
@@ -792,7 +792,7 @@ namespace Braroren.Open.Common.CommunicationLayer.ICEHosts
 
     /// <summary>
     /// Dates and time spans arrive as invariant-culture strings. Any one of the five that fails to
-    /// parse throws, and the whole request then fails with UndefinedError.
+    /// parse throws, and the whole request then fails with UnknownError.
     /// </summary>
     private Braroren.Open.Common.BusinessLayer.BusinessObjects.DevicePropertyBO ConvertFromDeviceProperty(DevicePropertyV2 input)
     {
