@@ -111,10 +111,9 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             }
         }
         /// <summary>
-        /// -1 is not a declared member here and serves as the state before the metadata sets a
-        /// value.
+        /// AlertNotUsed (-1) serves as the state before the metadata sets a value.
         /// </summary>
-        protected AlertThresholdLeakage m_AlertThresholdLeakage = (AlertThresholdLeakage)(-1);
+        protected AlertThresholdLeakage m_AlertThresholdLeakage = AlertThresholdLeakage.AlertNotUsed;
         public virtual AlertThresholdLeakage AlertThresholdLeakage
         {
             get { return m_AlertThresholdLeakage; }
