@@ -178,10 +178,10 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                     m_Units = value;
                     // Read after m_Units is assigned, so the temperature is already in the new
                     // unit.
-                    double val = GetTemperature();
+                    double temperature = GetTemperature();
                     TargetComfortSetpointData sp = GetStatusSetpoint();
                     Dictionary<string, object> changedProperties = new Dictionary<string, object>();
-                    changedProperties.Add(DevicePropertyNames.TEMPERATURE, val);
+                    changedProperties.Add(DevicePropertyNames.TEMPERATURE, temperature);
                     changedProperties.Add("Unit", m_Units);
                     changedProperties.Add("StatusSetpoint", sp.SetpointValue);
                     changedProperties.Add("UnitsSetpoint", UnitsSetpoint);
@@ -201,12 +201,12 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                 if (m_Units != value)
                 {
                     m_Units = value;
-                    double val = GetTemperature();
+                    double temperature = GetTemperature();
                     TargetComfortSetpointData sp = GetStatusSetpoint();
                     Dictionary<string, object> changedProperties = new Dictionary<string, object>();
                     changedProperties.Add("UnitsSetpoint", UnitsSetpoint);
                     changedProperties.Add("Unit", m_Units);
-                    changedProperties.Add(DevicePropertyNames.TEMPERATURE, val);
+                    changedProperties.Add(DevicePropertyNames.TEMPERATURE, temperature);
                     changedProperties.Add("StatusSetpoint", sp.SetpointValue);
                     m_Properties.ModifyPropertyValues(changedProperties);
                 }
@@ -903,8 +903,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                 if (m_Temperature != value)
                 {
                     m_Temperature = value;
-                    double val = GetTemperature();
-                    m_Properties.ModifyPropertyValue(DevicePropertyNames.TEMPERATURE, val);
+                    m_Properties.ModifyPropertyValue(DevicePropertyNames.TEMPERATURE, GetTemperature());
                     if (logger.IsDebugEnabled) logger.Debug(DateTime.Now + " Event " + (m_Temperature) + " urn " + Urn);                  
                 }
             }
