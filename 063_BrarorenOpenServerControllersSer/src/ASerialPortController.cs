@@ -472,7 +472,7 @@ namespace Braroren.Open.Server.Controllers.SerialPortController
                                         this.m_Run = false;
                                         this.m_RaiseSendingThread.Set();
                                     }
-                                    catch (Exception f) { logger.Error("CANNOT STOP SEND MESSAGE THREAD: ", f); }
+                                    catch (Exception ex) { logger.Error("CANNOT STOP SEND MESSAGE THREAD: ", ex); }
                                 }
 
                                 // Read messages are removed one at a time so a command arriving
@@ -740,7 +740,7 @@ namespace Braroren.Open.Server.Controllers.SerialPortController
                         this.m_Run = false;
                         this.m_RaiseSendingThread.Set();
                     }
-                    catch (Exception f) { logger.Error("CANNOT DISPOSE SEND MESSAGE THREAD: ", f); }
+                    catch (Exception ex) { logger.Error("CANNOT DISPOSE SEND MESSAGE THREAD: ", ex); }
                 }
             }
 
