@@ -268,7 +268,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                 KnxMessage(knxMessage);
             }
         }
-        private void SendPosition(int val)
+        private void SendPosition(int position)
         {
             // Unlike the light, any exception here is caught and logged at Error level, so a
             // failed send never reaches the caller.
@@ -276,12 +276,10 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             {
                 if (m_PositionTargetAddress != null && m_PositionTargetAddress != "")
                 {
-                    int tempValImproved = KnxConverters.CONVERTDIMVALPRODTODATAPOINT[val];
-
-                    KnxMessage knxMessage = new KnxMessage(m_PositionTargetAddress, (byte)tempValImproved, false, m_DelayAfterSend);
+                    KnxMessage knxMessage = new KnxMessage(m_PositionTargetAddress, (byte)KnxConverters.CONVERTDIMVALPRODTODATAPOINT[position], false, m_DelayAfterSend);
                     FireKnxMessage(knxMessage);
                     if (logger.IsDebugEnabled)
-                        logger.Debug(DateTime.Now + " KNXExtendedShutter " + FriendlyName + " URN :  " + Urn + " SendPosition " + val);
+                        logger.Debug(DateTime.Now + " KNXExtendedShutter " + FriendlyName + " URN :  " + Urn + " SendPosition " + position);
                 }
             }
             catch (Exception ex)

@@ -640,10 +640,9 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                     double energy = 0;
                     lock (((ICollection)m_EnergyValues).SyncRoot)
                     {
-                        foreach (double temp in m_EnergyValues.Values)
+                        foreach (double storedEnergy in m_EnergyValues.Values)
                         {
-                            double val = temp;
-                            energy += val;
+                            energy += storedEnergy;
                         }
                     }
                     
