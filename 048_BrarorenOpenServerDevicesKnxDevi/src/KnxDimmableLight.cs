@@ -328,23 +328,23 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         {
             SendLevel(m_LoadLevel);
         }
-        private void SendLevel(int val)
+        private void SendLevel(int level)
         {
             // Clamping is repeated here because the parameterless overload passes m_LoadLevel,
             // which can be -1. That value becomes 0 and turns the light fully down.
-            if (val > 100)
-                val = 100;
-            else if (val < 0)
-                val = 0;
-            if (m_LoadLevelTargetAddress != null && m_LoadLevelTargetAddress != "" && val >= 0 && val <= 100)
+            if (level > 100)
+                level = 100;
+            else if (level < 0)
+                level = 0;
+            if (m_LoadLevelTargetAddress != null && m_LoadLevelTargetAddress != "" && level >= 0 && level <= 100)
             {
                 // The 0..100 level is converted to the bus byte through the lookup table. The
                 // false flag distinguishes this value telegram from the shutter's true flag on
                 // one-bit commands.
-                KnxMessage knxMessage = new KnxMessage(m_LoadLevelTargetAddress, (byte)KnxConverters.CONVERTDIMVALPRODTODATAPOINT[val], false, m_DelayAfterSend);
+                KnxMessage knxMessage = new KnxMessage(m_LoadLevelTargetAddress, (byte)KnxConverters.CONVERTDIMVALPRODTODATAPOINT[level], false, m_DelayAfterSend);
                 FireKnxMessage(knxMessage);
                 if (logger.IsDebugEnabled)
-                    logger.Debug(DateTime.Now + " DimmableLight " + FriendlyName + " URN :  " + Urn + " LoadLevel Order : " + val);
+                    logger.Debug(DateTime.Now + " DimmableLight " + FriendlyName + " URN :  " + Urn + " LoadLevel Order : " + level);
             }
         }
         private void FireKnxMessage(KnxMessage knxMessage)

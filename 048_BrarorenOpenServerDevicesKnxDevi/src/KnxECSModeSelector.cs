@@ -205,14 +205,14 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                     }
                 }
             }
-            catch (ArgumentException a)
+            catch (ArgumentException ex)
             {
                 if (logger.IsInfoEnabled)
                 {
                     string sMsg = string.Empty;
                     if (knxMessage.MessageObjects != null)
                         sMsg = (" message: " + BitConverter.ToString(knxMessage.MessageObjects) + " ");
-                    logger.Info("Error while converting Knx message GroupAddress: " + knxMessage.GroupAddress + sMsg + a.Message, a);
+                    logger.Info("Error while converting Knx message GroupAddress: " + knxMessage.GroupAddress + sMsg + ex.Message, ex);
                 }
             }
         }

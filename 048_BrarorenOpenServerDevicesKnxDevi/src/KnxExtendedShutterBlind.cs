@@ -440,7 +440,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 
         #region ClosedLoopMethods
 
-        private void SendPosition(int val)
+        private void SendPosition(int position)
         {
             try
             {
@@ -448,13 +448,13 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                 {
                     // The clamped 0 to 100 position indexes a lookup table that yields the data
                     // point byte sent on the bus.
-                    KnxMessage newknxMessage = new KnxMessage(m_PositionTargetAddress, (byte)(KnxConverters.CONVERTDIMVALPRODTODATAPOINT[val]),
+                    KnxMessage newknxMessage = new KnxMessage(m_PositionTargetAddress, (byte)(KnxConverters.CONVERTDIMVALPRODTODATAPOINT[position]),
                         false, m_DelayAfterSend);
 
                     FireKnxMessage(newknxMessage);
 
                     if (logger.IsDebugEnabled)
-                    { logger.Debug(DateTime.Now + " KNXExtendedShutterBlind " + FriendlyName + " URN :  " + Urn + " SendPosition " + val); }
+                    { logger.Debug(DateTime.Now + " KNXExtendedShutterBlind " + FriendlyName + " URN :  " + Urn + " SendPosition " + position); }
                 }
             }
             catch (Exception ex)

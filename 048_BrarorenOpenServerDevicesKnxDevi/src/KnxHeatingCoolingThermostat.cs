@@ -647,41 +647,41 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// Helper method to send the comfort setpoint on the bus
         /// </summary>
         /// <param name="val">The new comfort setpoint</param>
-        private void SendComfortSetpoint(double val)
+        private void SendComfortSetpoint(double setpoint)
         {
             // Any unit other than Celsius is treated as Fahrenheit.
             if (Units == TemperatureUnits.Celsius)
             {
-                if (val > MAX_SETPOINT_IN_CELSIUS)
+                if (setpoint > MAX_SETPOINT_IN_CELSIUS)
                 {
-                    val = MAX_SETPOINT_IN_CELSIUS;
+                    setpoint = MAX_SETPOINT_IN_CELSIUS;
                 }
-                else if (val < MIN_SETPOINT_IN_CELSIUS)
+                else if (setpoint < MIN_SETPOINT_IN_CELSIUS)
                 {
-                    val = MIN_SETPOINT_IN_CELSIUS;
+                    setpoint = MIN_SETPOINT_IN_CELSIUS;
                 }
             }
             else
             {
-                if (val > MAX_SETPOINT_IN_FAHRENHEIT)
+                if (setpoint > MAX_SETPOINT_IN_FAHRENHEIT)
                 {
-                    val = MAX_SETPOINT_IN_FAHRENHEIT;
+                    setpoint = MAX_SETPOINT_IN_FAHRENHEIT;
                 }
-                else if (val < MIN_SETPOINT_IN_FAHRENHEIT)
+                else if (setpoint < MIN_SETPOINT_IN_FAHRENHEIT)
                 {
-                    val = MIN_SETPOINT_IN_FAHRENHEIT;
+                    setpoint = MIN_SETPOINT_IN_FAHRENHEIT;
                 }
             }
 
             KnxMessage knxMessage = null;
             // The value is encoded as a 2-byte float (EIS5). If no target setpoint address is
             // configured, the message is still built, with that address passed in as it is.
-            knxMessage = new KnxMessage(m_TargetComfortSetpointAddress, KnxConverters.ValueToEIS5(val), m_DelayAfterSend);
+            knxMessage = new KnxMessage(m_TargetComfortSetpointAddress, KnxConverters.ValueToEIS5(setpoint), m_DelayAfterSend);
 
             FireKnxMessage(knxMessage);
             // The clamped value is cached only after the send, so a throwing subscriber leaves the
             // previous setpoint in place.
-            m_TargetComfortSetpoint = val;
+            m_TargetComfortSetpoint = setpoint;
         }
 
         //Event handler

@@ -890,44 +890,44 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// Handle the sending of the comfort setpoint
         /// </summary>
         /// <param name="val">Value to send.</param>
-        private void SendComfortSetpoint(double val)
+        private void SendComfortSetpoint(double setpoint)
         {
             // Any unit other than Celsius is clamped with the Fahrenheit limits. A value of 45 in
             // Celsius becomes 40, and 3 becomes 7.
             if (Units == TemperatureUnits.Celsius)
             {
                 // Correct setpoint if out of limit  
-                if (val > MAX_SETPOINT_IN_CELSIUS)
+                if (setpoint > MAX_SETPOINT_IN_CELSIUS)
                 {
-                    val = MAX_SETPOINT_IN_CELSIUS;
+                    setpoint = MAX_SETPOINT_IN_CELSIUS;
                 }
-                else if (val < MIN_SETPOINT_IN_CELSIUS)
+                else if (setpoint < MIN_SETPOINT_IN_CELSIUS)
                 {
-                    val = MIN_SETPOINT_IN_CELSIUS;
+                    setpoint = MIN_SETPOINT_IN_CELSIUS;
                 }
             }
             else
             {
                 // Correct setpoint if out of limit  
-                if (val > MAX_SETPOINT_IN_FAHRENHEIT)
+                if (setpoint > MAX_SETPOINT_IN_FAHRENHEIT)
                 {
-                    val = MAX_SETPOINT_IN_FAHRENHEIT;
+                    setpoint = MAX_SETPOINT_IN_FAHRENHEIT;
                 }
-                else if (val < MIN_SETPOINT_IN_FAHRENHEIT)
+                else if (setpoint < MIN_SETPOINT_IN_FAHRENHEIT)
                 {
-                    val = MIN_SETPOINT_IN_FAHRENHEIT;
+                    setpoint = MIN_SETPOINT_IN_FAHRENHEIT;
                 }
             }
 
             KnxMessage message = null;
 
             // The setpoint is encoded as a two-byte EIS5 float before sending.
-            message = new KnxMessage(m_TargetComfortSetpointAddress, KnxConverters.ValueToEIS5(val), m_DelayAfterSend);
+            message = new KnxMessage(m_TargetComfortSetpointAddress, KnxConverters.ValueToEIS5(setpoint), m_DelayAfterSend);
             FireKnxMessage(message);
 
             // The stored target is the clamped value, so reading the property returns what was
             // actually sent, not what the caller asked for.
-            m_TargetComfortSetpoint = val;
+            m_TargetComfortSetpoint = setpoint;
         }
 
         /// <summary>

@@ -218,14 +218,14 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                     }
                 }
             }
-            catch (ArgumentException a)
+            catch (ArgumentException ex)
             {
                 if (logger.IsInfoEnabled)
                 {
                     string sMsg = string.Empty;
                     if (knxMessage.MessageObjects != null)
                         sMsg = (" message: " + BitConverter.ToString(knxMessage.MessageObjects) + " ");
-                    logger.Info("Error while converting Knx message GroupAddress: " + knxMessage.GroupAddress + sMsg + a.Message, a);
+                    logger.Info("Error while converting Knx message GroupAddress: " + knxMessage.GroupAddress + sMsg + ex.Message, ex);
                 }
             }
         }
@@ -498,7 +498,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             if (KnxMessage != null) KnxMessage(knxMessage);
         }
 
-        private void SendPosition(int val)
+        private void SendPosition(int position)
         {
             try
             {
@@ -506,14 +506,14 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                 {
                     // The percent value indexes the conversion table. The caller clamps it to
                     // 0..100 first.
-                    KnxMessage knxMessage = new KnxMessage(m_PositionTargetAddress, (byte)KnxConverters.CONVERTDIMVALPRODTODATAPOINT[val], false, m_DelayAfterSend);
+                    KnxMessage knxMessage = new KnxMessage(m_PositionTargetAddress, (byte)KnxConverters.CONVERTDIMVALPRODTODATAPOINT[position], false, m_DelayAfterSend);
                     FireKnxMessage(knxMessage);
-                    if (logger.IsDebugEnabled) logger.Debug(DateTime.Now + " KnxMixedShutter " + FriendlyName + " URN :  " + Urn + " SendPosition " + val);
+                    if (logger.IsDebugEnabled) logger.Debug(DateTime.Now + " KnxMixedShutter " + FriendlyName + " URN :  " + Urn + " SendPosition " + position);
                 }
             }
-            catch (Exception a)
+            catch (Exception ex)
             {
-                logger.Error(DateTime.Now + " KnxMixedShutter SendPosition " + a.Message, a);
+                logger.Error(DateTime.Now + " KnxMixedShutter SendPosition " + ex.Message, ex);
             }
         }
 

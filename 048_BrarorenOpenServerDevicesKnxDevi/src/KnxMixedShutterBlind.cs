@@ -199,13 +199,13 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         // The feedback object carries its state in the two low bits, so masking
                         // with 3 drops the rest; the code maps 1, 2 and 0 straight onto
                         // ShutterState by value, and the remaining value 3 becomes Stop.
-                        int val = knxMessage.MessageObjects[0] & 3;
+                        int stateBits = knxMessage.MessageObjects[0] & 3;
                         // Casting only 0, 1 and 2 relies on those ShutterState members having
                         // exactly those numeric values; changing the enum numbering would silently
                         // change what the bus feedback means.
-                        if ((val == 1) || (val == 2) || (val == 0))
+                        if ((stateBits == 1) || (stateBits == 2) || (stateBits == 0))
                         {
-                            CurrentStateUpdate = (ShutterState)val;
+                            CurrentStateUpdate = (ShutterState)stateBits;
                         }
                         else
                         {
@@ -768,22 +768,22 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// Send position
         /// </summary>
         /// <param name="val"></param>
-        private void SendPosition(Int32 val)
+        private void SendPosition(Int32 position)
         {
             try
             {
                 if ((m_PositionTargetAddress != null) && (m_PositionTargetAddress != ""))
                 {
                     // The percentage indexes a table that holds the bus byte; callers must keep
-                    // val in 0..100, which the PositionTarget setter guarantees, and an
+                    // position in 0..100, which the PositionTarget setter guarantees, and an
                     // out-of-range index is only logged.
                     KnxMessage knxMessage = new KnxMessage(m_PositionTargetAddress,
-                        ((Byte)(KnxConverters.CONVERTDIMVALPRODTODATAPOINT[val])), false, m_DelayAfterSend);
+                        ((Byte)(KnxConverters.CONVERTDIMVALPRODTODATAPOINT[position])), false, m_DelayAfterSend);
                     FireKnxMessage(knxMessage);
                     if (logger.IsDebugEnabled)
                     {
                         logger.Debug(DateTime.Now + " KnxMixedShutterBlind " + FriendlyName + " URN :  " + Urn
-                            + " SendPosition " + val);
+                            + " SendPosition " + position);
                     }
                 }
             }

@@ -884,7 +884,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// Send the wanted position order to the device
         /// </summary>
         /// <param name="val">Wanted position of the device</param>
-        private void SendPosition(int val)
+        private void SendPosition(int position)
         {
         }
 

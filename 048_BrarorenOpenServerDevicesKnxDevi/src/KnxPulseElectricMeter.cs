@@ -76,17 +76,17 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 
 		public override void DynamicBoost()
 		{
-			bool b = true;
+			bool boost = true;
 			// Nothing is sent when no boost address is configured.
 			if (m_DynamicBoostAddress != null && m_DynamicBoostAddress != "")
 			{
 				// this is for writing on the bus
-				Braroren.Open.Server.Controllers.KnxTapkoDriver.KnxMessage msg = new Braroren.Open.Server.Controllers.KnxTapkoDriver.KnxMessage(m_DynamicBoostAddress, b, m_DelayAfterSend);
+				Braroren.Open.Server.Controllers.KnxTapkoDriver.KnxMessage msg = new Braroren.Open.Server.Controllers.KnxTapkoDriver.KnxMessage(m_DynamicBoostAddress, boost, m_DelayAfterSend);
 				// The message only reaches the bus if a handler is subscribed to KnxMessage.
 				FireKnxMessage(msg);
 				if (logger.IsDebugEnabled)
 				{
-					logger.Debug(DateTime.Now + " ElectricalEnergy " + FriendlyName + " URN :  " + Urn + " DynamicBoost : " + b);
+					logger.Debug(DateTime.Now + " ElectricalEnergy " + FriendlyName + " URN :  " + Urn + " DynamicBoost : " + boost);
 				}
 			}
 		}

@@ -300,7 +300,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             ListOfAddressToRegister = new List<string>();
         }
 
-        private void SendPosition(int val)
+        private void SendPosition(int position)
         {
         }
 

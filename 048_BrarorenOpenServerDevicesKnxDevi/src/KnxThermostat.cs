@@ -76,9 +76,9 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             {
                 double max = Units == TemperatureUnits.Celsius ? MAX_SETPOINT_IN_CELSIUS : MAX_SETPOINT_IN_FAHRENHEIT;
                 double min = Units == TemperatureUnits.Celsius ? MIN_SETPOINT_IN_CELSIUS : MIN_SETPOINT_IN_FAHRENHEIT;
-                double val = Math.Max(min, Math.Min(max, value));
-                FireKnxMessage(new KnxMessage(m_TargetComfortSetpointAddress, KnxConverters.ValueToEIS5(val), m_DelayAfterSend));
-                m_TargetComfortSetpoint = val;
+                double setpoint = Math.Max(min, Math.Min(max, value));
+                FireKnxMessage(new KnxMessage(m_TargetComfortSetpointAddress, KnxConverters.ValueToEIS5(setpoint), m_DelayAfterSend));
+                m_TargetComfortSetpoint = setpoint;
             }
         }
 
