@@ -45,13 +45,13 @@ namespace Braroren.Framework.NetUtils.IPCameraUtils
 
         public static byte[] GetSnapShot(string imageURL, string user, string password, int timeout)
         {
-            byte[] array = null;
+            byte[] snapshotBytes;
             using (MemoryStream snapShot = GetSnapShotAsMemoryStream(imageURL, user, password, timeout))
             {
-                array = snapShot.ToArray();
+                snapshotBytes = snapShot.ToArray();
             }
 
-            return array;
+            return snapshotBytes;
         }
 
         /// <summary>
@@ -196,26 +196,26 @@ namespace Braroren.Framework.NetUtils.IPCameraUtils
         /// <returns></returns>
         public static MemoryStream LoadPreviewFile(string filePath)
         {
-            MemoryStream retour = null;
+            MemoryStream previewStream = null;
 
             if ( !String.IsNullOrEmpty( filePath ) && File.Exists( filePath ) )
             {
                 using ( System.IO.FileStream fileStream = System.IO.File.OpenRead( filePath ) )
                 {
-                    retour = new MemoryStream();
+                    previewStream = new MemoryStream();
                     //on charge le buffer
-                    byte[] array = new byte[1024];
+                    byte[] buffer = new byte[1024];
 
                     int count;
-                    while ( ( count = fileStream.Read( array, 0, array.Length ) ) > 0 )
+                    while ( ( count = fileStream.Read( buffer, 0, buffer.Length ) ) > 0 )
                     {
                         //on rempli le stream
-                        retour.Write( array, 0, count );
+                        previewStream.Write( buffer, 0, count );
                     }
-                    retour.Position = 0;
+                    previewStream.Position = 0;
                 }
             }
-            return retour;
+            return previewStream;
         }
 
         /// <summary>
@@ -373,7 +373,7 @@ namespace Braroren.Framework.NetUtils.IPCameraUtils
 
         public static Socket ConnectSocket(string server, int port)
         {
-            Socket s = null;
+            Socket socket = null;
 
             IPHostEntry hostEntry = Dns.GetHostEntry( server );
 
@@ -381,12 +381,12 @@ namespace Braroren.Framework.NetUtils.IPCameraUtils
             {
                 IPAddress ipAddress = hostEntry.AddressList[0];
 
-                s = new Socket( AddressFamily.InterNetwork, SocketType.Stream,
+                socket = new Socket( AddressFamily.InterNetwork, SocketType.Stream,
                    ProtocolType.Tcp );
-                s.Blocking = false;
+                socket.Blocking = false;
                 try
                 {
-                    s.Connect( new IPEndPoint( ipAddress, port ) );
+                    socket.Connect( new IPEndPoint( ipAddress, port ) );
                 }
                 catch ( SocketException e )
                 {
@@ -395,22 +395,22 @@ namespace Braroren.Framework.NetUtils.IPCameraUtils
                         throw;
                     }
                 }
-                if ( !s.Poll( m_Timeout * 1000, SelectMode.SelectWrite ) )
+                if ( !socket.Poll( m_Timeout * 1000, SelectMode.SelectWrite ) )
                 {
-                    s = null;
+                    socket = null;
                 }
-                else if ( s.Poll( m_Timeout, SelectMode.SelectError ) )
+                else if ( socket.Poll( m_Timeout, SelectMode.SelectError ) )
                 {
-                    s = null;
+                    socket = null;
                 }
                 else
                 {
-                    s.Blocking = true;
-                    s.ReceiveTimeout = m_Timeout;
+                    socket.Blocking = true;
+                    socket.ReceiveTimeout = m_Timeout;
                 }
             }
 
-            return s;
+            return socket;
         }
 
         public static string SocketSendReceive(string url)
