@@ -185,8 +185,7 @@ namespace Braroren.Open.Server.Controllers.AbstractDeviceController
                     // removed; the copy is taken under the dictionary lock.
                     lock (((ICollection)m_DeviceDictionnary).SyncRoot)
                     {
-                        List<IBasicDevice> lstDevice = new List<IBasicDevice>(m_DeviceDictionnary.Values);
-                        return lstDevice;
+                        return new List<IBasicDevice>(m_DeviceDictionnary.Values);
                     }
                 }
                 else
