@@ -386,11 +386,11 @@ namespace Braroren.Open.Server.Controllers.CameraDeviceController
                                 // the array stays zero.
                                 while (numBytesToRead > 0)
                                 {
-                                    int n = fs.Read(bytes, index, numBytesToRead);
-                                    if (n == 0)
+                                    int bytesRead = fs.Read(bytes, index, numBytesToRead);
+                                    if (bytesRead == 0)
                                         break;
-                                    index += n;
-                                    numBytesToRead -= n;
+                                    index += bytesRead;
+                                    numBytesToRead -= bytesRead;
                                 }
                                 return bytes;
                             }
@@ -774,8 +774,7 @@ namespace Braroren.Open.Server.Controllers.CameraDeviceController
         /// <returns>Video stream of the stream</returns>
         public Stream VideoCameraGetCameraImage(int cameraID)
         {
-            Stream stream = null;
-            return stream;
+            return null;
         }
 
         #endregion SnapShot managment
