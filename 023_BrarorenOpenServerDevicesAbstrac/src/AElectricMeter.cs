@@ -227,8 +227,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                 return string.Empty;
 
             var buffer = DataZipper.UnzipData( data );
-            var unpackedDataString = System.Text.Encoding.UTF8.GetString( buffer, 0, buffer.Length );
-            return unpackedDataString;
+            return System.Text.Encoding.UTF8.GetString( buffer, 0, buffer.Length );
         }
 
         protected void ReadMetadataValues(XmlDocument xmlDoc)
