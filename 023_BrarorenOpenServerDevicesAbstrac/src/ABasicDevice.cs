@@ -267,7 +267,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             // Returns null for a null or empty input, for an unsupported type and for any
             // conversion failure. Failures are logged rather than thrown, so callers must treat
             // null as "not converted".
-            object res = null;
+            object converted = null;
             try
             {
                 if (!String.IsNullOrEmpty(value))
@@ -276,56 +276,56 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                     {
                         // Convert.ToBoolean accepts only "True" or "False", in any letter case, so
                         // "1" and "yes" fail and give null.
-                        res = Convert.ToBoolean(value);
+                        converted = Convert.ToBoolean(value);
                     }
                     else if (type == typeof(char))
                     {
-                        res = Convert.ToChar(value);
+                        converted = Convert.ToChar(value);
                     }
                     else if (type == typeof(char[]))
                     {
-                        res = value.ToCharArray();
+                        converted = value.ToCharArray();
                     }
                     else if (type == typeof(int))
                     {
                         // The invariant culture makes "." the decimal separator; for example,
                         // "21.5" parses as 21.5 for a double.
-                        res = Convert.ToInt32(value, NumberFormatInfo.InvariantInfo);
+                        converted = Convert.ToInt32(value, NumberFormatInfo.InvariantInfo);
                     }
                     else if (type == typeof(double))
                     {
-                        res = Convert.ToDouble(value, NumberFormatInfo.InvariantInfo);
+                        converted = Convert.ToDouble(value, NumberFormatInfo.InvariantInfo);
                     }
                     else if (type == typeof(string))
                     {
-                        res = value;
+                        converted = value;
                     }
                     else if (type == typeof(byte))
                     {
-                        res = Convert.ToByte(value, NumberFormatInfo.InvariantInfo);
+                        converted = Convert.ToByte(value, NumberFormatInfo.InvariantInfo);
                     }
                     else if (type == typeof(byte[]))
                     {
                         // ASCII encoding gives one byte per character; characters outside ASCII
                         // become '?' (63).
                         ASCIIEncoding encoding = new ASCIIEncoding();
-                        res = encoding.GetBytes(value);
+                        converted = encoding.GetBytes(value);
                     }
                     else if (type == typeof(DateTime))
                     {
-                        res = Convert.ToDateTime(value, DateTimeFormatInfo.InvariantInfo);
+                        converted = Convert.ToDateTime(value, DateTimeFormatInfo.InvariantInfo);
                     }
                     else if (type == typeof(TimeSpan))
                     {
                         // TimeSpan.Parse uses the current culture, unlike the invariant-culture
                         // numeric and date branches above.
-                        res = TimeSpan.Parse(value);
+                        converted = TimeSpan.Parse(value);
                     }
                     else if (type.IsEnum)
                     {
                         // Enum names are matched case-sensitively. A numeric string is also
                         // accepted, even when no member has that value.
-                        res = Enum.Parse(type, value, false);
+                        converted = Enum.Parse(type, value, false);
                     }
                     else
                     {
@@ -337,7 +337,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             {
                 logger.Error("Type conversion error " + type.ToString() + " " + value);
             }
-            return res;
+            return converted;
         }
 
         /// <summary>
@@ -880,7 +880,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
         private bool ProcessAndCheckMethodParameters(MethodInfo methodInfo, Dictionary<int, string> parameters, out object[] paramArray)
         {
             ParameterInfo[] paramsInfo = methodInfo.GetParameters();
-            List<object> p = new List<object>();
+            List<object> convertedParameters = new List<object>();
 
             int count = paramsInfo.Length;
             // A quick rejection when there are fewer entries than parameters. Gaps in the keys are
@@ -911,7 +911,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                             paramArray = null;                        
                             return false;
                         }
-                        p.Add(deserializedObject);                      
+                        convertedParameters.Add(deserializedObject);                      
                     }
                     catch (Exception ex)
                     {
@@ -929,7 +929,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
                     return false;
                 }
             }
-            paramArray = p.ToArray();
+            paramArray = convertedParameters.ToArray();
             return true;
         }
 
