@@ -80,10 +80,9 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                 // dictionary being changed.
                 lock (((System.Collections.ICollection)m_EnergyValues).SyncRoot)
                 {
-                    foreach (object objEnery in m_EnergyValues.Values)
+                    foreach (object storedEnergy in m_EnergyValues.Values)
                     {
-                        double nrj = (double)objEnery;
-                        energy = energy + nrj;
+                        energy = energy + (double)storedEnergy;
                     }
                 }
 
