@@ -184,14 +184,14 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             // resources while it is parsed.
             readerSettings.XmlResolver = null;
             XmlReader xmlReader;
-            Stream st;
+            Stream xmlStream;
             try
             {
                 var fileDownloader = new FileDownloader();
                 // The last argument is passed as 10000, which bounds how long one poll waits for
                 // the page.
-                st = fileDownloader.DownloadFile(XmlUrl, String.Empty, String.Empty, 10000);
-                xmlReader = XmlReader.Create(st, readerSettings);
+                xmlStream = fileDownloader.DownloadFile(XmlUrl, String.Empty, String.Empty, 10000);
+                xmlReader = XmlReader.Create(xmlStream, readerSettings);
             }
             catch (System.Exception exception)
             {

@@ -708,17 +708,17 @@ namespace Braroren.Open.Server.Devices.KnxDevices
             {
                 if (logger.IsInfoEnabled)
                 {
-                    string tmp = string.Empty;
+                    string payloadText = string.Empty;
 
                     // Without payload bytes, only the group address and the exception text are
                     // logged.
                     if (knxMessage.MessageObjects != null)
                     {
-                        tmp = " message: " + BitConverter.ToString(knxMessage.MessageObjects) + " ";
+                        payloadText = " message: " + BitConverter.ToString(knxMessage.MessageObjects) + " ";
                     }
 
                     logger.Info(
-                        "Error while converting Knx message GroupAddress: " + knxMessage.GroupAddress + tmp + ex.Message, ex);
+                        "Error while converting Knx message GroupAddress: " + knxMessage.GroupAddress + payloadText + ex.Message, ex);
                 }
             }
         }
@@ -863,12 +863,12 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                         targetAddress = this.VentilationSpeedTargetAddress;
                         // The level is converted to a percentage before encoding, whether or not a
                         // target address is configured.
-                        double kk = this.ConvertFanLevelToPercentage(desiredSpeed);
+                        double speedPercentage = this.ConvertFanLevelToPercentage(desiredSpeed);
                         if (!string.IsNullOrEmpty(targetAddress))
                         {
                             // The percentage is encoded as the EIS 6 one-byte value expected on
                             // the fan-speed target address.
-                            KnxMessage message = new KnxMessage(targetAddress, KnxConverters.PercentToEIS6(kk), false, this.m_DelayAfterSend);
+                            KnxMessage message = new KnxMessage(targetAddress, KnxConverters.PercentToEIS6(speedPercentage), false, this.m_DelayAfterSend);
 
                             this.FireKnxMessage(message);
                         }
