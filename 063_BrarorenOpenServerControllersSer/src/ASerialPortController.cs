@@ -335,7 +335,7 @@ namespace Braroren.Open.Server.Controllers.SerialPortController
                 if (logger.IsDebugEnabled)
                     logger.Debug(DateTime.Now + "SendMessageThread Start Thread ID : " + Thread.CurrentThread.GetHashCode());
 
-                Stopwatch stp = new Stopwatch();
+                Stopwatch ackStopwatch = new Stopwatch();
 
                 m_Run = true;
                 while (m_Run)
@@ -401,10 +401,10 @@ namespace Braroren.Open.Server.Controllers.SerialPortController
                                             {
                                                 // The stopwatch is reset and restarted on each try,
                                                 // so the later subtraction only covers the last try.
-                                                stp.Reset();
+                                                ackStopwatch.Reset();
 
                                                 this.WriteData(messageItem.MessageToSend);
-                                                stp.Start();
+                                                ackStopwatch.Start();
                                                 lock (this.m_Locker)
                                                 {
                                                     // The wait flag and the pending ack text are set
@@ -441,8 +441,8 @@ namespace Braroren.Open.Server.Controllers.SerialPortController
 
                                             // Could go negative after a long ack wait, which the
                                             // range check below turns into no sleep.
-                                            remainingTimeToWait -= (int)stp.ElapsedMilliseconds;
-                                            stp.Stop();
+                                            remainingTimeToWait -= (int)ackStopwatch.ElapsedMilliseconds;
+                                            ackStopwatch.Stop();
 
                                         }
                                         else
