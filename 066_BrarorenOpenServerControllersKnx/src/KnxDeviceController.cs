@@ -1240,11 +1240,11 @@ namespace Braroren.Open.Server.Controllers.KnxDeviceController
 
                     try
                     {
-                        string expro = fieldBusActionMessage["expr"];
+                        string expression = fieldBusActionMessage["expr"];
 
                         // Messages whose expression is empty or "useVariable" produce no telegram,
                         // and a debug line records that the message was empty.
-                        if (!String.IsNullOrEmpty(expro) && expro != "useVariable" )
+                        if (!String.IsNullOrEmpty(expression) && expression != "useVariable" )
                         {
                             knxMessage = createKnxMessageCallback(fieldBusActionMessage);
                         }
