@@ -88,9 +88,9 @@ namespace Braroren.Open.Server.Controllers.KnxTapkoDriver
         public KnxMessage(string groupAddress, bool message, int delay)
         {
             m_GroupAddress = groupAddress;
-            byte msg = KnxConverters.BooleanToEIS1(message);
+            byte dataByte = KnxConverters.BooleanToEIS1(message);
             m_MessageObjects = new byte[1];
-            m_MessageObjects[0] = msg;
+            m_MessageObjects[0] = dataByte;
             m_Less7bits = true;
             m_DelayAfterSend = delay;
         }
@@ -104,9 +104,9 @@ namespace Braroren.Open.Server.Controllers.KnxTapkoDriver
         public KnxMessage(string groupAddress, double message, int delay)
         {
             m_GroupAddress = groupAddress;
-            byte msg = KnxConverters.PercentToEIS6(message);
+            byte dataByte = KnxConverters.PercentToEIS6(message);
             m_MessageObjects = new byte[1];
-            m_MessageObjects[0] = msg;
+            m_MessageObjects[0] = dataByte;
             m_Less7bits = false;
             m_DelayAfterSend = delay;
         }

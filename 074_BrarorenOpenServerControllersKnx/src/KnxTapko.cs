@@ -566,8 +566,8 @@ namespace Braroren.Open.Server.Controllers.KnxTapkoDriver
                     // A pending request matches when its first three letters are the request type
                     // for this confirmation and its text after the fourth character appears in the
                     // confirmation, ignoring case.
-                    string r = m_QueueCommandAck.Find(x => x.ToLower().Substring(0, 3) == typeDataSended.ToLower() && dataConfirmation.ToLower().IndexOf(x.ToLower().Substring(4)) != -1);
-                    foundWaitedAck = !string.IsNullOrEmpty(r);
+                    string matchingRequest = m_QueueCommandAck.Find(x => x.ToLower().Substring(0, 3) == typeDataSended.ToLower() && dataConfirmation.ToLower().IndexOf(x.ToLower().Substring(4)) != -1);
+                    foundWaitedAck = !string.IsNullOrEmpty(matchingRequest);
                     if (logger.IsDebugEnabled)
                     {
                         logger.Debug("KnxTapko IsWaitedAckCommandAck finded request ?  " + foundWaitedAck + " - Request : " + typeDataSended + " - Response : " + dataConfirmation);
