@@ -29,7 +29,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.AServicesInterfaces
     public delegate void ServiceClosingEventHandler();
     public delegate void TriggerAddedEventHandler(int sequenceId, ScheduledTriggerBO scheduledTriggerBO);
     public delegate void TriggerChangeEventHandler(ChangeActionEvent changeActionEvent, ScheduledTriggerBO scheduledTriggerBO);
-    public delegate void TriggerExceptionChangeEventHandler(ChangeActionEvent changeAction, TriggerExceptionBO obj);
+    public delegate void TriggerExceptionChangeEventHandler(ChangeActionEvent changeAction, TriggerExceptionBO triggerExceptionBO);
 
     public interface IAlarmControlService
     {
