@@ -646,7 +646,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Helper method to send the comfort setpoint on the bus
         /// </summary>
-        /// <param name="val">The new comfort setpoint</param>
+        /// <param name="setpoint">The new comfort setpoint</param>
         private void SendComfortSetpoint(double setpoint)
         {
             // Any unit other than Celsius is treated as Fahrenheit.

@@ -889,7 +889,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Handle the sending of the comfort setpoint
         /// </summary>
-        /// <param name="val">Value to send.</param>
+        /// <param name="setpoint">Value to send.</param>
         private void SendComfortSetpoint(double setpoint)
         {
             // Any unit other than Celsius is clamped with the Fahrenheit limits. A value of 45 in

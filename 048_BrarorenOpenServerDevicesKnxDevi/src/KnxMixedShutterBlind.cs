@@ -767,7 +767,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Send position
         /// </summary>
-        /// <param name="val"></param>
+        /// <param name="position"></param>
         private void SendPosition(Int32 position)
         {
             try

@@ -883,7 +883,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Send the wanted position order to the device
         /// </summary>
-        /// <param name="val">Wanted position of the device</param>
+        /// <param name="position">Wanted position of the device</param>
         private void SendPosition(int position)
         {
         }
