@@ -335,7 +335,7 @@ namespace Braroren.Open.Server.Controllers.SerialPortController
                 if (logger.IsDebugEnabled)
                     logger.Debug(DateTime.Now + "SendMessageThread Start Thread ID : " + Thread.CurrentThread.GetHashCode());
 
-                Stopwatch stp = new Stopwatch();
+                Stopwatch ackStopwatch = new Stopwatch();
 
                 m_Run = true;
                 while (m_Run)
@@ -401,10 +401,10 @@ namespace Braroren.Open.Server.Controllers.SerialPortController
                                             {
                                                 // The stopwatch is reset and restarted on each try,
                                                 // so the later subtraction only covers the last try.
-                                                stp.Reset();
+                                                ackStopwatch.Reset();
 
                                                 this.WriteData(messageItem.MessageToSend);
-                                                stp.Start();
+                                                ackStopwatch.Start();
                                                 lock (this.m_Locker)
                                                 {
                                                     // The wait flag and the pending ack text are set
@@ -441,8 +441,8 @@ namespace Braroren.Open.Server.Controllers.SerialPortController
 
                                             // Could go negative after a long ack wait, which the
                                             // range check below turns into no sleep.
-                                            remainingTimeToWait -= (int)stp.ElapsedMilliseconds;
-                                            stp.Stop();
+                                            remainingTimeToWait -= (int)ackStopwatch.ElapsedMilliseconds;
+                                            ackStopwatch.Stop();
 
                                         }
                                         else
@@ -472,7 +472,7 @@ namespace Braroren.Open.Server.Controllers.SerialPortController
                                         this.m_Run = false;
                                         this.m_RaiseSendingThread.Set();
                                     }
-                                    catch (Exception f) { logger.Error("CANNOT STOP SEND MESSAGE THREAD: ", f); }
+                                    catch (Exception ex) { logger.Error("CANNOT STOP SEND MESSAGE THREAD: ", ex); }
                                 }
 
                                 // Read messages are removed one at a time so a command arriving
@@ -740,7 +740,7 @@ namespace Braroren.Open.Server.Controllers.SerialPortController
                         this.m_Run = false;
                         this.m_RaiseSendingThread.Set();
                     }
-                    catch (Exception f) { logger.Error("CANNOT DISPOSE SEND MESSAGE THREAD: ", f); }
+                    catch (Exception ex) { logger.Error("CANNOT DISPOSE SEND MESSAGE THREAD: ", ex); }
                 }
             }
 
