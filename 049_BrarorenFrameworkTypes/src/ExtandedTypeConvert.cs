@@ -16,25 +16,25 @@ namespace Braroren.Framework.Types
         /// </summary>
         private static object ConvertToEnumValue(Type propertyType, string value)
         {
-            object obj2 = null;
+            object enumValue = null;
             if (propertyType.IsEnum)
             {
                 try
                 {
                     // Enum.Parse is case-sensitive here and also accepts numeric text such as "3",
                     // even when 3 names no member.
-                    obj2 = Enum.Parse(propertyType, value);
+                    enumValue = Enum.Parse(propertyType, value);
                 }
                 catch (ArgumentNullException exception)
                 {
                     logger.Error("Unable to convert to enum " + propertyType.Name + ", null reference", exception);
                 }
-                catch (ArgumentException exception2)
+                catch (ArgumentException exception)
                 {
-                    logger.Error("Unable to convert '" + value + "' as " + propertyType.Name, exception2);
+                    logger.Error("Unable to convert '" + value + "' as " + propertyType.Name, exception);
                 }
             }
-            return obj2;
+            return enumValue;
         }
 
         /// <summary>
@@ -43,16 +43,16 @@ namespace Braroren.Framework.Types
         /// </summary>
         private static bool? ConvertToBooleanValue(string value)
         {
-            bool? nullable = null;
+            bool? converted = null;
             try
             {
-                nullable = new bool?(Convert.ToBoolean(value));
+                converted = new bool?(Convert.ToBoolean(value));
             }
             catch (FormatException exception)
             {
                 logger.Error("Unable to convert " + value + " as boolean", exception);
             }
-            return nullable;
+            return converted;
         }
 
         /// <summary>
@@ -61,20 +61,20 @@ namespace Braroren.Framework.Types
         /// </summary>
         private static char? ConvertToCharValue(string value)
         {
-            char? nullable = null;
+            char? converted = null;
             try
             {
-                nullable = new char?(Convert.ToChar(value));
+                converted = new char?(Convert.ToChar(value));
             }
             catch (ArgumentNullException exception)
             {
                 logger.Error("Call to Convert.ToChar() with a null value", exception);
             }
-            catch (FormatException exception2)
+            catch (FormatException exception)
             {
-                logger.Error("Unable to convert " + value + " as char", exception2);
+                logger.Error("Unable to convert " + value + " as char", exception);
             }
-            return nullable;
+            return converted;
         }
 
         /// <summary>
@@ -83,16 +83,16 @@ namespace Braroren.Framework.Types
         /// </summary>
         private static DateTime? ConvertToDateTimeValue(string value)
         {
-            DateTime? nullable = null;
+            DateTime? converted = null;
             try
             {
-                nullable = new DateTime?(Convert.ToDateTime(value));
+                converted = new DateTime?(Convert.ToDateTime(value));
             }
             catch (FormatException exception)
             {
                 logger.Error("Unable to convert " + value + " as DateTime", exception);
             }
-            return nullable;
+            return converted;
         }
 
         /// <summary>
@@ -100,38 +100,38 @@ namespace Braroren.Framework.Types
         /// </summary>
         private static double? ConvertToDoubleValue(string value)
         {
-            double? nullable = null;
+            double? converted = null;
             try
             {
-                nullable = new double?(Convert.ToDouble(value));
+                converted = new double?(Convert.ToDouble(value));
             }
             catch (FormatException exception)
             {
                 logger.Error("Unable to convert " + value + " as double", exception);
             }
-            catch (OverflowException exception2)
+            catch (OverflowException exception)
             {
-                logger.Error("Unable to convert " + value + " as double, the value is lesser or greater than a double", exception2);
+                logger.Error("Unable to convert " + value + " as double, the value is lesser or greater than a double", exception);
             }
-            return nullable;
+            return converted;
         }
 
         private static float? ConvertToFloatValue(string value)
         {
-            float? nullable = null;
+            float? converted = null;
             try
             {
-                nullable = new float?(Convert.ToSingle(value));
+                converted = new float?(Convert.ToSingle(value));
             }
             catch (FormatException exception)
             {
                 logger.Error("Unable to convert " + value + " as float", exception);
             }
-            catch (OverflowException exception2)
+            catch (OverflowException exception)
             {
-                logger.Error("Unable to convert " + value + " as float, the value is lesser or greater than a float", exception2);
+                logger.Error("Unable to convert " + value + " as float, the value is lesser or greater than a float", exception);
             }
-            return nullable;
+            return converted;
         }
 
         /// <summary>
@@ -140,56 +140,56 @@ namespace Braroren.Framework.Types
         /// </summary>
         private static int? ConvertToIntValue(string value)
         {
-            int? nullable = null;
+            int? converted = null;
             try
             {
-                nullable = new int?(Convert.ToInt32(value));
+                converted = new int?(Convert.ToInt32(value));
             }
             catch (FormatException exception)
             {
                 logger.Error("Unable to convert " + value + " as int", exception);
             }
-            catch (OverflowException exception2)
+            catch (OverflowException exception)
             {
-                logger.Error("Unable to convert " + value + " as int, the value is lesser or greater than a int", exception2);
+                logger.Error("Unable to convert " + value + " as int, the value is lesser or greater than a int", exception);
             }
-            return nullable;
+            return converted;
         }
 
         private static long? ConvertToLongValue(string value)
         {
-            long? nullable = null;
+            long? converted = null;
             try
             {
-                nullable = new long?(Convert.ToInt64(value));
+                converted = new long?(Convert.ToInt64(value));
             }
             catch (FormatException exception)
             {
                 logger.Error("Unable to convert " + value + " as long", exception);
             }
-            catch (OverflowException exception2)
+            catch (OverflowException exception)
             {
-                logger.Error("Unable to convert " + value + " as long, the value is lesser or greater than a long", exception2);
+                logger.Error("Unable to convert " + value + " as long, the value is lesser or greater than a long", exception);
             }
-            return nullable;
+            return converted;
         }
 
         private static short? ConvertToShortValue(string value)
         {
-            short? nullable = null;
+            short? converted = null;
             try
             {
-                nullable = new short?(Convert.ToInt16(value));
+                converted = new short?(Convert.ToInt16(value));
             }
             catch (FormatException exception)
             {
                 logger.Error("Unable to convert " + value + " as short", exception);
             }
-            catch (OverflowException exception2)
+            catch (OverflowException exception)
             {
-                logger.Error("Unable to convert " + value + " as short, the value is lesser or greater than a short", exception2);
+                logger.Error("Unable to convert " + value + " as short, the value is lesser or greater than a short", exception);
             }
-            return nullable;
+            return converted;
         }
 
         /// <summary>
@@ -198,53 +198,53 @@ namespace Braroren.Framework.Types
         /// </summary>
         public static object StringToTypedValue(Type type, string value)
         {
-            object obj2 = null;
+            object typedValue = null;
             // The string case comes first so text is passed through unchanged, including null.
             if (type == typeof(string))
             {
-                obj2 = value;
+                typedValue = value;
             }
             else if (type.IsEnum)
             {
-                obj2 = ConvertToEnumValue(type, value);
+                typedValue = ConvertToEnumValue(type, value);
             }
             else if (type == typeof(bool))
             {
-                obj2 = ConvertToBooleanValue(value);
+                typedValue = ConvertToBooleanValue(value);
             }
             else if (type == typeof(char))
             {
-                obj2 = ConvertToCharValue(value);
+                typedValue = ConvertToCharValue(value);
             }
             else if (type == typeof(short))
             {
-                obj2 = ConvertToShortValue(value);
+                typedValue = ConvertToShortValue(value);
             }
             else if (type == typeof(int))
             {
-                obj2 = ConvertToIntValue(value);
+                typedValue = ConvertToIntValue(value);
             }
             else if (type == typeof(long))
             {
-                obj2 = ConvertToLongValue(value);
+                typedValue = ConvertToLongValue(value);
             }
             else if (type == typeof(float))
             {
-                obj2 = ConvertToFloatValue(value);
+                typedValue = ConvertToFloatValue(value);
             }
             else if (type == typeof(double))
             {
-                obj2 = ConvertToDoubleValue(value);
+                typedValue = ConvertToDoubleValue(value);
             }
             else if (type == typeof(DateTime))
             {
-                obj2 = ConvertToDateTimeValue(value);
+                typedValue = ConvertToDateTimeValue(value);
             }
             else
             {
                 logger.Error("Unable to convert '" + value + "' to the type " + type.Name + ", this type is not managed");
             }
-            return obj2;
+            return typedValue;
         }
 
         /// <summary>
