@@ -18,7 +18,7 @@ namespace Braroren.Open.Common.Enumerations
         /// </summary>
         public static Array GetValues(Type type)
         {
-            Array array = null;
+            Array values;
 
             // Only a type that derives directly from System.Enum passes. Any other type, including
             // a plain struct, falls through to the exception.
@@ -28,13 +28,13 @@ namespace Braroren.Open.Common.Enumerations
 
                 // Enum members are exactly the public static fields of the type, so the field
                 // count is the array length.
-                array = Array.CreateInstance(type, fields.Length);
+                values = Array.CreateInstance(type, fields.Length);
                 for (int nIndex = 0; nIndex < fields.Length; nIndex++)
                 {
                     // Static fields need no instance, so GetValue is called with null.
-                    array.SetValue(fields[nIndex].GetValue(null), nIndex);
+                    values.SetValue(fields[nIndex].GetValue(null), nIndex);
                 }
-                return array;
+                return values;
             }
             throw (new ArgumentException("enumType parameter is not a System.Enum"));
         }
@@ -66,9 +66,9 @@ namespace Braroren.Open.Common.Enumerations
         {
             // Widening to long lets one routine serve enums of any underlying size, such as the
             // short-based ElementTypeFlags.
-            long temp0 = Convert.ToInt64(value);
-            temp0 &= Convert.ToInt64(flags);
-            return temp0 == Convert.ToInt64(flags);
+            long maskedValue = Convert.ToInt64(value);
+            maskedValue &= Convert.ToInt64(flags);
+            return maskedValue == Convert.ToInt64(flags);
         }
 
         /// <summary>
@@ -78,16 +78,16 @@ namespace Braroren.Open.Common.Enumerations
         /// </summary>
         public static List<T> GetFlags<T>(this T value) where T : struct
         {           
-            List<T> _aErr = new List<T>();
+            List<T> setFlags = new List<T>();
             Array arrayValues = GetValues(typeof(T));
             foreach (T t in arrayValues)
             {
                 if (value.IsSet(t))
                 {
-                    _aErr.Add(t);
+                    setFlags.Add(t);
                 }
             }
-            return _aErr;
+            return setFlags;
         }
     }
 }
