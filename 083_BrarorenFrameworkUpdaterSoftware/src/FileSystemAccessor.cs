@@ -86,8 +86,7 @@ namespace Braroren.Framework.Updater.SoftwareUpdater
             string finalPath = relativePath.TrimStart('/', '\\');
             if (!String.IsNullOrEmpty(m_BasePath))
             {
-                string res = new Uri((new Uri(m_BasePath)),finalPath).LocalPath;
-                return res;
+                return new Uri((new Uri(m_BasePath)),finalPath).LocalPath;
             }
 
             return relativePath;
