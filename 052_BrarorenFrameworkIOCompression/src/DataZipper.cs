@@ -141,8 +141,7 @@ namespace Braroren.Framework.IO.Compression
         {
             ZipFile zipFile = ZipFile.Read(stream);
 
-            DataZipper archive = new DataZipper(zipFile);
-            return archive;
+            return new DataZipper(zipFile);
         }
 
         /// <summary>
@@ -172,8 +171,7 @@ namespace Braroren.Framework.IO.Compression
 
         public Entry UpdateEntry(string entryName, byte[] byteContent)
         {
-            Entry entry = new Entry(m_Archive.UpdateEntry(entryName, byteContent));
-            return entry;
+            return new Entry(m_Archive.UpdateEntry(entryName, byteContent));
         }
 
         /// <summary>
@@ -193,20 +191,17 @@ namespace Braroren.Framework.IO.Compression
 
         public Entry AddEntry(string entryName, Stream stream)
         {
-            Entry entry= new Entry(m_Archive.AddEntry(entryName, stream));
-            return entry;
+            return new Entry(m_Archive.AddEntry(entryName, stream));
         }
 
         public Entry AddEntry(string entryName, String content)
         {
-            Entry entry = new Entry(m_Archive.AddEntry(entryName, content));
-            return entry;
+            return new Entry(m_Archive.AddEntry(entryName, content));
         }
 
         public Entry AddEntry(string entryName, string content, Encoding encoding)
         {
-            Entry entry = new Entry(m_Archive.AddEntry(entryName, content, encoding));
-            return entry;
+            return new Entry(m_Archive.AddEntry(entryName, content, encoding));
         }
 
         public ICollection<Entry> SelectEntries(string selectionCriteria, string directoryPathInArchive)
