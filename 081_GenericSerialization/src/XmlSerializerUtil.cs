@@ -27,8 +27,7 @@ namespace Braroren.Framework. Serialization.GenericSerialization
 
             using (var reader = new StringReader(xml))
             {
-                var result = (T)serializer.Deserialize(reader);
-                return result;
+                return (T)serializer.Deserialize(reader);
             }
         }
     }

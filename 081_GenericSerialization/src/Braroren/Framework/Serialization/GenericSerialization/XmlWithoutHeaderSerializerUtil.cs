@@ -36,8 +36,7 @@ namespace Braroren.Framework.Serialization.GenericSerialization
             using (var reader = new StringReader(xml))
             {
                 // Deserialization also accepts input that has a declaration.
-                var result = (T) serializer.Deserialize(reader);
-                return result;
+                return (T) serializer.Deserialize(reader);
             }
         }
     }
