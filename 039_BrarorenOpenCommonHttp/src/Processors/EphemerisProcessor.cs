@@ -115,8 +115,7 @@ namespace Braroren.Open.Common.Http.Processors
         }
         private List<EphemerideData> GetEphemerisItems(DateTime start, DateTime end)
         {
-            var devices = m_TimeProgramEngine.GetAllEphemeris(start, end);
-            return devices;
+            return m_TimeProgramEngine.GetAllEphemeris(start, end);
         }
 
         /// <summary>

@@ -125,8 +125,7 @@ namespace Braroren.Open.Common.Http.Processors
         /// </summary>
         private List<HolidayBO> GetHolidayItems(DateTime start, DateTime end)
         {
-            var devices = new List<HolidayBO>();
-            return devices;
+            return new List<HolidayBO>();
         }
 
         /// <summary>

@@ -85,11 +85,9 @@ namespace Braroren.Open.Common.Http.Processors
 
         private List<ProgramCalendarBO> GetProgramCalendarItems()
         {
-            List<ProgramCalendarBO> retour;
             // The engine's list is returned as is, so the caller's Clear afterwards empties that
             // same list instance.
-            retour = m_TimeProgramEngine.GetAllProgramCalendars();
-            return retour;
+            return m_TimeProgramEngine.GetAllProgramCalendars();
         }
 
         /// <summary>

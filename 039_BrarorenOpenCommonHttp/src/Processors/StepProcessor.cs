@@ -185,8 +185,7 @@ namespace Braroren.Open.Common.Http.Processors
             // and 7.
             List<int> ids = IntegerStringSplitter.ConvertIdsWithoutDuplicates(id);
 
-            List<StepBO> boItems = m_TimeProgramEngine.GetStepsByIds(ids);
-            return boItems;
+            return m_TimeProgramEngine.GetStepsByIds(ids);
         }
 
         /// <summary>

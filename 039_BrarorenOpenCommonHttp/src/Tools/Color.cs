@@ -7,14 +7,12 @@ namespace Braroren.Open.Common.Http.Tools
     {
         public static string ToString(int color)
         {
-            string result = string.Empty;
             // The alpha byte is dropped; output is always six hex digits. Example: 0xFF336699
             // gives "336699".
             int red = (byte)((color & 0x00FF0000) >> 16);
             int green = (byte)((color & 0x0000FF00) >> 8);
             int blue = (byte)(color & 0x000000FF);
-            result = string.Format("{0:X2}{1:X2}{2:X2}", red, green, blue);
-            return result;
+            return string.Format("{0:X2}{1:X2}{2:X2}", red, green, blue);
         }
 
         public static int Parse(string color)
@@ -42,8 +40,7 @@ namespace Braroren.Open.Common.Http.Tools
             byte blue = byte.Parse(color.Substring(6 - increment, 2), NumberStyles.HexNumber);
             // An alpha of 0x80 or more sets the sign bit, so the result is negative. Example:
             // "FF0000" gives -65536.
-            int result = (alpha << 24) | (red << 16) | (green << 8) | blue;
-            return result;
+            return (alpha << 24) | (red << 16) | (green << 8) | blue;
         }
     }
 }

@@ -12,9 +12,7 @@ namespace Braroren.Open.Common.Http.Tools
         private static char[] m_CommaSeparator = new char[1] { ',' };
         public static List<int> ConvertIdsWithoutDuplicates(string idsString)
         {
-            List<int> retour = null;
-            retour = ConvertIdsWithoutDuplicates(idsString, m_CommaSeparator);
-            return retour;
+            return ConvertIdsWithoutDuplicates(idsString, m_CommaSeparator);
         }
 
         /// <summary>
@@ -31,9 +29,7 @@ namespace Braroren.Open.Common.Http.Tools
 
         public static List<int> ConvertIds(string idsString)
         {
-            List<int> retour = null;
-            retour = ConvertIds(idsString, m_CommaSeparator);
-            return retour;
+            return ConvertIds(idsString, m_CommaSeparator);
         }
 
         /// <summary>
