@@ -226,7 +226,7 @@ namespace Braroren.Open.Common.Http.Processors
         {
             // GroupIds is assigned by reference, so the response shares that list with the engine
             // object.
-            CameraHttpBO obj = new CameraHttpBO()
+            return new CameraHttpBO()
             {
                 Id = item.Id,
                 Name = item.Name,
@@ -234,7 +234,6 @@ namespace Braroren.Open.Common.Http.Processors
                 Urn = item.Urn,
                 GroupIds = item.GroupIds,
             };
-            return obj;
         }
     }
 }

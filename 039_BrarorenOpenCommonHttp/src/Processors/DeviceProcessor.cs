@@ -245,7 +245,7 @@ namespace Braroren.Open.Common.Http.Processors
             // BasicType is sent as its integer value, so renumbering the enum changes the wire
             // format. GroupIds and the key and value strings are shared with the engine objects
             // and are not copied.
-            DeviceHttpBO obj = new DeviceHttpBO()
+            return new DeviceHttpBO()
             {
                 Id = item.Id,
                 Name = item.Name,
@@ -256,7 +256,6 @@ namespace Braroren.Open.Common.Http.Processors
                 GroupIds = item.GroupsIds,
                 Metadata = ConvertMetadataBOtoHttp(item.Metadata)
             };
-            return obj;
         }
 
         private List<MetadataHttpBO> ConvertMetadataBOtoHttp(List<Metadata> items)
@@ -271,12 +270,11 @@ namespace Braroren.Open.Common.Http.Processors
 
         private MetadataHttpBO ConvertMetadataBOtoHttp(Metadata item)
         {
-            MetadataHttpBO obj = new MetadataHttpBO()
+            return new MetadataHttpBO()
             {
                 Name = item.Name,
                 Values = ConvertKeyValueBOtoHttp(item.Values),
             };
-            return obj;
         }
 
         private List<KeyValueHttpBO> ConvertKeyValueBOtoHttp(List<KeyValue> items)
@@ -290,12 +288,11 @@ namespace Braroren.Open.Common.Http.Processors
 
         private KeyValueHttpBO ConvertKeyValueBOtoHttp(KeyValue item)
         {
-            KeyValueHttpBO obj = new KeyValueHttpBO()
+            return new KeyValueHttpBO()
             {
                 Key = item.Key,
                 Value = item.Value,
             };
-            return obj;
         }
     }
 }

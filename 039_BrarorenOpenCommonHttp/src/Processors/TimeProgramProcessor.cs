@@ -289,7 +289,7 @@ namespace Braroren.Open.Common.Http.Processors
         private static TimeProgramHttpBO ConvertBOtoHttp(TimeProgramBO item)
         {
             // Device urns are not part of the engine form and are not returned here.
-            TimeProgramHttpBO result = new TimeProgramHttpBO()
+            return new TimeProgramHttpBO()
             {
                 Id = item.Id,
                 Name = item.Name,
@@ -299,7 +299,6 @@ namespace Braroren.Open.Common.Http.Processors
                 RecordingMode = item.RecordingMode,
                 StepIds = item.StepIds
             };
-            return result;
         }
 
 
@@ -312,7 +311,7 @@ namespace Braroren.Open.Common.Http.Processors
         private static TimeProgramBO ConvertHttptoBO(TimeProgramHttpBO item)
         {
             // StepIds is assigned by reference, so both forms share the same collection.
-            TimeProgramBO result = new TimeProgramBO()
+            return new TimeProgramBO()
             {
                 Id = item.Id,
                 Name = item.Name,
@@ -322,7 +321,6 @@ namespace Braroren.Open.Common.Http.Processors
                 RecordingMode = item.RecordingMode,
                 StepIds = item.StepIds
             };
-            return result;
         }
     }
 }

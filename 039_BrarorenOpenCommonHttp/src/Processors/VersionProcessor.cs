@@ -80,11 +80,10 @@ namespace Braroren.Open.Common.Http.Processors
         {
             // Only AllVersion is sent, under the name Id, and the other members of
             // ConfigurationVersions are not exposed.
-            VersionHttpBO obj = new VersionHttpBO()
+            return new VersionHttpBO()
             {
                 Id = version.AllVersion
             };
-            return obj;
         }
     }
 }
