@@ -434,11 +434,11 @@ namespace Braroren.Open.Common.BusinessLayer.BOSerialization
                     // Sequences
                     case ElementTypeFlags.Sequences:
                         SequenceBO sequence = (SequenceBO)dataToUpdate;
-                        // An Update for an object whose PublicationScope is -1 is turned into a
+                        // An Update for an object whose PublicationScope is Never (-1) is turned into a
                         // Delete, so the object is removed from the serialized section instead of
                         // being rewritten. The same rule is applied to cameras, house statuses and
                         // devices below.
-                        if (sequence.PublicationScope == -1 && action == ChangeActionEvent.Update)
+                        if (sequence.PublicationScope == (int)PublicationScope.Never && action == ChangeActionEvent.Update)
                         {
                             action = ChangeActionEvent.Delete;
                         }
@@ -447,7 +447,7 @@ namespace Braroren.Open.Common.BusinessLayer.BOSerialization
                     // Cameras
                     case ElementTypeFlags.Cameras:
                         CameraBO camera = (CameraBO)dataToUpdate;
-                        if (camera.PublicationScope == -1 && action == ChangeActionEvent.Update)
+                        if (camera.PublicationScope == (int)PublicationScope.Never && action == ChangeActionEvent.Update)
                         {
                             action = ChangeActionEvent.Delete;
                         }
@@ -456,7 +456,7 @@ namespace Braroren.Open.Common.BusinessLayer.BOSerialization
                     // HouseStatuses
                     case ElementTypeFlags.HouseStatuses:
                         HouseStatusInstanceBO houseStatus = (HouseStatusInstanceBO)dataToUpdate;
-                        if (houseStatus.PublicationScope == -1 && action == ChangeActionEvent.Update)
+                        if (houseStatus.PublicationScope == (int)PublicationScope.Never && action == ChangeActionEvent.Update)
                         {
                             action = ChangeActionEvent.Delete;
                         }
@@ -472,7 +472,7 @@ namespace Braroren.Open.Common.BusinessLayer.BOSerialization
                     case ElementTypeFlags.Devices:
                         DeviceBO deviceBO = (DeviceBO)dataToUpdate;
 
-                        if (deviceBO.PublicationScope == -1 && action == ChangeActionEvent.Update)
+                        if (deviceBO.PublicationScope == (int)PublicationScope.Never && action == ChangeActionEvent.Update)
                         {
                             action = ChangeActionEvent.Delete;
                         }
