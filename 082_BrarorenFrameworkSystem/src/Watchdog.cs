@@ -39,10 +39,10 @@ namespace Braroren.Framework.System
                     // The WDG1: device reads back 8 bytes: the period as a UInt32 at offset 0 and
                     // the enabled flag as a UInt32 at offset 4.
                     f = new FileStream("WDG1:", FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-                    byte[] tab = new byte[8];
-                    f.Read(tab, 0, tab.Length);
+                    byte[] buffer = new byte[8];
+                    f.Read(buffer, 0, buffer.Length);
                     // Only the value 1 counts as enabled; any other value reads as disabled.
-                    return BitConverter.ToUInt32(tab, 4) == 1;
+                    return BitConverter.ToUInt32(buffer, 4) == 1;
                 }
                 catch (Exception e)
                 {
@@ -61,13 +61,13 @@ namespace Braroren.Framework.System
                 FileStream f = null; ;
                 try
                 {
-                    byte[] tab = new byte[8];
+                    byte[] buffer = new byte[8];
                     // The write must carry a full 8-byte block, so the current period is read
                     // first and written back unchanged with the new flag.
-                    BitConverter.GetBytes(Watchdog.Period).CopyTo(tab, 0);
-                    BitConverter.GetBytes(value ? 1 : 0).CopyTo(tab, 4);
+                    BitConverter.GetBytes(Watchdog.Period).CopyTo(buffer, 0);
+                    BitConverter.GetBytes(value ? 1 : 0).CopyTo(buffer, 4);
                     f = new FileStream("WDG1:", FileMode.Open, FileAccess.Write, FileShare.ReadWrite);
-                    f.Write(tab, 0, tab.Length);
+                    f.Write(buffer, 0, buffer.Length);
                 }
                 catch (Exception e)
                 {
@@ -90,9 +90,9 @@ namespace Braroren.Framework.System
                 {
                     f = new FileStream("WDG1:", FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                     // Reading only the first 4 bytes gets the period and skips the enabled flag.
-                    byte[] tab = new byte[4];
-                    f.Read(tab, 0, tab.Length);
-                    return BitConverter.ToUInt32(tab, 0);
+                    byte[] buffer = new byte[4];
+                    f.Read(buffer, 0, buffer.Length);
+                    return BitConverter.ToUInt32(buffer, 0);
                 }
                 catch (Exception e)
                 {
