@@ -221,8 +221,7 @@ namespace Braroren.Open.Common.BusinessLayer.XmlDevicesMetaData
             // disabled and the speed fields are null.
             get
             {
-                PatrolMode_SerializeHelper patrolHelper = null;
-                patrolHelper = new PatrolMode_SerializeHelper();
+                PatrolMode_SerializeHelper patrolHelper = new PatrolMode_SerializeHelper();
                     patrolHelper.Available = this.m_PatrolModeEnabled;
                     patrolHelper.MoveSpeed = this.m_PatrolSpeed;
                     patrolHelper.UrlParam = this.m_PatrolSpeedUrlParam;

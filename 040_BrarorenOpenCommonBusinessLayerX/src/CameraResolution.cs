@@ -105,8 +105,7 @@ namespace Braroren.Open.Common.BusinessLayer.XmlDevicesMetaData
             // Always writes a Resolution element, even for a 0x0 resolution with a null URL value.
             get
             {
-                ImageResolution_SerializeHelper resolutionHelper = null;
-                resolutionHelper = new ImageResolution_SerializeHelper();
+                ImageResolution_SerializeHelper resolutionHelper = new ImageResolution_SerializeHelper();
                 resolutionHelper.Height = this.m_Height;
                 resolutionHelper.Width = this.m_Width;
                 resolutionHelper.URLValue = this.UrlValue;
