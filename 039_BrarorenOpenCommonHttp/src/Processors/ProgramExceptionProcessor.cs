@@ -275,7 +275,7 @@ namespace Braroren.Open.Common.Http.Processors {
 			// Body items whose Id is not among the ids in the URL are dropped before the update.
 			// With URL ids "1,2" and body Ids 1, 2 and 3, only 1 and 2 reach the engine. This
 			// mutates the deserialized list in place.
-			items.RemoveAll(t2 => !ids.Contains(t2.Id));
+			items.RemoveAll(item => !ids.Contains(item.Id));
 
 			List<ProgramExceptionBO> ptfItems = ConvertHttptoBO(items);
 			m_TimeProgramEngine.UpdateProgramExceptions(ptfItems);

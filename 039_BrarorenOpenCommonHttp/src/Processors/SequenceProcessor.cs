@@ -60,12 +60,12 @@ namespace Braroren.Open.Common.Http.Processors
                 // Two segments are accepted only in the form groups/{id}. The first segment is
                 // matched without regard to case, while the id is passed on as written.
                 case (int)UriSize.Two:
-                    var query1 = parameters[0].ToLower();
-                    var query2 = parameters[1];
-                    switch (query1)
+                    var command = parameters[0].ToLower();
+                    var groupId = parameters[1];
+                    switch (command)
                     {
                         case (@"groups"):
-                            return GetSequenceItemsByGroup(query2, queries);
+                            return GetSequenceItemsByGroup(groupId, queries);
                         default:
                             throw new System.FormatException("HTTP not valid url");
                     }
@@ -87,8 +87,8 @@ namespace Braroren.Open.Common.Http.Processors
             // Values past the end give an empty list, not an error.
             if (skip.HasValue && take.HasValue)
             {
-                var items2 = items.Skip(skip.Value).ToList();
-                return items2.Take(take.Value).ToList();
+                var skippedItems = items.Skip(skip.Value).ToList();
+                return skippedItems.Take(take.Value).ToList();
             }
 
             if (take.HasValue)
@@ -120,8 +120,8 @@ namespace Braroren.Open.Common.Http.Processors
 
             if (skip.HasValue && take.HasValue)
             {
-                var items2 = items.Skip(skip.Value).ToList();
-                return items2.Take(take.Value).ToList();
+                var skippedItems = items.Skip(skip.Value).ToList();
+                return skippedItems.Take(take.Value).ToList();
             }
 
             if (take.HasValue)

@@ -119,11 +119,11 @@ namespace Braroren.Open.Common.Http.Processors
                 case 2:
                     // Lowered so that "timeprograms" matches in any letter case.
                     string command = parameters[0].ToLower();
-                    string parameter1 = parameters[1];
+                    string timeProgramId = parameters[1];
                     switch (command)
                     {
                         case "timeprograms":
-                            return GetStepItemsByTimeProgram(parameter1, queries);
+                            return GetStepItemsByTimeProgram(timeProgramId, queries);
                         default:
                             throw new FormatException("HTTP not valid url");
                     }
