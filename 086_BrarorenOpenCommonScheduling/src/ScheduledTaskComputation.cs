@@ -778,36 +778,36 @@ namespace Braroren.Open.Common.Scheduling
                                         break;
                                     case RankDay.Second:
                                         {
-                                            DateTime date1 = this.GetFirstDayOfMonth(gotoDate, m_ScheduledTriggerBO.DaysOfWeek[0]);
-                                            gotoDate = date1.AddDays(7);
+                                            DateTime firstWeekday = this.GetFirstDayOfMonth(gotoDate, m_ScheduledTriggerBO.DaysOfWeek[0]);
+                                            gotoDate = firstWeekday.AddDays(7);
                                         }
                                         break;
                                     case RankDay.Third:
                                         {
-                                            DateTime date1 = this.GetFirstDayOfMonth(gotoDate, m_ScheduledTriggerBO.DaysOfWeek[0]);
-                                            gotoDate = date1.AddDays(14);
+                                            DateTime firstWeekday = this.GetFirstDayOfMonth(gotoDate, m_ScheduledTriggerBO.DaysOfWeek[0]);
+                                            gotoDate = firstWeekday.AddDays(14);
                                         }
                                         break;
                                     case RankDay.Fourth:
                                         {
-                                            DateTime date1 = this.GetFirstDayOfMonth(gotoDate, m_ScheduledTriggerBO.DaysOfWeek[0]);
-                                            gotoDate = date1.AddDays(21);
+                                            DateTime firstWeekday = this.GetFirstDayOfMonth(gotoDate, m_ScheduledTriggerBO.DaysOfWeek[0]);
+                                            gotoDate = firstWeekday.AddDays(21);
                                         }
                                         break;
                                     case RankDay.Last:
                                         {
                                             int month = gotoDate.Month;
-                                            DateTime date1 = this.GetFirstDayOfMonth(gotoDate, m_ScheduledTriggerBO.DaysOfWeek[0]);
+                                            DateTime firstWeekday = this.GetFirstDayOfMonth(gotoDate, m_ScheduledTriggerBO.DaysOfWeek[0]);
                                             // First matching weekday + 28 days is the fifth
                                             // occurrence. If that spills into the next month, the
                                             // first occurrence there minus 7 days gives the last
                                             // one. Example: first Monday on the 5th gives the
                                             // 33rd, so the last is the 26th.
-                                            gotoDate = date1.AddDays(28);
+                                            gotoDate = firstWeekday.AddDays(28);
                                             if (gotoDate.Month != month)
                                             {
-                                                DateTime date2 = this.GetFirstDayOfMonth(gotoDate, m_ScheduledTriggerBO.DaysOfWeek[0]);
-                                                gotoDate = date2.AddDays(-7);
+                                                DateTime nextMonthFirstWeekday = this.GetFirstDayOfMonth(gotoDate, m_ScheduledTriggerBO.DaysOfWeek[0]);
+                                                gotoDate = nextMonthFirstWeekday.AddDays(-7);
                                             }
                                         }
                                         break;
@@ -838,31 +838,31 @@ namespace Braroren.Open.Common.Scheduling
                                         break;
                                     case RankDay.Second:
                                         {
-                                            DateTime date1 = this.GetFirstDayOfMonth(gotoDate, m_ScheduledTriggerBO.DaysOfWeek[0]);
-                                            gotoDate = date1.AddDays(7);
+                                            DateTime firstWeekday = this.GetFirstDayOfMonth(gotoDate, m_ScheduledTriggerBO.DaysOfWeek[0]);
+                                            gotoDate = firstWeekday.AddDays(7);
                                         }
                                         break;
                                     case RankDay.Third:
                                         {
-                                            DateTime date1 = this.GetFirstDayOfMonth(gotoDate, m_ScheduledTriggerBO.DaysOfWeek[0]);
-                                            gotoDate = date1.AddDays(14);
+                                            DateTime firstWeekday = this.GetFirstDayOfMonth(gotoDate, m_ScheduledTriggerBO.DaysOfWeek[0]);
+                                            gotoDate = firstWeekday.AddDays(14);
                                         }
                                         break;
                                     case RankDay.Fourth:
                                         {
-                                            DateTime date1 = this.GetFirstDayOfMonth(gotoDate, m_ScheduledTriggerBO.DaysOfWeek[0]);
-                                            gotoDate = date1.AddDays(21);
+                                            DateTime firstWeekday = this.GetFirstDayOfMonth(gotoDate, m_ScheduledTriggerBO.DaysOfWeek[0]);
+                                            gotoDate = firstWeekday.AddDays(21);
                                         }
                                         break;
                                     case RankDay.Last:
                                         {
                                             int month = gotoDate.Month;
-                                            DateTime date1 = this.GetFirstDayOfMonth(gotoDate, m_ScheduledTriggerBO.DaysOfWeek[0]);
-                                            gotoDate = date1.AddDays(28);
+                                            DateTime firstWeekday = this.GetFirstDayOfMonth(gotoDate, m_ScheduledTriggerBO.DaysOfWeek[0]);
+                                            gotoDate = firstWeekday.AddDays(28);
                                             if (gotoDate.Month != month)
                                             {
-                                                DateTime date2 = this.GetFirstDayOfMonth(gotoDate, m_ScheduledTriggerBO.DaysOfWeek[0]);
-                                                gotoDate = date2.AddDays(-7);
+                                                DateTime nextMonthFirstWeekday = this.GetFirstDayOfMonth(gotoDate, m_ScheduledTriggerBO.DaysOfWeek[0]);
+                                                gotoDate = nextMonthFirstWeekday.AddDays(-7);
                                             }
                                         }
                                         break;
@@ -1257,12 +1257,12 @@ namespace Braroren.Open.Common.Scheduling
         /// </summary>
         private DateTime GetFirstDayOfMonth(DateTime dateTime, DayOfWeek dayOfWeek)
         {
-            DateTime date1 = new DateTime(dateTime.Year, dateTime.Month, 1, dateTime.Hour, dateTime.Minute, dateTime.Second);
-            while (date1.DayOfWeek != dayOfWeek)
+            DateTime candidate = new DateTime(dateTime.Year, dateTime.Month, 1, dateTime.Hour, dateTime.Minute, dateTime.Second);
+            while (candidate.DayOfWeek != dayOfWeek)
             {
-                date1 = date1.AddDays(1);
+                candidate = candidate.AddDays(1);
             }
-            return date1;
+            return candidate;
         }
 
         /// <summary>
@@ -1293,27 +1293,27 @@ namespace Braroren.Open.Common.Scheduling
                     break;
                 case RankDay.Second:
                     {
-                        DateTime date1 = this.GetFirstDayOfMonth(startDate, m_ScheduledTriggerBO.DaysOfWeek[0]);
-                        startDate = date1.AddDays(7);
+                        DateTime firstWeekday = this.GetFirstDayOfMonth(startDate, m_ScheduledTriggerBO.DaysOfWeek[0]);
+                        startDate = firstWeekday.AddDays(7);
                     }
                     break;
                 case RankDay.Third:
                     {
-                        DateTime date1 = this.GetFirstDayOfMonth(startDate, m_ScheduledTriggerBO.DaysOfWeek[0]);
-                        startDate = date1.AddDays(14);
+                        DateTime firstWeekday = this.GetFirstDayOfMonth(startDate, m_ScheduledTriggerBO.DaysOfWeek[0]);
+                        startDate = firstWeekday.AddDays(14);
                     }
                     break;
                 case RankDay.Fourth:
                     {
-                        DateTime date1 = this.GetFirstDayOfMonth(startDate, m_ScheduledTriggerBO.DaysOfWeek[0]);
-                        startDate = date1.AddDays(21);
+                        DateTime firstWeekday = this.GetFirstDayOfMonth(startDate, m_ScheduledTriggerBO.DaysOfWeek[0]);
+                        startDate = firstWeekday.AddDays(21);
                     }
                     break;
                 case RankDay.Last:
                     {
                         int month = startDate.Month;
-                        DateTime date1 = this.GetFirstDayOfMonth(startDate, m_ScheduledTriggerBO.DaysOfWeek[0]);
-                        startDate = date1.AddDays(28);
+                        DateTime firstWeekday = this.GetFirstDayOfMonth(startDate, m_ScheduledTriggerBO.DaysOfWeek[0]);
+                        startDate = firstWeekday.AddDays(28);
                         if (startDate.Month != month)
                         {
                             startDate = this.GetFirstDayOfMonth(startDate, m_ScheduledTriggerBO.DaysOfWeek[0]).AddDays(-7);
@@ -1356,27 +1356,27 @@ namespace Braroren.Open.Common.Scheduling
                     break;
                 case RankDay.Second:
                     {
-                        DateTime date1 = this.GetFirstDayOfMonth(startDate, m_ScheduledTriggerBO.DaysOfWeek[0]);
-                        startDate = date1.AddDays(7);
+                        DateTime firstWeekday = this.GetFirstDayOfMonth(startDate, m_ScheduledTriggerBO.DaysOfWeek[0]);
+                        startDate = firstWeekday.AddDays(7);
                     }
                     break;
                 case RankDay.Third:
                     {
-                        DateTime date1 = this.GetFirstDayOfMonth(startDate, m_ScheduledTriggerBO.DaysOfWeek[0]);
-                        startDate = date1.AddDays(14);
+                        DateTime firstWeekday = this.GetFirstDayOfMonth(startDate, m_ScheduledTriggerBO.DaysOfWeek[0]);
+                        startDate = firstWeekday.AddDays(14);
                     }
                     break;
                 case RankDay.Fourth:
                     {
-                        DateTime date1 = this.GetFirstDayOfMonth(startDate, m_ScheduledTriggerBO.DaysOfWeek[0]);
-                        startDate = date1.AddDays(21);
+                        DateTime firstWeekday = this.GetFirstDayOfMonth(startDate, m_ScheduledTriggerBO.DaysOfWeek[0]);
+                        startDate = firstWeekday.AddDays(21);
                     }
                     break;
                 case RankDay.Last:
                     {
                         int month = startDate.Month;
-                        DateTime date1 = this.GetFirstDayOfMonth(startDate, m_ScheduledTriggerBO.DaysOfWeek[0]);
-                        startDate = date1.AddDays(28);
+                        DateTime firstWeekday = this.GetFirstDayOfMonth(startDate, m_ScheduledTriggerBO.DaysOfWeek[0]);
+                        startDate = firstWeekday.AddDays(28);
                         if (startDate.Month != month)
                         {
                             startDate = this.GetFirstDayOfMonth(startDate, m_ScheduledTriggerBO.DaysOfWeek[0]).AddDays(-7);
