@@ -172,8 +172,8 @@ namespace Braroren.Open.Server.Portal.PortalAddressResolution
                 do
                 {
                     watch.Start();
-                    byte[] temp = new byte[1024];
-                    IAsyncResult asyncResult = stream.BeginRead(temp, 0, temp.Length, null, null);
+                    byte[] chunk = new byte[1024];
+                    IAsyncResult asyncResult = stream.BeginRead(chunk, 0, chunk.Length, null, null);
                     if (asyncResult.AsyncWaitHandle.WaitOne(webReq.Timeout, false))
                     {
                         int count = stream.EndRead(asyncResult);
@@ -183,7 +183,7 @@ namespace Braroren.Open.Server.Portal.PortalAddressResolution
                         }
                         else
                         {
-                            ms.Write(temp, 0, count);
+                            ms.Write(chunk, 0, count);
                         }
                     }
                     else
@@ -219,11 +219,11 @@ namespace Braroren.Open.Server.Portal.PortalAddressResolution
             VpnConfigurationBO addresses = null;
             using (StreamReader reader = new StreamReader(ms))
             {
-                string str = reader.ReadToEnd();
+                string xml = reader.ReadToEnd();
                 // Convert to Vpn address object
-                if (!string.IsNullOrEmpty(str))
+                if (!string.IsNullOrEmpty(xml))
                 {
-                    addresses = new XmlSerializerUtil().Deserialize<VpnConfigurationBO>(str);
+                    addresses = new XmlSerializerUtil().Deserialize<VpnConfigurationBO>(xml);
                 }
             }
             if (logger.IsInfoEnabled) { logger.Info("Deserialize stream into an object done"); }
