@@ -27,17 +27,17 @@ namespace Braroren.Open.Common.BusinessLayer.XmlMeasureConfiguration
             this.Date = reference.Date;
         }
 
-        private static DateTime DeserializeDate(string str)
+        private static DateTime DeserializeDate(string dateText)
         {
             try
             {
-                return DateTime.ParseExact(str, DateFormat, CultureInfo.InvariantCulture);
+                return DateTime.ParseExact(dateText, DateFormat, CultureInfo.InvariantCulture);
             }
             catch (Exception)
             {
                 // Falls back to culture-dependent parsing for dates not written as yyyy/MM/dd. A
                 // value neither parse accepts throws out of FromXml.
-                return DateTime.Parse(str);
+                return DateTime.Parse(dateText);
             }
         }
 
