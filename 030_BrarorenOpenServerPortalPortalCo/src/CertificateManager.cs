@@ -397,10 +397,10 @@ namespace Braroren.Open.Server.Portal.PortalConnection
             using (FileStream fs = new FileStream(pfxFilePath, FileMode.Open, FileAccess.Read, FileShare.Read))
             {
                 byte[] pfxBytes = new byte[fs.Length];
-                int r = 0;
-                while (r < pfxBytes.Length)
+                int bytesRead = 0;
+                while (bytesRead < pfxBytes.Length)
                 {
-                    r += fs.Read(pfxBytes, r, pfxBytes.Length-r);
+                    bytesRead += fs.Read(pfxBytes, bytesRead, pfxBytes.Length-bytesRead);
                 }
                 return ImportPfx(pfxBytes, password);
             }
