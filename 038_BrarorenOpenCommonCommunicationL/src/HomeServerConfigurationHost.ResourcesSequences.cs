@@ -38,10 +38,10 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketConfigurationHost
             {
                 try
                 {
-                    Braroren.Open.Server.Devices.AbstractDevices.ADataContract.ProfileData response1 = ((IProfileConfigurationService)m_DeviceEngine.HomeServer).GetProfileByID(id);
-                    if (response1 != null)
+                    Braroren.Open.Server.Devices.AbstractDevices.ADataContract.ProfileData profileData = ((IProfileConfigurationService)m_DeviceEngine.HomeServer).GetProfileByID(id);
+                    if (profileData != null)
                     {
-                        response.Profile = response1.Profile;
+                        response.Profile = profileData.Profile;
                         response.Error = new ErrorDataContract(ErrorCode.NoError, "OK");
                     }                        
                 }
@@ -88,13 +88,13 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketConfigurationHost
             ProfilesDataContractV9 response = new ProfilesDataContractV9();
             try
             {
-                    Braroren.Open.Server.Devices.AbstractDevices.ADataContract.ProfilesData response1 = ((IProfileConfigurationService)m_DeviceEngine.HomeServer).GetProfilesWithExtensions(profilesId, types, sort, cameras);
+                    Braroren.Open.Server.Devices.AbstractDevices.ADataContract.ProfilesData profilesData = ((IProfileConfigurationService)m_DeviceEngine.HomeServer).GetProfilesWithExtensions(profilesId, types, sort, cameras);
                     // When the engine returns null, or a result with no profile list, the caller
                     // still gets an empty list with an OK status. Clients can therefore iterate
                     // Profiles without a null check on success.
-                    if (response1 != null && response1.Profiles != null)
+                    if (profilesData != null && profilesData.Profiles != null)
                     {
-                        response.Profiles = response1.Profiles;
+                        response.Profiles = profilesData.Profiles;
                         response.Error = new ErrorDataContract(ErrorCode.NoError, "OK");
                     }
                     else
@@ -509,14 +509,14 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketConfigurationHost
 
             try
             {
-                Braroren.Open.Server.Devices.AbstractDevices.ADataContract.DeviceActionsData response1;
+                Braroren.Open.Server.Devices.AbstractDevices.ADataContract.DeviceActionsData deviceActionsData;
 
                 lock (m_DeviceEngine)
                 {
-                    response1 = ((ISequenceConfigurationService)m_DeviceEngine.HomeServer).GetDeviceActions();
+                    deviceActionsData = ((ISequenceConfigurationService)m_DeviceEngine.HomeServer).GetDeviceActions();
                     // This line reads DeviceActions inside the lock, so the list is taken while no
                     // other sequence call can run.
-                    response.DeviceActions = response1.DeviceActions;
+                    response.DeviceActions = deviceActionsData.DeviceActions;
                 }
             }
             catch (Exception ex)
@@ -539,12 +539,12 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketConfigurationHost
 
             try
             {
-                Braroren.Open.Server.Devices.AbstractDevices.ADataContract.TriggerDeviceAddressesData response1;
+                Braroren.Open.Server.Devices.AbstractDevices.ADataContract.TriggerDeviceAddressesData triggerDeviceAddressesData;
 
                 lock (m_DeviceEngine)
                 {
-                    response1 = ((ISequenceConfigurationService)m_DeviceEngine.HomeServer).GetTriggerDeviceAddresses();
-                    response.TriggerDeviceAddresses = response1.TriggerDeviceAddresses;
+                    triggerDeviceAddressesData = ((ISequenceConfigurationService)m_DeviceEngine.HomeServer).GetTriggerDeviceAddresses();
+                    response.TriggerDeviceAddresses = triggerDeviceAddressesData.TriggerDeviceAddresses;
                 }
             }
             catch (Exception ex)
