@@ -418,17 +418,17 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketdeviceHost
          }
       }
 
-      private void OnTriggerExceptionChange(ChangeActionEvent changeAction, TriggerExceptionBO obj)
+      private void OnTriggerExceptionChange(ChangeActionEvent changeAction, TriggerExceptionBO triggerException)
       {
-         if (obj != null)
+         if (triggerException != null)
          {
             var result = new TriggerExceptionDataContract()
             {
-               ExceptionDateTime = obj.ExceptionDateTime,
-               ExceptionType = obj.ExceptionType,
-               Id = obj.Id,
-               TriggerId = obj.TriggerId,
-               UserDateTime = obj.UserDateTime,
+               ExceptionDateTime = triggerException.ExceptionDateTime,
+               ExceptionType = triggerException.ExceptionType,
+               Id = triggerException.Id,
+               TriggerId = triggerException.TriggerId,
+               UserDateTime = triggerException.UserDateTime,
                Error = new ErrorDataContract(ErrorCode.OK, "OK")
             };
             if (logger.IsDebugEnabled)

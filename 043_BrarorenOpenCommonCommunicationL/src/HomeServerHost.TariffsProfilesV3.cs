@@ -146,7 +146,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketdeviceHost
                 // own Error and leaves Tariffs unassigned. The foreach below then throws, and the
                 // catch here turns that into the returned error and log entry.
                 List<TariffBO> tariffBOList = GetTariffs(false).Tariffs;
-                var list = new List<Open.Common.Http.BusinessObjects.SubscriptionHttpBO>();
+                var subscriptions = new List<Open.Common.Http.BusinessObjects.SubscriptionHttpBO>();
                 foreach (TariffBO tariff in tariffBOList)
                 {
                     var tariffHttpBO = new Open.Common.Http.BusinessObjects.TariffHttpBO
@@ -159,16 +159,16 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketdeviceHost
                     // which each id first appears. For example, tariffs t1, t2, t3 with
                     // subscription ids 2, 5, 2 give two entries: id 2 with [t1, t3], then id 5
                     // with [t2].
-                    if (list.Exists(s => s.Id == tariff.SubscriptionId))
+                    if (subscriptions.Exists(s => s.Id == tariff.SubscriptionId))
                     {
                         // Exists has just matched this id, so Find cannot return null here.
-                        list.Find(s => s.Id == tariff.SubscriptionId).Tariffs.Add(tariffHttpBO);
+                        subscriptions.Find(s => s.Id == tariff.SubscriptionId).Tariffs.Add(tariffHttpBO);
                     }
                     else
                     {
                         // The first tariff of a subscription creates its entry. Later tariffs with
                         // the same id are appended above.
-                        list.Add(new Open.Common.Http.BusinessObjects.SubscriptionHttpBO
+                        subscriptions.Add(new Open.Common.Http.BusinessObjects.SubscriptionHttpBO
                         {
                             Id = tariff.SubscriptionId,
                             Tariffs = new List<Open.Common.Http.BusinessObjects.TariffHttpBO> {tariffHttpBO}
@@ -180,7 +180,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketdeviceHost
                 serializedTariffs.Value =
 
                         Framework.Serialization.GenericSerialization.SerializerFactory.GetSerializer(
-                            Framework.Serialization.GenericSerialization.SerializationMode.XML).Serialize(list);
+                            Framework.Serialization.GenericSerialization.SerializationMode.XML).Serialize(subscriptions);
                 // This is the one success error in the region built with an explicit "OK" message.
                 serializedTariffs.Error = new ErrorDataContract(ErrorCode.OK, "OK");
             }
