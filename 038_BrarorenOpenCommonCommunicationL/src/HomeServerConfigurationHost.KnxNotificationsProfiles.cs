@@ -555,8 +555,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketConfigurationHost
 
         public ErrorDataContract SetPriorities(int profileID, Dictionary<ItemPriority, List<string>> prioritiesToAdd, List<string> prioritiesToRemove)
         {
-            ErrorDataContract datacontract = new ErrorDataContract();
-            return datacontract;
+            return new ErrorDataContract();
         }
 
         public PrioritiesDataContract GetPriorities(int profileID)

@@ -445,8 +445,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketConfigurationHost
 
         public ErrorDataContract SetRemoteAccessMode(bool isRemoteAccessActivated)
         {
-            ErrorDataContract errorContract = new ErrorDataContract(ErrorCode.NO_ERROR, "OK");
-            return errorContract;
+            return new ErrorDataContract(ErrorCode.NO_ERROR, "OK");
         }
 
         public Stream GetServerLogFile()

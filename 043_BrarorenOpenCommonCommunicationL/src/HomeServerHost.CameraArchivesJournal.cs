@@ -300,8 +300,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketdeviceHost
             {
                m_device.SendExtendedNotificationResponse(notificationId, responseButton);
             }
-            ErrorDataContract result = new ErrorDataContract();
-            return result;
+            return new ErrorDataContract();
          }
          catch (Exception ex)
          {

@@ -224,8 +224,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketdeviceHost
 
     public ProfilePrioritiesDataContract GetProfilePriorities(int profileID)
     {
-      var wResult = new ProfilePrioritiesDataContract();
-      return wResult;
+      return new ProfilePrioritiesDataContract();
     }
 
     public ShortcutListDataContract GetAllShortcuts()
