@@ -443,8 +443,8 @@ namespace Braroren.Open.Server.Engine.HomeServer
                 catch (Exception ex)
                 {
                     logger.Error("GetProfileExtensions: Error while trying to get all profiles");
-                    result.RequestResult.ErrorCode = -43;
-                    result.RequestResult.ResultSet.Add(new ResultData("GetProfileItems", ElementType.General, string.Format("Error while trying to get all profile extensions, message : {0}", ex.Message), -43));
+                    result.RequestResult.ErrorCode = (int)UserErrorCode.DBError;
+                    result.RequestResult.ResultSet.Add(new ResultData("GetProfileItems", ElementType.General, string.Format("Error while trying to get all profile extensions, message : {0}", ex.Message), (int)UserErrorCode.DBError));
                 }
             }
             else
@@ -487,8 +487,8 @@ namespace Braroren.Open.Server.Engine.HomeServer
                     catch (Exception ex)
                     {
                         logger.Error("GetProfileExtensions: Error while trying to get all profiles");
-                        result.RequestResult.ErrorCode = -43;
-                        result.RequestResult.ResultSet.Add(new ResultData("GetProfileItems", ElementType.General, string.Format("Error while trying to get profile extensions by id, message : {0}", ex.Message), -43));
+                        result.RequestResult.ErrorCode = (int)UserErrorCode.DBError;
+                        result.RequestResult.ResultSet.Add(new ResultData("GetProfileItems", ElementType.General, string.Format("Error while trying to get profile extensions by id, message : {0}", ex.Message), (int)UserErrorCode.DBError));
                     }
                 }
                 else
@@ -533,8 +533,8 @@ namespace Braroren.Open.Server.Engine.HomeServer
                 catch (Exception ex)
                 {
                     logger.Error("GetFavorites: Error while trying to get all profiles");
-                    result.RequestResult.ErrorCode = -43;
-                    result.RequestResult.ResultSet.Add(new ResultData("GetProfileItems", ElementType.General, string.Format("Error while trying to get all profiles, message : {0}", ex.Message), -43));
+                    result.RequestResult.ErrorCode = (int)UserErrorCode.DBError;
+                    result.RequestResult.ResultSet.Add(new ResultData("GetProfileItems", ElementType.General, string.Format("Error while trying to get all profiles, message : {0}", ex.Message), (int)UserErrorCode.DBError));
                 }
             }
             else
@@ -565,15 +565,15 @@ namespace Braroren.Open.Server.Engine.HomeServer
                                 catch (Exception ex)
                                 {
                                     logger.Error("GetProfiles: Error while trying to get all profiles");
-                                    result.RequestResult.ErrorCode = -43;
-                                    result.RequestResult.ResultSet.Add(new ResultData("GetProfileItems", ElementType.General, string.Format("Error while trying to get all profiles, message : {0}", ex.Message), -43));
+                                    result.RequestResult.ErrorCode = (int)UserErrorCode.DBError;
+                                    result.RequestResult.ResultSet.Add(new ResultData("GetProfileItems", ElementType.General, string.Format("Error while trying to get all profiles, message : {0}", ex.Message), (int)UserErrorCode.DBError));
                                 }
                                 break;
                             default:
                                 // An unsupported key is recorded with -42 and does not stop the
                                 // remaining criteria.
-                                result.RequestResult.ErrorCode = -42;
-                                result.RequestResult.ResultSet.Add(new ResultData("GetProfiles invalid criterion", ElementType.General, string.Format("Criteria = {0} is invalid", criteria.Key), -42));
+                                result.RequestResult.ErrorCode = (int)UserErrorCode.InvalidCriterion;
+                                result.RequestResult.ResultSet.Add(new ResultData("GetProfiles invalid criterion", ElementType.General, string.Format("Criteria = {0} is invalid", criteria.Key), (int)UserErrorCode.InvalidCriterion));
                                 break;
                         }
                     });

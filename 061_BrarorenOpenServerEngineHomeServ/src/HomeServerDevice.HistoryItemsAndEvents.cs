@@ -10,6 +10,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
     using Braroren.Framework.Messaging;
     using Braroren.Open.Common.BusinessLayer.BusinessObjects;
     using Braroren.Open.Common.Enumerations;
+    using Braroren.Open.Common.ExceptionManagement.Enumerations;
     using Braroren.Open.Server.Devices.AbstractDevices.ADataContract;
     using Braroren.Open.Server.Devices.AbstractDevices.ADevicesInterfaces;
     using Braroren.Open.Server.Devices.AbstractDevices.AServicesInterfaces;
@@ -64,7 +65,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                     // A data-layer exception is reported as ErrorCode -1 with detail code -43, the
                     // same pair the other history methods use for thrown exceptions.
                     result.RequestResult.ErrorCode = -1;
-                    result.RequestResult.ResultSet.Add(new ResultData("DAL - GetHistoryItems", ElementType.ET_HomeServer, string.Empty, -43));
+                    result.RequestResult.ResultSet.Add(new ResultData("DAL - GetHistoryItems", ElementType.ET_HomeServer, string.Empty, (int)UserErrorCode.DBError));
                     logger.Error("Error while fetching history items (GetHistoryItems)", ex);
                 }
             }
@@ -175,7 +176,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                                     catch (Exception ex)
                                     {
                                         result.RequestResult.ErrorCode = -1;
-                                        result.RequestResult.ResultSet.Add(new ResultData("GetHistoryItemData", ElementType.ET_HomeServer, string.Empty, -43));
+                                        result.RequestResult.ResultSet.Add(new ResultData("GetHistoryItemData", ElementType.ET_HomeServer, string.Empty, (int)UserErrorCode.DBError));
                                         logger.Error("Error while trying to fetch reference modes", ex);
                                     }
 
@@ -188,7 +189,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                                     catch (Exception ex)
                                     {
                                         result.RequestResult.ErrorCode = -1;
-                                        result.RequestResult.ResultSet.Add(new ResultData("GetHistoryItemData", ElementType.ET_HomeServer, string.Empty, -43));
+                                        result.RequestResult.ResultSet.Add(new ResultData("GetHistoryItemData", ElementType.ET_HomeServer, string.Empty, (int)UserErrorCode.DBError));
                                         logger.Error("Error while trying to fetch schedulation", ex);
                                     }
 
@@ -220,7 +221,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                         catch (Exception ex)
                         {
                             result.RequestResult.ErrorCode = -1;
-                            result.RequestResult.ResultSet.Add(new ResultData("GetHistoryItemData", ElementType.ET_HomeServer, string.Empty, -43));
+                            result.RequestResult.ResultSet.Add(new ResultData("GetHistoryItemData", ElementType.ET_HomeServer, string.Empty, (int)UserErrorCode.DBError));
                             logger.Error("Error while trying to fetch measure history values", ex);
                         }
 
@@ -233,7 +234,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                         catch (Exception ex)
                         {
                             result.RequestResult.ErrorCode = -1;
-                            result.RequestResult.ResultSet.Add(new ResultData("GetHistoryItemData", ElementType.ET_HomeServer, string.Empty, -43));
+                            result.RequestResult.ResultSet.Add(new ResultData("GetHistoryItemData", ElementType.ET_HomeServer, string.Empty, (int)UserErrorCode.DBError));
                             logger.Error("Error while trying to fetch subscription tariff history", ex);
                         }
 
@@ -246,7 +247,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                         catch (Exception ex)
                         {
                             result.RequestResult.ErrorCode = -1;
-                            result.RequestResult.ResultSet.Add(new ResultData("GetHistoryItemData", ElementType.ET_HomeServer, string.Empty, -43));
+                            result.RequestResult.ResultSet.Add(new ResultData("GetHistoryItemData", ElementType.ET_HomeServer, string.Empty, (int)UserErrorCode.DBError));
                             logger.Error("Error while trying to fetch tariff cost history", ex);
                         }
 
@@ -300,7 +301,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                                     catch (Exception ex)
                                     {
                                         result.ErrorCode = -1;
-                                        result.ResultSet.Add(new ResultData("SetHistoryItemData", ElementType.ET_HomeServer, string.Empty, -43));
+                                        result.ResultSet.Add(new ResultData("SetHistoryItemData", ElementType.ET_HomeServer, string.Empty, (int)UserErrorCode.DBError));
                                         logger.Error("Error while trying to set reference modes", ex);
                                     }
 
@@ -313,7 +314,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                                     catch (Exception ex)
                                     {
                                         result.ErrorCode = -1;
-                                        result.ResultSet.Add(new ResultData("SetHistoryItemData", ElementType.ET_HomeServer, string.Empty, -43));
+                                        result.ResultSet.Add(new ResultData("SetHistoryItemData", ElementType.ET_HomeServer, string.Empty, (int)UserErrorCode.DBError));
                                         logger.Error("Error while trying to set schedulation", ex);
                                     }
 
@@ -348,7 +349,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                         catch (Exception ex)
                         {
                             result.ErrorCode = -1;
-                            result.ResultSet.Add(new ResultData("SetHistoryItemData", ElementType.ET_HomeServer, string.Empty, -43));
+                            result.ResultSet.Add(new ResultData("SetHistoryItemData", ElementType.ET_HomeServer, string.Empty, (int)UserErrorCode.DBError));
                             logger.Error("Error while trying to set subscription tariff history", ex);
                         }
 
@@ -361,7 +362,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                         catch (Exception ex)
                         {
                             result.ErrorCode = -1;
-                            result.ResultSet.Add(new ResultData("SetHistoryItemData", ElementType.ET_HomeServer, string.Empty, -43));
+                            result.ResultSet.Add(new ResultData("SetHistoryItemData", ElementType.ET_HomeServer, string.Empty, (int)UserErrorCode.DBError));
                             logger.Error("Error while trying to set tariff cost history", ex);
                         }
 

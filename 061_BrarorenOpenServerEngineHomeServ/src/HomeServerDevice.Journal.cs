@@ -5,6 +5,7 @@ using System.Collections.Generic;
 
 using Braroren.Open.Common.BusinessLayer.BusinessObjects;
 using Braroren.Open.Common.Enumerations;
+using Braroren.Open.Common.ExceptionManagement.Enumerations;
 
 using Braroren.Framework.NetUtils.Ephemeride;
 using Braroren.Framework.Messaging;
@@ -252,7 +253,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                     // A bad Category value only records an error and leaves the list unfiltered by
                     // category; the remaining criteria are still applied to it.
                     journalResult.RequestResult.ErrorCode = -1;
-                    journalResult.RequestResult.ResultSet.Add(new ResultData("Journal items filtering", ElementType.Journal, "Criterion: " + filter["Category"], -42));
+                    journalResult.RequestResult.ResultSet.Add(new ResultData("Journal items filtering", ElementType.Journal, "Criterion: " + filter["Category"], (int)UserErrorCode.InvalidCriterion));
                     // The log text says ClearJournal even though this is the filtering method, so
                     // search the logs for that name.
                     logger.ErrorFormat("ClearJournal. Invalid criterion: {0} = {1}", "Category", filter["Category"]);
@@ -283,7 +284,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                 catch (Exception) 
                 {
                     journalResult.RequestResult.ErrorCode = -1;
-                    journalResult.RequestResult.ResultSet.Add(new ResultData("Journal items filtering", ElementType.Journal, "Criterion: " + filter["Severity"], -42));
+                    journalResult.RequestResult.ResultSet.Add(new ResultData("Journal items filtering", ElementType.Journal, "Criterion: " + filter["Severity"], (int)UserErrorCode.InvalidCriterion));
                     logger.ErrorFormat("ClearJournal. Invalid criterion: {0} = {1}", "Severity", filter["Severity"]);
                 }
             }
@@ -297,7 +298,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                 catch (Exception) 
                 {
                     journalResult.RequestResult.ErrorCode = -1;
-                    journalResult.RequestResult.ResultSet.Add(new ResultData("Journal items filtering", ElementType.Journal, "Criterion: " + filter["Type"], -42));
+                    journalResult.RequestResult.ResultSet.Add(new ResultData("Journal items filtering", ElementType.Journal, "Criterion: " + filter["Type"], (int)UserErrorCode.InvalidCriterion));
                     logger.ErrorFormat("ClearJournal. Invalid criterion: {0} = {1}", "Type", filter["Type"]);
                 }
             }
@@ -327,7 +328,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                 {
                     res.JournalItems = Braroren.Open.Server.DAL.DALAccessor.DALAccessor.Instance.DataLayer.GetJournalItems();
                 }
-                catch (Exception) { res.RequestResult.ErrorCode = -43; }
+                catch (Exception) { res.RequestResult.ErrorCode = (int)UserErrorCode.DBError; }
             }
             
             #endregion
@@ -364,16 +365,16 @@ namespace Braroren.Open.Server.Engine.HomeServer
                                         }
                                         catch (Exception) 
                                         {
-                                            res.RequestResult.ResultSet.Add(new ResultData("Journal items filtering", ElementType.Journal, string.Format("Criterion: {0} = {1}", crit.Key, crit.Value), -42));
+                                            res.RequestResult.ResultSet.Add(new ResultData("Journal items filtering", ElementType.Journal, string.Format("Criterion: {0} = {1}", crit.Key, crit.Value), (int)UserErrorCode.InvalidCriterion));
                                             // An ItemId that fails to parse sets ErrorCode to -42.
                                             // Category, Severity and Type set it to -1 in the same
                                             // situation, though all of them add a -42 entry to
                                             // ResultSet.
-                                            res.RequestResult.ErrorCode = -42;
+                                            res.RequestResult.ErrorCode = (int)UserErrorCode.InvalidCriterion;
                                             logger.ErrorFormat("GetJournal. Invalid criterion: {0} = {1}", "ItemId", crit.Value);
                                         }        
                                     }
-                                    catch (Exception) { res.RequestResult.ErrorCode = -43; }
+                                    catch (Exception) { res.RequestResult.ErrorCode = (int)UserErrorCode.DBError; }
                                     
                                     break;
 
@@ -394,11 +395,11 @@ namespace Braroren.Open.Server.Engine.HomeServer
                                             // set. A later failure overwrites the code from an
                                             // earlier one, while ResultSet keeps every entry.
                                             res.RequestResult.ErrorCode = -1;
-                                            res.RequestResult.ResultSet.Add(new ResultData("Journal items filtering", ElementType.Journal, string.Format("Criterion: {0} = {1}", crit.Key, crit.Value), -42));
+                                            res.RequestResult.ResultSet.Add(new ResultData("Journal items filtering", ElementType.Journal, string.Format("Criterion: {0} = {1}", crit.Key, crit.Value), (int)UserErrorCode.InvalidCriterion));
                                             logger.ErrorFormat("GetJournal. Invalid criterion: {0} = {1}", "Category", crit.Value);
                                         }        
                                     }
-                                    catch (Exception) { res.RequestResult.ErrorCode = -43; }
+                                    catch (Exception) { res.RequestResult.ErrorCode = (int)UserErrorCode.DBError; }
                                 
                                     break;
 
@@ -417,7 +418,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                                         // "newer" depends on that data layer method.
                                         items = Braroren.Open.Server.DAL.DALAccessor.DALAccessor.Instance.DataLayer.GetJournalItems(date);
                                     }
-                                    catch (Exception) { res.RequestResult.ErrorCode = -43; }
+                                    catch (Exception) { res.RequestResult.ErrorCode = (int)UserErrorCode.DBError; }
                                 
                                     break;
 
@@ -438,11 +439,11 @@ namespace Braroren.Open.Server.Engine.HomeServer
                                         catch (Exception)
                                         {
                                             res.RequestResult.ErrorCode = -1;
-                                            res.RequestResult.ResultSet.Add(new ResultData("Journal items filtering", ElementType.Journal, string.Format("Criterion: {0} = {1}", crit.Key, crit.Value), -42));
+                                            res.RequestResult.ResultSet.Add(new ResultData("Journal items filtering", ElementType.Journal, string.Format("Criterion: {0} = {1}", crit.Key, crit.Value), (int)UserErrorCode.InvalidCriterion));
                                             logger.ErrorFormat("GetJournal. Invalid criterion: {0} = {1}", "Severity", crit.Value);
                                         }        
                                     }
-                                    catch (Exception) { res.RequestResult.ErrorCode = -43; }
+                                    catch (Exception) { res.RequestResult.ErrorCode = (int)UserErrorCode.DBError; }
                                 
                                     break;
 
@@ -460,11 +461,11 @@ namespace Braroren.Open.Server.Engine.HomeServer
                                         catch (Exception)
                                         {
                                             res.RequestResult.ErrorCode = -1;
-                                            res.RequestResult.ResultSet.Add(new ResultData("Journal items filtering", ElementType.Journal, string.Format("Criterion: {0} = {1}", crit.Key, crit.Value), -42));
+                                            res.RequestResult.ResultSet.Add(new ResultData("Journal items filtering", ElementType.Journal, string.Format("Criterion: {0} = {1}", crit.Key, crit.Value), (int)UserErrorCode.InvalidCriterion));
                                             logger.ErrorFormat("GetJournal. Invalid criterion: {0} = {1}", "Type", crit.Value);
                                         }        
                                     }
-                                    catch (Exception) { res.RequestResult.ErrorCode = -43; }
+                                    catch (Exception) { res.RequestResult.ErrorCode = (int)UserErrorCode.DBError; }
 
                                     break;
 
@@ -476,7 +477,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                                     {
                                         items = Braroren.Open.Server.DAL.DALAccessor.DALAccessor.Instance.DataLayer.GetJournalItemsBySource(crit.Value);
                                     }
-                                    catch (Exception) { res.RequestResult.ErrorCode = -43; }
+                                    catch (Exception) { res.RequestResult.ErrorCode = (int)UserErrorCode.DBError; }
 
                                     break;
                                 #endregion
@@ -484,8 +485,8 @@ namespace Braroren.Open.Server.Engine.HomeServer
                                 default:
                                     // An unknown key is reported with -42 both in ResultSet and in
                                     // ErrorCode; the other criteria are still processed.
-                                    res.RequestResult.ResultSet.Add(new ResultData("Journal items filtering", ElementType.Journal, string.Format("Criterion: {0} = {1}", crit.Key, crit.Value), -42));
-                                    res.RequestResult.ErrorCode = -42;
+                                    res.RequestResult.ResultSet.Add(new ResultData("Journal items filtering", ElementType.Journal, string.Format("Criterion: {0} = {1}", crit.Key, crit.Value), (int)UserErrorCode.InvalidCriterion));
+                                    res.RequestResult.ErrorCode = (int)UserErrorCode.InvalidCriterion;
                                     logger.ErrorFormat("GetJournal. Unknown criterion: {0} = {1}", crit.Key, crit.Value);
                                     break;
                                 #endregion

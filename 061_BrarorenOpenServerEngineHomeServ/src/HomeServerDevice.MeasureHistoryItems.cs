@@ -95,7 +95,7 @@ using Designer = Braroren.Open.Server.Engine.EngineMessage;
                     result.RequestResult.ResultSet.Add(new ResultData("DAL - GetMeasureHistories",
                                                                         ElementType.NA,
                                                                         string.Empty,
-                                                                        -43));
+                                                                        (int)UserErrorCode.DBError));
                     logger.Error("Error while fetching history items (GetMeasureHistories)", e);
                     // With no criteria there is nothing else to add, so returning early here gives
                     // the same result as falling through.
@@ -134,7 +134,7 @@ using Designer = Braroren.Open.Server.Engine.EngineMessage;
                                         new ResultData("Measure histories filtering",
                                                        ElementType.NA,
                                                        string.Format("Criterion: {0} = {1}", criterion.Key, criterion.Value),
-                                                       -42));
+                                                       (int)UserErrorCode.InvalidCriterion));
                                     result.RequestResult.ErrorCode = -1;
                                     logger.Error("Error while parsing a criterion value (GetMeasureHistories)", e);
                                     // continue moves on to the next criterion, skipping the lookup
@@ -161,7 +161,7 @@ using Designer = Braroren.Open.Server.Engine.EngineMessage;
                                     result.RequestResult.ResultSet.Add(new ResultData("DAL - GetMeasureHistory",
                                                                                         ElementType.NA,
                                                                                         string.Empty,
-                                                                                        -43));
+                                                                                        (int)UserErrorCode.DBError));
                                     logger.Error("Error while fetching device property (GetMeasureHistories)", e);
                                 }
                                 break;
@@ -177,7 +177,7 @@ using Designer = Braroren.Open.Server.Engine.EngineMessage;
                                         new ResultData("Measure histories filtering",
                                                        ElementType.NA,
                                                        string.Format("Criterion: {0} = {1}", criterion.Key, criterion.Value),
-                                                       -42));
+                                                       (int)UserErrorCode.InvalidCriterion));
                                     // A parse failure here sets ErrorCode to -36, while the other
                                     // parse failures in this file set it to -1.
                                     result.RequestResult.ErrorCode = -36;
@@ -228,7 +228,7 @@ using Designer = Braroren.Open.Server.Engine.EngineMessage;
                                             new ResultData("DAL - GetMeasureHistoriesByDevicePropertyIdAndDate",
                                                            ElementType.NA,
                                                            string.Empty,
-                                                           -43));
+                                                           (int)UserErrorCode.DBError));
                                         logger.Error("Error while fetching measure history (GetMeasureHistories)", e);
                                     }
                                     // This break leaves the switch, so when a start or end date is
@@ -251,7 +251,7 @@ using Designer = Braroren.Open.Server.Engine.EngineMessage;
                                 {
                                     // This failure sets only ErrorCode. No ResultSet entry is
                                     // added, unlike the other data-layer failures.
-                                    result.RequestResult.ErrorCode = -43;
+                                    result.RequestResult.ErrorCode = (int)UserErrorCode.DBError;
                                     logger.Error("Error while fetching history items (GetMeasureHistories)", e);
                                 }
                                 break;
@@ -262,8 +262,8 @@ using Designer = Braroren.Open.Server.Engine.EngineMessage;
                                     new ResultData("Subscriptions filtering",
                                                    ElementType.NA,
                                                    string.Format("Criterion: {0} = {1}", criterion.Key, criterion.Value),
-                                                   -42));
-                                result.RequestResult.ErrorCode = -42;
+                                                   (int)UserErrorCode.InvalidCriterion));
+                                result.RequestResult.ErrorCode = (int)UserErrorCode.InvalidCriterion;
                                 logger.ErrorFormat("GetSubscriptions. Unknown criterion: {0} = {1}", criterion.Key, criterion.Value);
                                 break;
                         }
@@ -303,7 +303,7 @@ using Designer = Braroren.Open.Server.Engine.EngineMessage;
                     result.RequestResult.ResultSet.Add(new ResultData("DAL - GetDeviceProperties",
                                                                         ElementType.NA,
                                                                         string.Empty,
-                                                                        -43));
+                                                                        (int)UserErrorCode.DBError));
                     logger.Error("Error while fetching history items (GetDeviceProperties)", e);
                 }
             }
@@ -333,7 +333,7 @@ using Designer = Braroren.Open.Server.Engine.EngineMessage;
                                         new ResultData("Device properties filtering",
                                                        ElementType.NA,
                                                        string.Format("Criterion: {0} = {1}", criterion.Key, criterion.Value),
-                                                       -42));
+                                                       (int)UserErrorCode.InvalidCriterion));
                                     result.RequestResult.ErrorCode = -1;
                                     logger.Error("Error while parsing a criterion value (GetDeviceProperties)", e);
                                     continue;
@@ -354,7 +354,7 @@ using Designer = Braroren.Open.Server.Engine.EngineMessage;
                                     result.RequestResult.ResultSet.Add(new ResultData("DAL - GetDeviceProperty",
                                                                                         ElementType.NA,
                                                                                         string.Empty,
-                                                                                        -43));
+                                                                                        (int)UserErrorCode.DBError));
                                     logger.Error("Error while fetching device property (GetDeviceProperties)", e);
                                 }
                                 break;
@@ -382,7 +382,7 @@ using Designer = Braroren.Open.Server.Engine.EngineMessage;
                                         result.RequestResult.ResultSet.Add(new ResultData("DAL - GetDevicePropertiesByName",
                                                                                            ElementType.NA,
                                                                                            string.Empty,
-                                                                                           -43));
+                                                                                           (int)UserErrorCode.DBError));
                                         logger.Error("Error while fetching device property (GetDeviceProperties)", e);
                                     }
                                     break;
@@ -401,7 +401,7 @@ using Designer = Braroren.Open.Server.Engine.EngineMessage;
                                     result.RequestResult.ResultSet.Add(new ResultData("DAL - GetDevicePropertiesByDeviceUrn",
                                                                                        ElementType.NA,
                                                                                        string.Empty,
-                                                                                       -43));
+                                                                                       (int)UserErrorCode.DBError));
                                     logger.Error("Error while fetching history items (GetDeviceProperties)", e);
                                     // Returning here stops the loop, so any criteria after this
                                     // one are not processed, and the items gathered so far are
@@ -414,8 +414,8 @@ using Designer = Braroren.Open.Server.Engine.EngineMessage;
                                     new ResultData("Subscriptions filtering",
                                                    ElementType.NA,
                                                    string.Format("Criterion: {0} = {1}", criterion.Key, criterion.Value),
-                                                   -42));
-                                result.RequestResult.ErrorCode = -42;
+                                                   (int)UserErrorCode.InvalidCriterion));
+                                result.RequestResult.ErrorCode = (int)UserErrorCode.InvalidCriterion;
                                 logger.ErrorFormat("GetSubscriptions. Unknown criterion: {0} = {1}", criterion.Key, criterion.Value);
                                 break;
                         }
@@ -453,7 +453,7 @@ using Designer = Braroren.Open.Server.Engine.EngineMessage;
                     result.RequestResult.ResultSet.Add(new ResultData("DAL - GetSubscriptions",
                                                                         ElementType.NA,
                                                                         string.Empty,
-                                                                        -43));
+                                                                        (int)UserErrorCode.DBError));
                     logger.Error("Error while fetching history items (GetSubscriptions)", e);
 
                     return result;
@@ -487,7 +487,7 @@ using Designer = Braroren.Open.Server.Engine.EngineMessage;
                                         new ResultData("Subscriptions filtering",
                                                        ElementType.NA,
                                                        string.Format("Criterion: {0} = {1}", criterion.Key, criterion.Value),
-                                                       -42));
+                                                       (int)UserErrorCode.InvalidCriterion));
                                     result.RequestResult.ErrorCode = -1;
                                     logger.Error("Error while parsing a criterion value (GetSubscriptions)", e);
                                     continue;
@@ -512,7 +512,7 @@ using Designer = Braroren.Open.Server.Engine.EngineMessage;
                                     result.RequestResult.ResultSet.Add(new ResultData("DAL - GetSubscriptions",
                                                                                         ElementType.NA,
                                                                                         string.Empty,
-                                                                                        -43));
+                                                                                        (int)UserErrorCode.DBError));
                                     logger.Error("Error while fetching subscription (GetSubscriptions)", e);
                                 }
                                 break;
@@ -528,7 +528,7 @@ using Designer = Braroren.Open.Server.Engine.EngineMessage;
                                        new ResultData("Subscriptions filtering",
                                                       ElementType.NA,
                                                       string.Format("Criterion: {0} = {1}", criterion.Key, criterion.Value),
-                                                      -42));
+                                                      (int)UserErrorCode.InvalidCriterion));
                                     result.RequestResult.ErrorCode = -1;
                                     logger.Error("Error while parsing a criterion value (GetSubscriptions)", e);
                                     continue;
@@ -554,7 +554,7 @@ using Designer = Braroren.Open.Server.Engine.EngineMessage;
                                     result.RequestResult.ResultSet.Add(new ResultData("DAL - GetSubscriptions",
                                                                                         ElementType.NA,
                                                                                         string.Empty,
-                                                                                        -43));
+                                                                                        (int)UserErrorCode.DBError));
                                     logger.Error("Error while fetching subscription (GetSubscriptions)", e);
                                 }
                                 break;
@@ -565,8 +565,8 @@ using Designer = Braroren.Open.Server.Engine.EngineMessage;
                                     new ResultData("Subscriptions filtering",
                                                    ElementType.NA,
                                                    string.Format("Criterion: {0} = {1}", criterion.Key, criterion.Value),
-                                                   -42));
-                                result.RequestResult.ErrorCode = -42;
+                                                   (int)UserErrorCode.InvalidCriterion));
+                                result.RequestResult.ErrorCode = (int)UserErrorCode.InvalidCriterion;
                                 logger.ErrorFormat("GetSubscriptions. Unknown criterion: {0} = {1}", criterion.Key, criterion.Value);
                                 break;
                         }
