@@ -78,9 +78,9 @@ namespace Braroren.Open.Server.Engine.HomeServer
             m_SerializedConfigurationManager.UpdateConfiguration(source, sourceEvent);
         }
 
-        void DataLayer_AllCameraArchiveClearedByUrn(string obj)
+        void DataLayer_AllCameraArchiveClearedByUrn(string urn)
         {
-            FireAllCameraArchivesClearByUrn(obj);
+            FireAllCameraArchivesClearByUrn(urn);
         }
 
         private void DataLayer_DevicePropertyChanged(Common.Enumerations.ChangeActionEvent sourceEvent, DevicePropertyBO source)
@@ -735,12 +735,12 @@ namespace Braroren.Open.Server.Engine.HomeServer
         /// <summary>
         /// Treat properties return by device engine
         /// </summary>
-        /// <param name="obj"></param>
-        private void HomeServerDevice_DeviceEnginePropertiesChanged(List<IDeviceProperties> obj)
+        /// <param name="devicesProperties"></param>
+        private void HomeServerDevice_DeviceEnginePropertiesChanged(List<IDeviceProperties> devicesProperties)
         {
             if (ListOfDevicePropertiesChange != null)
             {
-                ListOfDevicePropertiesChange(obj);
+                ListOfDevicePropertiesChange(devicesProperties);
             }
         }
 

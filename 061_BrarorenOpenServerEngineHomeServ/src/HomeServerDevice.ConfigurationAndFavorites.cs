@@ -555,11 +555,11 @@ namespace Braroren.Open.Server.Engine.HomeServer
             return m_SerializedConfigurationManager.GetConfigurationVersions();
         }
 
-        private void OnConfigurationVersionsChanged(ConfigurationVersions obj)
+        private void OnConfigurationVersionsChanged(ConfigurationVersions versions)
         {
             if (ConfigurationVersionsChange != null)
             {
-                ConfigurationVersionsChange(obj);
+                ConfigurationVersionsChange(versions);
             }
 
             ServerContentChangeEventHandler handler = m_ServerContentChange;

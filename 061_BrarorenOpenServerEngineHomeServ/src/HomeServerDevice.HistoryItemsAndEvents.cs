@@ -77,36 +77,36 @@ namespace Braroren.Open.Server.Engine.HomeServer
                 // items twice.
                 req.GetHistoryItems.ForEach(request =>
                 {
-                    GetHistoryItemsResult d = null;
+                    GetHistoryItemsResult itemsResult = null;
 
                     switch (request.Type)
                     {
                         case HistoryItemType.HIT_Tariff:
-                            d = this.GetTariffs(request);
+                            itemsResult = this.GetTariffs(request);
                             break;
 
                         case HistoryItemType.HIT_DeviceProperty:
-                            d = this.GetDeviceProperties(request);
+                            itemsResult = this.GetDeviceProperties(request);
                             break;
 
                         case HistoryItemType.HIT_MeasureHistory:
-                            d = this.GetMeasureHistories(request);
+                            itemsResult = this.GetMeasureHistories(request);
                             break;
 
                         case HistoryItemType.HIT_Subscription:
-                            d = this.GetSubscriptions(request);
+                            itemsResult = this.GetSubscriptions(request);
                             break;
 
                         case HistoryItemType.HIT_Usage:
-                            d = this.GetUsages(request);
+                            itemsResult = this.GetUsages(request);
                             break;
 
                         case HistoryItemType.HIT_EnergyGathering:
-                            d = this.GetEnergyGatherings(request);
+                            itemsResult = this.GetEnergyGatherings(request);
                             break;
 
                         default:
-                            // An unknown type leaves d null, so it adds only this -1/-2 error and
+                            // An unknown type leaves itemsResult null, so it adds only this -1/-2 error and
                             // no items.
                             result.RequestResult.ErrorCode = -1;
                             result.RequestResult.ResultSet.Add(new ResultData("DAL - GetHistoryItems", ElementType.ET_HomeServer, string.Empty, -2));
@@ -116,22 +116,22 @@ namespace Braroren.Open.Server.Engine.HomeServer
 
                     // A sub-result may be null, or carry null Items or a null RequestResult; each
                     // part is merged only when present.
-                    if (d != null)
+                    if (itemsResult != null)
                     {
-                        if (d.Items != null)
+                        if (itemsResult.Items != null)
                         {
-                            result.Items.AddRange(d.Items);
+                            result.Items.AddRange(itemsResult.Items);
                         }
 
-                        if (d.RequestResult != null && d.RequestResult.ErrorCode != 0)
+                        if (itemsResult.RequestResult != null && itemsResult.RequestResult.ErrorCode != 0)
                         {
                             // Any nonzero sub-result code is folded into -1 here; the sub-result's
                             // own code survives only inside its ResultSet entries.
                             result.RequestResult.ErrorCode = -1;
 
-                            if (d.RequestResult.ResultSet != null)
+                            if (itemsResult.RequestResult.ResultSet != null)
                             {
-                                result.RequestResult.ResultSet.AddRange(d.RequestResult.ResultSet);
+                                result.RequestResult.ResultSet.AddRange(itemsResult.RequestResult.ResultSet);
                             }
                         }
                     }

@@ -96,13 +96,13 @@ namespace Braroren.Open.Server.BackupRestore.DatabaseBackupRestore.Deserializers
                                 {
                                     maxIndex = objectToImport.Id;
                                 }
-                                int res = 0;
+                                int insertedRows;
                                 importCustom.Parameters.Clear();
                                 List<SqlCeParameter> parameters = objectToImport.GetSqlCeParameters();
                                 importCustom.Parameters.AddRange(parameters.ToArray());
-                                res = importCustom.ExecuteNonQuery();
+                                insertedRows = importCustom.ExecuteNonQuery();
                                 
-                                if (res == 1
+                                if (insertedRows == 1
                                     && objectToImport.Data.ContainsKey(PICTURE_NAME)
                                     && objectToImport.Data.ContainsKey(CAMERA_URN))
                                 {

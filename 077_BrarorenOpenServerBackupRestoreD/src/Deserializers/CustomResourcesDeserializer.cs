@@ -77,11 +77,11 @@ namespace Braroren.Open.Server.BackupRestore.DatabaseBackupRestore.Deserializers
                                 {
                                     maxIndex = objectToImport.Id;
                                 }
-                                int res = 0;
+                                int insertedRows;
                                 importCustom.Parameters.Clear();
                                 importCustom.Parameters.AddRange(objectToImport.GetSqlCeParameters().ToArray());
-                                res = importCustom.ExecuteNonQuery();
-                                if (res == 1
+                                insertedRows = importCustom.ExecuteNonQuery();
+                                if (insertedRows == 1
                                     && objectToImport.Data.ContainsKey("type")
                                     && objectToImport.Data.ContainsKey("name"))
                                 {
