@@ -183,8 +183,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
 
             // This call has no try/catch, so a missing engine or a controller failure throws to
             // the caller, unlike GetFieldBusVersion.
-            FieldBusConnectionData result = new FieldBusConnectionData { Description = "description", Status = ((IDeviceEngine)m_Core["DeviceEngine"])[FieldBusType.KNX].GetControllerState() };
-            return result;
+            return new FieldBusConnectionData { Description = "description", Status = ((IDeviceEngine)m_Core["DeviceEngine"])[FieldBusType.KNX].GetControllerState() };
 
         }
 

@@ -442,8 +442,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             try
             {
                 ServerBOV4 server = DALAccessor.Instance.DataLayer.GetExDServer();
-                ServerInfoData serInfo = ConvertToServerInformation(server);
-                return serInfo;
+                return ConvertToServerInformation(server);
             }
             catch (Exception ex)
             {
