@@ -93,12 +93,12 @@ namespace Braroren.Open.Server.Engine.HomeServer
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                GetPortalArchiveHasChanged += value;
+                m_AllCameraArchivesClearedByUrn += value;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                GetPortalArchiveHasChanged -= value;
+                m_AllCameraArchivesClearedByUrn -= value;
             }
         }
 

@@ -368,9 +368,9 @@ namespace Braroren.Open.Server.Engine.HomeServer
         {
             // An empty or null urn raises nothing.
             if(!string.IsNullOrEmpty(urn)) {
-                if (GetPortalArchiveHasChanged != null)
+                if (m_AllCameraArchivesClearedByUrn != null)
                 {
-                    GetPortalArchiveHasChanged(urn);
+                    m_AllCameraArchivesClearedByUrn(urn);
                 }
             }
         }

@@ -247,7 +247,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
         private AllCameraArchivesClearedEventHandler m_AllCameraArchivesCleared;
 
         // data Service
-        private Action<string> GetPortalArchiveHasChanged;
+        private Action<string> m_AllCameraArchivesClearedByUrn;
 
         Braroren.Framework.Serialization.GenericSerialization.InvariantCultureStringSerializer m_Serializer = new Braroren.Framework.Serialization.GenericSerialization.InvariantCultureStringSerializer();
 
