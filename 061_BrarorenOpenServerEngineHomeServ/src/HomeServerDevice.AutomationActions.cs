@@ -93,43 +93,43 @@ namespace Braroren.Open.Server.Engine.HomeServer
 
         private void DataLayer_TariffHistoryChanged(int id, byte[] data)
         {
-            if (CameraPresetResultChange != null)
+            if (m_HistoryItemDataChanged != null)
             {
                 // Tariff history has no sub-property, so an empty name is sent; device property
                 // history uses the name to tell which field changed.
-                CameraPresetResultChange(id, String.Empty, Common.Enumerations.HistoryItemType.TARIFF, data);
+                m_HistoryItemDataChanged(id, String.Empty, Common.Enumerations.HistoryItemType.TARIFF, data);
             }
         }
 
         private void DataLayer_SubscriptionTariffChangesHistoryChanged(int id, byte[] data)
         {
-            if (CameraPresetResultChange != null)
+            if (m_HistoryItemDataChanged != null)
             {
-                CameraPresetResultChange(id, String.Empty, Common.Enumerations.HistoryItemType.SUBSCRIPTION_TARIFF_CHANGES, data);
+                m_HistoryItemDataChanged(id, String.Empty, Common.Enumerations.HistoryItemType.SUBSCRIPTION_TARIFF_CHANGES, data);
             }
         }
 
         private void DataLayer_DevicePropertyMeasureReferenceModesChanged(int id, byte[] data)
         {
-            if (CameraPresetResultChange != null)
+            if (m_HistoryItemDataChanged != null)
             {
-                CameraPresetResultChange(id, "MeasureReferenceModes", Common.Enumerations.HistoryItemType.DEVICE_PROPERTY, data);
+                m_HistoryItemDataChanged(id, "MeasureReferenceModes", Common.Enumerations.HistoryItemType.DEVICE_PROPERTY, data);
             }
         }
 
         private void DataLayer_DevicePropertySchedulationDefinitionChanged(int id, byte[] data)
         {
-            if (CameraPresetResultChange != null)
+            if (m_HistoryItemDataChanged != null)
             {
-                CameraPresetResultChange(id, "SchedulationDefinition", Common.Enumerations.HistoryItemType.DEVICE_PROPERTY, data);
+                m_HistoryItemDataChanged(id, "SchedulationDefinition", Common.Enumerations.HistoryItemType.DEVICE_PROPERTY, data);
             }
         }
 
         void DataLayer_MeasureHistoryRemoved(int devicePropertyId, DateTime firstHistoryDate)
         {
-            if (CameraPlaylistPositionChange != null)
+            if (m_MeasureHistoryRemoved != null)
             {
-                CameraPlaylistPositionChange(devicePropertyId, firstHistoryDate);
+                m_MeasureHistoryRemoved(devicePropertyId, firstHistoryDate);
             }
         }
 
@@ -155,9 +155,9 @@ namespace Braroren.Open.Server.Engine.HomeServer
 
         private void DataLayer_SubscriptionChanged(ChangeActionEvent sourceEvent, SubscriptionBOV2 source)
         {
-            if (source != null && SubscriptionItemChange != null)
+            if (source != null && m_SubscriptionChange != null)
             {
-                SubscriptionItemChange(sourceEvent, source);
+                m_SubscriptionChange(sourceEvent, source);
             }
         }
 

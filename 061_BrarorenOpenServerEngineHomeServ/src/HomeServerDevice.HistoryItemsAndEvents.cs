@@ -537,13 +537,13 @@ namespace Braroren.Open.Server.Engine.HomeServer
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.JournalItemAdded += value;
+                this.m_AddJournalMessageRequested += value;
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.JournalItemAdded -= value;
+                this.m_AddJournalMessageRequested -= value;
             }
         }
 
@@ -590,13 +590,13 @@ namespace Braroren.Open.Server.Engine.HomeServer
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.SubscriptionItemChange += value;
+                this.m_SubscriptionChange += value;
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.SubscriptionItemChange -= value;
+                this.m_SubscriptionChange -= value;
             }
         }
 
@@ -638,13 +638,13 @@ namespace Braroren.Open.Server.Engine.HomeServer
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.CameraPlaylistPositionChange += value;
+                this.m_MeasureHistoryRemoved += value;
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.CameraPlaylistPositionChange -= value;
+                this.m_MeasureHistoryRemoved -= value;
             }
         }
 
@@ -653,13 +653,13 @@ namespace Braroren.Open.Server.Engine.HomeServer
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.CameraPresetResultChange += value;
+                this.m_HistoryItemDataChanged += value;
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.CameraPresetResultChange -= value;
+                this.m_HistoryItemDataChanged -= value;
             }
         }
 
@@ -676,13 +676,13 @@ namespace Braroren.Open.Server.Engine.HomeServer
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.ExportInformaitionsAvailableChanged += value;
+                this.m_PopulateMetadataDone += value;
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.ExportInformaitionsAvailableChanged -= value;
+                this.m_PopulateMetadataDone -= value;
             }
         }
 

@@ -36,8 +36,8 @@ namespace Braroren.Open.Server.Engine.HomeServer
         {
             // Adding and removing handlers take the instance lock, so concurrent subscriptions
             // from several threads are applied one at a time.
-            add { lock (this) { TriggerAdded += value; } }
-            remove { lock (this) { TriggerAdded -= value; } }
+            add { lock (this) { m_SequenceTriggerAdded += value; } }
+            remove { lock (this) { m_SequenceTriggerAdded -= value; } }
         }
         /// <summary>
         /// Scheduling Event Triggers
@@ -45,8 +45,8 @@ namespace Braroren.Open.Server.Engine.HomeServer
         public event TriggerAddedEventHandler HouseStatusTriggerAdded
         {
             // Same locking rule as SequenceTriggerAdded.
-            add { lock (this) { TriggerRemoved += value; } }
-            remove { lock (this) { TriggerRemoved -= value; } }
+            add { lock (this) { m_HouseStatusTriggerAdded += value; } }
+            remove { lock (this) { m_HouseStatusTriggerAdded -= value; } }
         }
         /// <summary>
         /// Scheduling Event Instances

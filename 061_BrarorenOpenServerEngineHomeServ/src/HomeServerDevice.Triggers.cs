@@ -824,12 +824,12 @@ namespace Braroren.Open.Server.Engine.HomeServer
         public void FireSequenceTriggerAddedEvent(int sequenceId, ScheduledTriggerBO scheduledTriggerBO)
         {
             // Without subscribers the added trigger is not reported.
-            if (TriggerAdded != null)
+            if (m_SequenceTriggerAdded != null)
             {
                 if (loggerScheduling.IsDebugEnabled)
                     loggerScheduling.Debug("Sequence Trigger Added " + Thread.CurrentThread.GetHashCode());
 
-                TriggerAdded(sequenceId, scheduledTriggerBO);
+                m_SequenceTriggerAdded(sequenceId, scheduledTriggerBO);
             }
         }
 
@@ -842,12 +842,12 @@ namespace Braroren.Open.Server.Engine.HomeServer
         public void FireHouseStatusTriggerAddedEvent(int houseStatusId, ScheduledTriggerBO scheduledTriggerBO)
         {
             // Without subscribers the added house status trigger is not reported.
-            if (TriggerRemoved != null)
+            if (m_HouseStatusTriggerAdded != null)
             {
                 if (loggerScheduling.IsDebugEnabled)
                     loggerScheduling.Debug("HouseStatus Trigger Added " + Thread.CurrentThread.GetHashCode());
 
-                TriggerRemoved(houseStatusId, scheduledTriggerBO);
+                m_HouseStatusTriggerAdded(houseStatusId, scheduledTriggerBO);
             }
         }
         #endregion

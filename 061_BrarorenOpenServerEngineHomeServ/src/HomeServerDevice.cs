@@ -131,8 +131,8 @@ namespace Braroren.Open.Server.Engine.HomeServer
 #pragma warning restore 0067
 
 #pragma warning disable 0067
-// The event 'HomeServer.HomeServerDevice.JournalItemAdded' is never used
-		private Action<JournalItemData> JournalItemAdded;
+// The event 'HomeServer.HomeServerDevice.m_AddJournalMessageRequested' is never used
+		private Action<JournalItemData> m_AddJournalMessageRequested;
 #pragma warning restore 0067
 
 #pragma warning disable 0067
@@ -146,8 +146,8 @@ namespace Braroren.Open.Server.Engine.HomeServer
 #pragma warning restore 0067
 
 #pragma warning disable 0067
-// The event 'HomeServer.HomeServerDevice.SubscriptionItemChange' is never used
-        private Action<ChangeActionEvent, SubscriptionBOV2> SubscriptionItemChange;
+// The event 'HomeServer.HomeServerDevice.m_SubscriptionChange' is never used
+        private Action<ChangeActionEvent, SubscriptionBOV2> m_SubscriptionChange;
 #pragma warning restore 0067
 
 #pragma warning disable 0067
@@ -161,18 +161,18 @@ namespace Braroren.Open.Server.Engine.HomeServer
 #pragma warning restore 0067
 
 #pragma warning disable 0067
-// The event 'HomeServer.HomeServerDevice.CameraPlaylistPositionChange' is never used
-        private Action<Int32, DateTime> CameraPlaylistPositionChange;
+// The event 'HomeServer.HomeServerDevice.m_MeasureHistoryRemoved' is never used
+        private Action<Int32, DateTime> m_MeasureHistoryRemoved;
 #pragma warning restore 0067
 
 #pragma warning disable 0067
-// The event 'HomeServer.HomeServerDevice.CameraPresetResultChange' is never used
-        private Action<Int32, String, HistoryItemType, Byte[]> CameraPresetResultChange;
+// The event 'HomeServer.HomeServerDevice.m_HistoryItemDataChanged' is never used
+        private Action<Int32, String, HistoryItemType, Byte[]> m_HistoryItemDataChanged;
 #pragma warning restore 0067
 
 #pragma warning disable 0067
-// The event 'HomeServer.HomeServerDevice.ExportInformaitionsAvailableChanged' is never used
-        private Action<Boolean> ExportInformaitionsAvailableChanged;
+// The event 'HomeServer.HomeServerDevice.m_PopulateMetadataDone' is never used
+        private Action<Boolean> m_PopulateMetadataDone;
 #pragma warning restore 0067
 
         private string m_Urn;
@@ -270,8 +270,8 @@ namespace Braroren.Open.Server.Engine.HomeServer
         private SequenceModeChangeEventHandler m_SequenceModeChange;
         private TriggerExceptionChangeEventHandler m_TriggerExceptionChange;
         private TriggerChangeEventHandler TriggerChange;
-        private TriggerAddedEventHandler TriggerAdded;
-        private TriggerAddedEventHandler TriggerRemoved;
+        private TriggerAddedEventHandler m_SequenceTriggerAdded;
+        private TriggerAddedEventHandler m_HouseStatusTriggerAdded;
         private Action<Instance> InstanceChange;
         private Action<ChangeActionEvent, SchedulationDefinition> SchedulationDefinitionChange;
 
