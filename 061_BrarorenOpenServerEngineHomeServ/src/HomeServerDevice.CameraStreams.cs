@@ -42,8 +42,8 @@ namespace Braroren.Open.Server.Engine.HomeServer
                     // tagged with its type. The order follows key enumeration, then list order.
                     foreach (ObjectType itemType in favorite.FavoriteItems.Keys)
                     {
-                        List<string> temp = favorite.FavoriteItems[itemType];
-                        temp.ForEach(delegate(string item)
+                        List<string> itemIds = favorite.FavoriteItems[itemType];
+                        itemIds.ForEach(delegate(string item)
                         {
                             FavoriteData favoriteData = new FavoriteData();
                             favoriteData.ID = item;
@@ -321,13 +321,13 @@ namespace Braroren.Open.Server.Engine.HomeServer
             if (cameraTemplate.MotionImageUrl != null)
             {
                 System.Text.StringBuilder videoUrlValue = new System.Text.StringBuilder(stream == null ? string.Empty : stream.UrlValue);
-                System.Text.StringBuilder temp = ReplaceUrlValueParam(ip, port, videoUrlValue,
+                System.Text.StringBuilder encodedVideoUrl = ReplaceUrlValueParam(ip, port, videoUrlValue,
                     resolutionUrlParam, compressionUrlParam, rotationUrlParam, framerateUrlParam, channelUrlParam);
-                temp = temp.Replace("?", "%3f");
-                temp = temp.Replace("=", "%3d");
-                temp = temp.Replace("&", "%26");
+                encodedVideoUrl = encodedVideoUrl.Replace("?", "%3f");
+                encodedVideoUrl = encodedVideoUrl.Replace("=", "%3d");
+                encodedVideoUrl = encodedVideoUrl.Replace("&", "%26");
 
-                string videoUrl = "/" + CleanUrl(temp.ToString());
+                string videoUrl = "/" + CleanUrl(encodedVideoUrl.ToString());
 
                 System.Text.StringBuilder videoTemplate = new System.Text.StringBuilder(cameraTemplate.MotionImageUrl);
                 System.Text.StringBuilder videoUrlComplete = ReplaceUrlValueParam(ip, port, videoTemplate,

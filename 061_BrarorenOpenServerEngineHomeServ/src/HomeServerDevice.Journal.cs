@@ -103,8 +103,8 @@ namespace Braroren.Open.Server.Engine.HomeServer
                             // The Date filter expects ticks written as a decimal long, for example
                             // "630822816000000000" for 1 January 2000, and not a formatted date. A
                             // value that fails to parse is logged and gives an empty result.
-                            long bin = long.Parse(filterValue);
-                            DateTime datetime = new DateTime(bin);
+                            long ticks = long.Parse(filterValue);
+                            DateTime datetime = new DateTime(ticks);
                             list.AddRange(Braroren.Open.Server.DAL.DALAccessor.DALAccessor.Instance.DataLayer.GetJournalItems(datetime));
                         }
                         catch (Exception ex)

@@ -335,14 +335,14 @@ namespace Braroren.Open.Server.Engine.HomeServer
 			// propagates to the caller.
 			if (m_ServerNotification != null)
 			{
-				var nd = new NotificationData();
-				nd.Date = date;
-				nd.Title = title;
-				nd.Message = message;
-				nd.CameraID = cameraID;
-				nd.TimeOut = timeOut;
-				nd.NotificationSeverity = severity;
-				m_ServerNotification(nd);
+				var notification = new NotificationData();
+				notification.Date = date;
+				notification.Title = title;
+				notification.Message = message;
+				notification.CameraID = cameraID;
+				notification.TimeOut = timeOut;
+				notification.NotificationSeverity = severity;
+				m_ServerNotification(notification);
 			}
 		}
 
@@ -362,17 +362,17 @@ namespace Braroren.Open.Server.Engine.HomeServer
 			// an ID, a type and a destination instead.
 			if (m_ServerExtendedNotification != null)
 			{
-				var nd = new ExtendedNotificationData();
-				nd.Date = date;
-				nd.Title = title;
-				nd.Message = message;
-				nd.CameraID = cameraID;
-				nd.NotificationButtons = buttons;
-				nd.NotificationId = notificationId;
-				nd.NotificationSeverity = severity;
-				nd.NotificationType = notificationType;
-				nd.Destination = destination;
-				m_ServerExtendedNotification(nd);
+				var notification = new ExtendedNotificationData();
+				notification.Date = date;
+				notification.Title = title;
+				notification.Message = message;
+				notification.CameraID = cameraID;
+				notification.NotificationButtons = buttons;
+				notification.NotificationId = notificationId;
+				notification.NotificationSeverity = severity;
+				notification.NotificationType = notificationType;
+				notification.Destination = destination;
+				m_ServerExtendedNotification(notification);
 			}
 		}
 

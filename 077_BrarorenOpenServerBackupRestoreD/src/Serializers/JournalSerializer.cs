@@ -77,12 +77,11 @@ namespace Braroren.Open.Server.BackupRestore.DatabaseBackupRestore.Serializers
 							XElement subNode4Cameraarchiveid = FolderContentCreator.CreateContentSubNode("cameraarchiveid", cameraarchiveid);
 							XElement subNode4Textid = FolderContentCreator.CreateContentSubNode("textid", textid);
 							XElement subNode4Textvalue = FolderContentCreator.CreateContentSubNode("textvalue", textvalue);
-							// This node holds the alertstate value, despite the variable name.
-							XElement subNode4Severity2 = FolderContentCreator.CreateContentSubNode("alertstate", alertstate);
+							XElement subNode4Alertstate = FolderContentCreator.CreateContentSubNode("alertstate", alertstate);
 
 							// Sub-nodes are added in the same order as the select list.
 							node2Add.Add(subNode4Date, subNode4Messagetypeid, subNode4Sourceid, subNode4Category, subNode4Severity,
-								subNode4Cameraarchiveid, subNode4Textid, subNode4Textvalue, subNode4Severity2);
+								subNode4Cameraarchiveid, subNode4Textid, subNode4Textvalue, subNode4Alertstate);
 							content.Add(node2Add);
 						}
 					}
