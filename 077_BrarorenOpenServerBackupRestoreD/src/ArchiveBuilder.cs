@@ -262,18 +262,18 @@ namespace Braroren.Open.Server.BackupRestore.DatabaseBackupRestore
             if (enumType.BaseType == typeof(Enum))
             {
                 FieldInfo[] fieldInfo = enumType.GetFields(BindingFlags.Static | BindingFlags.Public);
-                T[] t = new T[fieldInfo.Length];
+                T[] values = new T[fieldInfo.Length];
                 for (int i = 0; i < fieldInfo.Length; i++)
                 {
-                    t[i] = (T)fieldInfo[i].GetValue(null);
+                    values[i] = (T)fieldInfo[i].GetValue(null);
 
                     if (ArchiveBuilder.logger.IsInfoEnabled)
                     {
-                        ArchiveBuilder.logger.Info("value found " + t[i]);
+                        ArchiveBuilder.logger.Info("value found " + values[i]);
                     }
                 }
 
-                return t;
+                return values;
             }
 
             throw new ArgumentException("enumType parameter is not a System.Enum");
