@@ -10,6 +10,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
     using Braroren.Framework.Messaging;
     using Braroren.Open.Common.BusinessLayer.BusinessObjects;
     using Braroren.Open.Common.Enumerations;
+    using Braroren.Open.Common.ExceptionManagement.Enumerations;
     using Braroren.Open.Server.Devices.AbstractDevices.ADataContract;
     using Braroren.Open.Server.Devices.AbstractDevices.ADevicesInterfaces;
     using Braroren.Open.Server.Devices.AbstractDevices.AServicesInterfaces;
@@ -64,7 +65,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                     // A data-layer exception is reported as ErrorCode -1 with detail code -43, the
                     // same pair the other history methods use for thrown exceptions.
                     result.RequestResult.ErrorCode = -1;
-                    result.RequestResult.ResultSet.Add(new ResultData("DAL - GetHistoryItems", ElementType.ET_HomeServer, string.Empty, -43));
+                    result.RequestResult.ResultSet.Add(new ResultData("DAL - GetHistoryItems", ElementType.ET_HomeServer, string.Empty, (int)UserErrorCode.DBError));
                     logger.Error("Error while fetching history items (GetHistoryItems)", ex);
                 }
             }
@@ -76,36 +77,36 @@ namespace Braroren.Open.Server.Engine.HomeServer
                 // items twice.
                 req.GetHistoryItems.ForEach(request =>
                 {
-                    GetHistoryItemsResult d = null;
+                    GetHistoryItemsResult itemsResult = null;
 
                     switch (request.Type)
                     {
                         case HistoryItemType.HIT_Tariff:
-                            d = this.GetTariffs(request);
+                            itemsResult = this.GetTariffs(request);
                             break;
 
                         case HistoryItemType.HIT_DeviceProperty:
-                            d = this.GetDeviceProperties(request);
+                            itemsResult = this.GetDeviceProperties(request);
                             break;
 
                         case HistoryItemType.HIT_MeasureHistory:
-                            d = this.GetMeasureHistories(request);
+                            itemsResult = this.GetMeasureHistories(request);
                             break;
 
                         case HistoryItemType.HIT_Subscription:
-                            d = this.GetSubscriptions(request);
+                            itemsResult = this.GetSubscriptions(request);
                             break;
 
                         case HistoryItemType.HIT_Usage:
-                            d = this.GetUsages(request);
+                            itemsResult = this.GetUsages(request);
                             break;
 
                         case HistoryItemType.HIT_EnergyGathering:
-                            d = this.GetEnergyGatherings(request);
+                            itemsResult = this.GetEnergyGatherings(request);
                             break;
 
                         default:
-                            // An unknown type leaves d null, so it adds only this -1/-2 error and
+                            // An unknown type leaves itemsResult null, so it adds only this -1/-2 error and
                             // no items.
                             result.RequestResult.ErrorCode = -1;
                             result.RequestResult.ResultSet.Add(new ResultData("DAL - GetHistoryItems", ElementType.ET_HomeServer, string.Empty, -2));
@@ -115,22 +116,22 @@ namespace Braroren.Open.Server.Engine.HomeServer
 
                     // A sub-result may be null, or carry null Items or a null RequestResult; each
                     // part is merged only when present.
-                    if (d != null)
+                    if (itemsResult != null)
                     {
-                        if (d.Items != null)
+                        if (itemsResult.Items != null)
                         {
-                            result.Items.AddRange(d.Items);
+                            result.Items.AddRange(itemsResult.Items);
                         }
 
-                        if (d.RequestResult != null && d.RequestResult.ErrorCode != 0)
+                        if (itemsResult.RequestResult != null && itemsResult.RequestResult.ErrorCode != 0)
                         {
                             // Any nonzero sub-result code is folded into -1 here; the sub-result's
                             // own code survives only inside its ResultSet entries.
                             result.RequestResult.ErrorCode = -1;
 
-                            if (d.RequestResult.ResultSet != null)
+                            if (itemsResult.RequestResult.ResultSet != null)
                             {
-                                result.RequestResult.ResultSet.AddRange(d.RequestResult.ResultSet);
+                                result.RequestResult.ResultSet.AddRange(itemsResult.RequestResult.ResultSet);
                             }
                         }
                     }
@@ -175,7 +176,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                                     catch (Exception ex)
                                     {
                                         result.RequestResult.ErrorCode = -1;
-                                        result.RequestResult.ResultSet.Add(new ResultData("GetHistoryItemData", ElementType.ET_HomeServer, string.Empty, -43));
+                                        result.RequestResult.ResultSet.Add(new ResultData("GetHistoryItemData", ElementType.ET_HomeServer, string.Empty, (int)UserErrorCode.DBError));
                                         logger.Error("Error while trying to fetch reference modes", ex);
                                     }
 
@@ -188,7 +189,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                                     catch (Exception ex)
                                     {
                                         result.RequestResult.ErrorCode = -1;
-                                        result.RequestResult.ResultSet.Add(new ResultData("GetHistoryItemData", ElementType.ET_HomeServer, string.Empty, -43));
+                                        result.RequestResult.ResultSet.Add(new ResultData("GetHistoryItemData", ElementType.ET_HomeServer, string.Empty, (int)UserErrorCode.DBError));
                                         logger.Error("Error while trying to fetch schedulation", ex);
                                     }
 
@@ -220,7 +221,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                         catch (Exception ex)
                         {
                             result.RequestResult.ErrorCode = -1;
-                            result.RequestResult.ResultSet.Add(new ResultData("GetHistoryItemData", ElementType.ET_HomeServer, string.Empty, -43));
+                            result.RequestResult.ResultSet.Add(new ResultData("GetHistoryItemData", ElementType.ET_HomeServer, string.Empty, (int)UserErrorCode.DBError));
                             logger.Error("Error while trying to fetch measure history values", ex);
                         }
 
@@ -233,7 +234,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                         catch (Exception ex)
                         {
                             result.RequestResult.ErrorCode = -1;
-                            result.RequestResult.ResultSet.Add(new ResultData("GetHistoryItemData", ElementType.ET_HomeServer, string.Empty, -43));
+                            result.RequestResult.ResultSet.Add(new ResultData("GetHistoryItemData", ElementType.ET_HomeServer, string.Empty, (int)UserErrorCode.DBError));
                             logger.Error("Error while trying to fetch subscription tariff history", ex);
                         }
 
@@ -246,7 +247,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                         catch (Exception ex)
                         {
                             result.RequestResult.ErrorCode = -1;
-                            result.RequestResult.ResultSet.Add(new ResultData("GetHistoryItemData", ElementType.ET_HomeServer, string.Empty, -43));
+                            result.RequestResult.ResultSet.Add(new ResultData("GetHistoryItemData", ElementType.ET_HomeServer, string.Empty, (int)UserErrorCode.DBError));
                             logger.Error("Error while trying to fetch tariff cost history", ex);
                         }
 
@@ -300,7 +301,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                                     catch (Exception ex)
                                     {
                                         result.ErrorCode = -1;
-                                        result.ResultSet.Add(new ResultData("SetHistoryItemData", ElementType.ET_HomeServer, string.Empty, -43));
+                                        result.ResultSet.Add(new ResultData("SetHistoryItemData", ElementType.ET_HomeServer, string.Empty, (int)UserErrorCode.DBError));
                                         logger.Error("Error while trying to set reference modes", ex);
                                     }
 
@@ -313,7 +314,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                                     catch (Exception ex)
                                     {
                                         result.ErrorCode = -1;
-                                        result.ResultSet.Add(new ResultData("SetHistoryItemData", ElementType.ET_HomeServer, string.Empty, -43));
+                                        result.ResultSet.Add(new ResultData("SetHistoryItemData", ElementType.ET_HomeServer, string.Empty, (int)UserErrorCode.DBError));
                                         logger.Error("Error while trying to set schedulation", ex);
                                     }
 
@@ -348,7 +349,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                         catch (Exception ex)
                         {
                             result.ErrorCode = -1;
-                            result.ResultSet.Add(new ResultData("SetHistoryItemData", ElementType.ET_HomeServer, string.Empty, -43));
+                            result.ResultSet.Add(new ResultData("SetHistoryItemData", ElementType.ET_HomeServer, string.Empty, (int)UserErrorCode.DBError));
                             logger.Error("Error while trying to set subscription tariff history", ex);
                         }
 
@@ -361,7 +362,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                         catch (Exception ex)
                         {
                             result.ErrorCode = -1;
-                            result.ResultSet.Add(new ResultData("SetHistoryItemData", ElementType.ET_HomeServer, string.Empty, -43));
+                            result.ResultSet.Add(new ResultData("SetHistoryItemData", ElementType.ET_HomeServer, string.Empty, (int)UserErrorCode.DBError));
                             logger.Error("Error while trying to set tariff cost history", ex);
                         }
 
@@ -536,13 +537,13 @@ namespace Braroren.Open.Server.Engine.HomeServer
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.JournalItemAdded += value;
+                this.m_AddJournalMessageRequested += value;
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.JournalItemAdded -= value;
+                this.m_AddJournalMessageRequested -= value;
             }
         }
 
@@ -589,13 +590,13 @@ namespace Braroren.Open.Server.Engine.HomeServer
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.SubscriptionItemChange += value;
+                this.m_SubscriptionChange += value;
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.SubscriptionItemChange -= value;
+                this.m_SubscriptionChange -= value;
             }
         }
 
@@ -637,13 +638,13 @@ namespace Braroren.Open.Server.Engine.HomeServer
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.CameraPlaylistPositionChange += value;
+                this.m_MeasureHistoryRemoved += value;
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.CameraPlaylistPositionChange -= value;
+                this.m_MeasureHistoryRemoved -= value;
             }
         }
 
@@ -652,13 +653,13 @@ namespace Braroren.Open.Server.Engine.HomeServer
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.CameraPresetResultChange += value;
+                this.m_HistoryItemDataChanged += value;
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.CameraPresetResultChange -= value;
+                this.m_HistoryItemDataChanged -= value;
             }
         }
 
@@ -675,13 +676,13 @@ namespace Braroren.Open.Server.Engine.HomeServer
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.ExportInformaitionsAvailableChanged += value;
+                this.m_PopulateMetadataDone += value;
             }
 
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.ExportInformaitionsAvailableChanged -= value;
+                this.m_PopulateMetadataDone -= value;
             }
         }
 

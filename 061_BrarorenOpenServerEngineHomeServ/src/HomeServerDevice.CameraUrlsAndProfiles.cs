@@ -183,8 +183,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
 
             // This call has no try/catch, so a missing engine or a controller failure throws to
             // the caller, unlike GetFieldBusVersion.
-            FieldBusConnectionData result = new FieldBusConnectionData { Description = "description", Status = ((IDeviceEngine)m_Core["DeviceEngine"])[FieldBusType.KNX].GetControllerState() };
-            return result;
+            return new FieldBusConnectionData { Description = "description", Status = ((IDeviceEngine)m_Core["DeviceEngine"])[FieldBusType.KNX].GetControllerState() };
 
         }
 
@@ -443,8 +442,8 @@ namespace Braroren.Open.Server.Engine.HomeServer
                 catch (Exception ex)
                 {
                     logger.Error("GetProfileExtensions: Error while trying to get all profiles");
-                    result.RequestResult.ErrorCode = -43;
-                    result.RequestResult.ResultSet.Add(new ResultData("GetProfileItems", ElementType.General, string.Format("Error while trying to get all profile extensions, message : {0}", ex.Message), -43));
+                    result.RequestResult.ErrorCode = (int)UserErrorCode.DBError;
+                    result.RequestResult.ResultSet.Add(new ResultData("GetProfileItems", ElementType.General, string.Format("Error while trying to get all profile extensions, message : {0}", ex.Message), (int)UserErrorCode.DBError));
                 }
             }
             else
@@ -487,8 +486,8 @@ namespace Braroren.Open.Server.Engine.HomeServer
                     catch (Exception ex)
                     {
                         logger.Error("GetProfileExtensions: Error while trying to get all profiles");
-                        result.RequestResult.ErrorCode = -43;
-                        result.RequestResult.ResultSet.Add(new ResultData("GetProfileItems", ElementType.General, string.Format("Error while trying to get profile extensions by id, message : {0}", ex.Message), -43));
+                        result.RequestResult.ErrorCode = (int)UserErrorCode.DBError;
+                        result.RequestResult.ResultSet.Add(new ResultData("GetProfileItems", ElementType.General, string.Format("Error while trying to get profile extensions by id, message : {0}", ex.Message), (int)UserErrorCode.DBError));
                     }
                 }
                 else
@@ -533,8 +532,8 @@ namespace Braroren.Open.Server.Engine.HomeServer
                 catch (Exception ex)
                 {
                     logger.Error("GetFavorites: Error while trying to get all profiles");
-                    result.RequestResult.ErrorCode = -43;
-                    result.RequestResult.ResultSet.Add(new ResultData("GetProfileItems", ElementType.General, string.Format("Error while trying to get all profiles, message : {0}", ex.Message), -43));
+                    result.RequestResult.ErrorCode = (int)UserErrorCode.DBError;
+                    result.RequestResult.ResultSet.Add(new ResultData("GetProfileItems", ElementType.General, string.Format("Error while trying to get all profiles, message : {0}", ex.Message), (int)UserErrorCode.DBError));
                 }
             }
             else
@@ -565,15 +564,15 @@ namespace Braroren.Open.Server.Engine.HomeServer
                                 catch (Exception ex)
                                 {
                                     logger.Error("GetProfiles: Error while trying to get all profiles");
-                                    result.RequestResult.ErrorCode = -43;
-                                    result.RequestResult.ResultSet.Add(new ResultData("GetProfileItems", ElementType.General, string.Format("Error while trying to get all profiles, message : {0}", ex.Message), -43));
+                                    result.RequestResult.ErrorCode = (int)UserErrorCode.DBError;
+                                    result.RequestResult.ResultSet.Add(new ResultData("GetProfileItems", ElementType.General, string.Format("Error while trying to get all profiles, message : {0}", ex.Message), (int)UserErrorCode.DBError));
                                 }
                                 break;
                             default:
                                 // An unsupported key is recorded with -42 and does not stop the
                                 // remaining criteria.
-                                result.RequestResult.ErrorCode = -42;
-                                result.RequestResult.ResultSet.Add(new ResultData("GetProfiles invalid criterion", ElementType.General, string.Format("Criteria = {0} is invalid", criteria.Key), -42));
+                                result.RequestResult.ErrorCode = (int)UserErrorCode.InvalidCriterion;
+                                result.RequestResult.ResultSet.Add(new ResultData("GetProfiles invalid criterion", ElementType.General, string.Format("Criteria = {0} is invalid", criteria.Key), (int)UserErrorCode.InvalidCriterion));
                                 break;
                         }
                     });
