@@ -225,7 +225,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
                     List<MessageItemBO> byDate = DALAccessor.Instance.DataLayer.GetJournalItems();
 
                     // remove messages dated before the filter value
-                    foreach (MessageItemBO messageItem in byDate.FindAll(message => filterValue.CompareTo(message.MessageDate.ToString("yyyy/MM/SubscriptionItemChange HH:mm:ss", CultureInfo.InvariantCulture)) > 0)) {
+                    foreach (MessageItemBO messageItem in byDate.FindAll(message => filterValue.CompareTo(message.MessageDate.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture)) > 0)) {
                         DALAccessor.Instance.DataLayer.RemoveJournalItem(messageItem.MessageID);
                     }
                     break;
