@@ -67,16 +67,15 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
 
                     //----------
                     //Add
-                    var list = new List<HouseStatusProgramDO>();
+                    var houseStatusPrograms = new List<HouseStatusProgramDO>();
                     foreach (var houseStatus in houseStatuses)
                     {
                         foreach (var programsByState in houseStatus.Programs)
                         {
-                            var doByStateList = list;
                             var doByState = programsByState;
                             var programByStateList = doByState.Value;
 
-                            doByStateList.AddRange(programByStateList.ConvertAll(program => new HouseStatusProgramDO
+                            houseStatusPrograms.AddRange(programByStateList.ConvertAll(program => new HouseStatusProgramDO
                                                                                                 {
                                                                                                     HouseStatusId = houseStatus.Id,
                                                                                                     State = doByState.Key,
@@ -85,7 +84,7 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
                         }
                     }
                     //Add the Home-hose program and its generated calendar
-                    DALAccessor.Instance.DataLayer.HouseStatusProgramCRUD.Add(list);
+                    DALAccessor.Instance.DataLayer.HouseStatusProgramCRUD.Add(houseStatusPrograms);
 
                     // This is re-read from the data layer after the add, so the comparison sees
                     // what was actually stored and not just what the caller sent.
@@ -174,16 +173,15 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
 
                 //----------
                 //Add
-                var list = new List<HouseStatusProgramDO>();
+                var houseStatusPrograms = new List<HouseStatusProgramDO>();
                 foreach (var houseStatus in houseStatuses)
                 {
                     foreach( var programsByState in houseStatus.ProgramIds)
                     {
-                        var doByStateList = list;
                         var doByState = programsByState;
                         var programIdsList = doByState.Value;
 
-                        doByStateList.AddRange(programIdsList.ConvertAll(programId => new HouseStatusProgramDO
+                        houseStatusPrograms.AddRange(programIdsList.ConvertAll(programId => new HouseStatusProgramDO
                         {
                             HouseStatusId = houseStatus.Id,
                             State = doByState.Key,
@@ -193,7 +191,7 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
                     }
                 }
                 //Add the Home-hose program and its generated calendar
-                DALAccessor.Instance.DataLayer.HouseStatusProgramCRUD.Add(list);
+                DALAccessor.Instance.DataLayer.HouseStatusProgramCRUD.Add(houseStatusPrograms);
             });
         }
 
@@ -302,16 +300,16 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
         #endregion
 
         #region Steps Search
-        private Action<StepBO> li;
+        private Action<StepBO> m_StepPlayed;
 
         public event Action<StepBO> StepPlayed
         {
             // Adding and removing handlers is synchronized so that concurrent subscribers do not
-            // lose each other's updates to li.
+            // lose each other's updates to m_StepPlayed.
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { li += value; }
+            add { m_StepPlayed += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { li -= value; }
+            remove { m_StepPlayed -= value; }
         }
 
         void FireStepPlayed(int stepId)
@@ -319,7 +317,7 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
             var step = GetStepsByIds(new List<int>() { stepId }).FirstOrDefault();
             // The handler is copied into a local before the null check, so an unsubscribe on
             // another thread between the check and the call cannot cause a null call.
-            Action<StepBO> handler = li;
+            Action<StepBO> handler = m_StepPlayed;
             // If the step id cannot be found, no event is raised.
             if (handler != null && step != null) { handler(step); }
         }

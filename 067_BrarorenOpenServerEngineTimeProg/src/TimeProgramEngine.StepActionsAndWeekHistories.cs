@@ -38,10 +38,10 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
                 // The step is reloaded to find its owning program id, because the StepBO passed in
                 // is not used as the source of it. If no stored step has this id, nothing is
                 // written.
-                var s = DALAccessor.Instance.DataLayer.StepCRUD.GetByIds(new List<int> { step.Id }).FirstOrDefault();
-                if (s == null) return;
+                var storedStep = DALAccessor.Instance.DataLayer.StepCRUD.GetByIds(new List<int> { step.Id }).FirstOrDefault();
+                if (storedStep == null) return;
 
-                UpdateStepByTimeProgramId(step, s.TimeProgramId);
+                UpdateStepByTimeProgramId(step, storedStep.TimeProgramId);
             });
         }
 
@@ -129,8 +129,8 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
         {
             return TryCatch<List<StepActionBO>>(() =>
             {
-                var a1 = DALAccessor.Instance.DataLayer.StepActionCRUD.Get();
-                return ObjectConverter.ConvertFromListStepActionDO(a1);
+                var items = DALAccessor.Instance.DataLayer.StepActionCRUD.Get();
+                return ObjectConverter.ConvertFromListStepActionDO(items);
             });
         }
 

@@ -493,8 +493,7 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
                                 // Enum.Parse is case-sensitive here, and an unknown name throws.
                                 // Any exception, including one raised when the configuration is
                                 // null, is logged and the method falls back to Celsius.
-                                TemperatureUnits val = (TemperatureUnits)Enum.Parse(typeof(TemperatureUnits), node["Value"].InnerText, false);
-                                unit = val;
+                                unit = (TemperatureUnits)Enum.Parse(typeof(TemperatureUnits), node["Value"].InnerText, false);
                             }
                         }
                     }
@@ -547,8 +546,7 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
                             {
                                 // An unknown name or a missing Value element throws, and the
                                 // handler below falls back to Percent.
-                                PositionInclinationMode val = (PositionInclinationMode)Enum.Parse(typeof(PositionInclinationMode), node["Value"].InnerText, false);
-                                mode = val;
+                                mode = (PositionInclinationMode)Enum.Parse(typeof(PositionInclinationMode), node["Value"].InnerText, false);
                             }
                         }
                     }
