@@ -455,14 +455,14 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
         /// <summary>
         /// Action method called upon journal message request
         /// </summary>
-        /// <param name="obj">journal message</param>
-        private void OnAddJournalMessageRequested(JournalItemData obj)
+        /// <param name="journalItem">journal message</param>
+        private void OnAddJournalMessageRequested(JournalItemData journalItem)
         {
             // A null journal item is dropped without sending any message.
-            if (obj != null)
+            if (journalItem != null)
             {
-                AddEventActionMessage msg = new AddEventActionMessage(obj.JournalType, obj.Date, obj.Category,
-                    obj.Severity, obj.Source, obj.CameraArchiveID, obj.TextID, obj.TextValue, obj.State);
+                AddEventActionMessage msg = new AddEventActionMessage(journalItem.JournalType, journalItem.Date, journalItem.Category,
+                    journalItem.Severity, journalItem.Source, journalItem.CameraArchiveID, journalItem.TextID, journalItem.TextValue, journalItem.State);
 
                 this.FireMessage(msg);
             }

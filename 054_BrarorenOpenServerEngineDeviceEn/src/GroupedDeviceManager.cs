@@ -490,13 +490,13 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
             return devicesProperties;
         }
 
-        private void OnDevicePropertiesChanged(IDeviceProperties obj)
+        private void OnDevicePropertiesChanged(IDeviceProperties groupProperties)
         {
             // A group can be refreshed more than once during one pass, such as a parent recomputed
             // after its child. Removing by Id keeps a single entry per group, holding its latest
             // properties.
-            m_GroupPropertiesList.RemoveAll(grp => obj.Id == grp.Id);
-            m_GroupPropertiesList.Add(obj);
+            m_GroupPropertiesList.RemoveAll(grp => groupProperties.Id == grp.Id);
+            m_GroupPropertiesList.Add(groupProperties);
         }
     }
 }
