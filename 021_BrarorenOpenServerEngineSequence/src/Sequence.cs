@@ -165,11 +165,11 @@ namespace Braroren.Open.Server.Engine.SequenceEngine
       return returned;
     }
 
-    void sequenceWorkflow_ChangeWorkflowStatus(SequenceStatus obj)
+    void sequenceWorkflow_ChangeWorkflowStatus(SequenceStatus status)
     {
       // This goes through the setter rather than the field, so it applies the ignore-flag rules
       // and raises the status event.
-      CurrentStatus = obj;
+      CurrentStatus = status;
     }
     #endregion
 

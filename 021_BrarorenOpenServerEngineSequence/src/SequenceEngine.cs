@@ -176,10 +176,10 @@ namespace Braroren.Open.Server.Engine.SequenceEngine
             }
         }
 
-        private void m_BookmarkManager_OnBookmarkResponseReceived(IBookmark obj)
+        private void m_BookmarkManager_OnBookmarkResponseReceived(IBookmark bookmark)
         {
-            if (obj != null)
-                m_sequenceProcessor.AddBookmarkToProcess(obj);
+            if (bookmark != null)
+                m_sequenceProcessor.AddBookmarkToProcess(bookmark);
         }
 
         //Sequence id can be added or removed from the trigger and this event is received to store the event count of number of triggers for a sequence
@@ -383,11 +383,11 @@ namespace Braroren.Open.Server.Engine.SequenceEngine
         /// <summary>
         /// Called when a message was launch by a sequence
         /// </summary>
-        /// <param name="obj"></param>
-        private void OnMessageLaunched(IGatewayMessage obj)
+        /// <param name="message"></param>
+        private void OnMessageLaunched(IGatewayMessage message)
         {
-            if (obj != null)
-                FireMessage(obj);
+            if (message != null)
+                FireMessage(message);
         }
 
         /// <summary>
@@ -537,11 +537,11 @@ namespace Braroren.Open.Server.Engine.SequenceEngine
             }
         }
 
-        private void m_SequenceDataManager_DataModelVariableUpdated(List<VariableSubscribeMessage> obj)
+        private void m_SequenceDataManager_DataModelVariableUpdated(List<VariableSubscribeMessage> variableMessages)
         {
-            if (obj != null)
+            if (variableMessages != null)
             {
-                obj.ForEach(variableSubscribeMsg => m_BookmarkManager.TreatMessage(variableSubscribeMsg));
+                variableMessages.ForEach(variableSubscribeMsg => m_BookmarkManager.TreatMessage(variableSubscribeMsg));
             }
         }
 
