@@ -66,11 +66,11 @@ namespace Braroren.Open.Server.Engine.NotifierEngine
         /// <summary>
         /// Journal entries from the handlers are published as gateway messages.
         /// </summary>
-        private void OnAddJournalMessageEvent(AddEventActionMessage obj)
+        private void OnAddJournalMessageEvent(AddEventActionMessage journalMessage)
         {
-            if (obj != null)
+            if (journalMessage != null)
             {
-                FireMessage(obj);
+                FireMessage(journalMessage);
             }
         }
 
