@@ -25,14 +25,14 @@ namespace Braroren.Open.Server.Engine.MeasuringEngine
         {
             if (input != null)
             {
-                double val = (double)input;
-                if (!double.IsNaN(val))
+                double inputValue = (double)input;
+                if (!double.IsNaN(inputValue))
                 {
                     // Only a changed value is stored; a repeat of the last value returns null, so
                     // no measure is saved.
-                    if (m_LastValue != val)
+                    if (m_LastValue != inputValue)
                     {
-                        m_LastValue = val;
+                        m_LastValue = inputValue;
                         // The measure is stamped with the local time of the call, not the time the
                         // reading was taken.
                         return new Measure(DateTime.Now, input);

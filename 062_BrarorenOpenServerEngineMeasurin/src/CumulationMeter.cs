@@ -32,10 +32,10 @@ namespace Braroren.Open.Server.Engine.MeasuringEngine
             DateTime now = DateTime.Now;
             if (input != null)
             {
-                double val = (double)input;
-                if ((m_LastValue != 0) && (!double.IsNaN(m_LastValue)) && (!double.IsNaN(val)) && m_LastValue != val)
+                double inputValue = (double)input;
+                if ((m_LastValue != 0) && (!double.IsNaN(m_LastValue)) && (!double.IsNaN(inputValue)) && m_LastValue != inputValue)
                 {
-                    double diff = val - m_LastValue;
+                    double diff = inputValue - m_LastValue;
                     // A drop in the counter, e.g. after a rollover or replacement, is stored as
                     // zero consumption rather than a negative value.
                     if (diff < 0 || double.IsNaN(diff))
@@ -56,7 +56,7 @@ namespace Braroren.Open.Server.Engine.MeasuringEngine
                 }
                 // The last value is updated even when nothing is emitted, so the next difference
                 // starts from this reading.
-                m_LastValue = val;
+                m_LastValue = inputValue;
             }
             return measure;
         }

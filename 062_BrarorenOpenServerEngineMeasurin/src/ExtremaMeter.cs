@@ -44,27 +44,27 @@ namespace Braroren.Open.Server.Engine.MeasuringEngine
             if (input != null && !double.IsNaN((double)input))
             {
                 // compare on the last digit
-                double val = Math.Round((double)input, DECIMAL_DIGITS_COUNT);
+                double roundedValue = Math.Round((double)input, DECIMAL_DIGITS_COUNT);
                 // compare to min and max 
-                if (val < m_DailyMinValue)
+                if (roundedValue < m_DailyMinValue)
                 {
-                    m_DailyMinValue = val;
+                    m_DailyMinValue = roundedValue;
                 }
-                if (val > m_DailyMaxValue)
+                if (roundedValue > m_DailyMaxValue)
                 {
-                    m_DailyMaxValue = val;
+                    m_DailyMaxValue = roundedValue;
                 }
-                if (val < m_HourlyMinValue)
+                if (roundedValue < m_HourlyMinValue)
                 {
-                    m_HourlyMinValue = val;
+                    m_HourlyMinValue = roundedValue;
                 }
-                if (val > m_HourlyMaxValue)
+                if (roundedValue > m_HourlyMaxValue)
                 {
-                    m_HourlyMaxValue = val;
+                    m_HourlyMaxValue = roundedValue;
                 }
 
-                m_LastValue = val;
-                LOGGER.Debug(string.Format("ExtremaMeter : Get new value {0}", val));
+                m_LastValue = roundedValue;
+                LOGGER.Debug(string.Format("ExtremaMeter : Get new value {0}", roundedValue));
             }
             // Readings only update the extremes; measures come out through GetLastMeasure at each
             // period end.

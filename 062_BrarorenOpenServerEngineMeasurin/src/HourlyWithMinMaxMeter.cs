@@ -50,17 +50,17 @@ namespace Braroren.Open.Server.Engine.MeasuringEngine
             if (input != null && !double.IsNaN((double)input))
             {
                 // compare on the last digit
-                double val = Math.Round((double)input, DECIMAL_DIGITS_COUNT);
+                double roundedValue = Math.Round((double)input, DECIMAL_DIGITS_COUNT);
                 // compare to min and max 
-                if (val < m_MinValue)
+                if (roundedValue < m_MinValue)
                 {
-                    m_MinValue = val;
+                    m_MinValue = roundedValue;
                 }
-                if (val > m_MaxValue)
+                if (roundedValue > m_MaxValue)
                 {
-                    m_MaxValue = val;
+                    m_MaxValue = roundedValue;
                 }
-                m_LastValue = val;
+                m_LastValue = roundedValue;
             }
             return null;
         }
