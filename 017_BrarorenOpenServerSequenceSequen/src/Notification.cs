@@ -185,35 +185,35 @@ namespace Braroren.Open.Server.Sequence.SequenceWorkflow
             {
                 if (dataModel.DataModelResponse.VariableType == "DateTime")
                 {
-                    DateTime val = (DateTime)ObjectDescriptor.GetConverter("DateTime").ConvertFromString(dataModel.DataModelResponse.VariableValue);
+                    DateTime variableDateTime = (DateTime)ObjectDescriptor.GetConverter("DateTime").ConvertFromString(dataModel.DataModelResponse.VariableValue);
                     string dateTimeValue = string.Empty;
                     // Subtype 0 is a date value; its year tells which single part to show. Any
                     // other year prints the year alone when the date is 1 January 00:00:00, or
                     // else the short date.
                     if (dataModel.DataModelResponse.VariableSubType == 0)
                     {
-                        switch (val.Year)
+                        switch (variableDateTime.Year)
                         {
                             case 2000:
-                                dateTimeValue = val.Month.ToString();
+                                dateTimeValue = variableDateTime.Month.ToString();
                                 break;
                             case 2001:
-                                dateTimeValue = ((int)val.DayOfWeek).ToString();
+                                dateTimeValue = ((int)variableDateTime.DayOfWeek).ToString();
                                 break;
                             case 2002:
-                                dateTimeValue = val.DayOfYear.ToString();
+                                dateTimeValue = variableDateTime.DayOfYear.ToString();
                                 break;
                             case 2006:
-                                dateTimeValue = val.Day.ToString();
+                                dateTimeValue = variableDateTime.Day.ToString();
                                 break;
                             default:
-                                if (val.Day == 1 && val.Month == 1 && val.Hour == 0 && val.Minute == 0 && val.Second == 0)
+                                if (variableDateTime.Day == 1 && variableDateTime.Month == 1 && variableDateTime.Hour == 0 && variableDateTime.Minute == 0 && variableDateTime.Second == 0)
                                 {
-                                    dateTimeValue = val.Year.ToString();
+                                    dateTimeValue = variableDateTime.Year.ToString();
                                 }
                                 else
                                 {
-                                    dateTimeValue = val.ToShortDateString();
+                                    dateTimeValue = variableDateTime.ToShortDateString();
                                 }
                                 break;
                         }
@@ -222,19 +222,19 @@ namespace Braroren.Open.Server.Sequence.SequenceWorkflow
                     {
                         // For a time value, some year values pick hour, minute or second;
                         // otherwise the short time is shown.
-                        switch (val.Year)
+                        switch (variableDateTime.Year)
                         {
                             case 2003:
-                                dateTimeValue = val.Hour.ToString();
+                                dateTimeValue = variableDateTime.Hour.ToString();
                                 break;
                             case 2004:
-                                dateTimeValue = val.Minute.ToString();
+                                dateTimeValue = variableDateTime.Minute.ToString();
                                 break;
                             case 2005:
-                                dateTimeValue = val.Second.ToString();
+                                dateTimeValue = variableDateTime.Second.ToString();
                                 break;
                             default:
-                                dateTimeValue = val.ToShortTimeString();
+                                dateTimeValue = variableDateTime.ToShortTimeString();
                                 break;
                         }
                     }
@@ -246,8 +246,8 @@ namespace Braroren.Open.Server.Sequence.SequenceWorkflow
                 }
                 else if (dataModel.DataModelResponse.VariableType == "TimeSpan")
                 {
-                    TimeSpan val = (TimeSpan)ObjectDescriptor.GetConverter("TimeSpan").ConvertFromString(dataModel.DataModelResponse.VariableValue);
-                    m_VarResponses.Add(val.ToString());
+                    TimeSpan variableTimeSpan = (TimeSpan)ObjectDescriptor.GetConverter("TimeSpan").ConvertFromString(dataModel.DataModelResponse.VariableValue);
+                    m_VarResponses.Add(variableTimeSpan.ToString());
                 }
                 else
                 {

@@ -303,20 +303,20 @@ namespace Braroren.Open.Server.Sequence.SequenceWorkflow.Data
             string value = string.Empty;
             if (!string.IsNullOrEmpty(dataModelVariable))
             {
-                double val;
+                double numericValue;
                 switch (sequenceDataType)
                 {
                     case "Int32":
                         // The invariant culture is used, so "12.5" parses on any server locale.
-                        val = double.Parse(dataModelVariable, NumberFormatInfo.InvariantInfo);
+                        numericValue = double.Parse(dataModelVariable, NumberFormatInfo.InvariantInfo);
                         switch (sequenceDataSubType)
                         {
                             case 1:
-                                if (val > 100)
+                                if (numericValue > 100)
                                 {
                                     value = "100";
                                 }
-                                else if (val < 0)
+                                else if (numericValue < 0)
                                 {
                                     value = "0";
                                 }
@@ -326,11 +326,11 @@ namespace Braroren.Open.Server.Sequence.SequenceWorkflow.Data
                                 }
                                 break;
                             case 2:
-                                if (val > 255)
+                                if (numericValue > 255)
                                 {
                                     value = "255";
                                 }
-                                else if (val < 0)
+                                else if (numericValue < 0)
                                 {
                                     value = "0";
                                 }
@@ -340,11 +340,11 @@ namespace Braroren.Open.Server.Sequence.SequenceWorkflow.Data
                                 }
                                 break;
                             case 3:
-                                if (val > 3)
+                                if (numericValue > 3)
                                 {
                                     value = "3";
                                 }
-                                else if (val < 0)
+                                else if (numericValue < 0)
                                 {
                                     value = "0";
                                 }
@@ -359,15 +359,15 @@ namespace Braroren.Open.Server.Sequence.SequenceWorkflow.Data
                         }
                         break;
                     case "Double":
-                        val = double.Parse(dataModelVariable, NumberFormatInfo.InvariantInfo);
+                        numericValue = double.Parse(dataModelVariable, NumberFormatInfo.InvariantInfo);
                         switch (sequenceDataSubType)
                         {
                             case 1:
-                                if (val > 360)
+                                if (numericValue > 360)
                                 {
                                     value = "360";
                                 }
-                                else if (val < -180)
+                                else if (numericValue < -180)
                                 {
                                     value = "0";
                                 }
