@@ -448,8 +448,7 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
         private static SubscriptionBOV2 GetDefaultSubscription(IElectricalDevice electricalDevice)
         {
 
-            var desiredSubscription = DALAccessor.Instance.DataLayer.GetDefaultSubscriptions().FirstOrDefault(s => s.SubscriptionDataType == electricalDevice.ElectricalType);
-            return desiredSubscription;
+            return DALAccessor.Instance.DataLayer.GetDefaultSubscriptions().FirstOrDefault(s => s.SubscriptionDataType == electricalDevice.ElectricalType);
         }
 
         /// <summary>

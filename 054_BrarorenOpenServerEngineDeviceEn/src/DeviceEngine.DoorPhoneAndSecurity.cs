@@ -80,11 +80,9 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
             // TryGetValue overwrites the Camera default, and sets it to null when the key is
             // missing. In that case the && stops before Enum.IsDefined, and the result is false. A
             // message with no "NotificationType" parameter is therefore never treated as any type.
-            bool r = (message.Parameters.TryGetValue("NotificationType", out value)
+            return (message.Parameters.TryGetValue("NotificationType", out value)
               && Enum.IsDefined(typeof(Common.Enumerations.NotificationType), value)
               && (Common.Enumerations.NotificationType)value == notificationType);
-
-            return r;
         }
 
         /// <summary>

@@ -379,46 +379,46 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
                 {
                     var absDevice = (ABasicDevice)device;
 
-                    object o = null;
+                    object readValue = null;
                     // PROPERTY is checked first. If both PROPERTY and METHOD are present, only the
                     // property is read. Either value must be exactly a string.
                     if (deviceReadMessage.Parameters.ContainsKey(PROPERTY) &&
                         deviceReadMessage.Parameters[PROPERTY].GetType() == typeof(String))
                     {
-                        o = absDevice.GetPropertyValue((String)deviceReadMessage.Parameters[PROPERTY]);
+                        readValue = absDevice.GetPropertyValue((String)deviceReadMessage.Parameters[PROPERTY]);
                     }
                     else if (deviceReadMessage.Parameters.ContainsKey(METHOD) &&
                              deviceReadMessage.Parameters[METHOD].GetType() == typeof(String))
                     {
-                        o = absDevice.Invoke((String)deviceReadMessage.Parameters[METHOD], null);
+                        readValue = absDevice.Invoke((String)deviceReadMessage.Parameters[METHOD], null);
                     }
 
                     // A null value, a missing key or a device that is not an ABasicDevice sends no
                     // response at all. DeviceNotFoundMessage is sent only when the URN itself is
                     // unknown.
-                    if (o != null)
+                    if (readValue != null)
                     {
                         DeviceReadResponseMessage deviceReadResponse = new DeviceReadResponseMessage(deviceReadMessage);
-                        if (o is Enum)
+                        if (readValue is Enum)
                         {
                             // Enums are sent as their integer value, so for example an enum member
                             // with value 2 goes out as "2" and not as its name.
-                            deviceReadResponse.Parameters.Add("value", ((int)o).ToString(System.Globalization.NumberFormatInfo.InvariantInfo));
+                            deviceReadResponse.Parameters.Add("value", ((int)readValue).ToString(System.Globalization.NumberFormatInfo.InvariantInfo));
                         }
-                        else if (o is Double)
+                        else if (readValue is Double)
                         {
                             // Doubles use the invariant culture so the decimal separator is always
                             // a dot, for example 21.5 becomes "21.5" whatever the server locale.
-                            deviceReadResponse.Parameters.Add("value", ((Double)o).ToString(System.Globalization.NumberFormatInfo.InvariantInfo));
+                            deviceReadResponse.Parameters.Add("value", ((Double)readValue).ToString(System.Globalization.NumberFormatInfo.InvariantInfo));
                         }
                         else
                         {
-                            deviceReadResponse.Parameters.Add("value", o.ToString());
+                            deviceReadResponse.Parameters.Add("value", readValue.ToString());
                         }
 
                         // The short CLR type name, for example "Double" or "Boolean", lets the
                         // receiver parse the string back to the right type.
-                        deviceReadResponse.Parameters.Add("type", o.GetType().Name);
+                        deviceReadResponse.Parameters.Add("type", readValue.GetType().Name);
                         FireMessage(deviceReadResponse);
                     }
                     
@@ -437,12 +437,12 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
             if ((deviceActionMessage.DevicesId != null) &&
                 (deviceActionMessage.DevicesId.Count > 0))
             {
-                object o = null;
+                object memberName = null;
                 var param = deviceActionMessage.Parameters;
                 // A property assignment takes priority over a method call. Both need a string name
                 // and a string "Param" value, because SetPropertyValue and Invoke are given the
                 // value as text.
-                if (deviceActionMessage.Parameters.TryGetValue(PROPERTY, out o) && o.GetType() == typeof(String))
+                if (deviceActionMessage.Parameters.TryGetValue(PROPERTY, out memberName) && memberName.GetType() == typeof(String))
                 {
                     if (deviceActionMessage.Parameters[PROPERTY] is String)
                     {
@@ -450,8 +450,8 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
                         // case is skipped without logging.
                         if (deviceActionMessage.Parameters.Count > 1)
                         {
-                            Object param2;
-                            if (deviceActionMessage.Parameters.TryGetValue("Param", out param2) && param2.GetType() == typeof(String))
+                            Object paramValue;
+                            if (deviceActionMessage.Parameters.TryGetValue("Param", out paramValue) && paramValue.GetType() == typeof(String))
                             {
                                 deviceActionMessage.DevicesId.ForEach(
                                     deviceId =>
@@ -467,7 +467,7 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
                                                 // Devices that are not ABasicDevice are skipped
                                                 // without notice, because only those carry settable
                                                 // properties, as the note above says.
-                                                device.SetPropertyValue((String)o, (String)param2);
+                                                device.SetPropertyValue((String)memberName, (String)paramValue);
                                             }
                                         }
                                     });
@@ -483,14 +483,14 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
                         logger.Error("DeviceEngine TreatDeviceActionMessage Property name is not a string");
                     }
                 }
-                else if (param.TryGetValue(METHOD, out o) && o.GetType() == typeof(String))
+                else if (param.TryGetValue(METHOD, out memberName) && memberName.GetType() == typeof(String))
                 {
                     // The count check only guards against a lone METHOD entry. The actual argument
                     // must still be found under "Param".
                     if (param.Count > 1)
                     {
-                        Object param2;
-                        if (param.TryGetValue("Param", out param2) && param2.GetType() == typeof(String))
+                        Object paramValue;
+                        if (param.TryGetValue("Param", out paramValue) && paramValue.GetType() == typeof(String))
                         {
                             deviceActionMessage.DevicesId.ForEach(
                                 deviceId =>
@@ -501,7 +501,7 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
                                     {
                                         if (device is ABasicDevice)
                                         {
-                                            device.Invoke((String)o, (String)param2);
+                                            device.Invoke((String)memberName, (String)paramValue);
                                         }
                                     }
                                 });
