@@ -119,8 +119,7 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
         public void PlayStep(int id)
         {
             var message = new PlayStepsMessage(new List<int> { id }, true);
-            var sm      = new SchedulerTimeMessage(DateTime.Now, message);
-            base.FireMessage(sm);
+            base.FireMessage(new SchedulerTimeMessage(DateTime.Now, message));
         }
 
 

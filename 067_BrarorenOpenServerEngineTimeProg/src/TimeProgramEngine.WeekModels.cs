@@ -91,8 +91,7 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
                             return ObjectConverter.ConvertFromDictionaryWeekModelDO(timeProgramIdsByWeekModelByDay).ConvertAll(
                                 weekModel =>
                                 {
-                                    WeekModelWithDataBO weekModelBO = new WeekModelWithDataBO(weekModel);
-                                    return weekModelBO;
+                                    return new WeekModelWithDataBO(weekModel);
                                 });
                         }
             });
@@ -209,8 +208,7 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
                     return ObjectConverter.ConvertFromDictionaryWeekModelDO(timeProgramIdsByWeekModelByDay).ConvertAll(
                         weekModel =>
                         {
-                            WeekModelWithDataBO weekModelBO = new WeekModelWithDataBO(weekModel);
-                            return weekModelBO;
+                            return new WeekModelWithDataBO(weekModel);
                         });
                 }
             });
