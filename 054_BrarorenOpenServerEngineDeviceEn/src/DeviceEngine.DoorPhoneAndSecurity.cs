@@ -128,8 +128,8 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
                 {
                     // The lookup is by Urn rather than by reference, because the caller passes a
                     // CameraBO and not the stored CameraBOV4 instance.
-                    List<CameraBOV4> lc = m_BellDoorPhoneAssociation[k];
-                    cameraBOV4 = lc.Find(cam => cam.Urn == camera.Urn);
+                    List<CameraBOV4> bellCameras = m_BellDoorPhoneAssociation[k];
+                    cameraBOV4 = bellCameras.Find(cam => cam.Urn == camera.Urn);
                     if (cameraBOV4 != null)
                     {
                         break;
@@ -185,8 +185,8 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
                     // change therefore moves it, instead of linking it twice.
                     foreach (string k in m_BellDoorPhoneAssociation.Keys)
                     {
-                        List<CameraBOV4> lc = m_BellDoorPhoneAssociation[k];
-                        cameraToRemove = lc.Find(cam => cam.Urn == cameraBOV4.Urn);
+                        List<CameraBOV4> bellCameras = m_BellDoorPhoneAssociation[k];
+                        cameraToRemove = bellCameras.Find(cam => cam.Urn == cameraBOV4.Urn);
                         if (cameraToRemove != null)
                         {
                             m_BellDoorPhoneAssociation[k].Remove(cameraToRemove);
