@@ -68,23 +68,23 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
                 // stored against an invalid program.
                 if (timeProgramId <= 0) return;
 
-               var std = ObjectConverter.ConvertFromStepBO(step, timeProgramId);
-                DALAccessor.Instance.DataLayer.StepCRUD.Set(new List<StepDO> { std });
+               var stepDO = ObjectConverter.ConvertFromStepBO(step, timeProgramId);
+                DALAccessor.Instance.DataLayer.StepCRUD.Set(new List<StepDO> { stepDO });
 
                 // Actions are removed before they are re-added so the new list replaces the old
                 // one rather than being appended to it. This also keeps the old actions out of the
                 // per-step and per-program counts in AddStepActions. If the add throws on a cap,
                 // the previous actions are stored again for the step.
-                var previousActions = GetStepActionsByStepId(std.Id);
-                RemoveStepActions(std.Id);
+                var previousActions = GetStepActionsByStepId(stepDO.Id);
+                RemoveStepActions(stepDO.Id);
                 try
                 {
-                    AddStepActions(step.StepActions, std.Id);
+                    AddStepActions(step.StepActions, stepDO.Id);
                 }
                 catch (TimeProgramMaxElementReachedException)
                 {
                     if (previousActions.Count > 0)
-                        DALAccessor.Instance.DataLayer.StepActionCRUD.Add(ObjectConverter.ConvertFromListStepActionBO(previousActions, std.Id));
+                        DALAccessor.Instance.DataLayer.StepActionCRUD.Add(ObjectConverter.ConvertFromListStepActionBO(previousActions, stepDO.Id));
                     throw;
                 }
 
@@ -97,16 +97,16 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
             {
                 if (timeProgramId <= 0) return;
 
-                var std = ObjectConverter.ConvertFromStepBO(step, timeProgramId);
-                DALAccessor.Instance.DataLayer.StepCRUD.Set(new List<StepDO> { std });
+                var stepDO = ObjectConverter.ConvertFromStepBO(step, timeProgramId);
+                DALAccessor.Instance.DataLayer.StepCRUD.Set(new List<StepDO> { stepDO });
 
                 // This overload does not clear existing actions, so the new ones are appended and
                 // existing actions count toward the caps. A non-empty stepActions argument takes
                 // precedence over step.StepActions.
                 if (stepActions != null && stepActions.Count > 0)
-                    AddStepActions(stepActions, std.Id);
+                    AddStepActions(stepActions, stepDO.Id);
                 else
-                    AddStepActions(step.StepActions, std.Id);
+                    AddStepActions(step.StepActions, stepDO.Id);
             });
         }
 
@@ -209,8 +209,8 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
             if (countsByTimeProgram > 100)
                 throw new TimeProgramMaxElementReachedException("AddStepActions error : max count of steps actions for a time program is " + 100);
 
-            var sad = ObjectConverter.ConvertFromListStepActionBO(stepActions, stepId);
-            var items = DALAccessor.Instance.DataLayer.StepActionCRUD.Add(sad);
+            var stepActionDOs = ObjectConverter.ConvertFromListStepActionBO(stepActions, stepId);
+            var items = DALAccessor.Instance.DataLayer.StepActionCRUD.Add(stepActionDOs);
             return ObjectConverter.ConvertFromListStepActionDO(items);
         }
 
