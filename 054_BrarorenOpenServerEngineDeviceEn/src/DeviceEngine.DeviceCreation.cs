@@ -448,21 +448,20 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
         private static SubscriptionBOV2 GetDefaultSubscription(IElectricalDevice electricalDevice)
         {
 
-            var desiredSubscription = DALAccessor.Instance.DataLayer.GetDefaultSubscriptions().FirstOrDefault(s => s.SubscriptionDataType == electricalDevice.ElectricalType);
-            return desiredSubscription;
+            return DALAccessor.Instance.DataLayer.GetDefaultSubscriptions().FirstOrDefault(s => s.SubscriptionDataType == electricalDevice.ElectricalType);
         }
 
         /// <summary>
         /// Action method called upon journal message request
         /// </summary>
-        /// <param name="obj">journal message</param>
-        private void OnAddJournalMessageRequested(JournalItemData obj)
+        /// <param name="journalItem">journal message</param>
+        private void OnAddJournalMessageRequested(JournalItemData journalItem)
         {
             // A null journal item is dropped without sending any message.
-            if (obj != null)
+            if (journalItem != null)
             {
-                AddEventActionMessage msg = new AddEventActionMessage(obj.JournalType, obj.Date, obj.Category,
-                    obj.Severity, obj.Source, obj.CameraArchiveID, obj.TextID, obj.TextValue, obj.State);
+                AddEventActionMessage msg = new AddEventActionMessage(journalItem.JournalType, journalItem.Date, journalItem.Category,
+                    journalItem.Severity, journalItem.Source, journalItem.CameraArchiveID, journalItem.TextID, journalItem.TextValue, journalItem.State);
 
                 this.FireMessage(msg);
             }
