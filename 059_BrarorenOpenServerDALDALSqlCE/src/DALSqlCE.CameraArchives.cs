@@ -33,11 +33,11 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
         {
             add
             {
-                iw = (DataSourceChangedEventHandler<CameraBO>)Delegate.Combine(iw, value);
+                OnCameraChanged = (DataSourceChangedEventHandler<CameraBO>)Delegate.Combine(OnCameraChanged, value);
             }
             remove
             {
-                iw = (DataSourceChangedEventHandler<CameraBO>)Delegate.Remove(iw, value);
+                OnCameraChanged = (DataSourceChangedEventHandler<CameraBO>)Delegate.Remove(OnCameraChanged, value);
             }
         }
 
@@ -45,11 +45,11 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
         {
             add
             {
-                ix = (DataSourceChangedEventHandler<CameraPresetBO>)Delegate.Combine(ix, value);
+                OnCameraPresetChanged = (DataSourceChangedEventHandler<CameraPresetBO>)Delegate.Combine(OnCameraPresetChanged, value);
             }
             remove
             {
-                ix = (DataSourceChangedEventHandler<CameraPresetBO>)Delegate.Remove(ix, value);
+                OnCameraPresetChanged = (DataSourceChangedEventHandler<CameraPresetBO>)Delegate.Remove(OnCameraPresetChanged, value);
             }
         }
 
@@ -57,11 +57,11 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
         {
             add
             {
-                iy = (DataSourceChangedEventHandler<CameraArchiveBOV4>)Delegate.Combine(iy, value);
+                OnCameraArchiveChanged = (DataSourceChangedEventHandler<CameraArchiveBOV4>)Delegate.Combine(OnCameraArchiveChanged, value);
             }
             remove
             {
-                iy = (DataSourceChangedEventHandler<CameraArchiveBOV4>)Delegate.Remove(iy, value);
+                OnCameraArchiveChanged = (DataSourceChangedEventHandler<CameraArchiveBOV4>)Delegate.Remove(OnCameraArchiveChanged, value);
             }
         }
         #endregion
@@ -371,8 +371,8 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                             ExceptionManager(_e, "AddCameraArchive " + _strSQLQuery);
                         }
                         cameraArchive = new CameraArchiveBOV4(_id, cameraUrn, date, cameraName, imagePath, notificationId, size);
-                        if (_id != 0 && iy != null)
-                            iy(ChangeActionEvent.Add, cameraArchive);
+                        if (_id != 0 && OnCameraArchiveChanged != null)
+                            OnCameraArchiveChanged(ChangeActionEvent.Add, cameraArchive);
                     }
 
                     // The trim runs after the new archive is inserted, so the new row counts
@@ -453,8 +453,8 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                 NonQueryRequestWithListFilter("DELETE FROM CameraArchive", "id", SqlDbType.Int, cameraArchiveID);
                 // REMOVED events fire after the rows are deleted, so handlers that query the
                 // database no longer see these archives.
-                if (iy != null)
-                    _archivesToBeRemoved.ForEach(archive => iy(ChangeActionEvent.Remove, archive));
+                if (OnCameraArchiveChanged != null)
+                    _archivesToBeRemoved.ForEach(archive => OnCameraArchiveChanged(ChangeActionEvent.Remove, archive));
             }
         }
         /// <summary>
@@ -503,8 +503,8 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                         _rowsAffected = _cmd.ExecuteNonQuery();
                         // The clear notification is raised only after the DELETE succeeds; it is
                         // skipped when the command throws.
-                        if (iu != null)
-                            iu();
+                        if (OnAllCameraArchiveCleared != null)
+                            OnAllCameraArchiveCleared();
                     }
                     catch (Exception _e)
                     {

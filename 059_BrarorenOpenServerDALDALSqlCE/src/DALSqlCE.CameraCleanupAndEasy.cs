@@ -56,10 +56,10 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                         throw new DALExceptionRequestFailed("SQLCeDAL ClearCameraArchivesByCameraUrn Failed");
                     }
 
-                    // The iv callback is invoked only after the delete succeeds, and it receives
+                    // The OnAllCameraArchiveClearedByUrn callback is invoked only after the delete succeeds, and it receives
                     // the camera URN.
-                    if(iv!=null)
-                    iv(urn);
+                    if(OnAllCameraArchiveClearedByUrn!=null)
+                    OnAllCameraArchiveClearedByUrn(urn);
                     result = true;
                 }
                 catch (Exception exception)

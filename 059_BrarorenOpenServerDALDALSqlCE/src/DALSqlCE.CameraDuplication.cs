@@ -305,8 +305,8 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     // Listeners receive the Create event after the presets are in place but before
                     // the group links are restored, so the object they see has not yet been
                     // regrouped.
-                    if ((res == 1) && (iw != null))
-                        iw(ChangeActionEvent.Add, camera);
+                    if ((res == 1) && (OnCameraChanged != null))
+                        OnCameraChanged(ChangeActionEvent.Add, camera);
 
                     // The copy is attached to the same parent groups as the source.
                     SetCameraGroup(camera.ID, idList);

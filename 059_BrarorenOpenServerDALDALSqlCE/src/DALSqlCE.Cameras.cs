@@ -258,8 +258,8 @@ VALUES
           });
           // Listeners are notified before SetCameraGroupOrder runs, so the object they get has no
           // ListParentID set yet.
-          if (iw != null)
-            iw(ChangeActionEvent.Add, result2);
+          if (OnCameraChanged != null)
+            OnCameraChanged(ChangeActionEvent.Add, result2);
           SetCameraGroupOrder(insertedId, listGroupID);
           if (listGroupID != null)
             result2.ListParentID = listGroupID;
@@ -297,9 +297,9 @@ VALUES
 
       // Listeners hear about the removal only when a row was actually deleted. An unknown id still
       // clears its archives and presets, but sends no event.
-      if (affectedrow == 1 && iw != null)
+      if (affectedrow == 1 && OnCameraChanged != null)
       {
-        iw(ChangeActionEvent.Remove, resCamera);
+        OnCameraChanged(ChangeActionEvent.Remove, resCamera);
       }
     }
 
@@ -363,9 +363,9 @@ VALUES
       int affectedRow = NonQueryRequestWithListFilter("DELETE FROM camera", "id", SqlDbType.Int, camerasID);
       // When at least one row is deleted, one event is sent for every camera found by the SELECT,
       // not for each deleted row.
-      if (affectedRow > 0 && null != iw)
+      if (affectedRow > 0 && null != OnCameraChanged)
       {
-        cams.ForEach(cam => iw(ChangeActionEvent.Remove, cam));
+        cams.ForEach(cam => OnCameraChanged(ChangeActionEvent.Remove, cam));
       }
       return affectedRow;
     }

@@ -192,17 +192,17 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
             // Every listed event only raises LastModificationChanged. The database write is
             // deferred to the timer or to CloseConnection, so bursts of changes cost one UPDATE.
             DeviceChanged += OnConfigurationChanged;
-            iw += OnConfigurationChanged;
+            OnCameraChanged += OnConfigurationChanged;
             OnHouseStatusChanged += OnConfigurationChanged;
-            hy += OnConfigurationChanged;
-            ht += OnConfigurationChanged;
-            hr += OnConfigurationChanged;
-            il += OnConfigurationChanged;
-            ir += OnConfigurationChanged;
-            io += OnConfigurationChanged;
-            hq += OnConfigurationChanged;
-            ix += OnConfigurationChanged;
-            iy += OnConfigurationChanged;
+            OnSequenceChanged += OnConfigurationChanged;
+            OnControllerChanged += OnConfigurationChanged;
+            OnNotifierChanged += OnConfigurationChanged;
+            OnFavoriteChanged += OnConfigurationChanged;
+            OnGroupChanged += OnConfigurationChanged;
+            OnProfileChanged += OnConfigurationChanged;
+            OnResourceChanged += OnConfigurationChanged;
+            OnCameraPresetChanged += OnConfigurationChanged;
+            OnCameraArchiveChanged += OnConfigurationChanged;
 
             #endregion Listen to configuration changes
         }

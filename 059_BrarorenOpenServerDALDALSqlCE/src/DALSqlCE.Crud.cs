@@ -27,7 +27,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
         /// Synchronized, which for instance members locks on this. That is the same monitor the
         /// data methods take with lock(this), so subscribing waits while a query is running.
         /// </summary>
-        private DataSourceChangedEventHandler<CyclicTriggerBO> igCyclicTriggerChanged;
+        private DataSourceChangedEventHandler<CyclicTriggerBO> OnCyclicTriggerChanged;
         /// <summary>
         /// Notifies when cyclic trigger data change
         /// </summary>
@@ -36,12 +36,12 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             add
             {
-                igCyclicTriggerChanged += value;
+                OnCyclicTriggerChanged += value;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             remove
             {
-                igCyclicTriggerChanged -= value;
+                OnCyclicTriggerChanged -= value;
             }
         }
         /// <summary>
@@ -102,8 +102,8 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                                                             System.Data.SqlDbType.UniqueIdentifier, cyclicTriggersId);
                 if (returnValue > 0)
                 {
-                    if (igCyclicTriggerChanged != null)
-                        cyclicTriggersId.ForEach(cyclicid => igCyclicTriggerChanged(ChangeActionEvent.Remove, new CyclicTriggerBO(cyclicid, 0L, true, 0)));
+                    if (OnCyclicTriggerChanged != null)
+                        cyclicTriggersId.ForEach(cyclicid => OnCyclicTriggerChanged(ChangeActionEvent.Remove, new CyclicTriggerBO(cyclicid, 0L, true, 0)));
                 }
             }
             return returnValue;
@@ -159,8 +159,8 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     // post test -- record ok an no transaction ?
                     if (nwrErr == 1)
                     {
-                        if (igCyclicTriggerChanged != null)
-                            igCyclicTriggerChanged(ChangeActionEvent.Add, cyclicTrigger);
+                        if (OnCyclicTriggerChanged != null)
+                            OnCyclicTriggerChanged(ChangeActionEvent.Add, cyclicTrigger);
                     }
                     else
                     {
@@ -239,8 +239,8 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     // The business object is built only after the row is confirmed, so a non-null
                     // result always matches a stored row.
                     cyclicTrigger = new CyclicTriggerBO(triggerGuid, timeSpan, true, target);
-                    if (igCyclicTriggerChanged != null)
-                        igCyclicTriggerChanged(ChangeActionEvent.Add, cyclicTrigger);
+                    if (OnCyclicTriggerChanged != null)
+                        OnCyclicTriggerChanged(ChangeActionEvent.Add, cyclicTrigger);
                 }
                 else
                 {
@@ -326,8 +326,8 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                             }
                         }
                     }
-                    else if (igCyclicTriggerChanged != null)
-                        igCyclicTriggerChanged(ChangeActionEvent.Update, cyclicTrigger);
+                    else if (OnCyclicTriggerChanged != null)
+                        OnCyclicTriggerChanged(ChangeActionEvent.Update, cyclicTrigger);
                 }
             }
         }

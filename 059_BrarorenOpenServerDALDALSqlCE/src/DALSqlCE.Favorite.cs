@@ -19,14 +19,14 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                 // handler lists never change while a notification is being raised.
                 lock (this)
                 {
-                    this.il += value;
+                    this.OnFavoriteChanged += value;
                 }
             }
             remove
             {
                 lock (this)
                 {
-                    this.il -= value;
+                    this.OnFavoriteChanged -= value;
                 }
             }
         }
@@ -153,14 +153,14 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                         throw new Braroren.Open.Server.DAL.DALExceptions.DALExceptionRequestFailed("AddToFavorite failed");
                 }
 
-                if (this.il != null)
-                    this.il(Common.Enumerations.ChangeActionEvent.Update, 
+                if (this.OnFavoriteChanged != null)
+                    this.OnFavoriteChanged(Common.Enumerations.ChangeActionEvent.Update, 
                         new Common.BusinessLayer.BusinessObjects.FavoriteBO(favoriteID, "favorite", new Dictionary<Common.Enumerations.ObjectType, List<string>>()));
 
                 // retrieve the corresponding profile ID of the favorite
                 int profileID = this.GetProfileIDFromFavoriteID(favoriteID);
-                if (this.io != null && profileID > 0)
-                    this.io(Common.Enumerations.ChangeActionEvent.Update,
+                if (this.OnProfileChanged != null && profileID > 0)
+                    this.OnProfileChanged(Common.Enumerations.ChangeActionEvent.Update,
                         new Common.BusinessLayer.BusinessObjects.ProfileBOV9(profileID));
             }
         }
@@ -267,14 +267,14 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                         throw new Braroren.Open.Server.DAL.DALExceptions.DALExceptionRequestFailed("CreateFavorite failed");
                 }
 
-                if (this.il != null)
-                    this.il(Common.Enumerations.ChangeActionEvent.Update,
+                if (this.OnFavoriteChanged != null)
+                    this.OnFavoriteChanged(Common.Enumerations.ChangeActionEvent.Update,
                         new Common.BusinessLayer.BusinessObjects.FavoriteBO(favoriteID, "favorite", new Dictionary<Common.Enumerations.ObjectType, List<string>>()));
 
                 // retrieve the corresponding profile ID of the favorite
                 int profileID = this.GetProfileIDFromFavoriteID(favoriteID);
-                if (this.io != null && profileID > 0)
-                    this.io(Common.Enumerations.ChangeActionEvent.Update,
+                if (this.OnProfileChanged != null && profileID > 0)
+                    this.OnProfileChanged(Common.Enumerations.ChangeActionEvent.Update,
                                         new Common.BusinessLayer.BusinessObjects.ProfileBOV9(profileID));
             }
         }
@@ -341,8 +341,8 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     new SqlCeParameter[] { new SqlCeParameter("@favoriteID", SqlDbType.Int) { Value = favoriteID } });
 
 
-                if (this.il != null)
-                    this.il(Common.Enumerations.ChangeActionEvent.Remove, null);
+                if (this.OnFavoriteChanged != null)
+                    this.OnFavoriteChanged(Common.Enumerations.ChangeActionEvent.Remove, null);
 
             }
 
@@ -594,17 +594,17 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
 
                 // Notification is sent once, after all three groups are written. An earlier
                 // DALExceptionRequestFailed skips it.
-                if (this.il != null)
-                    this.il(
+                if (this.OnFavoriteChanged != null)
+                    this.OnFavoriteChanged(
                         Common.Enumerations.ChangeActionEvent.Update,
                         new Common.BusinessLayer.BusinessObjects.FavoriteBO(favoriteID, "favorite", new Dictionary<Common.Enumerations.ObjectType, List<string>>()));
                 // The profile lookup is done only when there is a subscriber, which avoids a query
                 // nobody would use.
-                if (this.io != null)
+                if (this.OnProfileChanged != null)
                 {
                     int profileID = this.GetProfileIDFromFavoriteID(favoriteID);
                     if (profileID > 0)
-                        this.io(
+                        this.OnProfileChanged(
                             Common.Enumerations.ChangeActionEvent.Update,
                             new Common.BusinessLayer.BusinessObjects.ProfileBOV9(profileID));
                 }
@@ -714,15 +714,15 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
 
                 // The Modified notification carries only the favourite ID, with an empty item
                 // dictionary, the same as the single-item methods.
-                if (this.il != null)
-                    this.il(
+                if (this.OnFavoriteChanged != null)
+                    this.OnFavoriteChanged(
                         Common.Enumerations.ChangeActionEvent.Update, 
                         new Common.BusinessLayer.BusinessObjects.FavoriteBO(favoriteID, "favorite", new Dictionary<Common.Enumerations.ObjectType, List<string>>()));
-                if (this.io != null)
+                if (this.OnProfileChanged != null)
                 {
                     int profileID = this.GetProfileIDFromFavoriteID(favoriteID);
                     if (profileID > 0)
-                        this.io(
+                        this.OnProfileChanged(
                             Common.Enumerations.ChangeActionEvent.Update, 
                             new Common.BusinessLayer.BusinessObjects.ProfileBOV9(profileID));
                 }

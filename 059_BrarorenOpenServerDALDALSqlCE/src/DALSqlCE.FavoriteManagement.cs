@@ -302,10 +302,10 @@ namespace Braroren.Open.Server.DAL.DALSqlCE {
                 }
                 requeteSQL = "INSERT INTO SequenceFavorite (SequenceID, FavoriteID) SELECT SequenceID, @newFav FROM SequenceFavorite WHERE FavoriteID = @favoriteID";
                 this.NonQueryRequest(requeteSQL, new SqlCeParameter("@newFav", SqlDbType.Int) { Value = result.ID }, new SqlCeParameter("@favoriteID", SqlDbType.Int) { Value = favoriteID });
-                if (il != null) {
+                if (OnFavoriteChanged != null) {
                     // The EDIT notification names the source favourite ID with a placeholder name
                     // and no items, so listeners receive only the ID.
-                    il(ChangeActionEvent.Update, new FavoriteBO(favoriteID, "favorite", new Dictionary<ObjectType, List<string>>()));
+                    OnFavoriteChanged(ChangeActionEvent.Update, new FavoriteBO(favoriteID, "favorite", new Dictionary<ObjectType, List<string>>()));
                 }
             }
 
@@ -443,8 +443,8 @@ namespace Braroren.Open.Server.DAL.DALSqlCE {
                     result = new FavoriteBO(result_id, friendlyName, new Dictionary<ObjectType, List<string>>());
                     // Listeners are only told about a favourite whose identity was read as a
                     // positive value.
-                    if (result_id > 0 && il != null) {
-                        il(ChangeActionEvent.Add, result);
+                    if (result_id > 0 && OnFavoriteChanged != null) {
+                        OnFavoriteChanged(ChangeActionEvent.Add, result);
                     }
                 }
             }
@@ -471,8 +471,8 @@ namespace Braroren.Open.Server.DAL.DALSqlCE {
                 FavoriteBO result = new FavoriteBO(favoriteID, friendlyName, new Dictionary<ObjectType, List<string>>());
                 // The EDIT notification is raised only when exactly one row was renamed, so
                 // renaming an unknown ID is silent.
-                if (intRetour == 1 && il != null) {
-                    il(ChangeActionEvent.Update, result);
+                if (intRetour == 1 && OnFavoriteChanged != null) {
+                    OnFavoriteChanged(ChangeActionEvent.Update, result);
                 }
                 retour = result;
             }
@@ -498,8 +498,8 @@ namespace Braroren.Open.Server.DAL.DALSqlCE {
                 if (intRetour != 1) {
                     throw new DALExceptionRequestFailed("RemoveSequence FAILED");
                 }
-                if (il != null) {
-                    il(ChangeActionEvent.Remove, new FavoriteBO(id, "Favorite", new Dictionary<ObjectType, List<string>>()));
+                if (OnFavoriteChanged != null) {
+                    OnFavoriteChanged(ChangeActionEvent.Remove, new FavoriteBO(id, "Favorite", new Dictionary<ObjectType, List<string>>()));
                 }
             }
         }

@@ -187,8 +187,8 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     CameraBO ab = GetCameraByID(cameraID);
                     // Launch event when modification done
                     if (ab != null)
-                        if (iw != null)
-                            iw(ChangeActionEvent.Update, ab);
+                        if (OnCameraChanged != null)
+                            OnCameraChanged(ChangeActionEvent.Update, ab);
                 }
             }
         }
@@ -300,13 +300,13 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                         int result = sqlCeCommand.ExecuteNonQuery();
 
                         // Launch event if new value added
-                        if (launcEvent && result == 1 && iw != null)
+                        if (launcEvent && result == 1 && OnCameraChanged != null)
                         {
                             Debug.WriteLine(">>> SqlCEDAl AddCameraToGroup Launch OnChangeEvent");
                             CameraBO ab = GetCameraByID(cameraID);
 
                             if (ab != null)
-                                iw(ChangeActionEvent.Update, ab);
+                                OnCameraChanged(ChangeActionEvent.Update, ab);
                         }
                     }
                     catch (SqlCeException e)
@@ -348,7 +348,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                         int referencesCount = sqlCeCommand.ExecuteNonQuery();
 
                         // Launch event if one ref removed
-                        if (referencesCount == 1 && iw != null)
+                        if (referencesCount == 1 && OnCameraChanged != null)
                         {
                             Debug.WriteLine(">>> SqlCEDAl RemoveCameraOfGroup Launch OnChangeEvent");
                             CameraBO ab = GetCameraByID(cameraID);
@@ -356,7 +356,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                             // Launch event when modification done
                             if (ab != null)
 
-                                iw(ChangeActionEvent.Update, ab);
+                                OnCameraChanged(ChangeActionEvent.Update, ab);
                         }
                     }
                     catch (Exception e)
@@ -484,8 +484,8 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     SequenceBO ab = GetSequenceByID(sequenceID);
                     // Launch event when modification done
                     if (ab != null)
-                        if (hy != null)
-                            hy(ChangeActionEvent.Update, ab);
+                        if (OnSequenceChanged != null)
+                            OnSequenceChanged(ChangeActionEvent.Update, ab);
                 }
 
             }
@@ -591,7 +591,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                         int result = sqlCeCommand.ExecuteNonQuery();
 
                         // Launch event if new value added
-                        if (launchEvent && result == 1 && hy != null)
+                        if (launchEvent && result == 1 && OnSequenceChanged != null)
                         {
                             Debug.WriteLine(">>> SqlCEDAl AddSequenceToGroup Launch OnChangeEvent");
 
@@ -602,7 +602,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                                 // Lazy loading Clear SRML
                                 ab.SRML = null;
 
-                                hy(ChangeActionEvent.Update, ab);
+                                OnSequenceChanged(ChangeActionEvent.Update, ab);
                             }
                         }
                     }
@@ -648,7 +648,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                         int referencesCount = sqlCeCommand.ExecuteNonQuery();
 
                         // Launch event if one ref removed
-                        if (referencesCount == 1 && hy != null)
+                        if (referencesCount == 1 && OnSequenceChanged != null)
                         {
                             Debug.WriteLine(">>> SqlCEDAl RemoveSequenceOfGroup Launch OnChangeEvent");
 
@@ -659,7 +659,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                                 // Lazy loading Clear SRML
                                 ab.SRML = null;
 
-                                hy(ChangeActionEvent.Update, ab);
+                                OnSequenceChanged(ChangeActionEvent.Update, ab);
                             }
                         }
                     }

@@ -290,7 +290,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
 
                             // As with devices, the Camera URN lookup and the filling of
                             // d_urnContent depend on CameraChanged having subscribers.
-                            if (iw != null)
+                            if (OnCameraChanged != null)
                             {
                                 // Run a request for each paquet on 20
                                 int maxNumber = 20;
@@ -337,7 +337,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                                                     while (queryResult.Read())
                                                     {
                                                         var urn = queryResult.GetString(0);
-                                                        iw(ChangeActionEvent.Add, new CameraBO { Urn = urn });
+                                                        OnCameraChanged(ChangeActionEvent.Add, new CameraBO { Urn = urn });
 
                                                         d_urnContent[ObjectType.Camera].Add(urn);
                                                     }
@@ -385,7 +385,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                                                 while (queryResult.Read())
                                                 {
                                                     var urn = queryResult.GetString(0);
-                                                    iw(ChangeActionEvent.Add, new CameraBO{Urn = urn});
+                                                    OnCameraChanged(ChangeActionEvent.Add, new CameraBO{Urn = urn});
 
                                                     d_urnContent[ObjectType.Camera].Add(urn);
                                                 }
@@ -427,8 +427,8 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                                         {
                                             record.SetInt32(1, id); // SequenceID
                                             resultSet.Insert(record);
-                                            if (hy != null)
-                                                hy(ChangeActionEvent.Add, new SequenceBO(id,null,null));
+                                            if (OnSequenceChanged != null)
+                                                OnSequenceChanged(ChangeActionEvent.Add, new SequenceBO(id,null,null));
                                         });
                                     }
                                 }
@@ -487,15 +487,15 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                                 // Notifications are sent only after the row count has been
                                 // confirmed, so listeners are not told about sequences that were
                                 // not inserted.
-                                if (hy != null)
-                                    sequenceIds.ForEach(id => hy(ChangeActionEvent.Add, new SequenceBO(id, null,null)));
+                                if (OnSequenceChanged != null)
+                                    sequenceIds.ForEach(id => OnSequenceChanged(ChangeActionEvent.Add, new SequenceBO(id, null,null)));
                             }
                         }
                     }
 
                     // send notification to client with item urn added to group
-                    if (it != null && d_urnContent.Count > 0)
-                        it(ChangeActionEvent.Add, new GroupContentBO(groupID, d_urnContent));
+                    if (OnGroupContentChanged != null && d_urnContent.Count > 0)
+                        OnGroupContentChanged(ChangeActionEvent.Add, new GroupContentBO(groupID, d_urnContent));
                 }
             }
         }

@@ -241,7 +241,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                             throw new DALExceptionRequestFailed("RemoveItemsOfGroup cameras failed");
                         }
                         // if there is an event
-                        if (iw != null)
+                        if (OnCameraChanged != null)
                         {
                             // Same batching as for devices: batches of 20 with a prepared command,
                             // then one command sized to the remaining ids.
@@ -284,7 +284,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                                                 while (reader.Read())
                                                 {
                                                     var urn = reader.GetString(0);
-                                                    iw.Invoke(ChangeActionEvent.Remove, new CameraBO { Urn = urn });
+                                                    OnCameraChanged.Invoke(ChangeActionEvent.Remove, new CameraBO { Urn = urn });
                                                     ids[ObjectType.Camera].Add(urn);
                                                 }
                                             }
@@ -328,7 +328,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                                             while (reader.Read())
                                             {
                                                 var urn = reader.GetString(0);
-                                                iw.Invoke(ChangeActionEvent.Remove, new CameraBO { Urn = urn });
+                                                OnCameraChanged.Invoke(ChangeActionEvent.Remove, new CameraBO { Urn = urn });
                                                 ids[ObjectType.Camera].Add(urn);
                                             }
                                         }
@@ -367,17 +367,17 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                         {
                             throw new DALExceptionRequestFailed("RemoveItemsOfGroup sequences failed");
                         }
-                        if (hy != null)
+                        if (OnSequenceChanged != null)
                         {
                             // Listeners get a SequenceBO built from the id alone, with every other
                             // field null or default.
-                            sequenceIds.ForEach(id => hy.Invoke(ChangeActionEvent.Remove, new SequenceBO(id, null, null, null, true, true, null, null, null, 0, default(SequenceMode))));
+                            sequenceIds.ForEach(id => OnSequenceChanged.Invoke(ChangeActionEvent.Remove, new SequenceBO(id, null, null, null, true, true, null, null, null, 0, default(SequenceMode))));
                         }
                     }
                     // if there is an event
-                    if ((it != null) && (ids.Count > 0))
+                    if ((OnGroupContentChanged != null) && (ids.Count > 0))
                     {
-                        it.Invoke(ChangeActionEvent.Update, new GroupContentBO(groupID, ids));
+                        OnGroupContentChanged.Invoke(ChangeActionEvent.Update, new GroupContentBO(groupID, ids));
                     }
                 }
             }
@@ -394,17 +394,17 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
         public event OnAllCameraArchiveClearedEventHandler AllCameraArchiveCleared
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { iu += value; }
+            add { OnAllCameraArchiveCleared += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { iu -= value; }
+            remove { OnAllCameraArchiveCleared -= value; }
         }
 
         public event Action<string> AllCameraArchiveClearedByUrn
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { iv += value; }
+            add { OnAllCameraArchiveClearedByUrn += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { iv -= value; }
+            remove { OnAllCameraArchiveClearedByUrn -= value; }
         }
 
         #endregion

@@ -75,9 +75,9 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                 {
                     // launch event
                     GroupBO group = new GroupBO(groupID, null, 0, null, null, null);
-                    if (ir != null)
+                    if (OnGroupChanged != null)
                     {
-                        ir(ChangeActionEvent.Remove, group);
+                        OnGroupChanged(ChangeActionEvent.Remove, group);
                     }
                 });
             }
@@ -196,9 +196,9 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                         results = command.ExecuteNonQuery();
                         // The UPDATE event fires only when exactly one row matched. A missing id
                         // leaves results at 0 and raises no event and no error here.
-                        if (results == 1 && ir != null)
+                        if (results == 1 && OnGroupChanged != null)
                         {
-                            ir(ChangeActionEvent.Update, group);
+                            OnGroupChanged(ChangeActionEvent.Update, group);
                         }
                     }
                     catch (Exception e)
@@ -315,11 +315,11 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
         {
             add
             {
-                this.iq = (DataSourceChangedEventHandler<GroupShortcutBO>)Delegate.Combine(this.iq, value);
+                this.OnGroupShortcutChanged = (DataSourceChangedEventHandler<GroupShortcutBO>)Delegate.Combine(this.OnGroupShortcutChanged, value);
             }
             remove
             {
-                this.iq = (DataSourceChangedEventHandler<GroupShortcutBO>)Delegate.Remove(this.iq, value);
+                this.OnGroupShortcutChanged = (DataSourceChangedEventHandler<GroupShortcutBO>)Delegate.Remove(this.OnGroupShortcutChanged, value);
             }
         }
 
@@ -382,7 +382,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                         // The inserted id is read here only to fill the ADD event. It is read
                         // again below to build the returned object, so SELECT @@IDENTITY runs
                         // twice on a successful insert when listeners exist.
-                        if (results == 1 && iq != null)
+                        if (results == 1 && OnGroupShortcutChanged != null)
                         {
                             request = "SELECT @@IDENTITY";
                             int newid = 0;
@@ -401,7 +401,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                                 }
                             }
                             // launch event
-                            this.iq(ChangeActionEvent.Add,
+                            this.OnGroupShortcutChanged(ChangeActionEvent.Add,
                                 new GroupShortcutBO(newid, groupID, groupShortcutID));
                         }
                     }
@@ -469,10 +469,10 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     try
                     {
                         int results = command.ExecuteNonQuery();
-                        if (results == 1 && iq != null)
+                        if (results == 1 && OnGroupShortcutChanged != null)
                         {
                             // launch event
-                            iq(ChangeActionEvent.Remove, new GroupShortcutBO(id, 0, 0));
+                            OnGroupShortcutChanged(ChangeActionEvent.Remove, new GroupShortcutBO(id, 0, 0));
                         }
                     }
                     catch (Exception e)
@@ -634,11 +634,11 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
         {
             add
             {
-                this.ir = (DataSourceChangedEventHandler<GroupBO>)Delegate.Combine(this.ir, value);
+                this.OnGroupChanged = (DataSourceChangedEventHandler<GroupBO>)Delegate.Combine(this.OnGroupChanged, value);
             }
             remove
             {
-                this.ir = (DataSourceChangedEventHandler<GroupBO>)Delegate.Remove(this.ir, value);
+                this.OnGroupChanged = (DataSourceChangedEventHandler<GroupBO>)Delegate.Remove(this.OnGroupChanged, value);
             }
         }
 
@@ -649,11 +649,11 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
         {
             add
             {
-                this.it = (DataSourceChangedEventHandler<GroupContentBO>)Delegate.Combine(this.it, value);
+                this.OnGroupContentChanged = (DataSourceChangedEventHandler<GroupContentBO>)Delegate.Combine(this.OnGroupContentChanged, value);
             }
             remove
             {
-                this.it = (DataSourceChangedEventHandler<GroupContentBO>)Delegate.Remove(this.it, value);
+                this.OnGroupContentChanged = (DataSourceChangedEventHandler<GroupContentBO>)Delegate.Remove(this.OnGroupContentChanged, value);
             }
         }
 

@@ -621,9 +621,9 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
             }
             // The notification object carries only the changed settings; counters, limits and
             // client fields are zero, false or empty and do not reflect stored values.
-            if(hs != null)
+            if(OnServerChanged != null)
             {
-                hs.Invoke(ChangeActionEvent.Update, new ServerBOV4(
+                OnServerChanged.Invoke(ChangeActionEvent.Update, new ServerBOV4(
                     Platform.WindowsProductKey,
                     name,
                     DateTime.Now,

@@ -30,9 +30,9 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
             // The Synchronized attribute locks the instance, the same lock used by the data
             // methods, so subscribing cannot overlap an event being raised.
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { jh += value; }
+            add { OnMeasureHistoryChanged += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { jh -= value; }
+            remove { OnMeasureHistoryChanged -= value; }
         }
 
         /// <summary>
@@ -42,9 +42,9 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
         {
             // The same instance lock guards the removal event's handler list.
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { ji += value; }
+            add { OnMeasureHistoryRemoved += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { ji -= value; }
+            remove { OnMeasureHistoryRemoved -= value; }
         }
 
         /// <summary>
@@ -243,7 +243,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     // inserted by the command above.
                     newMeasureHistory = new MeasureHistoryBO(newMeasureHistoryId, devicePropertyId, startDate, 0);
                     // raises event
-                    if (jh != null) jh(ChangeActionEvent.Add,
+                    if (OnMeasureHistoryChanged != null) OnMeasureHistoryChanged(ChangeActionEvent.Add,
                                        newMeasureHistory);
                 }
             }
@@ -330,7 +330,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     throw new DALExceptionRequestFailed("SQLCeDAL SetMeasureHistory Failed Command : " + command);
                 }
                 // raises event
-                if (jh != null) jh(ChangeActionEvent.Update, measureHistory);
+                if (OnMeasureHistoryChanged != null) OnMeasureHistoryChanged(ChangeActionEvent.Update, measureHistory);
             }
         }
 
@@ -355,8 +355,8 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
             if (res > 0)
             {
                 // raises event
-                if (jh != null) 
-                    measureHistoriesId.ForEach(measureHistoryId => jh(ChangeActionEvent.Remove,
+                if (OnMeasureHistoryChanged != null) 
+                    measureHistoriesId.ForEach(measureHistoryId => OnMeasureHistoryChanged(ChangeActionEvent.Remove,
                                                                       new MeasureHistoryBO(measureHistoryId,0,DateTime.MinValue,0)));
             }
         }
@@ -382,12 +382,12 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
             if (res>0)
             {
                 // raises event
-                if (jh != null) measureHistories.ForEach(measureHistory => jh(ChangeActionEvent.Remove, measureHistory));
+                if (OnMeasureHistoryChanged != null) measureHistories.ForEach(measureHistory => OnMeasureHistoryChanged(ChangeActionEvent.Remove, measureHistory));
                 // The last garbage date is updated only when at least one row was actually
                 // removed.
                 UpdateLastGarbageDate(devicePropertyId, DateTime.Now);
                 // raises events
-                if (ji != null) ji(devicePropertyId, DateTime.Now);
+                if (OnMeasureHistoryRemoved != null) OnMeasureHistoryRemoved(devicePropertyId, DateTime.Now);
             }
         }
 
@@ -532,13 +532,13 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
             }
             UpdateLastGarbageDate(devicePropertyId, DateTime.Now);
             // raises event
-            if (ji != null)
+            if (OnMeasureHistoryRemoved != null)
             {
                 // The event carries the month of the oldest remaining record so listeners learn
                 // the new start of the history; when nothing remains, the current time is sent
                 // instead.
                 MeasureHistoryBO measureHistoryBO = GetMeasureFirstHistory(devicePropertyId, false);
-                ji(devicePropertyId, measureHistoryBO == null ? DateTime.Now : measureHistoryBO.HistoryDate);
+                OnMeasureHistoryRemoved(devicePropertyId, measureHistoryBO == null ? DateTime.Now : measureHistoryBO.HistoryDate);
             }
         }
 
@@ -570,20 +570,20 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
             // still exist when it is built.
             if (res > 0)
             {
-                if (jh != null)
+                if (OnMeasureHistoryChanged != null)
                 measureHistories.FindAll(measure => measure.HistoryDate < dateTime)
                                 .ForEach(measureHistory => 
-                                        jh(ChangeActionEvent.Remove, measureHistory));
+                                        OnMeasureHistoryChanged(ChangeActionEvent.Remove, measureHistory));
                 //update lastgarbage datetime
                 UpdateLastGarbageDate(devicePropertyId, DateTime.Now);
             }
             // raises event
-            if (ji != null)
+            if (OnMeasureHistoryRemoved != null)
             {
                 // Reading the oldest record after the delete gives the new first month, for
                 // example deleting everything before March leaves March as the reported start.
                 MeasureHistoryBO measureHistoryBO = GetMeasureFirstHistory(devicePropertyId, false);
-                ji(devicePropertyId, measureHistoryBO == null ? DateTime.Now : measureHistoryBO.HistoryDate);
+                OnMeasureHistoryRemoved(devicePropertyId, measureHistoryBO == null ? DateTime.Now : measureHistoryBO.HistoryDate);
             }
             return res;
         }

@@ -533,9 +533,9 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
           r_group = new GroupBO(id, name, parentID, iconID, backgroundID, description);
 
           //raise event
-          if (null != ir)
+          if (null != OnGroupChanged)
           {
-            ir(ChangeActionEvent.Add, r_group);
+            OnGroupChanged(ChangeActionEvent.Add, r_group);
           }
         }
       }
@@ -565,12 +565,12 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
             count = command.ExecuteNonQuery();
             // The event is raised only when a row was actually deleted; the group passed carries
             // only the id, with all other fields empty.
-            if (count == 1 && null != ir)
+            if (count == 1 && null != OnGroupChanged)
             {
               // Listeners must rely on the id alone, since name, parent and resources are not read
               // back before the delete.
               GroupBO r_group = new GroupBO(id, null, 0, null, null, null);
-              ir(ChangeActionEvent.Remove, r_group);
+              OnGroupChanged(ChangeActionEvent.Remove, r_group);
             }
           }
           catch (Exception ex)

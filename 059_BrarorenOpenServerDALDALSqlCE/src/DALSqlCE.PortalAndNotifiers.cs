@@ -611,11 +611,11 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
 
             // The event is raised only when subscribers exist, and it carries the notifier freshly
             // re-read after the update. That can be null if the id matched no row.
-            if (hr != null)
+            if (OnNotifierChanged != null)
             {
                 NotifierBO notifier = GetNotifierByID(notifierID); // getting value autput
                 // The change kind is always reported as an update.
-                hr(ChangeActionEvent.Update, notifier); // generating event
+                OnNotifierChanged(ChangeActionEvent.Update, notifier); // generating event
             }
         }
 
@@ -636,10 +636,10 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                 new SqlCeParameter("@NotifierType", SqlDbType.NVarChar) { Value = notifierType }
                 );
 
-            if (hr != null)
+            if (OnNotifierChanged != null)
             {
                 NotifierBO notifier = GetNotifierByType(notifierType); // getting value autput
-                hr(ChangeActionEvent.Update, notifier); // generating event
+                OnNotifierChanged(ChangeActionEvent.Update, notifier); // generating event
             }
         }
 
@@ -650,9 +650,9 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
         public event DataSourceChangedEventHandler<NotifierBO> NotifierChanged
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { hr += value; }
+            add { OnNotifierChanged += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { hr -= value; }
+            remove { OnNotifierChanged -= value; }
         }
 
         #endregion

@@ -212,12 +212,12 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                io += value;
+                OnProfileChanged += value;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                io -= value;
+                OnProfileChanged -= value;
             }
         }
 
@@ -472,11 +472,11 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                         nb = sqlComand.ExecuteNonQuery();
 
                         // send an event to inform views
-                        if (sendEvent && nb == 1 && ip != null)
+                        if (sendEvent && nb == 1 && OnProfileExtensionChanged != null)
                         {
                             // Listeners receive the object passed in by the caller, whose Version
                             // still holds its old value, not the ticks just written.
-                            ip(ChangeActionEvent.Update, extension);
+                            OnProfileExtensionChanged(ChangeActionEvent.Update, extension);
                         }
                     }
                     catch (Exception ex)
@@ -520,9 +520,9 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                                 ProfileExtensionTypes.None, null, 0);
 
                             // Raise the event to inform the MVC layer
-                            if (ip != null)
+                            if (OnProfileExtensionChanged != null)
                             {
-                                ip(ChangeActionEvent.Remove, profileExtension);
+                                OnProfileExtensionChanged(ChangeActionEvent.Remove, profileExtension);
                             }
                         });
                     }
@@ -539,12 +539,12 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                ip += value;
+                OnProfileExtensionChanged += value;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                ip -= value;
+                OnProfileExtensionChanged -= value;
             }
         }
 

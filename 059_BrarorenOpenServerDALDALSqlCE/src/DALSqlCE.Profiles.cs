@@ -204,9 +204,9 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     newProfile.Extensions.Add(CreateExtension(newProfile.ID, ProfileExtensionTypes.Common, String.Format(ProfileExtensionResources.CommonConfiguration, new object[] { true, true, true, true })));
                     // Listeners are told only after the extensions are attached, so the Added
                     // event carries the full profile with its default settings.
-                    if (io != null)
+                    if (OnProfileChanged != null)
                     {
-                        io(ChangeActionEvent.Add, newProfile);
+                        OnProfileChanged(ChangeActionEvent.Add, newProfile);
                     }
                 }
             }
@@ -328,7 +328,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                         // Extensions are saved and the Updated event is raised only when exactly
                         // one row matched and a listener exists; with no listener attached, the
                         // extensions are not written at all.
-                        if (rows == 1 && io != null)
+                        if (rows == 1 && OnProfileChanged != null)
                         {
                             // If profile extensions objects are provided, then set their values
                             if (profile.Extensions != null)
@@ -337,7 +337,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                                 // as its second argument.
                                 profile.Extensions.ForEach(ext => SetProfileExtension(ext, false));
                             }
-                            io(ChangeActionEvent.Update, profile);
+                            OnProfileChanged(ChangeActionEvent.Update, profile);
                         }
                     }
                     catch (Exception ex)
@@ -368,12 +368,12 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                 // profileID can still delete the given favorite.
                 RemoveFavorite(favoriteID);
 
-                if (rows == 1 && io != null)
+                if (rows == 1 && OnProfileChanged != null)
                 {
                     // Listeners receive a placeholder profile that carries only the ID; every
                     // other field is a default value and must not be read as stored data.
                     ProfileBOV9 prof = new ProfileBOV9(profileID, null, null, null, false, false, false, false, OrderModeV2.Alpha, 0, 0, null, null, false, DisplayFavoritesButtonsMode.ShowAll, false, false, false, false, false, false, false, null, null, false, true, false, GraphicalThemes.Default, 0, new List<ProfileExtensionBO>());
-                    io(ChangeActionEvent.Remove, prof);
+                    OnProfileChanged(ChangeActionEvent.Remove, prof);
                 }
             }
         }
@@ -405,9 +405,9 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                         profilesID.ForEach(profileID =>
                         {
                             ProfileBOV9 prof = new ProfileBOV9(profileID, null, null, null, false, false, false, false, OrderModeV2.Alpha, 0, 0, null, null, false, DisplayFavoritesButtonsMode.ShowAll, false, false, false, false, false, false, false, null, null, false, true, false, GraphicalThemes.Default, 0, new List<ProfileExtensionBO>());
-                            if (io != null)
+                            if (OnProfileChanged != null)
                             {
-                                io(ChangeActionEvent.Remove, prof);
+                                OnProfileChanged(ChangeActionEvent.Remove, prof);
                             }
                         });
                     }

@@ -55,12 +55,12 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                hq = (DataSourceChangedEventHandler<ResourceBO>)Delegate.Combine(hq, value);
+                OnResourceChanged = (DataSourceChangedEventHandler<ResourceBO>)Delegate.Combine(OnResourceChanged, value);
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                hq = (DataSourceChangedEventHandler<ResourceBO>)Delegate.Remove(hq, value);
+                OnResourceChanged = (DataSourceChangedEventHandler<ResourceBO>)Delegate.Remove(OnResourceChanged, value);
             }
         }
         #region Resource
@@ -372,7 +372,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
 
                     // The handler is copied to a local so that a concurrent remove cannot null it
                     // between the check and the call. Listeners run while the lock is still held.
-                    DataSourceChangedEventHandler<ResourceBO> handler = hq;
+                    DataSourceChangedEventHandler<ResourceBO> handler = OnResourceChanged;
                     if (handler != null)
                     {
                         handler(ChangeActionEvent.Add, toReturn);
@@ -431,7 +431,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
 
                     toReturn = new ResourceBO(id, name, type, length, false, guid,name,filename);
 
-                    DataSourceChangedEventHandler<ResourceBO> handler = hq;
+                    DataSourceChangedEventHandler<ResourceBO> handler = OnResourceChanged;
                     if (handler != null)
                     {
                         handler(ChangeActionEvent.Add, toReturn);
@@ -483,7 +483,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
 
                     toReturn = new ResourceBO(id, name, type, length, false, new Guid(oldGuid), name, friendlyname);
 
-                    DataSourceChangedEventHandler<ResourceBO> handler = hq;
+                    DataSourceChangedEventHandler<ResourceBO> handler = OnResourceChanged;
                     if (handler != null)
                     {
                         handler(ChangeActionEvent.Add, toReturn);
@@ -519,7 +519,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
             // nothing.
             if (resultUpdate == 1)
             {
-                DataSourceChangedEventHandler<ResourceBO> handler = hq;
+                DataSourceChangedEventHandler<ResourceBO> handler = OnResourceChanged;
                 if (handler != null)
                 {
                     handler(ChangeActionEvent.Update, resource);
@@ -549,7 +549,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
 
             if (resultUpdate == 1)
             {
-                DataSourceChangedEventHandler<ResourceBO> handler = hq;
+                DataSourceChangedEventHandler<ResourceBO> handler = OnResourceChanged;
                 if (handler != null)
                 {
                     // The updated resource is read back only when there are listeners. Without
@@ -640,7 +640,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                         this.NonQueryRequestWithListFilter("UPDATE HouseStatus SET Icon = ''", "Icon", SqlDbType.NVarChar, icons);
                     }
 
-                    DataSourceChangedEventHandler<ResourceBO> handler = hq;
+                    DataSourceChangedEventHandler<ResourceBO> handler = OnResourceChanged;
                     if (handler != null)
                     {
                         removedResources.ForEach(delegate(ResourceBO resource)

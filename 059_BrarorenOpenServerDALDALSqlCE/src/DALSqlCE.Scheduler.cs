@@ -34,9 +34,9 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     // notice goes out per trigger here.
                     if (action != null)
                     {
-                        if (this.ij != null)
+                        if (this.OnScheduledActionChanged != null)
                         {
-                            this.ij(ChangeActionEvent.Remove, action);
+                            this.OnScheduledActionChanged(ChangeActionEvent.Remove, action);
                         }
                     }
                     else
@@ -59,9 +59,9 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                 // Clients are told about each id in the input list, including ids that matched no
                 // row, as soon as at least one trigger row was deleted. A list where nothing
                 // matched raises no event.
-                if (removedItem > 0 && ih != null)
+                if (removedItem > 0 && OnScheduledTriggerChanged != null)
                 {
-                    scheduledTriggersId.ForEach(scheduledId => ih(ChangeActionEvent.Remove,
+                    scheduledTriggersId.ForEach(scheduledId => OnScheduledTriggerChanged(ChangeActionEvent.Remove,
                         new ScheduledTriggerBO(scheduledId, DateTime.MinValue.Ticks, DateTime.MinValue.Ticks, 0, default(RecursivityMode), 0, default(RankDay), 0L, 0, true, default(DateTimeComponent), null, 0, 0, 0, null)));
                 }
             }
@@ -158,9 +158,9 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     // Raise event to inform all clients that a scheduled trigger has been modified.
                     if (result > 0)
                     {
-                        if (ih != null)
+                        if (OnScheduledTriggerChanged != null)
                         {
-                            ih(ChangeActionEvent.Update, scheduledTrigger);
+                            OnScheduledTriggerChanged(ChangeActionEvent.Update, scheduledTrigger);
                         }
                     }
                     else
@@ -276,9 +276,9 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     // duplicate id that makes the insert fail raises no event.
                     if (result == 1)
                     {
-                        if (ih != null)
+                        if (OnScheduledTriggerChanged != null)
                         {
-                            ih(ChangeActionEvent.Add, triggerToAdd);
+                            OnScheduledTriggerChanged(ChangeActionEvent.Add, triggerToAdd);
                         }
                     }
                     else
@@ -409,9 +409,9 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     newTrigger = new ScheduledTriggerBO(newId, beginDate, endDate, ephemeride,
                                                         recursivity,
                                                         step, rankDay, interval, numberOfExecutions, true, datePart, daysOfWeek, hourOffset, minuteOffset, target, new List<TriggerExceptionBO>());
-                    if (ih != null)
+                    if (OnScheduledTriggerChanged != null)
                     {
-                        ih(ChangeActionEvent.Add, newTrigger);
+                        OnScheduledTriggerChanged(ChangeActionEvent.Add, newTrigger);
                     }
                 }
                 else
@@ -452,12 +452,12 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                ih += value;
+                OnScheduledTriggerChanged += value;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                ih -= value;
+                OnScheduledTriggerChanged -= value;
             }
         }
 

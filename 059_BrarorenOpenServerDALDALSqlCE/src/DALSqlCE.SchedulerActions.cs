@@ -89,8 +89,8 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                         // Handlers are called while the lock is held. A handler that calls back
                         // into this instance on the same thread re-enters the lock, while one that
                         // waits on another thread using this instance will block.
-                        if (null != ii)
-                            ii(ChangeActionEvent.Add, actionBo);
+                        if (null != OnCyclicActionChanged)
+                            OnCyclicActionChanged(ChangeActionEvent.Add, actionBo);
                     }
                     else
                     {
@@ -125,9 +125,9 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
             // The accessors are synchronized on this instance, which is the same object the data
             // methods lock. Subscribing therefore waits while a query is running.
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { ii = (DataSourceChangedEventHandler<SequenceTriggeredActionBO>)Delegate.Combine(ii, value); }
+            add { OnCyclicActionChanged = (DataSourceChangedEventHandler<SequenceTriggeredActionBO>)Delegate.Combine(OnCyclicActionChanged, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { ii = (DataSourceChangedEventHandler<SequenceTriggeredActionBO>)Delegate.Remove(ii, value); }
+            remove { OnCyclicActionChanged = (DataSourceChangedEventHandler<SequenceTriggeredActionBO>)Delegate.Remove(OnCyclicActionChanged, value); }
         }
 
         /// <summary>
@@ -316,8 +316,8 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                             // not read before deleting.
                             rowsAffected = sqlCommand.ExecuteNonQuery();
 
-                            if (null != ij)
-                                ij(ChangeActionEvent.Remove, new SequenceTriggeredActionBO(triggerId, new SequenceActionBO(sequenceId, SequenceAction.UndefinedAction)));                           
+                            if (null != OnScheduledActionChanged)
+                                OnScheduledActionChanged(ChangeActionEvent.Remove, new SequenceTriggeredActionBO(triggerId, new SequenceActionBO(sequenceId, SequenceAction.UndefinedAction)));                           
                         }
                         catch (Exception exc)
                         {
@@ -403,8 +403,8 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                         actionBo = new SequenceTriggeredActionBO(triggerId, new SequenceActionBO(sequenceId, sequenceAction));
                         // Listeners receive the same object that is returned, after the row
                         // exists.
-                        if (null != ij)
-                            ij(ChangeActionEvent.Add, actionBo);                        
+                        if (null != OnScheduledActionChanged)
+                            OnScheduledActionChanged(ChangeActionEvent.Add, actionBo);                        
                     }
 
                 }
@@ -416,9 +416,9 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
         public event DataSourceChangedEventHandler<SequenceTriggeredActionBO> ScheduledActionChanged
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { ij = (DataSourceChangedEventHandler<SequenceTriggeredActionBO>)Delegate.Combine(ij, value); }
+            add { OnScheduledActionChanged = (DataSourceChangedEventHandler<SequenceTriggeredActionBO>)Delegate.Combine(OnScheduledActionChanged, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { ij = (DataSourceChangedEventHandler<SequenceTriggeredActionBO>)Delegate.Remove(ij, value); }
+            remove { OnScheduledActionChanged = (DataSourceChangedEventHandler<SequenceTriggeredActionBO>)Delegate.Remove(OnScheduledActionChanged, value); }
         }
 
         public TriggerExceptionBO AddTriggerException(Guid triggerId, DateTime dateTime, DateTime userDateTime, TriggerExceptionType exceptionType)
@@ -515,8 +515,8 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                         // The object is built from the arguments rather than read back from the
                         // table. Only the Id comes from the database.
                         triggerExceptionBO = new TriggerExceptionBO(InsertedId, triggerId, dateTime, userDateTime, exceptionType);
-                        if (null != ik)
-                            ik(ChangeActionEvent.Add, triggerExceptionBO);
+                        if (null != OnTriggerExceptionChanged)
+                            OnTriggerExceptionChanged(ChangeActionEvent.Add, triggerExceptionBO);
                     }
 
                 }
@@ -618,8 +618,8 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                 // The DeleteEvent is raised only when at least one row was removed. Its Id is -1
                 // and its user date is DateTime.MinValue, so listeners can rely only on the
                 // trigger id and the exception date.
-                if( (rowsAffected > 0) && (null != ik) )
-                    ik(ChangeActionEvent.Remove, new TriggerExceptionBO(-1,triggerId,exceptionDateTime,DateTime.MinValue,TriggerExceptionType.None));
+                if( (rowsAffected > 0) && (null != OnTriggerExceptionChanged) )
+                    OnTriggerExceptionChanged(ChangeActionEvent.Remove, new TriggerExceptionBO(-1,triggerId,exceptionDateTime,DateTime.MinValue,TriggerExceptionType.None));
 
             }
 
@@ -633,16 +633,16 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
         /// </summary>
         public void FireFakeTriggerExceptionChanged(Guid triggerId)
         {
-            if (null != ik)
-                ik(ChangeActionEvent.Update, new TriggerExceptionBO(-1, triggerId, DateTime.MinValue, DateTime.MinValue, TriggerExceptionType.None));
+            if (null != OnTriggerExceptionChanged)
+                OnTriggerExceptionChanged(ChangeActionEvent.Update, new TriggerExceptionBO(-1, triggerId, DateTime.MinValue, DateTime.MinValue, TriggerExceptionType.None));
         }
 
         public event DataSourceChangedEventHandler<TriggerExceptionBO> TriggerExceptionChanged
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { ik = (DataSourceChangedEventHandler<TriggerExceptionBO>)Delegate.Combine(ik, value); }
+            add { OnTriggerExceptionChanged = (DataSourceChangedEventHandler<TriggerExceptionBO>)Delegate.Combine(OnTriggerExceptionChanged, value); }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { ik = (DataSourceChangedEventHandler<TriggerExceptionBO>)Delegate.Remove(ik, value); }
+            remove { OnTriggerExceptionChanged = (DataSourceChangedEventHandler<TriggerExceptionBO>)Delegate.Remove(OnTriggerExceptionChanged, value); }
         }
 
 

@@ -106,8 +106,8 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     }
                     
                     result=new SequenceBO(sequenceID,name,icon,description,visible,enable,srml,seml,listGroupID,publicationScope,sequenceMode);
-                    if (hy != null)
-                        hy(ChangeActionEvent.Add, result);
+                    if (OnSequenceChanged != null)
+                        OnSequenceChanged(ChangeActionEvent.Add, result);
 
                     // Group links are written after the Add notification has fired. Handlers that
                     // read the sequence's groups from the database at that point will not yet see
@@ -141,8 +141,8 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                 if (res != 1)
                     throw new DALExceptionRequestFailed("RemoveSequence FAILED");
 
-                if (hy != null)
-                    hy(ChangeActionEvent.Remove, seq);
+                if (OnSequenceChanged != null)
+                    OnSequenceChanged(ChangeActionEvent.Remove, seq);
             
             }
             
@@ -187,7 +187,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                 // else. They fire for every requested id as soon as at least one Sequence row was
                 // deleted, including ids that matched no row.
                 if (res > 0)
-                    sequencesID.ForEach((int sequenceID) => { SequenceBO seq = new SequenceBO(sequenceID, null, null, null, true, true, null, null,null, 0,SequenceMode.Auto); if (hy != null) hy(ChangeActionEvent.Remove, seq); });
+                    sequencesID.ForEach((int sequenceID) => { SequenceBO seq = new SequenceBO(sequenceID, null, null, null, true, true, null, null,null, 0,SequenceMode.Auto); if (OnSequenceChanged != null) OnSequenceChanged(ChangeActionEvent.Remove, seq); });
             }
             catch(Exception ex)
             {
@@ -213,10 +213,10 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
             // The sequence is reloaded after the lock is released, so the notification reflects
             // whatever is stored at that moment. It is raised only when exactly one row was
             // updated.
-            if (res == 1 && hy != null)
+            if (res == 1 && OnSequenceChanged != null)
             {
                 var sequence = GetSequenceByID(id);
-                hy(ChangeActionEvent.Update, sequence);
+                OnSequenceChanged(ChangeActionEvent.Update, sequence);
             }
         }
 
@@ -345,12 +345,12 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                hy += value;
+                OnSequenceChanged += value;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                hy -= value;
+                OnSequenceChanged -= value;
             }
         }
 

@@ -63,9 +63,9 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
 
             // Listeners are told only after the update succeeds, with the same object that was
             // passed in.
-            if (this.hs != null)
+            if (this.OnServerChanged != null)
             {
-                hs(ChangeActionEvent.Update, exdServ);
+                OnServerChanged(ChangeActionEvent.Update, exdServ);
             }
         }
 
@@ -134,8 +134,8 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
         {
             // Combine and Remove are not atomic, so adding and removing handlers from several
             // threads at once can lose a subscription.
-            add { hs = (DataSourceChangedEventHandler<ServerBOV4>)Delegate.Combine(hs, value); }
-            remove { hs = (DataSourceChangedEventHandler<ServerBOV4>)Delegate.Remove(hs, value); }
+            add { OnServerChanged = (DataSourceChangedEventHandler<ServerBOV4>)Delegate.Combine(OnServerChanged, value); }
+            remove { OnServerChanged = (DataSourceChangedEventHandler<ServerBOV4>)Delegate.Remove(OnServerChanged, value); }
         }
 
         /// <summary>
@@ -266,17 +266,17 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
 
 
 
-            if (this.ht != null)
+            if (this.OnControllerChanged != null)
             {
-                ht(ChangeActionEvent.Update, controller);
+                OnControllerChanged(ChangeActionEvent.Update, controller);
             }
 
         }
 
         public event DataSourceChangedEventHandler<ControllerBO> ControllerChanged
         {
-            add { ht = (DataSourceChangedEventHandler<ControllerBO>)Delegate.Combine(ht, value); }
-            remove { ht = (DataSourceChangedEventHandler<ControllerBO>)Delegate.Remove(ht, value); }
+            add { OnControllerChanged = (DataSourceChangedEventHandler<ControllerBO>)Delegate.Combine(OnControllerChanged, value); }
+            remove { OnControllerChanged = (DataSourceChangedEventHandler<ControllerBO>)Delegate.Remove(OnControllerChanged, value); }
         }
 
         /// <summary>

@@ -174,9 +174,9 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                 // The notification is raised inside the lock, after the row is written, so
                 // handlers see the committed values and no other DAL call on this instance runs
                 // until they return.
-                if (this.jc != null)
+                if (this.OnSubscriptionChanged != null)
                 {
-                    this.jc(ChangeActionEvent.Update, subscription);
+                    this.OnSubscriptionChanged(ChangeActionEvent.Update, subscription);
                 }
             }
         }
@@ -201,9 +201,9 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
             // Removal is announced for every requested id once at least one row was deleted, even
             // ids that matched no row; the removed object carries only the id, the other fields
             // are placeholders.
-            if (res > 0 && this.jc != null)
+            if (res > 0 && this.OnSubscriptionChanged != null)
             {
-                subscriptionsId.ForEach(subscriptionId => this.jc(ChangeActionEvent.Remove, new SubscriptionBOV2(subscriptionId, String.Empty, String.Empty, String.Empty, 0, 0, MeasureDataType.None, Guid.Empty, false, false)));
+                subscriptionsId.ForEach(subscriptionId => this.OnSubscriptionChanged(ChangeActionEvent.Remove, new SubscriptionBOV2(subscriptionId, String.Empty, String.Empty, String.Empty, 0, 0, MeasureDataType.None, Guid.Empty, false, false)));
             }
         }
 
@@ -362,12 +362,12 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.jc += value;
+                this.OnSubscriptionChanged += value;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.jc -= value;
+                this.OnSubscriptionChanged -= value;
             }
         }
 
@@ -376,12 +376,12 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                this.jd += value;
+                this.OnSubscriptionTariffChangesHistoryChanged += value;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                this.jd -= value;
+                this.OnSubscriptionTariffChangesHistoryChanged -= value;
             }
         }
 
@@ -391,9 +391,9 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
         /// </summary>
         private void FireSubscriptionTariffChangesHistoryChanged(int id, byte[] data)
         {
-            if (this.jd != null)
+            if (this.OnSubscriptionTariffChangesHistoryChanged != null)
             {
-                this.jd(id, data);
+                this.OnSubscriptionTariffChangesHistoryChanged(id, data);
             }
         }
         /// <summary>

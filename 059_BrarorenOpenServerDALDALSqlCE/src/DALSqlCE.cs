@@ -351,31 +351,31 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
         #region Event backing delegates
 
         // The add/remove accessors of these events store their handlers here; the methods raise them.
-        private DataSourceChangedEventHandler<ResourceBO> hq;
-        private DataSourceChangedEventHandler<NotifierBO> hr;
-        private DataSourceChangedEventHandler<ServerBOV4> hs;
-        private DataSourceChangedEventHandler<ControllerBO> ht;
-        private DataSourceChangedEventHandler<SequenceBO> hy;
-        private DataSourceChangedEventHandler<SequenceDataBO> ie;
-        private DataSourceChangedEventHandler<ScheduledTriggerBO> ih;
-        private DataSourceChangedEventHandler<SequenceTriggeredActionBO> ii;
-        private DataSourceChangedEventHandler<SequenceTriggeredActionBO> ij;
-        private DataSourceChangedEventHandler<TriggerExceptionBO> ik;
-        private DataSourceChangedEventHandler<FavoriteBO> il;
-        private DataSourceChangedEventHandler<ProfileBOV9> io;
-        private DataSourceChangedEventHandler<ProfileExtensionBO> ip;
-        private DataSourceChangedEventHandler<GroupShortcutBO> iq;
-        private DataSourceChangedEventHandler<GroupBO> ir;
-        private DataSourceChangedEventHandler<GroupContentBO> it;
-        private OnAllCameraArchiveClearedEventHandler iu;
-        private Action<string> iv;
-        private DataSourceChangedEventHandler<CameraBO> iw;
-        private DataSourceChangedEventHandler<CameraPresetBO> ix;
-        private DataSourceChangedEventHandler<CameraArchiveBOV4> iy;
-        private DataSourceChangedEventHandler<SubscriptionBOV2> jc;
-        private Action<int, byte[]> jd;
-        private DataSourceChangedEventHandler<MeasureHistoryBO> jh;
-        private Action<int, DateTime> ji;
+        private DataSourceChangedEventHandler<ResourceBO> OnResourceChanged;
+        private DataSourceChangedEventHandler<NotifierBO> OnNotifierChanged;
+        private DataSourceChangedEventHandler<ServerBOV4> OnServerChanged;
+        private DataSourceChangedEventHandler<ControllerBO> OnControllerChanged;
+        private DataSourceChangedEventHandler<SequenceBO> OnSequenceChanged;
+        private DataSourceChangedEventHandler<SequenceDataBO> OnSequenceDataChanged;
+        private DataSourceChangedEventHandler<ScheduledTriggerBO> OnScheduledTriggerChanged;
+        private DataSourceChangedEventHandler<SequenceTriggeredActionBO> OnCyclicActionChanged;
+        private DataSourceChangedEventHandler<SequenceTriggeredActionBO> OnScheduledActionChanged;
+        private DataSourceChangedEventHandler<TriggerExceptionBO> OnTriggerExceptionChanged;
+        private DataSourceChangedEventHandler<FavoriteBO> OnFavoriteChanged;
+        private DataSourceChangedEventHandler<ProfileBOV9> OnProfileChanged;
+        private DataSourceChangedEventHandler<ProfileExtensionBO> OnProfileExtensionChanged;
+        private DataSourceChangedEventHandler<GroupShortcutBO> OnGroupShortcutChanged;
+        private DataSourceChangedEventHandler<GroupBO> OnGroupChanged;
+        private DataSourceChangedEventHandler<GroupContentBO> OnGroupContentChanged;
+        private OnAllCameraArchiveClearedEventHandler OnAllCameraArchiveCleared;
+        private Action<string> OnAllCameraArchiveClearedByUrn;
+        private DataSourceChangedEventHandler<CameraBO> OnCameraChanged;
+        private DataSourceChangedEventHandler<CameraPresetBO> OnCameraPresetChanged;
+        private DataSourceChangedEventHandler<CameraArchiveBOV4> OnCameraArchiveChanged;
+        private DataSourceChangedEventHandler<SubscriptionBOV2> OnSubscriptionChanged;
+        private Action<int, byte[]> OnSubscriptionTariffChangesHistoryChanged;
+        private DataSourceChangedEventHandler<MeasureHistoryBO> OnMeasureHistoryChanged;
+        private Action<int, DateTime> OnMeasureHistoryRemoved;
 
         #endregion
 

@@ -772,9 +772,9 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                                                              isDefault);
 
                         
-                        if (jc != null)
+                        if (OnSubscriptionChanged != null)
                         {
-                            jc(ChangeActionEvent.Add, subscription);
+                            OnSubscriptionChanged(ChangeActionEvent.Add, subscription);
                         }
                     }
                 }

@@ -26,12 +26,12 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				ie += value;
+				OnSequenceDataChanged += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				ie -= value;
+				OnSequenceDataChanged -= value;
 			}
 		}
 
@@ -150,9 +150,9 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
 						// event is raised for each requested id, whether or not a row was actually
 						// deleted.
 						SequenceDataBO changed = new SequenceDataBO(variableId, -1, "", false, "", "", "", null, -1, 0);
-						if (ie != null)
+						if (OnSequenceDataChanged != null)
 						{
-							this.ie(ChangeActionEvent.Remove, changed);
+							this.OnSequenceDataChanged(ChangeActionEvent.Remove, changed);
 						}
 					}
 				);
@@ -356,9 +356,9 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
 						// A new variable starts with no sequence links. Links are added separately
 						// through AddSequenceDataGlobalRelation.
 						result = new SequenceDataBO(id, dataFolderId, name, constant, currentValue, defaultValue, dataType, new List<int>(), sequenceId, dataSubType);
-						if (ie != null)
+						if (OnSequenceDataChanged != null)
 						{
-							this.ie(ChangeActionEvent.Add, result);
+							this.OnSequenceDataChanged(ChangeActionEvent.Add, result);
 						}
 					}
 					else
@@ -455,11 +455,11 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
 					}
 					else
 					{
-						if (ie != null)
+						if (OnSequenceDataChanged != null)
 						{
 							// Listeners receive the caller's own object, not a copy read back from
 							// the database.
-							this.ie(ChangeActionEvent.Update, sequenceData);
+							this.OnSequenceDataChanged(ChangeActionEvent.Update, sequenceData);
 						}
 					}
 				}
