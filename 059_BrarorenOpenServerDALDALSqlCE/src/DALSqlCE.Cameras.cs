@@ -248,9 +248,9 @@ VALUES
 
           // The camera is read back from the database so listeners see the stored row, including
           // the generated id and the preset ids.
-          CameraBOV4 result2 = GetCameraByID(insertedId);
+          CameraBOV4 addedCamera = GetCameraByID(insertedId);
           // call notification before add group to share camera
-          result2.Presets.ForEach(preset =>
+          addedCamera.Presets.ForEach(preset =>
           {
             CameraPresetBO p = presets.Find(presetF => presetF.ID == preset.ID);
             if (p != null)
@@ -259,11 +259,11 @@ VALUES
           // Listeners are notified before SetCameraGroupOrder runs, so the object they get has no
           // ListParentID set yet.
           if (OnCameraChanged != null)
-            OnCameraChanged(ChangeActionEvent.Add, result2);
+            OnCameraChanged(ChangeActionEvent.Add, addedCamera);
           SetCameraGroupOrder(insertedId, listGroupID);
           if (listGroupID != null)
-            result2.ListParentID = listGroupID;
-          return result2;
+            addedCamera.ListParentID = listGroupID;
+          return addedCamera;
         }
       }
       return null;

@@ -53,12 +53,12 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                             Debug.WriteLine(">>> SqlCEDAl RemoveDeviceOfGroup Launch OnChangeEvent");
                             // The device is read after the delete, so listeners see it without
                             // this group.
-                            DeviceBO ab = GetDeviceByID(deviceID);
-                            if (ab != null)
+                            DeviceBO device = GetDeviceByID(deviceID);
+                            if (device != null)
                             {
                                 // Lazy loading in case of launchEvent
-                                ab.Configuration = null;
-                                DeviceChanged(ChangeActionEvent.Update, ab);
+                                device.Configuration = null;
+                                DeviceChanged(ChangeActionEvent.Update, device);
                             }
                         }
                     }
@@ -184,11 +184,11 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                 {
                     // With no group to add, no insert raises an event, so a single Updated event
                     // is raised here to report that the links were cleared.
-                    CameraBO ab = GetCameraByID(cameraID);
+                    CameraBO camera = GetCameraByID(cameraID);
                     // Launch event when modification done
-                    if (ab != null)
+                    if (camera != null)
                         if (OnCameraChanged != null)
-                            OnCameraChanged(ChangeActionEvent.Update, ab);
+                            OnCameraChanged(ChangeActionEvent.Update, camera);
                 }
             }
         }
@@ -303,10 +303,10 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                         if (launcEvent && result == 1 && OnCameraChanged != null)
                         {
                             Debug.WriteLine(">>> SqlCEDAl AddCameraToGroup Launch OnChangeEvent");
-                            CameraBO ab = GetCameraByID(cameraID);
+                            CameraBO camera = GetCameraByID(cameraID);
 
-                            if (ab != null)
-                                OnCameraChanged(ChangeActionEvent.Update, ab);
+                            if (camera != null)
+                                OnCameraChanged(ChangeActionEvent.Update, camera);
                         }
                     }
                     catch (SqlCeException e)
@@ -351,12 +351,12 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                         if (referencesCount == 1 && OnCameraChanged != null)
                         {
                             Debug.WriteLine(">>> SqlCEDAl RemoveCameraOfGroup Launch OnChangeEvent");
-                            CameraBO ab = GetCameraByID(cameraID);
+                            CameraBO camera = GetCameraByID(cameraID);
 
                             // Launch event when modification done
-                            if (ab != null)
+                            if (camera != null)
 
-                                OnCameraChanged(ChangeActionEvent.Update, ab);
+                                OnCameraChanged(ChangeActionEvent.Update, camera);
                         }
                     }
                     catch (Exception e)
@@ -481,11 +481,11 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
 
                     // The sequence is reloaded after the inserts, so the event carries the state
                     // with the new links.
-                    SequenceBO ab = GetSequenceByID(sequenceID);
+                    SequenceBO sequence = GetSequenceByID(sequenceID);
                     // Launch event when modification done
-                    if (ab != null)
+                    if (sequence != null)
                         if (OnSequenceChanged != null)
-                            OnSequenceChanged(ChangeActionEvent.Update, ab);
+                            OnSequenceChanged(ChangeActionEvent.Update, sequence);
                 }
 
             }
@@ -596,13 +596,13 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                             Debug.WriteLine(">>> SqlCEDAl AddSequenceToGroup Launch OnChangeEvent");
 
                             // Launch event when modification done
-                            SequenceBO ab = GetSequenceByID(sequenceID);
-                            if (ab != null)
+                            SequenceBO sequence = GetSequenceByID(sequenceID);
+                            if (sequence != null)
                             {
                                 // Lazy loading Clear SRML
-                                ab.SRML = null;
+                                sequence.SRML = null;
 
-                                OnSequenceChanged(ChangeActionEvent.Update, ab);
+                                OnSequenceChanged(ChangeActionEvent.Update, sequence);
                             }
                         }
                     }
@@ -653,13 +653,13 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                             Debug.WriteLine(">>> SqlCEDAl RemoveSequenceOfGroup Launch OnChangeEvent");
 
                             // Launch event when modification done
-                            SequenceBO ab = GetSequenceByID(sequenceID);
-                            if (ab != null)
+                            SequenceBO sequence = GetSequenceByID(sequenceID);
+                            if (sequence != null)
                             {
                                 // Lazy loading Clear SRML
-                                ab.SRML = null;
+                                sequence.SRML = null;
 
-                                OnSequenceChanged(ChangeActionEvent.Update, ab);
+                                OnSequenceChanged(ChangeActionEvent.Update, sequence);
                             }
                         }
                     }

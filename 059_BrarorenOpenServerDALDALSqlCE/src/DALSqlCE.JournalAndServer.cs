@@ -181,8 +181,8 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     messages.ForEach(
                         delegate(MessageItemBO message)
                         {
-                            const string text = "INSERT INTO MessageItem (Date, MessageTypeID, SourceID, Category, Severity, CameraArchiveID, TextID, TextValue, AlertState) VALUES (@Date, @MessageTypeID, @SourceID, @Category, @Severity, @CameraArchiveID, @TextID, @TextValue, @AlertState)";
-                            Int32 res = NonQueryRequest(text,
+                            const string command = "INSERT INTO MessageItem (Date, MessageTypeID, SourceID, Category, Severity, CameraArchiveID, TextID, TextValue, AlertState) VALUES (@Date, @MessageTypeID, @SourceID, @Category, @Severity, @CameraArchiveID, @TextID, @TextValue, @AlertState)";
+                            Int32 res = NonQueryRequest(command,
                                 new SqlCeParameter("@Date", SqlDbType.DateTime) { Value = message.MessageDate },
                                 new SqlCeParameter("@MessageTypeID", SqlDbType.Int) { Value = message.MessageType },
                                 new SqlCeParameter("@SourceID", SqlDbType.NVarChar) { Value = message.MessageSource },
@@ -234,17 +234,17 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
             }
             // count is an int checked to be at least 1, so concatenating it into TOP cannot inject
             // text; the result is newest first, unlike GetJournalItems which is oldest first.
-            string text = "SELECT TOP (" + count + ") ID, Date, MessageTypeID, SourceID, Category, Severity, CameraArchiveID, TextID, TextValue, AlertState FROM MessageItem ORDER BY Date DESC";
-            return CreateMessageItemBOList(text);
+            string command = "SELECT TOP (" + count + ") ID, Date, MessageTypeID, SourceID, Category, Severity, CameraArchiveID, TextID, TextValue, AlertState FROM MessageItem ORDER BY Date DESC";
+            return CreateMessageItemBOList(command);
         }
 
         #region ClearJournalItems
 		
         public void ClearJournalItems()
         {
-            const string text = "DELETE FROM MessageItem";
-            Int32 num = NonQueryRequestWithLock(text);
-            if (num < 0)
+            const string command = "DELETE FROM MessageItem";
+            Int32 deletedRows = NonQueryRequestWithLock(command);
+            if (deletedRows < 0)
             {
                 throw new DALExceptionRequestFailed("ClearMessageItem Failed");
             }
@@ -255,8 +255,8 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
 		
         public List<MessageItemBO> GetJournalItems()
         {
-            const string text = "SELECT ID, Date, MessageTypeID, SourceID, Category, Severity, CameraArchiveID, TextID, TextValue, AlertState FROM MessageItem ORDER BY Date";
-            return CreateMessageItemBOList(text);
+            const string command = "SELECT ID, Date, MessageTypeID, SourceID, Category, Severity, CameraArchiveID, TextID, TextValue, AlertState FROM MessageItem ORDER BY Date";
+            return CreateMessageItemBOList(command);
         }
         
         #endregion GetJournalItems
@@ -278,44 +278,44 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
         /// </summary>
         public List<MessageItemBO> GetJournalItems(DateTime date)
         {
-            const string text = "SELECT ID, [Date], MessageTypeID, SourceID, Category, Severity, CameraArchiveID, TextID, TextValue, AlertState FROM MessageItem WHERE [Date] > @Date ORDER BY Date";
-            return CreateMessageItemBOList(text, new SqlCeParameter("@Date", SqlDbType.DateTime) { Value = date });
+            const string command = "SELECT ID, [Date], MessageTypeID, SourceID, Category, Severity, CameraArchiveID, TextID, TextValue, AlertState FROM MessageItem WHERE [Date] > @Date ORDER BY Date";
+            return CreateMessageItemBOList(command, new SqlCeParameter("@Date", SqlDbType.DateTime) { Value = date });
         }
         
         public List<MessageItemBO> GetJournalItems(JournalItemType type)
         {
-            const string text =
+            const string command =
                 "SELECT ID, Date, MessageTypeID, SourceID, Category, Severity, CameraArchiveID, TextID, TextValue, AlertState FROM MessageItem WHERE MessageTypeID = @MessageTypeID";
-            return CreateMessageItemBOList(text,
+            return CreateMessageItemBOList(command,
                 new SqlCeParameter("@MessageTypeID", SqlDbType.Int) {Value = type});
         }
 
         public List<MessageItemBO> GetJournalItems(Int32 ID)
         {
-            const string text =
+            const string command =
                 "SELECT ID, Date, MessageTypeID, SourceID, Category, Severity, CameraArchiveID, TextID, TextValue, AlertState FROM MessageItem WHERE ID = @ID";
-            return CreateMessageItemBOList(text, new SqlCeParameter("@ID", SqlDbType.Int) {Value = ID});
+            return CreateMessageItemBOList(command, new SqlCeParameter("@ID", SqlDbType.Int) {Value = ID});
         }
         
         public List<MessageItemBO> GetJournalItemsByCategory(JournalCategory category)
         {
-            const string text =
+            const string command =
                 "SELECT ID, Date, MessageTypeID, SourceID, Category, Severity, CameraArchiveID, TextID, TextValue, AlertState FROM MessageItem WHERE Category = @Category";
-            return CreateMessageItemBOList(text,
+            return CreateMessageItemBOList(command,
                 new SqlCeParameter("@Category", SqlDbType.Int) { Value = category });
         }
         public List<MessageItemBO> GetJournalItems(Severity severity)
         {
-            const string text =
+            const string command =
                 "SELECT ID, Date, MessageTypeID, SourceID, Category, Severity, CameraArchiveID, TextID, TextValue, AlertState FROM MessageItem WHERE Severity = @Severity";
-            return CreateMessageItemBOList(text,
+            return CreateMessageItemBOList(command,
                 new SqlCeParameter("@Severity", SqlDbType.Int) { Value = severity });
         }
         public List<MessageItemBO> GetJournalItemsBySource(string source)
         {
-            const string text =
+            const string command =
                 "SELECT ID, Date, MessageTypeID, SourceID, Category, Severity, CameraArchiveID, TextID, TextValue, AlertState FROM MessageItem WHERE SourceID = @SourceID";
-            return CreateMessageItemBOList(text,
+            return CreateMessageItemBOList(command,
                 new SqlCeParameter("@SourceID", SqlDbType.NVarChar) { Value = source });
         }
         #endregion GetMessageItems
@@ -356,14 +356,14 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
         /// </summary>
         public DateTime GetLastModificationDate(string databaseFileName)
         {
-            const string text = "SELECT lastmodification FROM exdomusserver";
+            const string command = "SELECT lastmodification FROM exdomusserver";
             if(String.IsNullOrEmpty(databaseFileName))
             {
                 try
                 {
                     lock (this)
                     {
-                        using (SqlCeCommand oSqlCeCommand = new SqlCeCommand(text, SqlCeConnectionInstance))
+                        using (SqlCeCommand oSqlCeCommand = new SqlCeCommand(command, SqlCeConnectionInstance))
                         {
                             object lastModifObject = oSqlCeCommand.ExecuteScalar();
                             if (lastModifObject != DBNull.Value)
@@ -390,7 +390,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                     try
                     {
                         oSqlCeConnection.Open();
-                        using (SqlCeCommand oSqlCeCommand = new SqlCeCommand(text, oSqlCeConnection))
+                        using (SqlCeCommand oSqlCeCommand = new SqlCeCommand(command, oSqlCeConnection))
                         {
                             object lastModifObject = oSqlCeCommand.ExecuteScalar();
                             if (lastModifObject != DBNull.Value)
@@ -448,32 +448,32 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
         /// </summary>
         public void SetDatabaseComment(string comment, string databaseFileName)
         {
-            const string text = "UPDATE exdomusserver SET archivecomment = @archivecomment";
+            const string command = "UPDATE exdomusserver SET archivecomment = @archivecomment";
             var connection = SqlCeConnectionInstance;
             bool needClosingConnection = false;
             if(!string.IsNullOrEmpty(databaseFileName))
             {
                 databaseFileName = StringValidation(databaseFileName);
-                string local_connectionString = Regex.Replace(m_ConnectionString, @"Data source\s*=\s*'.+?'",
+                string connectionString = Regex.Replace(m_ConnectionString, @"Data source\s*=\s*'.+?'",
                     "Data source='" + databaseFileName + "'", RegexOptions.IgnoreCase);
                 // The archive connection is opened outside the try, so a failure to open it is not
                 // routed through ExceptionManager.
-                connection = new SqlCeConnection(local_connectionString);
+                connection = new SqlCeConnection(connectionString);
                 connection.Open();
                 needClosingConnection = true;
             }
             try
             {
-                using (var local_oSqlCeCommand = new SqlCeCommand(text, connection))
+                using (var oSqlCeCommand = new SqlCeCommand(command, connection))
                 {
                     lock (this)
                     {
-                        local_oSqlCeCommand.Parameters.Add("@archivecomment", SqlDbType.NVarChar);
-                        local_oSqlCeCommand.Prepare();
+                        oSqlCeCommand.Parameters.Add("@archivecomment", SqlDbType.NVarChar);
+                        oSqlCeCommand.Prepare();
                         // The value is set after Prepare so the prepared statement is reused with
                         // the actual comment.
-                        local_oSqlCeCommand.Parameters["@archivecomment"].Value = (comment == null) ? DBNull.Value : comment;
-                        local_oSqlCeCommand.ExecuteNonQuery();
+                        oSqlCeCommand.Parameters["@archivecomment"].Value = (comment == null) ? DBNull.Value : comment;
+                        oSqlCeCommand.ExecuteNonQuery();
                     }
                 }
             }
@@ -495,27 +495,27 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
         public string GetDatabaseComment(string databaseFileName)
         {
             string comment = null;
-            const string text = "SELECT archivecomment FROM exdomusserver";
+            const string command = "SELECT archivecomment FROM exdomusserver";
             var connection = SqlCeConnectionInstance;
             bool needClosingConnection = false;
             if(!string.IsNullOrEmpty(databaseFileName))
             {
                 databaseFileName = StringValidation(databaseFileName);
-                string local_connectionString = Regex.Replace(m_ConnectionString, @"Data source\s*=\s*'.+?'", 
+                string connectionString = Regex.Replace(m_ConnectionString, @"Data source\s*=\s*'.+?'", 
                     "Data source='" + databaseFileName + "'", RegexOptions.IgnoreCase);
-                connection = new SqlCeConnection(local_connectionString);
+                connection = new SqlCeConnection(connectionString);
                 connection.Open();
                 needClosingConnection = true;
             }
             
             try
             {
-                using (var local_oSqlCeCommand = new SqlCeCommand(text, connection))
+                using (var oSqlCeCommand = new SqlCeCommand(command, connection))
                 {
                     // A NULL comment, or one that is not a string, comes back as null.
                     lock (this)
                     {
-                        comment = local_oSqlCeCommand.ExecuteScalar() as String;
+                        comment = oSqlCeCommand.ExecuteScalar() as String;
                     }
                 }
             }
