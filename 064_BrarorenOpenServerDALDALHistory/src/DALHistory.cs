@@ -58,9 +58,9 @@ namespace Braroren.Open.Server.DAL.DALHistory
 					if (objectType != ObjectType.None)
 					{
 						modification = m_ObjectModificationsList.Find(
-							delegate(ObjectModification obj)
+							delegate(ObjectModification objModification)
 							{
-								return obj.ObjType == objectType && obj.Id == id;
+								return objModification.ObjType == objectType && objModification.Id == id;
 							}
 							);
 					}
@@ -69,9 +69,9 @@ namespace Braroren.Open.Server.DAL.DALHistory
 						// All None-type changes share one record: it takes the latest id and time
 						// instead of adding one per id.
 						modification = m_ObjectModificationsList.Find(
-							delegate(ObjectModification obj)
+							delegate(ObjectModification objModification)
 							{
-								return obj.ObjType == ObjectType.None;
+								return objModification.ObjType == ObjectType.None;
 							}
 							);
                     }
