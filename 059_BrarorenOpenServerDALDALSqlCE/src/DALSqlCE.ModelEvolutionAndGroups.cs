@@ -468,7 +468,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
       {
         throw new DALExceptionInvalidParameter("SetGroup invalid parameters");
       }
-      int defaultScope = 1;
+      int defaultScope = (int)PublicationScope.LocalAndRemoteAccess;
       String csqlCommand = @"INSERT INTO groups 
                                (Name, ParentID, IconID, BackgroundID, Description, publicationscope)
                              VALUES (@Name, @ParentID, @IconID, @BackgroundID, @Description, @publicationscope)";
