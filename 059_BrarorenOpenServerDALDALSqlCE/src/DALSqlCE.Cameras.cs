@@ -46,8 +46,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
               {
                 // The first matching row wins; urn is not checked for uniqueness here, so with
                 // duplicates the id returned depends on row order.
-                int tmp = this.GetColumnValue<int>(reader, "id");
-                return tmp;
+                return this.GetColumnValue<int>(reader, "id");
               }
             }
           }

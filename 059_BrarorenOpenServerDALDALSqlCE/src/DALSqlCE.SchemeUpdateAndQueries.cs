@@ -618,8 +618,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
 
             // The column is read by name again after the ordinal lookup. The cast unboxes, so the
             // column type must match T exactly.
-            T result = rs.IsDBNull(idx) ? defaultValue : (T)rs[columnName];
-            return result;
+            return rs.IsDBNull(idx) ? defaultValue : (T)rs[columnName];
         }
 
         /// <summary>
@@ -677,8 +676,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
             }
             // Doubles single quotes for use inside a literal, so it's becomes it''s. Null becomes
             // an empty string, so NULL can't be expressed this way.
-            string resp = stringToValidate.Replace(@"'", @"''");
-            return resp;
+            return stringToValidate.Replace(@"'", @"''");
         }
 
         /// <summary>
