@@ -90,7 +90,7 @@ namespace Braroren.Open.Server.DAL.DALHistory
 		
 		public List<ObjectModification> GetLastObjectModifications(TimeSpan lastModificationMark)
 		{
-			List<ObjectModification> result= null;
+			List<ObjectModification> result;
 			lock (((ICollection)m_ObjectModificationsList).SyncRoot)
 			{
 				result = m_ObjectModificationsList.FindAll(
