@@ -241,7 +241,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                             throw new DALExceptionRequestFailed("RemoveItemsOfGroup cameras failed");
                         }
                         // if there is an event
-                        if (iw != null)
+                        if (OnCameraChanged != null)
                         {
                             // Same batching as for devices: batches of 20 with a prepared command,
                             // then one command sized to the remaining ids.
@@ -284,7 +284,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                                                 while (reader.Read())
                                                 {
                                                     var urn = reader.GetString(0);
-                                                    iw.Invoke(ChangeActionEvent.Remove, new CameraBO { Urn = urn });
+                                                    OnCameraChanged.Invoke(ChangeActionEvent.Remove, new CameraBO { Urn = urn });
                                                     ids[ObjectType.Camera].Add(urn);
                                                 }
                                             }
@@ -328,7 +328,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                                             while (reader.Read())
                                             {
                                                 var urn = reader.GetString(0);
-                                                iw.Invoke(ChangeActionEvent.Remove, new CameraBO { Urn = urn });
+                                                OnCameraChanged.Invoke(ChangeActionEvent.Remove, new CameraBO { Urn = urn });
                                                 ids[ObjectType.Camera].Add(urn);
                                             }
                                         }
@@ -367,17 +367,17 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                         {
                             throw new DALExceptionRequestFailed("RemoveItemsOfGroup sequences failed");
                         }
-                        if (hy != null)
+                        if (OnSequenceChanged != null)
                         {
                             // Listeners get a SequenceBO built from the id alone, with every other
                             // field null or default.
-                            sequenceIds.ForEach(id => hy.Invoke(ChangeActionEvent.Remove, new SequenceBO(id, null, null, null, true, true, null, null, null, 0, default(SequenceMode))));
+                            sequenceIds.ForEach(id => OnSequenceChanged.Invoke(ChangeActionEvent.Remove, new SequenceBO(id, null, null, null, true, true, null, null, null, 0, default(SequenceMode))));
                         }
                     }
                     // if there is an event
-                    if ((it != null) && (ids.Count > 0))
+                    if ((OnGroupContentChanged != null) && (ids.Count > 0))
                     {
-                        it.Invoke(ChangeActionEvent.Update, new GroupContentBO(groupID, ids));
+                        OnGroupContentChanged.Invoke(ChangeActionEvent.Update, new GroupContentBO(groupID, ids));
                     }
                 }
             }
@@ -394,17 +394,17 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
         public event OnAllCameraArchiveClearedEventHandler AllCameraArchiveCleared
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { iu += value; }
+            add { OnAllCameraArchiveCleared += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { iu -= value; }
+            remove { OnAllCameraArchiveCleared -= value; }
         }
 
         public event Action<string> AllCameraArchiveClearedByUrn
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
-            add { iv += value; }
+            add { OnAllCameraArchiveClearedByUrn += value; }
             [MethodImpl(MethodImplOptions.Synchronized)]
-            remove { iv -= value; }
+            remove { OnAllCameraArchiveClearedByUrn -= value; }
         }
 
         #endregion
@@ -467,7 +467,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                                     var rotation = new CameraRotation { ID = GetColumnValue<string>(reader, "rotation"), Level = GetColumnValue<CameraSettingLevel>(reader, "rotationlevel") };
                                     var stream = new CameraStream { ID = GetColumnValue<string>(reader, "stream"), Level = GetColumnValue<CameraSettingLevel>(reader, "streamlevel") };
                                     var channel = new CameraChannel { ID = GetColumnValue<string>(reader, "camerachannel"), Level = GetColumnValue<CameraSettingLevel>(reader, "camerachannellevel") };
-                                    camera = new CameraBOV4(GetColumnValue<int>(reader, "ID"), GetColumnValue<string>(reader, "name"), GetColumnValue<string>(reader, "icon"), GetColumnValue<string>(reader, "urn"), GetColumnValue<string>(reader, "addressip"), GetColumnValue<int>(reader, "port"), GetColumnValue<string>(reader, "login"), GetColumnValue<string>(reader, "password"), GetColumnValue<bool>(reader, "authenticate"), GetColumnValue<string>(reader, "cameramodelid"), parentIDs, GetColumnValue<int>(reader, "publicationscope", 1), GetColumnValue<bool>(reader, "panenabled"), GetColumnValue<bool>(reader, "tiltenabled"), GetColumnValue<bool>(reader, "zoomenabled"), GetColumnValue<int>(reader, "presetnumber"), GetColumnValue<bool>(reader, "presetenabled"), GetColumnValue<bool>(reader, "patrolenabled"), GetColumnValue<string>(reader, "patrolspeed"),
+                                    camera = new CameraBOV4(GetColumnValue<int>(reader, "ID"), GetColumnValue<string>(reader, "name"), GetColumnValue<string>(reader, "icon"), GetColumnValue<string>(reader, "urn"), GetColumnValue<string>(reader, "addressip"), GetColumnValue<int>(reader, "port"), GetColumnValue<string>(reader, "login"), GetColumnValue<string>(reader, "password"), GetColumnValue<bool>(reader, "authenticate"), GetColumnValue<string>(reader, "cameramodelid"), parentIDs, GetColumnValue<int>(reader, "publicationscope", (int)PublicationScope.LocalAndRemoteAccess), GetColumnValue<bool>(reader, "panenabled"), GetColumnValue<bool>(reader, "tiltenabled"), GetColumnValue<bool>(reader, "zoomenabled"), GetColumnValue<int>(reader, "presetnumber"), GetColumnValue<bool>(reader, "presetenabled"), GetColumnValue<bool>(reader, "patrolenabled"), GetColumnValue<string>(reader, "patrolspeed"),
                                                                              resolution, // manage default values
                                                                              framerate, // manage default values
                                                                              compression, // manage default values

@@ -46,8 +46,7 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
               {
                 // The first matching row wins; urn is not checked for uniqueness here, so with
                 // duplicates the id returned depends on row order.
-                int tmp = this.GetColumnValue<int>(reader, "id");
-                return tmp;
+                return this.GetColumnValue<int>(reader, "id");
               }
             }
           }
@@ -248,9 +247,9 @@ VALUES
 
           // The camera is read back from the database so listeners see the stored row, including
           // the generated id and the preset ids.
-          CameraBOV4 result2 = GetCameraByID(insertedId);
+          CameraBOV4 addedCamera = GetCameraByID(insertedId);
           // call notification before add group to share camera
-          result2.Presets.ForEach(preset =>
+          addedCamera.Presets.ForEach(preset =>
           {
             CameraPresetBO p = presets.Find(presetF => presetF.ID == preset.ID);
             if (p != null)
@@ -258,12 +257,12 @@ VALUES
           });
           // Listeners are notified before SetCameraGroupOrder runs, so the object they get has no
           // ListParentID set yet.
-          if (iw != null)
-            iw(ChangeActionEvent.Add, result2);
+          if (OnCameraChanged != null)
+            OnCameraChanged(ChangeActionEvent.Add, addedCamera);
           SetCameraGroupOrder(insertedId, listGroupID);
           if (listGroupID != null)
-            result2.ListParentID = listGroupID;
-          return result2;
+            addedCamera.ListParentID = listGroupID;
+          return addedCamera;
         }
       }
       return null;
@@ -297,9 +296,9 @@ VALUES
 
       // Listeners hear about the removal only when a row was actually deleted. An unknown id still
       // clears its archives and presets, but sends no event.
-      if (affectedrow == 1 && iw != null)
+      if (affectedrow == 1 && OnCameraChanged != null)
       {
-        iw(ChangeActionEvent.Remove, resCamera);
+        OnCameraChanged(ChangeActionEvent.Remove, resCamera);
       }
     }
 
@@ -363,9 +362,9 @@ VALUES
       int affectedRow = NonQueryRequestWithListFilter("DELETE FROM camera", "id", SqlDbType.Int, camerasID);
       // When at least one row is deleted, one event is sent for every camera found by the SELECT,
       // not for each deleted row.
-      if (affectedRow > 0 && null != iw)
+      if (affectedRow > 0 && null != OnCameraChanged)
       {
-        cams.ForEach(cam => iw(ChangeActionEvent.Remove, cam));
+        cams.ForEach(cam => OnCameraChanged(ChangeActionEvent.Remove, cam));
       }
       return affectedRow;
     }
