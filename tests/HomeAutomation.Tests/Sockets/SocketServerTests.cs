@@ -238,6 +238,19 @@ namespace HomeAutomation.Tests.Sockets
         }
 
         [Fact]
+        public void ClearingTheJournalByDateRemovesOnlyTheOlderItems()
+        {
+            DALAccessor.Instance.DataLayer.AddJournalItem(new List<MessageItemBO> {
+                new MessageItemBO(0, new DateTime(2000, 1, 1, 12, 0, 0), default(JournalItemType), "journal-by-date", default(JournalCategory), default(Severity), "", default(JournalTypeID), "older", default(AlertState)),
+                new MessageItemBO(0, new DateTime(2000, 1, 3, 12, 0, 0), default(JournalItemType), "journal-by-date", default(JournalCategory), default(Severity), "", default(JournalTypeID), "newer", default(AlertState)) });
+            using (SocketClient client = new SocketClient("127.0.0.1", 4506))
+            {
+                Assert.Equal(ErrorCode.OK, client.CreateChannel<IHistoryServiceContract>(HomeServer).ClearJournalItems(JournalItemFilterType.Date, "2000/01/02 00:00:00").ErrorCode);
+            }
+            Assert.Equal(new[] { "newer" }, DALAccessor.Instance.DataLayer.GetJournalItemsBySource("journal-by-date").Select(m => m.MessageInfoTextValue));
+        }
+
+        [Fact]
         public void ConfiguratorUploadAddsEveryNewUPnPNameOfAKnownManufacturer()
         {
             UploadManufacturers(() => Assert.Equal(new[] { "Cam A", "Cam B", "Cam C" }, XmlDeviceSerializer.CameraManufacturers["1"].UPnPNames),
