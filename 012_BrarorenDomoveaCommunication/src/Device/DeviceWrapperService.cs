@@ -530,7 +530,7 @@ using Braroren.Evtarix.Business.HouseConfig.Models;
                         // Fetches the full configuration from the server and writes it under the
                         // server version's name. The next start with the same version can then
                         // load it from disk.
-                        config = this.m_SessionWrapperService.Session.GetHouseConfiguration((ElementType)511);
+                        config = this.m_SessionWrapperService.Session.GetHouseConfiguration(ElementType.All);
                         this.m_CachingService.Store(configurationFullCachePath, config.ToString());
                     }
 
