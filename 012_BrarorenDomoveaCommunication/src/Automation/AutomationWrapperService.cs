@@ -649,7 +649,7 @@ namespace Braroren.Domovea.Communication.Automation
 
             result = result.GetRange(0, Math.Min(count, result.Count));
 
-            var result2 = new List<ScheduledTaskInstance>();
+            var followingOccurrences = new List<ScheduledTaskInstance>();
             if (result.Count > 0)
             {
                 foreach (ScheduledTrigger trigger in m_SequenceTriggers[sequenceId])
@@ -682,10 +682,10 @@ namespace Braroren.Domovea.Communication.Automation
                                                            ? DateTime.MaxValue
                                                            : result[result.Count - 1].ScheduledDateTime.AddTicks(1), m_ClockService.CurrentTime, m_ServerWrapperService.Longitude, m_ServerWrapperService.Latitude);
                     ConvertEphemerisToRightTimeZone(ref tmpList2);
-                    result2.AddRange(tmpList2);
+                    followingOccurrences.AddRange(tmpList2);
                 }
             }
-            result.AddRange(result2);
+            result.AddRange(followingOccurrences);
             return result;
         }
 
