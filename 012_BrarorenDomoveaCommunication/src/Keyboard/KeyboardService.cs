@@ -258,8 +258,8 @@ namespace Braroren.Domovea.Communication.Keyboard
 
             // Synthesizes a press and release of VK_CAPITAL (0x14), with flag 0x2 marking the
             // key-up, to toggle Caps Lock off.
-            keybd_event(0x14, 0x45, 0x1, (UIntPtr)0);
-            keybd_event(0x14, 0x45, 0x1 | 0x2, (UIntPtr)0);
+            keybd_event(0x14, 0x45, 0x1, UIntPtr.Zero);
+            keybd_event(0x14, 0x45, 0x1 | 0x2, UIntPtr.Zero);
         }
 
         private void OnRootContainerPreviewKeyDown(object sender, KeyEventArgs e)
