@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace Braroren.Open.Server.Sequence.SequenceWorkflow.MathematicalComparer
 {
     /// <summary>
-    /// True when variables[0] &lt;= variables[1]. This comparer also serves LessThan.
+    /// True when variables[0] &lt;= variables[1].
     /// </summary>
     class InferiorOrEqualComparer : IMathematicalComparer
     {

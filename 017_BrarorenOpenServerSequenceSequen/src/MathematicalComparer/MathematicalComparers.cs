@@ -25,9 +25,10 @@ namespace Braroren.Open.Server.Sequence.SequenceWorkflow.MathematicalComparer
             m_MathematicalComparers.Add(ComparisonOperator.SuperiorOrEqual, new SuperiorOrEqualComparer());
             m_MathematicalComparers.Add(ComparisonOperator.SuperiorAndInferior, new SuperiorAndInferiorComparer());
             m_MathematicalComparers.Add(ComparisonOperator.InferiorAndSuperior, new InferiorAndSuperiorComparer());
-            // GreaterThan and LessThan share the inclusive comparers, so 5 GreaterThan 5 is true.
-            m_MathematicalComparers.Add(ComparisonOperator.GreaterThan, m_MathematicalComparers[ComparisonOperator.SuperiorOrEqual]);
-            m_MathematicalComparers.Add(ComparisonOperator.LessThan, m_MathematicalComparers[ComparisonOperator.InferiorOrEqual]);
+            // GreaterThan and LessThan share the strict Superior and Inferior comparers, so
+            // 5 GreaterThan 5 is false.
+            m_MathematicalComparers.Add(ComparisonOperator.GreaterThan, m_MathematicalComparers[ComparisonOperator.Superior]);
+            m_MathematicalComparers.Add(ComparisonOperator.LessThan, m_MathematicalComparers[ComparisonOperator.Inferior]);
         }
 
         public static IMathematicalComparer GetComparer(ComparisonOperator comparisonOperation)

@@ -58,5 +58,64 @@ namespace HomeAutomation.Tests.Scheduling
                 gateway.Stop();
             }
         }
+
+        /// <summary>
+        /// Plays the scenario by hand on an engine of its own and returns the device actions it sent
+        /// before it ended (or within ten seconds).
+        /// </summary>
+        private static List<string> PlayedActions(string srml)
+        {
+            DALAccessor.Instance.DataLayer = EngineStore.Create(new Dictionary<string, Func<object[], object>>
+            {
+                { "GetSequences", a => new List<SequenceBO> { new SequenceBO(1, "Played", "", "", true, true, srml, "", new List<int>(), 0, SequenceMode.Manu) } },
+                { "GetCurrentHouseStatus", a => new HouseStatusBO(HouseStatusState.AtHome) },
+            });
+            DALAccessor.Instance.HistoryDataLayer = EngineStore.Create<IDALHistory>(new Dictionary<string, Func<object[], object>>());
+            var gateway = new MessageGateway();
+            var engine = new Braroren.Open.Server.Engine.SequenceEngine.SequenceEngine();
+            var probe = new Probe(typeof(DeviceActionMessage));
+            gateway.Attach(engine);
+            gateway.Attach(probe);
+            gateway.Start();
+            engine.Start();
+            try
+            {
+                engine.ChangeSequenceStatus(1, SequenceStatus.SEQUENCE_START);
+                Thread.Sleep(500);
+                for (int i = 0; i < 100 && probe.Received.Count == 0 && engine.GetSequenceStatus(1) == SequenceStatus.Running; i++)
+                    Thread.Sleep(100);
+                Thread.Sleep(500);
+                lock (probe.Received)
+                    return probe.Received.Cast<DeviceActionMessage>().Select(m => m.DeviceId).ToList();
+            }
+            finally
+            {
+                engine.Stop();
+                probe.Stop();
+                gateway.Stop();
+            }
+        }
+
+        /// <summary>An If that compares 5 with 5.</summary>
+        private static string FiveAndFive(ComparisonOperator type, string id, string then, string otherwise, string otherwiseType)
+        {
+            return "<If id=\"" + id + "\"><Cond><ComparisonOperation type=\"" + (int)type + "\"><Op><LocalData type=\"Int32\" expr=\"5\"/></Op><Op><LocalData type=\"Int32\" expr=\"5\"/></Op></ComparisonOperation></Cond>" +
+                "<Then><Transition target=\"" + then + "\" type=\"State\"/></Then><Else><Transition target=\"" + otherwise + "\" type=\"" + otherwiseType + "\"/></Else></If>";
+        }
+
+        private static string Act(string id, string device)
+        {
+            return "<State id=\"" + id + "\"><DeviceAction deviceID=\"" + device + "\" method=\"Close\"/><Transition target=\"f1\" type=\"Final\"/></State>";
+        }
+
+        [Fact]
+        public void GreaterThanAndLessThanAreFalseForEqualValues()
+        {
+            string srml = "<Sequence id=\"wf-cmp\"><ManualSequence><Start id=\"s1\" target=\"c1\" type=\"If\"/>" +
+                FiveAndFive(ComparisonOperator.GreaterThan, "c1", "a1", "c2", "If") + FiveAndFive(ComparisonOperator.LessThan, "c2", "a2", "a3", "State") +
+                Act("a1", "urn:greater") + Act("a2", "urn:less") + Act("a3", "urn:equal") + "<Final id=\"f1\"/></ManualSequence></Sequence>";
+
+            Assert.Equal(new[] { "urn:equal" }, PlayedActions(srml));
+        }
     }
 }
