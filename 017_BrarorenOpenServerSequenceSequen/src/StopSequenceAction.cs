@@ -110,9 +110,9 @@ namespace Braroren.Open.Server.Sequence.SequenceWorkflow
 
         private void CreateFinalTransition()
         {
-            // Searches only under ManualSequence ancestors; if none match, StateTransition stays
-            // unchanged.
-            XAttribute transitionEventId = m_WorkflowXml.Ancestors("ManualSequence")
+            // Searches the whole enclosing Sequence, as every Final ends the workflow; if none
+            // match, StateTransition stays unchanged.
+            XAttribute transitionEventId = m_WorkflowXml.Ancestors("Sequence")
                                          .Descendants("Final")
                                          .Select(node => node.Attribute("id")).FirstOrDefault();
 

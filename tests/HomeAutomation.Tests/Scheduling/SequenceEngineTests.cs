@@ -117,5 +117,15 @@ namespace HomeAutomation.Tests.Scheduling
 
             Assert.Equal(new[] { "urn:equal" }, PlayedActions(srml));
         }
+
+        [Fact]
+        public void AStopActionEndsAnAutomaticScenario()
+        {
+            string srml = "<Sequence id=\"wf-stop\"><AutomaticSequence><Start id=\"s1\" target=\"t1\" type=\"State\"/>" +
+                "<State id=\"t1\"><StopSequenceAction executeErrorActions=\"False\"/><Transition target=\"a1\" type=\"State\"/></State>" +
+                Act("a1", "urn:after-stop") + "<Final id=\"f1\"/></AutomaticSequence></Sequence>";
+
+            Assert.Empty(PlayedActions(srml));
+        }
     }
 }
