@@ -157,8 +157,8 @@ namespace Braroren.Open.Common.BusinessLayer.BOSerialization.XmlSerializer
                     case ChangeActionEvent.OnEdit:
                         {
                             // On edit of a flat document, the root content is replaced in place.
-                            // Otherwise the remove step drops the first nested TimePrograms block,
-                            // and the add step appends a new full block at the end.
+                            // Otherwise the remove step drops the nested TimePrograms block holding
+                            // one of its programs, and the add step appends a new full block at the end.
                             if ((updatedTimeProgram != null) && (originalXml.Name == XML_ROOT_NODE) && (originalXml.Element(XML_ROOT_NODE) == null))
                             {
                                 originalXml.ReplaceNodes(Serialize(updatedTimeProgram).Elements());
@@ -202,10 +202,10 @@ namespace Braroren.Open.Common.BusinessLayer.BOSerialization.XmlSerializer
         {
             if ((originalXml != null) && (timeProgramToRemove != null))
             {
-                // This does not match by Id. It removes the first nested TimePrograms element
-                // under the document, whichever time program is passed. Descendants excludes the
-                // root itself, so a flat document loses nothing.
-                XElement timeProgramToDelete = originalXml.Descendants(XML_ROOT_NODE).Select(seq => seq).FirstOrDefault(); ;
+                // The first nested TimePrograms element holding a program with the Id of one of the
+                // given time program's programs is removed. Descendants excludes the root itself,
+                // so a flat document loses nothing.
+                XElement timeProgramToDelete = originalXml.Descendants(XML_ROOT_NODE).FirstOrDefault(block => block.Descendants(XML_PROGRAM_NODE).Any(program => timeProgramToRemove.Programs.Exists(p => p.Id.ToString() == (string)program.Attribute(XML_ID_ATTRIBUTE))));
                 if (timeProgramToDelete != null)
                 {
                     timeProgramToDelete.Remove();

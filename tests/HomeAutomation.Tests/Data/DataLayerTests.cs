@@ -78,5 +78,22 @@ namespace HomeAutomation.Tests.Data
             XElement edited = serializer.UpdateSerializedSection(ElementTypeFlags.TimePrograms, section, timePrograms, ChangeActionEvent.Update);
             Assert.Equal("new", (string)Assert.Single(edited.Descendants("Program")).Attribute("Name"));
         }
+
+        [Fact]
+        public void DeletingOneOfSeveralAddedTimeProgramsRemovesThatOne()
+        {
+            var serializer = new BOSerializer();
+            Func<int, string, PortalTimeProgramBO> timeProgram = (id, name) => new PortalTimeProgramBO
+            {
+                Programs = new System.Collections.Generic.List<PortalProgramBO> { new PortalProgramBO { Id = id, Name = name, Description = "", Icon = "i" } },
+                WeekModels = new System.Collections.Generic.List<PortalWeekModelBO>()
+            };
+            XElement section = new XElement("TimePrograms");
+            section = serializer.UpdateSerializedSection(ElementTypeFlags.TimePrograms, section, timeProgram(1, "Heating"), ChangeActionEvent.Create);
+            section = serializer.UpdateSerializedSection(ElementTypeFlags.TimePrograms, section, timeProgram(2, "Shutters"), ChangeActionEvent.Create);
+
+            XElement removed = serializer.UpdateSerializedSection(ElementTypeFlags.TimePrograms, section, timeProgram(2, "Shutters"), ChangeActionEvent.Delete);
+            Assert.Equal("Heating", (string)Assert.Single(removed.Descendants("Program")).Attribute("Name"));
+        }
     }
 }
