@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Braroren.Domovea.Business.History.Enums;
+using Braroren.Domovea.Business.History.Model.Extrema;
 using Braroren.Domovea.Business.History.Model.History;
 using Braroren.Domovea.Business.History.Model.WithTariff;
 using Braroren.Domovea.Business.HouseConfig.Enums;
@@ -76,6 +77,22 @@ namespace HomeAutomation.Tests.Client
             Assert.Equal(string.Empty, historyItemId);
             Assert.Empty(EnergyMeasureParseHelper.Parse(measure, "<H dT=\"System.Double\"><Mo d=\"02/2021\"><D d=\"30\">3600|500</D></Mo></H>", out historyItemId));
         }
+        [Fact]
+        public void SevenParsedExtremaDaysMakeACompleteLast7DaysItem()
+        {
+            var measure = new Measure(4, MeasureType.Humidity, "urn:humidity", true, false, 1, null, 0, 0, false);
+            const string xml = "<H id=\"43\" dT=\"System.Double\"><Mo d=\"03/2020\">"
+                + "<D d=\"2\">3600|[40/50]</D><D d=\"3\">3600|[41/52]</D><D d=\"4\">3600|[39/51]</D><D d=\"5\">3600|[42/55]</D>"
+                + "<D d=\"6\">3600|[38/49]</D><D d=\"7\">3600|[40/50]</D><D d=\"8\">3600|[43/53]</D></Mo></H>";
+
+            string historyItemId;
+            IList<ExtremaHistoryDayItem> days = ExtremaMeasureParseHelper.Parse(measure, xml, out historyItemId);
+            var last7Days = new ExtremaHistoryLastXDaysItem(measure, new DateTime(2020, 3, 2), HistoryPeriod.Last7Days, days);
+
+            Assert.True(last7Days.IsDataComplete);
+            Assert.Equal(new[] { 38.0, 55.0 }, new[] { last7Days.Min, last7Days.Max });
+        }
+
         [Fact]
         public void TariffChangedAtMidnightStartsThatDay()
         {

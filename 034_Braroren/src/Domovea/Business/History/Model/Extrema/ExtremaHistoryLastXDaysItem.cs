@@ -39,11 +39,13 @@ namespace Braroren.Domovea.Business.History.Model.Extrema
     }
 
     /// <summary>
-    /// The day list is supplied, so extremes are computed straight away.
+    /// The day list is supplied, so extremes are computed straight away. NumberOfDays comes from
+    /// the period: 30 for Last30Days, otherwise 7.
     /// </summary>
     public ExtremaHistoryLastXDaysItem(Measure measure, DateTime beginDate, HistoryPeriod period, IList<ExtremaHistoryDayItem> values)
       : base(measure, beginDate, period, values)
     {
+      NumberOfDays = period == HistoryPeriod.Last30Days ? 30 : 7;
       ComputeExtremas();
     }
 
