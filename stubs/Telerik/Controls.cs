@@ -6,12 +6,14 @@ namespace Telerik.Windows.Controls
     using System.Windows.Controls;
     using Telerik.Windows.Controls.ChartView;
 
-    /// <summary>Cartesian chart: holds its horizontal axis and its annotations.</summary>
+    /// <summary>Cartesian chart: holds its horizontal and vertical axes and its annotations.</summary>
     public class RadCartesianChart : Control
     {
         private readonly PresenterCollection<CartesianChartAnnotation> m_Annotations = new PresenterCollection<CartesianChartAnnotation>();
 
         public CartesianAxis HorizontalAxis { get; set; }
+
+        public CartesianAxis VerticalAxis { get; set; }
 
         public PresenterCollection<CartesianChartAnnotation> Annotations
         {
