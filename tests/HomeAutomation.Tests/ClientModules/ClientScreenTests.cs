@@ -1,12 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
+using Braroren.Domovea.Business.HouseConfig.Models;
 using Braroren.Domovea.Business.TimeProgrammation.Enums;
 using Braroren.Domovea.Business.TimeProgrammation.Model;
 using Braroren.Domovea.Communication.TimeProgrammation;
 using Braroren.Domovea.Modules.Equipments.Models.Automation;
 using Braroren.Domovea.Modules.Equipments.ViewModels.Sequences;
 using Braroren.Domovea.Modules.Programs.ViewModels.Timeline;
+using Braroren.Domovea.Modules.Programs.ViewModels.Timeline.StepActions.Devices;
 using Braroren.Open.Common.Enumerations;
 using Braroren.Open.Server.Core;
 using Braroren.Open.Server.Engine.BusinessObjects.TimeProgramEngineBusinessObjects;
@@ -65,6 +68,23 @@ namespace HomeAutomation.Tests.ClientModules
             Assert.False(step.IsDerogate);
             Assert.DoesNotContain(programs.GetProgramExceptionsByDay(day), e => e.Type == TimeProgramType.Step && e.Target == stepId.ToString());
             programs.RemoveTimeProgramsByIds(new List<int> { program.Id });
+        }
+
+        [Fact]
+        public void TimelineDeviceActionShowsTheGroupsHoldingItsDevice()
+        {
+            // The device's groups as 012's wrapper keeps them once read from the house configuration (034's
+            // HouseConfiguration holds WPF types Mono cannot load).
+            typeof(Braroren.Domovea.Communication.Device.DeviceWrapperService).GetField("m_DeviceGroups", BindingFlags.NonPublic | BindingFlags.Instance)
+                .SetValue(m_Client.Devices, new Dictionary<string, List<GroupItem>> { { "urn:lamp", new List<GroupItem> { new GroupItem { Name = "Kitchen" }, new GroupItem { Name = "Hall" } } } });
+            var times = new TimeProgrammationWrapperService(m_Client.Session, m_Client.Server, m_Client.Clock, m_Client.Devices);
+            var device = new DeviceItem { Urn = "urn:lamp", Name = "Lamp", DeviceType = Braroren.Open.Common.CommunicationLayer.Clients.Enumerations.DeviceType.Dimmer };
+            var stepAction = new StepActionItem { Id = 1, Type = StepActionType.Device, Target = "urn:lamp", ActionName = "SetTarget", Parameters = "1" };
+
+            var action = new GenericActionItemViewModel(device, stepAction, DateTime.Today.AddDays(1), times, m_Client.Devices, m_Client.Clock);
+
+            Assert.True(action.IsLinkedToGroups);
+            Assert.Equal("Kitchen, Hall", action.GroupListString);
         }
 
         [Fact]

@@ -54,9 +54,9 @@ namespace Braroren.Domovea.Modules.Programs.ViewModels.Timeline.StepActions
 
             switch (StepActionInfos.Type)
             {
-                case StepActionType.Group:
-                    // Group actions keep the target as a device reference and collect the names of
-                    // the groups it resolves to.
+                case StepActionType.Device:
+                    // Device actions keep the target as a device reference and collect the names of
+                    // the groups that hold it.
                     var group = deviceWrapperService.GetGroupFromDevice(stepAction.Target);
 
                     m_GroupList = group.Select(g => g.Name).ToList();
