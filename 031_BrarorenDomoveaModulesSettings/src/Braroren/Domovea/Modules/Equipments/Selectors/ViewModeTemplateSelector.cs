@@ -43,9 +43,8 @@ namespace Braroren.Domovea.Modules.Equipments.Selectors
                     case CameraView.List:
                         template = ListTemplate;
                         break;
-                    // Mosaic camera mode is shown with the ribbon template, not MosaicTemplate.
                     case CameraView.Mosaic:
-                        template = RibbonTemplate;
+                        template = MosaicTemplate;
                         break;
                 }
             }
