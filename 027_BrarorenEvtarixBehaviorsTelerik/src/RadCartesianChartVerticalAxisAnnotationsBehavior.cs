@@ -12,7 +12,7 @@ namespace Braroren.Evtarix.Behaviors.Telerik
 
     /// <summary>
     /// One band's bounds. Both values are passed unchanged to the band annotation, so they must be
-    /// values the chart's horizontal axis can place.
+    /// values the axis it is drawn on can place.
     /// </summary>
     public class AnnotationData
     {
@@ -73,7 +73,7 @@ namespace Braroren.Evtarix.Behaviors.Telerik
                 PresenterCollection<CartesianChartAnnotation> annotations = cartesianChart.Annotations;
                 CartesianPlotBandAnnotation annotation = new CartesianPlotBandAnnotation()
                 {
-                    Axis = cartesianChart.HorizontalAxis,
+                    Axis = cartesianChart.VerticalAxis,
                     From = item.From,
                     To = item.To,
                 };
