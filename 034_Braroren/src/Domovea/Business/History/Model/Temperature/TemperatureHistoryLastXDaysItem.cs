@@ -48,7 +48,7 @@ namespace Braroren.Domovea.Business.History.Model.Temperature
 			this.Max = Calculator.DefaultValue;
 
 			// This sets the expected day count that IsDataComplete compares against; the
-			// constructor that takes values leaves it at zero.
+			// constructor that takes values takes it from the period.
 			this.NumberOfDays = numberOfDays;
 		}
 
@@ -61,7 +61,10 @@ namespace Braroren.Domovea.Business.History.Model.Temperature
 		/// <param name="values">The values.</param>
 		public TemperatureHistoryLastXDaysItem(Measure measure, DateTime beginDate, HistoryPeriod period, IList<TemperatureHistoryDayItem> values)
 			: base(measure, beginDate, period, values)
-		{ this.ComputeExtremas(); }
+		{
+			this.NumberOfDays = period == HistoryPeriod.Last30Days ? 30 : 7;
+			this.ComputeExtremas();
+		}
 
 		#endregion
 
