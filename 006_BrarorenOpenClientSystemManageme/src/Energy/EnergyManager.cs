@@ -108,7 +108,7 @@ namespace Braroren.Open.Client.SystemManagement.Common.Energy
                     break;
                 case EDisplayActionTypes.ActionDisplayOn:
                     // A tiny mouse move wakes the display up.
-                    Input[] inputs = { new Input { Type = InputType.INPUT_MOUSE, Mi = new MouseInput { X = 0, Y = 1, Flags = 1 } } };
+                    Input[] inputs = { new Input { Type = InputType.INPUT_MOUSE, U = new InputUnion { Mi = new MouseInput { X = 0, Y = 1, Flags = 1 } } } };
                     SendInput((uint)inputs.Length, inputs, Marshal.SizeOf(typeof(Input)));
                     RaiseMonitorOnChanged(true);
                     break;

@@ -4,22 +4,13 @@ using System.Runtime.InteropServices;
 namespace Braroren.Open.Client.SystemManagement.Common.Interop
 {
     /// <summary>
-    /// Explicit layout makes Mi, Ki and Hi overlap as a union; only the member selected by Type is
-    /// meaningful.
+    /// Sequential layout puts the union after Type at the platform's alignment: offset 4 in a
+    /// 32-bit process, 8 in a 64-bit one; only the member selected by Type is meaningful.
     /// </summary>
-    [StructLayout(LayoutKind.Explicit)]
+    [StructLayout(LayoutKind.Sequential)]
     internal struct Input
     {
-        [FieldOffset(0)]
         internal InputType Type;
-        /// <summary>
-        /// Offset 4 follows the 4-byte Type field; this layout suits the 32-bit structure layout.
-        /// </summary>
-        [FieldOffset(4)]
-        internal MouseInput Mi;
-        [FieldOffset(4)]
-        internal KeyboardInput Ki;
-        [FieldOffset(4)]
-        internal HardwareInput Hi;
+        internal InputUnion U;
     };
 }

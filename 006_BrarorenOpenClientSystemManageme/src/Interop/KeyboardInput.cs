@@ -3,7 +3,7 @@ using System;
 namespace Braroren.Open.Client.SystemManagement.Common.Interop
 {
     /// <summary>
-    /// Field order and sizes must stay fixed because it is laid out inside Input.
+    /// Field order and sizes must stay fixed because it is laid out inside InputUnion.
     /// </summary>
     internal struct KeyboardInput
     {
@@ -11,6 +11,6 @@ namespace Braroren.Open.Client.SystemManagement.Common.Interop
         internal ushort Scan;
         internal uint Flags;
         internal uint Time;
-        internal uint ExtraInfo;
+        internal UIntPtr ExtraInfo;
     };
 }

@@ -3,7 +3,7 @@ using System;
 namespace Braroren.Open.Client.SystemManagement.Common.Interop
 {
     /// <summary>
-    /// Field order and sizes must stay fixed because it is laid out inside Input.
+    /// Field order and sizes must stay fixed because it is laid out inside InputUnion.
     /// </summary>
     internal struct MouseInput
     {
@@ -12,6 +12,6 @@ namespace Braroren.Open.Client.SystemManagement.Common.Interop
         internal uint MouseData;
         internal uint Flags;
         internal uint Time;
-        internal uint ExtraInfo;
+        internal UIntPtr ExtraInfo;
     };
 }
