@@ -129,10 +129,10 @@ namespace Braroren.Domovea.Communication.DeviceDiscovery
             {
                 try
                 {
-                    // Here ipAddress is still empty, so the lookup resolves the local machine; a
-                    // match with the local host name means the device is this PC and it is left
-                    // out.
-                    ipAddress = Dns.GetHostEntry(ipAddress).HostName;
+                    // Without the bracketed form the friendly name is looked up as the host
+                    // name; a match with the local host name means the device is this PC and it
+                    // is left out.
+                    ipAddress = Dns.GetHostEntry(device.FriendlyName).HostName;
                     if (ipAddress == Dns.GetHostName())
                         return null;
                 }

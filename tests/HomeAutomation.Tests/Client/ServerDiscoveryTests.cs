@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.Net;
+using System.Reflection;
 using System.Threading;
+using Braroren.Domovea.Communication.DeviceDiscovery;
 using Braroren.Framework.UPnP.UPnPDiscoveryClient;
 using HomeAutomation.Tests.Server;
 using UPNPLib;
@@ -36,6 +38,30 @@ namespace HomeAutomation.Tests.Client
             IUPnPDevice server = Assert.Single(found);
             Assert.Equal(string.Format("domovea ({0})", Dns.GetHostName()), server.FriendlyName);
             Assert.StartsWith("uuid:", server.UniqueDeviceName);
+        }
+
+        [Fact]
+        public void ADeviceNamedAfterThisMachineIsLeftOutOfTheServerList()
+        {
+            // The step of the service's DeviceAdded handler that turns a found device into a listed server (null: not listed).
+            MethodInfo convert = typeof(DeviceDiscoveryService).GetMethod("ConvertIUPnpDeviceToGenericServer", BindingFlags.Instance | BindingFlags.NonPublic);
+
+            Assert.Null(convert.Invoke(new DeviceDiscoveryService(), new object[] { new FoundDevice(Dns.GetHostName()) }));
+        }
+
+        private sealed class FoundDevice : IUPnPDevice
+        {
+            public FoundDevice(string friendlyName)
+            {
+                FriendlyName = friendlyName;
+            }
+
+            public string FriendlyName { get; private set; }
+
+            public string UniqueDeviceName
+            {
+                get { return "uuid:found"; }
+            }
         }
     }
 }
