@@ -722,16 +722,16 @@ namespace Braroren.Domovea.Communication.Sip
 
         internal void OnIncomingCall(string sCallId, string sDisplayName, string sUserName, string sFromUri, string sToUri)
         {
-            // The incoming-call flag is raised before the caller fields are filled in, so a
-            // handler that reads Caller inside it may see the previous values.
-            ExecuteIsComingCallChangedSafe(true);
-            CheckMicAndSpk();
-
+            // The caller fields are filled in before the incoming-call flag is raised, so a
+            // handler that reads Caller inside it sees the new call.
             m_CallerId.CallerID = sCallId;
             m_CallerId.DisplayName = sDisplayName;
             m_CallerId.UserName = sUserName;
             m_CallerId.FromURI = sFromUri;
             m_CallerId.ToURI = sToUri;
+
+            ExecuteIsComingCallChangedSafe(true);
+            CheckMicAndSpk();
 
             LoggerService.Warn(sCallId + " " + sDisplayName + " " + sUserName + " " + sFromUri, LoggerType.User);
         }
