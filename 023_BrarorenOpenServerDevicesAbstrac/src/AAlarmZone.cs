@@ -211,10 +211,10 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             }
 
             // Check old code with local value
-            if (!oldCode.Equals(m_Code))
+            if (!InternalCheckCode(oldCode) || m_SecurityManager.GetSecurityStatus().IsBlocked)
             {
-                // In local mode a mismatch leaves m_Code unchanged and reports nothing to the
-                // security manager, unlike InternalCheckCode.
+                // In local mode a mismatch leaves m_Code unchanged; like InternalCheckCode it is
+                // reported to the security manager, and a blocked system refuses the change.
                 return ChangeCodeResult.OldCodeInvalid;
             }
 

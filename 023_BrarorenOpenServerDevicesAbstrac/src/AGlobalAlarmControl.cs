@@ -684,7 +684,7 @@ namespace Braroren.Open.Server.Devices.AbstractDevices.ADevices
             {
                 return m_SecurityManager.ChangeGlobalCode(oldCode, newCode);
             }
-            else if (oldCode.Equals(m_Code))
+            else if (InternalCheckCode(oldCode) && !m_SecurityManager.GetSecurityStatus().IsBlocked)
             {
                 m_Code = newCode;
                 SetMetadata("Code", m_Code);

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
@@ -8,6 +9,7 @@ using EventingMode = Braroren.Open.Common.CommunicationLayer.Clients.Enumeration
 using HouseStatus = Braroren.Open.Common.CommunicationLayer.Clients.Enumerations.HouseStatus;
 using Braroren.Open.Server.Core;
 using Braroren.Open.Server.Devices.AbstractDevices.ADataContract;
+using Braroren.Open.Server.Engine.DeviceEngine;
 using Braroren.Open.Server.Engine.EngineMessage.DeviceEngine;
 using HomeAutomation.Tests.Scheduling;
 using Xunit;
@@ -81,6 +83,47 @@ namespace HomeAutomation.Tests.Devices.Engine
             Send("urn:alarm", "SetAlarmTarget", "1234", "1");
             Assert.NotNull(m_Knx.Bus.WaitFor("> tdc($1203 $0A05 $00) $01"));
             Assert.Equal(5, CoreKnx.Engine.GetSecurityStatus().NumberOfAttempts);
+        }
+
+        [Fact]
+        public void WrongOldCodesForALocalCodeCountDownAndABlockedSystemKeepsTheCodes()
+        {
+            m_Knx.Add("urn:zone", "KnxAlarmZone", BasicType.AlarmZone, new List<int>(), "TargetAddress", "0A07", "UseServerGlobalCode", "False", "Code", "2468");
+            m_Knx.Add("urn:local-alarm", "KnxGlobalAlarmControl", BasicType.GlobalAlarmControl, new List<int>(), "AlarmOnOffG1", "0A08", "UseServerGlobalCode", "False", "Code", "8642");
+            var statuses = new BlockingCollection<SecurityStatusDataContract>();
+            Action<SecurityStatusDataContract> listener = statuses.Add;
+            CoreKnx.Engine.SecurityStatusChanged += listener;
+            TimeSpan blocking = SecurityDeviceManager.BLOCKING_TIMEOUT;
+            SecurityDeviceManager.BLOCKING_TIMEOUT = TimeSpan.FromSeconds(1);
+            try
+            {
+                for (int left = 4; left >= 0; left--)
+                {
+                    Assert.Equal(ChangeCodeResult.OldCodeInvalid, ChangeCode(left % 2 == 0 ? "urn:zone" : "urn:local-alarm", "1111", "1357"));
+                    Assert.Equal(left, CoreKnx.Engine.GetSecurityStatus().NumberOfAttempts);
+                }
+                Assert.Equal(ChangeCodeResult.OldCodeInvalid, ChangeCode("urn:zone", "2468", "1357"));
+                Assert.Equal(ChangeCodeResult.OldCodeInvalid, ChangeCode("urn:local-alarm", "8642", "1357"));
+
+                // The block ends after the blocking time; then the codes can be changed.
+                SecurityStatusDataContract status;
+                while (statuses.TryTake(out status, 10000) && status.NumberOfAttempts != 5)
+                {
+                }
+                Assert.Equal(5, CoreKnx.Engine.GetSecurityStatus().NumberOfAttempts);
+                Assert.Equal(ChangeCodeResult.Success, ChangeCode("urn:zone", "2468", "1357"));
+                Assert.Equal(ChangeCodeResult.Success, ChangeCode("urn:local-alarm", "8642", "1357"));
+            }
+            finally
+            {
+                SecurityDeviceManager.BLOCKING_TIMEOUT = blocking;
+                CoreKnx.Engine.SecurityStatusChanged -= listener;
+            }
+        }
+
+        private static ChangeCodeResult ChangeCode(string urn, string oldCode, string newCode)
+        {
+            return ((ChangeCodeMethodResult)Assert.Single(Send(urn, "ChangeCode", oldCode, newCode).ActionResponse.Results)).Result;
         }
 
         [Fact]
