@@ -22,14 +22,15 @@ namespace Braroren.Framework.Messaging
         /// <param name="subscriber">The subscriber owner instance.</param>
         internal MessageQueue(ISubscriber subscriber)
         {
-            // Only the Normal sub-queue is created here, so a message of any other priority finds
-            // no list and is refused by Add.
+            // One sub-queue is created for each priority, so Add finds a list for every message.
             m_SubscriberOwner = subscriber;
             // SortedList orders keys by enum value, so iteration runs Low, Normal, High; every
             // pass over Keys or Values sees the lowest priority first.
             m_Messages = new SortedList<MessagePriority, List<IGatewayMessage>> 
             {
-                { MessagePriority.Normal, new List<IGatewayMessage>() }
+                { MessagePriority.Low, new List<IGatewayMessage>() },
+                { MessagePriority.Normal, new List<IGatewayMessage>() },
+                { MessagePriority.High, new List<IGatewayMessage>() }
             };
         }
 

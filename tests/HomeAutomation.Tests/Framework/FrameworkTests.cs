@@ -1,10 +1,13 @@
 using System;
 using System.Text;
+using System.Threading;
 using Braroren.Framework.IO.Compression;
+using Braroren.Framework.Messaging;
 using Braroren.Framework.NetUtils.Ephemeride;
 using Braroren.Framework.Serialization.GenericSerialization;
 using Braroren.Framework.Validators.UnitsConverter;
 using Braroren.Framework.Validators.Validator;
+using HomeAutomation.Tests.Scheduling;
 using Xunit;
 
 namespace HomeAutomation.Tests.Framework
@@ -121,6 +124,40 @@ namespace HomeAutomation.Tests.Framework
             ISerializer serializer = SerializerFactory.GetSerializer(SerializationMode.String);
             Assert.Equal("1.5", serializer.Serialize(1.5d));
             Assert.Equal(1.5d, serializer.Deserialize<double>("1.5"));
+        }
+    }
+
+    public class MessageGatewayTests
+    {
+        /// <summary>A message sent at high priority.</summary>
+        private class UrgentMessage : AGatewayMessageBase, IGatewayMessage
+        {
+            public new MessagePriority MessagePriority
+            {
+                get { return MessagePriority.High; }
+            }
+        }
+
+        [Fact]
+        public void AHighPriorityMessageReachesItsSubscriber()
+        {
+            var gateway = new MessageGateway();
+            var probe = new Probe(typeof(UrgentMessage));
+            gateway.Attach(probe);
+            gateway.Start();
+            try
+            {
+                probe.FireMessage(new UrgentMessage());
+                for (int i = 0; i < 50 && probe.Received.Count == 0; i++)
+                    Thread.Sleep(100);
+                lock (probe.Received)
+                    Assert.IsType<UrgentMessage>(Assert.Single(probe.Received));
+            }
+            finally
+            {
+                probe.Stop();
+                gateway.Stop();
+            }
         }
     }
 }
