@@ -60,7 +60,7 @@ namespace Braroren.Open.Server.Devices.CameraDevices
         }
 
         public PTZCamera()
-            : this(0, GenerateUrn(), null)
+            : this(0, GenerateUrn(), new CameraBOV4())
         { }
         #endregion
 
