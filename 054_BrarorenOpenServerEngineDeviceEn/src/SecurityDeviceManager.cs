@@ -172,7 +172,10 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
         /// <param name="newCode">Called by message 47 treatment</param>
         public Common.Enumerations.ChangeCodeResult ChangeGlobalCode(string oldCode, string newCode)
         {
-            if (CheckGlobalCode(oldCode))
+            // The old code counts as a try, and a blocked system refuses the change.
+            bool codeValid = CheckGlobalCode(oldCode);
+            SetCodeResult(codeValid);
+            if (codeValid && m_NumberOfAttempts > 0)
             {
                 if (SetGlobalCode(newCode))
                     return Common.Enumerations.ChangeCodeResult.OK;

@@ -86,10 +86,12 @@ namespace HomeAutomation.Tests.Devices.Engine
         }
 
         [Fact]
-        public void WrongOldCodesForALocalCodeCountDownAndABlockedSystemKeepsTheCodes()
+        public void WrongOldCodesCountDownAndABlockedSystemKeepsTheCodes()
         {
             m_Knx.Add("urn:zone", "KnxAlarmZone", BasicType.AlarmZone, new List<int>(), "TargetAddress", "0A07", "UseServerGlobalCode", "False", "Code", "2468");
             m_Knx.Add("urn:local-alarm", "KnxGlobalAlarmControl", BasicType.GlobalAlarmControl, new List<int>(), "AlarmOnOffG1", "0A08", "UseServerGlobalCode", "False", "Code", "8642");
+            m_Knx.Add("urn:global-zone", "KnxAlarmZone", BasicType.AlarmZone, new List<int>(), "TargetAddress", "0A09");
+            CoreKnx.HomeServer.SetServerSecurityGlobalCode("1234");
             var statuses = new BlockingCollection<SecurityStatusDataContract>();
             Action<SecurityStatusDataContract> listener = statuses.Add;
             CoreKnx.Engine.SecurityStatusChanged += listener;
@@ -99,11 +101,12 @@ namespace HomeAutomation.Tests.Devices.Engine
             {
                 for (int left = 4; left >= 0; left--)
                 {
-                    Assert.Equal(ChangeCodeResult.OldCodeInvalid, ChangeCode(left % 2 == 0 ? "urn:zone" : "urn:local-alarm", "1111", "1357"));
+                    Assert.Equal(ChangeCodeResult.OldCodeInvalid, ChangeCode(new[] { "urn:zone", "urn:local-alarm", "urn:global-zone" }[left % 3], "1111", "1357"));
                     Assert.Equal(left, CoreKnx.Engine.GetSecurityStatus().NumberOfAttempts);
                 }
                 Assert.Equal(ChangeCodeResult.OldCodeInvalid, ChangeCode("urn:zone", "2468", "1357"));
                 Assert.Equal(ChangeCodeResult.OldCodeInvalid, ChangeCode("urn:local-alarm", "8642", "1357"));
+                Assert.Equal(ChangeCodeResult.OldCodeInvalid, ChangeCode("urn:global-zone", "1234", "1234"));
 
                 // The block ends after the blocking time; then the codes can be changed.
                 SecurityStatusDataContract status;
@@ -113,6 +116,7 @@ namespace HomeAutomation.Tests.Devices.Engine
                 Assert.Equal(5, CoreKnx.Engine.GetSecurityStatus().NumberOfAttempts);
                 Assert.Equal(ChangeCodeResult.Success, ChangeCode("urn:zone", "2468", "1357"));
                 Assert.Equal(ChangeCodeResult.Success, ChangeCode("urn:local-alarm", "8642", "1357"));
+                Assert.Equal(ChangeCodeResult.Success, ChangeCode("urn:global-zone", "1234", "1234"));
             }
             finally
             {
