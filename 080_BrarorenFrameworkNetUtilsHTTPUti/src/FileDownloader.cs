@@ -181,7 +181,6 @@ namespace Braroren.Framework.NetUtils.HTTPUtils
                     result.Seek( 0, SeekOrigin.Begin );
                 }
 
-                SetAllowUnsafeHeaderParsing( false );
                 // Cancellation is told apart from failure by returning null, while failures return
                 // an empty stream.
                 if ( m_CancelRequested )
@@ -200,6 +199,7 @@ namespace Braroren.Framework.NetUtils.HTTPUtils
             finally
             {
                 if ( input != null ) { input.Close(); }
+                SetAllowUnsafeHeaderParsing( false );
             }
         }
 
