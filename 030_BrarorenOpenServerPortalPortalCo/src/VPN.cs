@@ -1208,7 +1208,7 @@ namespace Braroren.Open.Server.Portal.PortalConnection
             // IPsec and no other tunnel type is tried.
             entry.dwVpnStrategy = RASAPI.VS.VS_L2tpOnly;
             entry.dwfOptions2 = RASAPI.RASEO2.RASEO2_SecureFileAndPrint | RASAPI.RASEO2.RASEO2_SecureClientForMSNet
-                                | RASAPI.RASEO2.RASEO2_DisableNbtOverIP | RASAPI.RASEO2.RASEO2_DisableIKENameEkuCheck;      // default settings with phonebook gui + IKE ID check disable from vbs
+                                | RASAPI.RASEO2.RASEO2_DisableNbtOverIP;      // default settings with phonebook gui
 
             // Only the restricted line authenticates IPsec with the pre-shared key. The full line
             // relies on the installed client certificate.

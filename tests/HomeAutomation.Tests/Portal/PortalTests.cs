@@ -101,6 +101,29 @@ namespace HomeAutomation.Tests.Portal
             Assert.False(engine.RestoreFromPortalArchive("missing"));
             engine.Stop();
         }
+
+        [Fact]
+        public void TheVpnEntryKeepsTheGatewayCertificateCheck()
+        {
+            var server = PortalFixture.Server;
+            VPN vpn = new VPN("box", "secret");
+            try
+            {
+                // The restricted line Connect dials first: it writes the phone book entry, then dials it.
+                Assert.True(vpn.ConnectRestrictedMode());
+                var entry = new RASAPI.RASENTRY();
+                uint size = 0, bytes = 0;
+                Assert.Equal(RasError.ERROR_SUCCESS, RASAPI.RasGetEntryProperties(null, "domovea portal", ref entry, ref size, IntPtr.Zero, ref bytes));
+                Assert.Equal((RASAPI.RASEO2)0, entry.dwfOptions2 & RASAPI.RASEO2.RASEO2_DisableIKENameEkuCheck);
+            }
+            finally
+            {
+                // What the restricted line's hang-up removes: the entry and the prompt key the dial set.
+                vpn.StopReconnectionThread();
+                RASAPI.RasDeleteEntry(null, "domovea portal");
+                Microsoft.Win32.Registry.LocalMachine.DeleteSubKey("System\\CurrentControlSet\\Control\\Network\\NewNetworkWindowOff", false);
+            }
+        }
     }
 
     /// <summary>
