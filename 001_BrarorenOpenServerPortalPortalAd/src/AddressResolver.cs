@@ -15,7 +15,7 @@ namespace Braroren.Open.Server.Portal.PortalAddressResolution
         private static readonly ILog logger = LogManager.GetLogger("Server.Portal.PortalConnection");
 
         private static readonly string WEB_PRODUCTION_PORTAL = "vpnconfig.portal.example";
-        private static readonly string PORTAL_ADDRESS = string.Format("http://{0}", Platform.WebPortalAddress ?? WEB_PRODUCTION_PORTAL);
+        private static readonly string PORTAL_ADDRESS = string.Format("https://{0}", Platform.WebPortalAddress ?? WEB_PRODUCTION_PORTAL);
         private static readonly string FILE_ADDRESS = string.Format("{0}/vpnConfig.ashx", PORTAL_ADDRESS);
 
         private VpnConfigurationBO m_VpnAddresses;

@@ -8,6 +8,7 @@ using Braroren.Open.Common.CommunicationLayer.Socket.SocketAbstractHost;
 using Braroren.Open.Common.Enumerations;
 using Braroren.Open.Server.DAL.DALSqlCE;
 using Braroren.Open.Server.Engine.PortalManagerEngine;
+using Braroren.Open.Server.Portal.PortalAddressResolution;
 using Braroren.Open.Server.Portal.PortalConnection;
 using HomeAutomation.Tests.Server;
 using Xunit;
@@ -100,6 +101,14 @@ namespace HomeAutomation.Tests.Portal
             Assert.Equal(database, File.ReadAllBytes(file).Take(database.Length).ToArray());
             Assert.False(engine.RestoreFromPortalArchive("missing"));
             engine.Stop();
+        }
+
+        [Fact]
+        public void TheAddressMapIsReadFromThePortalOverTls()
+        {
+            var server = PortalFixture.Server;
+            // The portal address leads only to the TLS front; the map it serves names the stand-in.
+            Assert.Equal(server.Address, AddressResolver.Instance.GetWebServiceAddress("ws.homeportal.example"));
         }
 
         [Fact]
