@@ -23,7 +23,7 @@ namespace HomeAutomation.Tests.Scheduling
             const string close = "<Sequence id=\"wf2\"><ManualSequence><Start id=\"s1\" target=\"a1\" type=\"State\"/>" +
                 "<State id=\"a1\"><DeviceAction deviceID=\"urn:shutter2\" method=\"Close\"/><Transition target=\"f1\" type=\"Final\"/></State><Final id=\"f1\"/></ManualSequence></Sequence>";
             var stored = new List<int>();
-            DALAccessor.Instance.DataLayer = EngineStore.Create(new Dictionary<string, Func<object[], object>>
+            var store = new Dictionary<string, Func<object[], object>>
             {
                 { "GetSequences", a => new List<SequenceBO> {
                     new SequenceBO(1, "Leave", "", "", true, true, leave, "", new List<int>(), 0, SequenceMode.Manu),
@@ -32,7 +32,25 @@ namespace HomeAutomation.Tests.Scheduling
                 { "SetCurrentHouseStatus", a => { lock (stored) stored.Add((int)a[0]); return null; } },
                 { "GetHouseStatusSequencesByID", a => (int)a[0] == 2
                     ? new List<HouseStatusSequenceBO> { new HouseStatusSequenceBO(2, 2, 1, 0, true) } : new List<HouseStatusSequenceBO>() },
+            };
+            Play(store, (engine, probe) =>
+            {
+                for (int i = 0; i < 50 && probe.Received.Count == 0; i++)
+                    Thread.Sleep(100);
+
+                Assert.Equal(new[] { 2 }, stored);
+                lock (probe.Received)
+                    Assert.Equal("urn:shutter2", ((DeviceActionMessage)probe.Received.Single()).DeviceId);
             });
+        }
+
+        /// <summary>
+        /// Starts scenario 1 of the store on an engine of its own, with a probe for the device actions it sends, and
+        /// runs the check before the engine stops.
+        /// </summary>
+        private static void Play(Dictionary<string, Func<object[], object>> store, Action<Braroren.Open.Server.Engine.SequenceEngine.SequenceEngine, Probe> check)
+        {
+            DALAccessor.Instance.DataLayer = EngineStore.Create(store);
             DALAccessor.Instance.HistoryDataLayer = EngineStore.Create<IDALHistory>(new Dictionary<string, Func<object[], object>>());
             var gateway = new MessageGateway();
             var engine = new Braroren.Open.Server.Engine.SequenceEngine.SequenceEngine();
@@ -44,12 +62,7 @@ namespace HomeAutomation.Tests.Scheduling
             try
             {
                 engine.ChangeSequenceStatus(1, SequenceStatus.SEQUENCE_START);
-                for (int i = 0; i < 50 && probe.Received.Count == 0; i++)
-                    Thread.Sleep(100);
-
-                Assert.Equal(new[] { 2 }, stored);
-                lock (probe.Received)
-                    Assert.Equal("urn:shutter2", ((DeviceActionMessage)probe.Received.Single()).DeviceId);
+                check(engine, probe);
             }
             finally
             {
@@ -59,41 +72,24 @@ namespace HomeAutomation.Tests.Scheduling
             }
         }
 
-        /// <summary>
-        /// Plays the scenario by hand on an engine of its own and returns the device actions it sent
-        /// before it ended (or within ten seconds).
-        /// </summary>
+        /// <summary>The device actions the scenario sent before it ended (or within ten seconds).</summary>
         private static List<string> PlayedActions(string srml)
         {
-            DALAccessor.Instance.DataLayer = EngineStore.Create(new Dictionary<string, Func<object[], object>>
+            List<string> played = null;
+            Play(new Dictionary<string, Func<object[], object>>
             {
                 { "GetSequences", a => new List<SequenceBO> { new SequenceBO(1, "Played", "", "", true, true, srml, "", new List<int>(), 0, SequenceMode.Manu) } },
                 { "GetCurrentHouseStatus", a => new HouseStatusBO(HouseStatusState.AtHome) },
-            });
-            DALAccessor.Instance.HistoryDataLayer = EngineStore.Create<IDALHistory>(new Dictionary<string, Func<object[], object>>());
-            var gateway = new MessageGateway();
-            var engine = new Braroren.Open.Server.Engine.SequenceEngine.SequenceEngine();
-            var probe = new Probe(typeof(DeviceActionMessage));
-            gateway.Attach(engine);
-            gateway.Attach(probe);
-            gateway.Start();
-            engine.Start();
-            try
+            }, (engine, probe) =>
             {
-                engine.ChangeSequenceStatus(1, SequenceStatus.SEQUENCE_START);
                 Thread.Sleep(500);
                 for (int i = 0; i < 100 && probe.Received.Count == 0 && engine.GetSequenceStatus(1) == SequenceStatus.Running; i++)
                     Thread.Sleep(100);
                 Thread.Sleep(500);
                 lock (probe.Received)
-                    return probe.Received.Cast<DeviceActionMessage>().Select(m => m.DeviceId).ToList();
-            }
-            finally
-            {
-                engine.Stop();
-                probe.Stop();
-                gateway.Stop();
-            }
+                    played = probe.Received.Cast<DeviceActionMessage>().Select(m => m.DeviceId).ToList();
+            });
+            return played;
         }
 
         /// <summary>An If that compares 5 with 5.</summary>
