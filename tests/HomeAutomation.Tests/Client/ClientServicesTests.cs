@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using System.Threading;
+using System.Xml.Linq;
 using Braroren.Domovea.Business.History.Model.Temperature;
 using Braroren.Domovea.Business.HouseConfig.Models;
 using Braroren.Domovea.Business.TimeProgrammation.Model;
@@ -100,6 +101,16 @@ namespace HomeAutomation.Tests.Client
             GroupItem home = Assert.Single(house.Groups, g => g.Name == "Home");
             Assert.Equal("L0_A_A_0001", home.IconId);
             Assert.Contains(KnxLightOnCore.Light, home.DeviceUrns);
+        }
+
+        [Fact]
+        public void ACamerasPresetsAreLoadedIntoTheModel()
+        {
+            // As 004's CamerasXmlSerializer writes a camera.
+            var camera = new CameraItem();
+            camera.Load(XElement.Parse("<Camera Urn=\"urn:cam\"><CameraPresets><CameraPreset Id=\"4\" Name=\"Door\" Order=\"0\" /></CameraPresets></Camera>"));
+
+            Assert.Equal("Door", Assert.Single(camera.Presets).Name);
         }
 
         [Fact]

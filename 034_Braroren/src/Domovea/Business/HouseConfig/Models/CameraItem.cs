@@ -80,7 +80,7 @@ namespace Braroren.Domovea.Business.HouseConfig.Models
 
         public CameraItem()
         {
-            m_Presets = new EquipmentObjectBaseCollection<CameraPreset>("CameraPresets");
+            m_Presets = new EquipmentObjectBaseCollection<CameraPreset>("CameraPreset");
         }
 
         /// <summary>
