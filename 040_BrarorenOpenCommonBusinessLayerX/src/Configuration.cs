@@ -88,14 +88,14 @@ namespace Braroren.Open.Common.BusinessLayer.XmlDevicesMetaData
             XmlNodeList deviceParameters = xmlDocument.GetElementsByTagName("DeviceParameters");
 
             // A section is applied only when exactly one element of that name exists; zero or
-            // several leave the current values unchanged. Unlike GetXmlConfiguration, a null
-            // section here throws.
-            if (addresses != null && addresses.Count == 1)
+            // several leave the current values unchanged. As in GetXmlConfiguration, a null
+            // section is skipped.
+            if (m_FieldBusAddresses != null && addresses != null && addresses.Count == 1)
             {
                 m_FieldBusAddresses.InitializeParameters(addresses[0]);
             }
 
-            if (deviceParameters != null && deviceParameters.Count == 1)
+            if (m_DeviceParameters != null && deviceParameters != null && deviceParameters.Count == 1)
             {
                 m_DeviceParameters.InitializeParameters(deviceParameters[0]);
               }

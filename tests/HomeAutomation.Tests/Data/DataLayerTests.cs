@@ -5,6 +5,7 @@ using System.Xml.Linq;
 using Braroren.Open.Common.BusinessLayer.BOSerialization;
 using Braroren.Open.Common.BusinessLayer.BusinessObjects;
 using Braroren.Open.Common.BusinessLayer.XmlDeviceBuilder;
+using Braroren.Open.Common.BusinessLayer.XmlDevicesMetaData;
 using Braroren.Open.Common.Enumerations;
 using Braroren.Open.Server.DAL.DALActivationParametersAccessor;
 using Xunit;
@@ -30,6 +31,15 @@ namespace HomeAutomation.Tests.Data
             Assert.Equal("http://127.0.0.1:8080/video.mjpg", camera.VideoURL);
             Assert.Equal("http://127.0.0.1:8080/ptz?move=left", camera.PanLeftUrl);
             Assert.Equal("http://127.0.0.1:8080/ptz?zoom=in", camera.ZoomInUrl);
+        }
+
+        [Fact]
+        public void AConfigurationWithoutDeviceParametersSkipsThemWhenInitialized()
+        {
+            var doc = new XmlDocument();
+            doc.LoadXml("<Configuration><FieldBusAddresses /><DeviceParameters /></Configuration>");
+
+            new Configuration(new FieldBusAddresses(), null).InitializeXmlConfiguration(doc);
         }
     }
 
