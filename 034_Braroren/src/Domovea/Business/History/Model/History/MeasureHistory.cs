@@ -107,9 +107,9 @@ namespace Braroren.Domovea.Business.History.Model.History
                 throw new ArgumentException("The measure id does not correspond", "measure");
             }
 
-            // Reassigning a measure with the same id keeps the existing instance rather than
-            // replacing it.
-            if (this.Measure != null && this.Measure.Id == measure.Id)
+            // Reassigning the same instance changes nothing; a refreshed instance with the same
+            // id replaces the bound one.
+            if (this.Measure != null && this.Measure == measure)
             {
                 return;
             }
