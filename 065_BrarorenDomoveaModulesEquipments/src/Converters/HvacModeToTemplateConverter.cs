@@ -43,10 +43,10 @@ namespace Braroren.Domovea.Modules.Equipments.Converters
                         visibility = ComfortModeTemplate;
                         break;
                     case HVACMode.Standby:
-                        visibility = EconomyModeTemplate;
+                        visibility = StandbyModeTemplate;
                         break;
                     case HVACMode.Economy:
-                        visibility = StandbyModeTemplate;
+                        visibility = EconomyModeTemplate;
                         break;
                     case HVACMode.BuildingProtection:
                         visibility = BuildingProtectionModeTemplate;
