@@ -68,10 +68,7 @@ namespace Braroren.Domovea.Modules.Equipments.Selectors.Devices
                         // carry Infos when it is shown.
                         switch (houseItemViewModel.Infos.DeviceType)
                         {
-                            // Volet is grouped with the lights here, while the other shutter and
-                            // dimming outputs get ShutterTemplate further down.
                             case Open.Common.CommunicationLayer.Clients.Enumerations.DeviceType.Light:
-                            case Open.Common.CommunicationLayer.Clients.Enumerations.DeviceType.Volet:
                             case Open.Common.CommunicationLayer.Clients.Enumerations.DeviceType.DimmableLuminaries:
                             case Open.Common.CommunicationLayer.Clients.Enumerations.DeviceType.LightEmittingDiode:
                                 dataTemplate = LightTemplate;
@@ -142,6 +139,9 @@ namespace Braroren.Domovea.Modules.Equipments.Selectors.Devices
                             case Open.Common.CommunicationLayer.Clients.Enumerations.DeviceType.FicheCommandeMethodeGertsen:
                                 dataTemplate = CommandTemplate;
                                 break;
+                            // Volet (shutter) gets ShutterTemplate with the other shutter and
+                            // dimming outputs.
+                            case Open.Common.CommunicationLayer.Clients.Enumerations.DeviceType.Volet:
                             case Open.Common.CommunicationLayer.Clients.Enumerations.DeviceType.ShutterModule:
                             case Open.Common.CommunicationLayer.Clients.Enumerations.DeviceType.UniversalOutput_AjustableFromPhaseToPhase:
                             case Open.Common.CommunicationLayer.Clients.Enumerations.DeviceType.UniversalOutput_AjustableFromPhaseCut:
