@@ -57,10 +57,10 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Consumption
 
         #region Constructor
         /// <summary>
-        /// This indicator is tagged with IndicatorType.Power, not Water, and isProduction is passed
-        /// through unchanged.
+        /// This indicator is tagged with IndicatorType.Water, and isProduction is passed through
+        /// unchanged.
         /// </summary>
-        public WaterFlowIndicatorViewModel(String urn, bool isProduction) : this(urn, IndicatorType.Power, isProduction)
+        public WaterFlowIndicatorViewModel(String urn, bool isProduction) : this(urn, IndicatorType.Water, isProduction)
         { }
 
         /// <summary>
