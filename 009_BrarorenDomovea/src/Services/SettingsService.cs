@@ -75,10 +75,11 @@ namespace Braroren.Domovea.Services
             lock (m_Lock)
             {
                 // A first-time key is registered with defaultValue as its default and stays
-                // registered, so a later Save writes it.
+                // registered, so a later Save writes it. It is registered without a reload, which
+                // would discard the unsaved values of the other settings.
                 if (Settings.Default.Properties[key] == null)
                 {
-                    CreateSettingsProperty(key, defaultValue, performReload);
+                    CreateSettingsProperty(key, defaultValue, false);
                     Settings.Default[key] = value;
                 }
                 else
@@ -95,7 +96,7 @@ namespace Braroren.Domovea.Services
                 if (Settings.Default.Properties[key] == null)
                 {
                     // The default is default(T), for example null for string or false for bool.
-                    CreateSettingsProperty(key, default(T), performReload);
+                    CreateSettingsProperty(key, default(T), false);
                     Settings.Default[key] = value;
                 }
                 else

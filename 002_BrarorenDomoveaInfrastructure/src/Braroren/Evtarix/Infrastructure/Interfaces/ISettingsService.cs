@@ -22,7 +22,7 @@ namespace Braroren.Evtarix.Infrastructure.Interfaces
         /// <param name="key">The key of the setting to set.</param>
         /// <param name="value">The value of the setting to set.</param>
         /// <param name="defaultValue">If <paramref name="value"/> equals to this value, the setting is cleared, the default value will be returned the next time.</param>
-        /// <param name="performReload">If <c>true</c>, reload settings from storage.</param>
+        /// <param name="performReload">Not used: setting a value reloads nothing, as a reload would discard the unsaved values of the other settings.</param>
         void SetValue<T>(string key, T value, T defaultValue, bool performReload = true);
 
         /// <summary>
@@ -31,7 +31,7 @@ namespace Braroren.Evtarix.Infrastructure.Interfaces
         /// <typeparam name="T">The type of the setting.</typeparam>
         /// <param name="key">The key of the setting to set.</param>
         /// <param name="value">The value of the setting to set.</param>
-        /// <param name="performReload">If <c>true</c>, reload settings from storage.</param>
+        /// <param name="performReload">Not used: setting a value reloads nothing, as a reload would discard the unsaved values of the other settings.</param>
         void SetValue<T>(string key, T value, bool performReload = true);
 
         /// <summary>
@@ -58,9 +58,9 @@ namespace Braroren.Evtarix.Infrastructure.Interfaces
         void Save();
 
         /// <summary>
-        /// Re-reads the settings from storage. GetValue and both SetValue overloads default
-        /// performReload to true, so each call already reloads unless the caller passes false. A
-        /// batch of reads can call this once and then pass false to every GetValue in the batch.
+        /// Re-reads the settings from storage. GetValue defaults performReload to true, so each
+        /// call already reloads unless the caller passes false. A batch of reads can call this
+        /// once and then pass false to every GetValue in the batch.
         /// </summary>
         void Reload();
     }
