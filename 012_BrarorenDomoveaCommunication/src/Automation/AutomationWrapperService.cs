@@ -335,7 +335,7 @@ namespace Braroren.Domovea.Communication.Automation
                              Id = m_Serializer.Deserialize<Guid>(schedulation.Trigger.Id),
                              Activated =
                                  m_Serializer.Deserialize<int>(schedulation.Trigger.Properties["Activated"])
-                                 == 0,
+                                 != 0,
                              EphemerideMode = m_Serializer.Deserialize<int>(schedulation.Trigger.Properties["EphemerideMode"]),
                              Recursivity = (RecursivityMode)m_Serializer.Deserialize<int>(schedulation.Trigger.Properties["Recursivity"]),
                              Step = m_Serializer.Deserialize<int>(schedulation.Trigger.Properties["Step"]),

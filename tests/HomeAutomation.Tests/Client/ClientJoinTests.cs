@@ -117,6 +117,30 @@ namespace HomeAutomation.Tests.Client
         }
 
         [Fact]
+        public void AnActivatedTriggerOfTheServerIsCachedActivated()
+        {
+            int id = DALAccessor.Instance.DataLayer.AddSequence("Triggered", "", "", true, true, "<Sequence id=\"wf-trig\"><ManualSequence><Start id=\"s1\" target=\"f1\" type=\"Final\"/><Final id=\"f1\"/></ManualSequence></Sequence>",
+                "", new List<int>(), SequenceMode.Manu, 0).ID;
+            var trigger = DALAccessor.Instance.DataLayer.AddScheduledTrigger(new ScheduledTriggerBO(Guid.NewGuid(), DateTime.Today.Ticks, DateTime.MaxValue.Ticks, -1, RecursivityMode.Daily, 1,
+                RankDay.None, 0, 0, true, DateTimeComponent.Full, "", 3, 0, 0, new List<TriggerExceptionBO>()));
+            DALAccessor.Instance.DataLayer.AddScheduledAction(trigger.Id, id, SequenceAction.START);
+            try
+            {
+                var service = new AutomationWrapperService(m_Client.Session, m_Client.Devices, m_Client.Clock, m_Client.Server);
+
+                service.GetSchedulationDefinitionAsync(2, new[] { id }, null);
+                ClientServices.WaitFor(() => service.GetTriggersFromSequenceId(id) != null);
+
+                Assert.True(service.GetTriggersFromSequenceId(id).Single().Activated);
+            }
+            finally
+            {
+                DALAccessor.Instance.DataLayer.RemoveScheduledTriggers(new List<Guid> { trigger.Id });
+                DALAccessor.Instance.DataLayer.RemoveSequence(id);
+            }
+        }
+
+        [Fact]
         public void TheHouseStatusReadFromTheServerIsTheOneReadAgainAfterwards()
         {
             var automation = m_Client.Session.Session.AutomationServant;
