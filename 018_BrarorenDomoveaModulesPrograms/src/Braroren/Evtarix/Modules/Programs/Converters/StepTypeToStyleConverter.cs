@@ -25,12 +25,12 @@ namespace Braroren.Evtarix.Modules.Programs.Converters
                 var stepType = (StepType) value;
                 switch (stepType)
                 {
-                    // UTCTime steps take the sunrise style and RelativeTime steps the sunset
-                    // style; other step types keep the default.
-                    case StepType.UTCTime:
+                    // Sunrise steps take the sunrise style and Sunset steps the sunset style;
+                    // other step types keep the default.
+                    case StepType.Sunrise:
                         style = SunriseStyle;
                         break;
-                    case StepType.RelativeTime:
+                    case StepType.Sunset:
                         style = SunsetStyle;
                         break;
                 }
