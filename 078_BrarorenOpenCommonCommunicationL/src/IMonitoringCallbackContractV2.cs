@@ -5,7 +5,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Contract.DevicesContract
     /// <summary>
     /// Define callback
     /// </summary>
-    public interface IMonitoringCallbackContractV2
+    public interface IMonitoringCallbackContractV2 : IMonitoringCallbackContract
     {
         /// <summary>
         /// Server is sending the notification parameters

@@ -6,7 +6,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Contract.DevicesContract
     /// <summary>
     /// Define contract V4 (extends V3)
     /// </summary>
-    [ServiceContract(SessionMode = SessionMode.Required, CallbackContract = typeof(IMonitoringServiceContractV3))]
+    [ServiceContract(SessionMode = SessionMode.Required, CallbackContract = typeof(IMonitoringCallbackContractV2))]
     public interface IMonitoringServiceContractV4 : IMonitoringServiceContractV3
     {
         /// <summary>

@@ -6,7 +6,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Contract.DevicesContract
     /// <summary>
     /// Define contract V5 (extends V4)
     /// </summary>
-    [ServiceContract(SessionMode = SessionMode.Required, CallbackContract = typeof(IMonitoringServiceContractV4))]
+    [ServiceContract(SessionMode = SessionMode.Required, CallbackContract = typeof(IMonitoringCallbackContractV2))]
     public interface IMonitoringServiceContractV5 : IMonitoringServiceContractV4
     {
         /// <summary>

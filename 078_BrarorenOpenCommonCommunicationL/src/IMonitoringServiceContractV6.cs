@@ -7,7 +7,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Contract.DevicesContract
     /// <summary>
     /// Define contract V6 (extends V5)
     /// </summary>
-    [ServiceContract(SessionMode = SessionMode.Required, CallbackContract = typeof(IMonitoringServiceContractV6))]
+    [ServiceContract(SessionMode = SessionMode.Required, CallbackContract = typeof(IMonitoringCallbackContractV2))]
     public interface IMonitoringServiceContractV6 : IMonitoringServiceContractV5
     {
         /// <summary>

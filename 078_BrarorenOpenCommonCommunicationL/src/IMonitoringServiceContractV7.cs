@@ -7,7 +7,7 @@ namespace Braroren.Open.Common.CommunicationLayer.Contract.DevicesContract
     /// <summary>
     /// Define contract V7 (extends V6)
     /// </summary>
-    [ServiceContract(SessionMode = SessionMode.Required, CallbackContract = typeof(IMonitoringServiceContractV7))]
+    [ServiceContract(SessionMode = SessionMode.Required, CallbackContract = typeof(IMonitoringCallbackContractV2))]
     public interface IMonitoringServiceContractV7 : IMonitoringServiceContractV6
     {    
         /// <summary>
