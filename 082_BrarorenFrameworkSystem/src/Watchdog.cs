@@ -109,10 +109,13 @@ namespace Braroren.Framework.System
                 FileStream f = null; ;
                 try
                 {
+                    byte[] buffer = new byte[8];
+                    // The write must carry a full 8-byte block, so the current flag is read
+                    // first and written back unchanged with the new period.
+                    BitConverter.GetBytes(value).CopyTo(buffer, 0);
+                    BitConverter.GetBytes(Watchdog.Enabled ? 1 : 0).CopyTo(buffer, 4);
                     f = new FileStream("WDG1:", FileMode.Open, FileAccess.Write, FileShare.ReadWrite);
-                    // This writes only the 4 period bytes and leaves the enabled flag out of the
-                    // write.
-                    f.Write(BitConverter.GetBytes(value), 0, 4);
+                    f.Write(buffer, 0, buffer.Length);
                 }
                 catch (Exception e)
                 {
