@@ -215,10 +215,7 @@ namespace Braroren.Open.Server.Engine.HomeServer
             {
                 var serverContentChangeData = new ServerContentChangeData();
                 serverContentChangeData.ChangeAction = sourceEvent;
-                // Device changes are reported with ObjectType.Camera and the device Urn as value,
-                // so listeners cannot tell a device change from a camera change by object type
-                // alone.
-                serverContentChangeData.ChangeObjectType = ObjectType.Camera;
+                serverContentChangeData.ChangeObjectType = ObjectType.Device;
                 serverContentChangeData.ChangeValue = source.Urn;
                 m_ServerContentChange(serverContentChangeData);
             }

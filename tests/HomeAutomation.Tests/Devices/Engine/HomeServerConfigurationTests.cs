@@ -50,5 +50,14 @@ namespace HomeAutomation.Tests.Devices.Engine
             // Read with the sort and cameras columns, as the clients read profiles.
             Assert.Contains(m_HomeServer.GetProfiles().Profiles, p => p.ID == created.Profile.ID && p.Name == "Family");
         }
+
+        [Fact]
+        public void ADeviceChangeReachesContentListenersAsADevice()
+        {
+            var changes = new List<ServerContentChangeData>();
+            m_HomeServer.ServerContentChange += changes.Add;
+            m_Dal.AddDevice("Lamp", "", "urn:content-lamp", new System.Xml.XmlDocument(), "Light", new List<int>(), "Switch", FieldBusType.Knx, "", 0);
+            Assert.Equal(ObjectType.Device, changes.Single(c => c.ChangeValue == "urn:content-lamp").ChangeObjectType);
+        }
     }
 }
