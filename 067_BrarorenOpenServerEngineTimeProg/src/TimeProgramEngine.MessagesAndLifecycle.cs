@@ -122,9 +122,7 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
 
                 foreach (int timeProgramId in startRecordingMessage.TimeProgramIds)
                 {
-                    // The program id is passed where the method name expects a step id, and the
-                    // same map as in the play path is used.
-                    var programState = GetTimeProgramStateByStep(dicTimeProgramByHouseId, timeProgramId);
+                    var programState = GetTimeProgramState(dicTimeProgramByHouseId, timeProgramId);
                     // If time program is suspended don't start recording
                     if (programState != ProgramState.SUSPENDED)
                     {
@@ -158,7 +156,7 @@ namespace Braroren.Open.Server.Engine.TimeProgramEngine
 
                 foreach (int timeProgramId in endRecordingMessage.TimeProgramIds)
                 {
-                    var programState = GetTimeProgramStateByStep(dicTimeProgramByHouseId, timeProgramId);
+                    var programState = GetTimeProgramState(dicTimeProgramByHouseId, timeProgramId);
                     // If time program is suspended don't stop recording
                     if (programState != ProgramState.SUSPENDED)
                     {

@@ -255,6 +255,28 @@ namespace HomeAutomation.Tests.Scheduling
         }
 
         [Fact]
+        public void AProgramSuspendedByTheHouseStatusDoesNotStartRecording()
+        {
+            TimeProgramBO program = Programs.AddTimePrograms(new List<TimeProgramBO> { new TimeProgramBO
+                { Name = "Learn", Description = "", Icon = "", State = ProgramState.Active, RecordingMode = RecordingMode.ToRecord, StepIds = new List<int>() } }).Single();
+            Programs.AddTimeProgramRDevices(program.Id, new List<string> { KnxLightOnCore.Light });
+            Programs.SendTimeProgramsRecording(new List<TimeProgramBO> { program });
+            Programs.UpdateHouseStatuses(new List<HouseStatusProgramsBO> { new HouseStatusProgramsBO
+                { Id = (int)HouseStatusState.LongAbsence, ProgramIds = new Dictionary<ProgramState, List<int>> { { ProgramState.SUSPENDED, new List<int> { program.Id } } } } });
+            DALAccessor.Instance.DataLayer.SetCurrentHouseStatus((int)HouseStatusState.LongAbsence);
+            var probe = new Probe();
+            Core.Instance.MessageGateway.Attach(probe);
+            probe.FireMessage(new Braroren.Open.Server.Engine.EngineMessage.TimeProgramEngine.StartRecordingMessage(new List<int> { program.Id }));
+            Thread.Sleep(2000);
+            Core.Instance.MessageGateway.Detach(probe);
+            probe.Stop();
+            Programs.EndRecording(program);
+            DALAccessor.Instance.DataLayer.SetCurrentHouseStatus((int)HouseStatusState.AtHome);
+            Assert.Equal(RecordingMode.ToRecord, Programs.GetTimeProgramsByIds(new List<int> { program.Id }).Single().RecordingMode);
+            Programs.RemoveTimeProgramsByIds(new List<int> { program.Id });
+        }
+
+        [Fact]
         public void AStepChangedToMoreActionsThanAllowedKeepsItsActions()
         {
             int stepId;
