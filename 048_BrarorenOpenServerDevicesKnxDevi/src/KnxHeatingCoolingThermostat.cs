@@ -438,11 +438,10 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Accessor/Mutator for HeatingEnableAddress.
         /// </summary>
-        [DeviceConfigurationAttribute("StatusAddress", AttributeTypeEnum.KnxAddress)]
-        [RegisterPropertyAttribute]
+        [DeviceConfigurationAttribute("TargetAddress", AttributeTypeEnum.KnxAddress)]
         public string HeatingEnableAddress
         {
-            // The configuration key "StatusAddress" is stored as the address that heating-enable
+            // The configuration key "TargetAddress" is stored as the address that heating-enable
             // commands are sent to.
             get
             {
@@ -457,10 +456,11 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Accessor/Mutator for HeatingEnableIndicationAddress
         /// </summary>
-        [DeviceConfigurationAttribute("TargetAddress", AttributeTypeEnum.KnxAddress)]
+        [DeviceConfigurationAttribute("StatusAddress", AttributeTypeEnum.KnxAddress)]
+        [RegisterPropertyAttribute]
         public string HeatingEnableIndicationAddress
         {
-            // The configuration key "TargetAddress" is stored as the address that heating-enable
+            // The configuration key "StatusAddress" is stored as the address that heating-enable
             // indications are received on.
             get
             {

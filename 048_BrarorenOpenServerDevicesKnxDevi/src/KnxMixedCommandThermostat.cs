@@ -577,7 +577,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Gets or sets the heating enable address.
         /// </summary>
-        [DeviceConfigurationAttribute("StatusAddress", AttributeTypeEnum.KnxAddress), RegisterProperty]
+        [DeviceConfigurationAttribute("TargetAddress", AttributeTypeEnum.KnxAddress)]
         public string HeatingEnableAddress
         {
             get
@@ -594,7 +594,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
         /// <summary>
         /// Gets or sets the heating enable indication address.
         /// </summary>
-        [DeviceConfigurationAttribute("TargetAddress", AttributeTypeEnum.KnxAddress)]
+        [DeviceConfigurationAttribute("StatusAddress", AttributeTypeEnum.KnxAddress), RegisterProperty]
         public string HeatingEnableIndicationAddress
         {
             get

@@ -518,7 +518,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 		/// </summary>
 		/// 
 		/// <value> The heating enable address. </value>
-		[DeviceConfigurationAttribute("StatusAddress", AttributeTypeEnum.KnxAddress)]
+		[DeviceConfigurationAttribute("TargetAddress", AttributeTypeEnum.KnxAddress)]
 		public string HeatingEnableAddress
 		{
 			get
@@ -535,7 +535,7 @@ namespace Braroren.Open.Server.Devices.KnxDevices
 		/// </summary>
 		/// 
 		/// <value> The heating enable indication address. </value>
-		[DeviceConfigurationAttribute("TargetAddress", AttributeTypeEnum.KnxAddress)]
+		[DeviceConfigurationAttribute("StatusAddress", AttributeTypeEnum.KnxAddress)]
         [RegisterPropertyAttribute]
         public string HeatingEnableIndicationAddress
 		{

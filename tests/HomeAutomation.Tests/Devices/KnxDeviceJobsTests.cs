@@ -68,6 +68,20 @@ namespace HomeAutomation.Tests.Devices
         }
 
         [Fact]
+        public void ThermostatsSendHeatingEnableOnTheTargetAddressAndRegisterTheStatusAddress()
+        {
+            XmlDocument config = Config("TargetAddress", "0A06", "StatusAddress", "0B06");
+            foreach (IKnxDevice thermostat in new IKnxDevice[] { new KnxMixedCommandThermostat(10, "urn:mixed-command", "Heating", config),
+                new KnxMixedThermostat(11, "urn:mixed", "Heating", config), new KnxHeatingCoolingThermostat(12, "urn:heating-cooling", "Heating", config) })
+            {
+                List<string> sent = Capture(thermostat);
+                Send((IBasicDevice)thermostat, "SetTarget", "1");
+                Assert.Equal(new[] { "tds($0A06 $00) $01" }, sent);
+                Assert.Equal(new[] { "0B06" }, thermostat.ListOfAddressToRegister);
+            }
+        }
+
+        [Fact]
         public void StatusTelegramsUpdateTheDeviceProperties()
         {
             KnxDimmableLight dimmer = new KnxDimmableLight(5, "urn:dimmer2", "Dimmer", Config("LoadLevelStatusAddress", "0B01"));
