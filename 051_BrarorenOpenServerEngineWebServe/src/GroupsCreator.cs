@@ -349,9 +349,10 @@ namespace Braroren.Open.Server.Engine.WebServerEngine.MapX
                             d =>
                             {
                                 // Devices listed under the removed group now reference its parent
-                                // instead.
+                                // instead, once each, and are saved so the stored links follow.
                                 d.ListParentID.Remove(domoveaGroup.ID);
-                                d.ListParentID.Add(domoveaGroup.ParentID);
+                                if (!d.ListParentID.Contains(domoveaGroup.ParentID)) d.ListParentID.Add(domoveaGroup.ParentID);
+                                DALAccessor.Instance.DataLayer.SetDevice(d);
                             }
                         );
                         DALAccessor.Instance.DataLayer.RemoveGroup(domoveaId);

@@ -98,6 +98,22 @@ namespace HomeAutomation.Tests.Web
         }
 
         [Fact]
+        public void ATxa100UpdateStoresTheDevicesOfARemovedGroupUnderItsParent()
+        {
+            ImportAndWait("API/TXA100/", Configuration("Pantry", "Pantry lamp"));
+            var lamp = DALAccessor.Instance.DataLayer.GetDevices().Single(d => d.Name == "Pantry lamp");
+            lamp.Name = "Pantry light";   // edited on the server, so the next import leaves the device as it is
+            DALAccessor.Instance.DataLayer.SetDevice(lamp);
+
+            ImportAndWait("API/TXA100/", "<MapXConfiguration ContractID=\"C-1\" Version=\"1.0\">"
+                + "<Group Id=\"1\" Name=\"My home\" Description=\"\" ParentId=\"0\"><DeviceID>10</DeviceID></Group>"
+                + "<Device Id=\"10\" Name=\"Pantry lamp\" Description=\"\" BasicType=\"BinaryLight\"><GroupAddress Name=\"TargetAddress\" Value=\"1/2/2\" /></Device>"
+                + "</MapXConfiguration>");
+
+            Assert.Equal(new[] { 1 }, DALAccessor.Instance.DataLayer.GetDeviceByID(lamp.ID).ListParentID);
+        }
+
+        [Fact]
         public void AConfigurationTheSchemaRefusesIsAnsweredWithBadXmlFormat()
         {
             int status;
