@@ -114,24 +114,28 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
                                 {
                                     // With no stored setting, the default subscription whose data
                                     // type matches the device's ElectricalType is used.
-                                    // GetDefaultSubscription returns null when no default matches.
-                                    electricity.SubscriptionId = GetDefaultSubscription(electricity).ID;
+                                    // GetDefaultSubscription returns null when no default matches,
+                                    // and the device then keeps no subscription and no tariffs.
+                                    electricity.SubscriptionId = GetDefaultSubscription(electricity)?.ID ?? -1;
                                 }
 
                                 //if still no subscription we get default behavior
-                                if (electricity.SubscriptionId < 1)
+                                if (electricity.SubscriptionId < 1 && measuringProperty != null && GetDefaultSubscription(electricity) != null)
                                 {
                                     measuringProperty.SubscriptionId = GetDefaultSubscription(electricity).ID;
                                 DALAccessor.Instance.DataLayer.SetDevicePropertySubscription(measuringProperty);
                                     electricity.SubscriptionId = measuringProperty.SubscriptionId;
                                 }
-                                SubscriptionBOV2 subscriptionBOV2 = DALAccessor.Instance.DataLayer.GetSubscription(electricity.SubscriptionId, false);
+                                SubscriptionBOV2 subscriptionBOV2 = electricity.SubscriptionId < 1 ? null : DALAccessor.Instance.DataLayer.GetSubscription(electricity.SubscriptionId, false);
                                 TrySetDeviceSubscription(electricity, subscriptionBOV2);
-                                List<TariffBO> tariffsBasBO = DALAccessor.Instance.DataLayer.GetTariffsBySubscriptionId(subscriptionBOV2.ID,false);
-                                electricity.TariffsBO = tariffsBasBO;
-                                //we subscribe the current tariff
-                                TariffBO currentTariff = tariffsBasBO.Find(t => t.ID == subscriptionBOV2.CurrentTariffId) ?? tariffsBasBO[0];
-                                electricity.UpdateTariff(currentTariff.ID, currentTariff.Cost);
+                                if (subscriptionBOV2 != null)
+                                {
+                                    List<TariffBO> tariffsBasBO = DALAccessor.Instance.DataLayer.GetTariffsBySubscriptionId(subscriptionBOV2.ID,false);
+                                    electricity.TariffsBO = tariffsBasBO;
+                                    //we subscribe the current tariff
+                                    TariffBO currentTariff = tariffsBasBO.Find(t => t.ID == subscriptionBOV2.CurrentTariffId) ?? tariffsBasBO.FirstOrDefault();
+                                    electricity.UpdateTariff(currentTariff?.ID ?? -1, currentTariff?.Cost ?? 0);
+                                }
 
                                 // IsUsageTotal is true only when the stored property's UsageId
                                 // equals the ID of the total usage for its data type. Otherwise it
@@ -151,7 +155,7 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
                                         {
                                             (electricity as IElectricalEnergyIndicationService).IsUsageTotal = false;
                                         }
-                                        (electricity as IElectricalEnergyIndicationService).IsProduction = subscriptionBOV2.IsProduction;
+                                        (electricity as IElectricalEnergyIndicationService).IsProduction = subscriptionBOV2 != null && subscriptionBOV2.IsProduction;
                                     }
                                     else if (basicDevice is IVolumeCountIndicationService)
                                     {
@@ -163,7 +167,7 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
                                         {
                                             (electricity as IVolumeCountIndicationService).IsUsageTotal = false;
                                         }
-                                        (electricity as IVolumeCountIndicationService).IsProduction = subscriptionBOV2.IsProduction;
+                                        (electricity as IVolumeCountIndicationService).IsProduction = subscriptionBOV2 != null && subscriptionBOV2.IsProduction;
                                     }
                                 }
                                 else
