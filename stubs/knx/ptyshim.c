@@ -75,7 +75,7 @@ static void done(int fd)
 int poll(struct pollfd *fds, nfds_t nfds, int timeout)
 {
     static int (*real_poll)(struct pollfd *, nfds_t, int);
-    int i, empty, noted = 0, result;
+    int i, empty, noted = 0, result, error;
 
     if (!real_poll)
         real_poll = (int (*)(struct pollfd *, nfds_t, int))dlsym(RTLD_NEXT, "poll");
@@ -85,8 +85,10 @@ int poll(struct pollfd *fds, nfds_t nfds, int timeout)
             noted = __atomic_compare_exchange_n(&waits[i], &empty, fds[0].fd + 1, 0, __ATOMIC_SEQ_CST, __ATOMIC_SEQ_CST);
         }
     result = real_poll(fds, nfds, timeout);
+    error = errno;
     if (noted && !(result > 0 && (fds[0].revents & POLLIN)))
         done(fds[0].fd);
+    errno = error;
     return result;
 }
 
@@ -94,11 +96,14 @@ ssize_t read(int fd, void *buffer, size_t count)
 {
     static ssize_t (*real_read)(int, void *, size_t);
     ssize_t result;
+    int error;
 
     if (!real_read)
         real_read = (ssize_t (*)(int, void *, size_t))dlsym(RTLD_NEXT, "read");
     result = real_read(fd, buffer, count);
+    error = errno;
     done(fd);
+    errno = error;
     return result;
 }
 
