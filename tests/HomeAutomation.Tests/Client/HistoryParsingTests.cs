@@ -5,6 +5,7 @@ using Braroren.Domovea.Business.History.Enums;
 using Braroren.Domovea.Business.History.Model.Extrema;
 using Braroren.Domovea.Business.History.Model.History;
 using Braroren.Domovea.Business.History.Model.WithTariff;
+using Braroren.Domovea.Business.History.Utils;
 using Braroren.Domovea.Business.HouseConfig.Enums;
 using Braroren.Domovea.Communication.History.Helpers;
 using Braroren.Evtarix.Business.History.Model.History;
@@ -91,6 +92,12 @@ namespace HomeAutomation.Tests.Client
 
             Assert.True(last7Days.IsDataComplete);
             Assert.Equal(new[] { 38.0, 55.0 }, new[] { last7Days.Min, last7Days.Max });
+        }
+
+        [Fact]
+        public void TheYearReferenceStartsOnTheFirstOfJanuaryOfThePreviousYear()
+        {
+            Assert.Equal(new DateTime(2019, 1, 1), HistoryPeriodHelper.GetBeginReferenceDate(new DateTime(2020, 6, 15, 10, 0, 0), HistoryPeriod.Year));
         }
 
         [Fact]

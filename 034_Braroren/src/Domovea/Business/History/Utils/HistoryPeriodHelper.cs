@@ -173,7 +173,7 @@ namespace Braroren.Domovea.Business.History.Utils
                     break;
 
                 case HistoryPeriod.Year:
-                    referenceBeginDateTime = endDateTime.AddYears(-1);
+                    referenceBeginDateTime = new DateTime(endDateTime.Year - 1, 1, 1);
                     break;
             }
 
