@@ -28,9 +28,9 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Consumption
         {
             get
             {
-                // Energy is enabled for the Power and Both displays, matching how the constructor
+                // Energy is enabled for the Energy and both displays, matching how the constructor
                 // builds the energy child.
-                return m_ElectricMeterDisplay == ElectricMeterDisplay.Both || m_ElectricMeterDisplay == ElectricMeterDisplay.Power;
+                return m_ElectricMeterDisplay == ElectricMeterDisplay.Both || m_ElectricMeterDisplay == ElectricMeterDisplay.PowerAndEnergy || m_ElectricMeterDisplay == ElectricMeterDisplay.Energy;
             }
         }
 
@@ -41,9 +41,9 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Consumption
         {
             get
             {
-                // Power is enabled for the Energy and Both displays, matching how the constructor
+                // Power is enabled for the Power and both displays, matching how the constructor
                 // builds the power child.
-                return m_ElectricMeterDisplay == ElectricMeterDisplay.Both || m_ElectricMeterDisplay == ElectricMeterDisplay.Energy;
+                return m_ElectricMeterDisplay == ElectricMeterDisplay.Both || m_ElectricMeterDisplay == ElectricMeterDisplay.PowerAndEnergy || m_ElectricMeterDisplay == ElectricMeterDisplay.Power;
             }
         }
         #endregion   
@@ -56,15 +56,15 @@ namespace Braroren.Domovea.Modules.Equipments.ViewModels.Indicators.Consumption
         protected MixedElectricMeterIndicatorViewModel(String urn, ElectricMeterDisplay display, Boolean isProduction, IndicatorType type) : base(urn, type)
         {
             m_ElectricMeterDisplay = display;
-            if (m_ElectricMeterDisplay == ElectricMeterDisplay.Power || m_ElectricMeterDisplay == ElectricMeterDisplay.Both)
+            if (m_ElectricMeterDisplay == ElectricMeterDisplay.Energy || m_ElectricMeterDisplay == ElectricMeterDisplay.PowerAndEnergy || m_ElectricMeterDisplay == ElectricMeterDisplay.Both)
             {
                 // The derived energy view model is used only for ProductionElectricMeter; the
                 // public constructor passes MixedElectricMeter, so it gets the base class.
                 m_EnergyIndicator = (type == IndicatorType.ProductionElectricMeter ? new EnergyIndicatorViewModel(urn) : new BaseEnergyIndicatorViewModel(urn));
             }
-            if (m_ElectricMeterDisplay == ElectricMeterDisplay.Energy || m_ElectricMeterDisplay == ElectricMeterDisplay.Both)
+            if (m_ElectricMeterDisplay == ElectricMeterDisplay.Power || m_ElectricMeterDisplay == ElectricMeterDisplay.PowerAndEnergy || m_ElectricMeterDisplay == ElectricMeterDisplay.Both)
             {
-                // The power child is built for the Energy and Both displays, and each enabled flag
+                // The power child is built for the Power and both displays, and each enabled flag
                 // follows the same mapping.
                 m_PowerIndicator = new PowerIndicatorViewModel(urn, isProduction);
             }
