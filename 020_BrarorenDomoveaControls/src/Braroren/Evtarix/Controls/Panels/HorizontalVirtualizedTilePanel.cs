@@ -123,7 +123,7 @@ namespace Braroren.Evtarix.Controls.Panels
             if (m_HorizontalExtentAddition < 0) m_HorizontalExtentAddition = 0;
         }
 
-        public void BringIndexIntoView(int index)
+        protected override void BringIndexIntoView(int index)
         {
             SetHorizontalOffset(GetHorizontalOffsetForFirstVisibleIndex(index));
 
