@@ -432,11 +432,10 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                          (knxMessage.GroupAddress == m_EconomyModeAddress) ||
                          (knxMessage.GroupAddress == m_StandByModeAddress))
                 {
-                    if (knxMessage.MessageObjects != null)
+                    // Only a telegram carrying 1 selects the mode of its address; the 0 sent to
+                    // the modes switched off is ignored.
+                    if (knxMessage.MessageObjects != null && KnxConverters.EIS1ToBoolean(knxMessage.MessageObjects[0]))
                     {
-                        // On these four per-mode addresses the payload is not inspected. Any
-                        // telegram arriving on an address selects that mode, whether it carries 0
-                        // or 1.
                         var currentHVACMode = this.StatusHVACModeUpdate;
 
                         if (knxMessage.GroupAddress == m_BuildingProtectionModeAddress)
@@ -460,8 +459,8 @@ namespace Braroren.Open.Server.Devices.KnxDevices
                             logger.Debug(DateTime.Now + " KNXThermostat KNXFieldBusMessage StatusModeAddress value " + knxMessage.MessageObjects[0]);
                         }
 
-                        // This event fires on every per-mode telegram, even if the mode is
-                        // unchanged. Only the journal entry below depends on an actual change.
+                        // This event fires on every per-mode telegram carrying 1, even if the
+                        // mode is unchanged. Only the journal entry below depends on an actual change.
                         FirePropertyChangedEvent("StatusHVACMode", m_StatusHVACMode, knxMessage.MessageType);
 
                         if ((knxMessage.MessageType == FieldBusMessageType.Command) && (currentHVACMode != this.StatusHVACModeUpdate))

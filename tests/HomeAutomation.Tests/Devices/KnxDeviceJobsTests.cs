@@ -82,6 +82,19 @@ namespace HomeAutomation.Tests.Devices
         }
 
         [Fact]
+        public void AFourBitModeThermostatTakesTheModeSetTo1AndNotTheModesSwitchedOff()
+        {
+            KnxMixedCommandThermostat thermostat = new KnxMixedCommandThermostat(13, "urn:four-bit", "Heating",
+                Config("ComfortModeAddress", "0B21", "EconomyModeAddress", "0B22", "StandByModeAddress", "0B23", "BuildingProtectionModeAddress", "0B24"));
+            foreach (string address in new[] { "0B21", "0B22", "0B23", "0B24" })
+            {
+                byte value = (byte)(address == "0B22" ? 1 : 0);
+                thermostat.KNXFieldBusMessage(new KnxMessage("1.1.7", address, new byte[] { value }, false, 0) { MessageType = FieldBusMessageType.Status });
+            }
+            Assert.Equal(HVACMode.Economy, thermostat.StatusHVACMode);
+        }
+
+        [Fact]
         public void StatusTelegramsUpdateTheDeviceProperties()
         {
             KnxDimmableLight dimmer = new KnxDimmableLight(5, "urn:dimmer2", "Dimmer", Config("LoadLevelStatusAddress", "0B01"));
