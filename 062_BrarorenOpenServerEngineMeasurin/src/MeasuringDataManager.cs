@@ -124,19 +124,25 @@ namespace Braroren.Open.Server.Engine.MeasuringEngine
             if (measure != null && meter != null)
             {
                 List<Measure> dataList;
-                lock (m_MeasureBuffer) { m_MeasureBuffer.TryGetValue(meter.MesureCfg.Id, out dataList); }
-                // Values are normalised once, on entry to the buffer, so the serializers and
-                // GetCachedMeasures see the same form.
-                measure.Value = SerializerTools.FormatData(measure.Value);
-                if (dataList == null)
+                Int32 count;
+                // The buffer lock covers the list too, so the flushing thread never enumerates
+                // it while a measure is added.
+                lock (m_MeasureBuffer)
                 {
-                    dataList = new List<Measure>();
-                    lock (m_MeasureBuffer) { m_MeasureBuffer.Add(meter.MesureCfg.Id, dataList); }
-                }
-                dataList.Add(measure);
+                    m_MeasureBuffer.TryGetValue(meter.MesureCfg.Id, out dataList);
+                    // Values are normalised once, on entry to the buffer, so the serializers and
+                    // GetCachedMeasures see the same form.
+                    measure.Value = SerializerTools.FormatData(measure.Value);
+                    if (dataList == null)
+                    {
+                        dataList = new List<Measure>();
+                        m_MeasureBuffer.Add(meter.MesureCfg.Id, dataList);
+                    }
+                    dataList.Add(measure);
 
-                // Store measure if it has directly a timestamp for wich we can save it (like consumption counter)
-                Int32 count = dataList.FindAll(delegate(Measure m) { return m.Flushed == false; }).Count;
+                    // Store measure if it has directly a timestamp for wich we can save it (like consumption counter)
+                    count = dataList.FindAll(delegate(Measure m) { return m.Flushed == false; }).Count;
+                }
                 if (count >= NUMBER_OF_MEASURES_BEFORE_FLUSH)
                 {
                     measuresToFlush.Add(meter.MesureCfg.Id);
@@ -629,8 +635,8 @@ namespace Braroren.Open.Server.Engine.MeasuringEngine
                     {   // WE MUST CREATE A NEW ENTRY
                         // HISTORY ENTRY  - CREATE an History Entry
                         lastMeasureHistory = DALAccessor.Instance.DataLayer.AddMeasureHistory(measureId, measures[measureId][0].Date);
-                        // Creating a new entry also drops every buffered measure dated before this
-                        // first date, for all ids. Measures already queued in the local copy are
+                        // Creating a new entry also drops every flushed buffered measure dated before
+                        // this first date, for all ids. Measures already queued in the local copy are
                         // unaffected, because they were copied into new lists.
                         RemoveBufferOldValues(measures[measureId][0].Date);
                         // XML ENTRY  - CREATE an xml entry string with all measures
@@ -781,7 +787,8 @@ namespace Braroren.Open.Server.Engine.MeasuringEngine
                 foreach (Int32 measureId in m_MeasureBuffer.Keys)
                 {
                     List<Measure> measures = m_MeasureBuffer[measureId];
-                    List<Measure> oldMeasure = measures.Where(measure => measure.Date < deadLine).ToList();
+                    // Only measures already written are dropped; unflushed ones wait for their flush.
+                    List<Measure> oldMeasure = measures.Where(measure => measure.Date < deadLine && measure.Flushed).ToList();
                     // Ids whose list becomes empty are collected and removed after the loop,
                     // because the dictionary cannot be modified while it is enumerated.
                     m_MeasureBuffer[measureId].RemoveAll(measure => oldMeasure.Contains(measure));
@@ -858,17 +865,20 @@ namespace Braroren.Open.Server.Engine.MeasuringEngine
 
                         // Retrieve measure buffer
                         List<Measure> measureBuffer = null;
-                        lock (m_MeasureBuffer) { m_MeasureBuffer.TryGetValue(measureId, out measureBuffer); }
-
-                        if (measureBuffer == null)
+                        lock (m_MeasureBuffer)
                         {
-                            measureBuffer = new List<Measure>();
-                            lock (m_MeasureBuffer) { m_MeasureBuffer.Add(measureId, measureBuffer); }
+                            m_MeasureBuffer.TryGetValue(measureId, out measureBuffer);
+
+                            if (measureBuffer == null)
+                            {
+                                measureBuffer = new List<Measure>();
+                                m_MeasureBuffer.Add(measureId, measureBuffer);
+                            }
+                            // This measure is added directly without going through ProcessMeasure, so
+                            // it does not trigger a flush. It is written with the next flush of this
+                            // id.
+                            measureBuffer.Add(measure);
                         }
-                        // This measure is added directly without going through ProcessMeasure, so
-                        // it does not trigger a flush. It is written with the next flush of this
-                        // id.
-                        measureBuffer.Add(measure);
                     }
                 }
             }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using Braroren.Open.Common.BusinessLayer.BusinessObjects;
 using Braroren.Open.Common.CommunicationLayer.Clients;
@@ -91,6 +92,67 @@ namespace HomeAutomation.Tests.Measures
             Assert.Contains("|21.5", temperatureHistory);
             Assert.Equal(peak.ID, session.HistoryServant.GetSubscriptionById(subscription.ID, false).CurrentTariffId);
             Assert.Contains(peak.ID.ToString(), session.HistoryServant.GetSubscriptionTariffHistory(subscription.ID));
+        }
+
+        /// <summary>The engine's buffer of measures (its data manager is internal to the engine).</summary>
+        private static object DataManager(MeasuringEngine engine)
+        {
+            return typeof(MeasuringEngine).GetField("m_MeasuringDataManager", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(engine);
+        }
+
+        [Fact]
+        public void AMeasureNotYetFlushedOutlivesTheBufferCleaningAndIsStored()
+        {
+            m_Knx.Add("urn:kitchen-temperature", "KnxTemperatureSensor", BasicType.TemperatureSensor, new List<int> { 1 }, "TemperatureIndicationAddress", "0C22");
+            DevicePropertyBO temperature = Measure("urn:kitchen-temperature", "Temperature", MeasureDataType.Temperature, MeasureSavePolicy.Basic);
+            var engine = (MeasuringEngine)Braroren.Open.Server.Core.Core.Instance[MeasuringEngine.ENGINEID];
+            PressUntil(i => "0C22 02 0C 33", () => engine.GetCachedMeasures(temperature.ID, DateTime.Today, DateTime.Now.AddHours(1), false) != null);   // 21.5 °C
+
+            // The buffer cleaning of another id's flush, two hours on: the measure is past its deadline.
+            object manager = DataManager(engine);
+            manager.GetType().GetMethod("RemoveBufferOldValues", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(DateTime) }, null)
+                .Invoke(manager, new object[] { DateTime.Now.AddMinutes(1) });
+            engine.FlushAndCheck();
+
+            ClientSession session = m_Client.CreateSession("127.0.0.1", EventingMode.RealTime, false);
+            string history = "";
+            for (int i = 0; i < 50 && history == ""; i++, Thread.Sleep(200))
+            {
+                history = History(session, temperature.ID);
+            }
+            Assert.Contains("|21.5", history);
+        }
+
+        [Fact]
+        public void MeasuresStoredWhileTheBufferIsFlushedLeaveTheFlushingThreadRunning()
+        {
+            var engine = (MeasuringEngine)Braroren.Open.Server.Core.Core.Instance[MeasuringEngine.ENGINEID];
+            object manager = DataManager(engine);
+            MethodInfo store = manager.GetType().GetMethod("StoreMeasure", BindingFlags.NonPublic | BindingFlags.Instance);
+            // Eight rooms' temperatures, each stored by its device's own thread.
+            DevicePropertyBO[] rooms = Enumerable.Range(1, 8).Select(room => Measure("urn:room-" + room, "Temperature", MeasureDataType.Temperature, MeasureSavePolicy.Basic)).ToArray();
+            foreach (DevicePropertyBO room in rooms)
+            {
+                for (int i = 0; i < 50 && engine.GetCachedMeasures(room.ID, DateTime.Today, DateTime.Now.AddHours(1), false) == null; i++, Thread.Sleep(100))
+                {
+                    store.Invoke(manager, new object[] { room.ID, 19.0 });
+                }
+            }
+            engine.FlushAndCheck();
+            Thread flushing = (Thread)manager.GetType().GetField("m_DataFlushingThread", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(manager);
+
+            // Values 20 and 21 in turn for three seconds: every hundred of a room ask the flushing thread for a save.
+            var watch = System.Diagnostics.Stopwatch.StartNew();
+            Thread[] devices = rooms.Select(room => new Thread(() =>
+            {
+                for (int i = 0; watch.ElapsedMilliseconds < 3000 && flushing.IsAlive; i++)
+                {
+                    store.Invoke(manager, new object[] { room.ID, 20.0 + i % 2 });
+                }
+            })).ToArray();
+            Array.ForEach(devices, device => device.Start());
+            Array.ForEach(devices, device => device.Join());
+            Assert.True(flushing.IsAlive);
         }
 
         [Fact]
