@@ -75,7 +75,8 @@ namespace Braroren.Open.Common.BusinessLayer.XmlDevicesMetaData
 
         #region public methods
         /// <summary>
-        /// Orders by DisplayOrder. Both values must parse as integers, or int.Parse throws. When
+        /// Orders by DisplayOrder. A missing (null) value counts as 0; any other value must parse
+        /// as an integer, or the comparison throws. When
         /// the other value is larger, or the other object is null or not a
         /// category, the result is -1. For example, 3 against 5 gives -1, 5 against 5 gives 0, and
         /// 5 against 0 gives 1.
@@ -85,11 +86,11 @@ namespace Braroren.Open.Common.BusinessLayer.XmlDevicesMetaData
 
             if (obj != null && obj is DeviceCategory)
             {
-                if (int.Parse(this.m_DisplayOrder) > int.Parse(((DeviceCategory)obj).DisplayOrder))
+                if (Convert.ToInt32(this.m_DisplayOrder) > Convert.ToInt32(((DeviceCategory)obj).DisplayOrder))
                 {
                     return 1;
                 }
-                else if (int.Parse(this.m_DisplayOrder) == int.Parse(((DeviceCategory)obj).DisplayOrder))
+                else if (Convert.ToInt32(this.m_DisplayOrder) == Convert.ToInt32(((DeviceCategory)obj).DisplayOrder))
                 {
                     return 0;
                 }

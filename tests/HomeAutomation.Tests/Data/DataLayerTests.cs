@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Xml;
 using System.Xml.Linq;
 using Braroren.Open.Common.BusinessLayer.BOSerialization;
@@ -40,6 +42,16 @@ namespace HomeAutomation.Tests.Data
             doc.LoadXml("<Configuration><FieldBusAddresses /><DeviceParameters /></Configuration>");
 
             new Configuration(new FieldBusAddresses(), null).InitializeXmlConfiguration(doc);
+        }
+
+        [Fact]
+        public void CategoriesWithoutADisplayOrderSortAsZero()
+        {
+            var categories = new List<DeviceCategory> { new DeviceCategory("2", "Shutters", "", "Shutter", "2"), new DeviceCategory("1", "Lightings", "", "Lighting") };
+
+            categories.Sort();
+
+            Assert.Equal(new[] { "1", "2" }, categories.Select(c => c.ID));
         }
     }
 
