@@ -243,6 +243,10 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketdeviceHost
 			ObjectModificationsDataContract objectModifications = new ObjectModificationsDataContract();
 			try
 			{
+				// The current mark is read before the list, so a change that lands between the two
+				// reads falls after the returned mark and the next poll lists it.
+				objectModifications.CurrentTimeSpan = ((IExtendedHistoryService)m_device).GetCurrentObjectModificationTimeSpan();
+
 				// A null list from the device leaves ObjectModificationDataList null in the
 				// response rather than empty. Clients must tell "no data" apart from "no changes".
 				List<ObjectModificationData> objectModificationDataList = ((IExtendedHistoryService)m_device).GetLastObjectModifications(lastModificationMark);
@@ -259,11 +263,6 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketdeviceHost
 						objectModifications.ObjectModificationDataList.Add(objModificationContract);
 					});
 				}
-
-				// The current mark is read after the list in a separate call. A change that lands
-				// between the two reads can fall before the returned mark without being listed, so
-				// a client polling with this mark may skip it.
-				objectModifications.CurrentTimeSpan = ((IExtendedHistoryService)m_device).GetCurrentObjectModificationTimeSpan();
 
 				objectModifications.Error = new ErrorDataContract();
 			}
@@ -282,6 +281,9 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketdeviceHost
 			ObjectModificationsDataContract objectModifications = new ObjectModificationsDataContract();
 			try
 			{
+				// Read before the list, as in GetLastObjectModifications.
+				objectModifications.CurrentTimeSpan = ((IExtendedHistoryService)m_device).GetCurrentObjectModificationTimeSpan();
+
 				// Same contract as GetLastObjectModifications, limited to the ids given per object
 				// type. The typeIds dictionary goes to the device unchanged.
 				List<ObjectModificationData> objectModificationDataList = ((IExtendedHistoryService)m_device).GetLastObjectModificationsByIds(lastModificationMark, typeIds);
@@ -298,9 +300,6 @@ namespace Braroren.Open.Common.CommunicationLayer.Socket.SocketdeviceHost
 						objectModifications.ObjectModificationDataList.Add(objModificationContract);
 					});
 				}
-
-				// Read after the list, so the same gap between the two calls applies here as well.
-				objectModifications.CurrentTimeSpan = ((IExtendedHistoryService)m_device).GetCurrentObjectModificationTimeSpan();
 
 				objectModifications.Error = new ErrorDataContract();
 			}
