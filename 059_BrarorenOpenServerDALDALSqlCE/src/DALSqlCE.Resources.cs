@@ -574,9 +574,8 @@ namespace Braroren.Open.Server.DAL.DALSqlCE
                 throw new DALExceptionInvalidParameter("InvalidParameters RemoveResource");
             }
 
-            // This takes element 0 of the removed list, so an id with no matching row makes the
-            // lookup throw ArgumentOutOfRangeException instead of returning null.
-            return RemoveResources(new List<int>() { id })[0];
+            // An id with no matching row removes nothing and returns null.
+            return RemoveResources(new List<int>() { id }).Find(resource => resource.ID == id);
         }
 
         /// <summary>

@@ -181,6 +181,15 @@ namespace HomeAutomation.Tests.Data.Sql
         }
 
         [Fact]
+        public void RemovingAnUnknownResourceReturnsNull()
+        {
+            ResourceBO icon = m_Dal.AddResource(5, ResourceType.Icon, "lamp.png");
+
+            Assert.Null(m_Dal.RemoveResource(icon.ID + 1));
+            Assert.Equal(icon.ID, m_Dal.RemoveResource(icon.ID).ID);
+        }
+
+        [Fact]
         public void BackupToAnArchiveAndRestoreItThroughTheCoreAtStart()
         {
             Braroren.Open.Server.DAL.DALAccessor.DALAccessor.Instance.DataLayer = m_Dal;
