@@ -131,41 +131,41 @@ namespace Braroren.Framework.Messaging
 
             lock (((System.Collections.ICollection)m_Messages).SyncRoot)
             {
-                // The lock only covers the lookup; the Count check and Add below run outside it,
-                // on the same list that GetMessage clears under the lock.
+                // The Count check and Add run under the lock too, as GetMessage and CheckForDate
+                // change the same lists under it.
                 bHasSubQueue = m_Messages.TryGetValue(gatewayMessage.MessagePriority, out queue);
-            }
 
-            if (bHasSubQueue)
-            {
-                // The limit applies to each priority list on its own, not to the total over all
-                // priorities.
-                if (queue.Count < m_QueueSize)
+                if (bHasSubQueue)
                 {
-                    queue.Add(gatewayMessage);
-                    bIsMessageAdded = true;
-                }
-                else
-                {
-                    // The counter starts at MAX_QUEUE_OVERFLOW_COUNT, so the first overflow is
-                    // logged at once; after that one rejection in every 51 is logged, as the
-                    // counter climbs from 0 back to 50.
-                    if (m_OverflowCount >= MAX_QUEUE_OVERFLOW_COUNT)
+                    // The limit applies to each priority list on its own, not to the total over all
+                    // priorities.
+                    if (queue.Count < m_QueueSize)
                     {
-                        if (LOGGER.IsInfoEnabled)
-                        {
-                            // The figure is the list count plus the counter; with a size of 1000
-                            // and a counter of 50 it reads 1050.
-                            LOGGER.InfoFormat("~ Message queue of {0} overflow ({1}) ~", m_SubscriberOwner,
-                                              m_Messages == null ? "None" : (queue.Count + m_OverflowCount).ToString(CultureInfo.InvariantCulture));
-                        }
-                        m_OverflowCount = 0;
+                        queue.Add(gatewayMessage);
+                        bIsMessageAdded = true;
                     }
                     else
                     {
-                        // Rejected messages are only counted here; the caller learns of the drop
-                        // through the false return value.
-                        m_OverflowCount += 1;
+                        // The counter starts at MAX_QUEUE_OVERFLOW_COUNT, so the first overflow is
+                        // logged at once; after that one rejection in every 51 is logged, as the
+                        // counter climbs from 0 back to 50.
+                        if (m_OverflowCount >= MAX_QUEUE_OVERFLOW_COUNT)
+                        {
+                            if (LOGGER.IsInfoEnabled)
+                            {
+                                // The figure is the list count plus the counter; with a size of 1000
+                                // and a counter of 50 it reads 1050.
+                                LOGGER.InfoFormat("~ Message queue of {0} overflow ({1}) ~", m_SubscriberOwner,
+                                                  m_Messages == null ? "None" : (queue.Count + m_OverflowCount).ToString(CultureInfo.InvariantCulture));
+                            }
+                            m_OverflowCount = 0;
+                        }
+                        else
+                        {
+                            // Rejected messages are only counted here; the caller learns of the drop
+                            // through the false return value.
+                            m_OverflowCount += 1;
+                        }
                     }
                 }
             }
