@@ -105,6 +105,8 @@ namespace Braroren.Framework.NetUtils.HTTPUtils
         /// <returns>memory stream containing downloaded content, empty stream on failure or null if download has been cancelled</returns>
         public MemoryStream DownloadFile( string fileUrl, string user, string password, int timeout, bool isCacheDisabled )
         {
+            // A cancel applies to the download in progress, not to later ones on this instance.
+            m_CancelRequested = false;
             SetAllowUnsafeHeaderParsing( true );
             if ( logger.IsInfoEnabled )
             {

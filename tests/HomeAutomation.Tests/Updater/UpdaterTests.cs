@@ -7,6 +7,7 @@ using System.Diagnostics;
 using System.Text.RegularExpressions;
 using Microsoft.CSharp;
 using System.Threading;
+using Braroren.Framework.NetUtils.HTTPUtils;
 using Braroren.Framework.Updater.SoftwareUpdater;
 using Braroren.Open.Common.Update.UpdateLauncher;
 using Xunit;
@@ -52,6 +53,20 @@ namespace HomeAutomation.Tests.Updater
                 // a verified package stays downloaded and gets installed; a corrupted one is neither
                 Assert.Equal(expected == UpdateErrorType.NoError, File.Exists(Path.Combine(site.Download, "Product.msi")));
                 Assert.Equal(expected == UpdateErrorType.NoError, File.Exists(Path.Combine(site.Download, "Product.log")));
+            }
+        }
+
+        [Fact]
+        public void ADownloaderCanceledOnceFetchesTheNextFileWhole()
+        {
+            using (var site = new UpdateSite())
+            {
+                File.WriteAllBytes(Path.Combine(site.Served, "Product.msi"), new byte[10000]);
+                var downloader = new FileDownloader();
+                downloader.Cancel();
+                MemoryStream file = downloader.DownloadFile(site.BaseUrl + "Product.msi", null, null, 10000);
+                Assert.NotNull(file);
+                Assert.Equal(10000, file.Length);
             }
         }
 
