@@ -665,6 +665,12 @@ namespace Braroren.Framework.System
                     adapterActiveConfigKey.SetValue(valueName, adapterConfigKey.GetValue(valueName), 
                         adapterConfigKey.GetValueKind(valueName));
                 }
+                // The static values that SetDynamicIPConfiguration deletes from the staged key are
+                // deleted from the active key too, so they do not outlive a switch to DHCP.
+                foreach (var valueName in new string[] { "IPAddress", "SubnetMask", "DefaultGateway" })
+                {
+                    if (adapterConfigKey.GetValue(valueName) == null) adapterActiveConfigKey.DeleteValue(valueName, false);
+                }
             }
             catch
             {

@@ -1,4 +1,6 @@
 using System;
+using System.Reflection;
+using System.Runtime.Serialization;
 using System.Text;
 using System.Threading;
 using Braroren.Framework.IO.Compression;
@@ -8,6 +10,7 @@ using Braroren.Framework.Serialization.GenericSerialization;
 using Braroren.Framework.Validators.UnitsConverter;
 using Braroren.Framework.Validators.Validator;
 using HomeAutomation.Tests.Scheduling;
+using Microsoft.Win32;
 using Xunit;
 
 namespace HomeAutomation.Tests.Framework
@@ -157,6 +160,30 @@ namespace HomeAutomation.Tests.Framework
             {
                 probe.Stop();
                 gateway.Stop();
+            }
+        }
+    }
+
+    public class IPAdapterTests
+    {
+        [Fact]
+        public void ApplyingDhcpDropsTheOldFixedAddressFromTheActiveKey()
+        {
+            // the constructors open the box's NDIS driver, which is not here: only the adapter name is set
+            var adapter = (Braroren.Framework.System.IPAdapter)FormatterServices.GetUninitializedObject(typeof(Braroren.Framework.System.IPAdapter));
+            string name = "TESTNIC" + Guid.NewGuid().ToString("N");
+            typeof(Braroren.Framework.System.IPAdapter).GetField("m_adapterName", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(adapter, name);
+            Assert.True(adapter.SetFixedIPConfiguration("192.0.2.10", "255.255.255.0", "192.0.2.1"));
+            // the copy to the active key is done before the rebind, which needs that driver too
+            Assert.Throws<EntryPointNotFoundException>(() => adapter.ApplyChanges(false));
+            Assert.True(adapter.SetDynamicIPConfiguration(null, null));
+            Assert.Throws<EntryPointNotFoundException>(() => adapter.ApplyChanges(false));
+
+            using (RegistryKey active = Registry.LocalMachine.OpenSubKey(@"Comm\" + name + @"\Parms\TcpIp"))
+            {
+                Assert.Equal(1, active.GetValue("EnableDHCP"));
+                Assert.Null(active.GetValue("IPAddress"));
+                Assert.Null(active.GetValue("DefaultGateway"));
             }
         }
     }
