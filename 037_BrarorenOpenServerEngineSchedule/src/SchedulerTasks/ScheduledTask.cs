@@ -287,8 +287,11 @@ namespace Braroren.Open.Server.Engine.SchedulerEngine.SchedulerTasks
                                                              .Find(taskInst => taskInst.TriggerException != null && taskInst.TriggerException.ExceptionDateTime == exception.ExceptionDateTime);
                     if (taskInstanceBO != null)
                     {
-                        bool isNextStartDateTime = (m_NextStartDateTime == taskInstanceBO.ScheduledDateTime);
-                        m_NextScheduledInstances.Remove(taskInstanceBO.ScheduledDateTime);
+                        // A Moved run is kept under its user time, not its ScheduledDateTime, so
+                        // the entry is found by value.
+                        int index = m_NextScheduledInstances.IndexOfValue(taskInstanceBO);
+                        bool isNextStartDateTime = (m_NextStartDateTime == m_NextScheduledInstances.Keys[index]);
+                        m_NextScheduledInstances.RemoveAt(index);
 
                         taskInstanceBO.SetTaskInstanceException(null);
                         m_NextScheduledInstances.Add(taskInstanceBO.ScheduledDateTime, taskInstanceBO);
@@ -381,7 +384,8 @@ namespace Braroren.Open.Server.Engine.SchedulerEngine.SchedulerTasks
                             {
                                 triggerExceptionBO = m_ScheduledTriggerBO.TriggerExceptions.Find(tE => tE.ExceptionDateTime == startDT);
                             }
-                            AddScheduledInstance(startDT, triggerExceptionBO);
+                            // A Moved run is stored under its user time, where it will run.
+                            AddScheduledInstance(triggerExceptionBO != null && triggerExceptionBO.ExceptionType == TriggerExceptionType.Moved ? triggerExceptionBO.UserDateTime : startDT, triggerExceptionBO);
                             if (logger.IsInfoEnabled) logger.Info("ComputeNextStartDate = " + startDT + " i = " + i);
                         }
                     }
@@ -642,15 +646,14 @@ namespace Braroren.Open.Server.Engine.SchedulerEngine.SchedulerTasks
             {
                 triggerExceptionBO = m_ScheduledTriggerBO.TriggerExceptions.Find(exception => exception.ExceptionDateTime == m_NextStartDateTime);
             }
-            // The instance is stored under the computed date even for a modified run. The
-            // Moved exception then moves only m_NextStartDateTime, to the user's chosen
-            // time.
-            AddScheduledInstance(m_NextStartDateTime, triggerExceptionBO);
-
+            // A Moved exception moves the run to the user's chosen time, and the instance is
+            // stored under that time, as UpdateStartDateTime does, so CleanTaskInstance finds it.
             if (triggerExceptionBO != null && triggerExceptionBO.ExceptionType == TriggerExceptionType.Moved)
             {
                 m_NextStartDateTime = triggerExceptionBO.UserDateTime;
             }
+
+            AddScheduledInstance(m_NextStartDateTime, triggerExceptionBO);
 
             if (logger.IsInfoEnabled) logger.Info("ComputeNextStartDate = " + m_NextStartDateTime);
         }
@@ -1132,8 +1135,8 @@ namespace Braroren.Open.Server.Engine.SchedulerEngine.SchedulerTasks
                                 TriggerExceptionBO triggerExceptionBO = m_ScheduledTriggerBO.TriggerExceptions.Find(triggerExcep => triggerExcep.ExceptionDateTime == dt);
                                 nextTaskInstanceBO = new ScheduledTaskInstanceBO(m_Id, dt, triggerExceptionBO);
                                 // Instances that will not run are stored too, so the next search
-                                // starts after them.
-                                m_NextScheduledInstances.Add(dt, nextTaskInstanceBO);
+                                // starts after them. A Moved run is stored under its user time.
+                                m_NextScheduledInstances.Add(triggerExceptionBO != null && triggerExceptionBO.ExceptionType == TriggerExceptionType.Moved ? triggerExceptionBO.UserDateTime : dt, nextTaskInstanceBO);
                                 if (triggerExceptionBO == null || (triggerExceptionBO != null
                                                                 && (triggerExceptionBO.ExceptionType == TriggerExceptionType.Planned
                                                                 || triggerExceptionBO.ExceptionType == TriggerExceptionType.Moved)))

@@ -76,5 +76,30 @@ namespace HomeAutomation.Tests.Scheduling
             Assert.True(skipping.IsTaskCancelled);
             Assert.Equal(next.AddDays(1), skipping.GetNextActivatedStartDateTime().ScheduledDateTime);
         }
+
+        [Fact]
+        public void RunsMovedAnHourLaterAreLeftBehindOnceRun()
+        {
+            DALAccessor.Instance.DataLayer = EngineStore.Create(new Dictionary<string, Func<object[], object>>());
+            DateTime now = DateTime.Now;
+            DateTime next = now.Date.AddHours(6).AddMinutes(30);
+            if (next <= now)
+                next = next.AddDays(1);
+            var moved = Daily(next.AddDays(-3),
+                new TriggerExceptionBO(1, Guid.Empty, next, next.AddHours(1), TriggerExceptionType.Moved),
+                new TriggerExceptionBO(2, Guid.Empty, next.AddDays(2), next.AddDays(2).AddHours(1), TriggerExceptionType.Moved),
+                new TriggerExceptionBO(3, Guid.Empty, next.AddDays(3), next.AddDays(3).AddHours(1), TriggerExceptionType.Moved));
+
+            var task = new ScheduledTask(moved, 48.85, 2.35);
+            Assert.Equal(next.AddHours(1), task.NextStartDateTime);
+            task.RemoveScheduledException(moved.TriggerExceptions[2]);
+            var runs = new List<DateTime>();
+            for (int i = 0; i < 5; i++)
+            {
+                task.UpdateStartDateTime();
+                runs.Add(task.NextStartDateTime);
+            }
+            Assert.Equal(new[] { next.AddDays(1), next.AddDays(2).AddHours(1), next.AddDays(3), next.AddDays(4), next.AddDays(5) }, runs);
+        }
     }
 }
