@@ -116,8 +116,8 @@ namespace Braroren.Open.Server.Engine.SequenceEngine
     private SequenceWorkflow CreateSequenceWorkflow(SequenceBO sequenceBO)
     {
       // This returns null when the definition is null, the SRML does not parse, or the root has no
-      // id attribute. Callers that read m_SequenceWorkflow afterwards would then throw
-      // NullReferenceException.
+      // id attribute. The constructor then throws, and UpdateSequenceWorkflow keeps the current
+      // workflow.
       SequenceWorkflow returned = null;
       if (sequenceBO != null)
       {
@@ -125,7 +125,7 @@ namespace Braroren.Open.Server.Engine.SequenceEngine
         try
         {
           // XElement.Parse throws XmlException on malformed text and ArgumentNullException on null
-          // SRML. Both are logged, and the sequence is left without a workflow.
+          // SRML. Both are logged, and no workflow is returned.
           workflowXml = XElement.Parse(sequenceBO.SRML);
         }
         catch (XmlException ex)
@@ -375,6 +375,10 @@ namespace Braroren.Open.Server.Engine.SequenceEngine
       // The callbacks must be stored before this call, because they are passed into the new
       // workflow.
       m_SequenceWorkflow = CreateSequenceWorkflow(sequenceBo);
+      if (m_SequenceWorkflow == null)
+      {
+        throw new ArgumentException("Sequence " + m_Id + " has no valid workflow definition", "sequenceBo");
+      }
     }
     #endregion
 

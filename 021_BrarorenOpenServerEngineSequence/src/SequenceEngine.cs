@@ -371,10 +371,18 @@ namespace Braroren.Open.Server.Engine.SequenceEngine
                 delegate(SequenceBO sequence)
                 {
                     // Sequences with no SRML are never loaded, so they have no triggers and ignore
-                    // status commands.
+                    // status commands. One whose SRML cannot be read is not loaded either, and the
+                    // others still are.
                     if (!String.IsNullOrEmpty(sequence.SRML))
                     {
-                        AddSequenceToEngine(sequence);
+                        try
+                        {
+                            AddSequenceToEngine(sequence);
+                        }
+                        catch (ArgumentException ex)
+                        {
+                            logger.Error("InitializeSequences sequence " + sequence.ID + " not loaded", ex);
+                        }
                     }
                 }
             );

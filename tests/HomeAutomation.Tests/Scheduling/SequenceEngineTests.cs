@@ -44,6 +44,26 @@ namespace HomeAutomation.Tests.Scheduling
             });
         }
 
+        [Fact]
+        public void AScenarioWhoseDefinitionCannotBeReadLeavesTheOthersLoaded()
+        {
+            const string close = "<Sequence id=\"wf1\"><ManualSequence><Start id=\"s1\" target=\"a1\" type=\"State\"/>" +
+                "<State id=\"a1\"><DeviceAction deviceID=\"urn:shutter2\" method=\"Close\"/><Transition target=\"f1\" type=\"Final\"/></State><Final id=\"f1\"/></ManualSequence></Sequence>";
+            Play(new Dictionary<string, Func<object[], object>>
+            {
+                { "GetSequences", a => new List<SequenceBO> {
+                    new SequenceBO(9, "Broken", "", "", true, true, "<Sequence id=\"wf9\"><ManualSequence>", "", new List<int>(), 0, SequenceMode.Manu),
+                    new SequenceBO(1, "Close", "", "", true, true, close, "", new List<int>(), 0, SequenceMode.Manu) } },
+                { "GetCurrentHouseStatus", a => new HouseStatusBO(HouseStatusState.AtHome) },
+            }, (engine, probe) =>
+            {
+                for (int i = 0; i < 50 && probe.Received.Count == 0; i++)
+                    Thread.Sleep(100);
+                lock (probe.Received)
+                    Assert.Equal("urn:shutter2", ((DeviceActionMessage)probe.Received.Single()).DeviceId);
+            });
+        }
+
         /// <summary>
         /// Starts scenario 1 of the store on an engine of its own, with a probe for the device actions it sends, and
         /// runs the check before the engine stops.
