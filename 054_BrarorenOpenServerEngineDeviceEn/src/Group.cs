@@ -144,11 +144,14 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
         {
             set
             {
-                // A group with no included electrical member never stores or publishes a total.
+                // A group that never had an included electrical member stores or publishes no
+                // total. Once it has published one, it goes on, so the zero total left when its
+                // last included member is removed or excluded replaces the old one.
                 // The comparison is by reference, and RefreshElectricalEnergy always builds a new
                 // object, so every refresh that passes the throttle republishes even when the
                 // numbers are the same.
-                if (ContainsElectricalEnergy && m_CurrentElectricalEnergyHistoriesData != value)
+                if ((ContainsElectricalEnergy || m_CurrentElectricalEnergyHistoriesData.EnergyHistory != null)
+                    && m_CurrentElectricalEnergyHistoriesData != value)
                 {
                     m_CurrentElectricalEnergyHistoriesData = value;
 
@@ -184,9 +187,11 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
         {
             set
             {
-                // The same rules apply as for electricity: publishing needs an included gas meter,
-                // and a new object from RefreshGasVolume always counts as a change.
-                if (ContainsGasMeter && m_CurrentGasEnergyHistoriesData != value)
+                // The same rules apply as for electricity: publishing needs an included gas meter
+                // or a total published before, and a new object from RefreshGasVolume always
+                // counts as a change.
+                if ((ContainsGasMeter || m_CurrentGasEnergyHistoriesData.EnergyHistory != null)
+                    && m_CurrentGasEnergyHistoriesData != value)
                 {
                     m_CurrentGasEnergyHistoriesData = value;
 
@@ -218,9 +223,10 @@ namespace Braroren.Open.Server.Engine.DeviceEngine
         {
             set
             {
-                // Publishing needs an included water meter, possibly through a nested group.
-                // Otherwise the value is dropped.
-                if (ContainsWaterMeter && m_CurrentWaterEnergyHistoriesData != value)
+                // Publishing needs an included water meter, possibly through a nested group, or a
+                // total published before. Otherwise the value is dropped.
+                if ((ContainsWaterMeter || m_CurrentWaterEnergyHistoriesData.EnergyHistory != null)
+                    && m_CurrentWaterEnergyHistoriesData != value)
                 {
                     m_CurrentWaterEnergyHistoriesData = value;
 
